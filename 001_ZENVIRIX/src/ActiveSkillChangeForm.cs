@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty popup form.
+/// </summary>
+public class ActiveSkillChangeForm : BasePopupForm
+{
+}

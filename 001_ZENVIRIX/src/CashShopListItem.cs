@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty list row type.
+/// </summary>
+public class CashShopListItem : UIScrollListBase {
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.Advertisements;
+
+using ProtocolData;
+using GameContentsLib_Core;
+using GameCashStoreLib_Core;
+
+
+/// <summary>
+/// Placeholder shop tab with no members beyond those of BaseTab.
+/// </summary>
+public class CashShopListTab : BaseTab
+{
+	public CashShopListTab()
+    {
+    }
+}

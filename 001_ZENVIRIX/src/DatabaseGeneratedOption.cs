@@ -1,0 +1,6 @@
+public enum DatabaseGeneratedOption
+{
+    None,
+    Identity,
+    Computed
+}

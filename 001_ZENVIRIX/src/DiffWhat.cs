@@ -1,0 +1,5 @@
+public enum DiffWhat
+{
+    health,
+    shield
+}

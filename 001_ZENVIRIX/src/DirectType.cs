@@ -1,0 +1,8 @@
+public enum DirectType
+{
+    None,
+    Money,
+    Consumable,
+    Cash,
+    Shortcut
+}

@@ -1,0 +1,6 @@
+public enum DistDefine
+{
+    close,
+    middle,
+    far
+}

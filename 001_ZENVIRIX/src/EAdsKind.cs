@@ -1,0 +1,6 @@
+public enum EAdsKind
+{
+    Unknown,
+    Unity,
+    AdMob
+}

@@ -1,0 +1,5 @@
+public enum EAiPurpose
+{
+    Handycap,
+    Fair
+}

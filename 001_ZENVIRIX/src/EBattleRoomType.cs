@@ -1,0 +1,9 @@
+public enum EBattleRoomType
+{
+    ArenaNormal,
+    PveSingle,
+    PveRaid,
+    Practice,
+    ArenaFriend,
+    Survival
+}

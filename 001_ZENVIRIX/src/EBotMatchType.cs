@@ -1,0 +1,8 @@
+public enum EBotMatchType
+{
+    RealUser,
+    Handycap,
+    Fair,
+    AiTest,
+    RaidBoss
+}

@@ -1,0 +1,11 @@
+public enum EContentsType
+{
+    None,
+    PvpArena,
+    PvpFriend,
+    PveSingle,
+    PveChapterBoss,
+    PartyRaid,
+    Practice,
+    Survival,
+}

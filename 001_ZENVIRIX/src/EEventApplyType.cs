@@ -1,0 +1,7 @@
+public enum EEventApplyType
+{
+    None,
+    Percent,
+    Multiple,
+    Value
+}

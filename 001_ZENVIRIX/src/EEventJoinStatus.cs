@@ -1,0 +1,8 @@
+public enum EEventJoinStatus
+{
+    BeforeJoin,
+    Joined,
+    Achieved,
+    Completed,
+    CannotJoin
+}

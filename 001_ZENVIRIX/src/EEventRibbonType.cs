@@ -1,0 +1,6 @@
+public enum EEventRibbonType
+{
+    None,
+    Valuation,
+    Bonus
+}

@@ -1,0 +1,106 @@
+/// <summary>
+/// Implicit values from 0; inserting a member shifts every later value, including _FADE_FORM_ and
+/// MAX.
+/// </summary>
+public enum EFormType
+{
+    LobbyMainForm2,
+    WorldRaidReadyForm2,
+    PVEChapterForm,
+    CashShopForm,
+    ShopForm,
+    PVEMatchingRoom,
+    CharSelectForm,
+    PVPBattleReadyForm3,
+    ForgeForm,
+    IntroForm,
+
+    MaterialEditForm,
+    InventoryForm,
+    AdventureForm,
+    CharDetailInfo,
+    GuildForm,
+    SkillForm,
+    ArenaInfoForm,
+    ItemBookForm,
+    RankingForm,
+    NationalRankingForm,
+    SurvivalForm,
+    SurvivalAdventureForm,
+    SurvivalInventoryForm,
+    SurvivalSkillForm,
+    SurvivalRankingForm,
+    SurvivalMatchingRoomForm,
+
+
+
+    /// <summary>
+    /// Marker that splits the list: forms before it hold lower values than the result forms,
+    /// pop-ups and other screens after it.
+    /// </summary>
+    _FADE_FORM_,
+
+
+
+    PVEBossResultForm,
+    PVEResultForm,
+    PVPResultForm,
+    SurvivalResultForm,
+    PVPMatchingRoomForm,
+    OptionForm,
+    MailForm,
+    FriendForm,
+    PostForm,
+    PvpTotalRankingForm,
+    ChallengeForm,
+    ChattingForm,
+    ActiveSkillChangeForm,
+    EvolveSuccessPopup,
+    LevelUpPopup,
+    EventLevelUpForm,
+    BattleResultRewardPopup,
+    ArenaSeasonResultPopup,
+    ItemDetailInfoPopup,
+    MaterialDetailPopup,
+    RaidSearchPopup,
+    RaidSearchPopup2,
+    PVPGradeUpDownGazeForm,
+    PVPGradeUpDownGazeForm2,
+    PVPGradeUpDownPopup,
+    PVPSeasonRewardPopup,
+    PVPRankingViewPopup,
+    PVPReady_ArenaInfoPopup,
+    CharacterStatInfoDetailPopup,
+    CharacterStatInfoDetailFriendPopup,
+    CharacterStatInfoDetailFriendModelForm,
+    AttendancePopup,
+    QuestPopup,
+    GuildForm_AfterJoin,
+    GuildInviteRequestPopup,
+    GuildInvitePopup,
+    GuildFlagEditPopup,
+    GuildMemberManagementPopup,
+    GuildAttendancePopup,
+    GuildBuffManagementPopup,
+    GuildLevelManagementPopup,
+    ItemEnchantForm,
+    ItemAdvancementForm,
+    ItemAdvanceResultForm,
+    ArenaDailyPopup,
+    ArenaSeasonStartFinishPopup,
+    RivalRankingViewPopup,
+    RivalRankingEventPopup,
+    RivalRankingStartPopup,
+    PVPRewardResultForm,
+    ArenaChestInfoPopup,
+    PVPDetailResult,
+    ContentsEventPopup,
+    ItemDetailInfoPopup_Itembook,
+    CharDetailSKillInfo,
+    CharDetailStatInfo,
+    SurvivalRewardPopup,
+    /// <summary>
+    /// Last member, so its value equals the count of forms before it; fits as an array size.
+    /// </summary>
+    MAX,
+}

@@ -1,0 +1,6 @@
+public enum ELightSettingType
+{
+    Lobby,
+    CharacterSelect,
+    Match
+}

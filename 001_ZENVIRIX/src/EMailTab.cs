@@ -1,0 +1,7 @@
+public enum EMailTab
+{
+    Gift,
+    Receive,
+    Send,
+    GM
+}

@@ -1,0 +1,8 @@
+public enum ERewardTable
+{
+    None,
+    Item,
+    RewardGroup,
+    Product,
+    Complex
+}

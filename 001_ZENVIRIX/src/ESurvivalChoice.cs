@@ -1,0 +1,6 @@
+public enum ESurvivalChoice
+{
+    None,
+    Left,
+    Right
+}

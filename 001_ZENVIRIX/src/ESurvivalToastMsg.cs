@@ -1,0 +1,5 @@
+public enum ESurvivalToastMsg{
+	KillMsg,
+    TimeMsg,
+	UpdateUserCnt
+}

@@ -1,0 +1,7 @@
+public enum ESurvivialMatchRequestType
+{
+    None,
+    TraceSuccess,
+    TraceFailed,
+    Chased
+}

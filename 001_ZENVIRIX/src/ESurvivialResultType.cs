@@ -1,0 +1,9 @@
+public enum ESurvivialResultType
+{
+    Defeat,
+    Win,
+    TimeOut,
+    Runaway,
+    EnermyRunaway,
+    MatchTimeout
+}

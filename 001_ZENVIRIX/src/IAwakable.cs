@@ -1,0 +1,6 @@
+/// <summary>
+/// A type implementing this has its own Awake method.
+/// </summary>
+public interface IAwakable {
+    void Awake();
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Callback raised when a match is cancelled.
+/// </summary>
+public interface IMatchCancel {
+	void OnMatchCancel();
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Loading overlay that can be held hidden for a delay before it appears.
+/// </summary>
+public class LoadingView : BaseDialog
+{
+    public LocaleConvert ReconnectLabel;
+    public UISpriteAnimation spriteAnim;
+
+    private float checkTime;
+    private float fWattingTime = 0.2f;
+    private bool isWatting;
+
+    public override EPopUpType Type { get { return EPopUpType.LoadingView; } }
+
+    private void Awake()
+    {
+        ReconnectLabel.gameObject.SetActive(false);
+    }
+
+    public override void Show()
+    {
+        base.Show();
+    }
+
+    public override void OnHide()
+    {
+        ReconnectLabel.gameObject.SetActive(false);
+        base.OnHide();
+    }
+
+    public void TurnOnLabel()
+    {
+        ReconnectLabel.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Hides the overlay now; FixedUpdate shows it once the delay has passed, so short loads never
+    /// flash it.
+    /// </summary>
+    public void SetDelay(float time)
+    {
+        checkTime = 0;
+        fWattingTime = time;
+        isWatting = true;
+        NGUITools.SetActive(gameObject, false);
+    }
+
+    void FixedUpdate()
+    {
+        if (isWatting)
+        {
+            if (checkTime > fWattingTime)
+            {
+                isWatting = false;
+                checkTime = 0;
+                NGUITools.SetActive(gameObject, true);
+            }
+            // The counter only runs while waiting and is reset when the overlay is shown.
+            checkTime += Time.deltaTime;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty singleton.
+/// </summary>
+public class MoveField : UnitySingleton<MoveField> {
+
+}

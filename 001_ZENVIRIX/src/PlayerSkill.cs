@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[RequireComponent(typeof(AnimationSystem))]
+public class PlayerSkill : MonoBehaviour
+{
+    public MonsterSkillProjectileData[] skills;
+}

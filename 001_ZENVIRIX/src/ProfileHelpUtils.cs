@@ -1,0 +1,10 @@
+using GameDataSchema;
+using UnityEngine;
+
+/// <summary>
+/// 유틸 클래스.
+/// </summary>
+public class ProfileHelpUtils
+{
+
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Empty constructor.
+/// </summary>
+public class PveSceneManager : BattleSceneManager
+{
+	public PveSceneManager()
+	{
+	}
+}

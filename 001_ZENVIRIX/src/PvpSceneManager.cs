@@ -1,0 +1,10 @@
+/// <summary>
+/// Empty constructor.
+/// </summary>
+public class PvpSceneManager : BattleSceneManager
+{
+	public PvpSceneManager()
+	{
+		
+	}
+}

@@ -1,0 +1,10 @@
+public class RewardItemInfo
+{
+    public int data;
+    public NetItemInfoDetail item;
+
+    public RewardItemInfo(NetItemInfoDetail target)
+    {
+        item = target;
+    }
+}

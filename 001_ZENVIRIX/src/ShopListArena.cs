@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty list row type.
+/// </summary>
+public class ShopListArena : UIScrollListBase
+{
+    
+}

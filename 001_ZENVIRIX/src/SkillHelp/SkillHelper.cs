@@ -1,0 +1,15 @@
+using UnityEngine;
+using ProtocolData;
+
+namespace SkillHelp
+{
+	/// <summary>
+	/// Empty component. The constructor sets nothing, and Unity creates instances itself.
+	/// </summary>
+	public class SkillHelper : MonoBehaviour
+    {
+		public SkillHelper()
+		{
+		}
+	}
+}

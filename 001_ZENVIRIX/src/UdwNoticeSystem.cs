@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UdwNoticeSystem : MonoBehaviour
+{
+	private const string EVENT = "Event";
+
+	private const string NOTICE = "Notice";
+
+	private const string COUNT = "Count";
+
+	private const string LIST = "List";
+
+	private const string URL = "URL";
+
+	private const string LINK = "Link";
+
+	private const string ERR = "err";
+
+	private const string MESSAGE = "msg";
+
+	private const string CHECKDAY = "CheckNoticePopupDay";
+
+	public List<UrlAndLink> noticeList = new List<UrlAndLink>();
+
+	public bool IsNoticeReady;
+
+	public int ViewCount;
+
+	public Action EndNoticeCallback;
+
+	public bool UDWSuccess
+	{
+		get;
+		private set;
+	}
+
+	private void Awake()
+	{
+		if (TextTableSystem.Instance != null)
+		{
+		}
+	}
+
+	public void DelayShowNoticePopup()
+	{
+		ShowNoticePopup();
+	}
+
+	/// <summary>
+	/// Opens the next entry with IsShow set and skips hidden ones recursively. When the list runs
+	/// out, EndNoticeCallback runs once and is cleared.
+	/// </summary>
+	public void ShowNoticePopup()
+	{
+		if (ViewCount >= noticeList.Count)
+		{
+			if (EndNoticeCallback != null)
+			{
+				EndNoticeCallback();
+				EndNoticeCallback = null;
+			}
+			return;
+		}
+		UrlAndLink urlAndLink = noticeList[ViewCount];
+		ViewCount++;
+		if (!urlAndLink.IsShow)
+		{
+			ShowNoticePopup();
+			return;
+		}
+		WebViewPopup_Instance webViewPopup = UIManager.BaseScene.ShowPopUpType(EPopUpType.WebViewPopup_Instance, null) as WebViewPopup_Instance;
+		webViewPopup.Initialize(urlAndLink);
+	}
+
+	public void ResetNoticeShowState()
+	{
+		foreach (UrlAndLink notice in noticeList)
+		{
+			// Per-URL PlayerPrefs flag, where 1 means the entry is shown.
+			PlayerPrefs.SetInt(notice.URL, 1);
+		}
+	}
+
+	public IEnumerator RequestUdwNotice()
+	{
+		yield return UdwHelper.RequestWWW(AppConfig.deprecated_GetNoticeURL(), UDWResult, 0);
+	}
+
+	private void UDWResult(int bytesDownloaded, string data, string error)
+	{
+		// On failure the previous list and ViewCount are left untouched.
+		if (bytesDownloaded == 0 || error != null)
+		{
+			UDWSuccess = false;
+			return;
+		}
+		noticeList.Clear();
+		// Only the day of the month is stored and compared.
+		bool flag = PlayerPrefs.GetInt("CheckNoticePopupDay", 0) != DateTime.Now.Day;
+		Dictionary<string, object> dictionary = MiniJSON.Json.Deserialize(data) as Dictionary<string, object>;
+		// An "err" key counts as success with an empty list. IsNoticeReady is not changed and the
+		// day is not recorded.
+		if (dictionary.ContainsKey("err"))
+		{
+			UDWSuccess = true;
+			return;
+		}
+		CreateNoticeList((Dictionary<string, object>)dictionary["Event"], noticeList, flag, UrlAndLink.e_VIEWTYPE.e_event);
+		CreateNoticeList((Dictionary<string, object>)dictionary["Notice"], noticeList, flag, UrlAndLink.e_VIEWTYPE.e_notice);
+		ViewCount = 0;
+		IsNoticeReady = true;
+		UDWSuccess = true;
+		// Written after the lists are built, so only the first successful fetch on a new day
+		// resets the flags.
+		PlayerPrefs.SetInt("CheckNoticePopupDay", DateTime.Now.Day);
+	}
+
+	private void CreateNoticeList(Dictionary<string, object> dic, List<UrlAndLink> outList, bool isNextDay, UrlAndLink.e_VIEWTYPE eviewType)
+	{
+		// Count, not the length of List, decides how many entries are read.
+		int num = int.Parse((string)dic["Count"]);
+		List<object> list = (List<object>)dic["List"];
+		for (int i = 0; i < num; i++)
+		{
+			Dictionary<string, object> dictionary = (Dictionary<string, object>)list[i];
+			string text = (string)dictionary["URL"];
+			string text2 = (string)dictionary["Link"];
+			// On a new day every URL is reset to shown. Otherwise a stored 0 hides the URL, and
+			// URLs never stored default to shown.
+			if (isNextDay)
+			{
+				PlayerPrefs.SetInt(text, 1);
+			}
+			int @int = PlayerPrefs.GetInt(text, 1);
+			bool item = @int == 1;
+			outList.Add(new UrlAndLink(text, text2, item, eviewType));
+		}
+	}
+
+	/// <summary>
+	/// Offers exit or restart, with msg replacing the default reconnect text when it is not empty.
+	/// </summary>
+	private Popup_ReconnectPopup ShowReconnectPopup(string msg = null)
+	{
+		string uIMessage = TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Reconnect);
+		if (!msg.IsNullOrEmpty())
+		{
+			uIMessage = msg;
+		}
+		Popup_ReconnectPopup popup_ReconnectPopup = LoadingViewerUtil.ShowReconnect(false);
+		popup_ReconnectPopup.SetAction(new EventDelegate(GameExit), new EventDelegate(TryReconnect));
+		popup_ReconnectPopup.SetLabelMessage(uIMessage, TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_ReGameStart), TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Exit));
+		return popup_ReconnectPopup;
+	}
+
+	private void TryReconnect()
+	{
+		NetworkExceptionPolicyUtil.RestartApplication();
+	}
+
+	private void GameExit()
+	{
+		FmodAudioController.Instance.StopAllSound(false);
+		Application.Quit();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class VehiclePartsData : PartsData
+{
+	[SerializeField]
+	public VehicleBodyType ModelType;
+}

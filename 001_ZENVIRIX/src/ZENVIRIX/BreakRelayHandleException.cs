@@ -1,0 +1,11 @@
+using System;
+
+namespace ZENVIRIX
+{
+    public class BreakRelayHandleException : Exception
+    {
+        public BreakRelayHandleException()
+        {
+        }
+    }
+}

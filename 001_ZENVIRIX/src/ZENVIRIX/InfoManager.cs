@@ -1,0 +1,43 @@
+using System.Xml;
+using System.Collections;
+using System.Collections.Generic;
+using ZENVIRIX;
+
+namespace ZENVIRIX
+{
+	/// <summary>
+	/// ID is the sort key, so it must be unique among loaded entries.
+	/// </summary>
+	public interface InfoBase<KeyType>
+	{
+		KeyType ID { get; }
+		void Load(XmlNode node);
+	}
+
+	public abstract partial class InfoManager<KeyType, ValueType, ManagerType> : Singleton<ManagerType>
+		where ValueType : InfoBase<KeyType>, new()
+		where ManagerType : class, new()
+	{
+		SortedList<KeyType, ValueType> m_Infos;
+        public abstract string FileName { get; }
+
+		public InfoManager()
+		{
+			// Runs during construction, so m_Infos must be filled here. Values and GetInfo read it
+			// without a null check.
+			LoadData();
+		}
+
+        public IList<ValueType> Values { get { return m_Infos.Values; } }
+        public ValueType GetInfo(KeyType key)
+        {
+            ValueType value;
+            // Returns default, which is null for reference types, when the key is absent.
+            if (!m_Infos.TryGetValue(key, out value))
+            {
+                return default(ValueType);
+            }
+            return value;
+        }
+	}
+}

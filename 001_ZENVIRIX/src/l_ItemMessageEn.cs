@@ -1,0 +1,292 @@
+using System.Collections.Generic;
+
+using System.IO;
+
+using System.Linq;
+
+using System;
+
+
+using System.ComponentModel.DataAnnotations;
+
+using System.ComponentModel.DataAnnotations.Schema;
+
+using UnityEngine;
+
+using ZENVIRIX;
+
+
+
+
+/// <summary>
+/// Item name and description for one language (En), keyed by Id.
+/// </summary>
+[System.Serializable]
+
+
+
+[Table("l_ItemMessageEn")]
+
+
+
+public class l_ItemMessageEn{
+
+    
+
+
+
+    [PacketSerializeField]
+    [SerializeField]
+    private int id;
+
+
+    
+
+
+
+    [SerializeField]
+    [PacketSerializeField]
+    private string name;
+
+
+    
+
+
+
+    [SerializeField]
+    [PacketSerializeField]
+    private string desc;
+
+
+
+    private static uint secureHashedValue = 0;
+
+    public static Dictionary<int, l_ItemMessageEn> DicTable { get; set; }
+
+    public static bool ContainsKey(int key)
+    {
+        return DicTable != null && DicTable.ContainsKey(key);
+    }
+
+    /// <summary>
+    /// Builds the Id lookup. A duplicate Id throws, and an empty List leaves DicTable unchanged.
+    /// </summary>
+    public static void LoadDictionary()
+    {
+        if( List.Count == 0 )
+            return;
+
+        var table = new Dictionary<int, l_ItemMessageEn>(new ItemMessageKeyEqualityComparer());
+
+        for (int i = 0; i < List.Count; ++i)
+        {
+            table.Add(List[i].Id, List[i]);
+        }
+
+        DicTable = table;
+    }
+
+    [Key]
+
+    [DatabaseGenerated(DatabaseGeneratedOption.None)]
+
+    [Column(Order=0)]
+
+    public int Id
+
+    {
+
+        get { return id; }
+
+        set { id = value; }
+
+    }
+
+
+
+    public string Name
+
+    {
+
+        get { return name; }
+
+        set { name = value; }
+
+    }
+
+
+
+    public string Desc
+
+    {
+
+        get { return desc; }
+
+        set { desc = value; }
+
+    }
+
+
+
+    public static bool verifySecure ()
+
+    {                           
+
+        uint secureBase = 0xEDB88320;
+
+
+
+        uint test = (uint)(secureBase ^ typeof(l_ItemMessageEn).Name.GetHashCode());
+
+        return secureHashedValue == calcSecureHashed(test);
+
+    }
+
+
+
+    public static void AddToForSecure (l_ItemMessageEn a_item)
+
+    {
+
+        secureHashedValue = calcSecureHashedRow (a_item, secureHashedValue);
+
+        List.Add (a_item);
+
+    }
+
+
+
+    public static void RemoveAt (int idx)
+
+    {
+
+        if (List.Count <= idx)
+
+            return;
+
+        
+
+        List.RemoveAt (idx);
+
+        
+
+        // 값을 재계산 한다.
+
+        secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ItemMessageEn).Name.GetHashCode());
+
+        secureHashedValue = calcSecureHashed (secureHashedValue);
+
+    }
+
+
+
+    public static List<l_ItemMessageEn> List { get; set; }
+
+
+
+    public static void LoadFromCSV(string csv)
+
+    {
+
+        var list = new List<l_ItemMessageEn>();
+
+        using (var reader = new StringReader(csv))
+
+        {
+
+            var header = reader.ReadLine();
+
+            var posDic = new Dictionary<string, int>();
+
+            int index = 0;
+
+            header.Split(',').ToList().ForEach(s =>{posDic[s] = index++;});
+
+            // The checksum is only seeded here. calcSecureHashedRow adds nothing for this table,
+            // so verifySecure holds whatever the rows contain.
+            secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ItemMessageEn).Name.GetHashCode());
+
+            while (true)
+
+            {
+
+                var row = reader.ReadLine();
+
+                if (string.IsNullOrEmpty(row))
+
+                    break;
+
+
+
+                var item = new l_ItemMessageEn();
+
+                SetFieldValues(item, posDic, row.Split(','));
+
+                list.Add(item);
+
+            }
+
+        }
+
+        List = list;
+
+    }
+
+
+
+    private static uint calcSecureHashed(uint a_hashValue)
+
+    {
+
+        List.ForEach (row => 
+
+        {
+
+            a_hashValue = calcSecureHashedRow (row, a_hashValue);
+
+        }
+
+        );    
+
+        
+
+        return a_hashValue;
+
+    }
+
+
+
+    private static void SetFieldValues(l_ItemMessageEn row, Dictionary<string, int> posDic, string[] values)
+
+    {
+
+        row.Id = Convert.ToInt32(values[posDic["Id"]]);
+
+
+        
+        // Commas inside text are stored as {comma} so they survive the plain split on ','.
+        row.Name = values[posDic["Name"]].Replace("{comma}", ",");
+
+
+        
+        row.Desc = values[posDic["Desc"]].Replace("{comma}", ",");
+
+
+    }
+
+
+
+    private static uint calcSecureHashedRow(l_ItemMessageEn row, uint a_hashValue)
+
+    {
+
+        
+
+
+        return a_hashValue;
+
+    }
+
+
+
+}

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using UnityEngine;
+
+/// <summary>
+/// Per-language dialog text keyed by Id. Rows add nothing to the checksum, so it always equals the
+/// seed.
+/// </summary>
+[Table("l_QuestDialogCN")]
+[Serializable]
+public class l_QuestDialogCN {
+	[ZENVIRIX.PacketSerializeField, UnityEngine.SerializeField]
+	private int id;
+	[ZENVIRIX.PacketSerializeField, UnityEngine.SerializeField]
+	private string text;
+
+	[DatabaseGenerated( DatabaseGeneratedOption.None )][Column( Order=0 )][Key]
+	public int Id {
+		get { return this.id; }
+		set { this.id = value; }
+	}
+	public string Text {
+		get { return this.text; }
+		set { this.text = value; }
+	}
+
+	private static uint secureHashedValue;
+	/// <summary>
+	/// This passes while secureHashedValue still holds this table's seed.
+	/// </summary>
+	public static bool verifySecure() {
+		uint hashValue = (uint)(-306674912 ^ typeof(l_QuestDialogCN).Name.GetHashCode());
+		return secureHashedValue == calcSecureHashed( hashValue );
+	}
+
+	/// <summary>
+	/// List must be loaded before calling, or this throws.
+	/// </summary>
+	public static void AddToForSecure( l_QuestDialogCN a_item ) {
+		secureHashedValue = calcSecureHashedRow( a_item, secureHashedValue );
+		List.Add ( a_item );
+	}
+	public static void RemoveAt( int idx ) {
+		// An index past the end is ignored. A negative index throws from List.RemoveAt.
+		if( List.Count <= idx )
+			return;
+		
+		List.RemoveAt( idx );
+		
+		// recalc secure hash
+		secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogCN).Name.GetHashCode());
+		secureHashedValue = calcSecureHashed( secureHashedValue );
+	}
+
+	public static List<l_QuestDialogCN> List { get; set; }
+	public static void LoadFromCSV( string csv ) {
+		List<l_QuestDialogCN> newList = new List<l_QuestDialogCN>();
+		
+		using( var reader = new StringReader( csv ) ) {
+
+			// head setting
+			string headLine = reader.ReadLine();
+			Dictionary<string, int> posDic = new Dictionary<string, int>();
+			int i = 0;
+			// Maps header names to column indexes. If a name repeats, the later column wins.
+			headLine.Split( ',' ).ToList().ForEach( s=>posDic[s] = i++ );
+
+			// contents setting
+			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogCN).Name.GetHashCode());
+			string colomn;
+			// A blank line ends the table.
+			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+				l_QuestDialogCN row = new l_QuestDialogCN();
+				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				newList.Add( row );
+			}
+		}
+
+		// The List is replaced only after every row parses.
+		List = newList;
+	}
+
+	private static uint calcSecureHashed( uint a_hashValue ) {
+		List.ForEach( row=>a_hashValue=calcSecureHashedRow(row,a_hashValue) );
+		return a_hashValue;
+	}
+
+	private static void SetFieldValues( l_QuestDialogCN row, Dictionary<string, int> posDic, string[] values ) {
+		row.Id = Convert.ToInt32(values[posDic["Id"]]);
+		// Commas inside text are stored as "{comma}" because cells are split on raw commas.
+		row.Text = values[posDic["Text"]].Replace("{comma}", ",");
+	}
+
+	private static uint calcSecureHashedRow( l_QuestDialogCN row, uint a_hashValue ) {
+		return a_hashValue;
+	}
+}

@@ -1,0 +1,182 @@
+using SK; 
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+
+using UnityEngine;
+using System.IO;
+
+using System.ComponentModel.DataAnnotations;           // [Key]
+using System.ComponentModel.DataAnnotations.Schema;    // [Table]
+
+/// <summary>
+/// L quest dialog UG.
+/// </summary>
+[System.Serializable]
+[Table("l_QuestDialogUG")]
+public class l_QuestDialogUG
+{
+
+    #region 필드 정의                
+	[UnityEngine.SerializeField]
+	[ZENVIRIX.PacketSerializeField]
+	private int id;
+    [UnityEngine.SerializeField]
+    [ZENVIRIX.PacketSerializeField]
+	private string text;
+    #endregion
+
+
+    #region 생성자
+
+    /// <summary>
+    /// Empty constructor so the CSV loader and Unity serialization can create rows before filling
+    /// their fields.
+    /// </summary>
+    public l_QuestDialogUG()
+    {        
+    }
+
+    #endregion
+
+    #region 프로퍼티
+    
+    [Key]
+    [Column(Order = 0), DatabaseGeneratedAttribute(DatabaseGeneratedOption.None)]
+    public int Id
+    {
+        get { return this.id; }
+        set { this.id = value; }
+    }
+    
+    
+    public string Text
+    {
+        get { return this.text; }
+        set { this.text = value; }
+    }
+    
+
+
+    #endregion
+	                             
+
+    
+    #region 쿼리                 
+    public static List<l_QuestDialogUG> List { get; set; }
+    #endregion
+
+    #region 보안관련
+    /// <summary>
+    /// Running checksum over List, kept alongside it; every change to List has to go through
+    /// AddToForSecure or RemoveAt or verifySecure will report a mismatch.
+    /// </summary>
+    private static uint secureHashedValue = 0;
+    public static bool verifySecure()
+    {
+        // Rebuilds the same seed LoadFromCSV starts from, then folds in the current rows in list
+        // order, so a row edited or reordered behind these methods can make the two values differ.
+        uint hashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogUG).Name.GetHashCode());
+        return (secureHashedValue == calcSecureHashed(hashedValue)) ? true : false;
+    }
+    public static void AddToForSecure(l_QuestDialogUG a_item)
+    {
+        // The checksum is folded forward before the row is added, so it stays in step with List.
+        // List must already be set by LoadFromCSV, or Add throws.
+        secureHashedValue = calcSecureHashedRow(a_item, secureHashedValue);
+        List.Add(a_item);
+    }
+    public static void RemoveAt(int idx)
+    {
+        // An index at or past the end does nothing. This check does not cover negative indexes.
+        if (List.Count <= idx)
+            return;
+
+        List.RemoveAt(idx);
+        // A removal cannot be folded out of a running checksum, so the whole list is rehashed from
+        // the class-name seed.
+        secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogUG).Name.GetHashCode());
+        secureHashedValue = calcSecureHashed(secureHashedValue);
+    }
+
+    #endregion
+
+
+
+    // CSV 파일을 로드할 때에는 아래의 메서드를 사용합니다.
+
+    public static void LoadFromCSV(string csv)
+    {
+        List<l_QuestDialogUG> iDataList = new List<l_QuestDialogUG>();
+
+        using (var stringReader = new System.IO.StringReader(csv))
+        {
+            // CSV 파일은 첫 줄에 항상 필드이름이 표시되어 있어야 한다.
+
+            var header = stringReader.ReadLine();
+
+            // CSV 파일 첫줄을 Field Names Dictionary 를 만든다.
+            Dictionary<string, int> posDic = new Dictionary<string, int>();
+            var posCounter = 0;
+            // Maps each header name to its column position, so columns may appear in any order. If
+            // a name repeats, the later column wins.
+            header.Split(',').ToList().ForEach(s => posDic[s] = posCounter++);
+
+            // Seed depends on this class's name, so each table starts from its own value.
+            // GetHashCode is only stable within one run, so the checksum is never compared across
+            // runs.
+            secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogUG).Name.GetHashCode());
+
+            while (true)
+            {
+                string line = stringReader.ReadLine();
+                // The first empty line ends the table, so any rows after a blank line are ignored.
+                // A header-only text yields an empty list.
+                if (String.IsNullOrEmpty(line))
+                    break;
+
+                var iData = new l_QuestDialogUG();
+
+                // Plain split with no quoting, so a comma inside a value must be written as
+                // {comma} in the CSV.
+                var values = line.Split(',');
+
+                SetFieldValues(iData, posDic, values);
+
+
+                iDataList.Add(iData);
+
+            }
+        }
+
+        // List is swapped in only after every row has parsed. If a row throws, the previous List
+        // stays in place.
+        List = iDataList;
+    }
+
+
+    private static uint calcSecureHashed(uint a_hashValue)
+    {
+        // Rows are folded in list order, so the result depends on that order.
+        List.ForEach((row) =>
+        {
+            a_hashValue = calcSecureHashedRow(row, a_hashValue);
+        });
+        return a_hashValue;
+    }
+    private static void SetFieldValues(l_QuestDialogUG row, Dictionary<string, int> posDic, string[] values)
+    {
+        // Throws if the Id or Text column is missing from the header, if a row has fewer fields
+        // than that position, or if Id is not an integer.
+        row.Id = Convert.ToInt32(values[posDic["Id"]]);
+        // Runs after the split, so restoring commas here cannot create extra columns. For example,
+        // a{comma}b becomes a,b.
+        row.Text = values[posDic["Text"]].Replace("{comma}", ",");
+    }
+    private static uint calcSecureHashedRow(l_QuestDialogUG row, uint a_hashValue)
+    {
+        return a_hashValue;
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using ZENVIRIX;
+
+/// <summary>
+/// Korean option names and descriptions. The checksum covers no row data, so it always stays at the
+/// seed.
+/// </summary>
+[Serializable]
+[Table("l_SpecialOptionMessageKo")]
+public class l_SpecialOptionMessageKo 
+{
+	[PacketSerializeField]
+	[SerializeField]
+	int id = 0;
+	[PacketSerializeField]
+	[SerializeField]
+	string name;
+	[PacketSerializeField]
+	[SerializeField]
+	string desc;
+
+	[Column(Order=0)]
+	[DatabaseGenerated(DatabaseGeneratedOption.None)]
+	[Key]
+	public int Id
+	{
+		get { return id; }
+		set { id = value; }
+	}
+
+	public string Name
+	{
+		get { return name; }
+		set { name = value; }
+	}
+
+	public string Desc
+	{
+		get { return desc; }
+		set { desc = value; }
+	}
+
+
+	private static uint secureHashedValue;
+	/// <summary>
+	/// Rebuilds from List, which must not be null, and compares. Rows never change the result.
+	/// </summary>
+	public static bool verifySecure()
+	{
+		uint hashValue = (uint)(-306674912 ^ typeof(l_SpecialOptionMessageKo).Name.GetHashCode());
+		return secureHashedValue == calcSecureHashed(hashValue);
+	}
+
+	public static void AddToForSecure(l_SpecialOptionMessageKo a_item) {
+		secureHashedValue = calcSecureHashedRow(a_item, secureHashedValue);
+		List.Add(a_item);
+	}
+
+	public static void RemoveAt(int idx) {
+		// An index at or past Count is ignored; a negative index throws.
+		if (List.Count <= idx) return;
+		List.RemoveAt(idx);
+		secureHashedValue = (uint)(-306674912 ^ typeof(l_SpecialOptionMessageKo).Name.GetHashCode());
+		secureHashedValue = calcSecureHashed(secureHashedValue);
+	}
+
+	public static List<l_SpecialOptionMessageKo> List { get; set; }
+
+    public static void LoadFromCSV(string csv)
+	{
+		List<l_SpecialOptionMessageKo> list = new List<l_SpecialOptionMessageKo>();
+        using (var stringReader = new StringReader(csv))
+        { 
+	        var line = stringReader.ReadLine();
+			Dictionary<string, int> posDic = new Dictionary<string, int>();
+			{
+				int i = 0;
+				// Header names map to positions; a repeated name keeps its last index.
+				line.Split(',').ToList().ForEach(s => posDic[s] = i++);
+			}
+			secureHashedValue = (uint)(-306674912 ^ typeof(l_SpecialOptionMessageKo).Name.GetHashCode());
+			while (true) {
+				line = stringReader.ReadLine();
+				// Loading stops at the first empty line.
+				if (string.IsNullOrEmpty(line)) break;
+				l_SpecialOptionMessageKo row = new l_SpecialOptionMessageKo();
+				SetFieldValues(row, posDic, line.Split(','));
+				list.Add(row);
+			}
+        }
+        List = list;
+    }
+
+	private static uint calcSecureHashed(uint a_hashValue) {
+		List.ForEach(x => { a_hashValue = calcSecureHashedRow(x, a_hashValue); });
+		return a_hashValue;
+	}
+
+	private static void SetFieldValues(l_SpecialOptionMessageKo row, Dictionary<string, int> posDic, string[] values)
+	{
+		row.Id = Convert.ToInt32(values[posDic["Id"]]);
+		// {comma} restores commas, which cannot appear raw because cells are split on ','.
+		row.Name = values[posDic["Name"]].Replace("{comma}", ",");
+		row.Desc = values[posDic["Desc"]].Replace("{comma}", ",");
+	}
+
+	private static uint calcSecureHashedRow(l_SpecialOptionMessageKo row, uint a_hashValue) {
+		return a_hashValue;
+	}
+
+}
