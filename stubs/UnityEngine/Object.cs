@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the base of every engine object.
+// Stand-in for the Unity engine: the base of every engine object (seed; engine-core fills it in).
 namespace UnityEngine
 {
     public class Object

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: colours (seed; engine-rest fills it in).
+namespace UnityEngine
+{
+    public struct Color
+    {
+        public float r, g, b, a;
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+    }
+}
