@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 using Thrift.Transport;
-using Thrift.Server;
 
 
     public partial class CheatRpc {

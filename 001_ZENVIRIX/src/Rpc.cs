@@ -1919,7 +1919,7 @@ public class Rpc : Singleton<Rpc>
         return RpcRemoteType.Remote;
     }
 
-    public void RegisterLobbyNotificationHandler(Type serviceType, TProcessor processor)
+    public void RegisterLobbyNotificationHandler(Type serviceType, Thrift.TProcessor processor)
     {
         lobbyNotificationServer.RegisterProcessor(GetServiceName(serviceType), processor);
         // The handler is registered both on the in-process notification server and on the lepton
@@ -1927,7 +1927,7 @@ public class Rpc : Singleton<Rpc>
         PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Processor.RegisterProcessor(GetServiceName(serviceType), processor);
     }
 
-    public void RegisterGameNotificationHandler(Type serviceType, TProcessor processor)
+    public void RegisterGameNotificationHandler(Type serviceType, Thrift.TProcessor processor)
     {
         gameNotificationServer.RegisterProcessor(GetServiceName(serviceType), processor);
         // The handler is registered on both the in-process and the lepton battle processors, the
