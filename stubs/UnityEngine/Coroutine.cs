@@ -159,6 +159,9 @@ namespace UnityEngine
                 return;
             }
             Finish(c);
+            // A routine waiting on this one goes on at once, as the engine does.
+            foreach (Coroutine w in running.ToArray())
+                if (w.waitCoroutine == c && !w.done && !w.owner.destroyed && w.owner.go.activeInHierarchy) Step(w);
         }
 
         static bool Ready(Coroutine c, Phase phase)

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -150,6 +151,14 @@ namespace UnityEngine
                 g.components[0] = nt;
                 return nt;
             }
+            for (Type bt = t; bt != null; bt = bt.BaseType)
+            foreach (CustomAttributeData a in bt.GetCustomAttributesData())
+                if (a.AttributeType.Name == "RequireComponent")
+                    foreach (CustomAttributeTypedArgument arg in a.ConstructorArguments)
+                    {
+                        Type req = arg.Value as Type;
+                        if (req != null && g.GetComponent(req) == null && !req.IsAbstract) AddComponent(g, req);
+                    }
             Component c = NewComponent(t);
             Attach(g, c);
             SyncOne(c);

@@ -101,7 +101,7 @@ namespace UnityEngine
                 {
                     if (all) { if (!f.IsInitOnly) yield return f; continue; }
                     if (f.IsInitOnly || f.IsNotSerialized || f.IsLiteral) continue;
-                    if (f.IsPublic || f.GetCustomAttributes(true).Any(a => a.GetType().Name == "SerializeField")) yield return f;
+                    if (f.IsPublic || f.GetCustomAttributes(true).Any(a => a.GetType().Name == "SerializeField" || a.GetType().Name == "SerializeFieldAttribute")) yield return f;
                 }
         }
 
