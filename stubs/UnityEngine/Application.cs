@@ -10,16 +10,6 @@ namespace UnityEngine
         WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
     }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-        Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
-    }
-
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -35,28 +25,12 @@ namespace UnityEngine
             }
         }
         public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static string version { get { return Env("UNITY_APP_VERSION", "1.0.0"); } }
-        public static string identifier { get { return Env("UNITY_BUNDLE_ID", "com.standin.player"); } }
-        [Obsolete] public static string bundleIdentifier { get { return identifier; } }
-        public static string productName { get { return Env("UNITY_PRODUCT_NAME", "Player"); } }
-        public static string unityVersion { get { return "2017.4.0f1"; } }
+        [Obsolete] public static string bundleIdentifier { get { return Env("UNITY_BUNDLE_ID", "com.standin.player"); } }
         public static bool genuineCheckAvailable { get { return false; } }
         public static bool genuine { get { return true; } }
-        public static SystemLanguage systemLanguage
-        {
-            get
-            {
-                SystemLanguage l;
-                string env = Environment.GetEnvironmentVariable("UNITY_SYSTEM_LANGUAGE");
-                return !string.IsNullOrEmpty(env) && Enum.TryParse(env, true, out l) ? l : SystemLanguage.English;
-            }
-        }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static string persistentDataPath { get { return Folder("persistent"); } }
         public static string temporaryCachePath { get { return Folder("cache"); } }
@@ -78,10 +52,13 @@ namespace UnityEngine
             return p;
         }
 
+        [ThreadStatic] static bool raising;
         internal static void RaiseLog(string condition, string stack, LogType type)
         {
             var h = logMessageReceived;
-            if (h != null) h(condition, stack, type);
+            if (h == null || raising) return;
+            raising = true;
+            try { h(condition, stack, type); } finally { raising = false; }
         }
     }
 }

@@ -216,7 +216,5 @@ namespace UnityEngine
     public static class Caching
     {
         public static long maximumAvailableDiskSpace { get; set; } = long.MaxValue;
-        public static bool ready { get { return true; } }
-        public static bool ClearCache() { return true; }
     }
 }

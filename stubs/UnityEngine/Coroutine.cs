@@ -65,28 +65,14 @@ namespace UnityEngine
     {
         bool doneField;
         float progressField;
-        Action<AsyncOperation> completedHandlers;
         internal Func<bool> poll;
 
         public bool isDone { get { return doneField; } }
         public float progress { get { return doneField ? 1f : progressField; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { if (doneField) value(this); else completedHandlers += value; }
-            remove { completedHandlers -= value; }
-        }
 
         internal void SetProgress(float p) { progressField = p; }
-        internal void Complete()
-        {
-            if (doneField) return;
-            doneField = true;
-            var h = completedHandlers; completedHandlers = null;
-            if (h != null)
-                try { h(this); } catch (Exception e) { Debug.LogException(e); }
-        }
+        internal void Complete() { doneField = true; }
     }
 
     // Operations completed by the loop: poll returns true when the work is done (it may do the work itself).

@@ -289,7 +289,6 @@ namespace UnityEngine
         // ---- scenes ----
         internal static int SceneIndex(string name) { return sceneNames.IndexOf(name); }
         internal static string SceneName(int index) { return index >= 0 && index < sceneNames.Count ? sceneNames[index] : null; }
-        internal static int SceneCount { get { return sceneNames.Count; } }
 
         internal static bool RequestLoad(string name, LoadSceneMode mode, AsyncOperation op)
         {
@@ -332,7 +331,6 @@ namespace UnityEngine
                     if (!g.keepOnLoad && !g.destroyed) DestroyGameObject(g);
                 live.RemoveAll(c => c.destroyed);
                 objects.RemoveAll(x => x.destroyed);
-                foreach (Scene s in SceneManager.loaded.ToList()) SceneManager.Unloaded(s);
                 SceneManager.SetActive(scene);
             }
             else if (!SceneManager.GetActiveScene().IsValid()) SceneManager.SetActive(scene);
@@ -341,7 +339,7 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); }
             finally { suspend--; }
             foreach (GameObject g in RootObjects().ToList()) Sync(g);
-            SceneManager.Loaded(scene, mode);
+            Time.LevelLoaded();
             SceneLoaded?.Invoke(name);
         }
     }

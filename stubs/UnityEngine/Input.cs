@@ -23,11 +23,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -36,9 +31,6 @@ namespace UnityEngine
         public bool enabled { get; set; }
         public float updateInterval { get; set; }
         public Quaternion attitude { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-        public Vector3 rotationRate { get { return new Vector3(); } }
-        public Vector3 gravity { get { return new Vector3(); } }
-        public Vector3 userAcceleration { get { return new Vector3(); } }
     }
 
     public static class Input
@@ -65,22 +57,14 @@ namespace UnityEngine
         public static bool GetKey(string name) { return GetKey(Parse(name)); }
         public static bool GetKeyDown(string name) { return GetKeyDown(Parse(name)); }
         public static bool GetKeyUp(string name) { return GetKeyUp(Parse(name)); }
-        public static bool anyKey { get { return down.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
-        public static float GetAxis(string axisName) { return 0f; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
         public static Vector3 mousePosition { get { return new Vector3(); } }
         public static Vector3 acceleration { get { return new Vector3(); } }
         public static Gyroscope gyro { get { return gyroField; } }
         public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount { get { return 0; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 
         static KeyCode Parse(string name)

@@ -45,35 +45,11 @@ namespace UnityEngine
         }
     }
 
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object result;
-        public Object asset { get { return result; } }
-    }
-
     public static class Resources
     {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type systemTypeInstance) { return Assets.Load(path, systemTypeInstance); }
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest();
-            AsyncOps.Add(r, () => { r.result = Load(path, type); return true; });
-            return r;
-        }
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-        public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
-        public static Object[] LoadAll(string path, Type type)
-        {
-            string dir = Assets.ResolveFolder(path);
-            if (dir == null) return new Object[0];
-            return Directory.GetFiles(dir).Where(f => Assets.IsText(f))
-                .Select(f => (path.TrimEnd('/') + "/" + Path.GetFileNameWithoutExtension(f)).TrimStart('/'))
-                .Distinct().Select(p => Load(p, type)).Where(o => o != null).ToArray();
-        }
         public static AsyncOperation UnloadUnusedAssets()
         {
             var op = new AsyncOperation();

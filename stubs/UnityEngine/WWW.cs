@@ -29,16 +29,10 @@ namespace UnityEngine
             ThreadPool.QueueUserWorkItem(_ => Fetch(postData, headers));
         }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return new WWW(url); }
-
-        public string url { get; private set; }
+        readonly string url;
         public bool isDone { get { return done; } }
         public override bool keepWaiting { get { return !done; } }
         public float progress { get { return done ? 1f : expected > 0 ? Math.Min(0.99f, (float)Interlocked.Read(ref received) / expected) : 0f; } }
-        public float uploadProgress { get { return done ? 1f : 0f; } }
         public int bytesDownloaded { get { return (int)Interlocked.Read(ref received); } }
         public string error { get { lock (gate) return err; } }
         public byte[] bytes { get { lock (gate) return done ? data : new byte[0]; } }
