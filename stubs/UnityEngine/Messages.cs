@@ -10,15 +10,19 @@ namespace UnityEngine
     internal static class Messages
     {
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        static readonly Dictionary<string, MethodInfo> cache = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
         // The most derived method of that name taking no argument or one argument (any access level).
         internal static MethodInfo Find(Type type, string name, bool allowOneArg)
         {
-            string key = type.AssemblyQualifiedName + "|" + name + "|" + allowOneArg;
+            string key = allowOneArg ? name + "/1" : name;
+            Dictionary<string, MethodInfo> byName;
             MethodInfo m;
             lock (cache)
-                if (cache.TryGetValue(key, out m)) return m;
+            {
+                if (!cache.TryGetValue(type, out byName)) cache[type] = byName = new Dictionary<string, MethodInfo>();
+                if (byName.TryGetValue(key, out m)) return m;
+            }
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
             {
                 var found = t.GetMethods(Flags).Where(x => x.Name == name && !x.IsGenericMethodDefinition
@@ -26,7 +30,7 @@ namespace UnityEngine
                     .OrderBy(x => x.GetParameters().Length).ToList();
                 if (found.Count > 0) { m = found[0]; break; }
             }
-            lock (cache) cache[key] = m;
+            lock (cache) byName[key] = m;
             return m;
         }
 
