@@ -1,0 +1,59 @@
+// Stand-in for the Unity engine: meshes (vertex data kept in memory) and mesh filters.
+using System;
+
+namespace UnityEngine
+{
+    public sealed class Mesh : Object
+    {
+        Vector3[] m_Vertices = new Vector3[0];
+        public Mesh() { name = ""; }
+
+        public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); RecalculateBounds(); } }
+        public Vector2[] uv { get; set; } = new Vector2[0];
+        public Vector3[] normals { get; set; } = new Vector3[0];
+        public Color[] colors { get; set; } = new Color[0];
+        public int[] triangles { get; set; } = new int[0];
+        public int vertexCount { get { return m_Vertices.Length; } }
+        public Bounds bounds { get; set; }
+
+        public void RecalculateBounds()
+        {
+            if (m_Vertices.Length == 0) { bounds = new Bounds(); return; }
+            var b = new Bounds(m_Vertices[0], Vector3.zero);
+            foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
+            bounds = b;
+        }
+        public void Clear()
+        {
+            m_Vertices = new Vector3[0]; uv = new Vector2[0]; normals = new Vector3[0]; colors = new Color[0]; triangles = new int[0];
+            bounds = new Bounds();
+        }
+    }
+
+    public sealed class MeshFilter : Component
+    {
+        Mesh m_Mesh;
+        bool own;
+        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; own = false; } }
+        // The first use of mesh gives this filter its own copy of the shared mesh.
+        public Mesh mesh
+        {
+            get
+            {
+                if (!own)
+                {
+                    Mesh copy = new Mesh();
+                    if (m_Mesh != null)
+                    {
+                        copy.name = m_Mesh.name + " Instance";
+                        copy.vertices = m_Mesh.vertices; copy.uv = m_Mesh.uv; copy.normals = m_Mesh.normals;
+                        copy.colors = m_Mesh.colors; copy.triangles = m_Mesh.triangles; copy.bounds = m_Mesh.bounds;
+                    }
+                    m_Mesh = copy; own = true;
+                }
+                return m_Mesh;
+            }
+            set { m_Mesh = value; own = true; }
+        }
+    }
+}
