@@ -55,6 +55,18 @@ namespace UnityEngine
             }
         }
 
+        // A new texture of the image's size (read from a PNG header; pixels are not decoded).
+        public Texture2D texture
+        {
+            get
+            {
+                byte[] b = bytes;
+                bool png = b.Length >= 24 && b[0] == 0x89 && b[1] == (byte)'P' && b[2] == (byte)'N' && b[3] == (byte)'G';
+                Func<int, int> be = i => (b[i] << 24) | (b[i + 1] << 16) | (b[i + 2] << 8) | b[i + 3];
+                return png ? new Texture2D(be(16), be(20)) : new Texture2D(8, 8);
+            }
+        }
+
         public void Dispose()
         {
             HttpWebRequest r;
