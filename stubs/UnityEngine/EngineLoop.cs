@@ -201,7 +201,9 @@ namespace UnityEngine
         internal static void KeepOnLoad(Object target)
         {
             GameObject g = target as GameObject ?? (target as Component)?.go;
-            if (g != null && !g.destroyed) g.transform.root.go.keepOnLoad = true;
+            // Kept is the object itself: a root that is kept survives a load with its children; an object
+            // detached from a kept root is not kept unless it was marked itself.
+            if (g != null && !g.destroyed) g.keepOnLoad = true;
         }
 
         internal static IEnumerable<Object> FindObjects(Type type)

@@ -105,7 +105,6 @@ namespace UnityEngine
         {
             if (p == this || (p != null && p.IsChildOf(this))) return;
             if (parentField == p) return;
-            bool keep = root.go.keepOnLoad;
             Vector3 wp = position, ws = lossyScale;
             Quaternion wr = rotation;
             if (parentField != null) parentField.children.Remove(this);
@@ -117,7 +116,6 @@ namespace UnityEngine
                 localScl = p == null ? ws : Divide(ws, p.lossyScale);
             }
             if (p != null) p.children.Add(this);
-            else go.keepOnLoad = keep;
             EngineLoop.Sync(go);
         }
 
