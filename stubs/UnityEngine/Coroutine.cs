@@ -16,7 +16,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal Coroutines.Phase phase;
-        internal int afterFrame;
+        internal int afterFrame;   // resumes after this frame (after this fixed step when waiting for FixedUpdate)
         internal float until;
         internal Coroutine waitCoroutine;
         internal AsyncOperation waitOp;
@@ -139,7 +139,7 @@ namespace UnityEngine
                 c.afterFrame = Time.frameCount;
                 if (y is WaitForSeconds) c.until = Time.time + ((WaitForSeconds)y).seconds;
                 else if (y is WaitForEndOfFrame) { c.phase = Phase.EndOfFrame; c.afterFrame = EngineLoop.inFrame ? Time.frameCount - 1 : Time.frameCount; }
-                else if (y is WaitForFixedUpdate) c.phase = Phase.FixedUpdate;
+                else if (y is WaitForFixedUpdate) { c.phase = Phase.FixedUpdate; c.afterFrame = Time.fixedStepCount; }
                 else if (y is Coroutine) c.waitCoroutine = (Coroutine)y;
                 else if (y is AsyncOperation) c.waitOp = (AsyncOperation)y;
                 return;
@@ -152,7 +152,7 @@ namespace UnityEngine
 
         static bool Ready(Coroutine c, Phase phase)
         {
-            if (c.done || c.phase != phase || Time.frameCount <= c.afterFrame) return false;
+            if (c.done || c.phase != phase || (phase == Phase.FixedUpdate ? Time.fixedStepCount : Time.frameCount) <= c.afterFrame) return false;
             if (c.waitCoroutine != null) return c.waitCoroutine.done;
             if (c.waitOp != null) return c.waitOp.isDone;
             return Time.time + 1e-5f >= c.until;

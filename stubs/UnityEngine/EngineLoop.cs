@@ -93,9 +93,14 @@ namespace UnityEngine
                         c.started = true;
                         Messages.Call(c, "Start");
                     }
+                // Fixed steps of Time.fixedDeltaTime catch up with the frame's clock, as in the engine.
+                while (Time.NextFixedStep())
+                {
+                    foreach (Component c in Snapshot()) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "FixedUpdate");
+                    Coroutines.Resume(Coroutines.Phase.FixedUpdate);
+                }
+                Time.EndFixedSteps();
                 now = Snapshot();
-                foreach (Component c in now) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "FixedUpdate");
-                Coroutines.Resume(Coroutines.Phase.FixedUpdate);
                 foreach (Component c in now) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "Update");
                 AsyncOps.Poll();
                 Invokes.Run();

@@ -11,7 +11,7 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        int instanceId = ++nextId;
+        int instanceId = System.Threading.Interlocked.Increment(ref nextId);
         internal bool destroyed;
         string objName = "";
 
@@ -35,7 +35,7 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
 
-        internal void RenewId() { instanceId = ++nextId; }
+        internal void RenewId() { instanceId = System.Threading.Interlocked.Increment(ref nextId); }
         internal Object CloneShallow() { Object o = (Object)MemberwiseClone(); o.RenewId(); o.destroyed = false; return o; }
 
         public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null, false, null, null); }
