@@ -1,0 +1,200 @@
+// Stand-in for the Unity engine: the Animator (Mecanim), its controller and state info.
+// Controllers are not shipped, so no state machine runs: the Animator keeps its parameters, layer
+// weights and the state last played on each layer, whose time runs on the engine's clock (a state
+// without a clip lasts 1 s, as in the engine).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace UnityEngine
+{
+    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
+
+    public class AnimatorControllerParameter
+    {
+        public string name { get; set; } = "";
+        public int nameHash { get { return Animator.StringToHash(name); } }
+        public AnimatorControllerParameterType type { get; set; }
+        public float defaultFloat { get; set; }
+        public int defaultInt { get; set; }
+        public bool defaultBool { get; set; }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        protected RuntimeAnimatorController() { }
+        public AnimationClip[] animationClips { get { return new AnimationClip[0]; } }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal int m_Name, m_Path, m_Tag;
+        internal float m_Length, m_Normalized, m_Speed;
+        internal bool m_Loop;
+
+        public int shortNameHash { get { return m_Name; } }
+        public int nameHash { get { return m_Path; } }
+        public int fullPathHash { get { return m_Path; } }
+        public int tagHash { get { return m_Tag; } }
+        public float length { get { return m_Length; } }
+        public float normalizedTime { get { return m_Normalized; } }
+        public float speed { get { return m_Speed; } }
+        public float speedMultiplier { get { return 1f; } }
+        public bool loop { get { return m_Loop; } }
+        public bool IsName(string name) { int h = Animator.StringToHash(name); return h == m_Name || h == m_Path; }
+        public bool IsTag(string tag) { return Animator.StringToHash(tag) == m_Tag; }
+    }
+
+    public class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+    }
+
+    public class Animator : Behaviour
+    {
+        sealed class Param { public string name; public AnimatorControllerParameterType type; public float f; public int i; public bool b; }
+        sealed class LayerState { public int hash; public float time; public float weight; }
+
+        const float BlankStateLength = 1f;
+        RuntimeAnimatorController m_Controller;
+        readonly Dictionary<int, Param> parameters_ = new Dictionary<int, Param>();
+        readonly Dictionary<int, string> names = new Dictionary<int, string>();
+        readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
+
+        public float speed { get; set; } = 1f;
+        public bool applyRootMotion { get; set; }
+        public AnimatorCullingMode cullingMode { get; set; }
+
+        // Replacing the controller puts every parameter back to its default, keeping the set.
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set
+            {
+                m_Controller = value;
+                foreach (Param p in parameters_.Values) { p.f = 0f; p.i = 0; p.b = false; }
+                layers.Clear();
+            }
+        }
+        public bool isInitialized { get { return m_Controller != null && gameObject != null && gameObject.activeInHierarchy; } }
+        public bool hasBoundPlayables { get { return m_Controller != null; } }
+
+        // A blank controller has its base layer only.
+        public int layerCount { get { return m_Controller != null ? 1 : 0; } }
+
+        public AnimatorControllerParameter[] parameters
+        {
+            get
+            {
+                return parameters_.Values.Select(p => new AnimatorControllerParameter
+                { name = p.name, type = p.type, defaultFloat = 0f, defaultInt = 0, defaultBool = false }).ToArray();
+            }
+        }
+        public int parameterCount { get { return parameters_.Count; } }
+
+        // The engine's hash of a name: CRC-32 of its UTF-8 bytes.
+        static readonly uint[] crcTable = MakeCrcTable();
+        static uint[] MakeCrcTable()
+        {
+            var t = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                uint c = n;
+                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                t[n] = c;
+            }
+            return t;
+        }
+        public static int StringToHash(string name)
+        {
+            uint crc = 0xFFFFFFFFu;
+            foreach (byte b in Encoding.UTF8.GetBytes(name ?? "")) crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
+            return unchecked((int)(crc ^ 0xFFFFFFFFu));
+        }
+
+        Param P(int hash, AnimatorControllerParameterType type, bool create)
+        {
+            Param p;
+            if (!parameters_.TryGetValue(hash, out p) && create)
+            {
+                string n;
+                parameters_[hash] = p = new Param { name = names.TryGetValue(hash, out n) ? n : hash.ToString(), type = type };
+            }
+            return p;
+        }
+        int H(string name) { int h = StringToHash(name); names[h] = name; return h; }
+
+        public void SetTrigger(string name) { SetTrigger(H(name)); }
+        public void SetTrigger(int id) { P(id, AnimatorControllerParameterType.Trigger, true).b = true; }
+        public void ResetTrigger(string name) { ResetTrigger(H(name)); }
+        public void ResetTrigger(int id) { Param p = P(id, AnimatorControllerParameterType.Trigger, false); if (p != null) p.b = false; }
+        public void SetBool(string name, bool value) { SetBool(H(name), value); }
+        public void SetBool(int id, bool value) { P(id, AnimatorControllerParameterType.Bool, true).b = value; }
+        public bool GetBool(string name) { return GetBool(H(name)); }
+        public bool GetBool(int id) { Param p = P(id, AnimatorControllerParameterType.Bool, false); return p != null && p.b; }
+        public void SetInteger(string name, int value) { SetInteger(H(name), value); }
+        public void SetInteger(int id, int value) { P(id, AnimatorControllerParameterType.Int, true).i = value; }
+        public int GetInteger(string name) { return GetInteger(H(name)); }
+        public int GetInteger(int id) { Param p = P(id, AnimatorControllerParameterType.Int, false); return p != null ? p.i : 0; }
+        public void SetFloat(string name, float value) { SetFloat(H(name), value); }
+        public void SetFloat(int id, float value) { P(id, AnimatorControllerParameterType.Float, true).f = value; }
+        public float GetFloat(string name) { return GetFloat(H(name)); }
+        public float GetFloat(int id) { Param p = P(id, AnimatorControllerParameterType.Float, false); return p != null ? p.f : 0f; }
+
+        LayerState L(int layer)
+        {
+            LayerState s;
+            if (!layers.TryGetValue(layer, out s)) layers[layer] = s = new LayerState { weight = layer == 0 ? 1f : 0f };
+            return s;
+        }
+        public void SetLayerWeight(int layerIndex, float weight) { if (layerIndex > 0 && layerIndex < layerCount) L(layerIndex).weight = weight; }
+        public float GetLayerWeight(int layerIndex) { return layerIndex < layerCount ? L(layerIndex).weight : 0f; }
+
+        public void Play(string stateName) { Play(H(stateName), -1, float.NegativeInfinity); }
+        public void Play(string stateName, int layer) { Play(H(stateName), layer, float.NegativeInfinity); }
+        public void Play(string stateName, int layer, float normalizedTime) { Play(H(stateName), layer, normalizedTime); }
+        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
+        public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            LayerState s = L(layer < 0 ? 0 : layer);
+            s.hash = stateNameHash;
+            s.time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * BlankStateLength;
+        }
+        public void CrossFade(string stateName, float transitionDuration) { Play(H(stateName), -1, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(H(stateName), layer, 0f); }
+        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(H(stateName), layer, float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime); }
+        public void CrossFade(int stateNameHash, float transitionDuration) { Play(stateNameHash, -1, 0f); }
+        public void CrossFade(int stateNameHash, float transitionDuration, int layer) { Play(stateNameHash, layer, 0f); }
+        public void CrossFade(int stateNameHash, float transitionDuration, int layer, float normalizedTime) { Play(stateNameHash, layer, float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            var info = new AnimatorStateInfo();
+            if (layerIndex < 0 || layerIndex >= Math.Max(1, layerCount)) return info;
+            LayerState s = L(layerIndex);
+            string n;
+            info.m_Name = s.hash;
+            info.m_Path = names.TryGetValue(s.hash, out n) ? StringToHash("Base Layer." + n) : s.hash;
+            info.m_Length = BlankStateLength;
+            info.m_Normalized = s.time / BlankStateLength;
+            info.m_Speed = 1f;
+            return info;
+        }
+        public bool IsInTransition(int layerIndex) { return false; }
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new T[0]; }
+
+        public void Rebind() { layers.Clear(); }
+        // Moves the states on by deltaTime, as the engine does once a frame.
+        public void Update(float deltaTime) { foreach (LayerState s in layers.Values) s.time += deltaTime * speed; }
+        public void Stop() { }
+
+        void LateUpdate() { Update(Time.deltaTime); }
+    }
+}
