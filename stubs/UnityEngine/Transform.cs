@@ -41,6 +41,8 @@ namespace UnityEngine
             get { Matrix4x4 m = Matrix4x4.TRS(localPos, localRot, localScl); return parentField == null ? m : parentField.localToWorldMatrix * m; }
         }
 
+        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
 
         // Points go through each level's scale, rotation and translation (the full matrix, without building it).
