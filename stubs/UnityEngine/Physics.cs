@@ -47,7 +47,7 @@ namespace UnityEngine
             Vector3 c, s;
             Transform t = transform;
             if (t == null || !LocalBox(out c, out s)) return false;
-            Matrix4x4 toLocal = t.worldToLocalMatrix, toWorld = t.localToWorldMatrix;
+            Matrix4x4 toWorld = t.localToWorldMatrix, toLocal = toWorld.inverse;
             Vector3 o = toLocal.MultiplyPoint3x4(ray.origin), d = toLocal.MultiplyVector(ray.direction);
             Vector3 min = c - s * 0.5f, max = c + s * 0.5f;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
