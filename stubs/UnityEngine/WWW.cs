@@ -29,16 +29,10 @@ namespace UnityEngine
             ThreadPool.QueueUserWorkItem(_ => Fetch(postData, headers));
         }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return new WWW(url); }
-
-        public string url { get; private set; }
+        readonly string url;
         public bool isDone { get { return done; } }
         public override bool keepWaiting { get { return !done; } }
         public float progress { get { return done ? 1f : expected > 0 ? Math.Min(0.99f, (float)Interlocked.Read(ref received) / expected) : 0f; } }
-        public float uploadProgress { get { return done ? 1f : 0f; } }
         public int bytesDownloaded { get { return (int)Interlocked.Read(ref received); } }
         public string error { get { lock (gate) return err; } }
         public byte[] bytes { get { lock (gate) return done ? data : new byte[0]; } }
@@ -58,6 +52,18 @@ namespace UnityEngine
             {
                 if (!done || err != null) return null;
                 return bundle ?? (bundle = AssetBundle.LoadFromMemory(data));
+            }
+        }
+
+        // A new texture of the image's size (read from a PNG header; pixels are not decoded).
+        public Texture2D texture
+        {
+            get
+            {
+                byte[] b = bytes;
+                bool png = b.Length >= 24 && b[0] == 0x89 && b[1] == (byte)'P' && b[2] == (byte)'N' && b[3] == (byte)'G';
+                Func<int, int> be = i => (b[i] << 24) | (b[i + 1] << 16) | (b[i + 2] << 8) | b[i + 3];
+                return png ? new Texture2D(be(16), be(20)) : new Texture2D(8, 8);
             }
         }
 
