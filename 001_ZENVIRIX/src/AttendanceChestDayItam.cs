@@ -169,7 +169,7 @@ public class AttendanceChestDayItam : MonoBehaviour
 
     void saveJson()
     {
-        string json = MiniJson.Serialize(_rewardDic);
+        string json = MiniJSON.Json.Serialize(_rewardDic);
         PlayerPrefs.SetString(getPlayerPrefsKey(), json);
     }
 
@@ -198,7 +198,7 @@ public class AttendanceChestDayItam : MonoBehaviour
         // filled or empty and the caller draws whatever it holds.
         try
 		{				
-            jsonDic = (Dictionary<string, object>)MiniJson.Deserialize(json);
+            jsonDic = (Dictionary<string, object>)MiniJSON.Json.Deserialize(json);
             _rewardStateDic.Clear();
 
             foreach (var key in jsonDic.Keys)

@@ -10,7 +10,6 @@ namespace Midavex.SDK {
     using Midavex.Internal;
     using Midavex.Internal.Services;
     using Midavex.SDK;
-    using Midavex.SDK.Editor;
     using Midavex.SDK.Internal;
 
     using UnityEngine;
