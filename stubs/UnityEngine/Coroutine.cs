@@ -16,7 +16,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal Coroutines.Phase phase;
-        internal int afterFrame;
+        internal int afterFrame;   // resumes after this frame (after this fixed step when waiting for FixedUpdate)
         internal float until;
         internal Coroutine waitCoroutine;
         internal AsyncOperation waitOp;
@@ -65,28 +65,14 @@ namespace UnityEngine
     {
         bool doneField;
         float progressField;
-        Action<AsyncOperation> completedHandlers;
         internal Func<bool> poll;
 
         public bool isDone { get { return doneField; } }
         public float progress { get { return doneField ? 1f : progressField; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { if (doneField) value(this); else completedHandlers += value; }
-            remove { completedHandlers -= value; }
-        }
 
         internal void SetProgress(float p) { progressField = p; }
-        internal void Complete()
-        {
-            if (doneField) return;
-            doneField = true;
-            var h = completedHandlers; completedHandlers = null;
-            if (h != null)
-                try { h(this); } catch (Exception e) { Debug.LogException(e); }
-        }
+        internal void Complete() { doneField = true; }
     }
 
     // Operations completed by the loop: poll returns true when the work is done (it may do the work itself).
@@ -153,7 +139,7 @@ namespace UnityEngine
                 c.afterFrame = Time.frameCount;
                 if (y is WaitForSeconds) c.until = Time.time + ((WaitForSeconds)y).seconds;
                 else if (y is WaitForEndOfFrame) { c.phase = Phase.EndOfFrame; c.afterFrame = EngineLoop.inFrame ? Time.frameCount - 1 : Time.frameCount; }
-                else if (y is WaitForFixedUpdate) c.phase = Phase.FixedUpdate;
+                else if (y is WaitForFixedUpdate) { c.phase = Phase.FixedUpdate; c.afterFrame = Time.fixedStepCount; }
                 else if (y is Coroutine) c.waitCoroutine = (Coroutine)y;
                 else if (y is AsyncOperation) c.waitOp = (AsyncOperation)y;
                 return;
@@ -166,7 +152,7 @@ namespace UnityEngine
 
         static bool Ready(Coroutine c, Phase phase)
         {
-            if (c.done || c.phase != phase || Time.frameCount <= c.afterFrame) return false;
+            if (c.done || c.phase != phase || (phase == Phase.FixedUpdate ? Time.fixedStepCount : Time.frameCount) <= c.afterFrame) return false;
             if (c.waitCoroutine != null) return c.waitCoroutine.done;
             if (c.waitOp != null) return c.waitOp.isDone;
             return Time.time + 1e-5f >= c.until;
