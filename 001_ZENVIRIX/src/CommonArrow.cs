@@ -1,4 +1,3 @@
-using Facebook.Unity.MiniJSON;
 using Zenrobex;
 using System;
 using System.Collections;
