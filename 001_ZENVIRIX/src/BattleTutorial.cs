@@ -51,7 +51,7 @@ public class BattleTutorial : Singleton<BattleTutorial>
 	public BattleTutorialPhase TutorialPhase;
 	BattleTutorialPanel tutorialpanel;
 	Tutorial_Popup_BossBattle bosstutorial;
-	TutorialData tutoData;
+	Tutorial.TutorialData tutoData;
 
 
 	void LoadLevelImpl()
@@ -155,7 +155,7 @@ public class BattleTutorial : Singleton<BattleTutorial>
 		var go = Object.Instantiate(asset) as GameObject;
 		// tutoData is only assigned here; MyTutorialCharacterSetting and InitRoomConfig read it,
 		// so this instantiation must come first.
-		tutoData = go.GetComponent<TutorialData>();
+		tutoData = go.GetComponent<Tutorial.TutorialData>();
 		UnitySingletonPersistent<MarketingToolManager>.Instance.UserAction(MarketingBase.ActionName.TutorialStart_Battle);
 		UnitySingletonPersistent<MarketingToolManager>.Instance.UserAction(MarketingBase.ActionName.TutorialStart);
 		

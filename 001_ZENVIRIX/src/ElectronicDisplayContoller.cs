@@ -111,7 +111,7 @@ public class ElectronicDisplayContoller : MonoBehaviour
 			messageList.Clear();
 			subMessageList.Clear();
 
-			if (Cache.Me.CachedRivalRankingInfo != null && Cache.Me.CachedRivalRankingInfo.State == NetGame.Schema.RivalRankingState.End)
+			if (Cache.Me.CachedRivalRankingInfo != null && Cache.Me.CachedRivalRankingInfo.State == RivalRankingState.End)
 			{
 				OrimessageList.Add(UIHelper.GetLocalSwitchUI(UI_MESSAGE.RankingFreeTime));
 				OrisubMessageList.Add(string.Empty);

@@ -32,7 +32,7 @@ public class EventModule_AttProduct : EventModuleBase
     {
         switch (eventElement.State)
         {
-            case Protocol.EEventJoinStatus.BeforeJoin:
+            case EEventJoinStatus.BeforeJoin:
                 if (label_RemainDay != null)
                 {
                     label_RemainDay.gameObject.SetActive(false);
@@ -73,7 +73,7 @@ public class EventModule_AttProduct : EventModuleBase
         if (product == null)
             return;
 
-        if (product.MoneyType == Protocol.ItemSubCategory.IAP)
+        if (product.MoneyType == ItemSubCategory.IAP)
         {
             OnRequestIapInfo(set_IapPrice);
         }

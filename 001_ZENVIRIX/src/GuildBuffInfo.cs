@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UI_MESSAGE = UIHelp.UI_MESSAGE;
 using UIHelper = UIHelp.UIHelper;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 
 using UnityEngine;
 
-using UI_MESSAGE = LocalSwitch.UI_MESSAGE;
 using UIHelp;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UI_MESSAGE = LocalSwitch.UI_MESSAGE;
 
 public class OTPPopup : BaseDialog
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using UI_MESSAGE = LocalSwitch.UI_MESSAGE;
 
 public class OTPRequestPopup : BaseDialog
 {

@@ -15,7 +15,7 @@ public class OptionForm : BaseTabForm
         {
             Singleton<OptionInfo>.I.Save(true, false);
         }
-        Network.AuthRpcHelper.PushSetting();
+        AuthRpcHelper.PushSetting();
         base.OnClose();
     }
 }

@@ -1,18 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Says what a cut scene leaves behind when it ends; members are implicit 0 to 2, so reordering
-/// changes any stored value.
-/// </summary>
-public enum CutSceneRevertType
-{
-	PrevStateRevert,
-
-	KeepState,
-
-	InactiveAll
-}
-
 public enum CutSceneDummyType
 {
 	None,

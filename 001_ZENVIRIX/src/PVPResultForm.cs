@@ -11,7 +11,6 @@ using Hwal2.Replay;
 using Thrift.Protocol;
 using UIHelp;
 using UnityEngine;
-using LocalSwitch = Hwal2.LocalSwitch;
 
 public class PVPResultForm : BaseResultForm
 {

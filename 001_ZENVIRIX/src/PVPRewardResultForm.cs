@@ -476,7 +476,7 @@ public class PVPRewardResultForm : BasePopupForm
         int itemSize = 0;
         for (int i = 0; i < Cache.Me.ListTimeBox.Count; i++)
         {
-            ClientCommon.TimeBox box = Cache.Me.ListTimeBox[i];
+            TimeBox box = Cache.Me.ListTimeBox[i];
             l_Item item = l_Item.List.Find((l_Item x) => { return x.Id == box.ItemId; });
             if (item != null && item.SubCategory == ItemSubCategory.ArenaBox)
             {
@@ -639,7 +639,7 @@ public class PVPRewardResultForm : BasePopupForm
         int itemSize = 0;
         for (int i = 0; i < Cache.Me.ListTimeBox.Count; i++)
         {
-            ClientCommon.TimeBox box = Cache.Me.ListTimeBox[i];
+            TimeBox box = Cache.Me.ListTimeBox[i];
             l_Item item = l_Item.List.Find((l_Item x) => { return x.Id == box.ItemId; });
             if (item != null && item.SubCategory == ItemSubCategory.ArenaBox)
             {

@@ -157,7 +157,7 @@ public class Popup_LabelMessageInput : BaseDialog
 
 	private void onPriceStateOk()
 	{
-		bool isEnough = UIHelp.UIHelper.IsEnoughGoods((int)DRAMETOR.ShootingGame.Data.ItemSubCategory.Goldbar, price);
+		bool isEnough = UIHelp.UIHelper.IsEnoughGoods((int)ItemSubCategory.Goldbar, price);
 
 		if (isEnough == false)
 		{

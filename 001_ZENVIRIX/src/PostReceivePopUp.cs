@@ -157,7 +157,7 @@ public class PostReceivePopUp : BaseDialog
                 
         // Invite mails are recognised by a title that equals the enum name, not a number. This is
         // the only branch that sets IsInviteGuildMail to true.
-        if (data.Title.Equals(UIHelp.UI_MESSAGE.GuildInviteTitle.ToString()))
+        if (data.Title.Equals(UI_MESSAGE.GuildInviteTitle.ToString()))
         {
             IsInviteGuildMail = true;
             TitleLabel.text = LocalSwitch.GetLocalUIString(1105);

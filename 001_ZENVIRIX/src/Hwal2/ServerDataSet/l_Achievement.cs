@@ -36,7 +36,6 @@ using Hwal2.Util;
 using UnityEngine;
 using Hwal2.Data;
 
-namespace Hwal2.ServerDataSet{
 /// <summary>
 /// One row of the achievement table, loaded from CSV; all rows live in the static List and are
 /// covered by one running XOR checksum.
@@ -416,4 +415,3 @@ public class l_Achievement
 
 }
 
-}

@@ -36,7 +36,6 @@ using Hwal2.Util;
 using UnityEngine;
 using Hwal2.Data;
 
-namespace Hwal2.ServerDataSet{
 /// <summary>
 /// Per-skill arrow visuals for bows and crossbows. Only SkillId goes into the checksum; the string
 /// fields are not covered.
@@ -262,4 +261,3 @@ public class l_ArrowResource
 
 }
 
-}

@@ -36,7 +36,6 @@ using Hwal2.Util;
 using UnityEngine;
 using Hwal2.Data;
 
-namespace Hwal2.ServerDataSet{
 /// <summary>
 /// Per-level stats for each body type plus the experience needed for that level, keyed by Level.
 /// Every numeric column goes into the checksum.
@@ -375,4 +374,3 @@ public class l_Character
 
 }
 
-}

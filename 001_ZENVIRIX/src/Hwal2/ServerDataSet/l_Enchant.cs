@@ -34,7 +34,6 @@ using Hwal2.Util;
 using UnityEngine;
 using Hwal2.Data;
 
-namespace Hwal2.ServerDataSet{
 /// <summary>
 /// Key for enchant lookups. Only category and enchant are set and compared; rank is never assigned.
 /// </summary>
@@ -69,5 +68,4 @@ public class EnchantKeyEqualityComparer : IEqualityComparer<EnchantKey>
 		string key = obj.EnchantCategory.ToString() + "|" + obj.Enchant.ToString();
 		return key.GetHashCode();
 	}
-}
 }
