@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Utils;
 
 // 몬스터 AI를 디자인 하기 위한 데이터와 기능을 제공합니다.
 public class AIBaseBehaviour

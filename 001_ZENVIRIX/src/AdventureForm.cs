@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using UTeq;
 
 /// <summary>
 /// Adventure menu that shows open raid and survival modes. Its form type switches to the survival

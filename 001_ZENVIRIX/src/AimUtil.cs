@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Battle;
-using Hwal2Common;
 using UnityEngine;
 
 public class AimUtil

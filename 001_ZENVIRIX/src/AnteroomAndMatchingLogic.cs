@@ -2,12 +2,7 @@ using PELVEDEX.Hwal2;
 using PELVEDEX.Hwal2.Net.NetHwal2;
 using System;
 using System.Collections;
-using PELVEDEX.Collections;
 using UnityEngine;
-using PELVEDEX.Hwal2.Item.Database;
-using PELVEDEX.Hwal2.Item;
-using PELVEDEX.Model;
-using PELVEDEX.UICore;
 
 
 public static class AnteroomAndMatchingLogic {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using UIHelp;
-using ClientCommon;
 /// <summary>
 /// Form that pages through arena ranks, showing the name, promotion point tip, lock state, reward
 /// list, and a background model with a flag for the rank being viewed.

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PELVEDEX.Hg2.Share.Message.Arena;
 using PELVEDEX.Hwal2;
-using PELVEDEX.Hg2.Share.Message;
-using HwalLib.Hwal2.Game;
 
 public static class ArenaRpcHelper
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PELVEDEX.UI;
-using P31RestKit;
 using UIHelp;
 using UnityEngine;
 

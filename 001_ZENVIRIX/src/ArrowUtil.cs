@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using Battle;
 
 public static class ArrowUtil
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ZENVIRIXClientLogic;
 using UIHelp;
-using LitJson;
 
 public class AttendancePopup_CBT : BaseAttendancePopup
 {

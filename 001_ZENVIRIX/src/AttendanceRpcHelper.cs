@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PELVEDEX.Unity;
-using PELVEDEX.Hg2.Share.Util;
 
 public static class AttendanceRpcHelper
 {

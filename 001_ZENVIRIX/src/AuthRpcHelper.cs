@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PELVEDEX.Hwal2.Net.Rpc;
 using PELVEDEX.Hwal2.Net.NetHwal2;
 using PELVEDEX.Hwal2.Net;
 using PresetDataHelp;

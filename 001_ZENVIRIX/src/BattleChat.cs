@@ -1,7 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Com.Quavotor.Hwal2;
-using Jam2;
 using System.Collections.Generic;
 using Hwal2.Replay;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FB.Logging;
 using Thrift;
-using dev;
 using Thrift.Protocol;
 public class BattleEmoticonRPC {
 

@@ -1,5 +1,4 @@
 using Events;
-using Scripts.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;

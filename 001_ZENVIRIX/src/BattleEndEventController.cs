@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using defines;
 using System.Collections.Generic;
 
 

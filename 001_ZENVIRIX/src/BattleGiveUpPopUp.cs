@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Restful;
 using System;
 
 public class BattleGiveUpPopUp : BaseDialog

@@ -1,6 +1,4 @@
-using Mecanim;
 using System.Collections.Generic;
-using UIEnum;
 using UnityEngine;
 
 public class BattleItemSettingListItem : MonoBehaviour

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using PresetDataHelp;
-using BSGameClient.Battle;
 
 public class BattleSkillSettingListItem : UIScrollListBase
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.Room.Spec;
 using Zenrobex;
 using PathologicalGames;
 using UnityEngine;

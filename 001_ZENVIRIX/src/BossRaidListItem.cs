@@ -1,9 +1,6 @@
 using UnityEngine;
-using PlayerInfomation;
 using PresetDataHelp;
 using UIHelp;
-using BSGameClient.Battle.Actor;
-using BSGameClient.Battle;
 
 /// <summary>
 /// Has no behaviour of its own beyond the list base class.

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using PELVEDEX.UI;
-using P31RestKit;
 using UIHelp;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UIHelp;
-using BSGameClient.Battle;
 
 
 /// <summary>

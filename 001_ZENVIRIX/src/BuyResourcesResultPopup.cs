@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoBuf;
 
 /// <summary>
 /// Holds no members, so it behaves exactly like BaseDialog.

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 
-using ProtocolData;
-using GameContentsLib_Core;
-using GameCashStoreLib_Core;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UI.Challenge;
 
 public class ChallengeForm : BaseTabForm
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PlayerInfomation;
 using PresetDataHelp;
-using BSGameClient.Battle;
 
 public class CharDetailSkillIcon : MonoBehaviour
 {

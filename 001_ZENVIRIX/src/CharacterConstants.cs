@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using DataAccessRequest2.Data;
-using NTS.Defins;
-using NTS.Utils;
 using UObject = UnityEngine.Object;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using PELVEDEX.UI;
 using UnityEngine;
 
 public class CharacterDetailListItem : UIScrollListBase

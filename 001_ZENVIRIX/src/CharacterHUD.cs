@@ -1,10 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NTS;
-using NTS.Defins;
-using NTS.Utils.Extentions;
-using DataAccessRequest2.Data;
-using Utils;
 
 
 public class CharacterHUD : MonoBehaviour

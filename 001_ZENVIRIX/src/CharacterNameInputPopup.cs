@@ -1,5 +1,4 @@
 using UnityEngine;
-using RestfulAwesome;
 using System;
 using Thrift.Transport;
 

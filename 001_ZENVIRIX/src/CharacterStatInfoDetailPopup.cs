@@ -1,6 +1,4 @@
 using UnityEngine;
-using vnc.rpc.calculator;
-using P31RestKit;
 
 public class CharacterStatInfoDetailPopup : BasePopupForm
 {

@@ -1,5 +1,3 @@
-using hive.common;
-using P31;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -11,7 +11,6 @@ using PELVEDEX.Hwal2.Net.NetHwal2.Mapper;
 using PELVEDEX.Hwal2.Net.NetHwal2.DataModel;
 
 using Events;
-using zenrobexIcs;
 
 public class ClientBattleController :
 	AINotiRpc.Iface,

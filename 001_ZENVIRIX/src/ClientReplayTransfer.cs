@@ -1,5 +1,4 @@
 using System;
-using Valtalin.Pang;
 using System.IO;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
-using Network;
 using UnityEngine;
 using UIHelp;
-using Protocol;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Opensource.DataStruct;
 using UnityEngine;
 using System.Collections;
 using UIHelp;

@@ -3,7 +3,6 @@ using Zenrobex;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ThriftProtocolWrapper;
 using UnityEngine;
 
 /// <summary>

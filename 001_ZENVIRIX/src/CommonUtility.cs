@@ -1,10 +1,7 @@
 using UnityEngine;
-using NTS;
-using NTS.Defins;
 using System;
 using System.Text;
 using System.IO;
-using NTS.Utils.Extentions;
 
 public class CommonUtility
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using System.Xml.Serialization;
-using P31;
 
 /// <summary>
 /// Popup that shows a cancellation page in a native web view laid over the UI panel area.

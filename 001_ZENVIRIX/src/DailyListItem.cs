@@ -1,8 +1,6 @@
 using UnityEngine;
 using UIHelp;
 using System;
-using Thrift.PvpRank;
-using Data;
 
 /// <summary>
 /// One quest row, filled either from a daily achievement or from an event achievement; which one is

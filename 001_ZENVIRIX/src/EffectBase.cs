@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.Rendering;
 
-using Debug = DebugPlus;
 
 public abstract class EffectBase : MonoBehaviour {
     public string KeyName;

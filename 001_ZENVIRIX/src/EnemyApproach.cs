@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MathEx;
-using SolroLix;
 using System;
 
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MathEx;
-using SolroLix;
 
 /// <summary>
 /// Circles the player by changing RelativeAngle and AwayDistance, in phases of eased acceleration,

@@ -1,4 +1,3 @@
-using NetGame.Schema;
 
 public class EnemyProfile : LobbyProfile
 {

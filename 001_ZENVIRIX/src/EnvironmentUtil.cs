@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Events;
-using Code.Functions.Tutorial;
 using System.Collections.Generic;
 
 public class EnvironmentUtil : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UIHelp;
-using Data;
 
 /// <summary>
 /// One attendance day slot with its reward item and a claim button.

@@ -6,7 +6,6 @@ using UnityEngine;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Protocol;
 
 using ShopDataHelp;
 

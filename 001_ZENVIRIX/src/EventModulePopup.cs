@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Heroglyph;
-using Protocol;
 
 /// <summary>
 /// Event list popup: tabs down the side, with a loaded event module for the selected tab.

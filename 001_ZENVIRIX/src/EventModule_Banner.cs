@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using P31;
 
 public class EventModule_Banner : EventModuleBase
 {

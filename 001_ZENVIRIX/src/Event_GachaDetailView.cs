@@ -1,8 +1,6 @@
-using Data;
 using UnityEngine;
 using UIHelp;
 using System.Collections.Generic;
-using Thrift.PvpRank;
 
 /// <summary>
 /// Shows the contents of one prize box as a list of item cards.

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Data;
-using Thrift.PvpRank;
-using Thrift.Player;
 
 /// <summary>
 /// One friend row with profile, guild, arena rank and list ranking.

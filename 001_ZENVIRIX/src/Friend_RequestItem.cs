@@ -1,9 +1,6 @@
 using UnityEngine;
-using Data;
 using System;
 using UnityEngine.SceneManagement;
-using Thrift.PvpRank;
-using Thrift.Player;
 
 /// <summary>
 /// One incoming friend request row; accept, deny and detail are handled by the owning tab.

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Linq;
-using Data;
 using System;
-using Thrift.PvpRank;
-using Thrift.Player;
 
 /// <summary>
 /// One suggested player row; applying is handed to the callback given in OnSetItemData.

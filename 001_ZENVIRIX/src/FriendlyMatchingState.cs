@@ -1,7 +1,6 @@
 using UnityEngine;
 using FSM2;
 using System;
-using P31;
 using System.Collections;
 using System.Collections.Generic;
 using PELVEDEX.Hwal2.Net;

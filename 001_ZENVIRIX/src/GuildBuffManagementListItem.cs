@@ -1,4 +1,3 @@
-using ClientCommon;
 using System;
 using System.CodeDom;
 using System.Linq;

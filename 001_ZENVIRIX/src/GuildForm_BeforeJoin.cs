@@ -1,5 +1,4 @@
 using System;
-using LitJson;
 using UnityEngine;
 
 public class GuildForm_BeforeJoin : BaseTabForm

@@ -1,4 +1,3 @@
-using ClientCommon;
 using System.CodeDom;
 using UIHelp;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using ClientCommon;
 using System;
 using UIHelp;
 using UnityEngine;

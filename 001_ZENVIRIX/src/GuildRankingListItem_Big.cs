@@ -1,4 +1,3 @@
-using ClientCommon;
 using UIHelp;
 using UnityEngine;
 

@@ -1,6 +1,3 @@
-using GameMessage;
-using GameMessage.Private;
-using Network.Message;
 using PresetDataHelp;
 using ShopDataHelp;
 using System;

@@ -1,9 +1,5 @@
-using PELVEDEX.Framework.Socket.Packet;
 using PELVEDEX.Hwal2;
 using PELVEDEX.Hwal2.Net;
-using OSExtensions;
-using P31RestKit;
-using P31RestKit.Extension;
 using System;
 using System.Collections.Generic;
 using Thrift.Protocol;

@@ -1,4 +1,3 @@
-using EasyMobile;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

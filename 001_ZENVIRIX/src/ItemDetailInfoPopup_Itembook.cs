@@ -1,4 +1,3 @@
-using EasyMobile;
 using System;
 using System.Collections.Generic;
 using UIHelp;

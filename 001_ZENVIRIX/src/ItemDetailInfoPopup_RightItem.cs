@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Common;
 using System.Linq.Expressions;
 using UIHelp;
 using PresetDataHelp;

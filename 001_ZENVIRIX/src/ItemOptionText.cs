@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI.Common;
 
 public class ItemOptionText : MonoBehaviour
 {

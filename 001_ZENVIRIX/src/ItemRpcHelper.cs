@@ -1,5 +1,4 @@
 using PELVEDEX.Hwal2.Net;
-using P31RestKit;
 using System;
 using System.Collections.Generic;
 

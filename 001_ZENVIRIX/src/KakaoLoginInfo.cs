@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
-using PELVEDEX.Hwal2.Net.Session;
-using Hwal2.Net.NetCommon;
-using Hwal2.Net.Hwal2EnumType;
 using Midavex.SDK;
-using PELVEDEX.Hwal2.Net.Message;
 
 public class KakaoLoginInfo
 {

@@ -1,5 +1,3 @@
-using Assets.Scripts.UI.PopUp.Event;
-using Assets.Scripts.UI.PopUp.NPC;
 using ShopDataHelp;
 using System;
 using UnityEngine;

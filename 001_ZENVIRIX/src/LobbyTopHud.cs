@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GameEvent;
-using P31RestKit;
 using UnityEngine;
-using TS_GuildFacade.ClientService;
 using UIHelp;
 
 public class LobbyTopHud : MonoBehaviour

@@ -1,7 +1,3 @@
-using Com.Pelvedex.Hwal2.Server.Master.Rpc;
-using Com.Pelvedex.Hwal2.Server.Share.Master.Rpc;
-using Com.Pelvedex.Hwal2.Server.Share.Share.Rpc;
-using ExitGames.Client.Photon;
 using PELVEDEX.Hwal2.Net;
 using System;
 using System.Collections;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Common;
 
 public class MaterialCard : UIScrollListBase 
 {	

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Kii.PacketRouter.Service.Dto;
 using UnityEngine;
-using CommonData;
 using System;
 
 public class ModelManager : Singleton<ModelManager>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boss;
-using P2T;
 
 /// <summary>
 /// Boss that rises through three faster phases as players land hits, casts an all-out skill once at

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boss;
-using P2T;
 
 /// <summary>
 /// Same phase and stun logic as Mon00019, but it needs 40 hits per phase. Its all-out skill and

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boss;
-using P2T;
 
 /// <summary>
 /// Boss with one attack whose hit chance rises once its health falls to LastResistance percent.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boss;
-using P2T;
 
 /// <summary>
 /// Boss that casts skills from a queue of four. The queue is refilled only once it is empty.

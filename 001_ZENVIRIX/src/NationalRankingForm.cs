@@ -1,6 +1,4 @@
 using UnityEngine;
-using Network;
-using Protocols;
 using System.Collections.Generic;
 using System;
 

@@ -1,5 +1,4 @@
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.Room.Spec;
 
 public static class NetHwal2Util
 {

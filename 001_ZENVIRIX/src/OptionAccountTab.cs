@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using MidaVex;
 
 /*
  * 설정창(어카운트 연동)

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Obvitec.Auth;
 
 /// <summary>
 /// 설정창 게임세팅 컨트롤러 

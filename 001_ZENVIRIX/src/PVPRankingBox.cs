@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
-using NetsSharedProtocol;
 
 /// <summary>
 /// Ranking panel with world and national tabs feeding a recycling scroll list.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Text;
-using Boomlagoon.JSON;
 
 public class PassiveSkillListItem : UIScrollListBase {
     private const float cPer = 0.001f;

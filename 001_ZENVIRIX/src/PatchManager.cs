@@ -2,7 +2,6 @@ using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using Galbenor.Asset;
 using PELVEDEX.AssetBundles;
 using System;
 using System.Collections;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using CodeStage.AntiCheat.Detectors;
 using System;
 using System.Collections.Generic;
 using PELVEDEX.Hwal2.Net;

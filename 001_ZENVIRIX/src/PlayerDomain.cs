@@ -1,19 +1,9 @@
-using Global;
-using GameDB;
-using DataTable;
-using ServerCommon;
-using GamePacket.Request;
-using GamePacket.Result;
 
 using System.Security.Cryptography;
 
 using Thrift;
 
 using System.Collections.Generic;
-using GameServiceCommon;
-using GameServiceCommon.BusinessLogic;
-using BaseNetwork;
-using WebNetworks;
 
 
 public class MatchUserInfo

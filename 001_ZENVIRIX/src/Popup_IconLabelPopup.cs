@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Thrift.Collections;
-using DRAMETOR.ShootingGame.Data;
 
 /// <summary>
 /// 재화 부족시 나타나는 팝업

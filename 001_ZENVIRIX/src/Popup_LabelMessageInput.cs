@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using DRAMETOR.Util;
-using DRAMETOR.ShootingGame.Data;
 
 public class Popup_LabelMessageInput : BaseDialog
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using Thrift.Collections;
 using System;
 using System.Collections.Generic;
-using P31RestKit;
-using DRAMETOR.ShootingGame.Data;
 
 public class Popup_NationalAthletePopup : BaseDialog
 {

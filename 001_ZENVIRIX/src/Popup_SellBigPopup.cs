@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Thrift.Collections;
-using DRAMETOR.ShootingGame.Data;
 using System.Linq;
 
 public class Popup_SellBigPopup : BaseDialog

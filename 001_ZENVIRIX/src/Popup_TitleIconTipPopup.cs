@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Thrift.Collections;
-using DRAMETOR.ShootingGame.Data;
 
 //보상 지급 팝업(타이틀 + 보상 이미지 + 안내사항 팝업)
 public class Popup_TitleIconTipPopup : BaseDialog

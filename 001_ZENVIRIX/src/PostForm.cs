@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using ServerModels;
 
 public class PostForm : BaseTabForm
 {

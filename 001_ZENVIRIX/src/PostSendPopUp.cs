@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using ProtoBuf;
 
 /// <summary>
 /// Mail compose popup. It reads the label texts, not the input values, so a label still showing its

@@ -1,4 +1,3 @@
-using GameDataSchema;
 using UnityEngine;
 
 /// <summary>

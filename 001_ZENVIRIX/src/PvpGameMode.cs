@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
-using Rc596.Logic;
 using Thrift.Protocol;
 using Thrift.Transport;
-using GamePush;
-using Assets.Scripts.Common;
 
 /// <summary>
 /// Only Tutorial has an explicit value. Each later member is one more than the previous, so Lobby

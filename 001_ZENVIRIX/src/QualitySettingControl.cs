@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Utility;
 
 public class QualitySettingControl : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using PELVEDEX.Hwal2.Net.LobbyProtocol;
 using System;
 using System.Collections;
 using System.Collections.Generic;

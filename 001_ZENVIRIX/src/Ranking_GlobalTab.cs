@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameContentsLib_Core;
 
 /// <summary>
 /// Global arena ranking tab. Slot 0 holds the overall list and slots 1 to 6 hold one list per bow

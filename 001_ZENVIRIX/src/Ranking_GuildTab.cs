@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameContentsLib_Core;
-using ProtocolData;
 
 /// <summary>
 /// Guild ranking tab. Step 0 loads the guild list and step 1 builds the player's own guild entry.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameContentsLib_Core;
 
 /// <summary>
 /// Local arena ranking tab. It uses the global tab's slot layout, but the last GetRankings flag and

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameContentsLib_Core;
 
 /// <summary>
 /// Previous-season global ranking tab. The third flag is true in both ranking calls, and the slot

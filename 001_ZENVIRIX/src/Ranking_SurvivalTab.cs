@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameContentsLib_Core;
 
 public class Ranking_SurvivalTab : Ranking_BaseTab
 {

@@ -1,19 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using PELVEDEX.Hwal2.Net.VisualTable;
 using ZENVIRIX;
-using EasyDictionary;
-using FlatBuffers;
 using Hwal2.Replay;
 using UnityEngine;
 using UIHelp;
 using PresetDataHelp;
-using Hwal2.Net.Hwal2EnumType;
-using InputRemap;
 using System.Net.NetworkInformation;
 using System;
-using Hwal2.UI;
 using BattleUserInfo = BattleRecord.BattleUserInfo;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using P31RestKit;
-using ClientCommon;
 using UIHelp;
 
 /// <summary>

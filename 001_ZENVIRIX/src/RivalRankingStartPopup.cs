@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using PD_Arena;
 
 /// <summary>
 /// Countdown popup shown before a rival ranking starts. Init must run before the first Update, or

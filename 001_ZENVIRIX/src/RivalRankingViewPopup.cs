@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 
-using PD_Arena;
 
 /// <summary>
 /// Standings popup. When the player's rank rose during a running ranking, it plays a rise animation

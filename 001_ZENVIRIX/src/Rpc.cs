@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
-using PELVEDEX.Hwal2.Net.HwalNetInterface.Lepton;
-using PELVEDEX.Hwal2.Net.HwalNetInterface;
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.Connector;
-using HE.Framework;
 using Hwal2.Replay;
 using Hwal2;
-using HwalLeptonInterface;
 using Lepton.ThriftExtension;
-using P31;
 using Thrift.Protocol;
 using Thrift.Transport;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Scripts.Common;
 
 /// <summary>
 /// Every member has an explicit value, so reordering or inserting lines does not shift any code.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using NTS.Defins;
 
 /// <summary>
 /// Scene controllers derive from this; each frame's work goes through Run, and uncaught exceptions

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using FSM2;
 using System;
-using P31;
 using UnityEngine.SceneManagement;
 using PELVEDEX.Hwal2.Net;
 using System.Security.Cryptography;

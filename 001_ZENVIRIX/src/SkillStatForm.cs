@@ -1,11 +1,4 @@
-using GameDefine;
-using Node;
-using NLibCs;
-using NLibCs.Net;
-using NLibCs.SEGame.Service;
 using PresetDataHelp;
-using Protocol;
-using Protocol.PBC;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameContentsLib_Core;
-using ProtocolData;
 
 /// <summary>
 /// Empty component. The constructor sets nothing, and Unity creates instances itself.

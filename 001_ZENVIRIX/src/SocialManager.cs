@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using Pelvedex;
-using P31RestKit;
 
 /// <summary>
 /// Singleton that owns every login backend and the auto-login flags in RequireLogin; the flags, not

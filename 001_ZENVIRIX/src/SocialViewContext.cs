@@ -1,8 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using PELVEDEX.Hwal2.Rpc;
-using PELVEDEX.Hwal2.Client;
 
 /// <summary>
 /// Runs the start-screen steps one at a time; each state calls SetState to choose the next one.

@@ -1,4 +1,3 @@
-using DataBase;
 using PVEDataHelp;
 using System;
 using System.Collections.Generic;

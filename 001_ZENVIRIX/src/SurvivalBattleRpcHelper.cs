@@ -1,7 +1,6 @@
 using System;
 using PELVEDEX.Hwal2;
 using PELVEDEX.Hwal2.Net;
-using UI.Data;
 
 public class SurvivalBattleRpcHelper
 {

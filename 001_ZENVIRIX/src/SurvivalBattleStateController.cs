@@ -1,7 +1,4 @@
 using System.Collections;
-using FLatBuffers;
-using PELVEDEX.Hwal2.Net.Client.Battle;
-using KeyCodeTracer;
 using UnityEngine;
 
 using FSM2;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Hwal;
 
 /// <summary>
 /// Controller for the in-match stage; Exit tears down the battle and brings the player back to the

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PELVEDEX.Hwal2;
-using UI.Data;
 
 public class SurvivalLobbyRpcHelper
 {

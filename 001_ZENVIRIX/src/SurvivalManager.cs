@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-using P2T;
 
-using Hwal;
-using Hwal.ContentsDictionarys;
 
 using UIHelp;
 using PresetDataHelp;

@@ -1,11 +1,8 @@
 using System.Collections;
 using UnityEngine;
-using KeyCodeTracer;
-using PELVEDEX.Hwal2.Net.Client.Battle;
 using Zenrobex;
 using FSM2;
 using PELVEDEX;
-using PELVEDEX.Client;
 using PELVEDEX.Hwal2.Net;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SurvivalResultInfo;
 
 public class SurvivalRestrictionListItem : UIScrollListBase {
 	[SerializeField] private UILabel label_Week;

@@ -1,5 +1,4 @@
 using System.Collections;
-using PELVEDEX.Hwal2.Net.Client.Battle.RPC.Common;
 using UnityEngine;
 
 using FSM2;

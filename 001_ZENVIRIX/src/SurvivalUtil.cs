@@ -1,16 +1,11 @@
 using System;
 using System.Net.Sockets;
 using System.Collections.Generic;
-using Phantom;
-using CombatData;
-using PipeProtocol;
 using UIHelp;
 
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityTableTool;
-using Phantom.Comparison;
 
 public class SurvivalUtil
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ActionItemHelp;
-using BattleData;
-using Loading;
-using UIEnum;
 using UnityEngine;
 
 /// <summary>

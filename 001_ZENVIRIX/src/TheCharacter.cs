@@ -1,8 +1,4 @@
 using UnityEngine;
-using DataAccessRequest2.Data;
-using NTS;
-using NTS.Defins;
-using NTS.Utils.Extentions;
 
 /// <summary>
 /// Rider-and-mount creature. The rider's costume, link point, weak point and facial components are

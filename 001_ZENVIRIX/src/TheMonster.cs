@@ -1,4 +1,3 @@
-using RequestData;
 using UnityEngine;
 using System.Collections.Generic;
 

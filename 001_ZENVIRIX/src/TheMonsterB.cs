@@ -2,7 +2,6 @@ using Thrift.Collections;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using BattleSystem;
 
 #region ActorClass
 /// <summary>

@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
-using BattleSystem;
 using FSM;
 
 #region ActorClass

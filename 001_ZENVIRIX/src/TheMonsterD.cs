@@ -4,7 +4,6 @@ using System.Collections;
 using System.Linq;
 using UnityEngine;
 
-using Hwal2Mono.Log;
 using PathologicalGames;
 
 using Random = UnityEngine.Random;

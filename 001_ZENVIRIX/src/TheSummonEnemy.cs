@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using logresql_Logclass;
 
 /// <summary>
 /// 소환형_Enemy

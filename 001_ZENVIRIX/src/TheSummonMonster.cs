@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Battle;
 
 /// <summary>
 /// Summon wrapper for a monster; the constructor only passes the battle player to the base.

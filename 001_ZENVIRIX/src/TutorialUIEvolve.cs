@@ -1,6 +1,4 @@
-using ResData;
 using System.Collections.Generic;
-using TestAppforUnity4;
 using UnityEngine;
 
 /// <summary>

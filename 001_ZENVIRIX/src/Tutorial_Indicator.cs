@@ -1,5 +1,3 @@
-using AnimationOrTween;
-using GameJuice;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

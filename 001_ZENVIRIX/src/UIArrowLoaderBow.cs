@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Hwal2.Replay;
-using P31RestKit.MiniJSON;
-using P31RestKit;
 using System.Collections.Generic;
 
 /// <summary>

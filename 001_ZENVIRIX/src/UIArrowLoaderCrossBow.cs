@@ -1,7 +1,5 @@
 using Hwal2.Replay;
 using UnityEngine;
-using P31RestKit.MiniJSON;
-using P31RestKit;
 using System.Collections.Generic;
 
 /// <summary>

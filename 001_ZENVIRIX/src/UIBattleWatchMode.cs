@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31RestKit;
 /// <summary>
 /// Post-defeat panel: revive, give up through a confirm popup, or watch allies, with a game-over
 /// countdown.

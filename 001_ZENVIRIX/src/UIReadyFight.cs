@@ -3,12 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Hwal2;
-using Hwal2.Content;
-using PELVEDEX.Framework.Services;
 using Hwal2.Replay;
 using PELVEDEX.Hwal2.Net;
-using Hwal2.Net;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Plays the ready and fight cues before a battle and holds back the fight callback until every

@@ -1,4 +1,3 @@
-using PipeProtocol;
 
 using System.Linq;
 

@@ -1,10 +1,7 @@
 using UnityEngine;
-using P2T;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using All;
-using Cashshop;
 
 /// <summary>
 /// Serializable store of the signed-in player's state; most members read through Cache.Me rather

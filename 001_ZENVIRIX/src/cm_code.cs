@@ -1,11 +1,9 @@
 using UnityEngine;
 using System.Xml.Serialization;
-using noZes;
 using ZENVIRIX;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using SimpleDB;
 
 
 /// <summary>

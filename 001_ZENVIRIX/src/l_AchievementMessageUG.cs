@@ -7,7 +7,6 @@ using UnityEngine.SceneManagement;
 
 using ZENVIRIX;
 
-using FullInspector;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

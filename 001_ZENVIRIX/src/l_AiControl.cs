@@ -5,7 +5,6 @@ using System.IO;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using UnityEngine;
-using SimpleSQL;
 using ZENVIRIX;
 
 /// <summary>

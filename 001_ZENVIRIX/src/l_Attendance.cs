@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Security.AccessControl;
-using MasterDataTableUtil;
 using ZENVIRIX;
 
 //////////////////////

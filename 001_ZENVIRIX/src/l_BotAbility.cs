@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using System.IO;
 
-using SQLite4Unity3d;
 using ZENVIRIX;
 
 

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Struct;
 using ZENVIRIX;
 using System.Linq.Expressions;
 using UnityEngine;
-using Master;
 
 /// <summary>
 /// Bot opponent profile row. The XOR checksum covers WinMsg, NationalId, BodyType, Level and

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Struct;
 using ZENVIRIX;
 using System.Linq.Expressions;
 using UnityEngine;
-using Master;
 
 /// <summary>
 /// Guild buff shop row. It is loaded without a checksum and uses a name-to-value dictionary per

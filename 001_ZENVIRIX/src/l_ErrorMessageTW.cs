@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity;
 using UnityEngine;
 using ZENVIRIX;
 

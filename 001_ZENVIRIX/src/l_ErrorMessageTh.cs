@@ -8,7 +8,6 @@ using ZENVIRIX;
 
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using System.Data.Entity;
 
 /// <summary>
 /// One row of the error message table; the static List holds every loaded row in CSV order.

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using UnityEngine;
 using ZENVIRIX;
 
-using System.Data.Entity;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using DesignBDL.Resource;
 using ZENVIRIX;
 #if UNITY_EDITOR
 #endif

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Struct;
 using ZENVIRIX;
 using System.Linq.Expressions;
 using UnityEngine;
-using Master;
 
 /// <summary>
 /// Guild buff function row. Only the GuildBuffFunction id feeds the XOR checksum; the text fields

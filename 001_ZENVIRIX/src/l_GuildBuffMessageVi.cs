@@ -7,9 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
 #region PACKET_DATA
-using Packet;
-using ClientCommon;
-using Protocol;
 #endregion
 
 

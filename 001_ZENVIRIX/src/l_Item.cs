@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Scripts.Hwal2.CS;
 
 /// <summary>
 /// One row of the item table. The static members hold the loaded table, an id lookup built from it,

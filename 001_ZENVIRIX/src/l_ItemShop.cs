@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Struct;
 using ZENVIRIX;
 using System.Linq.Expressions;
 using UnityEngine;
-using Master;
 
 /// <summary>
 /// Guild item shop row. It is loaded like l_BuffShop, with no checksum and no text fields.

@@ -10,9 +10,6 @@ using UnityEngine.UI;
 using Thrift;
 using Thrift.Protocol;
 using ZENVIRIX;
-using ServerCommonLib.Infra;
-using ServerCommonLib.Model;
-using ServerCommonLib.Logic;
 
 #pragma warning disable 108, 114
 /// <summary>

@@ -6,10 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
 using Newtonsoft.Json;
-using LocalizeDatas;
-using AssetBundles;
 using UnityEngine;
-using Shared;
 using ZENVIRIX;
 using System;
 

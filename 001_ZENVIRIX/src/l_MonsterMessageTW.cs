@@ -1,11 +1,9 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using P31.Utils;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using P31RestKit;
 using ZENVIRIX;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using P2T;
 
 /// <summary>
 /// 옵션 실시간 계산 더하기 테이블

@@ -1,4 +1,3 @@
-using SK; 
 
 using System;
 using System.Collections.Generic;

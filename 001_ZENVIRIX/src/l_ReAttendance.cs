@@ -8,7 +8,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Mono.Data.Sqlite;
 using UnityEngine.SceneManagement;
 using System.Security.Cryptography;
 

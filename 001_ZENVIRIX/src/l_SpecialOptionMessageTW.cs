@@ -5,7 +5,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using SQLite;
 using ZENVIRIX;
 
 /// <summary>

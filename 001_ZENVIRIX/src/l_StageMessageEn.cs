@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using MIVATIX.DataTable;
 using ZENVIRIX;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System;
-using TABLE;
 
 /// <summary>
 /// Row of the survival reward table. All rows live in the static List, and a static XOR checksum

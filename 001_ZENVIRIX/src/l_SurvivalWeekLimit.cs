@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System;
-using TABLE;
 
 /// <summary>
 /// Row of the weekly limit table. All rows live in the static List, and a static XOR checksum over

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System;
-using TABLE;
 
 /// <summary>
 /// Row of the English system message table, keyed by Id.

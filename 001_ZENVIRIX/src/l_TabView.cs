@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using UnityEngine;
-using P31GH;
 using ZENVIRIX;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using System;
-using P31;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
-using JsonFx.Json;
 using ZENVIRIX;
 using UnityEngine;
 using System.ComponentModel.DataAnnotations;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection.Emit;
 using System.Xml.Serialization;
-using Server;
 using System.IO;
 using UnityEngine;
 using System.Security.Cryptography;

@@ -1,18 +1,12 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 using System.Collections.Generic;
 
 using System.IO;
 using System.Linq;
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Win-streak broadcast rule loaded from CSV. A static XOR checksum over the rows lets verifySecure

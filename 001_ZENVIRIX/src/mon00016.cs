@@ -3,15 +3,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Data;
-using Common;
-using Manager;
-using Global;
-using Client;
-using Buff;
-using Skill;
 
-using P31RestKit;
 
 using Thrift.Protocol;
 using Thrift.Transport;

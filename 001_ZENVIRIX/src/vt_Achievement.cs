@@ -1,15 +1,9 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Per-player achievement state, keyed by player and achievement together.

@@ -1,15 +1,9 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Friend link between one account/player and another.

@@ -1,15 +1,9 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Invitation from one account/player to another.

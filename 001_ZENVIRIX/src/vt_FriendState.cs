@@ -1,16 +1,10 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 using System.Collections.Generic;
 
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Per-player friend and gift counters with daily limits.

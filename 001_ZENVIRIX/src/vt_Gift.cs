@@ -1,15 +1,9 @@
 using UnityEngine;
 
 using System;
-using System.Data.Linq;
 
 
 using ZENVIRIX;
-using Msg;
-using QRPCSocketDotPNet;
-using System.Data.Entity;
-using Broadcast;
-using ThriftCS;
 
 /// <summary>
 /// Gift entry owned by an account/player, with its sender, expiry and item.

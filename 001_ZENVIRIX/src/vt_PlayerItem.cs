@@ -4,8 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Collections.Generic;
 using System.Linq;
-using GameDB;
-using DataTable;
 using Newtonsoft.Json;
 using ZENVIRIX;
 using UnityEngine.Assertions;

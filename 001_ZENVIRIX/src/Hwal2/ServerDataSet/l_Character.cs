@@ -1,22 +1,7 @@
-using K;
-using P31RestKit;
-using KTransaction;
-using Cashshop;
-using ContentsServer.Core;
-using GAnalyticsMeasurementProtocol;
-using GameAnalyticsSDK;
 using ZENVIRIX;
 using Thrift.Protocol;
 using Thrift.Transport;
 using Hwal2;
-using Hwal2.ServerDataSet;
-using NGUI.Meshing;
-using Hwal2.ContentsSystem;
-using Hwal2.ContentsSystem.ContentsWebService;
-using Hwal2.IAP;
-using Hwal2.Framework;
-using Hwal2.Sanitize;
-using Hwal2.Tool;
 using System;
 using System.IO;
 using System.Linq;
@@ -28,13 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Versioning;
 using System.Security;
-using Assets.Scripts.Common;
-using Assets.Scripts.Common.ConstMax;
-using Assets.Scripts.Common.Contents;
-using Hwal2.Security;
-using Hwal2.Util;
 using UnityEngine;
-using Hwal2.Data;
 
 /// <summary>
 /// Per-level stats for each body type plus the experience needed for that level, keyed by Level.
