@@ -13,9 +13,9 @@ public class KeyAttribute : Attribute
     }
 }
 
-public class Table : Attribute
+public class TableAttribute : Attribute
 {
-    public Table(string s)
+    public TableAttribute(string s)
     {
 
     }
@@ -47,6 +47,21 @@ public class DatabaseGeneratedAttribute : Attribute
     }
 }
 
+namespace System.ComponentModel.DataAnnotations
+{
+    /// <summary>
+    /// The qualified spelling of the global KeyAttribute marker. An unqualified [Key] still binds
+    /// to the global one, because the global namespace is searched before the using directives.
+    /// </summary>
+    public class KeyAttribute : global::KeyAttribute
+    {
+        public KeyAttribute()
+        {
+
+        }
+    }
+}
+
 namespace System.ComponentModel.DataAnnotations.Schema
 {
     public class NotMappedAttribute : Attribute
@@ -55,6 +70,47 @@ namespace System.ComponentModel.DataAnnotations.Schema
         {
 
         }
+    }
+
+    /// <summary>
+    /// The qualified spellings of the global markers, derived from them so that reflection sees
+    /// one kind of marker. Table is declared here only with its Attribute suffix and Column only
+    /// without it, like the global ones, so an unqualified [Table] or [Column] under a using of
+    /// this namespace still finds a single class.
+    /// </summary>
+    public class TableAttribute : global::TableAttribute
+    {
+        public TableAttribute(string s) : base(s)
+        {
+
+        }
+    }
+
+    public class Column : global::Column
+    {
+        public Column()
+        {
+
+        }
+    }
+
+    public class DatabaseGeneratedAttribute : global::DatabaseGeneratedAttribute
+    {
+        public DatabaseGeneratedAttribute(DatabaseGeneratedOption option)
+            : base((global::DatabaseGeneratedOption)option)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Same members and values as the global DatabaseGeneratedOption.
+    /// </summary>
+    public enum DatabaseGeneratedOption
+    {
+        None,
+        Identity,
+        Computed
     }
 }
 
