@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using Zenrobex.FLRandom;
+using Zenrobex;
 
 using UnityEngine;
 
