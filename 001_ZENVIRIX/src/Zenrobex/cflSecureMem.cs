@@ -147,7 +147,7 @@ namespace Zenrobex
                 return;
 
             m_bAlreadyReported = true;
-            Http.Instance.DoGet(url);
+            Http.Instance.DoGet(url, null, null);
         }
 
         public int RegisterRo(IFLSCustom fo, bool isAuto = false)
