@@ -1,0 +1,7 @@
+public enum AttendanceType
+{
+  Continue = 1,
+  Accrue = 2,
+  MiniGame = 3,
+  PartTime = 4,
+}

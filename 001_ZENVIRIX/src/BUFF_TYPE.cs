@@ -1,0 +1,5 @@
+public enum BUFF_TYPE
+{
+  Party = 1,
+  Guild = 2,
+}

@@ -1,0 +1,6 @@
+public enum BreakablePartsStatus
+{
+  None = 0,
+  Damaged = 1,
+  Broken = 2,
+}

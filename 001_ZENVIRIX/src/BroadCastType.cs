@@ -1,0 +1,5 @@
+public enum BroadCastType
+{
+  Get = 1,
+  Evolution = 2,
+}

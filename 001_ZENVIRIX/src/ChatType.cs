@@ -1,0 +1,5 @@
+public enum ChatType
+{
+  User = 1,
+  System = 2,
+}

@@ -1,0 +1,6 @@
+public class ReadyRoomInfo
+{
+    public int roomIndex;
+    public string keeperName;
+    public int modeIndex;
+}
