@@ -1,5 +1,5 @@
 using System;
-using ThriftSerialization;
+using static ThriftSerialization;
 using Thrift.Protocol;
 public partial class BattleNotiRpc
 {
