@@ -11,7 +11,7 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
-using ThriftSerialization;
+using static ThriftSerialization;
 
 public class BattleRpc
 {

@@ -4,7 +4,7 @@ using Thrift;
 using System;
 using System.IO;
 using System.Collections.Generic;
-using ThriftSerialization;
+using static ThriftSerialization;
 using Thrift.Protocol;
 using Thrift.Transport;
 using Thrift.Collections;
