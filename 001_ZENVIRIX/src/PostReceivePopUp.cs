@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ProtoBuf;
 using ReviewHelp;
 using UIHelp;
 using UnityEngine;
@@ -157,7 +156,7 @@ public class PostReceivePopUp : BaseDialog
                 
         // Invite mails are recognised by a title that equals the enum name, not a number. This is
         // the only branch that sets IsInviteGuildMail to true.
-        if (data.Title.Equals(UIHelp.UI_MESSAGE.GuildInviteTitle.ToString()))
+        if (data.Title.Equals(UI_MESSAGE.GuildInviteTitle.ToString()))
         {
             IsInviteGuildMail = true;
             TitleLabel.text = LocalSwitch.GetLocalUIString(1105);
