@@ -1,5 +1,5 @@
 using PELVEDEX.Hwal2;
-using PELVEDEX.Hwal2.Net.NetHwal2;
+using static PELVEDEX.Hwal2.Net.NetHwal2;
 using System;
 using System.Collections;
 using PELVEDEX.Collections;

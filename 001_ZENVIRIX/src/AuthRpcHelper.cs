@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PELVEDEX.Hwal2.Net.Rpc;
-using PELVEDEX.Hwal2.Net.NetHwal2;
+using static PELVEDEX.Hwal2.Net.NetHwal2;
 using PELVEDEX.Hwal2.Net;
 using PresetDataHelp;
 using UnityEngine;

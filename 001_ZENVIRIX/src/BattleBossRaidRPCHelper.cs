@@ -1,5 +1,4 @@
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.NetHwal2;
 using PELVEDEX.Hwal2.Net.Rpc;
 using System;
 using System.Collections.Generic;

@@ -5,10 +5,6 @@ using System.Linq;
 
 using UnityEngine;
 
-using PELVEDEX.Hwal2.Net.NetHwal2;
-using PELVEDEX.Hwal2.Net.NetHwal2.Service;
-using PELVEDEX.Hwal2.Net.NetHwal2.Mapper;
-using PELVEDEX.Hwal2.Net.NetHwal2.DataModel;
 
 using Events;
 using zenrobexIcs;

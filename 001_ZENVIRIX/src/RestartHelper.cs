@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.NetHwal2;
 using PELVEDEX.AssetBundles;
 using UnityEngine.SceneManagement;
 using PathologicalGames;

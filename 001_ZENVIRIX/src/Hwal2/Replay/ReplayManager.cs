@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 using Thrift;
 using Thrift.Protocol;
 using Zenrobex;
-using PELVEDEX.Hwal2.Net.NetHwal2;
+using static PELVEDEX.Hwal2.Net.NetHwal2;
 
 namespace Hwal2.Replay
 {
