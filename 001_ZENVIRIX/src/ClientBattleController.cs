@@ -7,7 +7,6 @@ using UnityEngine;
 
 
 using Events;
-using zenrobexIcs;
 
 public class ClientBattleController :
 	AINotiRpc.Iface,

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using DRAMETOR.Util;
-using DRAMETOR.ShootingGame.Data;
 
 public class Popup_LabelMessageInput : BaseDialog
 {
@@ -157,7 +155,7 @@ public class Popup_LabelMessageInput : BaseDialog
 
 	private void onPriceStateOk()
 	{
-		bool isEnough = UIHelp.UIHelper.IsEnoughGoods((int)DRAMETOR.ShootingGame.Data.ItemSubCategory.Goldbar, price);
+		bool isEnough = UIHelp.UIHelper.IsEnoughGoods((int)ItemSubCategory.Goldbar, price);
 
 		if (isEnough == false)
 		{
