@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Thrift;
 using Thrift.Protocol;
 using Thrift.Transport;
-using UnityEngine;
 
 using TT = Thrift.Transport.TTransport;
 

@@ -164,12 +164,14 @@ namespace PELVEDEX.AssetBundles
     public class AssetBundleLoadManifestOperation : AssetBundleOperation
     {
         readonly AssetBundleManager manager;
+        readonly string url;
         readonly WWW download;
         bool done;
 
         public AssetBundleLoadManifestOperation(AssetBundleManager manager, string url)
         {
             this.manager = manager;
+            this.url = url;
             download = new WWW(url);
         }
 
@@ -191,7 +193,7 @@ namespace PELVEDEX.AssetBundles
                 AssetBundle bundle = download.assetBundle;
                 AssetBundleManifest manifest = bundle == null ? null : bundle.LoadAsset<AssetBundleManifest>(AssetBundleManager.ManifestAssetName);
                 if (manifest == null)
-                    Error = "no asset bundle manifest at " + download.url;
+                    Error = "no asset bundle manifest at " + url;
                 else
                     manager.Manifest = manifest;
                 if (bundle != null)
