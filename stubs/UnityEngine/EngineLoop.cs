@@ -93,9 +93,14 @@ namespace UnityEngine
                         c.started = true;
                         Messages.Call(c, "Start");
                     }
+                // Fixed steps of Time.fixedDeltaTime catch up with the frame's clock, as in the engine.
+                while (Time.NextFixedStep())
+                {
+                    foreach (Component c in Snapshot()) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "FixedUpdate");
+                    Coroutines.Resume(Coroutines.Phase.FixedUpdate);
+                }
+                Time.EndFixedSteps();
                 now = Snapshot();
-                foreach (Component c in now) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "FixedUpdate");
-                Coroutines.Resume(Coroutines.Phase.FixedUpdate);
                 foreach (Component c in now) if (c.enabledCalled && c.started && !c.destroyed) Messages.Call(c, "Update");
                 AsyncOps.Poll();
                 Invokes.Run();
@@ -201,7 +206,9 @@ namespace UnityEngine
         internal static void KeepOnLoad(Object target)
         {
             GameObject g = target as GameObject ?? (target as Component)?.go;
-            if (g != null && !g.destroyed) g.transform.root.go.keepOnLoad = true;
+            // Kept is the object itself: a root that is kept survives a load with its children; an object
+            // detached from a kept root is not kept unless it was marked itself.
+            if (g != null && !g.destroyed) g.keepOnLoad = true;
         }
 
         internal static IEnumerable<Object> FindObjects(Type type)

@@ -41,6 +41,8 @@ namespace UnityEngine
             get { Matrix4x4 m = Matrix4x4.TRS(localPos, localRot, localScl); return parentField == null ? m : parentField.localToWorldMatrix * m; }
         }
 
+        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
 
         // Points go through each level's scale, rotation and translation (the full matrix, without building it).
@@ -105,7 +107,6 @@ namespace UnityEngine
         {
             if (p == this || (p != null && p.IsChildOf(this))) return;
             if (parentField == p) return;
-            bool keep = root.go.keepOnLoad;
             Vector3 wp = position, ws = lossyScale;
             Quaternion wr = rotation;
             if (parentField != null) parentField.children.Remove(this);
@@ -117,7 +118,6 @@ namespace UnityEngine
                 localScl = p == null ? ws : Divide(ws, p.lossyScale);
             }
             if (p != null) p.children.Add(this);
-            else go.keepOnLoad = keep;
             EngineLoop.Sync(go);
         }
 
