@@ -57,7 +57,6 @@ namespace UnityEngine
             events = m_Events.Concat(new[] { evt }).ToArray();
         }
         internal AnimationEvent[] EventList { get { return m_Events; } }
-        internal Binding[] Bindings { get { return m_Bindings; } }
 
         public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
         {
@@ -66,6 +65,33 @@ namespace UnityEngine
             m_Bindings = list.ToArray();
         }
         public void ClearCurves() { m_Bindings = new Binding[0]; }
+
+        // Puts the object at the clip's pose at a time: curves on Transform (localPosition / localScale /
+        // localRotation / localEulerAngles parts) and GameObject m_IsActive; others have nothing to drive here.
+        public void SampleAnimation(GameObject go, float time)
+        {
+            if (go == null) return;
+            foreach (Binding b in m_Bindings)
+            {
+                Transform target = string.IsNullOrEmpty(b.path) ? go.transform : go.transform.Find(b.path);
+                if (target == null) continue;
+                float v = b.curve.Evaluate(time);
+                if (b.type == typeof(GameObject) && b.property == "m_IsActive") { target.gameObject.SetActive(v > 0.5f); continue; }
+                if (b.type != typeof(Transform)) continue;
+                int dot = b.property.LastIndexOf('.');
+                if (dot < 0) continue;
+                string prop = b.property.Substring(0, dot), part = b.property.Substring(dot + 1);
+                int axis = part == "x" ? 0 : part == "y" ? 1 : part == "z" ? 2 : part == "w" ? 3 : -1;
+                if (axis < 0) continue;
+                switch (prop)
+                {
+                    case "localPosition": case "m_LocalPosition": { Vector3 p = target.localPosition; if (axis < 3) { p[axis] = v; target.localPosition = p; } break; }
+                    case "localScale": case "m_LocalScale": { Vector3 p = target.localScale; if (axis < 3) { p[axis] = v; target.localScale = p; } break; }
+                    case "localEulerAngles": case "localEulerAnglesRaw": { Vector3 p = target.localEulerAngles; if (axis < 3) { p[axis] = v; target.localEulerAngles = p; } break; }
+                    case "localRotation": case "m_LocalRotation": { Quaternion q = target.localRotation; q[axis] = v; target.localRotation = q.normalized; break; }
+                }
+            }
+        }
     }
 
     public sealed class AnimationState
@@ -209,7 +235,7 @@ namespace UnityEngine
         public void Stop(string name) { AnimationState s = Find(name); if (s != null) { s.playing = false; s.time = 0f; } }
         public void Rewind() { foreach (AnimationState s in States) s.time = 0f; }
         public void Rewind(string name) { AnimationState s = Find(name); if (s != null) s.time = 0f; }
-        public void Sample() { foreach (AnimationState s in States) if (s.playing) Apply(s, s.time); }
+        public void Sample() { foreach (AnimationState s in States) if (s.playing && s.clip != null) s.clip.SampleAnimation(go, s.time); }
 
         void OnEnable()
         {
@@ -235,14 +261,14 @@ namespace UnityEngine
                 if (!s.playing || s.generation != gen) continue;
                 if (s.Ends && now >= len)
                 {
-                    Apply(s, len);
+                    if (s.clip != null) s.clip.SampleAnimation(go, len);
                     s.playing = false; s.time = 0f;
                     if (queued.Count > 0 && !isPlaying) { AnimationState next = queued[0]; queued.RemoveAt(0); StartState(next, PlayMode.StopSameLayer); }
                     continue;
                 }
                 if (w == WrapMode.ClampForever || w == WrapMode.Clamp) now = Math.Min(now, len);
                 s.time = now;
-                Apply(s, w == WrapMode.PingPong && len > 0f ? Mathf.PingPong(now, len) : now);
+                if (s.clip != null) s.clip.SampleAnimation(go, w == WrapMode.PingPong && len > 0f ? Mathf.PingPong(now, len) : now);
             }
         }
 
@@ -259,33 +285,6 @@ namespace UnityEngine
                     : e.floatParameter != 0f ? (object)e.floatParameter
                     : e.intParameter != 0 ? (object)e.intParameter : null;
                 go.SendMessage(e.functionName, arg, e.messageOptions);
-            }
-        }
-
-        // Curves on Transform (localPosition / localScale / localRotation / localEulerAngles parts)
-        // and GameObject m_IsActive are applied; others have nothing to drive here.
-        void Apply(AnimationState s, float t)
-        {
-            if (s.clip == null || go == null) return;
-            foreach (AnimationClip.Binding b in s.clip.Bindings)
-            {
-                Transform target = string.IsNullOrEmpty(b.path) ? transform : transform.Find(b.path);
-                if (target == null) continue;
-                float v = b.curve.Evaluate(t);
-                if (b.type == typeof(GameObject) && b.property == "m_IsActive") { target.gameObject.SetActive(v > 0.5f); continue; }
-                if (b.type != typeof(Transform)) continue;
-                int dot = b.property.LastIndexOf('.');
-                if (dot < 0) continue;
-                string prop = b.property.Substring(0, dot), part = b.property.Substring(dot + 1);
-                int axis = part == "x" ? 0 : part == "y" ? 1 : part == "z" ? 2 : part == "w" ? 3 : -1;
-                if (axis < 0) continue;
-                switch (prop)
-                {
-                    case "localPosition": case "m_LocalPosition": { Vector3 p = target.localPosition; if (axis < 3) { p[axis] = v; target.localPosition = p; } break; }
-                    case "localScale": case "m_LocalScale": { Vector3 p = target.localScale; if (axis < 3) { p[axis] = v; target.localScale = p; } break; }
-                    case "localEulerAngles": case "localEulerAnglesRaw": { Vector3 p = target.localEulerAngles; if (axis < 3) { p[axis] = v; target.localEulerAngles = p; } break; }
-                    case "localRotation": case "m_LocalRotation": { Quaternion q = target.localRotation; q[axis] = v; target.localRotation = q.normalized; break; }
-                }
             }
         }
     }

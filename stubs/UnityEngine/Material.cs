@@ -92,6 +92,9 @@ namespace UnityEngine
         public void SetVector(int nameID, Vector4 value) { Set(nameID, value); }
         public Vector4 GetVector(string name) { return Get<Vector4>(Shader.PropertyToID(name)); }
 
+        public void SetMatrix(string name, Matrix4x4 value) { SetMatrix(Shader.PropertyToID(name), value); }
+        public void SetMatrix(int nameID, Matrix4x4 value) { Set(nameID, value); }
+
         public void SetTexture(string name, Texture value) { SetTexture(Shader.PropertyToID(name), value); }
         public void SetTexture(int nameID, Texture value) { Set(nameID, value); }
         public Texture GetTexture(string name) { return GetTexture(Shader.PropertyToID(name)); }

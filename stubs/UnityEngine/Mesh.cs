@@ -14,6 +14,7 @@ namespace UnityEngine
         public Color[] colors { get; set; } = new Color[0];
         public int[] triangles { get; set; } = new int[0];
         public int vertexCount { get { return m_Vertices.Length; } }
+        public int blendShapeCount { get { return 0; } }
         public Bounds bounds { get; set; }
 
         public void RecalculateBounds()

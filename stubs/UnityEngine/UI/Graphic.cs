@@ -11,6 +11,7 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         [field: SerializeField] public virtual Color color { get; set; } = Color.white;
+        [field: SerializeField] public virtual Material material { get; set; }
     }
 
     public abstract class MaskableGraphic : Graphic { }
