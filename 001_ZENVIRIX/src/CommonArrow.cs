@@ -1,9 +1,7 @@
-using Facebook.Unity.MiniJSON;
 using Zenrobex;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ThriftProtocolWrapper;
 using UnityEngine;
 
 /// <summary>

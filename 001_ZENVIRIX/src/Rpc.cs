@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
-using PELVEDEX.Hwal2.Net.HwalNetInterface.Lepton;
-using PELVEDEX.Hwal2.Net.HwalNetInterface;
 using PELVEDEX.Hwal2.Net;
-using PELVEDEX.Hwal2.Net.Connector;
-using HE.Framework;
 using Hwal2.Replay;
 using Hwal2;
-using HwalLeptonInterface;
 using Lepton.ThriftExtension;
-using P31;
 using Thrift.Protocol;
 using Thrift.Transport;
 using UnityEngine;
@@ -1919,7 +1913,7 @@ public class Rpc : Singleton<Rpc>
         return RpcRemoteType.Remote;
     }
 
-    public void RegisterLobbyNotificationHandler(Type serviceType, TProcessor processor)
+    public void RegisterLobbyNotificationHandler(Type serviceType, Thrift.TProcessor processor)
     {
         lobbyNotificationServer.RegisterProcessor(GetServiceName(serviceType), processor);
         // The handler is registered both on the in-process notification server and on the lepton
@@ -1927,7 +1921,7 @@ public class Rpc : Singleton<Rpc>
         PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Processor.RegisterProcessor(GetServiceName(serviceType), processor);
     }
 
-    public void RegisterGameNotificationHandler(Type serviceType, TProcessor processor)
+    public void RegisterGameNotificationHandler(Type serviceType, Thrift.TProcessor processor)
     {
         gameNotificationServer.RegisterProcessor(GetServiceName(serviceType), processor);
         // The handler is registered on both the in-process and the lepton battle processors, the
