@@ -20,6 +20,7 @@ public class EventDelegate
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { Set(call); }
+    public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
 
     public MonoBehaviour target
     {
