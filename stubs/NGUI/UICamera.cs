@@ -56,6 +56,23 @@ public class UICamera : MonoBehaviour
         else go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 
+    /// <summary>
+    /// A tap on the object, delivered the way NGUI's touch processing does (the stand-in has no device;
+    /// the player's click command calls this): the object becomes selected, gets "OnPress" true and false,
+    /// then "OnClick"; the global onPress and onClick handlers hear of each first.
+    /// </summary>
+    public static void Click(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return;
+        if (onPress != null) onPress(go, true);
+        Notify(go, "OnPress", true);
+        selectedObject = go;
+        if (onPress != null) onPress(go, false);
+        Notify(go, "OnPress", false);
+        if (onClick != null) onClick(go);
+        Notify(go, "OnClick", null);
+    }
+
     void OnEnable() { if (!list.Contains(this)) list.Add(this); }
     void OnDisable() { list.Remove(this); }
 }
