@@ -1,4 +1,4 @@
-// Stand-in for the NGUI toolkit: the tweeners (alpha, colour, position, rotation, scale) and the AnimationOrTween enums.
+// Stand-in for the NGUI toolkit: the tweeners (alpha, colour, position, rotation, scale) and the AnimationOrTween namespace.
 using UnityEngine;
 
 namespace AnimationOrTween
