@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using ZENVIRIX;
-using UnityEngine.Assertions;
 
 [Serializable]
 [Table("vt_PlayerItem")]
