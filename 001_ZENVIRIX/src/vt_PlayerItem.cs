@@ -314,7 +314,7 @@ public class vt_PlayerItem
         Rank = evolitem.Rank;
 
         // 추옵션 처리 (랭크따라 값 변경)
-        if (NormalOptionType != StatOption.STAT_NONE)
+        if (NormalOptionType != StatOption.None)
         {
 			if( evolitem.NormalOptionValueMax > evolitem.NormalOptionValueMin )
 				NormalOptionValue = (int)((evolitem.NormalOptionValueMax - evolitem.NormalOptionValueMin) * NormalOptionQuality + evolitem.NormalOptionValueMin);
