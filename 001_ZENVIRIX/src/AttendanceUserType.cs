@@ -1,0 +1,4 @@
+public enum AttendanceUserType
+{
+  Normal = 0,
+}
