@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using ZENVIRIX;
-using UnityEngine.Assertions;
 
 [Serializable]
 [Table("vt_PlayerItem")]
@@ -315,7 +314,7 @@ public class vt_PlayerItem
         Rank = evolitem.Rank;
 
         // 추옵션 처리 (랭크따라 값 변경)
-        if (NormalOptionType != StatOption.STAT_NONE)
+        if (NormalOptionType != StatOption.None)
         {
 			if( evolitem.NormalOptionValueMax > evolitem.NormalOptionValueMin )
 				NormalOptionValue = (int)((evolitem.NormalOptionValueMax - evolitem.NormalOptionValueMin) * NormalOptionQuality + evolitem.NormalOptionValueMin);
