@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -31,7 +32,14 @@ public class AttendancePopup : BasePopupForm
 					popup.Init(accrue);
 			}
 
-			OnClose();
+			StartCoroutine(CloseNextFrame());
 		});
+	}
+
+	/// <summary>The form closes once the scene has finished showing it, a frame later.</summary>
+	private IEnumerator CloseNextFrame()
+	{
+		yield return null;
+		OnClose();
 	}
 }
