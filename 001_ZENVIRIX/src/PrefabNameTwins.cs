@@ -46,3 +46,9 @@ public class BattleGiveUpPopup : BattleGiveUpPopUp { }
 
 /// <summary>Script of the prefab EPopUpType.BattleRevivalPopup: BattleRevivalPopUp.</summary>
 public class BattleRevivalPopup : BattleRevivalPopUp { }
+
+/// <summary>Script of the prefab EPopUpType.ArenaChestOpenPopupAds: ArenaChestOpenPopup, with the ad button.</summary>
+public class ArenaChestOpenPopupAds : ArenaChestOpenPopup
+{
+	public override EPopUpType Type { get { return EPopUpType.ArenaChestOpenPopupAds; } }
+}
