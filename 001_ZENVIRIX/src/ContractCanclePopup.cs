@@ -68,7 +68,7 @@ public class ContractCanclePopup : BaseDialog
 
             // Anchors are refreshed first so the measured window matches the current screen.
             WebviewPortPanel.ResetAndUpdateAnchors();
-            WebviewPortPanel.GetWebViewWindwosSizeForPanel(UIManager.BaseScene.UICam, out size, out point);
+            WebviewPortPanel.GetWebViewWindwosSizeForPanel(UIManager.BaseScene.UICam, ref size, ref point);
 
             _WebviewObject.LoadURL(url);
             _WebviewObject.SetVisibility(true);

@@ -73,7 +73,7 @@ public static class UnityExtensions
 
 	// Window Size =============================================================
 
-	public static void GetWebViewWindwosSizeForPanel(UIPanel targetPanel, Camera cam, ref Vector2 size, ref Vector2 point)
+	public static void GetWebViewWindwosSizeForPanel(this UIPanel targetPanel, Camera cam, ref Vector2 size, ref Vector2 point)
 	{
 		// UI Rect 의 Anchor를 갱신 (이거안하면 Window의 사정크기가 이상해짐)
 		targetPanel.Update();
