@@ -2,7 +2,7 @@ using System;
 /// <summary>
 /// Runs callbacks so that any exception is routed to a handler instead of propagating.
 /// </summary>
-class ExceptionBarrier
+public class ExceptionBarrier
 {
     public ExceptionBarrier(Action<Exception> exceptionHandler)
     {
