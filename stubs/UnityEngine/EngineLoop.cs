@@ -72,6 +72,9 @@ namespace UnityEngine
 
         public static GameObject Placeholder(string name, Type componentType = null) { return Assets.Placeholder(name, componentType); }
 
+        // Prefab content: the prefab named `name` carries componentType (for prefabs whose script has another name).
+        public static void RegisterPrefab(string name, Type componentType) { Assets.prefabScripts[name] = componentType; }
+
         public static IEnumerable<GameObject> RootObjects()
         {
             return objects.Where(g => !g.destroyed && !g.isAsset && g.transform.parentField == null).ToList();

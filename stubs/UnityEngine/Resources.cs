@@ -68,7 +68,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
 
-        internal static void Clear() { cache.Clear(); }
+        internal static void Clear() { cache.Clear(); prefabScripts.Clear(); }
         internal static IEnumerable<Object> Loaded(Type type) { return cache.Values.Where(o => !o.destroyed && type.IsInstanceOfType(o) && !(o is GameObject)).ToList(); }
         internal static void Unload(Object o)
         {
@@ -163,8 +163,12 @@ namespace UnityEngine
             return o;
         }
 
+        internal static readonly Dictionary<string, Type> prefabScripts = new Dictionary<string, Type>();
+
         internal static Type FindType(string name, Type baseType)
         {
+            Type mapped;
+            if (prefabScripts.TryGetValue(name, out mapped) && baseType.IsAssignableFrom(mapped)) return mapped;
             string key = name + "|" + baseType.FullName;
             Type t;
             lock (typeCache)
