@@ -10,24 +10,16 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
     public sealed class AnimationEvent
     {
         public float time { get; set; }
         public string functionName { get; set; } = "";
-        public string stringParameter { get; set; } = "";
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
-        public SendMessageOptions messageOptions { get; set; } = SendMessageOptions.RequireReceiver;
-        public AnimationState animationState { get; internal set; }
     }
 
     public sealed class AnimationClip : Object
     {
-        internal sealed class Binding { public string path; public Type type; public string property; public AnimationCurve curve; }
+        sealed class Binding { public string path; public Type type; public string property; public AnimationCurve curve; }
         // Replaced, never changed in place, so a copy made by Instantiate stays apart.
         AnimationEvent[] m_Events = new AnimationEvent[0];
         Binding[] m_Bindings = new Binding[0];
@@ -36,7 +28,6 @@ namespace UnityEngine
 
         public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
         public float length
         {
             get
@@ -64,10 +55,9 @@ namespace UnityEngine
             if (curve != null) list.Add(new Binding { path = relativePath ?? "", type = type, property = propertyName, curve = curve });
             m_Bindings = list.ToArray();
         }
-        public void ClearCurves() { m_Bindings = new Binding[0]; }
 
-        // Puts the object at the clip's pose at a time: curves on Transform (localPosition / localScale /
-        // localRotation / localEulerAngles parts) and GameObject m_IsActive; others have nothing to drive here.
+        // Puts the object at the clip's pose at a time: curves on Transform (localPosition, localScale,
+        // localEulerAngles parts) and GameObject m_IsActive; others have nothing to drive here.
         public void SampleAnimation(GameObject go, float time)
         {
             if (go == null) return;
@@ -81,14 +71,13 @@ namespace UnityEngine
                 int dot = b.property.LastIndexOf('.');
                 if (dot < 0) continue;
                 string prop = b.property.Substring(0, dot), part = b.property.Substring(dot + 1);
-                int axis = part == "x" ? 0 : part == "y" ? 1 : part == "z" ? 2 : part == "w" ? 3 : -1;
+                int axis = part == "x" ? 0 : part == "y" ? 1 : part == "z" ? 2 : -1;
                 if (axis < 0) continue;
                 switch (prop)
                 {
-                    case "localPosition": case "m_LocalPosition": { Vector3 p = target.localPosition; if (axis < 3) { p[axis] = v; target.localPosition = p; } break; }
-                    case "localScale": case "m_LocalScale": { Vector3 p = target.localScale; if (axis < 3) { p[axis] = v; target.localScale = p; } break; }
-                    case "localEulerAngles": case "localEulerAnglesRaw": { Vector3 p = target.localEulerAngles; if (axis < 3) { p[axis] = v; target.localEulerAngles = p; } break; }
-                    case "localRotation": case "m_LocalRotation": { Quaternion q = target.localRotation; q[axis] = v; target.localRotation = q.normalized; break; }
+                    case "localPosition": case "m_LocalPosition": { Vector3 p = target.localPosition; p[axis] = v; target.localPosition = p; break; }
+                    case "localScale": case "m_LocalScale": { Vector3 p = target.localScale; p[axis] = v; target.localScale = p; break; }
+                    case "localEulerAngles": case "localEulerAnglesRaw": { Vector3 p = target.localEulerAngles; p[axis] = v; target.localEulerAngles = p; break; }
                 }
             }
         }
@@ -99,7 +88,7 @@ namespace UnityEngine
         internal readonly Animation owner;
         internal bool playing, fresh;
         internal int generation;
-        float m_Time;
+        internal float time;
 
         internal AnimationState(Animation owner, AnimationClip clip, string name)
         {
@@ -110,16 +99,10 @@ namespace UnityEngine
         public AnimationClip clip { get; private set; }
         public string name { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; } = 1f;
-        public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
-        public float length { get { return clip != null ? clip.length : 0f; } }
-        public bool enabled { get { return playing; } set { playing = value; } }
-        public float time { get { return m_Time; } set { m_Time = value; } }
-        public float normalizedTime { get { float l = length; return l > 0f ? m_Time / l : 0f; } set { m_Time = value * length; } }
+        internal float length { get { return clip != null ? clip.length : 0f; } }
 
         internal WrapMode EffectiveWrap { get { WrapMode w = wrapMode == WrapMode.Default ? owner.wrapMode : wrapMode; return w == WrapMode.Default ? WrapMode.Once : w; } }
-        internal bool Ends { get { WrapMode w = EffectiveWrap; return w == WrapMode.Once; } }
     }
 
     public sealed class Animation : Behaviour, IEnumerable
@@ -133,7 +116,6 @@ namespace UnityEngine
 
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
-        public bool animatePhysics { get; set; }
         public AnimationCullingType cullingType { get; set; } = AnimationCullingType.AlwaysAnimate;
         public WrapMode wrapMode
         {
@@ -145,10 +127,7 @@ namespace UnityEngine
         {
             get
             {
-                if (states.Count != m_Clips.Length)
-                {
-                    for (int i = states.Count; i < m_Clips.Length; i++) states.Add(new AnimationState(this, m_Clips[i], m_Names[i]));
-                }
+                for (int i = states.Count; i < m_Clips.Length; i++) states.Add(new AnimationState(this, m_Clips[i], m_Names[i]));
                 return states;
             }
         }
@@ -159,8 +138,7 @@ namespace UnityEngine
             AnimationState s = Find(name);
             if (s == null && name != null)
             {
-                var blank = new AnimationClip { name = name };
-                AddClip(blank, name);
+                AddClip(new AnimationClip { name = name }, name);
                 s = Find(name);
             }
             return s;
@@ -174,67 +152,55 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName)
         {
             if (clip == null) { Debug.LogError("AddClip: clip is null"); return; }
-            RemoveClip(newName);
+            int old = Array.IndexOf(m_Names, newName);
+            if (old >= 0)
+            {
+                States.RemoveAt(old);
+                m_Clips = m_Clips.Where((c, k) => k != old).ToArray();
+                m_Names = m_Names.Where((n, k) => k != old).ToArray();
+            }
             m_Clips = m_Clips.Concat(new[] { clip }).ToArray();
             m_Names = m_Names.Concat(new[] { newName }).ToArray();
             if (this.clip == null) this.clip = clip;
-        }
-        public void RemoveClip(string clipName)
-        {
-            int i = Array.IndexOf(m_Names, clipName);
-            if (i < 0) return;
-            States.RemoveAt(i);
-            m_Clips = m_Clips.Where((c, k) => k != i).ToArray();
-            m_Names = m_Names.Where((n, k) => k != i).ToArray();
         }
 
         public bool isPlaying { get { return States.Any(s => s.playing); } }
         public bool IsPlaying(string name) { AnimationState s = Find(name); return s != null && s.playing; }
 
-        public bool Play() { return Play(PlayMode.StopSameLayer); }
-        public bool Play(PlayMode mode)
+        public bool Play()
         {
             if (clip == null) return false;
-            AnimationState s = States.FirstOrDefault(x => x.clip == clip) ?? FindOrBlank(clip.name);
-            return Play(s.name, mode);
+            StartState(States.FirstOrDefault(x => x.clip == clip) ?? FindOrBlank(clip.name));
+            return true;
         }
-        public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-        public bool Play(string animation, PlayMode mode)
+        public bool Play(string animation)
         {
             AnimationState s = FindOrBlank(animation);
             if (s == null) return false;
-            queued.Clear();
-            StartState(s, mode);
+            StartState(s);
             return true;
         }
-        void StartState(AnimationState s, PlayMode mode)
+        // Playing one state stops the others (all states are on one layer here).
+        void StartState(AnimationState s)
         {
-            foreach (AnimationState o in States)
-                if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) { o.playing = false; o.time = 0f; }
+            queued.Clear();
+            foreach (AnimationState o in States) if (o != s) { o.playing = false; o.time = 0f; }
             if (!s.playing) { s.time = 0f; s.fresh = true; }
             s.playing = true;
-            s.weight = 1f;
             s.generation++;
         }
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
-        public AnimationState CrossFadeQueued(string animation) { return CrossFadeQueued(animation, 0.3f, QueueMode.CompleteOthers); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength) { return CrossFadeQueued(animation, fadeLength, QueueMode.CompleteOthers); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
+        public AnimationState CrossFadeQueued(string animation)
         {
             AnimationState s = FindOrBlank(animation);
             if (s == null) return null;
-            if (queue == QueueMode.PlayNow || !isPlaying) { Play(animation); return s; }
-            queued.Add(s);
+            if (!isPlaying) StartState(s); else queued.Add(s);
             return s;
         }
-        public AnimationState PlayQueued(string animation) { return CrossFadeQueued(animation, 0f, QueueMode.CompleteOthers); }
 
         public void Stop() { foreach (AnimationState s in States) { s.playing = false; s.time = 0f; } queued.Clear(); }
-        public void Stop(string name) { AnimationState s = Find(name); if (s != null) { s.playing = false; s.time = 0f; } }
         public void Rewind() { foreach (AnimationState s in States) s.time = 0f; }
-        public void Rewind(string name) { AnimationState s = Find(name); if (s != null) s.time = 0f; }
         public void Sample() { foreach (AnimationState s in States) if (s.playing && s.clip != null) s.clip.SampleAnimation(go, s.time); }
 
         void OnEnable()
@@ -259,19 +225,20 @@ namespace UnityEngine
                     while (now >= len && s.generation == gen) { now -= len; FireEvents(s, 0f, Math.Min(now, len), true); }
                 if (go == null || destroyed) return;
                 if (!s.playing || s.generation != gen) continue;
-                if (s.Ends && now >= len)
+                if (w == WrapMode.Once && now >= len)
                 {
                     if (s.clip != null) s.clip.SampleAnimation(go, len);
                     s.playing = false; s.time = 0f;
-                    if (queued.Count > 0 && !isPlaying) { AnimationState next = queued[0]; queued.RemoveAt(0); StartState(next, PlayMode.StopSameLayer); }
+                    if (queued.Count > 0 && !isPlaying) { AnimationState next = queued[0]; queued.RemoveAt(0); var rest = queued.ToList(); StartState(next); queued.AddRange(rest); }
                     continue;
                 }
-                if (w == WrapMode.ClampForever || w == WrapMode.Clamp) now = Math.Min(now, len);
+                if (w == WrapMode.ClampForever) now = Math.Min(now, len);
                 s.time = now;
                 if (s.clip != null) s.clip.SampleAnimation(go, w == WrapMode.PingPong && len > 0f ? Mathf.PingPong(now, len) : now);
             }
         }
 
+        // An event runs its function on the object's scripts, as SendMessage would.
         void FireEvents(AnimationState s, float from, float to, bool includeFrom)
         {
             if (s.clip == null) return;
@@ -279,12 +246,7 @@ namespace UnityEngine
             {
                 if (!((includeFrom ? e.time >= from : e.time > from) && e.time <= to)) continue;
                 if (string.IsNullOrEmpty(e.functionName) || go == null || destroyed) continue;
-                e.animationState = s;
-                object arg = !string.IsNullOrEmpty(e.stringParameter) ? (object)e.stringParameter
-                    : e.objectReferenceParameter != null ? (object)e.objectReferenceParameter
-                    : e.floatParameter != 0f ? (object)e.floatParameter
-                    : e.intParameter != 0 ? (object)e.intParameter : null;
-                go.SendMessage(e.functionName, arg, e.messageOptions);
+                go.SendMessage(e.functionName, null, SendMessageOptions.RequireReceiver);
             }
         }
     }

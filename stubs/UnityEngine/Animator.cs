@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the Animator (Mecanim), its controller and state info.
 // Controllers are not shipped, so no state machine runs: the Animator keeps its parameters, layer
 // weights and the state last played on each layer, whose time runs on the engine's clock (a state
-// without a clip lasts 1 s, as in the engine).
+// without a clip lasts 1 s, as in the engine) until it goes back to the layer's entry state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,16 +10,12 @@ using System.Text;
 namespace UnityEngine
 {
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
-    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
 
     public class AnimatorControllerParameter
     {
         public string name { get; set; } = "";
         public int nameHash { get { return Animator.StringToHash(name); } }
         public AnimatorControllerParameterType type { get; set; }
-        public float defaultFloat { get; set; }
-        public int defaultInt { get; set; }
-        public bool defaultBool { get; set; }
     }
 
     public class RuntimeAnimatorController : Object
@@ -30,21 +26,15 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal int m_Name, m_Path, m_Tag;
-        internal float m_Length, m_Normalized, m_Speed;
-        internal bool m_Loop;
+        internal int m_Name, m_Path;
+        internal float m_Length, m_Normalized;
 
         public int shortNameHash { get { return m_Name; } }
-        public int nameHash { get { return m_Path; } }
-        public int fullPathHash { get { return m_Path; } }
-        public int tagHash { get { return m_Tag; } }
         public float length { get { return m_Length; } }
         public float normalizedTime { get { return m_Normalized; } }
-        public float speed { get { return m_Speed; } }
-        public float speedMultiplier { get { return 1f; } }
-        public bool loop { get { return m_Loop; } }
+        // A state without a clip does not loop.
+        public bool loop { get { return false; } }
         public bool IsName(string name) { int h = Animator.StringToHash(name); return h == m_Name || h == m_Path; }
-        public bool IsTag(string tag) { return Animator.StringToHash(tag) == m_Tag; }
     }
 
     public class StateMachineBehaviour : ScriptableObject
@@ -52,8 +42,6 @@ namespace UnityEngine
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
         public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
     }
@@ -70,8 +58,6 @@ namespace UnityEngine
         readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
 
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
 
         // Replacing the controller puts every parameter back to its default, keeping the set.
         public RuntimeAnimatorController runtimeAnimatorController
@@ -85,7 +71,6 @@ namespace UnityEngine
             }
         }
         public bool isInitialized { get { return m_Controller != null && gameObject != null && gameObject.activeInHierarchy; } }
-        public bool hasBoundPlayables { get { return m_Controller != null; } }
 
         // A blank controller has its base layer only.
         public int layerCount { get { return m_Controller != null ? 1 : 0; } }
@@ -94,11 +79,9 @@ namespace UnityEngine
         {
             get
             {
-                return parameters_.Values.Select(p => new AnimatorControllerParameter
-                { name = p.name, type = p.type, defaultFloat = 0f, defaultInt = 0, defaultBool = false }).ToArray();
+                return parameters_.Values.Select(p => new AnimatorControllerParameter { name = p.name, type = p.type }).ToArray();
             }
         }
-        public int parameterCount { get { return parameters_.Count; } }
 
         // The engine's hash of a name: CRC-32 of its UTF-8 bytes.
         static readonly uint[] crcTable = MakeCrcTable();
@@ -158,23 +141,15 @@ namespace UnityEngine
         public void SetLayerWeight(int layerIndex, float weight) { if (layerIndex > 0 && layerIndex < layerCount) L(layerIndex).weight = weight; }
         public float GetLayerWeight(int layerIndex) { return layerIndex < layerCount ? L(layerIndex).weight : 0f; }
 
-        public void Play(string stateName) { Play(H(stateName), -1, float.NegativeInfinity); }
-        public void Play(string stateName, int layer) { Play(H(stateName), layer, float.NegativeInfinity); }
-        public void Play(string stateName, int layer, float normalizedTime) { Play(H(stateName), layer, normalizedTime); }
-        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
-        public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
-        public void Play(int stateNameHash, int layer, float normalizedTime)
+        public void Play(string stateName) { Play(H(stateName)); }
+        public void Play(int stateNameHash)
         {
-            LayerState s = L(layer < 0 ? 0 : layer);
+            LayerState s = L(0);
             s.hash = stateNameHash;
-            s.time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * BlankStateLength;
+            s.time = 0f;
         }
-        public void CrossFade(string stateName, float transitionDuration) { Play(H(stateName), -1, 0f); }
-        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(H(stateName), layer, 0f); }
-        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(H(stateName), layer, float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime); }
-        public void CrossFade(int stateNameHash, float transitionDuration) { Play(stateNameHash, -1, 0f); }
-        public void CrossFade(int stateNameHash, float transitionDuration, int layer) { Play(stateNameHash, layer, 0f); }
-        public void CrossFade(int stateNameHash, float transitionDuration, int layer, float normalizedTime) { Play(stateNameHash, layer, float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime); }
+        public void CrossFade(string stateName, float transitionDuration) { Play(H(stateName)); }
+        public void CrossFade(int stateNameHash, float transitionDuration) { Play(stateNameHash); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -186,17 +161,21 @@ namespace UnityEngine
             info.m_Path = names.TryGetValue(s.hash, out n) ? StringToHash("Base Layer." + n) : s.hash;
             info.m_Length = BlankStateLength;
             info.m_Normalized = s.time / BlankStateLength;
-            info.m_Speed = 1f;
             return info;
         }
-        public bool IsInTransition(int layerIndex) { return false; }
         public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new T[0]; }
 
-        public void Rebind() { layers.Clear(); }
-        // Moves the states on by deltaTime, as the engine does once a frame.
-        public void Update(float deltaTime) { foreach (LayerState s in layers.Values) s.time += deltaTime * speed; }
         public void Stop() { }
 
-        void LateUpdate() { Update(Time.deltaTime); }
+        // The engine moves the states on once a frame; a played state that has run its length goes
+        // back to the layer's entry state.
+        void LateUpdate()
+        {
+            foreach (LayerState s in layers.Values)
+            {
+                s.time += Time.deltaTime * speed;
+                if (s.hash != 0 && s.time >= BlankStateLength) { s.hash = 0; s.time -= BlankStateLength; }
+            }
+        }
     }
 }

@@ -15,12 +15,10 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public int eventMask { get; set; } = -1;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public bool useOcclusionCulling { get; set; } = true;
         public bool hdr { get; set; }
-        public bool allowHDR { get { return hdr; } set { hdr = value; } }
         public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
@@ -32,7 +30,6 @@ namespace UnityEngine
         {
             get { return FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray(); }
         }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         int targetWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         int targetHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
@@ -46,13 +43,7 @@ namespace UnityEngine
         }
         public int pixelWidth { get { return (int)pixelRect.width; } }
         public int pixelHeight { get { return (int)pixelRect.height; } }
-        public float aspect
-        {
-            get { if (aspectSet > 0f) return aspectSet; Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; }
-            set { aspectSet = value; }
-        }
-        float aspectSet;
-        public void ResetAspect() { aspectSet = 0f; }
+        public float aspect { get { Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; } }
 
         float HalfHeightAt(float distance)
         {
@@ -75,12 +66,12 @@ namespace UnityEngine
             float h = HalfHeightAt(position.z);
             return FromCamera(new Vector3((position.x - 0.5f) * 2f * h * aspect, (position.y - 0.5f) * 2f * h, position.z));
         }
-        public Vector3 ViewportToScreenPoint(Vector3 position)
+        Vector3 ViewportToScreenPoint(Vector3 position)
         {
             Rect p = pixelRect;
             return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
         }
-        public Vector3 ScreenToViewportPoint(Vector3 position)
+        Vector3 ScreenToViewportPoint(Vector3 position)
         {
             Rect p = pixelRect;
             return new Vector3(p.width == 0f ? 0f : (position.x - p.x) / p.width, p.height == 0f ? 0f : (position.y - p.y) / p.height, position.z);
@@ -95,7 +86,5 @@ namespace UnityEngine
             return new Ray(near, dir);
         }
         public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-
-        public void Render() { }
     }
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
-    public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12, Ignore = 11 }
+    public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Ignore = 11, Used = 12 }
 
     public struct CharacterInfo
     {
@@ -21,9 +21,7 @@ namespace UnityEngine
     public sealed class Font : Object
     {
         Font() { }
-        public Font(string name) { this.name = name; }
         public Material material { get; set; }
-        public string[] fontNames { get; set; } = new string[0];
         // No glyphs are rasterised here, so no character is found.
         public bool GetCharacterInfo(char ch, out CharacterInfo info) { info = new CharacterInfo(); return false; }
     }
@@ -34,9 +32,6 @@ namespace UnityEngine
         public static Event current { get { return layout; } set { } }
         public EventType type { get; set; }
         public KeyCode keyCode { get; set; }
-        public char character { get; set; }
-        public Vector2 mousePosition { get; set; }
-        public void Use() { type = EventType.Used; }
     }
 
     public class GUIStyleState
@@ -58,21 +53,18 @@ namespace UnityEngine
         {
             if (other == null) return;
             name = other.name; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
-            wordWrap = other.wordWrap; richText = other.richText; font = other.font;
+            richText = other.richText;
             normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
             margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
         }
         public static implicit operator GUIStyle(string str) { return GUI.skin.GetStyle(str); }
-        public static GUIStyle none { get { return new GUIStyle(); } }
 
         public string name { get; set; } = "";
         public int fontSize { get; set; }
         public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
-        public bool wordWrap { get; set; }
         public bool richText { get; set; } = true;
-        public Font font { get; set; }
         public GUIStyleState normal { get; set; } = new GUIStyleState();
         public RectOffset margin { get; set; } = new RectOffset();
         public RectOffset padding { get; set; } = new RectOffset();
@@ -83,9 +75,6 @@ namespace UnityEngine
         readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>(StringComparer.OrdinalIgnoreCase);
         public GUIStyle label { get { return GetStyle("label"); } }
         public GUIStyle button { get { return GetStyle("button"); } }
-        public GUIStyle box { get { return GetStyle("box"); } }
-        public GUIStyle textField { get { return GetStyle("textfield"); } }
-        public GUIStyle window { get { return GetStyle("window"); } }
         public GUIStyle GetStyle(string styleName)
         {
             GUIStyle s;
@@ -107,9 +96,7 @@ namespace UnityEngine
         }
         public static Color color { get; set; } = Color.white;
         public static Color contentColor { get; set; } = Color.white;
-        public static Color backgroundColor { get; set; } = Color.white;
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-        public static bool enabled { get; set; } = true;
 
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
@@ -164,13 +151,9 @@ namespace UnityEngine
 
     public class TextEditor
     {
-        public string text { get; set; } = "";
         public int cursorIndex { get; set; }
         public int selectIndex { get; set; }
     }
 
-    public sealed class GUIText : Behaviour
-    {
-        public string text { get; set; } = "";
-    }
+    public sealed class GUIText : Behaviour { }
 }

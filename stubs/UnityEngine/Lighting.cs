@@ -11,10 +11,6 @@ namespace UnityEngine
     {
         public Color color { get; set; } = new Color(1f, 0.9568627f, 0.8392157f, 1f);
         public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
-        public float spotAngle { get; set; } = 30f;
-        public float shadowStrength { get; set; } = 1f;
-        public int cullingMask { get; set; } = -1;
     }
 
     public static class RenderSettings
@@ -22,7 +18,6 @@ namespace UnityEngine
         public static bool fog { get; set; }
         public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
         public static Color fogColor { get; set; } = new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static float fogDensity { get; set; } = 0.01f;
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static AmbientMode ambientMode { get; set; } = AmbientMode.Skybox;
@@ -45,7 +40,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public static class LightmapSettings

@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Shader> byName = new Dictionary<string, Shader>();
         static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
-        static readonly List<string> idNames = new List<string>();
 
         Shader() { }
 
@@ -24,18 +23,16 @@ namespace UnityEngine
             }
         }
         public bool isSupported { get { return true; } }
-        public int renderQueue { get { return 2000; } }
 
         public static int PropertyToID(string name)
         {
             lock (ids)
             {
                 int id;
-                if (!ids.TryGetValue(name, out id)) { id = idNames.Count; ids[name] = id; idNames.Add(name); }
+                if (!ids.TryGetValue(name, out id)) ids[name] = id = ids.Count;
                 return id;
             }
         }
-        internal static string IDToName(int id) { lock (ids) return id >= 0 && id < idNames.Count ? idNames[id] : null; }
     }
 
     public class Material : Object
@@ -43,7 +40,6 @@ namespace UnityEngine
         // Properties by id. The table is never changed in place (a write makes a new one), so a copy
         // made by Instantiate shares nothing that changes later.
         Dictionary<int, object> values = new Dictionary<int, object>();
-        int queue = -1;
 
         Material() { }
         public Material(Shader shader) { this.shader = shader; name = ""; }
@@ -52,14 +48,10 @@ namespace UnityEngine
             if (source == null) throw new ArgumentNullException("source");
             shader = source.shader;
             name = source.name;
-            queue = source.queue;
             values = source.values;
-            shaderKeywords = source.shaderKeywords;
         }
 
         public Shader shader { get; set; }
-        public string[] shaderKeywords { get; set; } = new string[0];
-        public int renderQueue { get { return queue >= 0 ? queue : (shader != null ? shader.renderQueue : 2000); } set { queue = value; } }
 
         void Set(int id, object value) { var d = new Dictionary<int, object>(values); d[id] = value; values = d; }
         T Get<T>(int id)
@@ -71,9 +63,6 @@ namespace UnityEngine
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
-        public bool HasProperty(string name) { return values.ContainsKey(Shader.PropertyToID(name)); }
-        public bool HasProperty(int nameID) { return values.ContainsKey(nameID); }
-
         public void SetColor(string name, Color value) { SetColor(Shader.PropertyToID(name), value); }
         public void SetColor(int nameID, Color value) { Set(nameID, value); }
         public Color GetColor(string name) { return GetColor(Shader.PropertyToID(name)); }
@@ -84,13 +73,8 @@ namespace UnityEngine
         public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
         public float GetFloat(int nameID) { return Get<float>(nameID); }
 
-        public void SetInt(string name, int value) { SetFloat(name, value); }
-        public void SetInt(int nameID, int value) { SetFloat(nameID, value); }
-        public int GetInt(string name) { return (int)GetFloat(name); }
-
         public void SetVector(string name, Vector4 value) { SetVector(Shader.PropertyToID(name), value); }
         public void SetVector(int nameID, Vector4 value) { Set(nameID, value); }
-        public Vector4 GetVector(string name) { return Get<Vector4>(Shader.PropertyToID(name)); }
 
         public void SetMatrix(string name, Matrix4x4 value) { SetMatrix(Shader.PropertyToID(name), value); }
         public void SetMatrix(int nameID, Matrix4x4 value) { Set(nameID, value); }
@@ -99,12 +83,5 @@ namespace UnityEngine
         public void SetTexture(int nameID, Texture value) { Set(nameID, value); }
         public Texture GetTexture(string name) { return GetTexture(Shader.PropertyToID(name)); }
         public Texture GetTexture(int nameID) { return Get<Texture>(nameID); }
-
-        public void EnableKeyword(string keyword)
-        {
-            if (Array.IndexOf(shaderKeywords, keyword) < 0) { var l = new List<string>(shaderKeywords) { keyword }; shaderKeywords = l.ToArray(); }
-        }
-        public void DisableKeyword(string keyword) { shaderKeywords = Array.FindAll(shaderKeywords, k => k != keyword); }
-        public bool IsKeywordEnabled(string keyword) { return Array.IndexOf(shaderKeywords, keyword) >= 0; }
     }
 }

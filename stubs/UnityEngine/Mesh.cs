@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: meshes (vertex data kept in memory) and mesh filters.
-using System;
 
 namespace UnityEngine
 {
@@ -10,9 +9,6 @@ namespace UnityEngine
 
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); RecalculateBounds(); } }
         public Vector2[] uv { get; set; } = new Vector2[0];
-        public Vector3[] normals { get; set; } = new Vector3[0];
-        public Color[] colors { get; set; } = new Color[0];
-        public int[] triangles { get; set; } = new int[0];
         public int vertexCount { get { return m_Vertices.Length; } }
         public int blendShapeCount { get { return 0; } }
         public Bounds bounds { get; set; }
@@ -23,11 +19,6 @@ namespace UnityEngine
             var b = new Bounds(m_Vertices[0], Vector3.zero);
             foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
             bounds = b;
-        }
-        public void Clear()
-        {
-            m_Vertices = new Vector3[0]; uv = new Vector2[0]; normals = new Vector3[0]; colors = new Color[0]; triangles = new int[0];
-            bounds = new Bounds();
         }
     }
 
@@ -47,8 +38,8 @@ namespace UnityEngine
                     if (m_Mesh != null)
                     {
                         copy.name = m_Mesh.name + " Instance";
-                        copy.vertices = m_Mesh.vertices; copy.uv = m_Mesh.uv; copy.normals = m_Mesh.normals;
-                        copy.colors = m_Mesh.colors; copy.triangles = m_Mesh.triangles; copy.bounds = m_Mesh.bounds;
+                        copy.vertices = m_Mesh.vertices; copy.uv = m_Mesh.uv;
+                        copy.bounds = m_Mesh.bounds;
                     }
                     m_Mesh = copy; own = true;
                 }

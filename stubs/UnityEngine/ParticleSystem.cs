@@ -5,8 +5,8 @@ namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
-        float startedAt = -1f, pausedFor;
-        bool paused;
+        bool emitting;
+        float since, done, speed = 1f;
 
         public float duration { get; set; } = 5f;
         public bool loop { get; set; }
@@ -14,19 +14,20 @@ namespace UnityEngine
         public float startDelay { get; set; }
         public float startLifetime { get; set; } = 5f;
         public float startSize { get; set; } = 1f;
-        public float startSpeed { get; set; } = 5f;
-        public Color startColor { get; set; } = Color.white;
-        public float playbackSpeed { get; set; } = 1f;
+        public float playbackSpeed
+        {
+            get { return speed; }
+            set { done = Elapsed; since = Time.time; speed = value; }
+        }
 
-        float Elapsed { get { return startedAt < 0f ? 0f : (paused ? pausedFor : Time.time - startedAt) * playbackSpeed; } }
-        bool Running { get { return startedAt >= 0f && (loop || Elapsed < startDelay + duration + startLifetime); } }
+        // Simulated seconds since Play; the system runs until its last particles (emitted up to the
+        // end of its duration) have lived their lifetime, or until stopped when it loops.
+        float Elapsed { get { return emitting ? done + (Time.time - since) * speed : 0f; } }
+        bool Running { get { return emitting && (loop || Elapsed < startDelay + duration + startLifetime); } }
 
-        public bool isPlaying { get { return Running && !paused; } }
-        public bool isPaused { get { return Running && paused; } }
+        public bool isPlaying { get { return Running; } }
+        public bool isPaused { get { return false; } }
         public bool isStopped { get { return !Running; } }
-        public bool isEmitting { get { return isPlaying && (loop || Elapsed < startDelay + duration); } }
-        public float time { get { float e = Elapsed; return duration > 0f ? (loop ? e % duration : Mathf.Min(e, duration)) : 0f; } }
-        public int particleCount { get { return 0; } }
 
         IEnumerable<ParticleSystem> Systems(bool withChildren)
         {
@@ -38,19 +39,10 @@ namespace UnityEngine
         public void Play(bool withChildren)
         {
             foreach (ParticleSystem p in Systems(withChildren))
-            {
-                if (p.paused) { p.paused = false; p.startedAt = Time.time - p.pausedFor; }
-                else if (!p.isPlaying) p.startedAt = Time.time;
-            }
+                if (!p.Running) { p.emitting = true; p.done = 0f; p.since = Time.time; }
         }
         public void Stop() { Stop(true); }
-        public void Stop(bool withChildren) { foreach (ParticleSystem p in Systems(withChildren)) { p.startedAt = -1f; p.paused = false; } }
-        public void Pause() { Pause(true); }
-        public void Pause(bool withChildren)
-        {
-            foreach (ParticleSystem p in Systems(withChildren))
-                if (p.isPlaying) { p.pausedFor = Time.time - p.startedAt; p.paused = true; }
-        }
+        public void Stop(bool withChildren) { foreach (ParticleSystem p in Systems(withChildren)) p.emitting = false; }
         public void Clear() { Clear(true); }
         public void Clear(bool withChildren) { }
 

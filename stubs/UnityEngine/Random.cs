@@ -28,30 +28,13 @@ namespace UnityEngine
             return (int)(min + (long)(s_Rng.NextDouble() * ((long)max - min)));
         }
 
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double a = s_Rng.NextDouble() * 2.0 * Math.PI, r = Math.Sqrt(s_Rng.NextDouble());
-                return new Vector2((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)));
-            }
-        }
-        public static Vector3 onUnitSphere
+        public static Vector3 insideUnitSphere
         {
             get
             {
                 double z = s_Rng.NextDouble() * 2.0 - 1.0, a = s_Rng.NextDouble() * 2.0 * Math.PI, r = Math.Sqrt(1.0 - z * z);
-                return new Vector3((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)), (float)z);
-            }
-        }
-        public static Vector3 insideUnitSphere { get { return onUnitSphere * (float)Math.Pow(s_Rng.NextDouble(), 1.0 / 3.0); } }
-        public static Quaternion rotation
-        {
-            get
-            {
-                double u1 = s_Rng.NextDouble(), u2 = s_Rng.NextDouble() * 2.0 * Math.PI, u3 = s_Rng.NextDouble() * 2.0 * Math.PI;
-                double a = Math.Sqrt(1.0 - u1), b = Math.Sqrt(u1);
-                return new Quaternion((float)(a * Math.Sin(u2)), (float)(a * Math.Cos(u2)), (float)(b * Math.Sin(u3)), (float)(b * Math.Cos(u3)));
+                float len = (float)Math.Pow(s_Rng.NextDouble(), 1.0 / 3.0);
+                return new Vector3((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)), (float)z) * len;
             }
         }
     }

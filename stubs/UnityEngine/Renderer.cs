@@ -19,15 +19,12 @@ namespace UnityEngine
         bool ownMaterials;
 
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public bool motionVectors { get; set; } = true;
         public LightProbeUsage lightProbeUsage { get; set; } = LightProbeUsage.BlendProbes;
         public ReflectionProbeUsage reflectionProbeUsage { get; set; } = ReflectionProbeUsage.BlendProbes;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
 
         public Material sharedMaterial
         {
@@ -93,23 +90,19 @@ namespace UnityEngine
         public bool skinnedMotionVectors { get; set; } = true;
         internal override Mesh RenderMesh { get { return sharedMesh; } }
         public void SetBlendShapeWeight(int index, float value) { blendShapes[index] = value; }
-        public float GetBlendShapeWeight(int index) { float v; return blendShapes.TryGetValue(index, out v) ? v : 0f; }
     }
 
     public class LineRenderer : Renderer
     {
         Vector3[] positions = new Vector3[2];
-        public bool useWorldSpace { get; set; } = true;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public int positionCount
+        Color startColor = Color.white, endColor = Color.white;
+        float startWidth = 1f, endWidth = 1f;
+        [Obsolete] public void SetVertexCount(int count)
         {
-            get { return positions.Length; }
-            set { var p = new Vector3[Math.Max(0, value)]; Array.Copy(positions, p, Math.Min(p.Length, positions.Length)); positions = p; }
+            var p = new Vector3[Math.Max(0, count)];
+            Array.Copy(positions, p, Math.Min(p.Length, positions.Length));
+            positions = p;
         }
-        [Obsolete] public void SetVertexCount(int count) { positionCount = count; }
         [Obsolete] public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
         [Obsolete] public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
         public void SetPosition(int index, Vector3 position)
@@ -118,14 +111,7 @@ namespace UnityEngine
             positions = (Vector3[])positions.Clone();
             positions[index] = position;
         }
-        public Vector3 GetPosition(int index) { return positions[index]; }
     }
 
-    public class TrailRenderer : Renderer
-    {
-        public float time { get; set; } = 5f;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public void Clear() { }
-    }
+    public class TrailRenderer : Renderer { }
 }
