@@ -100,7 +100,7 @@ namespace UnityEngine
         public string name { get; set; }
         public float speed { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
-        internal float length { get { return clip != null ? clip.length : 0f; } }
+        public float length { get { return clip != null ? clip.length : 0f; } }
 
         internal WrapMode EffectiveWrap { get { WrapMode w = wrapMode == WrapMode.Default ? owner.wrapMode : wrapMode; return w == WrapMode.Default ? WrapMode.Once : w; } }
     }

@@ -37,7 +37,7 @@ namespace UnityEngine
         }
 
         // Ray against the collider's box, tested in the box's own space (slab method).
-        internal bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit();
             Vector3 c, s;
@@ -105,6 +105,8 @@ namespace UnityEngine
 
     public static class Physics
     {
+        public const int DefaultRaycastLayers = -5;
+
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();
@@ -117,6 +119,7 @@ namespace UnityEngine
             }
             return found;
         }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
