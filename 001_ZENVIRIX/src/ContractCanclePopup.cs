@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using System.Xml.Serialization;
-using P31;
 
 /// <summary>
 /// Popup that shows a cancellation page in a native web view laid over the UI panel area.
@@ -69,7 +68,7 @@ public class ContractCanclePopup : BaseDialog
 
             // Anchors are refreshed first so the measured window matches the current screen.
             WebviewPortPanel.ResetAndUpdateAnchors();
-            WebviewPortPanel.GetWebViewWindwosSizeForPanel(UIManager.BaseScene.UICam, out size, out point);
+            WebviewPortPanel.GetWebViewWindwosSizeForPanel(UIManager.BaseScene.UICam, ref size, ref point);
 
             _WebviewObject.LoadURL(url);
             _WebviewObject.SetVisibility(true);

@@ -2,16 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using BrainCloudUI;
 using Zenrobex;
 using Hwal2;
-using Hwal2.Battle;
-using Hwal2.Helper;
 using Hwal2.Replay;
 using Thrift.Protocol;
 using UIHelp;
 using UnityEngine;
-using LocalSwitch = Hwal2.LocalSwitch;
 
 public class PVPResultForm : BaseResultForm
 {
