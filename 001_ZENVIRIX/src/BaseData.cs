@@ -7,7 +7,7 @@ public class BaseData
     /// <summary>
     /// Unity serializes protected fields only because they are marked SerializeField.
     /// </summary>
-    [DatabaseProperty(11, DBProp.PRIMARYKEY | DBProp.AUTOINCREMENT | DBProp.NOTNULL)]
+    [DatabaseProperty(11, DBProp.PRIMARY_KEY | DBProp.AUTO_INCREMENT | DBProp.NOTNULL)]
     [SerializeField]
     [ZENVIRIX.PacketSerializeField]
     protected int id;

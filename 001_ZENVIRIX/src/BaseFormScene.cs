@@ -443,6 +443,27 @@ public abstract class BaseFormScene : MonoBehaviour
         this.RelieveButtonBlock<UIToggle>();
     }
 
+    // Tutorial block: GetButtonAndBlock turns off every T of this scene but the one named exceptName,
+    // SetButtonEnable turns the named one back on, RelieveButtonBlock turns on all that were blocked.
+    private readonly List<Behaviour> blockedButtons = new List<Behaviour>();
+
+    public void GetButtonAndBlock<T>(string exceptName) where T : Behaviour
+    {
+        foreach (T b in gameObject.GetComponentsInChildren<T>())
+            if (b.enabled && b.gameObject.name != exceptName) { b.enabled = false; blockedButtons.Add(b); }
+    }
+
+    public void SetButtonEnable<T>(string name) where T : Behaviour
+    {
+        foreach (T b in gameObject.GetComponentsInChildren<T>(true))
+            if (b.gameObject.name == name) { b.enabled = true; blockedButtons.Remove(b); }
+    }
+
+    public void RelieveButtonBlock<T>() where T : Behaviour
+    {
+        foreach (Behaviour b in blockedButtons.FindAll(x => x is T)) { if (b != null) b.enabled = true; blockedButtons.Remove(b); }
+    }
+
     public bool IsExistTutorialMask()
     {
         TutorialMask[] tutorialMask = gameObject.GetComponentsInChildren<TutorialMask>();

@@ -1362,7 +1362,7 @@ public class BattleRule
 		firedBuff.buffId = triggeredBuff.buffId;
 		foreach (c_BuffFunction current in triggeredBuff.functionList)
 		{
-			if (current.function != SkillFunction.None)
+			if (current.function != SkillFunction.NONE)
 			{
 				// rawValue is divided by the unit value for its stat type. Each function is
 				// applied in list order against the buff's current status.

@@ -6,6 +6,12 @@ using System.Text;
 
 public class BattleSceneUI : BaseFormScene
 {
+    /// <summary>Index of the battle UI in UIManager's scene list, for GetScene.</summary>
+    public const int NAME = 0;
+
+    /// <summary>Rows of the in-game mission panel (UIInGameMission.Set).</summary>
+    public enum Position { MissionCurrent = 0 }
+
     public Transform HUD;
     public BattleTimer BattleTimer;
     public UIBattleSkillSlot LeftSkillSlot;

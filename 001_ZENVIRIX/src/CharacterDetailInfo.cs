@@ -176,7 +176,7 @@ public class CharacterDetailInfo : MonoBehaviour
             int statValue)
         {
             // NONE stats are skipped so they never get a row.
-            if (eStatType == StatOption.NONE) return;
+            if (eStatType == StatOption.None) return;
 
             if (statAccumulateBuffer.ContainsKey(eStatType))
             {

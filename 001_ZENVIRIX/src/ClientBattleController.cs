@@ -56,7 +56,7 @@ public class ClientBattleController :
 		{
 			messageBox =
 				BattleUIManager.BaseScene.ShowResourcePopUp(
-						EPopUpType.NO) as BattleMessageBox;
+						EPopUpType.BattleMessageBox) as BattleMessageBox;
 		}
 		messageBox.UpdateMessage(speechMessageInfo.Speech);
 	}

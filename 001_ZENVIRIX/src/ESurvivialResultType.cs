@@ -5,5 +5,7 @@ public enum ESurvivialResultType
     TimeOut,
     Runaway,
     EnermyRunaway,
-    MatchTimeout
+    MatchTimeout,
+    Battle,
+    AllKill
 }

@@ -74,7 +74,7 @@ public class GamePause : UnitySingleton<GamePause>
 
     GiveupPopup.SetActive(true);
 
-    BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(SceneType.Battle);
+    BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(UIManager.Scene.Battle);
     battleUI.BattleTimer.DoGamePause(true);
   }
 
@@ -90,7 +90,7 @@ public class GamePause : UnitySingleton<GamePause>
     GiveupPopup.SetActive(false);
 
     UnitySingleton<DamageUIRoot>.I.cam.enabled = true;
-    BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(SceneType.Battle);
+    BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(UIManager.Scene.Battle);
     battleUI.BattleTimer.DoGamePause(false);
   }
 

@@ -18,7 +18,7 @@ public class GamePauseControl : UnitySingleton<GamePauseControl>
       UnitySingleton<BattleField>.Instance.pathController.splineInterpolator.Pause();
       Singleton<Rpc>.I.SetBlockGameNoti(true);
 
-	  BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(SceneType.Battle);
+	  BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(UIManager.Scene.Battle);
 	  battleUI.BattleTimer.DoGamePause(true);
 
 		// The collider set is captured only once, so UI created later is not blocked until Clear
@@ -50,7 +50,7 @@ public class GamePauseControl : UnitySingleton<GamePauseControl>
 		UnitySingleton<BattleField>.Instance.pathController.splineInterpolator.Resume();
     Singleton<Rpc>.I.SetBlockGameNoti(false);
     
-	  BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(SceneType.Battle);
+	  BattleSceneUI battleUI = Singleton<UIManager>.Instance.GetScene<BattleSceneUI>(UIManager.Scene.Battle);
 	  battleUI.BattleTimer.DoGamePause(false);
 
 		for (int i = 0; i < m_uiColliderList.Count; i++)

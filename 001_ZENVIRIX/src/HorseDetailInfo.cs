@@ -113,7 +113,7 @@ public class HorseDetailInfo : MonoBehaviour
             _specials.SetVisible(true);
             _specials.SetSpecialOption(item.SpecialOption01);
         }
-        else if (item.NormalOptionType != BaseStatOption.None)
+        else if (item.NormalOptionType != StatOption.None)
         {
             _specials.SetVisible(true);
             _specials.SetNormalOption(item.NormalOptionType, item.NormalOptionValue);

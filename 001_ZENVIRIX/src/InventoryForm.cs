@@ -1707,7 +1707,7 @@ public class InventoryForm : BaseModelForm
     {
         if (_SelectCategory == ItemMainCategory.Weapon)
         {
-            if (_sortSubCatgory >= ItemSubCategory.Bow)
+            if (_sortSubCatgory >= ItemSubCategory.HandCrossbow)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1725,7 +1725,7 @@ public class InventoryForm : BaseModelForm
         }
         else if (_SelectCategory == ItemMainCategory.Armor)
         {
-            if (_sortSubCatgory >= ItemSubCategory.BootsHide)
+            if (_sortSubCatgory >= ItemSubCategory.Boots)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1743,7 +1743,7 @@ public class InventoryForm : BaseModelForm
         }
         else if (_SelectCategory == ItemMainCategory.Costume)
         {
-            if (_sortSubCatgory >= ItemSubCategory.BootsCostume)
+            if (_sortSubCatgory >= ItemSubCategory.Bottom)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;

@@ -147,7 +147,7 @@ public class ItemAdvanceResultForm : BaseForm
             _optionValue.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, _specialOption.Level);
 
         }
-        else if (_targetItem.NormalOptionType != ItemNormalOptionType.None)
+        else if (_targetItem.NormalOptionType != StatOption.None)
         {
 
             var _normalOption = l_StatType.List.Find(x => x.StatType == (int)_targetItem.NormalOptionType);

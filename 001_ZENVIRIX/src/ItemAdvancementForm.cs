@@ -282,7 +282,7 @@ public class ItemAdvancementForm : BaseForm
                 // The special option is expected to rise exactly one level when the item advances.
                 _optionAfter.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, tempSpecial.Level + 1);
             }
-            else if (_targetItem.NormalOptionType != ItemNormalOptionType.None)
+            else if (_targetItem.NormalOptionType != StatOption.None)
             {
                 var temp_Option = _targetItem.NormalOptionType;
 

@@ -1536,7 +1536,7 @@ public class ItemEnchantForm : BaseForm
     {
         if (_SelectCategory == ItemMainCategory.Weapon)
         {
-            if (_sortSubCatgory >= ItemSubCategory.GreatSword)
+            if (_sortSubCatgory >= ItemSubCategory.HandCrossbow)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1554,7 +1554,7 @@ public class ItemEnchantForm : BaseForm
         }
         else if (_SelectCategory == ItemMainCategory.Armor)
         {
-            if (_sortSubCatgory >= ItemSubCategory.RingRight)
+            if (_sortSubCatgory >= ItemSubCategory.Accessory)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1573,7 +1573,7 @@ public class ItemEnchantForm : BaseForm
 
         else if (_SelectCategory == ItemMainCategory.Costume)
         {
-            if (_sortSubCatgory >= ItemSubCategory.AvatarEffect)
+            if (_sortSubCatgory >= ItemSubCategory.Bottom)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;

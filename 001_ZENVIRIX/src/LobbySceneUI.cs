@@ -66,7 +66,7 @@ public class LobbySceneUI : BaseFormScene
 				StartCoroutine(GameClosePopup.CreateClosePopup());
 			}
 		}
-		else if (currentForm.Type == EFormType.Lobby)
+		else if (currentForm.Type == EFormType.LobbyMainForm2)
 		{
 			StartCoroutine(GameClosePopup.CreateClosePopup());
 		}

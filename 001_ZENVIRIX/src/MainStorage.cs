@@ -794,7 +794,8 @@ public enum QUEST_STATE
     LINK,
     NOTICE,
     FINISH,
-    END
+    END,
+    NONE
 }
 
 /// <summary>
@@ -889,6 +890,7 @@ public enum RivalRankingState
 	Result = 3,
 	Join = 4,
 	NoMeaning = 5,
+	Closed = 6,
 }
 
 public enum RevivalType

@@ -65,6 +65,8 @@ public enum CutSceneAniTrigger
 
 	Win_Pvp_3_C_Wolf,
 
+	Idle,
+
 	/// <summary>
 	/// Last member, one past the real triggers; adding a trigger before it shifts its value.
 	/// </summary>

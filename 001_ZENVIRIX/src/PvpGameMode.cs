@@ -158,6 +158,8 @@ public enum SkillFunction
     /// </summary>
     RaidAddedRewardBoxCount,    //50. 습격전 추가보상 상자 드롭량 증가(This round)
     RaidReduceRevivalCost,          //51. 습격전 부활비용 감소(Next Round)
+    BuffStatOptionDefenseIce,
+    BuffStatOptionDefenseFire,
 }
 
 /// <summary>

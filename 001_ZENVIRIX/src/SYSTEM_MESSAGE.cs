@@ -1,7 +1,7 @@
 
 /// <summary>
 /// Every member has an explicit value, so reordering or inserting lines does not shift any code.
-/// The values run from 1 to 195 with no gaps. No member has the value 0, so default(SYSTEM_MESSAGE)
+/// The values run from 1 to 197 with no gaps. No member has the value 0, so default(SYSTEM_MESSAGE)
 /// does not match any named entry.
 /// </summary>
 public enum SYSTEM_MESSAGE
@@ -216,4 +216,6 @@ public enum SYSTEM_MESSAGE
 	GuildChatLog_CoinBuy = 193,
 	GuildChatLog_MemberOpen_On = 194,
 	GuildChatLog_MemberOpen_Off = 195,
+	MAIL_NO_SUBJECT = 196,
+	SKILLBOOK_SETTING_COMPLETE = 197,
 }

@@ -506,7 +506,7 @@ public class ShopForm2 : BaseForm
                                                 if (null == e)
                                                 {
                                                     int costType = l_SystemVariable.GetData<int>("DailyLimitProductRefreshCostType");
-                                                    if (costType == (int)ItemSubCategory.Gem)
+                                                    if (costType == (int)ItemSubCategory.Goldbar)
                                                     {
                                                         TalkingDataUtil.OnTDPurchase("Refresh Daily Product",1, GetPriceRefreshGoldenZone());                                                     
                                                     }

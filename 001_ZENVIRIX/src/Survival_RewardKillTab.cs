@@ -28,7 +28,7 @@ public class Survival_RewardKillTab : MonoBehaviour
     bool AlterRewardOn = false;
     bool AlterRewardOpen = false;
     int AlterRewardPriceCount = 0;
-    ItemSubCategory AlterRewardPriceType = ItemSubCategory.Cash;
+    ItemSubCategory AlterRewardPriceType = ItemSubCategory.Goldbar;
 
     List<l_SurvivalReward> rewardList;
     List<SurvivalRewardPopup.SuvivalRewardItem_Renewal> rewardListItem;

@@ -20,6 +20,14 @@ public class TextTableSystem
         }
     }
 
+    /// <summary>Numbers of uiTextMessageTable lines (1-based) that the reconnect popup shows.</summary>
+    public static class UiTextMessage
+    {
+        public const int R_Reconnect = 1;
+        public const int R_Exit = 2;
+        public const int R_ReGameStart = 3;
+    }
+
     private LoadingMessageTable m_loadingMessageTable = new LoadingMessageTable();
     private UITextMessageTable m_uiTextMessageTable = new UITextMessageTable();    
     private IntroCaptionTable m_introCaptionTable = new IntroCaptionTable();

@@ -12,7 +12,10 @@ public class ToolTipController : MonoBehaviour
 		Equip,
 		Etc,
 		Skill,
-		ItemDetail
+		ItemDetail,
+		// Shown on the same tooltip objects as Etc (name and text) and Skill (stat detail).
+		Buff = Etc,
+		BattleSkill1 = Skill
 	}
 
 	public enum AlignSide
@@ -336,7 +339,7 @@ public class ToolTipController : MonoBehaviour
 	{
 		eEquipToolTip result = eEquipToolTip.Option;
 		this.PlayerItemInfoSetting(playerItem);
-		if (playerItem.NormalOptionType == StatType.NONE)
+		if (playerItem.NormalOptionType == StatOption.None)
 		{
 			if (playerItem.SpecialOption01 == 0 && playerItem.SpecialOption02 == 0)
 			{

@@ -33,6 +33,8 @@ public class Tracking3DPanel : MonoBehaviour
         allyWeakPoint,
         allyPartsPoint,
         allySkillCancelPoint,
+        iWeak, iPvpWeakShield, iDestroyParts, iskillstep, iInstantHead, iShieldInstantHead, iBuffHp, iBuffShield,
+        allyWeak, allyDestroyParts, allySkillstep,
     }
 
     /// <summary>
@@ -431,6 +433,7 @@ public class Tracking3DPanel : MonoBehaviour
         switch (type)
         {
             // Weak point, parts and skill cancel hits are raised 1 world unit above localPos.
+            case GiveDamageType.iWeak:
             case GiveDamageType.iWeakPointHP:
                 Txt_IGiveWeakPointHP.text = damage.ToString();
                 Img_WeakTag.enabled = true;
@@ -456,6 +459,7 @@ public class Tracking3DPanel : MonoBehaviour
 
             // Parts and skill cancel hits reuse the weak point HP text. They share its reference
             // count, and the latest hit overwrites the number.
+            case GiveDamageType.iDestroyParts:
             case GiveDamageType.iPartsPoint:
                 Txt_IGiveWeakPointHP.text = damage.ToString();
                 Img_PartsTag.enabled = true;
@@ -472,6 +476,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.iskillstep:
             case GiveDamageType.iSkillCancelPoint:
                 Txt_IGiveWeakPointHP.text = damage.ToString();
                 Img_SkillCancelTag.enabled = true;
@@ -488,6 +493,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.iPvpWeakShield:
             case GiveDamageType.iWeakPointShield:
                 Txt_IGiveWeakPointShield.text = damage.ToString();
                 Img_WeakTag.enabled = true;
@@ -535,6 +541,7 @@ public class Tracking3DPanel : MonoBehaviour
             case GiveDamageType.iCriticalWeakPointShield:
                 break;
 
+            case GiveDamageType.iInstantHead:
             case GiveDamageType.iHeadshotHP:
                 Txt_IGiveHeadShotHP.text = damage.ToString();
 
@@ -546,6 +553,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.iShieldInstantHead:
             case GiveDamageType.iHeadshotShield:
                 Txt_IGiveHeadShotShield.text = damage.ToString();
 
@@ -578,6 +586,7 @@ public class Tracking3DPanel : MonoBehaviour
                 StartCoroutine(StartTimerToEndAnimation(Txt_IGiveInstantShield));
                 break;
 
+            case GiveDamageType.iBuffHp:
             case GiveDamageType.iDotHP:
                 Txt_IGiveDotHP.text = damage.ToString();
 
@@ -589,6 +598,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.iBuffShield:
             case GiveDamageType.iDotShield:
                 Txt_IGiveDotShield.text = damage.ToString();
 
@@ -635,6 +645,7 @@ public class Tracking3DPanel : MonoBehaviour
 
             // Uses the first of the 6 slots whose tag image is disabled. If no slot qualifies, the
             // hit is not shown.
+            case GiveDamageType.allyWeak:
             case GiveDamageType.allyWeakPoint:
                 for (int i = 0; i < 6; ++i)
                 {
@@ -664,6 +675,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.allyDestroyParts:
             case GiveDamageType.allyPartsPoint:
                 for (int i = 0; i < 6; ++i)
                 {
@@ -688,6 +700,7 @@ public class Tracking3DPanel : MonoBehaviour
 
                 break;
 
+            case GiveDamageType.allySkillstep:
             case GiveDamageType.allySkillCancelPoint:
                 for (int i = 0; i < 6; ++i)
                 {

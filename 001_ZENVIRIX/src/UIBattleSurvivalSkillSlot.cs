@@ -168,7 +168,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			{
 				return;
 			}
-			if (skillSlot[i].Type == SkillType.NORMAL)
+			if (skillSlot[i].Type == SkillSlotType.Skill)
 			{
 				if (Singleton<BattleUIManager>.Instance.IsSkillSlotLocked || Singleton<BattleUIManager>.Instance.IsPulling)
 				{

@@ -34,6 +34,18 @@ public class UIInGameMission : MonoBehaviour {
 		gameObject.SetActive(true);
 	}
 	
+	// Shows text, already formatted with its counts, in the row of the given position.
+	public void Set(BattleSceneUI.Position position, string text, bool show)
+	{
+		beUsed = true;
+		if(waitForAnimationEnd == true)
+		{
+			return;
+		}
+		missionItem[(int)position].MissionGoal.text = text;
+		missionItem[(int)position].MissionPanel.SetActive(show);
+	}
+
 	// missionSummary : 게임미션 text. index : 어느 행에 보여줄 것인가? isComplete : 미션을 클리어 했는가?
 	public void SetMissionText(string missionSummary, int curCount, int maxCount, int index, bool isComplete)
 	{

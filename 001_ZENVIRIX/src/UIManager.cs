@@ -41,6 +41,12 @@ public class UIManager : Singleton<UIManager>
 	/// </summary>
 	public static BaseFormScene BaseScene { get { return Singleton<UIManager>.Instance.formScenes[activeSceneIndex]; } }
 
+	/// <summary>Indexes of the form scenes for GetScene; the battle UI is the only scene of its root.</summary>
+	public static class Scene
+	{
+		public const int Battle = 0;
+	}
+
 	public T GetScene<T>(int index = 0) where T : class
 	{
 		// Only emptiness is checked. An index past the end throws, and a wrong type returns null.

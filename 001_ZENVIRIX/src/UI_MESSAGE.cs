@@ -1,7 +1,7 @@
 /// <summary>
 /// Each member's number is the lookup key for one localized message. Every value is written out
 /// explicitly, so moving a line does not change its key, but renumbering one does. The numbers run
-/// without gaps from 1 to 1961. No member has the value 0, so default(UI_MESSAGE) and a zeroed
+/// without gaps from 1 to 1992. No member has the value 0, so default(UI_MESSAGE) and a zeroed
 /// field hold an unnamed value. A cast from int succeeds for any number, so an out-of-range key
 /// only shows up when Enum.IsDefined or the lookup rejects it.
 /// </summary>
@@ -1996,7 +1996,38 @@ public enum UI_MESSAGE
 	SurvivalRewardTab4UnlockBonusReward = 1959,
 	SurvivalBonusRewardPopUp = 1960,
 	/// <summary>
-	/// New messages go after the last value, 1961, so that existing keys never move.
+	/// New messages go after the last value, now 1992, so that existing keys never move.
 	/// </summary>
 	SurvivalBattleResultPoint = 1961,
+	ArenaInfo_LoungeInfo_Desc_ArenaName = 1962,
+	BATTLE_PREPARE_TEXT = 1963,
+	CallNameChangePopup_Title = 1964,
+	CallNameChangePopup_Desc = 1965,
+	Common_YouCanContinueTheStageWithTheOTPNumberInTheAppleParentalControlSetting = 1966,
+	Common_YouCanContinueTheStageWithTheOTPNumberInTheOctash = 1967,
+	EventShop_btnGo = 1968,
+	LogInView_6 = 1969,
+	PAC_btnMenu = 1970,
+	PAC_btnWithdrawal = 1971,
+	PopupNo = 1972,
+	PopupYes = 1973,
+	REFRESH_GOLDENZONECOMPLETE = 1974,
+	REFRESH_GOLDENZONECONFIRM = 1975,
+	REFRESH_GOLDENZONESOLDOUT = 1976,
+	RivalRanking_Ready_BottomDesc = 1977,
+	RivalRanking_Ready_TopDesc = 1978,
+	RivalRanking_Result_BottomDesc = 1979,
+	RivalRanking_Result_TopDesc = 1980,
+	RivalRanking_Start_BottomDesc = 1981,
+	RivalRanking_Start_RemainTime = 1982,
+	RivalRanking_Start_TopDesc = 1983,
+	SIMPLETOAST_ITEMGET = 1984,
+	SIMPLETOAST_ITEMGET_MORE = 1985,
+	Special_Quest_Popup_051 = 1986,
+	TabClosetCostume = 1987,
+	TabInventoryEqupment = 1988,
+	UICaptionWarning = 1989,
+	BattleShieldBreak = 1990,
+	ToastUnlockOneFormat = 1991,
+	ToastUnlockNumFormat = 1992,
 }

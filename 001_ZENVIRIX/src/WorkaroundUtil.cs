@@ -84,7 +84,7 @@ public static class WorkaroundUtil
             throw new Hwal2ClientException(string.Format("Exception: No skill Id : id={0}", skillId));
         }
 
-		if (skill.RangeType == RangeType.MELEE)
+		if (skill.RangeType == RangeType.Close)
 			return false;
         else
             return true;

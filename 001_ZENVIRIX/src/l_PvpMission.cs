@@ -171,6 +171,10 @@ public class l_PvpMission
 
     public static System.Collections.Generic.List<l_PvpMission> List { get; set; }
 
+	public string Description { get { return MissionText; } }
+	public int RequireCount { get { return MissionCount; } }
+	public static l_PvpMission FindByResId(int id) { return List.Find(x => x.Id == id); }
+
     /// <summary>
     /// Replaces List with a fresh list; the checksum is reset once before the rows and then folded
     /// over every row, so it covers the whole table.

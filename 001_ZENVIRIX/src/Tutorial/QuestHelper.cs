@@ -231,7 +231,7 @@ public static class QuestHelper
         // state stays as it is so a later check can retry.
         IsSpeaking = false;
 
-        if (UIManager.BaseScene.currentForm == null || UIManager.BaseScene.currentForm.Type != EFormType.LobbyForm)
+        if (UIManager.BaseScene.currentForm == null || UIManager.BaseScene.currentForm.Type != EFormType.LobbyMainForm2)
         {
             return;
         }

@@ -16,7 +16,7 @@ namespace ZENVIRIX
         /*
          * @brief 기본 에러 메시지 출력 언어 설정
          */
-        static LocalizeType m_defaultLanguageCode = LocalizeType.KR;
+        static LocalizeType m_defaultLanguageCode = LocalizeType.ko;
         public static LocalizeType DefaultLanguageCode { get { return m_defaultLanguageCode; } }
 
         /*

@@ -1,0 +1,5 @@
+/// <summary>Skill ids of survival mode that the matching room treats apart.</summary>
+public enum EnumSkillSurvivalID
+{
+	TRACE = 1,
+}
