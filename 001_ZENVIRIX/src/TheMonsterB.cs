@@ -100,8 +100,8 @@ public class TheMonsterB : TheBasePlayer
 		//버프가 시작되면 이벤트 발생 결정 / 처맞는 모션 실행
 		if(firedBuff.status == SkillStatus.Doing && firedBuff.buffId == 30005)
 		{
-			Creature.TriggerHit(HitPoint.Body);
-			Creature.TriggerHitStateSound(HitPoint.Body, true);
+			Creature.TriggerHit(HitPoint.BodyF);
+			Creature.TriggerHitStateSound(HitPoint.BodyF, true);
 			UnitySingleton<CameraEffect>.Instance.StartShakeEx(ShakeStyle.Attack);
 		}
 

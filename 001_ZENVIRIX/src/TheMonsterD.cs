@@ -309,8 +309,8 @@ public class TheMonsterD : TheBasePlayer
         {
             if( firedBuff.buffId == 30005 )
             {
-                Creature.TriggerHit(HitPoint.Head);
-                Creature.TriggerHitStateSound(HitPoint.Head, true);
+                Creature.TriggerHit(HitPoint.HitHead);
+                Creature.TriggerHitStateSound(HitPoint.HitHead, true);
                 UnitySingleton<CameraEffect>.Instance.StartShakeEx(  ShakeStyle.Attack );
             }
         }
