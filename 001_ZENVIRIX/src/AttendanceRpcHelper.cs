@@ -106,6 +106,22 @@ public static class AttendanceRpcHelper
         });
     }
 
+    /// <summary>
+    /// Claims the continue-attendance reward and hands on the item of its first reward (null when
+    /// none); unlike ClaimAttendanceReward the callback also runs on an error.
+    /// </summary>
+    public static void GetConsecutiveAttendanceReward(Action<vt_PlayerItem, Exception> resultCallback)
+    {
+        Singleton<UIManager>.I.ShowLoadingView(false);
+        Singleton<Rpc>.I.AttendanceRpc.ClaimAttendanceReward((result, excep) =>
+        {
+            if (null == excep)
+                Cache.Me.newAttendance_Continue = false;
+            Singleton<UIManager>.I.HideLoadingView();
+            resultCallback(excep == null && result != null && result.Count > 0 ? result[0].Reward : null, excep);
+        });
+    }
+
     public static void CheckAttendanceNewReward(Action<Exception> callback)
     {
         GetAttendanceList((result, e) =>
