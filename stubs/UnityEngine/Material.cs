@@ -41,7 +41,8 @@ namespace UnityEngine
         // made by Instantiate shares nothing that changes later.
         Dictionary<int, object> values = new Dictionary<int, object>();
 
-        Material() { }
+        // A blank placeholder (art not shipped) has the engine's error shader.
+        Material() { shader = Shader.Find("Hidden/InternalErrorShader"); }
         public Material(Shader shader) { this.shader = shader; name = ""; }
         public Material(Material source)
         {
