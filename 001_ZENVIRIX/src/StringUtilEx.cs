@@ -1,11 +1,12 @@
+using System.Globalization;
 using System.Reflection;
 
 /// <summary>
-/// String helpers for table texts. Named placeholders are written {Name}.
+/// String helpers, also as extension methods of string. Named placeholders are written {Name}.
 /// </summary>
 public static class StringUtilEx
 {
-    public static bool IsNullOrEmpty(string value)
+    public static bool IsNullOrEmpty(this string value)
     {
         return string.IsNullOrEmpty(value);
     }
@@ -53,9 +54,18 @@ public static class StringUtilEx
     /// <summary>
     /// The number in value, or 0 when it holds none.
     /// </summary>
-    public static int ToInt32(string value)
+    public static int ToInt32(this string value)
     {
         int result;
         return int.TryParse(value, out result) ? result : 0;
+    }
+
+    /// <summary>
+    /// The number in value, or 0 when it holds none.
+    /// </summary>
+    public static float ToSingle(this string value)
+    {
+        float result;
+        return float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : 0f;
     }
 }

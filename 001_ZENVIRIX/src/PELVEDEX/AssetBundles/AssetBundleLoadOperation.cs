@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace PELVEDEX.AssetBundles
 {
@@ -147,7 +146,7 @@ namespace PELVEDEX.AssetBundles
             {
                 if (!bundleOperation.IsDone())
                     return true;
-                request = SceneManager.LoadSceneAsync(levelName, isAdditive ? LoadSceneMode.Additive : LoadSceneMode.Single);
+                request = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(levelName, isAdditive ? UnityEngine.SceneManagement.LoadSceneMode.Additive : UnityEngine.SceneManagement.LoadSceneMode.Single);
             }
             return !request.isDone;
         }
