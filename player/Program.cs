@@ -1,14 +1,102 @@
-// The start: does the engine's part (scene registry, frame loop) and reads commands from standard input.
+// The start: does the engine's part (scenes, frame loop) and reads a person's commands from standard input.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
 namespace Player
 {
     public static class Program
     {
+        const string Help = "commands: run [N] | click <path> | type <path> <text> | key escape | tree [path] | quit";
+        static readonly HashSet<MonoBehaviour> shown = new HashSet<MonoBehaviour>();
+
         public static int Main(string[] args)
         {
-            Console.WriteLine("player: the engine stand-in is not joined yet");
+            Scenes.Register();
+            EngineLoop.SceneLoaded += name => Console.WriteLine("scene: " + name);
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
+            Console.WriteLine(Help);
+            string line;
+            while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                try
+                {
+                    if (!Command(words)) break;
+                }
+                catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+            }
             return 0;
+        }
+
+        static bool Command(string[] w)
+        {
+            switch (w[0])
+            {
+                case "run":
+                    Run(w.Length > 1 ? int.Parse(w[1]) : 1);
+                    break;
+                case "click":
+                    Find(w[1]).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                    Run(1);
+                    break;
+                case "type":
+                    UIInput input = Find(w[1]).GetComponent<UIInput>();
+                    input.value = w.Length > 2 ? w[2] : "";
+                    input.Submit();
+                    Run(1);
+                    break;
+                case "key":
+                    Input.PressKey(KeyCode.Escape);
+                    Run(1);
+                    break;
+                case "tree":
+                    foreach (GameObject go in w.Length > 1 ? new[] { Find(w[1]) } : EngineLoop.RootObjects())
+                        Print(go.transform, 0);
+                    break;
+                case "quit":
+                    return false;
+                default:
+                    Console.WriteLine(Help);
+                    break;
+            }
+            return true;
+        }
+
+        // Runs frames, printing each form or popup that opens.
+        public static void Run(int frames)
+        {
+            for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+            {
+                EngineLoop.Frame();
+                var open = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+                    .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy).ToList();
+                foreach (MonoBehaviour b in open)
+                    if (shown.Add(b)) Console.WriteLine((b is BaseForm ? "form: " : "popup: ") + b.GetType().Name);
+                shown.IntersectWith(open);
+            }
+        }
+
+        static GameObject Find(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            if (go == null)
+                go = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+                    .FirstOrDefault(g => g.activeInHierarchy && g.name == path);
+            if (go == null) throw new ArgumentException("no active object " + path);
+            return go;
+        }
+
+        static void Print(Transform t, int depth)
+        {
+            if (!t.gameObject.activeInHierarchy) return;
+            UILabel label = t.GetComponent<UILabel>();
+            string what = string.Join(" ", t.GetComponents<MonoBehaviour>().Select(c => c.GetType().Name));
+            Console.WriteLine(new string(' ', depth * 2) + t.name + (what.Length > 0 ? " [" + what + "]" : "")
+                + (label != null && !string.IsNullOrEmpty(label.text) ? " \"" + label.text + "\"" : ""));
+            foreach (Transform child in t) Print(child, depth + 1);
         }
     }
 }
