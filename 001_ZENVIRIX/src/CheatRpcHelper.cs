@@ -18,7 +18,7 @@ public static class CheatRpcHelper
     {
         // Only a real game server accepts test commands; on any other remote type the request is
         // dropped and resultCallback is never called, so callers must not wait on it.
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -40,7 +40,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatGoods(CheatGoods goods, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -58,7 +58,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatArenaPoint(int arenaPoint, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -76,7 +76,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatChangeLevel(int level, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -94,7 +94,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatOpenStage(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -112,7 +112,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatCloseStage(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -130,7 +130,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatResetAccount(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -150,7 +150,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatTestMatching(bool on, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -169,7 +169,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatBotMatching(bool on, bool mirror, long targetplayer, string aicontrol, string aiaccuracy, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -184,7 +184,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatClearStage(int chapter, int stage, int clearRank, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -199,7 +199,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatGuildExp(int level, int exp, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -214,7 +214,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatGuildMoney(int moneyCount, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -229,7 +229,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatItemEnchant(int itemId, int level, int exp, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -244,7 +244,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatSpecialItem(int itemId, int value, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -259,7 +259,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatClearStat(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -274,7 +274,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatArenaWinningStreak(int count, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -291,7 +291,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatArenaWinCount(int count, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -306,7 +306,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatCharacterExp(int count, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -321,7 +321,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatArenaToken(int count, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -336,7 +336,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatArenaTotalPoint(int point, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -351,7 +351,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatRivalRankingResult(int rank, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -366,7 +366,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatTimeBoxCount(int arena, int start, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -381,7 +381,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatClearTutorial(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -396,7 +396,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatOptionPoint( int point, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -411,7 +411,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatClearInven(Action <Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -426,7 +426,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatAggroPoint(  int point, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -443,7 +443,7 @@ public static class CheatRpcHelper
     {
         // Battle test commands go through CheatBattleRpc, so the server check uses that channel's
         // transport, which may differ from the CheatRpc transport used above.
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -460,7 +460,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatBattleEnd(int type, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -475,7 +475,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatBattleUseSkillResource(int whom, bool onSkillUseResource, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -490,7 +490,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatBattleWithOutTimeOut(Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }
@@ -505,7 +505,7 @@ public static class CheatRpcHelper
     [Conditional("CHEAT_ENABLE")]
     public static void SendCheatBattleSetUserGauge(int whom, int type, Action<Exception> resultCallback)
     {
-        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != PatchCheck.PatchResult.RemoteTypeServer)
+        if (Rpc.I.GetRemoteTypeWith(Rpc.I.CheatBattleRpc.OutputProtocol.Transport) != RpcRemoteType.Remote)
         {
             return;
         }

@@ -14,6 +14,24 @@ using UnityEngine;
 /// </summary>
 public class LocalSwitch
 {
+	/// <summary>UI_MESSAGE ids that GetLocalUIString reads by name; the survival days use the weekday names.</summary>
+	public enum LocalUIIndex
+	{
+		SurvivalDay_Sun = UI_MESSAGE.ArenaDailySunday,
+		SurvivalDay_Mon = UI_MESSAGE.ArenaDailyMonday,
+		SurvivalDay_Tue = UI_MESSAGE.ArenaDailyTuesday,
+		SurvivalDay_Wed = UI_MESSAGE.ArenaDailyWednesday,
+		SurvivalDay_Thr = UI_MESSAGE.ArenaDailyThursday,
+		SurvivalDay_Fri = UI_MESSAGE.ArenaDailyFriday,
+		SurvivalDay_Sat = UI_MESSAGE.ArenaDailySaturday,
+	}
+
+	/// <summary>Ids of event UI texts for GetLocalEventUIString.</summary>
+	public static class EEventUIString
+	{
+		public const int EventDayRemainTime = (int)EVENT_UI_MESSAGE.EventDayRemainTime;
+	}
+
 	public const string cnst_DefaultLang = "EN";
 	public const LocalLanguage cnst_DefaultLangEnum = LocalLanguage.EN;
 

@@ -17,12 +17,13 @@ public enum LOCALUI_BASE_COMPONENT
 	TOAST_UNLOCK_NUM_FORMAT = UI_MESSAGE.ToastUnlockNumFormat,
 }
 
-/// <summary>Ids of event UI texts (LocalSwitch.GetLocalEventUIString) that reward mails carry as their title.</summary>
+/// <summary>Ids of event UI texts (LocalSwitch.GetLocalEventUIString) ; reward mails carry theirs as their title.</summary>
 public enum EVENT_UI_MESSAGE
 {
 	MAIL_ITEM_SEND_TITLE = 1,
 	PARTY_CLEAR_MVP_REWARD_TITLE = 2,
 	PARTY_CLEAR_LAST_ATTACK_REWARD_TITLE = 3,
+	EventDayRemainTime = 4,
 }
 
 /// <summary>Ids of l_SystemVariable rows (the table's Id column).</summary>
