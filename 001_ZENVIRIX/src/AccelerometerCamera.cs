@@ -58,6 +58,7 @@ public class AccelerometerCamera : UnitySingleton<AccelerometerCamera>,
     public GetAccelerationMode _GetAccelerationMode = GetAccelerationMode.Lock;
 
     public AccelerometerInput AccInput { get { return accInput; } }
+    public AccelerometerInput Input { get { return accInput; } }
 
     protected override void Awake()
     {

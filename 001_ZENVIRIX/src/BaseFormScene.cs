@@ -990,7 +990,7 @@ public abstract class BaseFormScene : MonoBehaviour
 	/// <param name="eType">지정된 항목에 유니티의 enum형을 복사해서 enum하나당 백스페이스나 다른 폼의 화면전환 함수4개를 작성해야함</param>
     /// <param name="onAction">모달 내용의 대리자 함수를 담당합니다.</param>
     /// <returns></returns>
-    public IEnumerator AsyncShowFormType(EFormType eType, Action onAction)
+    public IEnumerator AsyncShowFormType(EFormType eType, Action onAction = null)
     {
         if (currentFormIndex == (int)eType)
         {

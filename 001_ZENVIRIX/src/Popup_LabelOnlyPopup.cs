@@ -318,7 +318,7 @@ public class Popup_LabelOnlyPopup : BaseDialog
 		}
 	}
 
-	public void SetButtonStyle(E_BUTTONSTYLE typeLabel, System.Action positive, System.Action negative = null)
+	public void SetButtonStyle(E_BUTTONSTYLE typeLabel, System.Action positive = null, System.Action negative = null)
 	{
 		ButtonActiveSetting(typeLabel);
 		eventFuncYES = positive;

@@ -159,10 +159,10 @@ public class SurvivalResultListItem : MonoBehaviour
 	/// <summary>
 	/// Only obj_BGOn follows the argument; obj_BGOff is always kept active.
 	/// </summary>
-	public void SetButtonEnable( bool active)
+	public void SetButtonEnable( bool enable)
 	{
-		if (obj_BGOn.activeSelf != active)
-			obj_BGOn.SetActive(active);
+		if (obj_BGOn.activeSelf != enable)
+			obj_BGOn.SetActive(enable);
 		
 		if (!obj_BGOff.activeSelf)
 			obj_BGOff.SetActive(true);
