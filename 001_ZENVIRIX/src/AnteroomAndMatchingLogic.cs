@@ -294,7 +294,7 @@ public static class AnteroomAndMatchingLogic {
 		return Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.PVP_MATCH_START) == SENT;
     }
 
-    public static void SetMatchRequestedFlag(bool requested) {
-       Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.PVP_MATCH_START, requested);
+    public static void SetMatchRequestedFlag(bool a_bFlag) {
+       Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.PVP_MATCH_START, a_bFlag);
     }
 }

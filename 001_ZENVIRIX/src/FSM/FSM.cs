@@ -237,7 +237,7 @@ namespace FSM
             states.Clear();
         }
             
-        public void AddState<EnumType>(EnumType id, Action<EnumType> onEntry, Action onDo, Action<EnumType> onExit, float timeOutSeconds = 0)
+        public void AddState<EnumType>(EnumType id, Action<EnumType> onEntry = null, Action onDo = null, Action<EnumType> onExit = null, float timeOutSeconds = 0)
         {
             // The state table is frozen once started, so transitions can only target states known
             // at start.

@@ -500,7 +500,7 @@ namespace Zenrobex
             }
         }
 
-        public static explicit operator float(FLSecureFloat d) { return d.Value; }
+        public static implicit operator float(FLSecureFloat d) { return d.Value; }
         public static explicit operator int(FLSecureFloat d) { return (int)d.Value; }
         public static explicit operator uint(FLSecureFloat d) { return (uint)d.Value; }
     }
@@ -652,7 +652,7 @@ namespace Zenrobex
             doHash(false);
             return r;
         }
-        public static explicit operator int(FLSecureInt d) { return d.Value; }
+        public static implicit operator int(FLSecureInt d) { return d.Value; }
         public static explicit operator uint(FLSecureInt d) { return (uint)d.Value; }
         public static explicit operator float(FLSecureInt d) { return d.Value; }
     }
