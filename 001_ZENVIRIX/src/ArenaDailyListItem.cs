@@ -58,7 +58,7 @@ public class ArenaDailyListItem : UIScrollListBase
         
         //아레나 이름 & 번호
         ArenaNameLabel.text = LocalSwitch.GetArenaRankMessage(Arena).ArenaName;
-        ArenaNumLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UIHelp.UI_MESSAGE.ArenaInfoPopup_02, Arena);
+        ArenaNumLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaInfoPopup_02, Arena);
 
         // This sorts the caller's list in place, so slot i lines up with label i and card i.
         // List.Sort is not stable, so rewards with equal counts may come out in any order.
@@ -82,7 +82,7 @@ public class ArenaDailyListItem : UIScrollListBase
         {
             l_ArenaDailyReward reward = Rewards[i];
 
-            ArenaParticipateCntLabels[i].text = UIHelp.UIHelper.GetLocalSwitchUI(UIHelp.UI_MESSAGE.ArenaDailyParticipateNum, reward.NeedJoinCount);
+            ArenaParticipateCntLabels[i].text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaDailyParticipateNum, reward.NeedJoinCount);
             l_Item item = l_Item.List.Find(x => x.Id == reward.RewardItemId);
             SetRewardItemInfo(item, RewardItemCards[i], reward.RewardItemCount);
             CheckDailyRewardState(reward, i);

@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Zenrobex.FLRandom;
 using System.Collections.Generic;
-using Random = Zenrobex.FLRandom.Random;
+using FLRandom = Zenrobex.FLRandom;
 
 public class HPPanel : MonoBehaviour {
 	
@@ -157,7 +156,7 @@ public class HPPanel : MonoBehaviour {
 		case HPType.EnemyDotHp:
 			// Picks one of the four Randomarents slots; a roll equal to the last slot used moves
 			// on by one (3 wraps to 0), so two gains in a row never land in the same spot.
-			var transs = Random.Range(0,4);
+			var transs = FLRandom.Random.Range(0,4);
 			if(Randomseed == transs)
 			{
 				transs = transs == 3 ? 0 : transs + 1;
@@ -186,7 +185,7 @@ public class HPPanel : MonoBehaviour {
 			StartCoroutine(StartDotTimerToEndAnimation(listEnemyDotHp[listEnemyDotHp.Count-1]));
 			break;
 		case HPType.EnemyDotShield:
-			var transss = Random.Range(0,4);
+			var transss = FLRandom.Random.Range(0,4);
 			if(Randomseed == transss)
 			{
 				transss = transss == 3 ? 0 : transss + 1;
@@ -236,7 +235,7 @@ public class HPPanel : MonoBehaviour {
 			nowPlayMyShieldCoroutine = StartCoroutine(StartTimerToEndAnimation(TxtMyShield));
 			break;
 		case HPType.MyDotHp:
-			var trans = Random.Range(0,4);
+			var trans = FLRandom.Random.Range(0,4);
 		if(Randomseed == trans)
 		{
 			trans = trans == 3 ? 0 : trans + 1;
@@ -261,7 +260,7 @@ public class HPPanel : MonoBehaviour {
 			StartCoroutine(StartDotTimerToEndAnimation(listMyDotHp[listMyDotHp.Count-1]));
 			break;
 		case HPType.MyDotShield:
-			var transsd = Random.Range(0,4);
+			var transsd = FLRandom.Random.Range(0,4);
 			if(Randomseed == transsd)
 			{
 				transsd = transsd == 3 ? 0 : transsd + 1;

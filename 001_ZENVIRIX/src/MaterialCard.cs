@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using UIHelp;
 
 public class MaterialCard : UIScrollListBase 
 {	

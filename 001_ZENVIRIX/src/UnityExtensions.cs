@@ -59,6 +59,19 @@ public static class UnityExtensions
 		return comp;	
 	}
 
+	/// <summary> Transform에서 자식 트랜스폼 까지 Component들을 찾고 하나도 없으면 예외를 발생시킨다 </summary>
+	public static T[] GetComponentsInChildrenOrThrow<T>(this Transform self)
+	{
+		T[] comps = self.GetComponentsInChildren<T>();
+		if (comps.Length == 0) { throw new Hwal2ClientException(YYY.With("Component Not Found. (self:'{0}', type:'{1}')", self.name, typeof(T).Name)); }
+		return comps;
+	}
+
+	/// <summary> CommonUtility.ChangeLayersRecursively as an extension </summary>
+	public static void ChangeLayersRecursively(this Transform self, Layers layerNo) { CommonUtility.ChangeLayersRecursively(self, layerNo); }
+
+	/// <summary> CommonUtility.FindChildObjectByName as an extension </summary>
+	public static Transform FindChildObjectByName(this Transform self, string objname) { return CommonUtility.FindChildObjectByName(self, objname); }
 
 	// GameObject =============================================================
 
