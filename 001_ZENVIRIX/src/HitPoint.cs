@@ -6,6 +6,8 @@ public enum HitPoint : byte {
    	None = 0,
    	Head = 1,
    	Body = 2,
+   	HitHead = 3,
+   	BodyF = 4,
    	HorseHead = 5,
    	HorseBody = 6,
    	SkillCancelPoint = 7,
