@@ -3,7 +3,7 @@ using System;
 
 public static class AIUtil
 {
-	public static AISystemCEO CreateMonsterAISystem(BattleMode mode, bool offlineProxy)
+	public static AISystemCEO CreateMonsterAISystem(BattleMode mode, bool offlineProxy = false)
 	{
 		AISystemCEO retVal;
 		IAINotifyHandler handler = Rpc.I.GetAiNotifyHandler();

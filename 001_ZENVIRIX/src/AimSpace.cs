@@ -155,9 +155,9 @@ public class AimSpace : UnitySingleton<AimSpace>,
     /// Clearing death only resets the flag; acceleration mode and field of view stay as set. Battle
     /// modes other than the three listed keep the current field of view and the previous offsetYaw.
     /// </summary>
-    public void SetDeath( bool _death )
+    public void SetDeath( bool bSepia )
     {
-    	bDeath = _death;
+    	bDeath = bSepia;
     
     	if( !bDeath ) return;
     

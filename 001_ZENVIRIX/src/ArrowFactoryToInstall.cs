@@ -7,7 +7,7 @@ using UnityEngine;
 public class ArrowFactoryToInstall : ArrowFactory {
     float arrowScale = 1f;
 
-    public ArrowFactoryToInstall(float arrowScale) {
+    public ArrowFactoryToInstall(float arrowScale = 1f) {
         this.arrowScale = arrowScale;
     }
 

@@ -72,7 +72,7 @@ public abstract class BaseFormScene : MonoBehaviour
 	//m_FormScene의 NGUICamera를 enable로 켜둔 상태에서
 	//다른 카메라를 이용해 적용되는 UI스크립트를 비활성화 해주시면 됩니다.
 	//appearEffect가 끝난 후 활성화 시켜줘야 할 것으로 보입니다.
-	public void UICamEnable(bool isEnable)
+	public void UICamEnable(bool isEnable = true)
 	{
         if (UICam == null)
 			return;

@@ -91,9 +91,9 @@ public class BattleField : UnitySingleton<BattleField>, IReplayable
 		}
 	}
 
-	public void SetCutScene(bool isCutSceneActive)
+	public void SetCutScene(bool isCutScene)
 	{
-		cutScene = isCutSceneActive;
+		cutScene = isCutScene;
 	}
 
 	// MULTI	

@@ -434,7 +434,7 @@ public static class BattleUtil
         UIManager.BaseScene.UICamEnable(true);
         BattleUIManager.Instance.SetReadyMode();
     }
-    public static void SetBattleUIFightMode(System.Action onReady, Action onFight, bool isSingleBattle)
+    public static void SetBattleUIFightMode(System.Action onReady, Action onFight, bool isSingleBattle = false)
     {
         UIManager.BaseScene.UICamEnable(true);
         BattleUIManager.BaseScene.Refresh(Time.deltaTime);

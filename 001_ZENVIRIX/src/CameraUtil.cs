@@ -112,14 +112,14 @@ public static class CameraUtil
 	/// <summary>
 	/// Needs a CutSceneCameraController on Camera.main and throws without one.
 	/// </summary>
-	public static void ShowLetterBoxCameraView(bool show)
+	public static void ShowLetterBoxCameraView(bool is_active)
 	{
 		CutSceneCameraController component = Camera.main.GetComponent<CutSceneCameraController>();
 		if (component == null)
 		{
 			throw new Hwal2ClientException("LetterBoxView is null, check camera compoent.", null);
 		}
-		if (show)
+		if (is_active)
 		{
 			component.ShowLetterBoxView();
 		}

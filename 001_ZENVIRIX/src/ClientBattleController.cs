@@ -1401,7 +1401,7 @@ public class ClientBattleController :
 		OnBattleSurvivalResultImpl(result, null);
 	}
 
-	public void OnBattleSurvivalResultImpl(BattleSurvivalResult result, LastBattleStatisticsInfo log)
+	public void OnBattleSurvivalResultImpl(BattleSurvivalResult result, LastBattleStatisticsInfo log = null)
 	{
 		try
 		{

@@ -112,7 +112,7 @@ public class FmodEffectSoundPlayer : MonoBehaviour
 		stopSound(ref endSound);
 	}
 
-	public void SetSoundInfo(string _objectName, bool _isAnimationEffectSound, bool _isBattle = true)
+	public void SetSoundInfo(string _objectName, bool _isAnimationEffectSound = false, bool _isBattle = true)
 	{
 		if(l_EffectSound.List == null)	return;
 		// Cuts everything from the first "(", so the clone name "Spark(Clone)" matches the row

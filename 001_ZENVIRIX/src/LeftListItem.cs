@@ -22,7 +22,7 @@ public class LeftListItem : UIScrollListBase
 	}
 	
 	//데이터 설정 함수 .
-	public void SetItemInfo(BaseLeftListDialog _parent, string _title, bool isStampActive)
+	public void SetItemInfo(BaseLeftListDialog _parent, string _title, bool isStampActive = false)
 	{
 		parent = _parent;
 		title = _title;

@@ -242,11 +242,11 @@ public static class LoadingViewerUtil
     /// With isLoading true the popup goes under the loading viewer and returns null if there is
     /// none; otherwise it goes on the base scene's popup panel, which must exist.
     /// </summary>
-    public static Popup_ReconnectPopup ShowReconnect(bool isLoading)
+    public static Popup_ReconnectPopup ShowReconnect(bool visibleLoading)
     {
         Transform popupPanel = null;
 
-        if (isLoading)
+        if (visibleLoading)
         {
             if (MainStorage.BattleLoadingViewer == null)
                 return null;

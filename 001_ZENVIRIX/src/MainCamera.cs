@@ -47,12 +47,12 @@ public class MainCamera : UnitySingleton<MainCamera> {
     }
 
 
-    public void SetSepia(bool enable) {
+    public void SetSepia(bool bSetSepia) {
 
         if (sepiaEffect == null) {
             sepiaEffect = NGUITools.AddMissingComponent<UnityStandardAssets.ImageEffects.SepiaTone>(gameObject);
         }
-        sepiaEffect.enabled = enable;
+        sepiaEffect.enabled = bSetSepia;
     }
 
 

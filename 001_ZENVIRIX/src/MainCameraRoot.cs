@@ -24,8 +24,8 @@ public class MainCameraRoot : UnitySingleton<MainCameraRoot>
 		CameraFx.BloomParams.BloomThreshold	= threshold;
 	}
 	
-	public void SetEnable(bool enable)
+	public void SetEnable(bool bEnable)
 	{
-		CameraFx.gameObject.SetActive(enable);
+		CameraFx.gameObject.SetActive(bEnable);
 	}
 }

@@ -204,14 +204,14 @@ public class MapEngine : UnitySingleton<MapEngine>
         }
     }
 
-	public void ActivateAllCamera(bool isActive)
+	public void ActivateAllCamera(bool isAct)
     {
         if (mMainCamera != null)
         {
-            mMainCamera.enabled = isActive;
+            mMainCamera.enabled = isAct;
         }
 
-        ActiveMapCamera(isActive);
+        ActiveMapCamera(isAct);
     }
 
     public void ActiveMapCamera(bool isActive)

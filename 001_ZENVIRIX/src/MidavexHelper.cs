@@ -168,7 +168,7 @@ public static class MidavexHelper
         });
     }
 
-    public static IEnumerator ConnectGooglegame(Action successCallback)
+    public static IEnumerator ConnectGooglegame(Action successCallback = null)
     {
         // Set false whether or not the login succeeded, so the coroutine always ends once the SDK
         // answers.

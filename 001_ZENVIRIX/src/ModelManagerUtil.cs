@@ -14,9 +14,9 @@ public static class ModelManagerUtil
         Singleton<ModelManager>.Instance.MyCharacter.SetModelActive(show, string.Empty);
     }
 
-    public static void EnableBottomLayer(bool isEnable)
+    public static void EnableBottomLayer(bool a_bEnable)
     {
-        Singleton<ModelManager>.Instance.MyCharacter.SkeletalGameObject.GetComponent<PlayerAnimationBattle>().EnableBottom(isEnable);
+        Singleton<ModelManager>.Instance.MyCharacter.SkeletalGameObject.GetComponent<PlayerAnimationBattle>().EnableBottom(a_bEnable);
     }
 
     #endregion

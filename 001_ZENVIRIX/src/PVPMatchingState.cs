@@ -473,10 +473,10 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 				// The packet flag allows only one reconnect attempt in flight at a time.
 				if (!Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY))
 				{
-					Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, a_bSend: true);
+					Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, true);
 					global::PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.TryReconnectLobbyServer(delegate(bool result, Exception e)
 					{
-						Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, a_bSend: false);
+						Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, false);
 						if (result)
 						{
 							retry = 0;

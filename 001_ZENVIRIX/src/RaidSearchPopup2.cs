@@ -347,10 +347,10 @@ public class RaidSearchPopup2 : RaidSearchPopup
 				// loop checks every frame.
 				if (!Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY))
 				{
-					Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, isSend: true);
+					Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, true);
 					PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.TryReconnectLobbyServer(delegate(bool result, Exception e)
 					{
-						Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, isSend: false);
+						Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.RECONNECT_LOBBY, false);
 						if (result)
 						{
 							// A successful reconnect resets the failure count and restarts the

@@ -1663,9 +1663,9 @@ public class Rpc : Singleton<Rpc>
     /// <summary>
     /// Notification 이벤트 블락 유무
     /// </summary>
-    public void SetBlockGameNoti(bool block)
+    public void SetBlockGameNoti(bool a_block)
     {
-        BlockGameNoti = block;
+        BlockGameNoti = a_block;
     }
 
     void CreateBattleProcessor(RpcRemoteType remoteType)

@@ -139,7 +139,7 @@ public class ShopForm2 : BaseForm
     /// Replaces the cached table with the same TabId, then rebinds only the list that table belongs
     /// to. Tables absent from the cache are not added.
     /// </summary>
-    public void RefreshData(ShopTable table, bool scrollAni)
+    public void RefreshData(ShopTable table, bool scrollAni = true)
     {
         for (int i = 0; i < Cache.Me.ShopDisplayResult.Tables.Count; ++i)
         {

@@ -118,7 +118,7 @@ public class ShopItemBuyPopup : BaseDialog
         }
     }
 
-    public void Init(ShopProduct data, BaseShopListItem buyItem)
+    public void Init(ShopProduct data, BaseShopListItem buyItem = null)
     {
         // A null buyItem keeps the earlier one, which is how Refresh can call back in without
         // losing the row.

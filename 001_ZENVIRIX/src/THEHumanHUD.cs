@@ -344,7 +344,7 @@ public abstract class TheHumanHud : TheBasePlayer
         AchievementUtil.UpdateBattleBuf(firedBuff);
 	}
 
-	protected void UpdatePlayerStatus(int hp, int shield, bool isShieldBreak)
+	protected void UpdatePlayerStatus(int hp, int shield, bool isShieldBreak = false)
 	{
 		// HP
 		var wasDangerousNow = IsDangerous;

@@ -256,7 +256,7 @@ public abstract class TheBasePlayer
     /// MaxHP split into HPCount segments, e.g. 1000 HP with HPCount 4 gives 250 per bar. Integer
     /// division drops remainders, and HPCount 0 throws.
     /// </summary>
-    protected void InitHP(int hp, int shield)
+    protected void InitHP(int hp, int shield = 0)
     {
         MaxHP = hp;
         Shield = shield;

@@ -70,7 +70,7 @@ public class ToolTipController : MonoBehaviour
 	/// The enum order of ToolTipType must match the order of ToolTipObj in the inspector, because
 	/// the type is used as an index.
 	/// </summary>
-	public void SetToolTip(vt_PlayerItem playerItem, GameObject tagetObj, int sizeType, ToolTipController.AlignSide align = ToolTipController.AlignSide.TopRight)
+	public void SetToolTip(vt_PlayerItem playerItem, GameObject tagetObj, int sizeType = 0, ToolTipController.AlignSide align = ToolTipController.AlignSide.TopRight)
 	{
 		// With no tooltip objects configured the call does nothing.
 		if (this.ToolTipObj.Length <= 0)
