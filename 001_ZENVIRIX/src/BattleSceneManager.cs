@@ -27,6 +27,12 @@ public class BattleSceneManager : SceneManager
 		private set;
 	}
 
+	/// <summary>A battle scene manager is awake and can be asked for.</summary>
+	public static bool IsManagerProvidable()
+	{
+		return Manager != null;
+	}
+
 	public bool IsPlayerLeave
 	{
 		get;

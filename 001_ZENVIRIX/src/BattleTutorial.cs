@@ -91,7 +91,7 @@ public class BattleTutorial : Singleton<BattleTutorial>
 	{
 		// The scene load is started before resource memory is cleared. The loop then polls until
 		// the Pvp scene has fully replaced the current one.
-		AsyncOperation syncop = SceneManager.LoadSceneAsync(SceneType.Pvp.ToString());
+		AsyncOperation syncop = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(SceneType.Pvp.ToString());
 		UnitySingletonPersistent<GameManager>.I.ClearResourceMemory();
 		while (syncop.isDone == false)
 		{

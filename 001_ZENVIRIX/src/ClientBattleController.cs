@@ -3323,7 +3323,7 @@ public class ClientBattleController :
 	private void SurvivalResultShow(BattleResultNotiInfo notiInfo)
 	{
 		// Battle result
-		Form form = BattleUIManager.BaseScene.ShowFormType(EFormType.SurvivalResultForm);
+		BaseForm form = BattleUIManager.BaseScene.ShowFormType(EFormType.SurvivalResultForm);
 		SurvivalResultForm resultForm = form as SurvivalResultForm;
 		
 		SurvivalUtil.SurvivalMyInfo.status = Cache.Room.Me.Status;

@@ -396,6 +396,8 @@ public class ItemCard : UIScrollListBase
 		return Infos.EffectFxTrans;
 	}
 
+	public void SetActiveCollider(bool active) { ColliderActive(active); }
+
 	public void ColliderActive(bool active)
 	{
 		boxCollider.enabled				= active;

@@ -1157,7 +1157,7 @@ public class ItemEnchantForm : BaseForm
 		// The target's enchant level may not reach the player's level.
 		if (_enchantItem.Elv >= Cache.Me.SelectedPlayer.Level)
 		{
-			SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalUIString(1681), null, 2300f);
+			SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalUIString(1681), null, 2300);
 			return;
 		}
 

@@ -12,4 +12,14 @@ public static class ItemSubCategoryExtension
 	{
 		return sub == ItemSubCategory.Crossbow || sub == ItemSubCategory.RepeatCrossbow || sub == ItemSubCategory.HandCrossbow;
 	}
+
+	/// <summary>The animation set of a weapon: every bow animates as a bow, each crossbow as its own kind; anything else is None.</summary>
+	public static AnimationWeaponType ToAnimationWeaponType(this ItemSubCategory sub)
+	{
+		if (sub.IsBowType()) return AnimationWeaponType.Bow;
+		if (sub == ItemSubCategory.Crossbow) return AnimationWeaponType.Crossbow;
+		if (sub == ItemSubCategory.RepeatCrossbow) return AnimationWeaponType.RepeatCrossbow;
+		if (sub == ItemSubCategory.HandCrossbow) return AnimationWeaponType.HandCrossbow;
+		return AnimationWeaponType.None;
+	}
 }

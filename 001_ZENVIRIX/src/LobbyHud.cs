@@ -165,7 +165,7 @@ public class LobbyHud : MonoBehaviour
         // The event shop opens only when an event shop name is cached.
         if (!string.IsNullOrEmpty(Cache.Me.newShopEvent))
         {
-            int shopType = ShopDataHelper.GetShopTabIndex(ShopDataHelp.DirectType.Shortcut);
+            int shopType = ShopDataHelper.GetShopTabIndex(DirectType.Shortcut);
             ShopDataHelp.ShopDataHelper.OpenShop(shopType);
         }
     }

@@ -164,7 +164,7 @@ public class PostReceivePopUp : BaseDialog
             ActionLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildInviteMailAcceptButton);
         }
         else if (data.Title.StartsWith(((int)EVENT_UI_MESSAGE.MAIL_ITEM_SEND_TITLE).ToString()) || //보상지급
-            data.Title.StartsWith(((int)(EVENT_UI_MESSAGE.PARTY_CLEAR_MVP_REWARD_TITLE).ToString())) ||
+            data.Title.StartsWith(((int)EVENT_UI_MESSAGE.PARTY_CLEAR_MVP_REWARD_TITLE).ToString()) ||
             data.Title.StartsWith(((int)(EVENT_UI_MESSAGE.PARTY_CLEAR_LAST_ATTACK_REWARD_TITLE)).ToString())
             )
         {

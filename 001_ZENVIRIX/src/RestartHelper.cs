@@ -35,7 +35,7 @@ public class RestartHelper : MonoBehaviour
         // The one-second wait lets the pool and asset teardown settle before scene 0 replaces
         // every loaded scene.
         yield return new WaitForSeconds(1);
-        SceneManager.LoadScene(0, LoadSceneMode.Single);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0, LoadSceneMode.Single);
         
         yield return new WaitForSeconds(1);
         // Set one second after the load starts, then the helper destroys itself.
