@@ -72,7 +72,7 @@ public abstract class BaseFormScene : MonoBehaviour
 	//m_FormScene의 NGUICamera를 enable로 켜둔 상태에서
 	//다른 카메라를 이용해 적용되는 UI스크립트를 비활성화 해주시면 됩니다.
 	//appearEffect가 끝난 후 활성화 시켜줘야 할 것으로 보입니다.
-	public void UICamEnable(bool isEnable)
+	public void UICamEnable(bool isEnable = true)
 	{
         if (UICam == null)
 			return;
@@ -990,7 +990,7 @@ public abstract class BaseFormScene : MonoBehaviour
 	/// <param name="eType">지정된 항목에 유니티의 enum형을 복사해서 enum하나당 백스페이스나 다른 폼의 화면전환 함수4개를 작성해야함</param>
     /// <param name="onAction">모달 내용의 대리자 함수를 담당합니다.</param>
     /// <returns></returns>
-    public IEnumerator AsyncShowFormType(EFormType eType, Action onAction)
+    public IEnumerator AsyncShowFormType(EFormType eType, Action onAction = null)
     {
         if (currentFormIndex == (int)eType)
         {
