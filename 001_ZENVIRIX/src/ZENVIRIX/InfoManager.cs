@@ -28,6 +28,26 @@ namespace ZENVIRIX
 			LoadData();
 		}
 
+		/// <summary>
+		/// Reads the XML text asset named FileName from Resources: each element under the root is
+		/// one entry. A missing asset leaves the list empty.
+		/// </summary>
+		void LoadData()
+		{
+			m_Infos = new SortedList<KeyType, ValueType>();
+			UnityEngine.TextAsset asset = UnityEngine.Resources.Load<UnityEngine.TextAsset>(FileName);
+			if (asset == null) return;
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(asset.text);
+			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+			{
+				if (node.NodeType != XmlNodeType.Element) continue;
+				ValueType info = new ValueType();
+				info.Load(node);
+				m_Infos.Add(info.ID, info);
+			}
+		}
+
         public IList<ValueType> Values { get { return m_Infos.Values; } }
         public ValueType GetInfo(KeyType key)
         {
