@@ -9,7 +9,7 @@ using ZENVIRIX;
 
 [Serializable]
 [Table("vt_PlayerItem")]
-public class vt_PlayerItem
+public partial class vt_PlayerItem
 {
     [SerializeField][ZENVIRIX.PacketSerializeField]private long itemUiid;
     [SerializeField][ZENVIRIX.PacketSerializeField]private int itemId;
@@ -81,18 +81,6 @@ public class vt_PlayerItem
     	// integer-only sum is not truncated.
     	_weaponDPS = BaseStatValue * w.MaxMAG / ( ( w.ReloadTime + w.PullingTime + ( w.MaxMAG - 1 ) * w.RapidTime ) / 1000f );
   	}
-
-    /// <summary>
-    /// The items of the list that the costume page has equipped in any slot (gear, vehicle, action
-    /// items, costume), in list order.
-    /// </summary>
-    public static List<vt_PlayerItem> GetEquippedItemList(vt_PlayerCostume costume, List<vt_PlayerItem> items)
-    {
-        if (costume == null || items == null) return new List<vt_PlayerItem>();
-        long[] uiids = { costume.Helmet, costume.Chest, costume.Arms, costume.Boots, costume.Weapon, costume.Accessory, costume.MonsterCard,
-            costume.ActionItem1, costume.ActionItem2, costume.Vehicle, costume.CostumeHelmet, costume.CostumeChest, costume.CostumeArms, costume.CostumeBoots };
-        return items.FindAll(x => x.ItemUiid != 0 && Array.IndexOf(uiids, x.ItemUiid) >= 0);
-    }
 
     /// <summary>
     /// Copies only the listed fields; PlayerId, Count, CreateDt, Exp, OrigBaseStatValue,
