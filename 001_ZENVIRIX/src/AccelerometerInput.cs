@@ -17,6 +17,9 @@ public class AccelerometerInput
 	[SerializeField]
 	private Vector2 baseAcceleration = Vector2.zero;
 
+	/// <summary>The vertical tilt taken as level (the in-game tool edits it).</summary>
+	public float baseY { get { return baseAcceleration.y; } set { baseAcceleration.y = value; } }
+
 	[SerializeField]
 	private Vector2 minBaseAccelerationLimit = Vector2.zero;
 

@@ -56,7 +56,7 @@ public class ArenaChestTime : MonoBehaviour {
 	/// May be called before Start; setup then waits for Start so the serialized fields and tutorial
 	/// check are ready. After Start each call re-runs the setup at once.
 	/// </summary>
-	public void SetTimeBoxInfo(LobbyMainForm parent, TimeBox boxInfo_)
+	public void SetTimeBoxInfo(LobbyMainForm parent, TimeBox boxInfo_ = null)
 	{
 		_parentForm = parent;
 		_boxInfo = boxInfo_;

@@ -25,7 +25,7 @@ public abstract class BaseShopListItem : UIScrollListBase
     protected int TabId = 0;
 	
     protected ShopProduct ShopData = null;
-    protected ShopMessage ShopMsg = null;
+    protected ShopMessage ShopMsg;
     protected l_Product ProductData = null;
 	public ShopProduct ShopItem { get { return ShopData; } }
 	

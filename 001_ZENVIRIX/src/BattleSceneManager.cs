@@ -239,14 +239,14 @@ public class BattleSceneManager : SceneManager
 			// once.
 			if (Cache.Room.isTimeOut)
 			{
-				Singleton<UIManager>.Instance.ShowLoadingView(isLock: false);
+				Singleton<UIManager>.Instance.ShowLoadingView(false);
 			}
 			break;
 		case GameStateManager.GameState.PLAY_TO_ENDING_COMPLETED:
 			UIManager.BaseScene.UICamEnable();
 			if (!Cache.Room.isTimeOut)
 			{
-				Singleton<UIManager>.Instance.ShowLoadingView(isLock: false);
+				Singleton<UIManager>.Instance.ShowLoadingView(false);
 			}
 			Singleton<GameStateManager>.Instance.ChangeState(GameStateManager.GameState.WAIT_TO_RESULT);
 			break;

@@ -296,7 +296,7 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 				cutSceneInstance = null;
 			}
 			onEndCutSceneCallback();
-		}, useMapEngineParent: true, attachType, player.Creature.SizeType);
+		}, true, attachType, player.Creature.SizeType);
 	}
 
 	public void StopCutScene()

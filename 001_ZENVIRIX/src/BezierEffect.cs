@@ -37,7 +37,7 @@ public class BezierEffect
     /// Must be called before StartBezier; the effect names and bundle name are used at spawn time,
     /// and later changes only affect slots created afterwards.
     /// </summary>
-    public void SettingBezier(float startPower, float endPower, float spawnEffectDontmoveTime, float endEffectHoldingTime, float acceleration, float lifeTime, string birthEffectName, string runEffectName, string deathEffectName, string assetbundleName, System.Action onRunEffectCallback = null)
+    public void SettingBezier(float startPower, float endPower, float spawnEffectDontmoveTime, float endEffectHoldingTime, float acceleration, float lifeTime, string birthEffectName, string runEffectName, string deathEffectName, string assetbundleName = "commonui.assetbundle", System.Action onRunEffectCallback = null)
     {
         _startPower = startPower;
         _endPower = endPower;

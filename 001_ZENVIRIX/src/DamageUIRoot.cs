@@ -109,7 +109,7 @@ public class DamageUIRoot : UnitySingleton< DamageUIRoot >
         originColor = color;
     }
 
-    public void HudColor(Color color, float duration)
+    public void HudColor(Color color, float duration = 0.5f)
     {
         if (Vignette.enabled == false)
             return;

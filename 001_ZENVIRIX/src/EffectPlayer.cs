@@ -41,7 +41,7 @@ public class EffectPlayer : UnitySingleton<EffectPlayer>
 	}
 
 	/** 주의 : effectNameSuffix는 정말 간단한 이펙트가 아니면 사용하지 말 것. 이펙트 구조가 파악되어 있지 않으면 code 호출부 이상한 것을 수정해야 한다. */
-	public Transform StartEffect(string effectName, Transform parent, string effectNameSuffix, Vector3 hitoffsetpos = default(Vector3), long instanceId = 0)
+	public Transform StartEffect(string effectName, Transform parent, string effectNameSuffix = "", Vector3 hitoffsetpos = default(Vector3), long instanceId = 0)
 	{
 		if(effectName.IsNullOrEmpty())
 		{

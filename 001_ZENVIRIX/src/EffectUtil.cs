@@ -566,8 +566,8 @@ public static class EffectUtil
 
 
         // Speed effect
-        PreloadEffect(WorkaroundUtil.GetVehicleAccelerationEffectName(highSpeed: true));
-        PreloadEffect(WorkaroundUtil.GetVehicleAccelerationEffectName(highSpeed: false));  // low effect 
+        PreloadEffect(WorkaroundUtil.GetVehicleAccelerationEffectName(true));
+        PreloadEffect(WorkaroundUtil.GetVehicleAccelerationEffectName(false));  // low effect 
 
         // Parts break effect
         PreloadEffect("FX_PvpPartsDestroy");

@@ -223,7 +223,7 @@ public class EnemyMove_PvE : EnemyMove
 
         float retValue = 0f;
 
-        switch (DistState)
+        switch (DistState.Value)
         {
             case DistDefine.close:
                 // The float overload of Random.Range includes both ends.

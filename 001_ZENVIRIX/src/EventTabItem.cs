@@ -54,7 +54,7 @@ public class EventTabItem : UIScrollListBase
     }
     #endregion
     #region Event
-    public void Click_Button(GameObject go, object parameter)
+    public void Click_Button(GameObject go = null, object parameter = null)
     {
         // 해당 이벤트의 Data를 빌드해준다
         SetActiveButton(true);

@@ -16,14 +16,14 @@ public static class LoadingViewerUtil
     /// Does nothing if a viewer already exists, so bShow is ignored then and the existing viewer
     /// keeps its type and visibility.
     /// </summary>
-    public static void CreateLoadingViewer(bool bShow = true)
+    public static void CreateLoadingViewer(bool visibleLoading = true)
     {
         if (MainStorage.BattleLoadingViewer != null)
             return;
 
         GameObject loadingObj = GameObjectAllocator.ResAllocate("Prefab/UI/LoadingUI", null);
         MainStorage.BattleLoadingViewer = loadingObj.GetComponent<LoadingViewer>();
-        MainStorage.BattleLoadingViewer.Show(bShow, LoadingViewer.E_TYPE.Common);
+        MainStorage.BattleLoadingViewer.Show(visibleLoading, LoadingViewer.E_TYPE.Common);
     }
 
     /// <summary>

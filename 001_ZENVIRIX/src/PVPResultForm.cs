@@ -239,13 +239,13 @@ public class PVPResultForm : BaseResultForm
         isWin = Cache.Room.isWin;
         prevExp = _prevExp;
         prevLv = _prevLv;
-        BaseResultForm.time = result.Elapsed;
+        base.time = result.Elapsed;
         BuffItems = result.Buffs;
         prevArenaRank = _prevArenaRank;
 
         rewardList = result.Rewards;
-        BaseResultForm.rank = result.ClearRank;
-        BaseResultForm.battleType = BattleType.PVP;
+        base.rank = result.ClearRank;
+        base.battleType = BattleType.PVP;
         timeRankValue = GetTimeRankValue();
 
         refreshBuffList(result.Buffs);

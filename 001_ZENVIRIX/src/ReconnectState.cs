@@ -57,7 +57,7 @@ public class ReconnectState : StateControllerCoroutineAdapter<SceneStateId>
 
 	private void GameExit()
 	{
-		FmodAudioController.Instance.StopAllSound(a_bFadOut: false);
+		FmodAudioController.Instance.StopAllSound(false);
 		// Application.Quit does nothing inside the Unity editor.
 		Application.Quit();
 	}

@@ -561,12 +561,12 @@ public abstract class TheHumanHud : TheBasePlayer
 		playerAudio.TriggerHitHUD(firedSkill.hitPoint);
 	}
 
-	public override void SetActive(bool isActive)
+	public override void SetActive(bool is_active)
 	{
 		// Throws if called before InitHud has set hud.
-		hud.gameObject.SetActive(isActive);		
+		hud.gameObject.SetActive(is_active);		
 
-		if (isActive) 
+		if (is_active) 
 		{
 			aniBow.SetWeaponType (BattlePlayer.Weapon.weaponCategory.ToAnimationWeaponType (), true);
 		}

@@ -325,9 +325,9 @@ public abstract class TheBasePlayer
         listStuckArrow.Remove(arrowId);
     }
 
-    public virtual void SetActive(bool isActive)
+    public virtual void SetActive(bool is_active)
     {
-        Creature.gameObject.SetActive(isActive);
+        Creature.gameObject.SetActive(is_active);
     }
 
     public enum PlayerType

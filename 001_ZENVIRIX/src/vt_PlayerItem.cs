@@ -233,7 +233,7 @@ public partial class vt_PlayerItem
         set { this.quality = value; }
     }
     
-    public static vt_PlayerItem CreateItem(long playerId, int itemId, int count, bool isFirst = false)
+    public static vt_PlayerItem CreateItem(long playerId, int itemId, int count = 1, bool isFirst = false)
     {
         // A new Random seeded from the clock on each call; calls in quick succession can give the
         // same roll.

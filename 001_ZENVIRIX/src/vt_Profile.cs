@@ -7,7 +7,7 @@ using ZENVIRIX;
 /// </summary>
 [Serializable]
 [Table("vt_Profile")]
-public class vt_Profile
+public partial class vt_Profile
 {
     /// <summary>
     /// A player's public profile as shown to others, with guild, arena standing and online state.

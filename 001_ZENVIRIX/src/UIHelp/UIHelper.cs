@@ -861,7 +861,7 @@ namespace UIHelp
 			}
 		}
 
-		public static void LoadAlphaTexture(UITexture texture, string assetName, string resourcePath)
+		public static void LoadAlphaTexture(UITexture texture, string assetName, string resourcePath = "image.assetbundle")
 		{
 			// Uses the same "_a" suffix convention. The alpha texture is only assigned when the
 			// target is a GameUITexture.
