@@ -17,28 +17,6 @@ public static class BattleLog
 	}
 }
 
-/// <summary>
-/// Log of the battle screens (results, popups). A message with arguments is a format string.
-/// </summary>
-public static class BattleUILog
-{
-	public static void LogError(string format, params object[] args)
-	{
-		Debug.LogError("[BattleUI] " + LogFormat.Apply(format, args));
-	}
-}
-
-/// <summary>
-/// Debug log of the client.
-/// </summary>
-public static class ClientLog
-{
-	public static void Debug(string format, params object[] args)
-	{
-		UnityEngine.Debug.Log("[Client] " + LogFormat.Apply(format, args));
-	}
-}
-
 static class LogFormat
 {
 	public static string Apply(string format, object[] args)

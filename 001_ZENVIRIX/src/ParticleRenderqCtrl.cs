@@ -1,16 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws the particle effects under it just above an NGUI widget (the target label, sprite or
-/// texture, first one set), and in the sorting order of the panel that shows it.
+/// Draws the particle effects under it in the sorting order of the NGUI panel they belong to: the
+/// panel of the target label, sprite or texture (first one set), else m_SortingOrder.
 /// </summary>
 public class ParticleRenderqCtrl : MonoBehaviour
 {
-	/// <summary>
-	/// NGUI's first render queue: widgets are drawn from here up, in depth order.
-	/// </summary>
-	const int StartingRenderQueue = 3000;
-
 	public UILabel m_TargetLabel;
 	public UISprite m_TargetSprite;
 	public UITexture m_TargetTexture;
@@ -24,11 +19,8 @@ public class ParticleRenderqCtrl : MonoBehaviour
 		if (target == null)
 			target = m_TargetTexture;
 
+		int sortingOrder = (target != null && target.panel != null) ? target.panel.sortingOrder : m_SortingOrder;
 		foreach (Renderer renderer in GetComponentsInChildren<Renderer>(true))
-		{
-			renderer.sortingOrder = m_SortingOrder;
-			if (target != null && renderer.sharedMaterial != null)
-				renderer.sharedMaterial.renderQueue = StartingRenderQueue + target.depth + 1;
-		}
+			renderer.sortingOrder = sortingOrder;
 	}
 }

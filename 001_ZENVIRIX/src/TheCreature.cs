@@ -136,9 +136,65 @@ public class TheCreature : MonoBehaviour
 			AddCacheCollider(vehicleCollider.colliders);
 	}
 
+	public Transform GetRiderInstance()
+	{
+		return RiderInstance;
+	}
+
 	public Transform GetVehicleInstance()
 	{
 		return VehicleInstance;
+	}
+
+	/// <summary>
+	/// Moves the rider under another parent, keeping where it is (a fallen rider stays put).
+	/// </summary>
+	public void SetRiderParent(Transform parent)
+	{
+		if (RiderInstance != null)
+			RiderInstance.SetParent(parent, true);
+	}
+
+	public void SetVehicleParent(Transform parent)
+	{
+		if (VehicleInstance != null)
+			VehicleInstance.SetParent(parent, true);
+	}
+
+	public void SetRiderVisible(bool visible)
+	{
+		SetVisible(RiderInstance, visible);
+	}
+
+	public void SetVehicleVisible(bool visible)
+	{
+		SetVisible(VehicleInstance, visible);
+	}
+
+	static void SetVisible(Transform body, bool visible)
+	{
+		if (body == null)
+			return;
+		foreach (Renderer renderer in body.GetComponentsInChildren<Renderer>(true))
+			renderer.enabled = visible;
+	}
+
+	/// <summary>
+	/// Seats the rider on the mount's saddle again.
+	/// </summary>
+	public void LinkPlayerOnSaddle()
+	{
+		if (saddle != null && RiderInstance != null)
+			saddle.Link(RiderInstance);
+	}
+
+	/// <summary>
+	/// Takes the rider off the saddle, under the given parent.
+	/// </summary>
+	public void UnLinkPlayerOnSaddle(Transform parent)
+	{
+		if (saddle != null)
+			saddle.Unlink(parent);
 	}
 
 	#region Colliders
@@ -305,13 +361,13 @@ public class TheCreature : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Whether any of the creature's meshes is drawn.
+	/// Whether any of the creature's meshes is shown.
 	/// </summary>
 	public bool IsRender()
 	{
 		foreach (Renderer renderer in modelRenders)
 		{
-			if (renderer != null && renderer.isVisible)
+			if (renderer != null && renderer.enabled && renderer.gameObject.activeInHierarchy)
 				return true;
 		}
 		return false;
@@ -536,12 +592,32 @@ public class TheCreature : MonoBehaviour
 			MainAnimSystem.TriggerSkill(Animator.StringToHash(animGroupName), onFire, onAim);
 	}
 
-	public void TriggerFire(bool needReload = false)
+	public void TriggerCast()
 	{
 		if (bowAni != null)
-			bowAni.TriggerFire(needReload);
+			bowAni.TriggerCast();
+		else
+			SetMainTrigger(AnimationConstants.stringHash_Cast);
+	}
+
+	/// <summary>
+	/// Shoots; after the last shot (isEnd) the weapon is not reloaded.
+	/// </summary>
+	public void TriggerFire(bool isEnd = false)
+	{
+		if (bowAni != null)
+			bowAni.TriggerFire(!isEnd);
 		else
 			SetMainTrigger(AnimationConstants.stringHash_Fire);
+	}
+
+	/// <summary>
+	/// Fits the reload state to the weapon's reload time (in seconds).
+	/// </summary>
+	public void SetReloadAnimationSpeed(int reloadStateHash, float reloadTime)
+	{
+		if (MainAnimSystem != null)
+			MainAnimSystem.SetReloadAnimationSpeed(reloadStateHash, reloadTime);
 	}
 
 	public void TriggerReload()
