@@ -1,12 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Log of the client's tools and screens. A message with arguments is a format string.
-/// </summary>
+/// <summary>Formatted logging for the game's own tools.</summary>
 public static class CDebug
 {
 	public static void LogError(string format, params object[] args)
 	{
-		Debug.LogError(LogFormat.Apply(format, args));
+		Debug.LogError(args.Length == 0 ? format : string.Format(format, args));
 	}
 }

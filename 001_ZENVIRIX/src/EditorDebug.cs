@@ -1,13 +1,11 @@
-using UnityEngine;
+using System.Diagnostics;
 
-/// <summary>
-/// Log written only in the editor; a built game stays silent.
-/// </summary>
+/// <summary>Log lines meant for the editor only: compiled in when UNITY_EDITOR is defined.</summary>
 public static class EditorDebug
 {
-	public static void Log(string message)
+	[Conditional("UNITY_EDITOR")]
+	public static void Log(object message)
 	{
-		if (Application.isEditor)
-			Debug.Log(message);
+		UnityEngine.Debug.Log(message);
 	}
 }

@@ -3,58 +3,44 @@ using System.IO;
 using System.Reflection;
 
 /// <summary>
-/// Writes an object's public fields and properties, and those of the objects and lists they
-/// hold, one per line and indented by level, down to the given depth.
+/// Writes an object as text, one member a line ("Name=value"), going into members that are
+/// objects and into the items of lists, at most depth levels deep.
 /// </summary>
 public static class ObjectDumper
 {
 	public static void Write(object obj, int depth, TextWriter writer)
 	{
-		Write(obj, null, 0, depth, writer);
+		Write(obj, depth, writer, "");
 	}
 
-	static void Write(object obj, string name, int level, int depth, TextWriter writer)
+	private static void Write(object obj, int depth, TextWriter writer, string indent)
 	{
-		string prefix = new string(' ', level * 2) + (name != null ? name + " = " : string.Empty);
-		if (obj == null || obj is string || obj.GetType().IsPrimitive || obj.GetType().IsEnum || obj is System.DateTime || obj is decimal)
+		if (obj == null || obj is string || obj.GetType().IsPrimitive || obj.GetType().IsEnum)
 		{
-			writer.WriteLine(prefix + (obj == null ? "null" : obj.ToString()));
+			writer.WriteLine(indent + (obj ?? "null"));
 			return;
 		}
-
-		if (level >= depth)
+		if (obj is IEnumerable)
 		{
-			writer.WriteLine(prefix + "{ " + obj.GetType().Name + " }");
-			return;
-		}
-
-		IEnumerable list = obj as IEnumerable;
-		if (list != null)
-		{
-			writer.WriteLine(prefix + "[");
-			foreach (object item in list)
-				Write(item, null, level + 1, depth, writer);
-			writer.WriteLine(new string(' ', level * 2) + "]");
-			return;
-		}
-
-		writer.WriteLine(prefix + "{ " + obj.GetType().Name + " }");
-		foreach (FieldInfo field in obj.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-			Write(field.GetValue(obj), field.Name, level + 1, depth, writer);
-		foreach (PropertyInfo property in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-		{
-			if (property.GetIndexParameters().Length > 0 || !property.CanRead)
-				continue;
-			object value;
-			try
+			foreach (object item in (IEnumerable)obj)
 			{
-				value = property.GetValue(obj, null);
+				if (depth > 0) Write(item, depth - 1, writer, indent + "  ");
 			}
-			catch (TargetInvocationException e)
+			return;
+		}
+		foreach (MemberInfo m in obj.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance))
+		{
+			FieldInfo f = m as FieldInfo;
+			PropertyInfo p = m as PropertyInfo;
+			if (f == null && (p == null || !p.CanRead || p.GetIndexParameters().Length > 0)) continue;
+			object value = f != null ? f.GetValue(obj) : p.GetValue(obj, null);
+			if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum || depth <= 0)
+				writer.WriteLine(indent + m.Name + "=" + (value ?? "null"));
+			else
 			{
-				value = e.InnerException != null ? e.InnerException.Message : e.Message;
+				writer.WriteLine(indent + m.Name + ":");
+				Write(value, depth - 1, writer, indent + "  ");
 			}
-			Write(value, property.Name, level + 1, depth, writer);
 		}
 	}
 }

@@ -2,16 +2,12 @@ using System;
 using System.Xml.Serialization;
 
 /// <summary>
-/// 옵션 파일(option_android.txt)의 내용: the game settings (GameInfo), the file format version
-/// (4 now), the version of the saved battle records, and whether the player has confirmed the
-/// language.
+/// What OptionInfo keeps in its XML option file: the game settings, the file's format Version,
+/// the replay record version last seen, and whether the player has confirmed the language.
 /// </summary>
 [Serializable]
 public class OptionData
 {
-	[XmlElement( "GameInfo" )]
-	public GameInfo GameInfo { get; set; }
-
 	[XmlAttribute( "Version" )]
 	public int Version { get; set; }
 
@@ -20,6 +16,9 @@ public class OptionData
 
 	[XmlAttribute( "ConfirmLang" )]
 	public bool ConfirmLang { get; set; }
+
+	[XmlElement( "GameInfo" )]
+	public GameInfo GameInfo { get; set; }
 
 	public OptionData()
 	{

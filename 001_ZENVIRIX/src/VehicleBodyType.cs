@@ -10,3 +10,24 @@ public enum VehicleBodyType
 	Bear = 3,
 	Dragon = 4
 }
+
+public static class VehicleBodyTypeExtension
+{
+	/// <summary>
+	/// The item category of a mount's skeleton; a skeleton with no item category gives None.
+	/// </summary>
+	public static ItemSubCategory ToItemSubCategory(this VehicleBodyType bodyType)
+	{
+		switch (bodyType)
+		{
+			case VehicleBodyType.Horse:
+				return ItemSubCategory.Horse;
+			case VehicleBodyType.Wolf:
+				return ItemSubCategory.Wolf;
+			case VehicleBodyType.Bear:
+				return ItemSubCategory.Bear;
+			default:
+				return ItemSubCategory.None;
+		}
+	}
+}

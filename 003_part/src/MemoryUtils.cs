@@ -1,22 +1,16 @@
 using System.Diagnostics;
-using UnityEngine;
 
-/// <summary>
-/// Memory figures for the memory display: the device's memory in MB and this process's private
-/// memory in bytes.
-/// </summary>
+/// <summary>Memory figures for the memory display: the device's memory in MB, this process's private bytes.</summary>
 public static class MemoryUtils
 {
-    public static int GetSystemMemory()
-    {
-        return SystemInfo.systemMemorySize;
-    }
+	public static int GetSystemMemory()
+	{
+		return UnityEngine.SystemInfo.systemMemorySize;
+	}
 
-    public static long GetProcessPrivateMemeory()
-    {
-        using (Process process = Process.GetCurrentProcess())
-        {
-            return process.PrivateMemorySize64;
-        }
-    }
+	public static long GetProcessPrivateMemeory()
+	{
+		using (Process process = Process.GetCurrentProcess())
+			return process.PrivateMemorySize64;
+	}
 }
