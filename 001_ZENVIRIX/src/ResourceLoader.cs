@@ -669,7 +669,7 @@ public class ResourceLoader
 		IsLoadComplete = false;
 
 		// Additive mode keeps the scenes that are already open.
-		AsyncOperation async = SceneManager.LoadSceneAsync(stageName, LoadSceneMode.Additive);
+		AsyncOperation async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(stageName, LoadSceneMode.Additive);
 
 		while (!async.isDone)
 		{   

@@ -15,7 +15,7 @@ public static class StringUtilEx
     /// Fills each {Name} of format with the public property or field Name of values, e.g.
     /// Replace("{hour}:{minute}", new { hour = "1", minute = "05" }) gives "1:05".
     /// </summary>
-    public static string Replace(string format, object values)
+    public static string Replace(this string format, object values)
     {
         if (format == null || values == null)
             return format;
@@ -32,10 +32,24 @@ public static class StringUtilEx
     }
 
     /// <summary>
+    /// Fills the numbered placeholders {0}, {1}... of format with values, in order.
+    /// </summary>
+    public static string Replace(this string format, params string[] values)
+    {
+        if (format == null || values == null)
+            return format;
+
+        string text = format;
+        for (int i = 0; i < values.Length; i++)
+            text = text.Replace("{" + i + "}", values[i]);
+        return text;
+    }
+
+    /// <summary>
     /// Turns the escaped form of a control character in a table text into the character itself,
     /// e.g. the two characters \n into a line break.
     /// </summary>
-    public static string Replace(string text, char character)
+    public static string Replace(this string text, char character)
     {
         if (text == null)
             return null;
