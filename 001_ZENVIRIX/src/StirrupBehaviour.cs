@@ -25,7 +25,7 @@ public class StirrupBehaviour : MonoBehaviour
 		originalLocalRotationL = LeftStirrup.localEulerAngles;
 		originalLocalRotationR = RightStirrup.localEulerAngles;
 	}
-	public void Active(bool active, Transform leftFootTr, Transform rightFootTr)
+	public void Active(bool active, Transform leftFootTr = null, Transform rightFootTr = null)
 	{
 		LeftFootTr = leftFootTr;
 		RightFootTr = rightFootTr;
