@@ -3545,7 +3545,7 @@ public class ClientBattleController :
 			new BattleNotiRpc.Processor(this,
 									Singleton<Hwal2.Replay.ReplayManager>.Instance);
 
-		IReplayNotiHandler replay =
+		Thrift.TProcessor replay =
 			Singleton<Hwal2.Replay.ReplayManager>.Instance.RegisterReplayNotiRpc(
 					typeof(BattleNotiRpc),
 					processor);
@@ -4031,7 +4031,7 @@ public class ClientBattleController :
 			new BattleEmoticonNotiRPC.Processor(this,
 					Singleton<Hwal2.Replay.ReplayManager>.Instance);
 
-		IReplayNotiHandler replay =
+		Thrift.TProcessor replay =
 			Singleton<Hwal2.Replay.ReplayManager>.Instance.RegisterReplayNotiRpc(
 					typeof(BattleEmoticonNotiRPC),
 					processor);
@@ -4051,7 +4051,7 @@ public class ClientBattleController :
 			new BattleRoomNotiRpc.Processor(this,
 					Singleton<Hwal2.Replay.ReplayManager>.Instance);
 
-		IReplayNotiHandler replay =
+		Thrift.TProcessor replay =
 			Singleton<Hwal2.Replay.ReplayManager>.Instance.RegisterReplayNotiRpc(
 					typeof(BattleRoomNotiRpc),
 					processor);
@@ -4172,7 +4172,7 @@ public class ClientBattleController :
 			new BattleSurvivalRoomNotiRpc.Processor(this,
 				Singleton<Hwal2.Replay.ReplayManager>.Instance);
 
-		IReplayNotiHandler replay =
+		Thrift.TProcessor replay =
 			Singleton<Hwal2.Replay.ReplayManager>.Instance.RegisterReplayNotiRpc(
 				typeof(BattleSurvivalRoomNotiRpc),
 				processor);
@@ -4190,7 +4190,7 @@ public class ClientBattleController :
 			new InGameMissionNotiRpc.Processor(this,
 					Singleton<Hwal2.Replay.ReplayManager>.Instance);
 
-		IReplayNotiHandler replay =
+		Thrift.TProcessor replay =
 			Singleton<Hwal2.Replay.ReplayManager>.Instance.RegisterReplayNotiRpc(
 					typeof(InGameMissionNotiRpc),
 					processor);

@@ -259,7 +259,7 @@ public class TheMonsterD : TheBasePlayer
                 Vector3 hitpos = Vector3.zero;
                 // Misses and clone hits keep the hit position at zero, so no impact point is
                 // placed on the target body.
-                if (!lastTargetInfo.HitPointResult.IsMissed() && lastTargetInfo.HitPointResult != (byte)HitPoint.CloneHit)
+                if (!lastTargetInfo.HitPointResult.IsMissed() && lastTargetInfo.HitPointResult != HitPoint.CloneHit)
                 {
                     hitpos = lastTargetInfo.CharColliderTransform.position;
                 }
