@@ -114,6 +114,17 @@ namespace Zenrobex
 
         bool m_bAlreadyReported;
 
+        /// <summary>
+        /// A ZenrobexBaseMono keeps in __xxx_MyCode the hash of its own fields (MonoHashFormatter,
+        /// which leaves that field out); a different hash means the fields were changed behind it.
+        /// </summary>
+        public void MonoVerify(ZenrobexBaseMono mono)
+        {
+            uint hash = ZENVIRIX.MonoHashFormatter.Instance.DoHash(mono);
+            if ((uint)mono.__xxx_MyCode != hash)
+                OnHacked(EHackType.IllegalRo, mono.GetType().Name, mono.__xxx_MyCode.ToString(), hash.ToString());
+        }
+
         public void OnHacked(EHackType ht, string fieldName, string ov = "", string cv = "")
         {
             HackDetected = true;
