@@ -7,6 +7,7 @@ using UnityEngine;
 
 
 using Events;
+using IReplayNotiHandler = Thrift.TProcessor;
 
 public class ClientBattleController :
 	AINotiRpc.Iface,
