@@ -24,9 +24,11 @@ namespace GameServer
         readonly object sendGate = new object();
         int nextNotificationTid;
 
-        /// <summary>The account this connection joined as (0 before Join), and its selected player.</summary>
+        /// <summary>The account this connection signed in as (0 before), whether it joined, its selected player and chat channel.</summary>
         public long AccountId;
+        public bool Joined;
         public long PlayerId;
+        public int ChatChannel;
 
         internal LobbySession(Socket socket)
         {

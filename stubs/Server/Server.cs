@@ -35,9 +35,9 @@ namespace GameServer
         Server(string dataFolder)
         {
             DataFolder = Path.GetFullPath(dataFolder);
-            Lobby = new Lobby();
+            Lobby = new Lobby(DataFolder);
             var processor = new TMultiplexedProcessor();
-            RegisterServices(processor, Lobby);
+            RegisterServices(processor);
             lobby = new LobbyServer(processor, Lobby);
             ServiceInfo = new ServiceInfoServer(() => lobby.Port);
             Download = new DownloadServer(DataFolder);
@@ -92,6 +92,6 @@ namespace GameServer
         }
 
         /// <summary>Registers the lobby services' processors (LobbyServices.cs).</summary>
-        static partial void RegisterServices(TMultiplexedProcessor processor, Lobby lobby);
+        partial void RegisterServices(TMultiplexedProcessor processor);
     }
 }
