@@ -56,7 +56,7 @@ public class ClientBattleController :
 		{
 			messageBox =
 				BattleUIManager.BaseScene.ShowResourcePopUp(
-						EPopUpType.NO) as BattleMessageBox;
+						EPopUpType.BattleMessageBox) as BattleMessageBox;
 		}
 		messageBox.UpdateMessage(speechMessageInfo.Speech);
 	}
@@ -1401,7 +1401,7 @@ public class ClientBattleController :
 		OnBattleSurvivalResultImpl(result, null);
 	}
 
-	public void OnBattleSurvivalResultImpl(BattleSurvivalResult result, LastBattleStatisticsInfo log)
+	public void OnBattleSurvivalResultImpl(BattleSurvivalResult result, LastBattleStatisticsInfo log = null)
 	{
 		try
 		{
@@ -3323,7 +3323,7 @@ public class ClientBattleController :
 	private void SurvivalResultShow(BattleResultNotiInfo notiInfo)
 	{
 		// Battle result
-		Form form = BattleUIManager.BaseScene.ShowFormType(EFormType.SurvivalResultForm);
+		BaseForm form = BattleUIManager.BaseScene.ShowFormType(EFormType.SurvivalResultForm);
 		SurvivalResultForm resultForm = form as SurvivalResultForm;
 		
 		SurvivalUtil.SurvivalMyInfo.status = Cache.Room.Me.Status;

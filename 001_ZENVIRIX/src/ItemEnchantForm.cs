@@ -1157,7 +1157,7 @@ public class ItemEnchantForm : BaseForm
 		// The target's enchant level may not reach the player's level.
 		if (_enchantItem.Elv >= Cache.Me.SelectedPlayer.Level)
 		{
-			SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalUIString(1681), null, 2300f);
+			SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalUIString(1681), null, 2300);
 			return;
 		}
 
@@ -1536,7 +1536,7 @@ public class ItemEnchantForm : BaseForm
     {
         if (_SelectCategory == ItemMainCategory.Weapon)
         {
-            if (_sortSubCatgory >= ItemSubCategory.GreatSword)
+            if (_sortSubCatgory >= ItemSubCategory.HandCrossbow)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1554,7 +1554,7 @@ public class ItemEnchantForm : BaseForm
         }
         else if (_SelectCategory == ItemMainCategory.Armor)
         {
-            if (_sortSubCatgory >= ItemSubCategory.RingRight)
+            if (_sortSubCatgory >= ItemSubCategory.Accessory)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;
@@ -1573,7 +1573,7 @@ public class ItemEnchantForm : BaseForm
 
         else if (_SelectCategory == ItemMainCategory.Costume)
         {
-            if (_sortSubCatgory >= ItemSubCategory.AvatarEffect)
+            if (_sortSubCatgory >= ItemSubCategory.Bottom)
             {
                 _SortType4Index = 46;
                 _sortSubCatgory = ItemSubCategory.None;

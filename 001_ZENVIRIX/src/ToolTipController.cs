@@ -12,7 +12,10 @@ public class ToolTipController : MonoBehaviour
 		Equip,
 		Etc,
 		Skill,
-		ItemDetail
+		ItemDetail,
+		// Shown on the same tooltip objects as Etc (name and text) and Skill (stat detail).
+		Buff = Etc,
+		BattleSkill1 = Skill
 	}
 
 	public enum AlignSide
@@ -67,7 +70,7 @@ public class ToolTipController : MonoBehaviour
 	/// The enum order of ToolTipType must match the order of ToolTipObj in the inspector, because
 	/// the type is used as an index.
 	/// </summary>
-	public void SetToolTip(vt_PlayerItem playerItem, GameObject tagetObj, int sizeType, ToolTipController.AlignSide align = ToolTipController.AlignSide.TopRight)
+	public void SetToolTip(vt_PlayerItem playerItem, GameObject tagetObj, int sizeType = 0, ToolTipController.AlignSide align = ToolTipController.AlignSide.TopRight)
 	{
 		// With no tooltip objects configured the call does nothing.
 		if (this.ToolTipObj.Length <= 0)
@@ -336,7 +339,7 @@ public class ToolTipController : MonoBehaviour
 	{
 		eEquipToolTip result = eEquipToolTip.Option;
 		this.PlayerItemInfoSetting(playerItem);
-		if (playerItem.NormalOptionType == StatType.NONE)
+		if (playerItem.NormalOptionType == StatOption.None)
 		{
 			if (playerItem.SpecialOption01 == 0 && playerItem.SpecialOption02 == 0)
 			{
