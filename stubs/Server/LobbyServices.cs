@@ -346,25 +346,59 @@ namespace GameServer
 
         // ---- ArenaRPC
 
-        /// <summary>No arena battles are kept: every player has 0 points, ranked among all players by that.</summary>
+        /// <summary>
+        /// No arena battles are kept: every player has 0 points and ranks among all players (and
+        /// those of the same country) by them. No rival ranking season runs.
+        /// </summary>
         public new vArenaInfo GetArenaInfo()
         {
             Lobby.Player player = Selected();
-            Lobby.Account account = Joined();
-            var all = lobby.Accounts.SelectMany(a => a.Players.Select(p => new { a, p })).ToList();
-            int points = player.ArenaPoint;
             return new vArenaInfo
             {
-                ArenaPoint = points,
+                ArenaPoint = player.ArenaPoint,
                 ContinuityWinCount = 0,
                 LongestContinuityWinCount = false,
-                GlobalRanking = 1 + all.Count(x => x.p.ArenaPoint > points),
-                LocalRanking = 1 + all.Count(x => x.a.Row.Location == account.Row.Location && x.p.ArenaPoint > points),
+                GlobalRanking = Rank(false),
+                LocalRanking = Rank(true),
                 MyNationScore = 0,
-                RivalRankingInfo = new vRivalRankingStateInfo { CurMyRank = 0, BeforeMyRank = 0, CurMyPoint = points, RemainTime = DateTime.Now },
+                RivalRankingInfo = NoRivalRanking(),
                 PreSeason = false,
                 PreSeasonRemainTime = DateTime.Now,
             };
+        }
+
+        public new vArenaRankingInfo GetArenaRankingInfo()
+        {
+            Lobby.Player player = Selected();
+            return new vArenaRankingInfo
+            {
+                GlobalRanking = Rank(false),
+                LocalRanking = Rank(true),
+                NationRanking = Rank(true),
+                GlobalPrevRanking = 0,
+                ArenaPrevPoint = 0,
+                GlobalAccureRanking = Rank(false),
+                ArenaAccurePoint = player.ArenaPoint,
+            };
+        }
+
+        public new vRivalRankingInfo GetRivalRankingInfo()
+        {
+            Selected();
+            return new vRivalRankingInfo { StateInfo = NoRivalRanking(), RivalRankings = new List<vRivalRanking>() };
+        }
+
+        vRivalRankingStateInfo NoRivalRanking()
+        {
+            return new vRivalRankingStateInfo { State = RivalRankingState.None, CurMyRank = 0, BeforeMyRank = 0, CurMyPoint = 0, RemainTime = DateTime.Now };
+        }
+
+        int Rank(bool sameCountry)
+        {
+            Lobby.Account me = Joined();
+            int points = Selected().ArenaPoint;
+            return 1 + lobby.Accounts.Where(a => !sameCountry || a.Row.Location == me.Row.Location)
+                .SelectMany(a => a.Players).Count(p => p.ArenaPoint > points);
         }
 
         // ---- EventAchievementRpc
