@@ -140,14 +140,15 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A level 1 player with the starting gold, the basic face and hair of the body type, and the
-        /// starting items of the body type (l_Equip), worn.
+        /// A level 1 player in the first arena rank with the starting gold, the basic face and hair of
+        /// the body type, and the starting items of the body type (l_Equip), worn.
         /// </summary>
         public Player CreatePlayer(Account account, BodyType bodyType, string name)
         {
             if (bodyType == BodyType.None || !Enum.IsDefined(typeof(BodyType), bodyType))
                 throw Error(ContentsErrorCode.InvalidRequest, "body type " + bodyType);
             CheckName(name);
+            int firstArenaRank = Rows("l_ArenaRank").Select(r => int.Parse(r["ArenaRankId"])).DefaultIfEmpty(0).Min();
             var player = new Player
             {
                 Row = new vt_Player
@@ -161,6 +162,8 @@ namespace GameServer
                     StatPoint = SystemValue(SystemVariable.CharacterBaseStatPoint),
                     Gold = SystemValue(SystemVariable.GiveGold),
                     Inventory = SystemValue(SystemVariable.InventoryCount),
+                    ArenaRank = firstArenaRank,
+                    TopArenaRank = firstArenaRank,
                     TotalSkillPages = 1,
                     CurrentSkillPages = 0,
                     Face = BasicLook(bodyType, true),
