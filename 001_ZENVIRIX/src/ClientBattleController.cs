@@ -7,7 +7,6 @@ using UnityEngine;
 
 
 using Events;
-using IReplayNotiHandler = Thrift.TProcessor;
 
 public class ClientBattleController :
 	AINotiRpc.Iface,
