@@ -193,6 +193,7 @@ public class CommonBattleStateController : StateControllerCoroutineAdapter<Scene
                 onEndBattleLoading(); 
             }, () => {
                 //맘대로 쓰지 마세요 나중에 터집니다 안터지는데 냄새 닮.
+                Singleton<BattleSecure>.Instance.InitTimer();
                 Singleton<BattleSecure>.Instance.BeginMonitorInput(GameConst.isFakeMatch(Cache.Me.MatchingStyle));
                 // If input activation throws, the state changes to Lobby, but the remaining start
                 // calls still run.

@@ -6,6 +6,13 @@ public class BattleSceneStateControllerMain : AbstractStateController
 	public event Action OnEndBattleLoading;
 
 	public event Action OnReconnectAction;
+
+	// Samples the battle's clocks each battle frame; BattleSecure reports them once the battle has ended.
+	public void UpdateSpeedChecker()
+	{
+		Singleton<BattleSecure>.Instance.UpdateTimer();
+		Singleton<BattleSecure>.Instance.UpdateTick();
+	}
 	
 	public BattleSceneStateControllerMain(MonoBehaviour mono)
 	{

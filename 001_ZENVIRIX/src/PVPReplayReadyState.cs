@@ -70,7 +70,7 @@ public class PVPReplayReadyState : PVPMatchingState
 	private IEnumerator MatchStartWait()
 	{
 		// Looks ahead for the recorded start notice without removing it from the queue.
-		yield return Singleton<global::Hwal2.Replay.ReplayManager>.I.ReplayPacketTo(global::Hwal2.Replay.ERecordKind.PacketNoti, typeof(PvPMatchNotiRpc.PvPMatchStartNoti_args), a_popFront: false, delegate(global::Hwal2.Replay.ReplayManager.cRecordEntity o)
+		yield return Singleton<global::Hwal2.Replay.ReplayManager>.I.ReplayPacketTo(global::Hwal2.Replay.ERecordKind.PacketNoti, typeof(PvPMatchNotiRpc.PvPMatchStartNoti_args), a_just_resolve: false, delegate(global::Hwal2.Replay.ReplayManager.cRecordEntity o)
 		{
 			if (o == null)
 			{

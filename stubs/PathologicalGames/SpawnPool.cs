@@ -1,4 +1,5 @@
 // Stand-in for PathologicalGames' PoolManager (SpawnPool, SpawnPoolsDict, PrefabPool): pools instances of prefabs on the engine's objects, reusing despawned ones.
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -113,8 +114,12 @@ namespace PathologicalGames
         }
     }
 
-    public class SpawnPool : MonoBehaviour
+    public class SpawnPool : MonoBehaviour, IEnumerable<Transform>
     {
+        // The instances that are out (spawned), as the pool's enumeration gives them.
+        public IEnumerator<Transform> GetEnumerator() { return prefabPools.SelectMany(p => p.spawned).ToList().GetEnumerator(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
         public string poolName = "";
         public bool dontReparent;
         public readonly PrefabsDict prefabs = new PrefabsDict();

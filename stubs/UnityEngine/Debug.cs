@@ -31,4 +31,9 @@ namespace UnityEngine
             Application.RaiseLog(text, stack ?? "", type);
         }
     }
+
+    public static class StackTraceUtility
+    {
+        public static string ExtractStackTrace() { return System.Environment.StackTrace; }
+    }
 }

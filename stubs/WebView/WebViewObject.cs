@@ -16,7 +16,7 @@ public class WebViewObject : MonoBehaviour
     public int Right { get; private set; }
     public int Bottom { get; private set; }
 
-    public void Init(Callback cb = null, bool transparent = false, string ua = "", Callback err = null, Callback ld = null, bool enableWKWebView = false)
+    public void Init(Callback cb = null, bool enableWKWebView = false, string ua = "", Callback err = null, Callback ld = null, bool transparent = false)
     {
         onJS = cb;
         onError = err;
