@@ -8,7 +8,6 @@ using UIHelp;
 using PresetDataHelp;
 using System.Net.NetworkInformation;
 using System;
-using BattleUserInfo = BattleRecord.BattleUserInfo;
 
 /// <summary>
 /// Stores the selected player's recent arena battles on the device. Each battle is a subdirectory

@@ -31,7 +31,7 @@ public static class SkillStatRpcRpcHelper
 					// The selected page index is written to the player data, the preset page and
 					// the skill book so all three agree before the equip list and preset data are
 					// rebuilt.
-					vt_PlayerData data					= Cache.Me.SelectedPlayer;
+					vt_Player data					= Cache.Me.SelectedPlayer;
 					data.CurrentSkillPages				= pageIndex;
 					Cache.Me.SelectPresetPage			= pageIndex;
 					Cache.Me.SkillBookInfo.SelectedPage	= pageIndex;

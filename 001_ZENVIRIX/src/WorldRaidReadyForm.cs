@@ -535,10 +535,10 @@ public class WorldRaidReadyForm : BaseForm
     public void GotoInven()
     {
         StartCoroutine( UIManager.BaseScene.FadeShowFormHistory(
-            type: EFormType.SurvivalInventoryForm,
-            callBacked: false,
-            animated: false,
-            addedToHistory: null
+            eType: EFormType.SurvivalInventoryForm,
+            bNoHistory: false,
+            formHistory: false,
+            onAction: null
             ) );
     }
     
