@@ -5,16 +5,16 @@ using Thrift.Protocol;
 
 public class PlayerLook : TBase
 {
-  private long _PlayerIdx;
-  private int _HelmetLook;
-  private int _ChestLook;
-  private int _ArmsLook;
-  private int _BootsLook;
-  private int _WeaponLook;
-  private int _FaceLook;
-  private int _VehicleLook;
-  private int _ActionItem1;
-  private int _ActionItem2;
+  [ZENVIRIX.PacketSerializeField] private long _PlayerIdx;
+  [ZENVIRIX.PacketSerializeField] private int _HelmetLook;
+  [ZENVIRIX.PacketSerializeField] private int _ChestLook;
+  [ZENVIRIX.PacketSerializeField] private int _ArmsLook;
+  [ZENVIRIX.PacketSerializeField] private int _BootsLook;
+  [ZENVIRIX.PacketSerializeField] private int _WeaponLook;
+  [ZENVIRIX.PacketSerializeField] private int _FaceLook;
+  [ZENVIRIX.PacketSerializeField] private int _VehicleLook;
+  [ZENVIRIX.PacketSerializeField] private int _ActionItem1;
+  [ZENVIRIX.PacketSerializeField] private int _ActionItem2;
 
   public long PlayerIdx
   {
