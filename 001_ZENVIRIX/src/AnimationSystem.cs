@@ -276,7 +276,7 @@ public class AnimationSystem : UnityEngine.MonoBehaviour
 		anim.ResetTrigger(id);
 	}
 
-	public void SetTrigger(int triggerId, System.Action callback, int stateId = 0)
+	public void SetTrigger(int triggerId, System.Action callback = null, int stateId = 0)
 	{
 		if (callback != null)
 		{

@@ -7,7 +7,7 @@ public interface IWeaponAnimation
 	/// <summary>
 	/// needReload tells the fire trigger whether a reload should follow.
 	/// </summary>
-	void TriggerFire(bool needReload);
+	void TriggerFire(bool needReload = false);
 	void TriggerPull();
 	void TriggerReload();
 	void TriggerFireFinish();

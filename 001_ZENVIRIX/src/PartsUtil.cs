@@ -22,7 +22,7 @@ public static class PartsUtil
     /// <summary>
     /// The UI marker has a single slot, so hiding any weak point clears the marker for all of them.
     /// </summary>
-    public static void HideWeakPoint(TheCreature creature, int weakPointIndex)
+    public static void HideWeakPoint(TheCreature creature, int weakPointIndex = 0)
     {
         creature.ClearWeakPoint(weakPointIndex);
 

@@ -355,6 +355,15 @@ public class PlayerManager : Singleton<PlayerManager>
         m_enemyList.Clear();
     }
 
+    /// <summary>
+    /// Builds the room's players (PlayerFactory) and lists the enemies for Update and GetEnemyList.
+    /// </summary>
+    public void CreatePlayers()
+    {
+        PlayerFactory.CreatePlayers(out humanHud, out mAllyContainer, out mEnemyContainer, out myPlayer);
+        m_enemyList = mEnemyContainer.Values.ToList();
+    }
+
     public void CreateSummonClone(long playerId)
     {
         PlayerFactory.CreateSummonHumanEnemy(playerId, ref mSummonContainer);

@@ -395,7 +395,7 @@ public class TheLocalCrossbow : TheHumanHud
 
 	public override void OnBattleStartCutSceneEnd()
 	{
-		aniBow.TriggerReadyToFire();
+		((PlayerAnimationBow) this.aniBow).TriggerReadyToFire();
 		OnBSCutSceneEndImpl();
 	}
 
