@@ -19,6 +19,7 @@ public class CameraZoomController : MonoBehaviour {
     [SerializeField]
     CameraZoomState state;
     public CameraZoomState GetCurrState { get { return state; } }
+    public float CurrentZoomRatio { get; private set; }
 
     public float ZoomInTime = 1.7f;
     public float ZoomOutTime = 0.2f;
@@ -113,14 +114,14 @@ public class CameraZoomController : MonoBehaviour {
             if (fov <= MaxZoomFOV) {
 
                 state = CameraZoomState.ZOOMINED;
-                UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(1f);
+                UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = 1f);
                 Camera.fieldOfView = MaxZoomFOV;
 
                 break;
 
             }
 
-            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(zoomValue);
+            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = zoomValue);
             Camera.fieldOfView = fov;
 
             yield return null;
@@ -151,7 +152,7 @@ public class CameraZoomController : MonoBehaviour {
             // eases back smoothly from where it stopped.
             float fov = Mathf.Lerp(beginFov, MinZoomFOV, zoomValue);
 
-            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(zoomValue);
+            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = zoomValue);
             Camera.fieldOfView = fov;
 
 
@@ -160,7 +161,7 @@ public class CameraZoomController : MonoBehaviour {
             if (fov == MinZoomFOV) {
 
                 state = CameraZoomState.INIT;
-                UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(0);
+                UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = 0);
                 break;
 
             }
