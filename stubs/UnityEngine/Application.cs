@@ -35,7 +35,8 @@ namespace UnityEngine
         public static string persistentDataPath { get { return Folder("persistent"); } }
         public static string temporaryCachePath { get { return Folder("cache"); } }
         public static string dataPath { get { return Folder("app"); } }
-        public static string streamingAssetsPath { get { return Folder("streaming"); } }
+        // Read-only content shipped with the game: the StreamingAssets folder beside the game's Resources.
+        public static string streamingAssetsPath { get { return Path.Combine(Path.GetDirectoryName(EngineLoop.ResourcesRoot), "StreamingAssets").Replace('\\', '/'); } }
 
         public static void Quit() { EngineLoop.QuitRequested = true; Console.WriteLine("[Application] Quit"); }
         public static void OpenURL(string url) { Console.WriteLine("[Application] OpenURL " + url); }
