@@ -13,6 +13,8 @@ namespace Player
 
         public static int Main(string[] args)
         {
+            // The game's servers, on this machine: the client's HTTP goes through the stand-in's port.
+            GameServer.Server.Start().UseAsProxy();
             Scenes.Register();
             EngineLoop.SceneLoaded += name => Console.WriteLine("scene: " + name);
             UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
@@ -68,9 +70,14 @@ namespace Player
         // Runs frames, printing each form or popup that opens.
         public static void Run(int frames)
         {
+            // Frames keep the engine's pace (one fixed step of real time each), so the game's timeouts
+            // measure what they would on a device.
+            var clock = System.Diagnostics.Stopwatch.StartNew();
             for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
             {
                 EngineLoop.Frame();
+                int ahead = (int)((i + 1) * EngineLoop.FixedStep * 1000 - clock.ElapsedMilliseconds);
+                if (ahead > 0) System.Threading.Thread.Sleep(ahead);
                 var open = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
                     .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy).ToList();
                 foreach (MonoBehaviour b in open)

@@ -17,11 +17,31 @@ namespace Player
             ("PostReceiveBox", typeof(PostReceivePopUp)), ("EventModulepopup", typeof(EventModulePopup)),
             ("HotTimepopup", typeof(HotTimePopup)), ("BattleGiveUpPopup", typeof(BattleGiveUpPopUp)),
             ("BattleRevivalPopup", typeof(BattleRevivalPopUp)), ("ArenaChestOpenPopupAds", typeof(ArenaChestOpenPopup)),
+            ("LoadingUI", typeof(LoadingViewer)), ("SurvivalLoadingUI", typeof(LoadingViewer)),
+            ("loadingPatch", typeof(PatchLoadingView)), ("loading2D", typeof(UITexture)), ("loading3D", typeof(ArenaLoading)),
+            ("ReconnectPopup", typeof(Popup_ReconnectPopup)), ("SellPopup", typeof(ItemSellPopup)), ("Tutorial_Popup_Notice", typeof(TutorialUICommon)),
         };
 
         public static void Register()
         {
             foreach (var p in prefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
+            // The sound list prefab holds the master banks (listed in Resources/FMOD_bank_list too).
+            EngineLoop.RegisterPrefab(typeof(FmodSoundList), c =>
+            {
+                foreach (string bank in new[] { "Master_bank", "Master_bank.strings" })
+                {
+                    ((FmodSoundList)c).BankList.Add(bank);
+                    ((FmodSoundList)c).SoundAssetList.Add(new FmodAssetList { bankname = bank });
+                }
+            });
+            // The patch loading slide: a background texture and the two textures it fades between.
+            EngineLoop.RegisterPrefab(typeof(PatchLoadingView), c =>
+            {
+                c.gameObject.AddComponent<UITexture>();
+                ((PatchLoadingView)c).uiTexture = new[] { Child<UITexture>(c, "Slide1"), Child<UITexture>(c, "Slide2") };
+            });
+            // The buttons of the prefabs and the handlers they call.
+            Buttons(typeof(Popup_LabelOnlyPopup), "OkButton", "Click_ButtonOK", "CloseButton", "Click_CloseButton");
             EngineLoop.RegisterScene("Main", () => Root("GameManager", typeof(GameManager)));
             EngineLoop.RegisterScene("CI", () => { Root("SceneManager", typeof(CISceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
             EngineLoop.RegisterScene("LoginNetTest", () => { Root("SceneManager", typeof(NetConnectSceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
@@ -29,6 +49,26 @@ namespace Player
             EngineLoop.RegisterScene("Pvp", () => { Root("SceneManager", typeof(PvpSceneManager)); UiRoot("BattleRootUI", typeof(BattleSceneUI)); });
             EngineLoop.RegisterScene("Pve", () => { Root("SceneManager", typeof(PveSceneManager)); UiRoot("BattleRootUI", typeof(BattleSceneUI)); });
             EngineLoop.RegisterScene("Survival", () => { Root("SceneManager", typeof(SurvivalSceneManager)); UiRoot("SurvivalBattleRootUI", typeof(SurvivalSceneUI)); });
+        }
+
+        static void Buttons(Type type, params string[] childAndHandler)
+        {
+            EngineLoop.RegisterPrefab(type, c =>
+            {
+                for (int i = 0; i < childAndHandler.Length; i += 2)
+                {
+                    GameObject button = c.transform.Find(childAndHandler[i]).gameObject;
+                    EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick,
+                        new EventDelegate((MonoBehaviour)c, childAndHandler[i + 1]));
+                }
+            });
+        }
+
+        static T Child<T>(Component parent, string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go.AddComponent<T>();
         }
 
         static GameObject Root(string name, Type type)
@@ -43,13 +83,13 @@ namespace Player
             return go;
         }
 
-        // A UI root: its popups are the Resources prefabs named after each EPopUpType, as the scene lists them.
+        // A UI root: its popups are the Resources prefabs of the popups shown through ShowResourcePopUp
+        // (the first EPopUpType values, up to FadeView), as the scene lists them.
         static void UiRoot(string name, Type type)
         {
             GameObject asset = EngineLoop.Placeholder(name, type);
-            string[] paths = new string[(int)EPopUpType.MAX];
-            for (int i = 0; i < paths.Length; i++)
-                if (Enum.IsDefined(typeof(EPopUpType), i)) paths[i] = "Prefab/UI/" + (EPopUpType)i;
+            string[] paths = new string[(int)EPopUpType.FadeView + 1];
+            for (int i = 0; i < paths.Length; i++) paths[i] = "Prefab/UI/" + (EPopUpType)i;
             asset.GetComponent<BaseFormScene>().popupPrefabPaths = paths;
             Root(asset, name);
         }

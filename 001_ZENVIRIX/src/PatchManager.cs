@@ -479,6 +479,8 @@ public class PatchManager : UnitySingletonPersistent<PatchManager>
 
 	public void CheckDiskSpaceForDownload()
 	{
+		// The questions below are shown on the patch loading screen, so it must be up first.
+		LoadingViewerUtil.CreateLoadingByType(LoadingViewer.E_TYPE.Patch);
 		int available = DiskUtilWrapper.CheckAvailableSpace();
 		long needSizeB = patchCheckOperation.NeedDownloadBytes;
 		// The division rounds down. For example, 5,500,000 bytes is 5371 KB, which is 5 MB, and

@@ -51,11 +51,13 @@ namespace UnityEngine
                     if (!string.IsNullOrEmpty(env)) resourcesRoot = Path.GetFullPath(env);
                     else
                     {
-                        for (var d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
-                        {
-                            string cand = Path.Combine(d.FullName, "001_ZENVIRIX", "Resources");
-                            if (Directory.Exists(cand)) { resourcesRoot = cand; break; }
-                        }
+                        // The game's folder above the working folder, else above the program's own folder.
+                        foreach (string start in new[] { Directory.GetCurrentDirectory(), Path.GetDirectoryName(typeof(EngineLoop).Assembly.Location) })
+                            for (var d = new DirectoryInfo(start); d != null && resourcesRoot == null; d = d.Parent)
+                            {
+                                string cand = Path.Combine(d.FullName, "001_ZENVIRIX", "Resources");
+                                if (Directory.Exists(cand)) resourcesRoot = cand;
+                            }
                         if (resourcesRoot == null) resourcesRoot = Path.Combine(Directory.GetCurrentDirectory(), "001_ZENVIRIX", "Resources");
                     }
                 }
@@ -74,6 +76,9 @@ namespace UnityEngine
 
         // Prefab content: the prefab named `name` carries componentType (for prefabs whose script has another name).
         public static void RegisterPrefab(string name, Type componentType) { Assets.prefabScripts[name] = componentType; }
+
+        // Prefab content that a placeholder cannot guess (lists, wiring): run on each placeholder carrying componentType once its fields are filled.
+        public static void RegisterPrefab(Type componentType, Action<Component> content) { Assets.prefabContent.Add(new KeyValuePair<Type, Action<Component>>(componentType, content)); }
 
         public static IEnumerable<GameObject> RootObjects()
         {

@@ -68,7 +68,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
 
-        internal static void Clear() { cache.Clear(); prefabScripts.Clear(); }
+        internal static void Clear() { cache.Clear(); prefabScripts.Clear(); prefabContent.Clear(); }
         internal static IEnumerable<Object> Loaded(Type type) { return cache.Values.Where(o => !o.destroyed && type.IsInstanceOfType(o) && !(o is GameObject)).ToList(); }
         internal static void Unload(Object o)
         {
@@ -164,6 +164,7 @@ namespace UnityEngine
         }
 
         internal static readonly Dictionary<string, Type> prefabScripts = new Dictionary<string, Type>();
+        internal static readonly List<KeyValuePair<Type, Action<Component>>> prefabContent = new List<KeyValuePair<Type, Action<Component>>>();
 
         internal static Type FindType(string name, Type baseType)
         {
@@ -198,6 +199,8 @@ namespace UnityEngine
             {
                 Component c = g.AddComponent(t);
                 if (c != null) Fill(c, 0);
+                foreach (var content in prefabContent)
+                    if (c != null && content.Key.IsInstanceOfType(c)) content.Value(c);
             }
             return g;
         }
@@ -209,7 +212,7 @@ namespace UnityEngine
             {
                 Type ft = f.FieldType;
                 object v = f.GetValue(target);
-                if (owner != null && depth < 2 && (v == null || (v is Object && ((Object)v).destroyed)))
+                if (owner != null && depth < 3 && (v == null || (v is Object && ((Object)v).destroyed)))
                 {
                     if (ft == typeof(GameObject)) { f.SetValue(target, Child(owner, f.Name).go); continue; }
                     if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
@@ -217,6 +220,8 @@ namespace UnityEngine
                         Transform ct = Child(owner, f.Name);
                         Component c = ct.go.AddComponent(ft);
                         f.SetValue(target, c);
+                        // A renderer in a scene or prefab draws with a material: a blank one here.
+                        if (c is Renderer) ((Renderer)c).sharedMaterial = (Material)NewBlank(typeof(Material));
                         if (c != null && !(c is Transform)) Fill(c, depth + 1);
                         continue;
                     }
