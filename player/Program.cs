@@ -1,7 +1,9 @@
 // The start: does the engine's part (scenes, frame loop) and reads a person's commands from standard input.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 
 namespace Player
@@ -13,6 +15,9 @@ namespace Player
 
         public static int Main(string[] args)
         {
+            // The device: a phone in Korea set to English (the game offers guest sign-in only in Korea).
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("ko-KR");
+            CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             // The game's servers, on this machine: the client's HTTP goes through the stand-in's port.
             GameServer.Server.Start().UseAsProxy();
             Scenes.Register();

@@ -1,5 +1,6 @@
 // The scenes of the game as the engine would load them: each scene name and the root objects it holds.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -40,10 +41,40 @@ namespace Player
                 c.gameObject.AddComponent<UITexture>();
                 ((PatchLoadingView)c).uiTexture = new[] { Child<UITexture>(c, "Slide1"), Child<UITexture>(c, "Slide2") };
             });
+            // The sign-in view: the sign-in buttons sit on the connect panel, the account links on the touch screen.
+            EngineLoop.RegisterPrefab(typeof(SocialConnectView), c =>
+            {
+                foreach (string button in new[] { "GuestBtn", "KakaoBtn", "WechatBtn", "QQBtn", "GameCenterBtn", "FacebookBtn" })
+                    c.transform.Find(button).SetParent(c.transform.Find("ConnectButton"), false);
+                foreach (string button in new[] { "OTPBtn", "FacebookLinkBtn" })
+                    c.transform.Find(button).SetParent(c.transform.Find("TouchScreen"), false);
+                c.transform.Find("FacebookLabel").SetParent(c.transform.Find("TouchScreen/FacebookLinkBtn"), false);
+            });
             // The buttons of the prefabs and the handlers they call.
             Buttons(typeof(Popup_LabelOnlyPopup), "OkButton", "Click_ButtonOK", "CloseButton", "Click_CloseButton");
-            EngineLoop.RegisterScene("Main", () => Root("GameManager", typeof(GameManager)));
-            EngineLoop.RegisterScene("CI", () => { Root("SceneManager", typeof(CISceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
+            Buttons(typeof(LoginAgreement), "Button", "AgreementButton");
+            Buttons(typeof(SocialConnectView), "ConnectButton/GuestBtn", "OnGuestConnectBtn", "ConnectButton/KakaoBtn", "OnKakaoConnectBtn",
+                "ConnectButton/GameCenterBtn", "OnGameCenterConnectBtn", "ConnectButton/FacebookBtn", "OnFacebookConnectBtn",
+                "TouchScreen", "OnTouchButton", "TouchScreen/OTPBtn", "OnOTPLinkedBtn", "TouchScreen/FacebookLinkBtn", "OnFacebookLinkedBtn");
+            // Scene Main: the game manager, set for guest sign-in only.
+            EngineLoop.RegisterScene("Main", () =>
+            {
+                GameObject main = EngineLoop.Placeholder("GameManager", typeof(GameManager));
+                typeof(GameManager).GetField("onlyGuest", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main.GetComponent<GameManager>(), true);
+                Root(main, "GameManager");
+            });
+            // Scene CI: the splash panels wait hidden for their turn; the Kakao logo's fade ends the Kakao splash.
+            EngineLoop.RegisterScene("CI", () =>
+            {
+                GameObject ci = EngineLoop.Placeholder("SceneManager", typeof(CISceneManager));
+                Transform splash = ci.transform.Find("SplashCtl");
+                foreach (string hidden in new[] { "m_IntroVideoPanel", "m_KakaoSplash", "m_ChinaNotice", "m_KakaoSplash/KakaoLogo" })
+                    splash.Find(hidden).gameObject.SetActive(false);
+                EventDelegate.Add(splash.Find("m_KakaoSplash/KakaoLogo").GetComponent<TweenAlpha>().onFinished,
+                    new EventDelegate(splash.Find("m_KakaoSplash").GetComponent<KakaoSplash>(), "EndSplash"));
+                Root(ci, "SceneManager");
+                UiRoot("RootUI", typeof(LobbySceneUI));
+            });
             EngineLoop.RegisterScene("LoginNetTest", () => { Root("SceneManager", typeof(NetConnectSceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
             EngineLoop.RegisterScene("LobbyNew", () => { Root("SceneManager", typeof(MainSceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
             EngineLoop.RegisterScene("Pvp", () => { Root("SceneManager", typeof(PvpSceneManager)); UiRoot("BattleRootUI", typeof(BattleSceneUI)); });
