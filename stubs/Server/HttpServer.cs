@@ -87,6 +87,7 @@ namespace GameServer
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
                 catch (Exception) { return; }
+                client.NoDelay = true;
                 lock (clients) clients.Add(client);
                 new Thread(() => Serve(client)) { IsBackground = true, Name = "http-conn" }.Start();
             }
@@ -219,10 +220,13 @@ namespace GameServer
             header.Append("Content-Length: ").Append(response.Body.Length).Append("\r\n");
             header.Append("Connection: ").Append(close ? "close" : "keep-alive").Append("\r\n");
             header.Append("\r\n");
+            // One write for the whole answer, so no partial packet waits for the client's ack.
+            var answer = new MemoryStream();
             byte[] bytes = Encoding.ASCII.GetBytes(header.ToString());
-            stream.Write(bytes, 0, bytes.Length);
+            answer.Write(bytes, 0, bytes.Length);
             if (!head)
-                stream.Write(response.Body, 0, response.Body.Length);
+                answer.Write(response.Body, 0, response.Body.Length);
+            stream.Write(answer.GetBuffer(), 0, (int)answer.Length);
             stream.Flush();
         }
 
