@@ -120,11 +120,14 @@ namespace PELVEDEX.Hwal2.Net
 
         /// <summary>
         /// Opens the connection; callback(true) once it is up, callback(false) when it could not be
-        /// made within ConnectTimeoutSec. Any earlier connection is closed first.
+        /// made within ConnectTimeoutSec. Any earlier connection is closed first; requests already
+        /// handed to the transport keep waiting (Rpc sends those it held during a reconnect once it
+        /// is up).
         /// </summary>
         public void Connect(string host, int port, Action<bool> callback)
         {
-            Disconnect();
+            connectCallback = null;
+            CloseSocket();
             LastError = null;
             connectCallback = callback;
             try
