@@ -1,5 +1,6 @@
 // The scenes of the game as the engine would load them: each scene name and the root objects it holds.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -20,19 +21,23 @@ namespace Player
             ("BattleRevivalPopup", typeof(BattleRevivalPopUp)), ("ArenaChestOpenPopupAds", typeof(ArenaChestOpenPopup)),
             ("LoadingUI", typeof(LoadingViewer)), ("SurvivalLoadingUI", typeof(LoadingViewer)),
             ("loadingPatch", typeof(PatchLoadingView)), ("loading2D", typeof(UITexture)), ("loading3D", typeof(ArenaLoading)),
-            ("ReconnectPopup", typeof(Popup_ReconnectPopup)), ("SellPopup", typeof(ItemSellPopup)), ("Tutorial_Popup_Notice", typeof(TutorialUICommon)),
+            ("HB_Skeleton", typeof(PlayerCostume)), ("HN_Skeleton", typeof(PlayerCostume)), ("HS_Skeleton", typeof(PlayerCostume)),
+            ("DrawSettings", typeof(DrawCustomSetting)), ("LobbyTop", typeof(LobbyTopHud)), ("TopMenuBar", typeof(LobbyTopHud)), ("ReconnectPopup", typeof(Popup_ReconnectPopup)), ("SellPopup", typeof(ItemSellPopup)), ("Tutorial_Popup_Notice", typeof(TutorialUICommon)),
         };
 
         public static void Register()
         {
             foreach (var p in prefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
-            // The sound list prefab holds the master banks (listed in Resources/FMOD_bank_list too).
+            // The sound list prefab: the banks the game plays from, with their types (listed in Resources/FMOD_bank_list
+            // too); their events are sounds, not shipped.
             EngineLoop.RegisterPrefab(typeof(FmodSoundList), c =>
             {
-                foreach (string bank in new[] { "Master_bank", "Master_bank.strings" })
+                foreach (var bank in new[] { ("Master_bank", BANKTYPE.NULL), ("Master_bank.strings", BANKTYPE.NULL), ("BGM_Title", BANKTYPE.TITLE),
+                    ("BGM_Lobby", BANKTYPE.LOBBY), ("BGM_PVP", BANKTYPE.BATTLE_ARENA), ("UI", BANKTYPE.NULL), ("UI_Battle", BANKTYPE.NULL),
+                    ("Effect_Battle", BANKTYPE.NULL), ("Character", BANKTYPE.NULL), ("SoundBox", BANKTYPE.NULL), ("State", BANKTYPE.NULL), ("CutScene", BANKTYPE.NULL) })
                 {
-                    ((FmodSoundList)c).BankList.Add(bank);
-                    ((FmodSoundList)c).SoundAssetList.Add(new FmodAssetList { bankname = bank });
+                    ((FmodSoundList)c).BankList.Add(bank.Item1);
+                    ((FmodSoundList)c).SoundAssetList.Add(new FmodAssetList { bankname = bank.Item1, bankType = (int)bank.Item2 });
                 }
             });
             // The patch loading slide: a background texture and the two textures it fades between.
@@ -40,6 +45,41 @@ namespace Player
             {
                 c.gameObject.AddComponent<UITexture>();
                 ((PatchLoadingView)c).uiTexture = new[] { Child<UITexture>(c, "Slide1"), Child<UITexture>(c, "Slide2") };
+            });
+            // The character parts that the items name (l_Item AssetName): each a part of its kind.
+            var parts = new[] { ("helmet", CharacterPartsType.HEAD), ("hair", CharacterPartsType.HEAD), ("face", CharacterPartsType.FACE),
+                ("chest", CharacterPartsType.BODY), ("vambrace", CharacterPartsType.ARMS), ("boots", CharacterPartsType.LEGS),
+                ("shortbow", CharacterPartsType.BOW) };
+            foreach (var part in parts)
+                for (int i = 1; i <= 3; i++) EngineLoop.RegisterPrefab(part.Item1 + "_" + i, typeof(CharacterPartsData));
+            EngineLoop.RegisterPrefab(typeof(CharacterPartsData), c =>
+            {
+                ((CharacterPartsData)c).PartsType = parts.First(p => c.name.StartsWith(p.Item1 + "_")).Item2;
+                // A face is a skinned mesh with its facial animation.
+                if (((CharacterPartsData)c).PartsType == CharacterPartsType.FACE)
+                    EngineLoop.PlaceholderComponent(Child<SkinnedMeshRenderer>(c, "FaceMesh").gameObject, typeof(Animation));
+            });
+            // A character's skeleton is animated, its face too; each attachment point takes its kind of part.
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                var costume = (PlayerCostume)c;
+                foreach (Type part in new[] { typeof(Animator), typeof(AnimSwitch), typeof(PlayerAnimationBattle), typeof(PlayerAnimationBow),
+                    typeof(PlayerAnimationFacial), typeof(PlayerAnimationLobby), typeof(PlayerLinkPoint) })
+                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+                costume.HeadPoint.PartsType = CharacterPartsType.HEAD;
+                costume.FacePoint.PartsType = CharacterPartsType.FACE;
+                costume.ArmsPoint.PartsType = CharacterPartsType.ARMS;
+                costume.BodyPoint.PartsType = CharacterPartsType.BODY;
+                costume.LegsPoint.PartsType = CharacterPartsType.LEGS;
+                costume.BowPoint.PartsType = CharacterPartsType.BOW;
+                costume.CrossbowLPoint.PartsType = costume.CrossbowRPoint.PartsType = CharacterPartsType.CROBOW;
+            });
+            // The lobby's top bar: its bar objects, the goods labels (LobbyTopHud.E_TYPE) and the quick menu entries.
+            EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c =>
+            {
+                EngineLoop.PlaceholderList(c, "TopObject", 7);
+                EngineLoop.PlaceholderList(c, "lblValues", 7);
+                EngineLoop.PlaceholderList(c, "QuickInfoList", 9);
             });
             // The sign-in view: the sign-in buttons sit on the connect panel, the account links on the touch screen.
             EngineLoop.RegisterPrefab(typeof(SocialConnectView), c =>
@@ -76,7 +116,14 @@ namespace Player
                 UiRoot("RootUI", typeof(LobbySceneUI));
             });
             EngineLoop.RegisterScene("LoginNetTest", () => { Root("SceneManager", typeof(NetConnectSceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
-            EngineLoop.RegisterScene("LobbyNew", () => { Root("SceneManager", typeof(MainSceneManager)); UiRoot("RootUI", typeof(LobbySceneUI)); });
+            // Scene LobbyNew: also the lobby's camera and the root it moves with.
+            EngineLoop.RegisterScene("LobbyNew", () =>
+            {
+                Root("SceneManager", typeof(MainSceneManager));
+                UiRoot("RootUI", typeof(LobbySceneUI));
+                new GameObject("MainCameraRoot");
+                var camera = new GameObject("MainCamera", typeof(Camera), typeof(UnityStandardAssets.ImageEffects.BlurOptimized)) { tag = "MainCamera" };
+            });
             EngineLoop.RegisterScene("Pvp", () => { Root("SceneManager", typeof(PvpSceneManager)); UiRoot("BattleRootUI", typeof(BattleSceneUI)); });
             EngineLoop.RegisterScene("Pve", () => { Root("SceneManager", typeof(PveSceneManager)); UiRoot("BattleRootUI", typeof(BattleSceneUI)); });
             EngineLoop.RegisterScene("Survival", () => { Root("SceneManager", typeof(SurvivalSceneManager)); UiRoot("SurvivalBattleRootUI", typeof(SurvivalSceneUI)); });
@@ -97,9 +144,14 @@ namespace Player
 
         static T Child<T>(Component parent, string name) where T : Component
         {
+            return Child(parent.transform, name).gameObject.AddComponent<T>();
+        }
+
+        static Transform Child(Transform parent, string name)
+        {
             var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            return go.AddComponent<T>();
+            go.transform.SetParent(parent, false);
+            return go.transform;
         }
 
         static GameObject Root(string name, Type type)
@@ -115,13 +167,17 @@ namespace Player
         }
 
         // A UI root: its popups are the Resources prefabs of the popups shown through ShowResourcePopUp
-        // (the first EPopUpType values, up to FadeView), as the scene lists them.
+        // (the first EPopUpType values, up to FadeView), as the scene lists them, and its anchors.
         static void UiRoot(string name, Type type)
         {
             GameObject asset = EngineLoop.Placeholder(name, type);
             string[] paths = new string[(int)EPopUpType.FadeView + 1];
             for (int i = 0; i < paths.Length; i++) paths[i] = "Prefab/UI/" + (EPopUpType)i;
             asset.GetComponent<BaseFormScene>().popupPrefabPaths = paths;
+            // The anchors the forms and huds are placed under (the battle UI uses nine).
+            var anchors = new Transform[9];
+            for (int i = 0; i < anchors.Length; i++) anchors[i] = Child(asset.transform, "Anchor" + i);
+            asset.GetComponent<BaseFormScene>().anchors = anchors;
             Root(asset, name);
         }
     }

@@ -411,6 +411,7 @@ public class CharSelectForm : BaseModelForm
         PlayerLook playerLook = new PlayerLook();
         playerLook.FaceLook = vt_PlayerCostume.GetBasicFaceId(bodyType);
         playerLook.HelmetLook = l_Equip.GetBaseLookItemId(bodyType, EquipSlotType.Helmet);
+        playerLook.ChestLook = l_Equip.GetBaseLookItemId(bodyType, EquipSlotType.Chest);
         playerLook.WeaponLook = l_Equip.GetBaseLookItemId(bodyType, EquipSlotType.Weapon);
         playerLook.BootsLook = l_Equip.GetBaseLookItemId(bodyType, EquipSlotType.Boots);
         playerLook.ArmsLook = l_Equip.GetBaseLookItemId(bodyType, EquipSlotType.Arms);

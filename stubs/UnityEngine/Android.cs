@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the Java bridge of Android builds. There is no Java here: a call does
-// nothing and gives the default of its type.
+// nothing and gives the default of its type (a Java object is another such stand-in object).
 using System;
 
 namespace UnityEngine
@@ -11,12 +11,14 @@ namespace UnityEngine
         internal string className;
 
         public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) { return default(T); }
+        public T Call<T>(string methodName, params object[] args) { return Default<T>(); }
         public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-        public T Get<T>(string fieldName) { return default(T); }
-        public T GetStatic<T>(string fieldName) { return default(T); }
+        public T CallStatic<T>(string methodName, params object[] args) { return Default<T>(); }
+        public T Get<T>(string fieldName) { return Default<T>(); }
+        public T GetStatic<T>(string fieldName) { return Default<T>(); }
         public void Dispose() { }
+
+        static T Default<T>() { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject() : default(T); }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

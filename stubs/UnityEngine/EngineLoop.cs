@@ -80,6 +80,12 @@ namespace UnityEngine
         // Prefab content that a placeholder cannot guess (lists, wiring): run on each placeholder carrying componentType once its fields are filled.
         public static void RegisterPrefab(Type componentType, Action<Component> content) { Assets.prefabContent.Add(new KeyValuePair<Type, Action<Component>>(componentType, content)); }
 
+        // Prefab content: one more component on a placeholder, its serialised fields filled as a placeholder's are.
+        public static Component PlaceholderComponent(GameObject g, Type componentType) { return Assets.AddFilled(g, componentType); }
+
+        // Prefab content: the list or array `field` of a placeholder's component holds `count` blank elements (children for references).
+        public static void PlaceholderList(Component owner, string field, int count) { Assets.FillList(owner, field, count); }
+
         public static IEnumerable<GameObject> RootObjects()
         {
             return objects.Where(g => !g.destroyed && !g.isAsset && g.transform.parentField == null).ToList();
@@ -173,6 +179,8 @@ namespace UnityEngine
                         if (req != null && g.GetComponent(req) == null && !req.IsAbstract) AddComponent(g, req);
                     }
             Component c = NewComponent(t);
+            // As the engine's serialiser makes it: no null string, list or serialisable class in a serialised field.
+            if (!Cloner.IsBuiltIn(t)) Assets.SerializerDefaults(c);
             Attach(g, c);
             SyncOne(c);
             return c;

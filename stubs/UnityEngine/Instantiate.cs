@@ -77,7 +77,7 @@ namespace UnityEngine
             return g;
         }
 
-        static bool IsBuiltIn(Type t) { return t.Assembly == typeof(Object).Assembly && !typeof(MonoBehaviour).IsAssignableFrom(t) && (t.Namespace ?? "").StartsWith("UnityEngine"); }
+        internal static bool IsBuiltIn(Type t) { return t.Assembly == typeof(Object).Assembly && !typeof(MonoBehaviour).IsAssignableFrom(t) && (t.Namespace ?? "").StartsWith("UnityEngine"); }
 
         static void CopyComponent(Component src, Component dst, Dictionary<Object, Object> map)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: loading assets (text assets are real files under the resources root; prefabs and art are blank placeholders).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -129,6 +130,16 @@ namespace UnityEngine
             string k = key == null ? null : key + (prefab ? "prefab" : type.FullName);
             if (k != null && cache.TryGetValue(k, out o) && !o.destroyed && (prefab || type.IsInstanceOfType(o)))
                 return prefab && typeof(Component).IsAssignableFrom(type) ? PrefabComponent((GameObject)o, type) : o;
+            Type script;
+            if (type.IsAssignableFrom(typeof(ScriptableObject)) && prefabScripts.TryGetValue(name, out script) && typeof(ScriptableObject).IsAssignableFrom(script))
+            {
+                // A data asset registered under this name: its serialised fields as the serialiser would give them.
+                o = ScriptableObject.CreateInstance(script);
+                Fill(o, null, 0);
+                o.name = name;
+                if (k != null) cache[k] = o;
+                return o;
+            }
             if (prefab)
             {
                 GameObject g = Placeholder(name, typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform) ? type : null);
@@ -198,34 +209,31 @@ namespace UnityEngine
             if (t != null && !typeof(Transform).IsAssignableFrom(t))
             {
                 Component c = g.AddComponent(t);
-                if (c != null) Fill(c, 0);
+                if (c != null) Fill(c, c, 0);
                 foreach (var content in prefabContent)
                     if (c != null && content.Key.IsInstanceOfType(c)) content.Value(c);
             }
             return g;
         }
 
-        static void Fill(object target, int depth)
+        internal static void SerializerDefaults(object target) { Fill(target, null, 0); }
+
+        static void Fill(object target, Component owner, int depth)
         {
-            Component owner = target as Component;
             foreach (FieldInfo f in Cloner.SerializedFields(target.GetType(), false))
             {
                 Type ft = f.FieldType;
                 object v = f.GetValue(target);
                 if (owner != null && depth < 3 && (v == null || (v is Object && ((Object)v).destroyed)))
                 {
-                    if (ft == typeof(GameObject)) { f.SetValue(target, Child(owner, f.Name).go); continue; }
-                    if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
-                    {
-                        Transform ct = Child(owner, f.Name);
-                        Component c = ct.go.AddComponent(ft);
-                        f.SetValue(target, c);
-                        // A renderer in a scene or prefab draws with a material: a blank one here.
-                        if (c is Renderer) ((Renderer)c).sharedMaterial = (Material)NewBlank(typeof(Material));
-                        if (c != null && !(c is Transform)) Fill(c, depth + 1);
-                        continue;
-                    }
+                    object blank = BlankReference(owner, ft, f.Name, depth);
+                    if (blank != null) { f.SetValue(target, blank); continue; }
                 }
+                // The serialiser keeps no null for a serialisable class: each list element is an instance.
+                var list = v as IList;
+                if (list != null && Cloner.ElementType(ft) != null && Cloner.IsSerializableClass(Cloner.ElementType(ft)))
+                    for (int i = 0; i < list.Count; i++)
+                        if (list[i] == null) list[i] = Activator.CreateInstance(Cloner.ElementType(ft), true);
                 if (v != null) continue;
                 if (ft == typeof(string)) f.SetValue(target, "");
                 else if (Cloner.ElementType(ft) != null)
@@ -234,9 +242,50 @@ namespace UnityEngine
                 {
                     object n = Activator.CreateInstance(ft, true);
                     f.SetValue(target, n);
-                    Fill(n, depth + 1);
+                    Fill(n, owner, depth + 1);
                 }
             }
+        }
+
+        // A blank child object for a reference to a GameObject or a component; null for other types.
+        static object BlankReference(Component owner, Type ft, string name, int depth)
+        {
+            if (ft == typeof(GameObject)) return Child(owner, name).go;
+            // Art that a scene or prefab refers to (materials, textures, meshes, clips...): blank.
+            if (typeof(Object).IsAssignableFrom(ft) && ft != typeof(Object) && !typeof(Component).IsAssignableFrom(ft) && !typeof(ScriptableObject).IsAssignableFrom(ft) && ft != typeof(TextAsset))
+            {
+                Object art = NewBlank(ft);
+                if (art != null) art.name = name;
+                return art;
+            }
+            if (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract) return null;
+            Component c = Child(owner, name).go.AddComponent(ft);
+            // A renderer in a scene or prefab draws with a material: a blank one here.
+            if (c is Renderer) ((Renderer)c).sharedMaterial = (Material)NewBlank(typeof(Material));
+            if (c != null && !(c is Transform)) Fill(c, c, depth + 1);
+            return c;
+        }
+
+        internal static Component AddFilled(GameObject g, Type t)
+        {
+            Component c = g.AddComponent(t);
+            if (c != null && !(c is Transform)) Fill(c, c, 1);
+            return c;
+        }
+
+        // Prefab content: the list or array field `field` of a placeholder's component holds `count` blank elements.
+        internal static void FillList(Component owner, string field, int count)
+        {
+            FieldInfo f = Cloner.SerializedFields(owner.GetType(), false).First(x => x.Name == field);
+            Type el = Cloner.ElementType(f.FieldType);
+            IList items = f.FieldType.IsArray ? (IList)Array.CreateInstance(el, count) : (IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < count; i++)
+            {
+                object item = BlankReference(owner, el, field + i, 1);
+                if (item == null && Cloner.IsSerializableClass(el)) Fill(item = Activator.CreateInstance(el, true), owner, 1);
+                if (f.FieldType.IsArray) items[i] = item; else items.Add(item);
+            }
+            f.SetValue(owner, items);
         }
 
         static Transform Child(Component owner, string name)
