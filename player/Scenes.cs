@@ -40,6 +40,13 @@ namespace Player
                     ((FmodSoundList)c).SoundAssetList.Add(new FmodAssetList { bankname = bank.Item1, bankType = (int)bank.Item2 });
                 }
             });
+            // Only the survival loading screen holds a matching room.
+            EngineLoop.RegisterPrefab(typeof(LoadingViewer), c =>
+            {
+                if (c.name != "LoadingUI") return;
+                UnityEngine.Object.DestroyImmediate(((LoadingViewer)c).matchingRoomForm.gameObject, true);
+                ((LoadingViewer)c).matchingRoomForm = null;
+            });
             // The patch loading slide: a background texture and the two textures it fades between.
             EngineLoop.RegisterPrefab(typeof(PatchLoadingView), c =>
             {
@@ -90,9 +97,25 @@ namespace Player
                     c.transform.Find(button).SetParent(c.transform.Find("TouchScreen"), false);
                 c.transform.Find("FacebookLabel").SetParent(c.transform.Find("TouchScreen/FacebookLinkBtn"), false);
             });
+            // The name popup: each make panel holds its name input and the create and new-name buttons.
+            EngineLoop.RegisterPrefab(typeof(CharacterNameInputPopup), c =>
+            {
+                foreach (string side in new[] { "Man", "Woman" })
+                {
+                    Transform make = c.transform.Find("_" + side + "Make"), name = c.transform.Find("_create" + side + "Name");
+                    name.SetParent(make, false);
+                    name.gameObject.AddComponent<UIInput>().label = name.GetComponent<UILabel>();
+                    EngineLoop.PlaceholderChild(make, "CreateButton");
+                    EngineLoop.PlaceholderChild(make, "RandomNameButton");
+                }
+            });
             // The buttons of the prefabs and the handlers they call.
             Buttons(typeof(Popup_LabelOnlyPopup), "OkButton", "Click_ButtonOK", "CloseButton", "Click_CloseButton");
             Buttons(typeof(LoginAgreement), "Button", "AgreementButton");
+            Buttons(typeof(CharSelectForm), "manNotMake", "manMakeChar", "womanNotMake", "womanMakeChar", "manProfile", "selectMan", "womanProfile", "selectWoman");
+            Buttons(typeof(CharacterNameInputPopup), "_ManProfile", "clickManProfile", "_WomanProfile", "clickWomanProfile",
+                "_ManMake/CreateButton", "createPlayer", "_WomanMake/CreateButton", "createPlayer",
+                "_ManMake/RandomNameButton", "refreshRandomName", "_WomanMake/RandomNameButton", "refreshRandomName");
             Buttons(typeof(SocialConnectView), "ConnectButton/GuestBtn", "OnGuestConnectBtn", "ConnectButton/KakaoBtn", "OnKakaoConnectBtn",
                 "ConnectButton/GameCenterBtn", "OnGameCenterConnectBtn", "ConnectButton/FacebookBtn", "OnFacebookConnectBtn",
                 "TouchScreen", "OnTouchButton", "TouchScreen/OTPBtn", "OnOTPLinkedBtn", "TouchScreen/FacebookLinkBtn", "OnFacebookLinkedBtn");
@@ -144,14 +167,7 @@ namespace Player
 
         static T Child<T>(Component parent, string name) where T : Component
         {
-            return Child(parent.transform, name).gameObject.AddComponent<T>();
-        }
-
-        static Transform Child(Transform parent, string name)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            return go.transform;
+            return EngineLoop.PlaceholderChild(parent.transform, name).gameObject.AddComponent<T>();
         }
 
         static GameObject Root(string name, Type type)
@@ -176,7 +192,7 @@ namespace Player
             asset.GetComponent<BaseFormScene>().popupPrefabPaths = paths;
             // The anchors the forms and huds are placed under (the battle UI uses nine).
             var anchors = new Transform[9];
-            for (int i = 0; i < anchors.Length; i++) anchors[i] = Child(asset.transform, "Anchor" + i);
+            for (int i = 0; i < anchors.Length; i++) anchors[i] = EngineLoop.PlaceholderChild(asset.transform, "Anchor" + i);
             asset.GetComponent<BaseFormScene>().anchors = anchors;
             Root(asset, name);
         }

@@ -80,6 +80,14 @@ namespace UnityEngine
         // Prefab content that a placeholder cannot guess (lists, wiring): run on each placeholder carrying componentType once its fields are filled.
         public static void RegisterPrefab(Type componentType, Action<Component> content) { Assets.prefabContent.Add(new KeyValuePair<Type, Action<Component>>(componentType, content)); }
 
+        // Prefab content: one more child of a placeholder's object (a part of the same asset, or of the scene).
+        public static Transform PlaceholderChild(Transform parent, string name)
+        {
+            var g = new GameObject(name, parent.go.isAsset, typeof(Transform));
+            g.transform.SetParent(parent, false);
+            return g.transform;
+        }
+
         // Prefab content: one more component on a placeholder, its serialised fields filled as a placeholder's are.
         public static Component PlaceholderComponent(GameObject g, Type componentType) { return Assets.AddFilled(g, componentType); }
 
