@@ -815,6 +815,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class Action_args : TBase
   {
     private int _code;
@@ -913,6 +914,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class Action_result : TBase, IPacketResponseGetter
   {
     private int _success;
@@ -1024,6 +1026,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class ActionList_args : TBase
   {
     private List<int> _codeList;
@@ -1156,6 +1159,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class ActionList_result : TBase, IPacketResponseGetter
   {
     private List<int> _success;
@@ -1286,6 +1290,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class GetAccrueAchievements_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1318,6 +1323,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class GetAccrueAchievements_result : TBase, IPacketResponseGetter
   {
     private List<vv_Achievement> _success;
@@ -1448,6 +1454,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class GetDailyAchievements_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1480,6 +1487,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class GetDailyAchievements_result : TBase, IPacketResponseGetter
   {
     private List<vv_AchievementDaily> _success;
@@ -1610,6 +1618,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class Compensate_args : TBase
   {
     private int _achieveId;
@@ -1678,6 +1687,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class Compensate_result : TBase, IPacketResponseGetter
   {
     private vt_Account _success;
@@ -1791,6 +1801,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class CompletedCount_args : TBase
   {
     private int _type;
@@ -1859,6 +1870,7 @@ public class AchievementRpc {
 
   }
 
+  [Serializable]
   public class CompletedCount_result : TBase, IPacketResponseGetter
   {
     private int _success;

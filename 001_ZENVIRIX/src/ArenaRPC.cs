@@ -1902,6 +1902,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class EnterArena_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1934,6 +1935,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class EnterArena_result : TBase, IPacketResponseGetter
   {
     private vEnterArena _success;
@@ -2048,6 +2050,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class RequestDailyReward_args : TBase
   {
     private int _dailyAchievementId;
@@ -2116,6 +2119,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class RequestDailyReward_result : TBase, IPacketResponseGetter
   {
     private int _success;
@@ -2227,6 +2231,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRewardArenaStreak_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -2259,6 +2264,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRewardArenaStreak_result : TBase, IPacketResponseGetter
   {
     private vRewardArenaStreak _success;
@@ -2373,6 +2379,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRewardArenaAccure_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -2405,6 +2412,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRewardArenaAccure_result : TBase, IPacketResponseGetter
   {
     private vRewardArenaAccure _success;
@@ -2519,6 +2527,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRankings_args : TBase
   {
     private int _offset;
@@ -2707,6 +2716,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRankings_result : TBase, IPacketResponseGetter
   {
     private List<vArenaRanking> _success;
@@ -2838,6 +2848,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class RequestRankReward_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -2870,6 +2881,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class RequestRankReward_result : TBase, IPacketResponseGetter
   {
     private vRewardArenaRanking _success;
@@ -2984,6 +2996,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRivalRankingInfo_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -3016,6 +3029,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetRivalRankingInfo_result : TBase, IPacketResponseGetter
   {
     private vRivalRankingInfo _success;
@@ -3130,6 +3144,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetArenaInfo_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -3162,6 +3177,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetArenaInfo_result : TBase, IPacketResponseGetter
   {
     private vArenaInfo _success;
@@ -3276,6 +3292,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetArenaRankingInfo_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -3308,6 +3325,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetArenaRankingInfo_result : TBase, IPacketResponseGetter
   {
     private vArenaRankingInfo _success;
@@ -3422,6 +3440,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetWeaponRankings_args : TBase
   {
     private int _offset;
@@ -3610,6 +3629,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetWeaponRankings_result : TBase, IPacketResponseGetter
   {
     private vWeaponRankingInfo _success;
@@ -3724,6 +3744,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationalRankings_args : TBase
   {
     private int _offset;
@@ -3822,6 +3843,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationalRankings_result : TBase, IPacketResponseGetter
   {
     private List<vArenaRanking> _success;
@@ -3953,6 +3975,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationalWeaponRankings_args : TBase
   {
     private int _offset;
@@ -4081,6 +4104,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationalWeaponRankings_result : TBase, IPacketResponseGetter
   {
     private List<vArenaRanking> _success;
@@ -4212,6 +4236,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationRankings_args : TBase
   {
     private int _offset;
@@ -4310,6 +4335,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetNationRankings_result : TBase, IPacketResponseGetter
   {
     private vNationRankingInfo _success;
@@ -4424,6 +4450,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetSurvivalRankings_args : TBase
   {
     private int _offset;
@@ -4522,6 +4549,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetSurvivalRankings_result : TBase, IPacketResponseGetter
   {
     private List<vSurvivalRanking> _success;
@@ -4653,6 +4681,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetSurviveRanking_args : TBase
   {
     private int _offset;
@@ -4751,6 +4780,7 @@ public class ArenaRPC {
 
   }
 
+  [Serializable]
   public class GetSurviveRanking_result : TBase, IPacketResponseGetter
   {
     private vSurviveRanking _success;

@@ -571,6 +571,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class CheckTime_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -603,6 +604,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class CheckTime_result : TBase, IPacketResponseGetter
   {
     private DateTime _success;
@@ -714,6 +716,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceList_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -746,6 +749,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceList_result : TBase, IPacketResponseGetter
   {
     private List<vt_Attendance> _success;
@@ -876,6 +880,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceReward_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -908,6 +913,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceReward_result : TBase, IPacketResponseGetter
   {
     private vt_PlayerItem _success;
@@ -1021,6 +1027,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class ClaimAttendanceReward_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1053,6 +1060,7 @@ public class AttendanceRpc {
 
   }
 
+  [Serializable]
   public class ClaimAttendanceReward_result : TBase, IPacketResponseGetter
   {
     private List<AttendanceReward> _success;

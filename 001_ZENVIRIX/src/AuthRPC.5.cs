@@ -99,6 +99,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GuestAuthenticate_args : TBase
   {
     private string _uid;
@@ -407,6 +408,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GuestAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -521,6 +523,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FacebookAuthenticate_args : TBase
   {
     private string _facebookId;
@@ -859,6 +862,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FacebookAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -973,6 +977,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GooglePlayAuthenticate_args : TBase
   {
     private string _googleId;
@@ -1281,6 +1286,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GooglePlayAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -1395,6 +1401,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IOSGameCenterAuthenticate_args : TBase
   {
     private string _gameCenterId;
@@ -1823,6 +1830,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IOSGameCenterAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -1937,6 +1945,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class KakaoAuthenticate_args : TBase
   {
     private string _kakaoPlayerId;
@@ -2275,6 +2284,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class KakaoAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -2389,6 +2399,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IdpAuthenticateWithKakao_args : TBase
   {
     private string _IdpId;
@@ -2787,6 +2798,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IdpAuthenticateWithKakao_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -2901,6 +2913,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IsBan_args : TBase
   {
     private PlatformType _platformType;
@@ -2999,6 +3012,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IsBan_result : TBase, IPacketResponseGetter
   {
     private vBanned _success;
@@ -3113,6 +3127,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Join_args : TBase
   {
     private long _accountId;
@@ -3331,6 +3346,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Join_result : TBase, IPacketResponseGetter
   {
     private vJoin _success;
@@ -3445,6 +3461,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Restore_args : TBase
   {
     private long _accountId;
@@ -3723,6 +3740,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Restore_result : TBase, IPacketResponseGetter
   {
     private vRestore _success;
@@ -3837,6 +3855,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Leave_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -3869,6 +3888,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Leave_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3951,6 +3971,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SelectPlayer_args : TBase
   {
     private long _playerId;
@@ -4019,6 +4040,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SelectPlayer_result : TBase, IPacketResponseGetter
   {
     private SelectPlayerResult _success;
@@ -4133,6 +4155,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class CreatePlayer_args : TBase
   {
     private BodyType _bodyType;
@@ -4231,6 +4254,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class CreatePlayer_result : TBase, IPacketResponseGetter
   {
     private vPlayer _success;
@@ -4345,6 +4369,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FinishedTutorial_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4377,6 +4402,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FinishedTutorial_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -4459,6 +4485,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FinishedTutorials_args : TBase
   {
     private TutorialCode _code;
@@ -4527,6 +4554,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class FinishedTutorials_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -4609,6 +4637,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class NameAutoGenerated_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4641,6 +4670,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class NameAutoGenerated_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -4754,6 +4784,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Ping_args : TBase
   {
     private DateTime _time;
@@ -4822,6 +4853,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Ping_result : TBase, IPacketResponseGetter
   {
     private DateTime _success;
@@ -4933,6 +4965,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetPhoneNumber_args : TBase
   {
     private string _phoneNumber;
@@ -5001,6 +5034,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetPhoneNumber_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -5083,6 +5117,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IsWithdrawalUser_args : TBase
   {
     private long _accountId;
@@ -5151,6 +5186,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class IsWithdrawalUser_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -5262,6 +5298,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Withdraw_args : TBase
   {
     private long _accountId;
@@ -5330,6 +5367,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Withdraw_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -5412,6 +5450,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class CacelWithdrawal_args : TBase
   {
     private long _accountId;
@@ -5480,6 +5519,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class CacelWithdrawal_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -5562,6 +5602,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Coupon_args : TBase
   {
     private string _couponId;
@@ -5630,6 +5671,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Coupon_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -5743,6 +5785,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetPushAlarm_args : TBase
   {
     private bool _isPushAlarm;
@@ -5841,6 +5884,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetPushAlarm_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -5923,6 +5967,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ReportClock_args : TBase
   {
     private long _tid;
@@ -6038,6 +6083,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetFriendlyMatchReject_args : TBase
   {
     private bool _autoReject;
@@ -6106,6 +6152,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class SetFriendlyMatchReject_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -6188,6 +6235,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class RestoreEx_args : TBase
   {
     private long _accountId;
@@ -6436,6 +6484,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class RestoreEx_result : TBase, IPacketResponseGetter
   {
     private vRestore _success;
@@ -6550,6 +6599,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Rename_args : TBase
   {
     private string _name;
@@ -6618,6 +6668,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class Rename_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -6731,6 +6782,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ChinaAuthenticate_args : TBase
   {
     private string _id;
@@ -7099,6 +7151,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ChinaAuthenticate_result : TBase, IPacketResponseGetter
   {
     private vCertificate _success;
@@ -7213,6 +7266,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class PingEx_args : TBase
   {
     private long _binarytime;
@@ -7311,6 +7365,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ReportMacro_args : TBase
   {
     private long _tid;
@@ -7469,6 +7524,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GetLobbyEventControl_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -7501,6 +7557,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class GetLobbyEventControl_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -7614,6 +7671,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ChinaAuthenticateEx_args : TBase
   {
     private string _id;
@@ -8012,6 +8070,7 @@ public partial class AuthRPC {
 
   }
 
+  [Serializable]
   public class ChinaAuthenticateEx_result : TBase, IPacketResponseGetter
   {
     private vCertChina _success;

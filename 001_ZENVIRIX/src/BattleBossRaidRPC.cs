@@ -1174,6 +1174,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidMatchRequest_args : TBase
   {
     private int _raidId;
@@ -1289,6 +1290,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidMatchRequest_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1371,6 +1373,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidMatchRequestCancel_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1403,6 +1406,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidMatchRequestCancel_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -1514,6 +1518,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidEnterEx_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1546,6 +1551,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidEnterEx_result : TBase, IPacketResponseGetter
   {
     private vEnterBossRaidEx _success;
@@ -1660,6 +1666,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidQueryPrivateCode_args : TBase
   {
     private bool _owner;
@@ -1758,6 +1765,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidQueryPrivateCode_result : TBase, IPacketResponseGetter
   {
     private vPrivateBossRaid _success;
@@ -1872,6 +1880,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidCreatePrivateKey_args : TBase
   {
     private int _raidId;
@@ -1940,6 +1949,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidCreatePrivateKey_result : TBase, IPacketResponseGetter
   {
     private vPrivateBossRaid _success;
@@ -2054,6 +2064,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidEnterPrivateRequest_args : TBase
   {
     private string _code;
@@ -2169,6 +2180,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidEnterPrivateRequest_result : TBase, IPacketResponseGetter
   {
     private vPrivateRaidRoom _success;
@@ -2283,6 +2295,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidPrivateStart_args : TBase
   {
     private string _code;
@@ -2381,6 +2394,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidPrivateStart_result : TBase, IPacketResponseGetter
   {
     private long _success;
@@ -2492,6 +2506,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidCancelPrivateRequest_args : TBase
   {
     private string _code;
@@ -2590,6 +2605,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidCancelPrivateRequest_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -2701,6 +2717,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidWaitExpire_args : TBase
   {
     private long _roomKey;
@@ -2769,6 +2786,7 @@ public class BattleBossRaidRPC {
 
   }
 
+  [Serializable]
   public class BattleBossRaidWaitExpire_result : TBase, IPacketResponseGetter
   {
     private bool _success;

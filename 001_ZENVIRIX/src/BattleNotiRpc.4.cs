@@ -175,6 +175,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnStart_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -207,6 +208,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnLoadSkill_args : TBase
   {
     private long _sourceId;
@@ -305,6 +307,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnCastSkill_args : TBase
   {
     private long _sourceId;
@@ -493,6 +496,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnCastSkillAll_args : TBase
   {
     private long _sourceId;
@@ -698,6 +702,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnGiveBuff_args : TBase
   {
     private long _sourceId;
@@ -856,6 +861,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRemoveBuffById_args : TBase
   {
     private long _sourceId;
@@ -984,6 +990,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRemoveBuffByType_args : TBase
   {
     private long _sourceId;
@@ -1112,6 +1119,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnUseItem_args : TBase
   {
     private long _sourceId;
@@ -1360,6 +1368,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnUseItemAll_args : TBase
   {
     private long _sourceId;
@@ -1676,6 +1685,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnHitTarget_args : TBase
   {
     private c_BattleFiredSkill _firedSkill;
@@ -1774,6 +1784,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnChangeMultiSlot_args : TBase
   {
     private List<c_BattleMultiSlot> _multiSlotList;
@@ -1859,6 +1870,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnBattlePlayerKilled_args : TBase
   {
     private long _skillInstanceId;
@@ -2077,6 +2089,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnBattlePlayerDisconnected_args : TBase
   {
     private long _playerId;
@@ -2145,6 +2158,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnFireSkillNonParts_args : TBase
   {
     private long _sourceId;
@@ -2543,6 +2557,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnFireSkillPveBreakableParts_args : TBase
   {
     private long _sourceId;
@@ -3001,6 +3016,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public partial class OnFireSkillPveSkillCancel_args : TBase
   {
     private long _sourceId;
@@ -3302,6 +3318,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public partial class OnFireSkillM2HTargetOne_args : TBase
   {
     public struct Isset {
@@ -3466,6 +3483,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnFireSkillM2HTargetAll_args : TBase
   {
     private long _sourceId;
@@ -3795,6 +3813,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnFireBuff_args : TBase
   {
     private long _sourceId;
@@ -4013,6 +4032,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnNotifyPvpSkillCancel_args : TBase
   {
     private long _sourceId;
@@ -4141,6 +4161,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSmartPing_args : TBase
   {
     private long _playerId;
@@ -4269,6 +4290,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRuleEvtSkillCancelPointCreate_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4301,6 +4323,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRuleEvtSkillCancelPointVanish_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4333,6 +4356,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRuleEvtWeakPointCreate_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4365,6 +4389,7 @@ public partial class BattleNotiRpc {
 
   }
 
+  [Serializable]
   public class OnRuleEvtSpecialOptionBuff_args : TBase
   {
     private List<SpecialBuffEventItem> _pption;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class BattlePVESingleImmediateResult : TBase
 {
   private int _Rank;

@@ -1062,6 +1062,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetLastClearStage_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1094,6 +1095,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetLastClearStage_result : TBase, IPacketResponseGetter
   {
     private BattlePVESingleStage _success;
@@ -1208,6 +1210,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetChapter_args : TBase
   {
     private int _chapterId;
@@ -1276,6 +1279,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetChapter_result : TBase, IPacketResponseGetter
   {
     private BattlePVESingleChapter _success;
@@ -1390,6 +1394,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleStart_args : TBase
   {
     private int _chapterId;
@@ -1582,6 +1587,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleStart_result : TBase, IPacketResponseGetter
   {
     private BattlePVESingleStartData _success;
@@ -1696,6 +1702,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleReady_args : TBase
   {
     private long _battleId;
@@ -1764,6 +1771,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleReady_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1846,6 +1854,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleEnd_args : TBase
   {
     private long _battleId;
@@ -2128,6 +2137,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleEnd_result : TBase, IPacketResponseGetter
   {
     private BattlePVESingleResult _success;
@@ -2242,6 +2252,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleImmediateEnd_args : TBase
   {
     private int _chapterId;
@@ -2417,6 +2428,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleImmediateEnd_result : TBase, IPacketResponseGetter
   {
     private BattlePVESingleImmediateResult _success;
@@ -2531,6 +2543,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetRewardChapter_args : TBase
   {
     private int _chapterId;
@@ -2599,6 +2612,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetRewardChapter_result : TBase, IPacketResponseGetter
   {
     private List<vt_PlayerItem> _success;
@@ -2729,6 +2743,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetRewardPlayStage_args : TBase
   {
     private int _chapterId;
@@ -2797,6 +2812,7 @@ public class BattlePVESingleRPC {
 
   }
 
+  [Serializable]
   public class BattlePVESingleGetRewardPlayStage_result : TBase, IPacketResponseGetter
   {
     private vt_PlayerItem _success;

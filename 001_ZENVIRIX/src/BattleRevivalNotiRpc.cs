@@ -207,6 +207,7 @@ public class BattleRevivalNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPlayerRevival_args : TBase
   {
     private BattleRevivalResult _result;
@@ -276,6 +277,7 @@ public class BattleRevivalNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPlayerGiveUp_args : TBase
   {
     private long _sourceId;
@@ -344,6 +346,7 @@ public class BattleRevivalNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPlayerAllDead_args : TBase
   {
     private long _skillInstanceId;

@@ -444,6 +444,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestRevival_args : TBase
   {
     private long _sourceId;
@@ -542,6 +543,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestRevival_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -624,6 +626,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestGiveUp_args : TBase
   {
     private long _sourceId;
@@ -692,6 +695,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestGiveUp_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -774,6 +778,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestObserver_args : TBase
   {
     private long _sourceId;
@@ -842,6 +847,7 @@ public class BattleRevivalRpc {
 
   }
 
+  [Serializable]
   public class RequestObserver_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

@@ -466,6 +466,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnAllReady_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -498,6 +499,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvPBattleEnd_args : TBase
   {
     private bool _isWin;
@@ -566,6 +568,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvPBattleEndEx01_args : TBase
   {
     private bool _isWin;
@@ -664,6 +667,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvEBattleEnd_args : TBase
   {
     private bool _isWin;
@@ -732,6 +736,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvEBattleEndEx01_args : TBase
   {
     private bool _isWin;
@@ -830,6 +835,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvPBattleResult_args : TBase
   {
     private PvPBattleResult _result;
@@ -899,6 +905,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnBattleArenaResult_args : TBase
   {
     private BattleArenaResult _result;
@@ -968,6 +975,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPracticeBattleResult_args : TBase
   {
     private BattleArenaResult _result;
@@ -1068,6 +1076,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnPvEBattleResult_args : TBase
   {
     private PvEBattleResult _result;
@@ -1137,6 +1146,7 @@ public class BattleRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnNoContest_args : TBase
   {
     public void Read (TProtocol iprot)

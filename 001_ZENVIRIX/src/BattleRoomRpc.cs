@@ -683,6 +683,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Join_args : TBase
   {
     private long _userId;
@@ -781,6 +782,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Join_result : TBase, IPacketResponseGetter
   {
     private BattleJoinResult _success;
@@ -895,6 +897,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Ready_args : TBase
   {
     private long _userId;
@@ -963,6 +966,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Ready_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1045,6 +1049,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Ping_args : TBase
   {
     private DateTime _time;
@@ -1113,6 +1118,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class Ping_result : TBase, IPacketResponseGetter
   {
     private DateTime _success;
@@ -1224,6 +1230,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class PvEBattleEnd_args : TBase
   {
     private PvEBattleEndRequest _endRequest;
@@ -1293,6 +1300,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class PvEBattleEnd_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1375,6 +1383,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class LoadingKeepAlive_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1407,6 +1416,7 @@ public class BattleRoomRpc {
 
   }
 
+  [Serializable]
   public class LoadingKeepAlive_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class BattleSurvivalMessage : TBase
 {
   private ESurvivalToastMsg _MsgType;

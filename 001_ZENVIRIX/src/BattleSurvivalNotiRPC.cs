@@ -247,6 +247,7 @@ public class BattleSurvivalNotiRPC {
 
   }
 
+  [Serializable]
   public class SurvivalMatchResult_args : TBase
   {
     private BattleSurvivalResult _result;
@@ -316,6 +317,7 @@ public class BattleSurvivalNotiRPC {
 
   }
 
+  [Serializable]
   public class SurviveBattleStart_args : TBase
   {
     private SurvivalUserData _battleUser;
@@ -534,6 +536,7 @@ public class BattleSurvivalNotiRPC {
 
   }
 
+  [Serializable]
   public class SurviveBattleToastMsg_args : TBase
   {
     private BattleSurvivalMessage _message;
@@ -603,6 +606,7 @@ public class BattleSurvivalNotiRPC {
 
   }
 
+  [Serializable]
   public class OnChoiceFinish_args : TBase
   {
     public void Read (TProtocol iprot)

@@ -391,6 +391,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnAllReady_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -423,6 +424,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnNoContest_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -455,6 +457,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalBattleEnd_args : TBase
   {
     private bool _isWin;
@@ -523,6 +526,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalBattleEndEx01_args : TBase
   {
     private bool _isWin;
@@ -621,6 +625,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalBattleResult_args : TBase
   {
     private BattleSurvivalResult _result;
@@ -690,6 +695,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalBattleRunawaySuccess_args : TBase
   {
     private long _playeId;
@@ -758,6 +764,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalRunawayCastingStart_args : TBase
   {
     private DateTime _castCompleteData;
@@ -826,6 +833,7 @@ public class BattleSurvivalRoomNotiRpc {
 
   }
 
+  [Serializable]
   public class OnSurvivalBattleRunawayStart_args : TBase
   {
     private long _playeId;

@@ -169,6 +169,7 @@ public class BroadcastNotiRpc {
 
   }
 
+  [Serializable]
   public class CollectReplayData_args : TBase
   {
     private long _a_txid;
@@ -237,6 +238,7 @@ public class BroadcastNotiRpc {
 
   }
 
+  [Serializable]
   public class CollectReplayWho_args : TBase
   {
     private long _a_enemy;

@@ -251,6 +251,7 @@ public class BroadcastRpc {
 
   }
 
+  [Serializable]
   public class TransferBegin_args : TBase
   {
     private long _txid;
@@ -379,6 +380,7 @@ public class BroadcastRpc {
 
   }
 
+  [Serializable]
   public class TransferBegin_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -461,6 +463,7 @@ public class BroadcastRpc {
 
   }
 
+  [Serializable]
   public class TransferData_args : TBase
   {
     private long _txid;

@@ -280,6 +280,7 @@ public class ChatNotiRpc {
 
   }
 
+  [Serializable]
   public class OnReceiveChatMessage_args : TBase
   {
     private ChatMessage _message;
@@ -349,6 +350,7 @@ public class ChatNotiRpc {
 
   }
 
+  [Serializable]
   public class OnReceiveBroadCastMessage_args : TBase
   {
     private BroadCastMessage _message;
@@ -418,6 +420,7 @@ public class ChatNotiRpc {
 
   }
 
+  [Serializable]
   public class OnReceiveGuildMessage_args : TBase
   {
     private GuildMessage _message;
@@ -487,6 +490,7 @@ public class ChatNotiRpc {
 
   }
 
+  [Serializable]
   public class OnInstantSystemMessage_args : TBase
   {
     private InstantSystemMessage _message;
@@ -556,6 +560,7 @@ public class ChatNotiRpc {
 
   }
 
+  [Serializable]
   public class OnReservedSystemMessage_args : TBase
   {
     private ReservedSystemMessage _message;

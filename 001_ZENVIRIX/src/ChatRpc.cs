@@ -917,6 +917,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class ChatLogin_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -949,6 +950,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class ChatLogin_result : TBase, IPacketResponseGetter
   {
     private ChatLoginResult _success;
@@ -1063,6 +1065,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class TestSystemMessage_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1095,6 +1098,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class TestSystemMessage_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1177,6 +1181,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class EnterChatChannel_args : TBase
   {
     private int _channelNo;
@@ -1245,6 +1250,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class EnterChatChannel_result : TBase, IPacketResponseGetter
   {
     private int _success;
@@ -1356,6 +1362,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class LeaveChatChannel_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1388,6 +1395,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class LeaveChatChannel_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1470,6 +1478,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class SendChatMessage_args : TBase
   {
     private ChatMessage _message;
@@ -1539,6 +1548,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class SendChatMessage_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1621,6 +1631,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class SendGuildMessage_args : TBase
   {
     private GuildMessage _message;
@@ -1690,6 +1701,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class SendGuildMessage_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1772,6 +1784,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class GetGuildBoard_args : TBase
   {
     private int _offset;
@@ -1870,6 +1883,7 @@ public class ChatRpc {
 
   }
 
+  [Serializable]
   public class GetGuildBoard_result : TBase, IPacketResponseGetter
   {
     private List<GuildMessage> _success;

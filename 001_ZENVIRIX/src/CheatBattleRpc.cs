@@ -677,6 +677,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleImmortal_args : TBase
   {
     private int _whom;
@@ -775,6 +776,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleImmortal_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -857,6 +859,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleEnd_args : TBase
   {
     private int _type;
@@ -925,6 +928,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleEnd_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1007,6 +1011,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleUseSkillResource_args : TBase
   {
     private int _whom;
@@ -1105,6 +1110,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleUseSkillResource_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1187,6 +1193,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleWithOutTimeOut_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1219,6 +1226,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleWithOutTimeOut_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1301,6 +1309,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleSetUserGauge_args : TBase
   {
     private int _whom;
@@ -1399,6 +1408,7 @@ public class CheatBattleRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBattleSetUserGauge_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

@@ -34,6 +34,7 @@ public partial class CheatRpc {
     void SendCheatAggroPoint(int point);
   }
 
+  [Serializable]
   public partial class SendCheatSpecialItem_args : TBase
   {
     public struct Isset {
@@ -67,6 +68,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatSpecialItem_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -149,6 +151,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearStat_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -181,6 +184,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearStat_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -263,6 +267,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaWinninStreak_args : TBase
   {
     private int _count;
@@ -331,6 +336,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaWinninStreak_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -413,6 +419,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaWinCount_args : TBase
   {
     private int _count;
@@ -481,6 +488,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaWinCount_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -563,6 +571,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatCharacterExp_args : TBase
   {
     private int _count;
@@ -631,6 +640,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatCharacterExp_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -713,6 +723,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaToken_args : TBase
   {
     private int _count;
@@ -781,6 +792,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaToken_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -863,6 +875,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaTotalPoint_args : TBase
   {
     private int _point;
@@ -931,6 +944,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatArenaTotalPoint_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1013,6 +1027,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatRivalRankingResult_args : TBase
   {
     private int _rank;
@@ -1081,6 +1096,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatRivalRankingResult_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1163,6 +1179,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatTimeBoxCount_args : TBase
   {
     private int _arena;
@@ -1261,6 +1278,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatTimeBoxCount_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1343,6 +1361,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearTutorial_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1375,6 +1394,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearTutorial_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1457,6 +1477,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBotMatching_args : TBase
   {
     private bool _on;
@@ -1645,6 +1666,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatBotMatching_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1727,6 +1749,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatOptionPoint_args : TBase
   {
     private int _point;
@@ -1795,6 +1818,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatOptionPoint_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1877,6 +1901,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearInven_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1909,6 +1934,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatClearInven_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1991,6 +2017,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatAggroPoint_args : TBase
   {
     private int _point;
@@ -2059,6 +2086,7 @@ public partial class CheatRpc {
 
   }
 
+  [Serializable]
   public class SendCheatAggroPoint_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

@@ -815,6 +815,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetAchieveEventList_args : TBase
   {
     private long _eventId;
@@ -883,6 +884,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetAchieveEventList_result : TBase, IPacketResponseGetter
   {
     private List<vv_AchievementEvent> _success;
@@ -1013,6 +1015,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class CompensateAchieveEvent_args : TBase
   {
     private long _evtid;
@@ -1111,6 +1114,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class CompensateAchieveEvent_result : TBase, IPacketResponseGetter
   {
     private long _success;
@@ -1222,6 +1226,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventList_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1254,6 +1259,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventList_result : TBase, IPacketResponseGetter
   {
     private List<vv_EventElement> _success;
@@ -1384,6 +1390,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class ActionEvent_args : TBase
   {
     private long _eventId;
@@ -1482,6 +1489,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class ActionEvent_result : TBase, IPacketResponseGetter
   {
     private EventResult _success;
@@ -1596,6 +1604,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventProductDisplays_args : TBase
   {
     private long _eventId;
@@ -1664,6 +1673,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventProductDisplays_result : TBase, IPacketResponseGetter
   {
     private List<ShopProduct> _success;
@@ -1795,6 +1805,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventBuffList_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1827,6 +1838,7 @@ public class EventAchievementRpc {
 
   }
 
+  [Serializable]
   public class GetEventBuffList_result : TBase, IPacketResponseGetter
   {
     private List<vv_EventElement> _success;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class EventResult : TBase
 {
   private vv_EventElement _EventElement;

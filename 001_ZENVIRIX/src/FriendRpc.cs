@@ -1525,6 +1525,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendState_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1557,6 +1558,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendState_result : TBase, IPacketResponseGetter
   {
     private vt_FriendState _success;
@@ -1670,6 +1672,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendList_args : TBase
   {
     private int _offset;
@@ -1768,6 +1771,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendList_result : TBase, IPacketResponseGetter
   {
     private List<FriendPresence> _success;
@@ -1899,6 +1903,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendCandidateList_args : TBase
   {
     private bool _domesticSearch;
@@ -1967,6 +1972,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendCandidateList_result : TBase, IPacketResponseGetter
   {
     private List<FriendCandidate> _success;
@@ -2098,6 +2104,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendInviteList_args : TBase
   {
     private int _offset;
@@ -2196,6 +2203,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendInviteList_result : TBase, IPacketResponseGetter
   {
     private List<FriendCandidate> _success;
@@ -2327,6 +2335,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendInfo_args : TBase
   {
     private long _accountId;
@@ -2425,6 +2434,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class GetFriendInfo_result : TBase, IPacketResponseGetter
   {
     private FriendInfo _success;
@@ -2539,6 +2549,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class ProposeFriends_args : TBase
   {
     private long _accountId;
@@ -2637,6 +2648,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class ProposeFriends_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2719,6 +2731,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class DimissFriends_args : TBase
   {
     private long _accountId;
@@ -2817,6 +2830,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class DimissFriends_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2899,6 +2913,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class AcceptFriend_args : TBase
   {
     private long _accountId;
@@ -2997,6 +3012,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class AcceptFriend_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3079,6 +3095,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class RejectFriend_args : TBase
   {
     private long _accountId;
@@ -3177,6 +3194,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class RejectFriend_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3259,6 +3277,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SendGift_args : TBase
   {
     private long _accountId;
@@ -3357,6 +3376,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SendGift_result : TBase, IPacketResponseGetter
   {
     private vt_FriendState _success;
@@ -3470,6 +3490,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SendAllGift_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -3502,6 +3523,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SendAllGift_result : TBase, IPacketResponseGetter
   {
     private vt_FriendState _success;
@@ -3615,6 +3637,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SearchFriendCandidateList_args : TBase
   {
     private string _friendName;
@@ -3683,6 +3706,7 @@ public class FriendRpc {
 
   }
 
+  [Serializable]
   public class SearchFriendCandidateList_result : TBase, IPacketResponseGetter
   {
     private List<FriendCandidate> _success;

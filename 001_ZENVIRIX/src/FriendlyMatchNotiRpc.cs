@@ -242,6 +242,7 @@ public class FriendlyMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class FriendlyMatchRequestNoti_args : TBase
   {
     private MatchUserInfo _accountIdRequester;
@@ -310,6 +311,7 @@ public class FriendlyMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class FriendlyMatchAcceptNoti_args : TBase
   {
     private MatchUserInfo _accountIdRequestee;
@@ -378,6 +380,7 @@ public class FriendlyMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class FriendlyMatchRejectNoti_args : TBase
   {
     private long _excption;
@@ -446,6 +449,7 @@ public class FriendlyMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class FriendlyMatchCancelNoti_args : TBase
   {
     public void Read (TProtocol iprot)

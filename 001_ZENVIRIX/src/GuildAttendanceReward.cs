@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class GuildAttendanceReward : TBase
 {
   private int _AttendanceLevel;

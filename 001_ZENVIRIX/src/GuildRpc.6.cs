@@ -52,6 +52,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnterGuild_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -84,6 +85,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnterGuild_result : TBase, IPacketResponseGetter
   {
     private GuildEntrance _success;
@@ -198,6 +200,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildList_args : TBase
   {
     private int _offset;
@@ -296,6 +299,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildList_result : TBase, IPacketResponseGetter
   {
     private List<vt_Guild> _success;
@@ -426,6 +430,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SubmitGuildMember_args : TBase
   {
     private int _guildId;
@@ -494,6 +499,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SubmitGuildMember_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -605,6 +611,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SubmitGuildList_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -637,6 +644,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SubmitGuildList_result : TBase, IPacketResponseGetter
   {
     private List<vt_Guild> _success;
@@ -767,6 +775,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class CancelGuildMember_args : TBase
   {
     private int _guildId;
@@ -835,6 +844,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class CancelGuildMember_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -917,6 +927,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class FindGuildList_args : TBase
   {
     private string _keyword;
@@ -985,6 +996,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class FindGuildList_result : TBase, IPacketResponseGetter
   {
     private List<vt_Guild> _success;
@@ -1115,6 +1127,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class BuildGuild_args : TBase
   {
     private string _guildName;
@@ -1243,6 +1256,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class BuildGuild_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -1356,6 +1370,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuild_args : TBase
   {
     private int _guildId;
@@ -1424,6 +1439,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuild_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -1537,6 +1553,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildMembers_args : TBase
   {
     private int _guildId;
@@ -1665,6 +1682,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildMembers_result : TBase, IPacketResponseGetter
   {
     private List<vt_GuildMember> _success;
@@ -1795,6 +1813,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildMember_args : TBase
   {
     private long _playerId;
@@ -1863,6 +1882,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildMember_result : TBase, IPacketResponseGetter
   {
     private vt_GuildMember _success;
@@ -1976,6 +1996,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class UpdateGuildNotice_args : TBase
   {
     private string _notice;
@@ -2044,6 +2065,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class UpdateGuildNotice_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2126,6 +2148,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class UpdateGuildIntroduce_args : TBase
   {
     private string _introduce;
@@ -2194,6 +2217,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class UpdateGuildIntroduce_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2276,6 +2300,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeGuildJoinType_args : TBase
   {
     private int _joinType;
@@ -2344,6 +2369,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeGuildJoinType_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2426,6 +2452,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class BanishGuildMember_args : TBase
   {
     private long _playerId;
@@ -2494,6 +2521,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class BanishGuildMember_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2576,6 +2604,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeMemberGrade_args : TBase
   {
     private long _playerId;
@@ -2674,6 +2703,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeMemberGrade_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2756,6 +2786,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetRequestedMembers_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -2788,6 +2819,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetRequestedMembers_result : TBase, IPacketResponseGetter
   {
     private List<vt_Profile> _success;
@@ -2918,6 +2950,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class AcceptGuildMember_args : TBase
   {
     private long _playerId;
@@ -2986,6 +3019,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class AcceptGuildMember_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3068,6 +3102,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class RejectGuildMember_args : TBase
   {
     private long _playerId;
@@ -3136,6 +3171,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class RejectGuildMember_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3218,6 +3254,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SearchGuildMember_args : TBase
   {
     private string _name;
@@ -3286,6 +3323,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SearchGuildMember_result : TBase, IPacketResponseGetter
   {
     private List<vt_Profile> _success;
@@ -3416,6 +3454,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class InviteGuildMember_args : TBase
   {
     private long _playerId;
@@ -3484,6 +3523,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class InviteGuildMember_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3566,6 +3606,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class AcceptInvitedGuild_args : TBase
   {
     private int _guildId;
@@ -3634,6 +3675,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class AcceptInvitedGuild_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3716,6 +3758,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class RejectInvitedGuild_args : TBase
   {
     private int _guildId;
@@ -3784,6 +3827,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class RejectInvitedGuild_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -3866,6 +3910,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeGuildFlag_args : TBase
   {
     private int _flagId;
@@ -3934,6 +3979,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class ChangeGuildFlag_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -4016,6 +4062,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class DropOutGuild_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4048,6 +4095,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class DropOutGuild_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -4130,6 +4178,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class DeactivateGuild_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4162,6 +4211,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class DeactivateGuild_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -4244,6 +4294,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetAttedanceReward_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4276,6 +4327,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetAttedanceReward_result : TBase, IPacketResponseGetter
   {
     private GuildAttendanceRewardState _success;
@@ -4387,6 +4439,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceRewardInfo_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -4419,6 +4472,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetAttendanceRewardInfo_result : TBase, IPacketResponseGetter
   {
     private GuildAttendanceReward _success;
@@ -4533,6 +4587,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SelectGuildBuff_args : TBase
   {
     private int _buffType;
@@ -4631,6 +4686,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SelectGuildBuff_result : TBase, IPacketResponseGetter
   {
     private vt_GuildMember _success;
@@ -4744,6 +4800,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnableGuildBuff_args : TBase
   {
     private int _buffType;
@@ -4842,6 +4899,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnableGuildBuff_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -4955,6 +5013,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnchantGuildBuff_args : TBase
   {
     private int _buffType;
@@ -5053,6 +5112,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class EnchantGuildBuff_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -5166,6 +5226,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class LevelUpGuildAttendance_args : TBase
   {
     private int _nextLevel;
@@ -5234,6 +5295,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class LevelUpGuildAttendance_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -5347,6 +5409,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class LevelUpGuild_args : TBase
   {
     private int _nextLevel;
@@ -5415,6 +5478,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class LevelUpGuild_result : TBase, IPacketResponseGetter
   {
     private vt_Guild _success;
@@ -5528,6 +5592,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildinPastLife_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -5560,6 +5625,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildinPastLife_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -5673,6 +5739,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildContribution_args : TBase
   {
     private int _gold;
@@ -5741,6 +5808,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildContribution_result : TBase, IPacketResponseGetter
   {
     private int _success;
@@ -5852,6 +5920,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildContributionCoin_args : TBase
   {
     private int _gold;
@@ -5920,6 +5989,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildContributionCoin_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -6002,6 +6072,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SetPrivateGuild_args : TBase
   {
     private bool _isPrivateGuild;
@@ -6070,6 +6141,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class SetPrivateGuild_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -6181,6 +6253,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildRankings_args : TBase
   {
     private int _offset;
@@ -6309,6 +6382,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildRankings_result : TBase, IPacketResponseGetter
   {
     private List<vGuildRanking> _success;
@@ -6440,6 +6514,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildRankingInfo_args : TBase
   {
     private int _guildId;
@@ -6508,6 +6583,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GetGuildRankingInfo_result : TBase, IPacketResponseGetter
   {
     private vGuildRankingInfo _success;
@@ -6622,6 +6698,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildRename_args : TBase
   {
     private string _name;
@@ -6690,6 +6767,7 @@ public partial class GuildRpc {
 
   }
 
+  [Serializable]
   public class GuildRename_result : TBase, IPacketResponseGetter
   {
     private string _success;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class Hwal2Exception : TException, TBase
 {
   private ContentsErrorCode _ErrorCode;

@@ -132,6 +132,7 @@ public class InGameMissionNotiRpc {
 
   }
 
+  [Serializable]
   public class OnAchieveInGameMission_args : TBase
   {
     private List<c_InGameMission> _missions;

@@ -338,6 +338,7 @@ public class InGameMissionRpc {
 
   }
 
+  [Serializable]
   public class GetMissions_args : TBase
   {
     private long _accountId;
@@ -406,6 +407,7 @@ public class InGameMissionRpc {
 
   }
 
+  [Serializable]
   public class GetMissions_result : TBase, IPacketResponseGetter
   {
     private List<c_InGameMission> _success;
@@ -536,6 +538,7 @@ public class InGameMissionRpc {
 
   }
 
+  [Serializable]
   public class Action_args : TBase
   {
     private long _playerId;
@@ -694,6 +697,7 @@ public class InGameMissionRpc {
 
   }
 
+  [Serializable]
   public class Action_result : TBase, IPacketResponseGetter
   {
     private c_InGameMission _success;

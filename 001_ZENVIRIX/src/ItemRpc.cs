@@ -699,6 +699,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Enchant_args : TBase
   {
     private long _itemuiid;
@@ -814,6 +815,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Enchant_result : TBase, IPacketResponseGetter
   {
     private EnchantResult _success;
@@ -928,6 +930,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class EnchantImmediately_args : TBase
   {
     private long _itemuiid;
@@ -996,6 +999,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class EnchantImmediately_result : TBase, IPacketResponseGetter
   {
     private EnchantResult _success;
@@ -1110,6 +1114,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Evolution_args : TBase
   {
     private long _itemuiid;
@@ -1225,6 +1230,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Evolution_result : TBase, IPacketResponseGetter
   {
     private EvolutionResult _success;
@@ -1339,6 +1345,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Mix_args : TBase
   {
     private int _itemId;
@@ -1437,6 +1444,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Mix_result : TBase, IPacketResponseGetter
   {
     private ItemMixResult _success;
@@ -1551,6 +1559,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Break_args : TBase
   {
     private int _itemId;
@@ -1649,6 +1658,7 @@ public class ItemRpc {
 
   }
 
+  [Serializable]
   public class Break_result : TBase, IPacketResponseGetter
   {
     private ItemBreakResult _success;

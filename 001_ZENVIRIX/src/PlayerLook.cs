@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class PlayerLook : TBase
 {
   [ZENVIRIX.PacketSerializeField] private long _PlayerIdx;

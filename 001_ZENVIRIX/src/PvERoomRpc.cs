@@ -920,6 +920,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchCreate_args : TBase
   {
     private MatchType _matchType;
@@ -1142,6 +1143,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchCreate_result : TBase, IPacketResponseGetter
   {
     private MatchRoomInfo _success;
@@ -1256,6 +1258,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchJoin_args : TBase
   {
     private long _matchRoomID;
@@ -1354,6 +1357,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchJoin_result : TBase, IPacketResponseGetter
   {
     private MatchRoomInfo _success;
@@ -1468,6 +1472,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchRoomList_args : TBase
   {
     private int _raidId;
@@ -1536,6 +1541,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchRoomList_result : TBase, IPacketResponseGetter
   {
     private List<PvERoomInfo> _success;
@@ -1667,6 +1673,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchQuit_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1699,6 +1706,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchQuit_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1781,6 +1789,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchReady_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1813,6 +1822,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchReady_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1895,6 +1905,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchReadyCancel_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1927,6 +1938,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchReadyCancel_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -2009,6 +2021,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchStart_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -2041,6 +2054,7 @@ public class PvERoomRpc {
 
   }
 
+  [Serializable]
   public class PvEMatchStart_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

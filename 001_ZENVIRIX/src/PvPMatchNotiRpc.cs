@@ -211,6 +211,7 @@ public class PvPMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchCompleteNoti_args : TBase
   {
     private List<MatchUserInfo> _userList;
@@ -463,6 +464,7 @@ public class PvPMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchCancelNoti_args : TBase
   {
     private long _accountId;
@@ -531,6 +533,7 @@ public class PvPMatchNotiRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchStartNoti_args : TBase
   {
     private GameRoomConnectionInfo _connectionInfo;

@@ -448,6 +448,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchRequest_args : TBase
   {
     private List<int> _buffList;
@@ -533,6 +534,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchRequest_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -615,6 +617,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchRequestCancel_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -647,6 +650,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchRequestCancel_result : TBase, IPacketResponseGetter
   {
     private bool _success;
@@ -758,6 +762,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchPracticeRequest_args : TBase
   {
     private long _a_txid;
@@ -886,6 +891,7 @@ public class PvPMatchRpc {
 
   }
 
+  [Serializable]
   public class PvPMatchPracticeRequest_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

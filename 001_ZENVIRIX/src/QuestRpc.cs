@@ -451,6 +451,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class QuestAction_args : TBase
   {
     private int _code;
@@ -549,6 +550,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class QuestAction_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -631,6 +633,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class GetQuests_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -663,6 +666,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class GetQuests_result : TBase, IPacketResponseGetter
   {
     private List<vv_Quest> _success;
@@ -793,6 +797,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class QuestCompensate_args : TBase
   {
     private int _questId;
@@ -861,6 +866,7 @@ public class QuestRpc {
 
   }
 
+  [Serializable]
   public class QuestCompensate_result : TBase, IPacketResponseGetter
   {
     private vt_Account _success;

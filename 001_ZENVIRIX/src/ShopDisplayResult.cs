@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class ShopDisplayResult : TBase
 {
   private List<ShopTable> _Tables;

@@ -811,6 +811,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class Buy_args : TBase
   {
     private int _shopItemId;
@@ -879,6 +880,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class Buy_result : TBase, IPacketResponseGetter
   {
     private ShopResult _success;
@@ -993,6 +995,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class GetFreeGachaList_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1025,6 +1028,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class GetFreeGachaList_result : TBase, IPacketResponseGetter
   {
     private List<vt_PlayerFreeGacha> _success;
@@ -1155,6 +1159,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class ProductDisplays_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1187,6 +1192,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class ProductDisplays_result : TBase, IPacketResponseGetter
   {
     private ShopDisplayResult _success;
@@ -1301,6 +1307,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class TableApproach_args : TBase
   {
     private int _TabId;
@@ -1369,6 +1376,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class TableApproach_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1451,6 +1459,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class TableRefresh_args : TBase
   {
     private int _TabId;
@@ -1519,6 +1528,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class TableRefresh_result : TBase, IPacketResponseGetter
   {
     private ShopTable _success;
@@ -1633,6 +1643,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class HaveNotBought_args : TBase
   {
     private int _tabID;
@@ -1761,6 +1772,7 @@ public class ShopRpc {
 
   }
 
+  [Serializable]
   public class HaveNotBought_result : TBase, IPacketResponseGetter
   {
     private bool _success;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
+[Serializable]
 public class SkillPage : TBase
 {
   private List<vt_StatOption> _Skills;

@@ -685,6 +685,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class BattleStartRequset_args : TBase
   {
     private long _matchNum;
@@ -783,6 +784,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class BattleStartRequset_result : TBase, IPacketResponseGetter
   {
     private SurvivalBattleStartRequestResult _success;
@@ -896,6 +898,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleJoin_args : TBase
   {
     private long _userId;
@@ -994,6 +997,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleJoin_result : TBase, IPacketResponseGetter
   {
     private BattleJoinResult _success;
@@ -1108,6 +1112,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleReady_args : TBase
   {
     private long _userId;
@@ -1176,6 +1181,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleReady_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1258,6 +1264,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleRunaway_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -1290,6 +1297,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalBattleRunaway_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;
@@ -1372,6 +1380,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalResultChoice_args : TBase
   {
     private int _selectButtonIndex;
@@ -1470,6 +1479,7 @@ public class SurvivalBattleRoomRPC {
 
   }
 
+  [Serializable]
   public class SurvivalResultChoice_result : TBase, IPacketResponseGetter
   {
     private Hwal2Exception _ex;

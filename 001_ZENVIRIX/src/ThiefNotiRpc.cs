@@ -132,6 +132,7 @@ public class ThiefNotiRpc {
 
   }
 
+  [Serializable]
   public class Stolen_args : TBase
   {
     private StealResult _result;

@@ -218,6 +218,7 @@ public class ThiefRpc {
 
   }
 
+  [Serializable]
   public class Steal_args : TBase
   {
     private long _victimId;
@@ -376,6 +377,7 @@ public class ThiefRpc {
 
   }
 
+  [Serializable]
   public class Steal_result : TBase, IPacketResponseGetter
   {
     private StealResult _success;

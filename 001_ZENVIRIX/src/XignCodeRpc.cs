@@ -334,6 +334,7 @@ public class XignCodeRpc {
 
   }
 
+  [Serializable]
   public class GetXigncodeCookieEncSeed_args : TBase
   {
     public void Read (TProtocol iprot)
@@ -366,6 +367,7 @@ public class XignCodeRpc {
 
   }
 
+  [Serializable]
   public class GetXigncodeCookieEncSeed_result : TBase, IPacketResponseGetter
   {
     private string _success;
@@ -479,6 +481,7 @@ public class XignCodeRpc {
 
   }
 
+  [Serializable]
   public class IsValidXigncodeCookieFastWithDecSeed_args : TBase
   {
     private string _cookie;
@@ -547,6 +550,7 @@ public class XignCodeRpc {
 
   }
 
+  [Serializable]
   public class IsValidXigncodeCookieFastWithDecSeed_result : TBase, IPacketResponseGetter
   {
     private bool _success;

@@ -134,6 +134,7 @@ namespace Hwal2
 
     }
 
+    [Serializable]
     public class EventReflesh_args : TBase
     {
       private EventResult _result;
