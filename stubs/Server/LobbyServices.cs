@@ -42,7 +42,7 @@ namespace GameServer
     /// members here, which re-implement the services' interfaces, answer from the lobby's state for
     /// the caller's connection (LobbySession.Current).
     /// </summary>
-    public class LobbyService : LobbyOfflineProxy, AuthRPC.Iface, InventoryRpc.Iface, ChatRpc.Iface, ArenaRPC.Iface,
+    public partial class LobbyService : LobbyOfflineProxy, AuthRPC.Iface, InventoryRpc.Iface, ChatRpc.Iface, ArenaRPC.Iface,
         EventAchievementRpc.Iface, CharacterRpc.Iface, IapRpc.Iface
     {
         const string AuthNotiService = "AuthNotiRPC";

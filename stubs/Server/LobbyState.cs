@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Lobby
     {
-        public class Account
+        public partial class Account
         {
             public vt_Account Row;
             /// <summary>Who signed in: the platform ("Guest") and its id for the user.</summary>
@@ -22,7 +22,7 @@ namespace GameServer
             public readonly List<Player> Players = new List<Player>();
         }
 
-        public class Player
+        public partial class Player
         {
             public vt_Player Row;
             public vt_PlayerCostume Costume;
