@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace Player
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         // Prefabs whose script is a class under another name: the one whose Type names the prefab.
         static readonly (string prefab, Type script)[] prefabs =
@@ -25,8 +25,18 @@ namespace Player
             ("DrawSettings", typeof(DrawCustomSetting)), ("LobbyTop", typeof(LobbyTopHud)), ("TopMenuBar", typeof(LobbyTopHud)), ("ReconnectPopup", typeof(Popup_ReconnectPopup)), ("SellPopup", typeof(ItemSellPopup)), ("Tutorial_Popup_Notice", typeof(TutorialUICommon)),
         };
 
+        // Each area's prefab content, in its own file (Scenes.<Area>.cs).
+        static partial void RegisterLobby();
+        static partial void RegisterBattle();
+        static partial void RegisterItems();
+        static partial void RegisterShop();
+        static partial void RegisterPvp();
+        static partial void RegisterRaid();
+        static partial void RegisterSocial();
+
         public static void Register()
         {
+            RegisterLobby(); RegisterBattle(); RegisterItems(); RegisterShop(); RegisterPvp(); RegisterRaid(); RegisterSocial();
             foreach (var p in prefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
             // The sound list prefab: the banks the game plays from, with their types (listed in Resources/FMOD_bank_list
             // too); their events are sounds, not shipped.
