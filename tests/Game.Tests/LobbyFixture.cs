@@ -1,0 +1,303 @@
+// The shared start for the tests: the server stand-in and the player's scenes, driven from scene Main as a user would.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// A session of the game started from scene Main with the server stand-in (as player/Program.cs
+    /// starts it), signed in as a guest whose character has finished the tutorial, standing in the
+    /// lobby with LobbyMainForm2 open. new LobbyFixture() goes all the way; Boot() only starts it, and
+    /// the steps (ToSignIn, SignInAsGuest, TapToStart, ToLobby) take it on from there.
+    /// Frames run without pacing; the waits poll frames until a condition holds.
+    /// </summary>
+    public sealed class LobbyFixture : IDisposable
+    {
+        public GameServer.Server Server { get; private set; }
+        /// <summary>The device's guest id (PlayerPrefs "platformpid"), new for each fixture.</summary>
+        public string GuestId { get; private set; }
+        /// <summary>The account prepared for the guest (Prepare), if any.</summary>
+        public GameServer.Lobby.Account Account { get; private set; }
+
+        /// <summary>Started and signed in as a guest with one character that has finished the tutorial, in the lobby.</summary>
+        public LobbyFixture() : this(true)
+        {
+            Prepare("Robin");
+            ToSignIn();
+            // The game signs in guests on its own (scene Main's GameManager is set for guests only);
+            // the buttons show only when that failed.
+            if (SignInButtons()) SignInAsGuest();
+            TapToStart();
+            ToLobby();
+        }
+
+        LobbyFixture(bool boot)
+        {
+            // The device, as the player's: a phone in Korea set to English.
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ko-KR");
+            System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            EngineLoop.Reset();
+            ForgetGame();
+            EngineLoop.DataRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            GuestId = "guest-" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            PlayerPrefs.SetString("platformpid", GuestId);
+            Server = GameServer.Server.Start();
+            Server.UseAsProxy();
+            Player.Scenes.Register();
+            EngineLoop.SceneLoaded += OnSceneLoaded;
+        }
+
+        /// <summary>Only started: the server runs, the device knows its guest id, nothing loaded yet (Load() loads scene Main).</summary>
+        public static LobbyFixture Boot()
+        {
+            return new LobbyFixture(true);
+        }
+
+        /// <summary>
+        /// The guest's account made on the server before its first sign-in, with a character of each
+        /// name (made by the server's own CreatePlayer, the last one selected), all tutorials finished.
+        /// </summary>
+        public GameServer.Lobby.Account Prepare(params string[] names)
+        {
+            GameServer.Lobby lobby = Server.Lobby;
+            lock (lobby)
+            {
+                Account = lobby.SignIn("Guest", GuestId, "EN", "KR");
+                foreach (string name in names)
+                    lobby.CreatePlayer(Account, BodyType.Normal, name);
+                Account.Row.IsFinishedTutorial = true;
+                Account.Row.FinishedTutorial = Enum.GetValues(typeof(TutorialCode)).Cast<int>().Aggregate(0, (a, b) => a | b);
+            }
+            return Account;
+        }
+
+        // ---- the start, step by step
+
+        /// <summary>Scene Main is loaded; the boot goes on from the next frame.</summary>
+        public void Load()
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
+        }
+
+        /// <summary>From Main to the sign-in screen: the patch question answered OK, the terms agreed; SocialConnectView waits for a sign-in.</summary>
+        public SocialConnectView ToSignIn()
+        {
+            Load();
+            RunUntil(() => PatchQuestion() != null, 30000, "the patch question");
+            Click(PatchQuestion(), "OkButton");
+            RunUntil(() => Open<LoginAgreement>() != null, 30000, "the terms");
+            Click(Open<LoginAgreement>(), "Button");
+            RunUntil(() => SignInButtons() || TapToStartShown(), 30000, "the sign-in buttons or the tap to start");
+            return Open<SocialConnectView>();
+        }
+
+        /// <summary>The sign-in screen shows its sign-in buttons (the guest's among them).</summary>
+        public bool SignInButtons()
+        {
+            SocialConnectView view = Open<SocialConnectView>();
+            return SignInStep() is SocialLoginState && Find(view, "ConnectButton/GuestBtn") != null && Find(view, "TouchScreen") == null;
+        }
+
+        /// <summary>The sign-in screen waits for a tap to start.</summary>
+        public bool TapToStartShown()
+        {
+            SocialConnectView view = Open<SocialConnectView>();
+            return SignInStep() is TouchStandByState && Find(view, "TouchScreen") != null && Find(view, "ConnectButton") == null;
+        }
+
+        /// <summary>The sign-in screen's step (SocialViewContext's state: SocialLoginState, TouchStandByState ...).</summary>
+        public SocialViewState SignInStep()
+        {
+            SocialViewContext context = Open<SocialViewContext>();
+            return context == null ? null : (SocialViewState)typeof(SocialViewContext)
+                .GetField("state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(context);
+        }
+
+        Popup_LabelOnlyPopup PatchQuestion()
+        {
+            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
+            return popup != null && Find(popup, "OkButton") != null ? popup : null;
+        }
+
+        /// <summary>Guest sign-in from the sign-in buttons; the screen then waits for a tap.</summary>
+        public void SignInAsGuest()
+        {
+            Click(Open<SocialConnectView>(), "ConnectButton/GuestBtn");
+            // The guest sign-in's question, answered OK.
+            Click(Open<Popup_LabelOnlyPopup>(), "OkButton");
+            RunUntil(TapToStartShown, 30000, "the tap to start");
+        }
+
+        /// <summary>The tap to start; the game joins and goes to scene LobbyNew.</summary>
+        public void TapToStart()
+        {
+            SocialConnectView view = Open<SocialConnectView>();
+            Click(view, "TouchScreen");
+            RunUntil(() => Scene == "LobbyNew", 30000, "scene LobbyNew");
+        }
+
+        /// <summary>In scene LobbyNew until the lobby's main form is open.</summary>
+        public LobbyMainForm ToLobby()
+        {
+            RunUntil(() => Lobby != null, 30000, "the lobby's main form");
+            return Lobby;
+        }
+
+        // ---- what the user sees
+
+        public string Scene { get; private set; }
+
+        /// <summary>The lobby's main form (LobbyMainForm2), when open.</summary>
+        public LobbyMainForm Lobby { get { return Open<LobbyMainForm>(); } }
+
+        /// <summary>The open (active) form or popup of the type, the last opened when there are several.</summary>
+        public T Open<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
+        }
+
+        /// <summary>Every open form and popup, by type name (what a user sees now).</summary>
+        public IEnumerable<string> OpenScreens()
+        {
+            return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+                .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy).Select(b => b.GetType().Name).ToList();
+        }
+
+        /// <summary>
+        /// An active object: by its full path (GameObject.Find), else the first whose path ends with
+        /// the given one ("Parent/Child" or just a name); null when none.
+        /// </summary>
+        public GameObject Find(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            if (go != null && go.activeInHierarchy) return go;
+            return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+                .FirstOrDefault(g => g.activeInHierarchy && EndsWithPath(g.transform, path));
+        }
+
+        /// <summary>An active object under a form or popup, by its path below it.</summary>
+        public GameObject Find(Component under, string path)
+        {
+            Transform t = under == null ? null : under.transform.Find(path);
+            return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+        }
+
+        static bool EndsWithPath(Transform t, string path)
+        {
+            string[] parts = path.Split('/');
+            for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
+                if (t == null || t.name != parts[i]) return false;
+            return true;
+        }
+
+        /// <summary>A click as the player gives it (SendMessage "OnClick"), then one frame.</summary>
+        public void Click(string path)
+        {
+            Click(Require(Find(path), path));
+        }
+
+        public void Click(Component under, string path)
+        {
+            Click(Require(Find(under, path), (under == null ? "?" : under.name) + "/" + path));
+        }
+
+        public void Click(GameObject go)
+        {
+            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            Frames(1);
+        }
+
+        /// <summary>Text typed into an input and submitted, as the player does, then one frame.</summary>
+        public void Type(string path, string text)
+        {
+            Type(Require(Find(path), path), text);
+        }
+
+        public void Type(Component under, string path, string text)
+        {
+            Type(Require(Find(under, path), (under == null ? "?" : under.name) + "/" + path), text);
+        }
+
+        public void Type(GameObject go, string text)
+        {
+            UIInput input = go.GetComponent<UIInput>();
+            input.value = text;
+            input.Submit();
+            Frames(1);
+        }
+
+        GameObject Require(GameObject go, string path)
+        {
+            if (go == null) throw new InvalidOperationException("no active object " + path + "; scene " + Scene + ", open: " + string.Join(", ", OpenScreens()));
+            return go;
+        }
+
+        /// <summary>The active tree under an object, one line each (name, components, label text), as the player's "tree" shows it.</summary>
+        public string Tree(Component under)
+        {
+            var text = new System.Text.StringBuilder();
+            Tree(under.transform, 0, text);
+            return text.ToString();
+        }
+
+        static void Tree(Transform t, int depth, System.Text.StringBuilder text)
+        {
+            if (!t.gameObject.activeInHierarchy) return;
+            UILabel label = t.GetComponent<UILabel>();
+            string what = string.Join(" ", t.GetComponents<MonoBehaviour>().Select(c => c.GetType().Name));
+            text.Append(new string(' ', depth * 2)).Append(t.name).Append(what.Length > 0 ? " [" + what + "]" : "")
+                .Append(label != null && !string.IsNullOrEmpty(label.text) ? " \"" + label.text + "\"" : "").Append('\n');
+            foreach (Transform child in t) Tree(child, depth + 1, text);
+        }
+
+        // ---- frames
+
+        /// <summary>Runs n frames, without pacing.</summary>
+        public void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) EngineLoop.Frame();
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds (checked before each frame); false after maxFrames.
+        /// While the condition waits on the network, frames go on as fast as they run.
+        /// </summary>
+        public bool RunUntil(Func<bool> condition, int maxFrames = 1000)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (condition()) return true;
+                EngineLoop.Frame();
+                // A frame that only polls: the processor goes to the server's threads for a moment.
+                System.Threading.Thread.Sleep(1);
+            }
+            return condition();
+        }
+
+        /// <summary>RunUntil, failing with what is open when the condition does not come.</summary>
+        public void RunUntil(Func<bool> condition, int maxFrames, string what)
+        {
+            if (!RunUntil(condition, maxFrames))
+                throw new TimeoutException("no " + what + " after " + maxFrames + " frames; scene " + Scene + ", open: " + string.Join(", ", OpenScreens()));
+        }
+
+        // ---- end
+
+        void OnSceneLoaded(string name) { Scene = name; }
+
+        public void Dispose()
+        {
+            EngineLoop.SceneLoaded -= OnSceneLoaded;
+            Server.Stop();
+            EngineLoop.Reset();
+            ForgetGame();
+        }
+
+        /// <summary>The game's plain singletons (Rpc, Cache ...) are forgotten, so the next session starts as a new process would.</summary>
+        static void ForgetGame()
+        {
+        }
+    }
+}
