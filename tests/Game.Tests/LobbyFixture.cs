@@ -295,9 +295,23 @@ namespace Game.Tests
             ForgetGame();
         }
 
-        /// <summary>The game's plain singletons (Rpc, Cache ...) are forgotten, so the next session starts as a new process would.</summary>
+        /// <summary>
+        /// What the game keeps in statics is forgotten (its plain singletons: Rpc, UIManager ...; Cache;
+        /// the server connections), so the next session starts as a new process would.
+        /// </summary>
         static void ForgetGame()
         {
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Disconnect();
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Disconnect();
+            foreach (Type type in new[] { typeof(Cache), typeof(PELVEDEX.Hwal2.Net.NetHwal2), typeof(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController) })
+                type.TypeInitializer?.Invoke(null, null);
+            foreach (Type type in typeof(Cache).Assembly.GetTypes())
+                for (Type b = type.BaseType; b != null; b = b.BaseType)
+                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>) && !b.ContainsGenericParameters)
+                    {
+                        b.GetMethod("ReleaseInstance").Invoke(null, null);
+                        break;
+                    }
         }
     }
 }
