@@ -297,21 +297,38 @@ namespace Game.Tests
 
         /// <summary>
         /// What the game keeps in statics is forgotten (its plain singletons: Rpc, UIManager ...; Cache;
-        /// the server connections), so the next session starts as a new process would.
+        /// the server connections; the lobby's popup chain ...), so the next session starts as a new
+        /// process would: each static field of the game's types goes back to its initial value.
         /// </summary>
         static void ForgetGame()
         {
             PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Disconnect();
             PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Disconnect();
-            foreach (Type type in new[] { typeof(Cache), typeof(PELVEDEX.Hwal2.Net.NetHwal2), typeof(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController) })
-                type.TypeInitializer?.Invoke(null, null);
+            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             foreach (Type type in typeof(Cache).Assembly.GetTypes())
+            {
+                if (type.IsInterface || type.IsEnum || type.ContainsGenericParameters) continue;
+                // A plain singleton's instance.
                 for (Type b = type.BaseType; b != null; b = b.BaseType)
-                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>) && !b.ContainsGenericParameters)
+                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>))
                     {
                         b.GetMethod("ReleaseInstance").Invoke(null, null);
                         break;
                     }
+                var fields = type.GetFields(statics).Where(f => !f.IsLiteral).ToList();
+                if (fields.Count == 0) continue;
+                try
+                {
+                    foreach (var field in fields)
+                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                    type.TypeInitializer?.Invoke(null, null);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("LobbyFixture: statics of " + type + " not reset: " + (e.InnerException ?? e).Message);
+                }
+            }
         }
     }
 }
