@@ -11,6 +11,9 @@ namespace Game.Tests
         [Fact]
         public void GameManagerLoadsCiAndAdoptsItsSceneManager()
         {
+            // The device, as the player's: a phone in Korea set to English.
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ko-KR");
+            System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
             EngineLoop.Reset();
             Player.Scenes.Register();
             string loaded = null;
