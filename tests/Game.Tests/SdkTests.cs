@@ -1,0 +1,38 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SdkTests
+    {
+        // Issue 9: a device that once linked Facebook (its auto sign-in flag stored) and agreed to the terms: the
+        // sign-in's automatic step asks the Facebook and Kakao stand-ins, which answer nobody signed in, so the
+        // Facebook flag is cleared and the sign-in goes on as a guest: the server knows a guest account, and the
+        // touch screen waits with the certificate.
+        [Fact]
+        public void SignInStandInsLeaveTheLoginOnItsGuestPath()
+        {
+            using (var start = new LoginStart())
+            {
+                Cache.Me.recentCertificate = null;
+                PlayerPrefs.SetInt("Facebook", 1);
+                PlayerPrefs.SetInt("Agreement", 1);
+                start.RunUntil(() => LoginStart.Open<Popup_LabelOnlyPopup>() != null, "the patch question");
+                LoginStart.Open<Popup_LabelOnlyPopup>().transform.Find("OkButton").gameObject.SendMessage("OnClick");
+                start.RunUntil(() => LoginStart.Open<SocialConnectView>() != null && LoginStart.Open<SocialConnectView>().TouchScreen.activeInHierarchy,
+                    "the touch screen after the automatic sign-in");
+
+                SocialManager social = UnitySingletonPersistent<SocialManager>.I;
+                Assert.NotEqual(ConnectState.CONNECTED, social.GetSocialState(LoginCode.Facebook));
+                Assert.NotEqual(ConnectState.CONNECTED, social.GetSocialState(LoginCode.Kakao));
+                Assert.Equal(ConnectState.CONNECTED, social.GetSocialState(LoginCode.Guest));
+                Assert.Equal(0, PlayerPrefs.GetInt("Facebook", 0));
+                Assert.NotNull(Cache.Me.recentCertificate);
+                GameServer.Lobby.Account account = start.Server.Lobby.FindAccount(Cache.Me.recentCertificate.AccountId);
+                Assert.Equal("Guest", account.Platform);
+                Assert.Single(start.Server.Lobby.Accounts);
+            }
+        }
+    }
+}
