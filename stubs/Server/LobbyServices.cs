@@ -34,6 +34,7 @@ namespace GameServer
             processor.RegisterProcessor(typeof(SocialRpc).Name, new SocialRpc.Processor(service));
             processor.RegisterProcessor(typeof(SurvivalLobbyRpc).Name, new SurvivalLobbyRpc.Processor(service));
             processor.RegisterProcessor(typeof(XignCodeRpc).Name, new XignCodeRpc.Processor(service));
+            RegisterPvpServices(processor, service);
         }
     }
 
