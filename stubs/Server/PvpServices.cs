@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Thrift.Protocol;
 
 namespace GameServer
@@ -13,11 +14,196 @@ namespace GameServer
         partial void RegisterPvpServices(TMultiplexedProcessor processor, LobbyService service)
         {
             processor.RegisterProcessor(typeof(ThiefRpc).Name, new ThiefRpc.Processor(service));
+            processor.RegisterProcessor(typeof(FriendlyMatchRpc).Name, new FriendlyMatchRpc.Processor(service));
         }
     }
 
-    public partial class LobbyService : ThiefRpc.Iface
+    public partial class LobbyService : ThiefRpc.Iface, PvPMatchRpc.Iface, FriendlyMatchRpc.Iface
     {
+        const string PvPMatchNotiService = "PvPMatchNotiRpc";
+        const string FriendlyMatchNotiService = "FriendlyMatchNotiRpc";
+
+        /// <summary>Runs an action after a delay under the lobby's lock (after the call that asked for it was answered).</summary>
+        void Later(int delayMs, Action action)
+        {
+            Lobby gate = lobby;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Thread.Sleep(delayMs);
+                lock (gate)
+                {
+                    try { action(); }
+                    catch (Exception e) { Console.WriteLine("[Server] " + e); }
+                }
+            });
+        }
+
+        Lobby.Player PlayerOf(LobbySession session)
+        {
+            Lobby.Account account = session.Joined ? lobby.FindAccount(session.AccountId) : null;
+            return account == null || session.PlayerId == 0 ? null : account.Players.FirstOrDefault(p => p.Row.PlayerId == session.PlayerId);
+        }
+
+        LobbySession SessionOf(long playerId)
+        {
+            return sessions().FirstOrDefault(s => s.Connected && s.Joined && s.PlayerId == playerId);
+        }
+
+        bool Busy(LobbySession session)
+        {
+            return lobby.MatchQueue.Contains(session) || lobby.FriendlyRequests.Any(f => f.Requester == session || f.Requestee == session);
+        }
+
+        // ---- PvPMatchRpc
+
+        /// <summary>
+        /// A ranked match: with another connection waiting, the two meet; otherwise, after
+        /// BotMatchDelayMs still alone, the player meets a bot. A player whose friendly match was
+        /// accepted asks here too: the room opens when both sides asked.
+        /// </summary>
+        public new void PvPMatchRequest(List<int> buffList)
+        {
+            Lobby.Player me = Selected();
+            LobbySession session = Session;
+            Lobby.FriendlyRequest friendly = lobby.FriendlyRequests.FirstOrDefault(f => f.Accepted && (f.Requester == session || f.Requestee == session));
+            if (friendly != null)
+            {
+                friendly.Ready.Add(session);
+                if (friendly.Ready.Count == 2)
+                {
+                    lobby.FriendlyRequests.Remove(friendly);
+                    var users = new[] { friendly.Requester, friendly.Requestee }.Select(s => lobby.MatchInfo(PlayerOf(s)));
+                    Lobby.MatchRoom room = lobby.OpenRoom(users, false, true, random);
+                    Later(0, () => StartRoom(room, friendly.Requester, friendly.Requestee));
+                }
+                return;
+            }
+            if (Busy(session))
+                throw Lobby.Error(ContentsErrorCode.MatchAlreadyCompleted, "already matching");
+            LobbySession other = lobby.MatchQueue.FirstOrDefault(s => s.Connected && s.AccountId != session.AccountId && PlayerOf(s) != null);
+            if (other != null)
+            {
+                lobby.MatchQueue.Remove(other);
+                Lobby.MatchRoom room = lobby.OpenRoom(new[] { lobby.MatchInfo(PlayerOf(other)), lobby.MatchInfo(me) }, false, false, random);
+                Later(0, () => StartRoom(room, other, session));
+                return;
+            }
+            lobby.MatchQueue.Add(session);
+            Later(lobby.BotMatchDelayMs, () =>
+            {
+                if (!lobby.MatchQueue.Remove(session) || PlayerOf(session) == null)
+                    return;
+                Lobby.Player player = PlayerOf(session);
+                Lobby.MatchRoom room = lobby.OpenRoom(new[] { lobby.MatchInfo(player), lobby.Bot(player, random) }, false, false, random);
+                StartRoom(room, session);
+            });
+        }
+
+        /// <summary>True when the request still waited (it is taken back); false once matched.</summary>
+        public new bool PvPMatchRequestCancel()
+        {
+            Selected();
+            return lobby.MatchQueue.Remove(Session);
+        }
+
+        /// <summary>A practice match against the rival of a recorded battle (as the record holds it), played by a bot.</summary>
+        public new void PvPMatchPracticeRequest(long a_txid, int a_version, MatchUserInfo enemy)
+        {
+            Lobby.Player me = Selected();
+            if (a_version < 1 || enemy == null || enemy.player == null || enemy.player.PlayerId == 0)
+                throw Lobby.Error(ContentsErrorCode.PracticeCannotExe);
+            if (Busy(Session))
+                throw Lobby.Error(ContentsErrorCode.MatchAlreadyCompleted, "already matching");
+            LobbySession session = Session;
+            Lobby.MatchRoom room = lobby.OpenRoom(new[] { lobby.MatchInfo(me), enemy }, true, false, random);
+            Later(0, () => StartRoom(room, session));
+        }
+
+        /// <summary>Each human of the room is told its match (both sides), then, MatchStartDelayMs later, where its battle is.</summary>
+        void StartRoom(Lobby.MatchRoom room, params LobbySession[] humans)
+        {
+            var connection = new GameRoomConnectionInfo { Ip = lobby.BattleHost, Port = lobby.BattlePort, Gsk = room.Gsk, RoomNo = room.RoomNo };
+            foreach (LobbySession human in humans)
+            {
+                int startPoint = 1 + room.Users.FindIndex(u => u.player.PlayerId == human.PlayerId);
+                human.Notify(PvPMatchNotiService, p => new PvPMatchNotiRpc.Client(p).PvPMatchCompleteNoti(
+                    room.Users, room.MapId, 1, startPoint, new List<PvpCountryAffair>(), room.Seed));
+            }
+            Later(lobby.MatchStartDelayMs, () =>
+            {
+                foreach (LobbySession human in humans.Where(h => h.Connected))
+                    human.Notify(PvPMatchNotiService, p => new PvPMatchNotiRpc.Client(p).PvPMatchStartNoti(connection));
+            });
+        }
+
+        // ---- FriendlyMatchRpc
+
+        /// <summary>
+        /// Asks a player (the first of the list) for a friendly match: the player must be online, not
+        /// refusing friendly matches, and neither side matching already; the player is told.
+        /// </summary>
+        public void FriendlyMatchRequest(List<long> playerIdList, List<int> consumableItems, bool dontThrowBotException)
+        {
+            Lobby.Player me = Selected();
+            long target = playerIdList == null || playerIdList.Count == 0 ? 0 : playerIdList[0];
+            Lobby.Player other = lobby.FindAnyPlayer(target);
+            if (other == null || other == me)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchRequestFail, "no player " + target);
+            LobbySession otherSession = SessionOf(target);
+            if (otherSession == null)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchOffline);
+            if (other.Row.RejectFriendlyMatch)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchRequestRefuse);
+            if (Busy(Session) || Busy(otherSession))
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchAlreadyRequested);
+            lobby.FriendlyRequests.Add(new Lobby.FriendlyRequest { Requester = Session, RequesterPlayerId = me.Row.PlayerId, RequesteePlayerId = target, Requestee = otherSession });
+            MatchUserInfo requester = lobby.MatchInfo(me);
+            otherSession.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchRequestNoti(requester));
+        }
+
+        /// <summary>The requester takes back a request not yet accepted; the player asked is told.</summary>
+        public void FriendlyMatchCancel()
+        {
+            Selected();
+            Lobby.FriendlyRequest request = lobby.FriendlyRequests.FirstOrDefault(f => f.Requester == Session);
+            if (request == null)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchRequestFail, "nothing asked");
+            if (request.Accepted)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchAlreadStared);
+            lobby.FriendlyRequests.Remove(request);
+            if (request.Requestee.Connected)
+                request.Requestee.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchCancelNoti());
+        }
+
+        /// <summary>The player asked accepts: both sides are told (each is sent the other) and go to match.</summary>
+        public void FriendlyMatchAccept(long playerIdRequester, List<int> consumableItems)
+        {
+            Lobby.Player me = Selected();
+            Lobby.FriendlyRequest request = lobby.FriendlyRequests.FirstOrDefault(f => f.Requestee == Session && f.RequesterPlayerId == playerIdRequester && !f.Accepted);
+            if (request == null || !request.Requester.Connected || PlayerOf(request.Requester) == null)
+            {
+                if (request != null)
+                    lobby.FriendlyRequests.Remove(request);
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchRequestFail, "no request of " + playerIdRequester);
+            }
+            request.Accepted = true;
+            MatchUserInfo requestee = lobby.MatchInfo(me), requester = lobby.MatchInfo(PlayerOf(request.Requester));
+            request.Requester.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchAcceptNoti(requestee));
+            LobbySession session = Session;
+            Later(0, () => session.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchAcceptNoti(requester)));
+        }
+
+        /// <summary>The player asked refuses: the requester is told (code 0, a plain refusal).</summary>
+        public void FriendlyMatchReject(long playerIdRequester)
+        {
+            Selected();
+            Lobby.FriendlyRequest request = lobby.FriendlyRequests.FirstOrDefault(f => f.Requestee == Session && f.RequesterPlayerId == playerIdRequester && !f.Accepted);
+            if (request == null)
+                throw Lobby.Error(ContentsErrorCode.FriendlyMatchRequestFail, "no request of " + playerIdRequester);
+            lobby.FriendlyRequests.Remove(request);
+            if (request.Requester.Connected)
+                request.Requester.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchRejectNoti(0L));
+        }
         // ---- ArenaRPC
 
         public new vEnterArena EnterArena()

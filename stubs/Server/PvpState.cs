@@ -320,3 +320,121 @@ namespace GameServer
         }
     }
 }
+
+namespace GameServer
+{
+    public partial class Lobby
+    {
+        /// <summary>
+        /// A matched room: its players (MatchUserInfo as the match notification carries them; a bot
+        /// has a negative player id), what kind of match it is, and the battle server's key for it.
+        /// </summary>
+        public class MatchRoom
+        {
+            public long RoomNo;
+            public int Gsk;
+            public MatchType Type;
+            public bool Practice;
+            public bool Friendly;
+            public int MapId;
+            public int Seed;
+            public readonly List<MatchUserInfo> Users = new List<MatchUserInfo>();
+            /// <summary>Set when the battle ended: the winner's player id.</summary>
+            public long WinnerPlayerId;
+            public bool Ended;
+        }
+
+        readonly Dictionary<long, MatchRoom> rooms = new Dictionary<long, MatchRoom>();
+
+        /// <summary>Connections waiting for a ranked match, in the order they asked.</summary>
+        public readonly List<LobbySession> MatchQueue = new List<LobbySession>();
+
+        /// <summary>A friendly match asked for (by player id, the one asked) and, once accepted, who is ready to go.</summary>
+        public class FriendlyRequest
+        {
+            public LobbySession Requester;
+            public long RequesterPlayerId;
+            public long RequesteePlayerId;
+            public LobbySession Requestee;
+            public bool Accepted;
+            public readonly HashSet<LobbySession> Ready = new HashSet<LobbySession>();
+        }
+
+        public readonly List<FriendlyRequest> FriendlyRequests = new List<FriendlyRequest>();
+
+        /// <summary>How long a lone ranked request waits for another player before it meets a bot, and how long a matched room waits before it starts.</summary>
+        public int BotMatchDelayMs = 1500;
+        public int MatchStartDelayMs = 1000;
+
+        /// <summary>Where the battle server listens (BattleServer), named to the client in the match's start.</summary>
+        public string BattleHost = "127.0.0.1";
+        public int BattlePort;
+        long lastRoomNo = 700000;
+        long lastBotId;
+
+        public MatchRoom FindRoom(long roomNo)
+        {
+            MatchRoom room;
+            return rooms.TryGetValue(roomNo, out room) ? room : null;
+        }
+
+        public MatchRoom OpenRoom(IEnumerable<MatchUserInfo> users, bool practice, bool friendly, Random random)
+        {
+            var room = new MatchRoom
+            {
+                RoomNo = ++lastRoomNo,
+                Gsk = random.Next(1, int.MaxValue),
+                Type = MatchType.PvPLeague,
+                Practice = practice,
+                Friendly = friendly,
+                MapId = l_ArenaMap.List == null ? 1 : l_ArenaMap.List.Select(m => m.MapId).DefaultIfEmpty(1).First(),
+                Seed = random.Next(),
+            };
+            room.Users.AddRange(users);
+            rooms.Add(room.RoomNo, room);
+            return room;
+        }
+
+        /// <summary>How a player shows in a match: its rows, look, profile, arena standing.</summary>
+        public MatchUserInfo MatchInfo(Player player)
+        {
+            ArenaRecord arena = Arena(player);
+            return new MatchUserInfo
+            {
+                player = player.Row,
+                costume = player.Costume,
+                profile = Profile(player),
+                playerLook = vt_PlayerCostume.GetPlayerLook(player.Costume, player.Items, player.Row),
+                skillIdList = new List<int>(),
+                skillCountList = new List<int>(),
+                arenaPoint = player.ArenaPoint,
+                continuityWinCount = arena.Streak,
+                originPlayer = player.Row.PlayerId,
+                myNationScore = 0,
+            };
+        }
+
+        /// <summary>
+        /// A bot for the player to meet: a player of the same body type, level and arena rank, with
+        /// its own name and negative ids, dressed as the player is (its look is the player's gear).
+        /// </summary>
+        public MatchUserInfo Bot(Player against, Random random)
+        {
+            long id = -(++lastBotId);
+            vt_Player row = (vt_Player)against.Row.GetType().GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(against.Row, null);
+            row.PlayerId = id;
+            row.AccountId = id;
+            row.PlayerName = MakeName("EN", random);
+            MatchUserInfo info = MatchInfo(against);
+            info.player = row;
+            info.profile = Profile(against);
+            info.profile.PlayerId = id;
+            info.profile.AccountId = id;
+            info.profile.PlayerName = row.PlayerName;
+            info.arenaPoint = Math.Max(0, against.ArenaPoint + random.Next(-20, 21));
+            info.continuityWinCount = 0;
+            info.originPlayer = id;
+            return info;
+        }
+    }
+}
