@@ -10,9 +10,21 @@ namespace GameServer
     public partial class Server
     {
         partial void RegisterPvpServices(TMultiplexedProcessor processor, LobbyService service);
+        partial void StopPvp();
+
+        /// <summary>The battle server, started with the lobby; the matches name it to the players.</summary>
+        public BattleServer Battle { get; private set; }
+
+        partial void StopPvp()
+        {
+            if (Battle != null)
+                Battle.Stop();
+        }
 
         partial void RegisterPvpServices(TMultiplexedProcessor processor, LobbyService service)
         {
+            Battle = new BattleServer(Lobby);
+            Lobby.BattlePort = Battle.Port;
             processor.RegisterProcessor(typeof(ThiefRpc).Name, new ThiefRpc.Processor(service));
             processor.RegisterProcessor(typeof(FriendlyMatchRpc).Name, new FriendlyMatchRpc.Processor(service));
         }
@@ -122,6 +134,8 @@ namespace GameServer
         /// <summary>Each human of the room is told its match (both sides), then, MatchStartDelayMs later, where its battle is.</summary>
         void StartRoom(Lobby.MatchRoom room, params LobbySession[] humans)
         {
+            foreach (LobbySession human in humans)
+                room.Humans.Add(human.PlayerId);
             var connection = new GameRoomConnectionInfo { Ip = lobby.BattleHost, Port = lobby.BattlePort, Gsk = room.Gsk, RoomNo = room.RoomNo };
             foreach (LobbySession human in humans)
             {

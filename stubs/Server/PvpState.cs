@@ -339,7 +339,12 @@ namespace GameServer
             public int MapId;
             public int Seed;
             public readonly List<MatchUserInfo> Users = new List<MatchUserInfo>();
-            /// <summary>Set when the battle ended: the winner's player id.</summary>
+            /// <summary>The players who play the room from a connection (the others are bots).</summary>
+            public readonly HashSet<long> Humans = new HashSet<long>();
+            /// <summary>Who is ready, when the battle started, each side's hits, and at the end the winner's player id.</summary>
+            public readonly HashSet<long> Ready = new HashSet<long>();
+            public DateTime? StartedAt;
+            public readonly Dictionary<long, int> Hits = new Dictionary<long, int>();
             public long WinnerPlayerId;
             public bool Ended;
         }

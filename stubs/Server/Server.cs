@@ -81,6 +81,7 @@ namespace GameServer
         {
             http.Stop();
             lobby.Stop();
+            StopPvp();
             if (proxySet)
                 WebRequest.DefaultWebProxy = previousProxy;
             proxySet = false;

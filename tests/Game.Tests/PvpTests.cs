@@ -127,6 +127,161 @@ namespace Game.Tests
             }
         }
 
+        // Job 21: a lone ranked request meets a bot; the room is played on the battle server named in
+        // the match's start, and giving up loses the rank's points.
+        [Fact]
+        public void RankedMatchMeetsABotOnTheBattleServer()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR");
+                s.BattleEnd(robin, true);
+                using (var wire = s.SignIn(robin))
+                {
+                    wire.Match.PvPMatchRequest(new List<int>());
+                    var complete = new PvPMatchNotiRpc.PvPMatchCompleteNoti_args();
+                    complete.Read(wire.Noti("PvPMatchCompleteNoti"));
+                    Assert.Equal(robin.Row.PlayerId, complete.UserList[0].player.PlayerId);
+                    Assert.True(complete.UserList[1].player.PlayerId < 0);
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(wire.Noti("PvPMatchStartNoti"));
+                    Assert.Equal(s.Server.Battle.Port, start.ConnectionInfo.Port);
+
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        Assert.Equal(ContentsErrorCode.CantFindBattleRoom, Code(() => battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo + 1)));
+                        BattleJoinResult joined = battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        Assert.Equal(2, joined.BattlePlayerList.Count);
+                        battle.Room.Ready(robin.Row.PlayerId);
+                        battle.Noti("OnAllReady");
+                        battle.Noti("OnStart");
+                        battle.Revival.RequestGiveUp(robin.Row.PlayerId);
+                        var end = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        end.Read(battle.Noti("OnBattleArenaResult"));
+                        Assert.False(end.Result.IsWin);
+                        Assert.True(end.Result.Bot);
+                        Assert.Equal(20, end.Result.BeforeArenaPoint);
+                        Assert.Equal(10, end.Result.CurrentArenaPoint);
+                        Assert.Equal(10, robin.ArenaPoint);
+                    }
+                }
+            }
+        }
+
+        // Job 21: two players asking meet each other; on time the side that hit more wins; a second request while matching is refused.
+        [Fact]
+        public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                s.Server.Lobby.BotMatchDelayMs = 60000;
+                using (var robinWire = s.SignIn(robin))
+                using (var johnWire = s.SignIn(john))
+                {
+                    robinWire.Match.PvPMatchRequest(new List<int>());
+                    Assert.Equal(ContentsErrorCode.MatchAlreadyCompleted, Code(() => robinWire.Match.PvPMatchRequest(new List<int>())));
+                    johnWire.Match.PvPMatchRequest(new List<int>());
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(robinWire.Noti("PvPMatchStartNoti"));
+                    johnWire.Noti("PvPMatchStartNoti");
+                    Assert.False(robinWire.Match.PvPMatchRequestCancel());
+
+                    s.Server.Battle.Rooms.BattleTimeOverrideMs = 100;
+                    using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        robinBattle.Room.Ready(robin.Row.PlayerId);
+                        johnBattle.Room.Ready(john.Row.PlayerId);
+                        robinBattle.Noti("OnStart");
+                        johnBattle.Noti("OnStart");
+                        johnBattle.Battle.FireSkill(john.Row.PlayerId, robin.Row.PlayerId, 1, DateTime.Now, 0, HitPoint.Body, 0, 1, false);
+                        var robinEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        robinEnd.Read(robinBattle.Noti("OnBattleArenaResult"));
+                        var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        johnEnd.Read(johnBattle.Noti("OnBattleArenaResult"));
+                        Assert.True(johnEnd.Result.IsWin && johnEnd.Result.IsTimeOut && !johnEnd.Result.Bot);
+                        Assert.False(robinEnd.Result.IsWin);
+                        Assert.Equal(20, john.ArenaPoint);
+                    }
+                }
+            }
+        }
+
+        // Job 22: a practice match meets the recorded rival (played by a bot) and changes no points; a record without a rival is refused.
+        [Fact]
+        public void PracticeMatchMeetsTheRecordedRivalForNoPoints()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                using (var wire = s.SignIn(robin))
+                {
+                    MatchUserInfo rival = s.Server.Lobby.MatchInfo(john);
+                    Assert.Equal(ContentsErrorCode.PracticeCannotExe, Code(() => wire.Match.PvPMatchPracticeRequest(1, 0, rival)));
+                    wire.Match.PvPMatchPracticeRequest(1, 1, rival);
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(wire.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        Assert.Equal(ContentsErrorCode.CantFindBattleRoom, Code(() => battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo)));
+                        battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(robin.Row.PlayerId);
+                        battle.Noti("OnStart");
+                        battle.Revival.RequestGiveUp(robin.Row.PlayerId);
+                        var end = new BattleRoomNotiRpc.OnPracticeBattleResult_args();
+                        end.Read(battle.Noti("OnPracticeBattleResult"));
+                        Assert.False(end.Result.IsWin);
+                        Assert.Equal(0, robin.ArenaPoint);
+                        Assert.Equal(0, robin.Arena.Losses);
+                    }
+                }
+            }
+        }
+
+        // Job 23: a friendly request reaches the friend, who accepts; both are told and, once both ask to match, meet in one room.
+        // A player refusing friendly matches, or offline, cannot be asked; a refusal tells the requester.
+        [Fact]
+        public void FriendlyMatchIsAskedAcceptedAndPlayedTogether()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR"), tuck = s.NewPlayer("Tuck", "KR");
+                using (var robinWire = s.SignIn(robin))
+                using (var johnWire = s.SignIn(john))
+                {
+                    Assert.Equal(ContentsErrorCode.FriendlyMatchOffline, Code(() => robinWire.Friendly.FriendlyMatchRequest(new List<long> { tuck.Row.PlayerId }, new List<int>(), false)));
+                    john.Row.RejectFriendlyMatch = true;
+                    Assert.Equal(ContentsErrorCode.FriendlyMatchRequestRefuse, Code(() => robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false)));
+                    john.Row.RejectFriendlyMatch = false;
+
+                    robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false);
+                    var asked = new FriendlyMatchNotiRpc.FriendlyMatchRequestNoti_args();
+                    asked.Read(johnWire.Noti("FriendlyMatchRequestNoti"));
+                    Assert.Equal(robin.Row.PlayerId, asked.AccountIdRequester.player.PlayerId);
+                    johnWire.Friendly.FriendlyMatchReject(robin.Row.PlayerId);
+                    var rejected = new FriendlyMatchNotiRpc.FriendlyMatchRejectNoti_args();
+                    rejected.Read(robinWire.Noti("FriendlyMatchRejectNoti"));
+
+                    robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false);
+                    johnWire.Noti("FriendlyMatchRequestNoti");
+                    johnWire.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
+                    robinWire.Noti("FriendlyMatchAcceptNoti");
+                    johnWire.Noti("FriendlyMatchAcceptNoti");
+                    robinWire.Match.PvPMatchRequest(new List<int>());
+                    johnWire.Match.PvPMatchRequest(new List<int>());
+                    var robinStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    robinStart.Read(robinWire.Noti("PvPMatchStartNoti"));
+                    var johnStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    johnStart.Read(johnWire.Noti("PvPMatchStartNoti"));
+                    Assert.Equal(robinStart.ConnectionInfo.RoomNo, johnStart.ConnectionInfo.RoomNo);
+                    Assert.True(s.Server.Lobby.FindRoom(robinStart.ConnectionInfo.RoomNo).Friendly);
+                }
+            }
+        }
+
         static ContentsErrorCode Code(Action call)
         {
             return Assert.Throws<Hwal2Exception>(call).ErrorCode;
@@ -139,6 +294,12 @@ namespace Game.Tests
         {
             public readonly Server Server = Server.Start();
             int guests;
+
+            public ServerOnly()
+            {
+                Server.Lobby.BotMatchDelayMs = 0;
+                Server.Lobby.MatchStartDelayMs = 0;
+            }
 
             public Lobby.Player NewPlayer(string name, string country)
             {
@@ -176,24 +337,30 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A lobby connection for the generated clients' synchronous calls: each flush sends one
-        /// call frame and reads frames up to its answer (notifications are kept in Notifications).
+        /// A lobby (or battle) connection for the generated clients' synchronous calls: each flush
+        /// sends one call frame and reads frames up to its answer; notifications that come
+        /// meanwhile are kept for Noti.
         /// </summary>
         sealed class LobbyWire : TTransport
         {
             readonly TcpClient tcp;
             readonly BinaryReader reader;
             readonly Stream stream;
+            readonly short callId, ackId, notiId;
             MemoryStream output = new MemoryStream();
             MemoryStream input = new MemoryStream();
             int tid;
-            public readonly List<byte[]> Notifications = new List<byte[]>();
+            readonly List<byte[]> notifications = new List<byte[]>();
 
-            public LobbyWire(int port)
+            public LobbyWire(int port, bool battle = false)
             {
                 tcp = new TcpClient("127.0.0.1", port);
+                tcp.ReceiveTimeout = 10000;
                 stream = tcp.GetStream();
                 reader = new BinaryReader(stream);
+                callId = battle ? (short)PID_C2G.Thrift : (short)PID_C2L.Thrift;
+                ackId = battle ? (short)PID_G2C.ThriftAck : (short)PID_L2C.ThriftAck;
+                notiId = battle ? (short)PID_G2C.ThriftNotification : (short)PID_L2C.ThriftNotification;
             }
 
             TProtocol Service(string name)
@@ -204,6 +371,11 @@ namespace Game.Tests
             public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
             public ArenaRPC.Client Arena { get { return new ArenaRPC.Client(Service("ArenaRPC")); } }
             public ThiefRpc.Client Thief { get { return new ThiefRpc.Client(Service("ThiefRpc")); } }
+            public PvPMatchRpc.Client Match { get { return new PvPMatchRpc.Client(Service("PvPMatchRpc")); } }
+            public FriendlyMatchRpc.Client Friendly { get { return new FriendlyMatchRpc.Client(Service("FriendlyMatchRpc")); } }
+            public BattleRoomRpc.Client Room { get { return new BattleRoomRpc.Client(Service("BattleRoomRpc")); } }
+            public BattleRpc.Client Battle { get { return new BattleRpc.Client(Service("BattleRpc")); } }
+            public BattleRevivalRpc.Client Revival { get { return new BattleRevivalRpc.Client(Service("BattleRevivalRpc")); } }
 
             public override bool IsOpen { get { return tcp.Connected; } }
             public override void Open() { }
@@ -211,27 +383,59 @@ namespace Game.Tests
             public override void Write(byte[] buf, int off, int len) { output.Write(buf, off, len); }
             public override int Read(byte[] buf, int off, int len) { return input.Read(buf, off, len); }
 
+            /// <summary>The next notification "Service:method" (earlier others are dropped); its arguments are read from the protocol given.</summary>
+            public TProtocol Noti(string method)
+            {
+                while (true)
+                {
+                    byte[] payload;
+                    if (notifications.Count > 0)
+                    {
+                        payload = notifications[0];
+                        notifications.RemoveAt(0);
+                    }
+                    else
+                    {
+                        short id; int answerTid;
+                        payload = ReadFrame(out id, out answerTid);
+                        if (id != notiId)
+                            continue;
+                    }
+                    var protocol = new TCompactProtocol(new TStreamTransport(new MemoryStream(payload), null));
+                    if (protocol.ReadMessageBegin().Name.EndsWith(":" + method))
+                        return protocol;
+                }
+            }
+
+            byte[] ReadFrame(out short id, out int answerTid)
+            {
+                var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
+                id = packet.ReadInt16();
+                answerTid = packet.ReadInt32();
+                return packet.ReadBytes(packet.ReadInt32());
+            }
+
             public override void Flush()
             {
                 byte[] call = output.ToArray();
                 output = new MemoryStream();
+                // A oneway message (compact protocol: type 4 in the top bits of the second byte) goes with tid 0, unanswered.
+                bool oneway = (call[1] >> 5) == (int)TMessageType.Oneway;
                 var frame = new BinaryWriter(new MemoryStream());
                 frame.Write(2 + 4 + 4 + call.Length);
-                frame.Write((short)PID_C2L.Thrift);
-                frame.Write(++tid);
+                frame.Write(callId);
+                frame.Write(oneway ? 0 : ++tid);
                 frame.Write(call.Length);
                 frame.Write(call);
                 byte[] bytes = ((MemoryStream)frame.BaseStream).ToArray();
                 stream.Write(bytes, 0, bytes.Length);
-                while (true)
+                while (!oneway)
                 {
-                    var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
-                    short id = packet.ReadInt16();
-                    int answerTid = packet.ReadInt32();
-                    byte[] payload = packet.ReadBytes(packet.ReadInt32());
-                    if (id == (short)PID_L2C.ThriftNotification)
-                        Notifications.Add(payload);
-                    else if (answerTid == tid && id == (short)PID_L2C.ThriftAck)
+                    short id; int answerTid;
+                    byte[] payload = ReadFrame(out id, out answerTid);
+                    if (id == notiId)
+                        notifications.Add(payload);
+                    else if (answerTid == tid && id == ackId)
                     {
                         input = new MemoryStream(payload);
                         return;
