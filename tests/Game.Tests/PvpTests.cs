@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using GameServer;
 using Thrift.Protocol;
 using Thrift.Transport;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -16,6 +17,125 @@ namespace Game.Tests
     /// </summary>
     public class PvpTests
     {
+        // ---- from the lobby
+
+        /// <summary>In the lobby as the prepared guest, whose character ("Robin") first gets the given arena record on the server.</summary>
+        static LobbyFixture InLobby(Action<Lobby, Lobby.Player> before = null)
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            Lobby.Player robin = f.Prepare("Robin").Players[0];
+            if (before != null)
+                lock (f.Server.Lobby)
+                    before(f.Server.Lobby, robin);
+            f.ToSignIn();
+            if (f.SignInButtons()) f.SignInAsGuest();
+            f.TapToStart();
+            f.ToLobby();
+            // The main form's hud is given its scene as the form's Show does (that Show does not reach it yet here).
+            f.Lobby.GetComponent<LobbyHud>().Init(UIManager.BaseScene);
+            return f;
+        }
+
+        /// <summary>The form of the type, once it is shown (the scene's current form).</summary>
+        static T Opened<T>(LobbyFixture f, string what) where T : BaseForm
+        {
+            T form = null;
+            f.RunUntil(() => (form = f.Open<T>()) != null && UIManager.BaseScene.currentForm == form, 600, what);
+            return form;
+        }
+
+        static string[] Texts<T>(Component under, Func<T, UILabel> label) where T : Component
+        {
+            return under.GetComponentsInChildren<T>().Where(r => r.gameObject.activeInHierarchy).Select(r => label(r).text).ToArray();
+        }
+
+        // Job 26: the arena info form from the lobby shows the player's arena (won to the second) and pages down to the first.
+        [Fact]
+        public void ArenaInfoShowsThePlayersArenaAndPagesThroughTheRanks()
+        {
+            using (var f = InLobby((lobby, robin) => { for (int i = 0; i < 3; i++) lobby.ArenaBattleEnd(robin, true); }))
+            {
+                f.Click(f.Lobby, "ArenaInfoButton");
+                ArenaInfoForm info = Opened<ArenaInfoForm>(f, "the arena info");
+                Assert.Equal("Silver Arena", info.ArenaNameLabel.text);
+                Assert.False(info.NextButtonObj.activeSelf);
+                Assert.False(info.LockObj.activeSelf);
+                f.Click(info, "PrevButtonObj");
+                Assert.Equal("Bronze Arena", info.ArenaNameLabel.text);
+                Assert.False(info.PrevButtonObj.activeSelf);
+            }
+        }
+
+        // Job 26: the season reward popup shows the streak and win rewards with the player's progress; a reached one is marked complete.
+        [Fact]
+        public void SeasonRewardsShowStreakAndWinProgress()
+        {
+            using (var f = InLobby((lobby, robin) => { for (int i = 0; i < 3; i++) lobby.ArenaBattleEnd(robin, true); }))
+            {
+                f.Click(f.Lobby, "SeasonRewardButton");
+                PVPSeasonRewardPopup popup = Opened<PVPSeasonRewardPopup>(f, "the season rewards");
+                f.RunUntil(() => popup.accureList != null && popup.streakList != null, 300, "the season's records");
+                f.Click(popup, "Tab1");
+                f.Frames(2);
+                // Each row's item card is the small card prefab (its content is the items' part).
+                Assert.Equal("3 wins in a row (3/3)", Rewards(popup).First());
+                Assert.Equal(new[] { true, false, false }, popup.streakList.Select(a => a.IsComplete));
+                f.Click(popup, "Tab2");
+                f.Frames(2);
+                Assert.Equal("10 wins (3/10)", Rewards(popup).First());
+                Assert.Equal(new[] { 3, 3, 3 }, popup.accureList.Select(a => a.CurrentCount));
+                Assert.Equal(new[] { 10, 30, 50 }, popup.accureList.Select(a => a.GoalCount));
+            }
+        }
+
+        static PVPSeasonRewardItem[] RewardRows(PVPSeasonRewardPopup popup)
+        {
+            return popup.rewardScroll.GetComponentsInChildren<PVPSeasonRewardItem>().Where(r => r.gameObject.activeInHierarchy).ToArray();
+        }
+
+        static string[] Rewards(PVPSeasonRewardPopup popup)
+        {
+            return RewardRows(popup).SelectMany(r => Slots<UILabel>(r, "descLabels")).Where(l => l.gameObject.activeInHierarchy).Select(l => l.text).ToArray();
+        }
+
+        static T[] Slots<T>(PVPSeasonRewardItem row, string field)
+        {
+            return PvpField<T[]>(row, field);
+        }
+
+        static T PvpField<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+        }
+
+
+        // Job 42: the ranking form from the lobby lists the national team (the players of the country by points), then the world ranking.
+        [Fact]
+        public void RankingsListThePlayersByPoints()
+        {
+            using (var f = InLobby())
+            {
+                lock (f.Server.Lobby)
+                {
+                    Lobby.Account marian = f.Server.Lobby.SignIn("Guest", "pvp-marian", "EN", "KR");
+                    f.Server.Lobby.ArenaBattleEnd(f.Server.Lobby.CreatePlayer(marian, BodyType.Normal, "Marian"), true);
+                    Lobby.Account john = f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "US");
+                    Lobby.Player johnPlayer = f.Server.Lobby.CreatePlayer(john, BodyType.Normal, "John");
+                    f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
+                    f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
+                }
+                f.Click(f.Lobby, "RankingButton");
+                RankingForm ranking = Opened<RankingForm>(f, "the rankings");
+                var rows = PvpField<UIDraggablePanel2>(ranking, "RankingScroll");
+                f.RunUntil(() => Texts<PVPRankingListItem>(rows, r => r.NameLabel).Length == 2, 600, "the national team");
+                Assert.Equal(new[] { "Marian", "Robin" }, Texts<PVPRankingListItem>(rows, r => r.NameLabel));
+                f.Click(ranking, "LeftTab2");
+                f.RunUntil(() => Texts<PVPRankingListItem>(rows, r => r.NameLabel).Length == 3, 600, "the world ranking");
+                Assert.Equal(new[] { "John", "Marian", "Robin" }, Texts<PVPRankingListItem>(rows, r => r.NameLabel));
+                Assert.Equal(new[] { "1", "2", "3" }, Texts<PVPRankingListItem>(rows, r => r.RankLabel));
+            }
+        }
+
         // ---- the server's rules
 
         // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
