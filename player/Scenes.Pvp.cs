@@ -20,6 +20,38 @@ namespace Player
                 PvpButton(c, "RivalRankingButton", hud, "OnShowRivalRanking");
             });
 
+            // The battle setting popup: its start button, and the info panel of each kind of battle (PvP, PvE, raid).
+            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c => EngineLoop.PlaceholderChild(c.transform, "StartButton"));
+            Buttons(typeof(BattleSettingPopup), "StartButton", "OnStart");
+            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "InfoList", 3);
+                PvpStructList(c, "SkillInfos", 2);
+                PvpStructList(c, "PageInfos", 3);
+                EngineLoop.PlaceholderList(c, "SkillLabelList", 3);
+            });
+
+            // The matching room form: both sides' info panels, the cancel button.
+            EngineLoop.RegisterPrefab(typeof(PVPMatchingRoomForm), c =>
+            {
+                var form = (PVPMatchingRoomForm)c;
+                form.myInfo = PvpFilled(c, new PVPMatchingRoomForm.UserInfo(), "MyInfo");
+                form.enemyInfo = PvpFilled(c, new PVPMatchingRoomForm.UserInfo(), "EnemyInfo");
+            });
+
+            // The matching scene (modelui "Match"): the two sides, each animated and seen by its camera; a backdrop material for each arena rank.
+            EngineLoop.RegisterPrefab("Match", typeof(MatchSceneView));
+            EngineLoop.RegisterPrefab(typeof(MatchSceneView), c =>
+            {
+                var view = (MatchSceneView)c;
+                foreach (Transform side in new[] { view.MatchLeft, view.MatchRight })
+                {
+                    if (side.GetComponent<Animation>() == null) EngineLoop.PlaceholderComponent(side.gameObject, typeof(Animation));
+                    EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(side, "Camera").gameObject, typeof(Camera));
+                }
+                EngineLoop.PlaceholderList(c, "ArenaMat", 10);
+            });
+
             // The arena info form pages through the ranks; its reward rows are sized by their collider and widget.
             Buttons(typeof(ArenaInfoForm), "PrevButtonObj", "PrevButton", "NextButtonObj", "NextButton");
             EngineLoop.RegisterPrefab(typeof(ArenaInfoRightItem), c =>
@@ -106,6 +138,49 @@ namespace Player
             PvpSetField(item, "descLabels", labels);
             PvpSetField(item, "rewardCards", cards);
             PvpSetField(item, "completeMarks", marks);
+        }
+
+        /// <summary>A serialisable class's object and widget fields (and arrays of them, as long as they are made) as blank children of the owner.</summary>
+        static T PvpFilled<T>(Component owner, T target, string prefix)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            Transform root = EngineLoop.PlaceholderChild(owner.transform, prefix);
+            foreach (System.Reflection.FieldInfo part in typeof(T).GetFields(flags))
+            {
+                Type type = part.FieldType.IsArray ? part.FieldType.GetElementType() : part.FieldType;
+                if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+                    continue;
+                int count = part.FieldType.IsArray ? (part.GetValue(target) is Array a && a.Length > 0 ? a.Length : 3) : 1;
+                Array made = Array.CreateInstance(type, count);
+                for (int i = 0; i < count; i++)
+                {
+                    Transform child = EngineLoop.PlaceholderChild(root, part.Name + (part.FieldType.IsArray ? i.ToString() : ""));
+                    made.SetValue(type == typeof(GameObject) ? (object)child.gameObject : EngineLoop.PlaceholderComponent(child.gameObject, type), i);
+                }
+                part.SetValue(target, part.FieldType.IsArray ? made : made.GetValue(0));
+            }
+            return target;
+        }
+
+        /// <summary>A list field of serialisable structs: each element's object and widget fields are blank children of the owner.</summary>
+        static void PvpStructList(Component owner, string field, int count)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            System.Reflection.FieldInfo f = owner.GetType().GetField(field, flags);
+            Type element = f.FieldType.GetGenericArguments()[0];
+            var list = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < count; i++)
+            {
+                object item = Activator.CreateInstance(element);
+                foreach (System.Reflection.FieldInfo part in element.GetFields(flags))
+                {
+                    Transform child = EngineLoop.PlaceholderChild(owner.transform, field + i + "_" + part.Name);
+                    if (part.FieldType == typeof(GameObject)) part.SetValue(item, child.gameObject);
+                    else if (typeof(Component).IsAssignableFrom(part.FieldType)) part.SetValue(item, EngineLoop.PlaceholderComponent(child.gameObject, part.FieldType));
+                }
+                list.Add(item);
+            }
+            f.SetValue(owner, list);
         }
 
         /// <summary>A list's row pattern: a child of the list carrying the row's script.</summary>

@@ -136,6 +136,28 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void Explore()
+        {
+            using (var f = InLobby())
+            {
+                try
+                {
+                    f.Lobby.RequestArenaInfo(); f.Frames(30);
+                    f.Click(f.Lobby, "ArenaButton"); f.Frames(30);
+                    Console.WriteLine("EXPLORE open: " + string.Join(", ", f.OpenScreens()));
+                    var popup = f.Open<BattleSettingPopup>();
+                    if (popup != null) { f.Click(popup, "StartButton"); }
+                    for (int i = 0; i < 20; i++)
+                    {
+                        f.Frames(50);
+                        Console.WriteLine("EXPLORE " + i + " scene " + f.Scene + " state " + MainSceneManager.Instance?.StateControl?.GetCurrentStateId() + " open: " + string.Join(", ", f.OpenScreens()));
+                    }
+                }
+                catch (Exception e) { Console.WriteLine("EXPLORE step failed " + e); }
+            }
+        }
+
         // ---- the server's rules
 
         // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
