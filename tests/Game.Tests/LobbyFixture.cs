@@ -138,11 +138,47 @@ namespace Game.Tests
             RunUntil(() => Scene == "LobbyNew", 30000, "scene LobbyNew");
         }
 
-        /// <summary>In scene LobbyNew until the lobby's main form is open.</summary>
+        /// <summary>
+        /// In scene LobbyNew until the lobby's main form is open and its greeting popups have started
+        /// (LobbyPopupController), then until nothing new opens for a while. The device has no billing
+        /// service: the store's product query fails at each start and says so; that message is closed
+        /// (OK) as a user would.
+        /// </summary>
         public LobbyMainForm ToLobby()
         {
             RunUntil(() => Lobby != null, 30000, "the lobby's main form");
+            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone || BillingMessage() != null, 30000, "the lobby's popups");
+            if (BillingMessage() != null)
+            {
+                Click(BillingMessage(), "OkButton");
+                RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
+            }
+            Settle();
             return Lobby;
+        }
+
+        /// <summary>The store's message that the market's products could not be asked for, when open.</summary>
+        public Popup_LabelOnlyPopup BillingMessage()
+        {
+            string text = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.queryInventoryFailed), (long)StoreManager.eErrorCode.InvenError);
+            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
+            GameObject label = Find(popup, "Label1Basic");
+            return label != null && label.GetComponent<UILabel>().text == text ? popup : null;
+        }
+
+        /// <summary>Runs frames until the open forms and popups stay the same for `quiet` frames (at most maxFrames).</summary>
+        public void Settle(int quiet = 30, int maxFrames = 3000)
+        {
+            string last = null;
+            int same = 0;
+            for (int i = 0; i < maxFrames && same < quiet; i++)
+            {
+                string now = string.Join(",", OpenScreens());
+                same = now == last ? same + 1 : 0;
+                last = now;
+                Frames(1);
+                System.Threading.Thread.Sleep(1);
+            }
         }
 
         // ---- what the user sees

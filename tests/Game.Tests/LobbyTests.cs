@@ -14,7 +14,7 @@ namespace Game.Tests
             {
                 Assert.NotNull(f.Lobby);
                 f.Frames(300);
-                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()) + " me " + Cache.Me.SelectedPlayer.PlayerName);
+                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()) + " me " + Cache.Me.SelectedPlayer.PlayerName + " chain " + LobbyPopupController.isPlaying + LobbyPopupController.HaveAlreadyDone);
             }
         }
 
@@ -25,7 +25,7 @@ namespace Game.Tests
             {
                 Assert.NotNull(f.Lobby);
                 f.Frames(300);
-                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()) + " me " + Cache.Me.SelectedPlayer.PlayerName);
+                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()) + " me " + Cache.Me.SelectedPlayer.PlayerName + " chain " + LobbyPopupController.isPlaying + LobbyPopupController.HaveAlreadyDone);
             }
         }
     }
