@@ -39,6 +39,12 @@ namespace Player
                 form.enemyInfo = PvpFilled(c, new PVPMatchingRoomForm.UserInfo(), "EnemyInfo");
             });
 
+            // A character's skeleton carries its colliders (switched off while it sits in the matching scene).
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                if (c.GetComponent<PlayerCollider>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(PlayerCollider));
+            });
+
             // The matching scene (modelui "Match"): the two sides, each animated and seen by its camera; a backdrop material for each arena rank.
             EngineLoop.RegisterPrefab("Match", typeof(MatchSceneView));
             EngineLoop.RegisterPrefab(typeof(MatchSceneView), c =>

@@ -31,12 +31,17 @@ namespace Game.Tests
             if (f.SignInButtons()) f.SignInAsGuest();
             f.TapToStart();
             f.ToLobby();
-            // The main form's hud is given its scene as the form's Show does (that Show does not reach it yet here).
-            f.Lobby.GetComponent<LobbyHud>().Init(UIManager.BaseScene);
             return f;
         }
 
         /// <summary>The form of the type, once it is shown (the scene's current form).</summary>
+        static T Opened<T>(LobbyFixture f) where T : BaseDialog
+        {
+            T popup = null;
+            f.RunUntil(() => (popup = f.Open<T>()) != null, 600, typeof(T).Name);
+            return popup;
+        }
+
         static T Opened<T>(LobbyFixture f, string what) where T : BaseForm
         {
             T form = null;
@@ -136,25 +141,26 @@ namespace Game.Tests
             }
         }
 
+        // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
+        // battle server named in the match is connected and the battle scene loads.
         [Fact]
-        public void Explore()
+        public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
             using (var f = InLobby())
             {
-                try
-                {
-                    f.Lobby.RequestArenaInfo(); f.Frames(30);
-                    f.Click(f.Lobby, "ArenaButton"); f.Frames(30);
-                    Console.WriteLine("EXPLORE open: " + string.Join(", ", f.OpenScreens()));
-                    var popup = f.Open<BattleSettingPopup>();
-                    if (popup != null) { f.Click(popup, "StartButton"); }
-                    for (int i = 0; i < 20; i++)
-                    {
-                        f.Frames(50);
-                        Console.WriteLine("EXPLORE " + i + " scene " + f.Scene + " state " + MainSceneManager.Instance?.StateControl?.GetCurrentStateId() + " open: " + string.Join(", ", f.OpenScreens()));
-                    }
-                }
-                catch (Exception e) { Console.WriteLine("EXPLORE step failed " + e); }
+                f.Server.Lobby.BotMatchDelayMs = 0;
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Click(f.Lobby, "ArenaButton");
+                f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
+                Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
+                f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
+                Assert.True(Cache.Practice.EnemyMatch.player.PlayerId < 0);
+                f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
+                Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
+                f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                Assert.True(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Connected);
+                Assert.Equal(f.Server.Battle.Port, PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.port);
             }
         }
 
