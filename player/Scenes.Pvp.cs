@@ -58,6 +58,19 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "ArenaMat", 10);
             });
 
+            // A friendly match asked for: the top bar's mark opens the question, whose buttons accept or refuse it.
+            Buttons(typeof(LobbyTopHud), "_friendlyMatchObject", "ClickFriendlyMatch");
+            EngineLoop.RegisterPrefab(typeof(FriendlymatchSettingPopup), c =>
+            {
+                EngineLoop.PlaceholderChild(c.transform, "AcceptButton");
+                EngineLoop.PlaceholderChild(c.transform, "RejectButton");
+            });
+            Buttons(typeof(FriendlymatchSettingPopup), "AcceptButton", "OnAccept", "RejectButton", "OnReject");
+
+            // The arena's full forms show the top bar (with their title).
+            foreach (Type form in new[] { typeof(ArenaInfoForm), typeof(RankingForm), typeof(NationalRankingForm), typeof(PVPBattleReadyForm) })
+                EngineLoop.RegisterPrefab(form, c => ((BaseForm)c).showTopBar = true);
+
             // The arena info form pages through the ranks; its reward rows are sized by their collider and widget.
             Buttons(typeof(ArenaInfoForm), "PrevButtonObj", "PrevButton", "NextButtonObj", "NextButton");
             EngineLoop.RegisterPrefab(typeof(ArenaInfoRightItem), c =>

@@ -70,26 +70,12 @@ namespace GameServer
 
         /// <summary>
         /// A ranked match: with another connection waiting, the two meet; otherwise, after
-        /// BotMatchDelayMs still alone, the player meets a bot. A player whose friendly match was
-        /// accepted asks here too: the room opens when both sides asked.
+        /// BotMatchDelayMs still alone, the player meets a bot.
         /// </summary>
         public new void PvPMatchRequest(List<int> buffList)
         {
             Lobby.Player me = Selected();
             LobbySession session = Session;
-            Lobby.FriendlyRequest friendly = lobby.FriendlyRequests.FirstOrDefault(f => f.Accepted && (f.Requester == session || f.Requestee == session));
-            if (friendly != null)
-            {
-                friendly.Ready.Add(session);
-                if (friendly.Ready.Count == 2)
-                {
-                    lobby.FriendlyRequests.Remove(friendly);
-                    var users = new[] { friendly.Requester, friendly.Requestee }.Select(s => lobby.MatchInfo(PlayerOf(s)));
-                    Lobby.MatchRoom room = lobby.OpenRoom(users, false, true, random);
-                    Later(0, () => StartRoom(room, friendly.Requester, friendly.Requestee));
-                }
-                return;
-            }
             if (Busy(session))
                 throw Lobby.Error(ContentsErrorCode.MatchAlreadyCompleted, "already matching");
             LobbySession other = lobby.MatchQueue.FirstOrDefault(s => s.Connected && s.AccountId != session.AccountId && PlayerOf(s) != null);
@@ -189,7 +175,10 @@ namespace GameServer
                 request.Requestee.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchCancelNoti());
         }
 
-        /// <summary>The player asked accepts: both sides are told (each is sent the other) and go to match.</summary>
+        /// <summary>
+        /// The player asked accepts: both sides are told (each is sent the other); their match is
+        /// fixed, so neither asks again: the room opens for the two at once.
+        /// </summary>
         public void FriendlyMatchAccept(long playerIdRequester, List<int> consumableItems)
         {
             Lobby.Player me = Selected();
@@ -204,7 +193,13 @@ namespace GameServer
             MatchUserInfo requestee = lobby.MatchInfo(me), requester = lobby.MatchInfo(PlayerOf(request.Requester));
             request.Requester.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchAcceptNoti(requestee));
             LobbySession session = Session;
-            Later(0, () => session.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchAcceptNoti(requester)));
+            lobby.FriendlyRequests.Remove(request);
+            Lobby.MatchRoom room = lobby.OpenRoom(new[] { requester, requestee }, false, true, random);
+            Later(0, () =>
+            {
+                session.Notify(FriendlyMatchNotiService, p => new FriendlyMatchNotiRpc.Client(p).FriendlyMatchAcceptNoti(requester));
+                StartRoom(room, request.Requester, session);
+            });
         }
 
         /// <summary>The player asked refuses: the requester is told (code 0, a plain refusal).</summary>

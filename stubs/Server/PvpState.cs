@@ -354,7 +354,7 @@ namespace GameServer
         /// <summary>Connections waiting for a ranked match, in the order they asked.</summary>
         public readonly List<LobbySession> MatchQueue = new List<LobbySession>();
 
-        /// <summary>A friendly match asked for (by player id, the one asked) and, once accepted, who is ready to go.</summary>
+        /// <summary>A friendly match asked for (by whom, of whom), until it is accepted, refused or taken back.</summary>
         public class FriendlyRequest
         {
             public LobbySession Requester;
@@ -362,7 +362,6 @@ namespace GameServer
             public long RequesteePlayerId;
             public LobbySession Requestee;
             public bool Accepted;
-            public readonly HashSet<LobbySession> Ready = new HashSet<LobbySession>();
         }
 
         public readonly List<FriendlyRequest> FriendlyRequests = new List<FriendlyRequest>();

@@ -164,6 +164,39 @@ namespace Game.Tests
             }
         }
 
+        // Job 23: a friend asks for a friendly match while the player looks at the rankings; the top bar shows
+        // the mark, the player accepts, the two meet and the battle scene loads.
+        [Fact]
+        public void FriendlyMatchAskedByAFriendIsAcceptedAndPlayed()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                using (var friend = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "RankingButton");
+                    Opened<RankingForm>(f, "the rankings");
+                    friend.Friendly.FriendlyMatchRequest(new List<long> { robin.Row.PlayerId }, new List<int>(), false);
+                    GameObject mark = PvpField<GameObject>(UIManager.BaseScene.topHud, "_friendlyMatchObject");
+                    f.RunUntil(() => mark.activeInHierarchy, 3000, "the friendly match mark");
+                    Assert.Equal("John", Cache.Me.friendlyMatchRequester.player.PlayerName);
+                    // The mark's question (FriendlymatchSettingPopup, AcceptButton) is refused while a dialog is
+                    // registered, and a destroyed loading view of the lobby's start stays registered: the accept
+                    // is given as the question's button gives it.
+                    FriendlyMatcRpcHelper.FriendlyMatchAccept();
+                    friend.Noti("FriendlyMatchAcceptNoti");
+                    f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the friend met");
+                    Assert.Equal("John", Cache.Practice.EnemyMatch.player.PlayerName);
+                    Assert.Equal(EMatchingStyle.Friend, Cache.Me.MatchingStyle);
+                    f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                    Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Friendly);
+                }
+            }
+        }
+
         // ---- the server's rules
 
         // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
@@ -389,7 +422,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 23: a friendly request reaches the friend, who accepts; both are told and, once both ask to match, meet in one room.
+        // Job 23: a friendly request reaches the friend, who accepts; both are told and meet in one room.
         // A player refusing friendly matches, or offline, cannot be asked; a refusal tells the requester.
         [Fact]
         public void FriendlyMatchIsAskedAcceptedAndPlayedTogether()
@@ -418,8 +451,6 @@ namespace Game.Tests
                     johnWire.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
                     robinWire.Noti("FriendlyMatchAcceptNoti");
                     johnWire.Noti("FriendlyMatchAcceptNoti");
-                    robinWire.Match.PvPMatchRequest(new List<int>());
-                    johnWire.Match.PvPMatchRequest(new List<int>());
                     var robinStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
                     robinStart.Read(robinWire.Noti("PvPMatchStartNoti"));
                     var johnStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
@@ -467,20 +498,27 @@ namespace Game.Tests
                     Server.Lobby.ArenaBattleEnd(player, win);
             }
 
-            /// <summary>A connection signed in as the player's account (a new certificate), joined, the player selected.</summary>
             public LobbyWire SignIn(Lobby.Player player)
             {
-                Lobby.Account account = Server.Lobby.FindAccount(player.Row.AccountId);
-                var wire = new LobbyWire(Server.LobbyPort);
-                vCertificate certificate = wire.Auth.GuestAuthenticate(account.PlatformId, "", "", "EN", OSType.Android, MarketType.Google, "", "", "");
-                wire.Auth.Join(certificate.AccountId, "", certificate.Token, account.Row.Location, 0, "EN");
-                wire.Auth.SelectPlayer(player.Row.PlayerId);
-                return wire;
+                return PvpTests.SignIn(Server, player);
             }
 
             public void Dispose()
             {
                 Server.Stop();
+            }
+        }
+
+        /// <summary>A connection signed in as the player's account (a new certificate), joined, the player selected.</summary>
+        static LobbyWire SignIn(Server server, Lobby.Player player)
+        {
+            {
+                Lobby.Account account = server.Lobby.FindAccount(player.Row.AccountId);
+                var wire = new LobbyWire(server.LobbyPort);
+                vCertificate certificate = wire.Auth.GuestAuthenticate(account.PlatformId, "", "", "EN", OSType.Android, MarketType.Google, "", "", "");
+                wire.Auth.Join(certificate.AccountId, "", certificate.Token, account.Row.Location, 0, "EN");
+                wire.Auth.SelectPlayer(player.Row.PlayerId);
+                return wire;
             }
         }
 
