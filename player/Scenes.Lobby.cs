@@ -8,11 +8,13 @@ namespace Player
     {
         static partial void RegisterLobby()
         {
-            // The lobby's main form carries its hud.
+            // The lobby's main form carries its hud, and the button to the character select.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
                 if (c.GetComponent<LobbyHud>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                EngineLoop.PlaceholderChild(c.transform, "CharSelectButton");
             });
+            Buttons(typeof(LobbyMainForm), "CharSelectButton", "ClickCharSelect");
             // The lobby set of each arena rank (Lobby01 ...): its action script and the points the camera, the
             // character, the vehicle and the rank's flag are placed at.
             for (int rank = 1; rank <= 9; rank++) EngineLoop.RegisterPrefab(string.Format("Lobby{0:00}", rank), typeof(LobbyMainAction));

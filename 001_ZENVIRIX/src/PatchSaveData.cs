@@ -33,6 +33,7 @@ public class PatchSaveData
 	/// <summary>
 	/// 패치 이미지 보유 여부
 	/// </summary>
+	[XmlIgnore]
 	public bool HasPatchImage { private get; set; }
 
 	[XmlArray( "DownList" )]

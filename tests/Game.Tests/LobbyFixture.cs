@@ -73,6 +73,31 @@ namespace Game.Tests
             return Account;
         }
 
+        /// <summary>One more character on the prepared account (the server's CreatePlayer), now its last selected.</summary>
+        public GameServer.Lobby.Player AddCharacter(string name, BodyType body)
+        {
+            lock (Server.Lobby)
+                return Server.Lobby.CreatePlayer(Account, body, name);
+        }
+
+        /// <summary>
+        /// The app closed and started again on the same device: the engine and the game's statics
+        /// start anew, the device's saved data (PlayerPrefs, downloads) and the server stay. Load()
+        /// or ToSignIn() goes on from scene Main.
+        /// </summary>
+        public void Relaunch()
+        {
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Disconnect();
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Disconnect();
+            EngineLoop.SceneLoaded -= OnSceneLoaded;
+            EngineLoop.Reset();
+            ForgetGame();
+            Scene = null;
+            Server.UseAsProxy();
+            Player.Scenes.Register();
+            EngineLoop.SceneLoaded += OnSceneLoaded;
+        }
+
         // ---- the start, step by step
 
         /// <summary>Scene Main is loaded; the boot goes on from the next frame.</summary>
@@ -81,16 +106,29 @@ namespace Game.Tests
             UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
         }
 
-        /// <summary>From Main to the sign-in screen: the patch question answered OK, the terms agreed; SocialConnectView waits for a sign-in.</summary>
+        /// <summary>
+        /// From Main to the sign-in screen: the patch question (first start) answered OK, the terms
+        /// (first start) agreed; then SocialConnectView shows its sign-in buttons or, once the guest
+        /// signed in on its own, waits for a tap to start.
+        /// </summary>
         public SocialConnectView ToSignIn()
         {
             Load();
-            RunUntil(() => PatchQuestion() != null, 30000, "the patch question");
-            Click(PatchQuestion(), "OkButton");
-            RunUntil(() => Open<LoginAgreement>() != null, 30000, "the terms");
-            Click(Open<LoginAgreement>(), "Button");
-            RunUntil(() => SignInButtons() || TapToStartShown(), 30000, "the sign-in buttons or the tap to start");
+            RunUntil(() =>
+            {
+                if (PatchQuestion() != null) Click(PatchQuestion(), "OkButton");
+                else if (Open<LoginAgreement>() != null && Find(Open<LoginAgreement>(), "Button") != null) Click(Open<LoginAgreement>(), "Button");
+                return SignInButtons() || TapToStartShown();
+            }, 30000, "the sign-in buttons or the tap to start");
             return Open<SocialConnectView>();
+        }
+
+        /// <summary>The patch question ("Download N files?") on the loading screen, when open.</summary>
+        public Popup_LabelOnlyPopup PatchQuestion()
+        {
+            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
+            GameObject label = Find(popup, "Label1Basic");
+            return label != null && Open<PatchLoadingView>() != null && Find(popup, "OkButton") != null ? popup : null;
         }
 
         /// <summary>The sign-in screen shows its sign-in buttons (the guest's among them).</summary>
@@ -113,12 +151,6 @@ namespace Game.Tests
             SocialViewContext context = Open<SocialViewContext>();
             return context == null ? null : (SocialViewState)typeof(SocialViewContext)
                 .GetField("state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(context);
-        }
-
-        Popup_LabelOnlyPopup PatchQuestion()
-        {
-            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
-            return popup != null && Find(popup, "OkButton") != null ? popup : null;
         }
 
         /// <summary>Guest sign-in from the sign-in buttons; the screen then waits for a tap.</summary>
@@ -194,11 +226,12 @@ namespace Game.Tests
             return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
         }
 
-        /// <summary>Every open form and popup, by type name (what a user sees now).</summary>
+        /// <summary>Every open form and popup, by type name (a label popup with its text): what a user sees now.</summary>
         public IEnumerable<string> OpenScreens()
         {
             return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
-                .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy).Select(b => b.GetType().Name).ToList();
+                .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy)
+                .Select(b => b.GetType().Name + (b is Popup_LabelOnlyPopup && Find(b, "Label1Basic") != null ? " \"" + Find(b, "Label1Basic").GetComponent<UILabel>().text + "\"" : "")).ToList();
         }
 
         /// <summary>
@@ -329,6 +362,7 @@ namespace Game.Tests
             Server.Stop();
             EngineLoop.Reset();
             ForgetGame();
+            try { System.IO.Directory.Delete(EngineLoop.DataRoot, true); } catch (Exception) { }
         }
 
         /// <summary>
