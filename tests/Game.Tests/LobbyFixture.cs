@@ -198,6 +198,12 @@ namespace Game.Tests
             return label != null && label.GetComponent<UILabel>().text == text ? popup : null;
         }
 
+        /// <summary>Runs frames until the game's waiting view (shown while a call to the server runs) is gone.</summary>
+        public void WaitForServer(int maxFrames = 30000)
+        {
+            RunUntil(() => Open<LoadingView>() == null, maxFrames, "the server's answer");
+        }
+
         /// <summary>Runs frames until the open forms and popups stay the same for `quiet` frames (at most maxFrames).</summary>
         public void Settle(int quiet = 30, int maxFrames = 3000)
         {

@@ -97,5 +97,93 @@ namespace Game.Tests
                 Assert.Equal("Robin", Cache.Me.SelectedPlayer.PlayerName);
             }
         }
+
+        // Job 4: a new guest makes its first character (body type and name) and goes on into the tutorial battle.
+        [Fact]
+        public void NewGuestCreatesItsFirstCharacterAndStartsTheTutorial()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                CharacterNameInputPopup popup = ToNamePopup(f);
+                f.Click(popup, "_ManProfile");
+                f.WaitForServer();
+                f.Type(popup, "_ManMake/_createManName", "Robin");
+                f.Click(popup, "_ManMake/CreateButton");
+                f.RunUntil(() => f.Scene == "Pvp", 30000, "the tutorial battle");
+
+                GameServer.Lobby.Player player = f.Server.Lobby.Accounts.Single(a => a.PlatformId == f.GuestId).Players.Single();
+                Assert.Equal("Robin", player.Row.PlayerName);
+                Assert.Equal(BodyType.Normal, player.Row.BodyType);
+                Assert.Equal(player.Row.PlayerId, f.Server.Lobby.Accounts.Single(a => a.PlatformId == f.GuestId).Row.LastPlayerId);
+                Assert.True(Singleton<BattleTutorial>.isAlive());
+            }
+        }
+
+        // Job 4, its rules: a name shorter than the minimum is refused before asking; a name another player has
+        // is refused by the server, and the error is shown; no character is made.
+        [Fact]
+        public void CreateRefusesShortAndTakenNames()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                lock (f.Server.Lobby)
+                    f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "someone-else", "EN", "KR"), BodyType.Small, "Robin");
+                CharacterNameInputPopup popup = ToNamePopup(f);
+                f.Click(popup, "_ManProfile");
+                f.WaitForServer();
+                f.Type(popup, "_ManMake/_createManName", "R");
+                f.Click(popup, "_ManMake/CreateButton");
+                Assert.Contains(f.OpenScreens(), s => s.StartsWith("Popup_LabelOnlyPopup") && s.Contains(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.LIMIT_CREATE_NAME)));
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+
+                f.Type(popup, "_ManMake/_createManName", "Robin");
+                f.Click(popup, "_ManMake/CreateButton");
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null, 3000, "the error");
+                Assert.Contains(f.OpenScreens(), s => s.StartsWith("Popup_LabelOnlyPopup") && s.Contains(ContentsErrorCode.PlayernameAlreadyExists.ToString()));
+                Assert.Empty(f.Server.Lobby.Accounts.Single(a => a.PlatformId == f.GuestId).Players);
+                Assert.Equal("LobbyNew", f.Scene);
+                Assert.NotNull(f.Open<CharSelectForm>());
+            }
+        }
+
+        static CharacterNameInputPopup ToNamePopup(LobbyFixture f)
+        {
+            f.ToSignIn();
+            f.TapToStart();
+            f.RunUntil(() => f.Open<CharSelectForm>() != null && f.Find(f.Open<CharSelectForm>(), "manNotMake") != null, 30000, "the character select");
+            f.Settle();
+            f.Click(f.Open<CharSelectForm>(), "manNotMake");
+            f.RunUntil(() => f.Open<CharacterNameInputPopup>() != null, 3000, "the name popup");
+            return f.Open<CharacterNameInputPopup>();
+        }
+
+        // Job 6: from the lobby the character select opens; the other character is chosen, and the lobby opens
+        // again with it.
+        [Fact]
+        public void SwitchesToTheOtherCharacter()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                GameServer.Lobby.Account account = f.Prepare("Robin");
+                GameServer.Lobby.Player marian = f.AddCharacter("Marian", BodyType.Small);
+                account.Row.LastPlayerId = account.Players[0].Row.PlayerId;
+                f.ToSignIn();
+                f.TapToStart();
+                f.ToLobby();
+                Assert.Equal("Robin", Cache.Me.SelectedPlayer.PlayerName);
+
+                f.Click(f.Lobby, "CharSelectButton");
+                f.RunUntil(() => f.Open<CharSelectForm>() != null, 3000, "the character select");
+                f.Settle();
+                f.Click(f.Open<CharSelectForm>(), "womanProfile");
+                f.RunUntil(() => f.Open<CharacterNameInputPopup>() != null, 3000, "the character's popup");
+                f.Click(f.Open<CharacterNameInputPopup>(), "_WomanProfile");
+                f.RunUntil(() => f.Lobby != null && Cache.Me.SelectedPlayer.PlayerId == marian.Row.PlayerId, 30000, "the lobby with Marian");
+
+                Assert.Equal("Marian", Cache.Me.SelectedPlayer.PlayerName);
+                Assert.Equal(marian.Row.PlayerId, account.Row.LastPlayerId);
+                Assert.Equal(marian.Row.PlayerId, f.Server.LobbyConnections.Sessions.Single(s => s.AccountId == account.Row.AccountId).PlayerId);
+            }
+        }
     }
 }
