@@ -1,5 +1,7 @@
 // The lobby's prefab content: the lobby's main form and its model (the lobby set of each arena rank).
 using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Player
@@ -8,13 +10,63 @@ namespace Player
     {
         static partial void RegisterLobby()
         {
-            // The lobby's main form carries its hud, and the button to the character select.
+            // The lobby's main form carries its hud and shows the top bar.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
                 if (c.GetComponent<LobbyHud>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
-                EngineLoop.PlaceholderChild(c.transform, "CharSelectButton");
+                ((LobbyMainForm)c).showTopBar = true;
             });
-            Buttons(typeof(LobbyMainForm), "CharSelectButton", "ClickCharSelect");
+            // The top bar: the profile's buttons to the character's detail and to the character select; the options.
+            EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c =>
+            {
+                LobbyProfile profile = ((LobbyTopHud)c).profile;
+                Wire(profile, EngineLoop.PlaceholderChild(profile.transform, "DetailButton"), "GotoCharacterDetailInfo");
+                Wire(profile, EngineLoop.PlaceholderChild(profile.transform, "CharSelectButton"), "GotoCharCreateSelect");
+                Wire(c, EngineLoop.PlaceholderChild(c.transform, "OptionButton"), "OnShowOption");
+            });
+            // The options: the game, play and account tabs (made under the tab root when first chosen), chosen by
+            // the toggles at the top.
+            EngineLoop.RegisterPrefab(typeof(OptionForm), c =>
+            {
+                var form = (OptionForm)c;
+                form.TabPrefabs = new[] { "OptionGameTab", "OptionPlayTab", "OptionAccountTab" };
+                form.toggles = new UIToggle[form.TabPrefabs.Length];
+                for (int i = 0; i < form.toggles.Length; i++)
+                {
+                    UIToggle toggle = form.toggles[i] = Child<UIToggle>(c, form.TabPrefabs[i].Replace("Option", "").Replace("Tab", "") + "Toggle");
+                    toggle.group = 41;
+                    toggle.startsActive = i == 0;
+                    EventDelegate.Add(toggle.onChange, new EventDelegate(form, "OnChangeToggle"));
+                }
+            });
+            // The game tab's switches: push, night push, friendly matches (on / off), the language.
+            EngineLoop.RegisterPrefab(typeof(OptionGameTab), c =>
+            {
+                foreach (string button in new[] { "PushOnButton", "PushOffButton", "NightPushOnButton", "NightPushOffButton",
+                    "FriendlyMatchOnButton", "FriendlyMatchOffButton" })
+                    EngineLoop.PlaceholderChild(c.transform, button);
+            });
+            Buttons(typeof(OptionGameTab), "PushOnButton", "OnPushEnable", "PushOffButton", "OnPushDisable",
+                "NightPushOnButton", "OnNightPushEnable", "NightPushOffButton", "OnNightPushDisable",
+                "FriendlyMatchOnButton", "OnFriendlyMatchEnable", "FriendlyMatchOffButton", "OnFriendlyMatchDisable",
+                "LanguageButton", "OnChangeLocalLanguage");
+            // The account tab: each sign-in row's link and linked objects, its own; log out and delete account.
+            EngineLoop.RegisterPrefab(typeof(OptionAccountTab), c =>
+            {
+                foreach (var field in typeof(OptionAccountTab).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(OptionAccountTab.SocialButton)))
+                {
+                    Transform row = EngineLoop.PlaceholderChild(c.transform, field.Name);
+                    var buttons = new OptionAccountTab.SocialButton();
+                    foreach (string part in new[] { "OnButton", "OffButton" })
+                        typeof(OptionAccountTab.SocialButton).GetField(part, BindingFlags.Instance | BindingFlags.NonPublic)
+                            .SetValue(buttons, EngineLoop.PlaceholderChild(row, part).gameObject);
+                    field.SetValue(c, buttons);
+                }
+            });
+            Buttons(typeof(OptionAccountTab), "LogoutButton", "OnLogOut", "DropOutButton", "OnDestroyAccount",
+                "KakaoButtons/OnButton", "OnDeviceConnect", "GoogleButtons/OnButton", "OnDeviceConnect",
+                "OTPButtons/OnButton", "OnLinkWithOTP", "FacebookButtons/OnButton", "OnFacebookConnect");
             // The lobby set of each arena rank (Lobby01 ...): its action script and the points the camera, the
             // character, the vehicle and the rank's flag are placed at.
             for (int rank = 1; rank <= 9; rank++) EngineLoop.RegisterPrefab(string.Format("Lobby{0:00}", rank), typeof(LobbyMainAction));
@@ -24,10 +76,15 @@ namespace Player
                     EngineLoop.PlaceholderChild(c.transform, point);
             });
             for (int rank = 1; rank <= 9; rank++) EngineLoop.RegisterPrefab("Flag0" + rank, typeof(AnimationWrapper));
-            // An animation wrapper plays the animation on its object.
+            // An animation wrapper plays the animation (its clip) on its object.
             EngineLoop.RegisterPrefab(typeof(AnimationWrapper), c =>
             {
-                if (c.GetComponent<Animation>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation));
+                var animation = c.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation));
+                if (animation.clip == null)
+                {
+                    animation.clip = new AnimationClip { name = c.name };
+                    animation.AddClip(animation.clip, c.name);
+                }
             });
             // The vehicles' skeletons (wolf, horse, bear): a saddle the rider links to, the skin's attachment point,
             // the lobby's and the battle's animation, the run effect; each vehicle item's skin (l_Item AssetName).
@@ -46,6 +103,13 @@ namespace Player
                 var facial = (PlayerAnimationFacial)c;
                 if (facial.FaceAnimationComp == null) facial.FaceAnimationComp = (Animation)EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation));
             });
+        }
+
+        // A button on `button` that calls target's handler.
+        static void Wire(Component target, Transform button, string handler)
+        {
+            EventDelegate.Add((button.GetComponent<UIButton>() ?? button.gameObject.AddComponent<UIButton>()).onClick,
+                new EventDelegate((MonoBehaviour)target, handler));
         }
     }
 }

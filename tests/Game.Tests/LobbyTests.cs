@@ -172,7 +172,7 @@ namespace Game.Tests
                 f.ToLobby();
                 Assert.Equal("Robin", Cache.Me.SelectedPlayer.PlayerName);
 
-                f.Click(f.Lobby, "CharSelectButton");
+                f.Click(f.Open<LobbyTopHud>(), "profile/CharSelectButton");
                 f.RunUntil(() => f.Open<CharSelectForm>() != null, 3000, "the character select");
                 f.Settle();
                 f.Click(f.Open<CharSelectForm>(), "womanProfile");
