@@ -50,6 +50,27 @@ namespace Player
                 "NightPushOnButton", "OnNightPushEnable", "NightPushOffButton", "OnNightPushDisable",
                 "FriendlyMatchOnButton", "OnFriendlyMatchEnable", "FriendlyMatchOffButton", "OnFriendlyMatchDisable",
                 "LanguageButton", "OnChangeLocalLanguage");
+            // The options form closes with its close button.
+            EngineLoop.RegisterPrefab(typeof(OptionForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(OptionForm), "CloseButton", "OnClose");
+            // The language popup: a row for each language (its chosen and not chosen look), tapped to choose it.
+            EngineLoop.RegisterPrefab(typeof(OptionLanguagePopup), c =>
+            {
+                foreach (var field in typeof(OptionLanguagePopup).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(OptionLanguagePopup.LanguageButton)))
+                {
+                    Transform row = EngineLoop.PlaceholderChild(c.transform, field.Name);
+                    var button = new OptionLanguagePopup.LanguageButton
+                    {
+                        OnButton = EngineLoop.PlaceholderChild(row, "OnButton").gameObject,
+                        OffButton = EngineLoop.PlaceholderChild(row, "OffButton").gameObject,
+                    };
+                    field.SetValue(c, button);
+                }
+            });
+            Buttons(typeof(OptionLanguagePopup), "KorButton", "OnKorButton", "EngButton", "OnEngButton", "JapButton", "OnJapButton",
+                "ThiButton", "OnThiButton", "Zh_CnButton", "OnZh_CnButton", "Zh_TwButton", "OnZh_TwButton", "ViButton", "OnVIButton",
+                "UGButton", "OnUGButton");
             // The account tab: each sign-in row's link and linked objects, its own; log out and delete account.
             EngineLoop.RegisterPrefab(typeof(OptionAccountTab), c =>
             {

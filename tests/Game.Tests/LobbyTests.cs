@@ -185,5 +185,41 @@ namespace Game.Tests
                 Assert.Equal(marian.Row.PlayerId, f.Server.LobbyConnections.Sessions.Single(s => s.AccountId == account.Row.AccountId).PlayerId);
             }
         }
+
+        // Job 45: the options from the lobby's top bar: push notices off (sent when the options close), friendly
+        // matches refused (sent at once), the language changed (its texts downloaded, the lobby opened again).
+        [Fact]
+        public void OptionsSetPushFriendlyMatchesAndLanguage()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player robin = f.Account.Players[0];
+                f.Account.PushAlarm = true;
+                f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+                f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
+                OptionGameTab tab = f.Open<OptionGameTab>();
+
+                f.Click(tab, "FriendlyMatchOffButton");
+                f.WaitForServer();
+                f.Frames(2);
+                Assert.True(robin.Row.RejectFriendlyMatch);
+                Assert.True(Cache.Me.SelectedPlayer.RejectFriendlyMatch);
+                Assert.NotNull(f.Find(tab, "FriendlyMatchOffMark"));
+
+                f.Click(tab, "PushOffButton");
+                Assert.Equal(0, Singleton<OptionInfo>.I.Push);
+                Assert.True(f.Account.PushAlarm);
+                f.Click(f.Open<OptionForm>(), "CloseButton");
+                f.RunUntil(() => !f.Account.PushAlarm, 3000, "the push setting on the server");
+
+                f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+                f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
+                f.Click(f.Open<OptionGameTab>(), "LanguageButton");
+                f.RunUntil(() => f.Open<OptionLanguagePopup>() != null, 3000, "the language popup");
+                f.Click(f.Open<OptionLanguagePopup>(), "KorButton");
+                f.RunUntil(() => f.Open<OptionLanguagePopup>() == null && f.Open<OptionForm>() == null && f.Lobby != null, 30000, "the lobby again");
+                Assert.Equal(LocalLanguage.KO, LocalSwitch.CurLocal);
+            }
+        }
     }
 }
