@@ -1,0 +1,224 @@
+// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists.
+using System;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static partial void RegisterPvp()
+        {
+            // The lobby's main form: the arena's battle button, and the hud's arena and ranking buttons.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                var hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                PvpButton(c, "ArenaButton", (MonoBehaviour)c, "OnMultiBattle");
+                PvpButton(c, "ArenaInfoButton", hud, "OnShowArenaInfo");
+                PvpButton(c, "RankingButton", hud, "OnShowRanking");
+                PvpButton(c, "SeasonRewardButton", hud, "OnShowSeasonReward");
+                PvpButton(c, "NationalRankingButton", hud, "OnShowNationalRanking");
+                PvpButton(c, "RivalRankingButton", hud, "OnShowRivalRanking");
+            });
+
+            // The battle setting popup: its start button, and the info panel of each kind of battle (PvP, PvE, raid).
+            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c => EngineLoop.PlaceholderChild(c.transform, "StartButton"));
+            Buttons(typeof(BattleSettingPopup), "StartButton", "OnStart");
+            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "InfoList", 3);
+                PvpStructList(c, "SkillInfos", 2);
+                PvpStructList(c, "PageInfos", 3);
+                EngineLoop.PlaceholderList(c, "SkillLabelList", 3);
+            });
+
+            // The matching room form: both sides' info panels, the cancel button.
+            EngineLoop.RegisterPrefab(typeof(PVPMatchingRoomForm), c =>
+            {
+                var form = (PVPMatchingRoomForm)c;
+                form.myInfo = PvpFilled(c, new PVPMatchingRoomForm.UserInfo(), "MyInfo");
+                form.enemyInfo = PvpFilled(c, new PVPMatchingRoomForm.UserInfo(), "EnemyInfo");
+            });
+
+            // A character's skeleton carries its colliders (switched off while it sits in the matching scene).
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                if (c.GetComponent<PlayerCollider>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(PlayerCollider));
+            });
+
+            // The matching scene (modelui "Match"): the two sides, each animated and seen by its camera; a backdrop material for each arena rank.
+            EngineLoop.RegisterPrefab("Match", typeof(MatchSceneView));
+            EngineLoop.RegisterPrefab(typeof(MatchSceneView), c =>
+            {
+                var view = (MatchSceneView)c;
+                foreach (Transform side in new[] { view.MatchLeft, view.MatchRight })
+                {
+                    if (side.GetComponent<Animation>() == null) EngineLoop.PlaceholderComponent(side.gameObject, typeof(Animation));
+                    EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(side, "Camera").gameObject, typeof(Camera));
+                }
+                EngineLoop.PlaceholderList(c, "ArenaMat", 10);
+            });
+
+            // A friendly match asked for: the top bar's mark opens the question, whose buttons accept or refuse it.
+            Buttons(typeof(LobbyTopHud), "_friendlyMatchObject", "ClickFriendlyMatch");
+            EngineLoop.RegisterPrefab(typeof(FriendlymatchSettingPopup), c =>
+            {
+                EngineLoop.PlaceholderChild(c.transform, "AcceptButton");
+                EngineLoop.PlaceholderChild(c.transform, "RejectButton");
+            });
+            Buttons(typeof(FriendlymatchSettingPopup), "AcceptButton", "OnAccept", "RejectButton", "OnReject");
+
+            // The arena's full forms show the top bar (with their title).
+            foreach (Type form in new[] { typeof(ArenaInfoForm), typeof(RankingForm), typeof(NationalRankingForm), typeof(PVPBattleReadyForm) })
+                EngineLoop.RegisterPrefab(form, c => ((BaseForm)c).showTopBar = true);
+
+            // The arena info form pages through the ranks; its reward rows are sized by their collider and widget.
+            Buttons(typeof(ArenaInfoForm), "PrevButtonObj", "PrevButton", "NextButtonObj", "NextButton");
+            EngineLoop.RegisterPrefab(typeof(ArenaInfoRightItem), c =>
+            {
+                c.gameObject.AddComponent<UIWidget>();
+                c.gameObject.AddComponent<BoxCollider>();
+            });
+
+            // The season reward popup: a tab each for ranks, streaks and wins (toggles on its tab bar), and rows of four rewards.
+            EngineLoop.RegisterPrefab(typeof(PVPSeasonRewardPopup), c =>
+            {
+                var popup = (PVPSeasonRewardPopup)c;
+                popup.TabPrefabs = new[] { "PVPSeasonRewardRankTab", "PVPSeasonRewardStreakTab", "PVPSeasonRewardAccureTab" };
+                popup.TabRoot = EngineLoop.PlaceholderChild(c.transform, "TabRoot");
+                popup.toggles = PvpToggles(c, "Tab", 3, popup, "OnChangeToggle");
+                PvpRewardRow(EngineLoop.PlaceholderChild(popup.rewardScroll.transform, "RewardRow").gameObject);
+                popup.rewardScroll.TemplatePrefab = popup.rewardScroll.transform.Find("RewardRow").gameObject;
+            });
+
+            // The ranking form: a left tab per ranking (national team, local, world, last season, accumulated, guild,
+            // survival) and a top tab per weapon (all, then the six bows); its rows.
+            EngineLoop.RegisterPrefab(typeof(RankingForm), c =>
+            {
+                PvpSetField(c, "LeftGlobalTabList", PvpToggles(c, "LeftTab", 7, (MonoBehaviour)c, "ChangeLeftTabToggle").PvpList());
+                PvpSetField(c, "TopTabList", PvpToggles(c, "TopTab", 7, (MonoBehaviour)c, "ChangeTobTabToggle").PvpList());
+                PvpTemplate<PVPRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "RankingRow");
+                PvpTemplate<GuildRankingListItem_Big>(PvpField<UIDraggablePanel2>(c, "RankingGuildScroll"), "GuildRankingRow");
+            });
+
+            // The national ranking form: the ranking and reward tabs, its rows.
+            EngineLoop.RegisterPrefab(typeof(NationalRankingForm), c =>
+            {
+                PvpSetField(c, "TopTabList", PvpToggles(c, "TopTab", 2, (MonoBehaviour)c, "ChangeTabToggle").PvpList());
+                PvpTemplate<NationalRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "NationRow");
+                PvpRewardRow(EngineLoop.PlaceholderChild(PvpField<UIDraggablePanel2>(c, "BuffScroll").transform, "RewardRow").gameObject);
+                PvpField<UIDraggablePanel2>(c, "BuffScroll").TemplatePrefab = PvpField<UIDraggablePanel2>(c, "BuffScroll").transform.Find("RewardRow").gameObject;
+            });
+        }
+
+        static System.Collections.Generic.List<T> PvpList<T>(this T[] items)
+        {
+            return new System.Collections.Generic.List<T>(items);
+        }
+
+        /// <summary>A button child of a prefab that calls a handler of the given component when clicked.</summary>
+        static void PvpButton(Component owner, string child, MonoBehaviour target, string handler)
+        {
+            GameObject button = EngineLoop.PlaceholderChild(owner.transform, child).gameObject;
+            EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick, new EventDelegate(target, handler));
+        }
+
+        /// <summary>Toggles of one group (the first on), each calling the handler when it changes.</summary>
+        static UIToggle[] PvpToggles(Component owner, string name, int count, MonoBehaviour target, string handler)
+        {
+            var toggles = new UIToggle[count];
+            for (int i = 0; i < count; i++)
+            {
+                toggles[i] = EngineLoop.PlaceholderChild(owner.transform, name + i).gameObject.AddComponent<UIToggle>();
+                toggles[i].group = (owner.GetType().Name + "/" + name).GetHashCode() | 1;
+                toggles[i].startsActive = i == 0;
+                EventDelegate.Add(toggles[i].onChange, new EventDelegate(target, handler));
+            }
+            return toggles;
+        }
+
+        /// <summary>A season/rank reward row: four slots, each holding its text, its item card (the small card prefab) and its complete mark.</summary>
+        static void PvpRewardRow(GameObject row)
+        {
+            var item = row.GetComponent<PVPSeasonRewardItem>() ?? row.AddComponent<PVPSeasonRewardItem>();
+            var slots = new GameObject[4];
+            var labels = new UILabel[4];
+            var cards = new ItemCard[4];
+            var marks = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                slots[i] = EngineLoop.PlaceholderChild(row.transform, "Slot" + i).gameObject;
+                labels[i] = EngineLoop.PlaceholderChild(slots[i].transform, "Desc").gameObject.AddComponent<UILabel>();
+                GameObject card = EngineLoop.Placeholder("ItemCardSmall", typeof(ItemCard));
+                card.transform.SetParent(slots[i].transform, false);
+                cards[i] = card.GetComponent<ItemCard>();
+                marks[i] = EngineLoop.PlaceholderChild(slots[i].transform, "Complete").gameObject;
+            }
+            PvpSetField(item, "slots", slots);
+            PvpSetField(item, "descLabels", labels);
+            PvpSetField(item, "rewardCards", cards);
+            PvpSetField(item, "completeMarks", marks);
+        }
+
+        /// <summary>A serialisable class's object and widget fields (and arrays of them, as long as they are made) as blank children of the owner.</summary>
+        static T PvpFilled<T>(Component owner, T target, string prefix)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            Transform root = EngineLoop.PlaceholderChild(owner.transform, prefix);
+            foreach (System.Reflection.FieldInfo part in typeof(T).GetFields(flags))
+            {
+                Type type = part.FieldType.IsArray ? part.FieldType.GetElementType() : part.FieldType;
+                if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+                    continue;
+                int count = part.FieldType.IsArray ? (part.GetValue(target) is Array a && a.Length > 0 ? a.Length : 3) : 1;
+                Array made = Array.CreateInstance(type, count);
+                for (int i = 0; i < count; i++)
+                {
+                    Transform child = EngineLoop.PlaceholderChild(root, part.Name + (part.FieldType.IsArray ? i.ToString() : ""));
+                    made.SetValue(type == typeof(GameObject) ? (object)child.gameObject : EngineLoop.PlaceholderComponent(child.gameObject, type), i);
+                }
+                part.SetValue(target, part.FieldType.IsArray ? made : made.GetValue(0));
+            }
+            return target;
+        }
+
+        /// <summary>A list field of serialisable structs: each element's object and widget fields are blank children of the owner.</summary>
+        static void PvpStructList(Component owner, string field, int count)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            System.Reflection.FieldInfo f = owner.GetType().GetField(field, flags);
+            Type element = f.FieldType.GetGenericArguments()[0];
+            var list = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < count; i++)
+            {
+                object item = Activator.CreateInstance(element);
+                foreach (System.Reflection.FieldInfo part in element.GetFields(flags))
+                {
+                    Transform child = EngineLoop.PlaceholderChild(owner.transform, field + i + "_" + part.Name);
+                    if (part.FieldType == typeof(GameObject)) part.SetValue(item, child.gameObject);
+                    else if (typeof(Component).IsAssignableFrom(part.FieldType)) part.SetValue(item, EngineLoop.PlaceholderComponent(child.gameObject, part.FieldType));
+                }
+                list.Add(item);
+            }
+            f.SetValue(owner, list);
+        }
+
+        /// <summary>A list's row pattern: a child of the list carrying the row's script.</summary>
+        static void PvpTemplate<T>(UIDraggablePanel2 list, string name) where T : Component
+        {
+            Transform row = EngineLoop.PlaceholderChild(list.transform, name);
+            if (row.GetComponent<T>() == null)
+                EngineLoop.PlaceholderComponent(row.gameObject, typeof(T));
+            list.TemplatePrefab = row.gameObject;
+        }
+
+        static T PvpField<T>(Component owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static void PvpSetField(Component owner, string field, object value)
+        {
+            owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).SetValue(owner, value);
+        }
+    }
+}
