@@ -424,12 +424,14 @@ namespace GameServer
         public UINew GetUINew()
         {
             Lobby.Player player = Selected();
-            return new UINew
+            var news = new UINew
             {
                 Inventory = player.Items.Any(i => i.IsNew),
                 ServerTime = DateTime.Now,
                 ShopSignBoard = "",
             };
+            AddAttendanceNews(news, null);
+            return news;
         }
 
         /// <summary>The same, pushed to the connection as AuthNotiRPC.OnUINew.</summary>
@@ -443,6 +445,7 @@ namespace GameServer
                 ExtraSetFlags = (int)EUINewExtra.ServerTime,
                 ServerTime = news.ServerTime,
             };
+            AddAttendanceNews(null, ex);
             Session.Notify(AuthNotiService, p => new AuthNotiRPC.Client(p).OnUINew(ex));
         }
 
