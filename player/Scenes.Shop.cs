@@ -1,0 +1,130 @@
+// The shop area's prefab content: the shop form (tabs, product lists and their rows), the buy, charge and gacha popups, attendance, quests, achievements and events.
+using System;
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static partial void RegisterShop()
+        {
+            // The shop form: its lists belong to it; four tab buttons (each clicked through its
+            // listener), the rows of the lists are the row prefabs.
+            EngineLoop.RegisterPrefab(typeof(ShopForm2), c =>
+            {
+                var form = (ShopForm2)c;
+                ShopListTab2 normal = ShopField<ShopListTab2>(form, "ShopListTab");
+                ShopListDaily daily = ShopField<ShopListDaily>(form, "DailyTab");
+                ShopOwnedBy(normal, "Parent", form);
+                ShopOwnedBy(daily, "Parent", form);
+                EngineLoop.PlaceholderList(form, "TabList", 4);
+                int index = 0;
+                foreach (ShopForm2.TabInfo tab in ShopField<System.Collections.Generic.List<ShopForm2.TabInfo>>(form, "TabList"))
+                {
+                    tab.TabObj.name = "Tab" + index++;
+                    tab.TabObj.AddComponent<UIEventListener>();
+                    tab.SelectObj.transform.SetParent(tab.TabObj.transform, false);
+                    tab.NewObj.transform.SetParent(tab.TabObj.transform, false);
+                    tab.Title.transform.SetParent(tab.TabObj.transform, false);
+                }
+                ShopRows(ShopField<UIDraggablePanel2>(normal, "NormalScroll"), typeof(ShopListItem));
+                ShopRows(ShopField<UIDraggablePanel2>(daily, "_dailyScrollView"), typeof(ShopDailyItem));
+            });
+            // The lobby's menu (LobbyHud on the lobby's main form): the shop, attendance, quest, achievement and event buttons.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                LobbyHud hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                ShopButtons(hud, "StoreButton", "OnShowStore", "AttendanceButton", "OnShowAttendance_Daily", "QuestButton", "OnShowQuest",
+                    "AchievementButton", "OnShowAchievement", "EventButton", "OnEventPopup");
+            });
+            // The top bar's goods: the gold and goldbar "+" buttons open their shop tabs.
+            EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c => ShopButtons(c, "GoldShopButton", "GoldCoinShopOpen", "GoldbarShopButton", "GoldBarShopOpen"));
+            // A row's parts kept in structs (price, sale and label buttons, event ribbon, time): an object each, with its parts.
+            EngineLoop.RegisterPrefab(typeof(BaseShopListItem), c =>
+            {
+                foreach (string part in new[] { "EventInfo", "PriceBtnInfo", "LabelBtnInfo", "SaleBtnInfo", "TimeInfo" })
+                    ShopStructParts(c, part);
+            });
+            // A row's buy button (and the bought-out one does nothing).
+            Buttons(typeof(ShopListItem), "ButtonPossible", "OnBuy");
+            EngineLoop.RegisterPrefab(typeof(ShopDailyItem), c => ShopButtons(c, "BuyButton", "OnBuy"));
+            // The buy popup: price, free and store buttons buy; the close button closes.
+            EngineLoop.RegisterPrefab(typeof(ShopItemBuyPopup), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(ShopItemBuyPopup), "PriceButton", "OnBuy", "FreeButton", "OnBuy", "IapButton", "OnBuy", "CloseButton", "OnCloseButton");
+            // The charge popup ("not enough"): OK, go to the shop, close.
+            Buttons(typeof(Popup_IconLabelPopup), "_OkButton", "OnOkFunc", "_ChargeButton", "OnOkFunc", "_CloseButton", "OnClose");
+            // The gacha result: its cut scene is an effect prefab with the box and its animation.
+            EngineLoop.RegisterPrefab(typeof(ShopGatchyaPopup), c =>
+            {
+                GameObject fx = EngineLoop.Placeholder("Fx_GachaCutScene", typeof(ShopGachaCutSceen));
+                EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
+                typeof(ShopGatchyaPopup).GetField("FxPrefabs", ShopFlags).SetValue(c, fx);
+            });
+            Buttons(typeof(ShopGatchyaPopup), "OkButtonObj", "OnCustomClose", "RetryButtonObj", "OnReBuy", "SkipBtnObj", "OnSkip");
+        }
+
+        /// <summary>Buttons (new children of the component's object) that call the component's handlers.</summary>
+        static void ShopButtons(Component target, params string[] childAndHandler)
+        {
+            for (int i = 0; i < childAndHandler.Length; i += 2)
+            {
+                Transform t = target.transform.Find(childAndHandler[i]) ?? EngineLoop.PlaceholderChild(target.transform, childAndHandler[i]);
+                EventDelegate.Add((t.GetComponent<UIButton>() ?? t.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)target, childAndHandler[i + 1]));
+            }
+        }
+
+        /// <summary>
+        /// A struct field of a prefab's script whose parts are objects: an object named like the
+        /// field (its GameObject part, if any, is that object), the other parts its children.
+        /// </summary>
+        static void ShopStructParts(Component owner, string field)
+        {
+            System.Reflection.FieldInfo f = null;
+            for (Type t = owner.GetType(); t != null && f == null; t = t.BaseType)
+                f = t.GetField(field, ShopFlags | System.Reflection.BindingFlags.DeclaredOnly);
+            if (f == null) return;
+            object value = f.GetValue(owner);
+            Transform holder = owner.transform.Find(field) ?? EngineLoop.PlaceholderChild(owner.transform, field);
+            bool objectTaken = false;
+            foreach (var part in f.FieldType.GetFields(ShopFlags))
+            {
+                if (part.FieldType == typeof(GameObject) && !objectTaken) { part.SetValue(value, holder.gameObject); objectTaken = true; }
+                else if (part.FieldType == typeof(GameObject)) part.SetValue(value, EngineLoop.PlaceholderChild(holder, part.Name).gameObject);
+                else if (part.FieldType == typeof(Transform)) part.SetValue(value, EngineLoop.PlaceholderChild(holder, part.Name));
+                else if (typeof(Component).IsAssignableFrom(part.FieldType) && !part.FieldType.IsAbstract)
+                    part.SetValue(value, EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(holder, part.Name).gameObject, part.FieldType));
+            }
+            f.SetValue(owner, value);
+        }
+
+        const System.Reflection.BindingFlags ShopFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+
+        static T ShopField<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, ShopFlags | System.Reflection.BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>A scroll list's rows are made from the row prefab of the type.</summary>
+        static void ShopRows(UIDraggablePanel2 list, Type row)
+        {
+            if (list.TemplatePrefab != null && list.TemplatePrefab.transform.IsChildOf(list.transform))
+                UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
+            list.TemplatePrefab = EngineLoop.Placeholder(row.Name, row);
+        }
+
+        /// <summary>A part's reference to the form it belongs to is that form (not a blank one of its own).</summary>
+        static void ShopOwnedBy(Component part, string field, Component owner)
+        {
+            var f = part.GetType().GetField(field, ShopFlags);
+            var blank = f.GetValue(part) as Component;
+            if (blank != null && blank != owner) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
+            f.SetValue(part, owner);
+        }
+    }
+}
