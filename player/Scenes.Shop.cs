@@ -52,7 +52,15 @@ namespace Player
             // The buy popup: price, free and store buttons buy; the close button closes.
             EngineLoop.RegisterPrefab(typeof(ShopItemBuyPopup), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
             Buttons(typeof(ShopItemBuyPopup), "PriceButton", "OnBuy", "FreeButton", "OnBuy", "IapButton", "OnBuy", "CloseButton", "OnCloseButton");
-            // The charge popup ("not enough"): OK, go to the shop, close.
+            // The charge popup ("not enough"): its goods icon has an alpha map (a GameUITexture); OK, go to the shop, close.
+            EngineLoop.RegisterPrefab(typeof(Popup_IconLabelPopup), c =>
+            {
+                var f = typeof(Popup_IconLabelPopup).GetField("_IconTexture", ShopFlags);
+                var blank = (UITexture)f.GetValue(c);
+                GameObject icon = blank.gameObject;
+                UnityEngine.Object.DestroyImmediate(blank, true);
+                f.SetValue(c, EngineLoop.PlaceholderComponent(icon, typeof(GameUITexture)));
+            });
             Buttons(typeof(Popup_IconLabelPopup), "_OkButton", "OnOkFunc", "_ChargeButton", "OnOkFunc", "_CloseButton", "OnClose");
             // The gacha result: its cut scene is an effect prefab with the box and its animation.
             EngineLoop.RegisterPrefab(typeof(ShopGatchyaPopup), c =>

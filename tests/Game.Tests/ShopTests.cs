@@ -2,30 +2,152 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
+    /// <summary>Job 14: buying in the shop from the lobby (gold and cash goods, gacha, package), with the server's rules.</summary>
     public class ShopTests
     {
-        readonly ITestOutputHelper output;
-        public ShopTests(ITestOutputHelper output) { this.output = output; }
+        // The shop's tabs (l_Tab, in order) and products (l_Product).
+        const int GoldTab = 101, ItemsTab = 102;
+        const int Gold1000 = 1001, Helmet = 2001, ArmorBox = 2002, StarterPackage = 2003;
+
+        /// <summary>The lobby's shop button; the shop shows its first tab once the products came.</summary>
+        /// <summary>The lobby's form has come in (its fade done: it is the current form).</summary>
+        public static void InLobby(LobbyFixture f)
+        {
+            f.RunUntil(() => UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
+        }
+
+        static ShopForm2 OpenShop(LobbyFixture f)
+        {
+            // The shop form of an earlier session is gone with it.
+            ShopForm2.Instance = null;
+            InLobby(f);
+            f.Click("StoreButton");
+            f.RunUntil(() => f.Open<ShopForm2>() != null && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop's products");
+            return f.Open<ShopForm2>();
+        }
+
+        static ShopListItem Row(LobbyFixture f, int productId)
+        {
+            return f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().First(r => r.ShopItem != null && r.ShopItem.ProductId == productId);
+        }
+
+        /// <summary>The tab's button, then the product's buy button; the buy popup opens.</summary>
+        static ShopItemBuyPopup BuyPopup(LobbyFixture f, int tabIndex, int productId)
+        {
+            f.Click(f.Open<ShopForm2>(), "Tab" + tabIndex);
+            f.Click(Row(f, productId), "ButtonPossible");
+            return f.Open<ShopItemBuyPopup>();
+        }
+
+        static GameServer.Lobby.Player Me(LobbyFixture f)
+        {
+            return f.Account.Players.Single();
+        }
+
+        static string Text(Component popup, string label)
+        {
+            return popup.transform.Find(label).GetComponent<UILabel>().text;
+        }
 
         [Fact]
-        public void Explore()
+        public void BuysAHelmetForGoldFromTheLobbysShop()
         {
             using (var f = new LobbyFixture())
             {
-                f.Frames(30);
-                output.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
-                f.Click("StoreButton");
-                f.RunUntil(() => f.Open<ShopForm2>() != null && Cache.Me.ShopDisplayResult.Tables != null, 2000); output.WriteLine("got " + (Cache.Me.ShopDisplayResult.Tables != null));
-                f.Frames(30);
-                output.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
-                var shop = f.Open<ShopForm2>();
-                if (shop != null) output.WriteLine(f.Tree(shop));
-                output.WriteLine("tables " + string.Join(";", Cache.Me.ShopDisplayResult.Tables.Select(t => t.TabId + ":" + t.Products.Count)));
-                output.WriteLine("dic " + string.Join(";", shop.ShopDic.Select(kv => kv.Key + ":" + kv.Value.Count)) + " sel " + ShopDataHelp.ShopDataHelper.SelectTab + " ltab " + (l_Tab.List == null ? -1 : l_Tab.List.Count) + " msg " + TabMessage.GetTabName(101).TabName);
+                OpenShop(f);
+                ShopItemBuyPopup popup = BuyPopup(f, 1, Helmet);
+                Assert.Equal("Helmet", Text(popup, "NameLabel"));
+                Assert.Equal("500", Text(popup, "PriceLabel"));
+                f.Click(popup, "PriceButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the bought toast");
+
+                Assert.Equal(500, Me(f).Row.Gold);
+                Assert.Equal(500, Cache.Me.SelectedPlayer.Gold);
+                Assert.Contains(Me(f).Items, i => i.ItemId == 31002 && i.IsNew);
+                Assert.Contains(Cache.Me.ListPlayerItem, i => i.ItemId == 31002);
+            }
+        }
+
+        // Gacha for cash: one draw from the box's reward group, the result popup, and the next draw costs more.
+        [Fact]
+        public void ArmorBoxForGoldbarsDrawsFromItsGroupAndCostsMoreNextTime()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                ShopItemBuyPopup popup = BuyPopup(f, 1, ArmorBox);
+                Assert.Equal("30", Text(popup, "PriceLabel"));
+                f.Click(popup, "PriceButton");
+                f.RunUntil(() => f.Open<ShopGatchyaPopup>() != null, 2000, "the gacha result");
+
+                Assert.Equal(70, f.Account.Row.Cash);
+                Assert.Equal(70, Cache.Me.Account.Cash);
+                vt_PlayerItem drawn = Me(f).Items.Last();
+                Assert.Contains(drawn.ItemId, new[] { 31002, 32002, 33002, 34002 });
+                Assert.Equal(1, Row(f, ArmorBox).ShopItem.Sales);
+                Assert.Equal("40", Text(BuyPopup(f, 1, ArmorBox), "PriceLabel"));
+            }
+        }
+
+        // Not enough gold for the package: the charge popup, whose charge button goes to the gold tab; nothing is sent.
+        [Fact]
+        public void NotEnoughGoldShowsTheChargePopupThatOpensTheGoldTab()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                f.Click(BuyPopup(f, 1, StarterPackage), "PriceButton");
+                Popup_IconLabelPopup charge = f.Open<Popup_IconLabelPopup>();
+                Assert.NotNull(charge);
+                f.RunUntil(() => f.Open<ShopItemBuyPopup>() == null, 100, "the buy popup closed");
+                f.Click(charge, "_ChargeButton");
+                f.Frames(5);
+                Assert.Equal(GoldTab, ShopDataHelp.ShopDataHelper.SelectTab);
+                Assert.Equal(1000, Me(f).Row.Gold);
+                Assert.DoesNotContain(Me(f).Items, i => i.ItemId == 32002 && i.IsNew);
+            }
+        }
+
+        // The server checks the gold too: spent elsewhere since the shop opened, the buy is refused and the game shows the error.
+        [Fact]
+        public void ServerRefusesWhenTheGoldIsNoLongerThere()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                lock (f.Server.Lobby) Me(f).Row.Gold = 100;
+                f.Click(BuyPopup(f, 1, Helmet), "PriceButton");
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && Text(f.Open<Popup_LabelOnlyPopup>(), "Label1Basic").Contains("NotEnoughGold"), 2000, "the error popup");
+
+                Assert.Equal(100, Me(f).Row.Gold);
+                Assert.DoesNotContain(Me(f).Items, i => i.ItemId == 31002 && i.IsNew);
+            }
+        }
+
+        // Gold for goldbars (money goods), then the package sold once a player: its row is sold out and a second buy is refused.
+        [Fact]
+        public void PackageIsSoldOnceAndASecondBuyIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                f.Click(BuyPopup(f, 0, Gold1000), "PriceButton");
+                f.RunUntil(() => Cache.Me.SelectedPlayer.Gold == 2000, 2000, "the gold");
+                Assert.Equal(90, f.Account.Row.Cash);
+
+                f.Click(BuyPopup(f, 1, StarterPackage), "PriceButton");
+                f.RunUntil(() => Row(f, StarterPackage).ShopItem.Status == ProductStatus.SoldOut, 2000, "the sold out package");
+                Assert.Equal(1000, Me(f).Row.Gold);
+                Assert.Contains(Me(f).Items, i => i.ItemId == 32002 && i.IsNew);
+                Assert.NotNull(f.Find(Row(f, StarterPackage), "ButtonImPossible"));
+                Assert.Null(f.Find(Row(f, StarterPackage), "ButtonPossible"));
+
+                ShopRpcHelper.Buy(StarterPackage, null);
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && Text(f.Open<Popup_LabelOnlyPopup>(), "Label1Basic").Contains("ShopProductExceedBuyCount"), 2000, "the error popup");
+                Assert.Equal(1000, Me(f).Row.Gold);
             }
         }
     }
