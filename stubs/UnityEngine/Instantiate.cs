@@ -132,6 +132,18 @@ namespace UnityEngine
                 return true;
             }
             if (declared.IsPrimitive || declared.IsEnum || declared == typeof(string) || declared == typeof(decimal)) { result = v; return true; }
+            // A serialisable struct of the project's is copied field by field, as a class is (its references to the copied tree follow the copy).
+            if (declared.IsValueType && declared.IsSerializable && !IsSystem(declared) && declared.Assembly != typeof(Object).Assembly && v != null && depth < 7)
+            {
+                object n = System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(v);
+                foreach (FieldInfo f in SerializedFields(declared, false))
+                {
+                    object c;
+                    if (TryCopy(f.GetValue(v), f.FieldType, map, false, depth + 1, out c)) f.SetValue(n, c);
+                }
+                result = n;
+                return true;
+            }
             if (declared.IsValueType) { result = v; return lenient || declared.IsSerializable || declared.Assembly == typeof(Object).Assembly; }
             Type el = ElementType(declared);
             if (el != null)

@@ -14,7 +14,7 @@ namespace Game.Tests
 
         /// <summary>The lobby's shop button; the shop shows its first tab once the products came.</summary>
         /// <summary>The lobby's form has come in (its fade done: it is the current form).</summary>
-        public static void InLobby(LobbyFixture f)
+        internal static void InLobby(LobbyFixture f)
         {
             f.RunUntil(() => UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
         }
@@ -149,6 +149,110 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && Text(f.Open<Popup_LabelOnlyPopup>(), "Label1Basic").Contains("ShopProductExceedBuyCount"), 2000, "the error popup");
                 Assert.Equal(1000, Me(f).Row.Gold);
             }
+        }
+    }
+
+    /// <summary>
+    /// Job 15: in-app purchase. The market stand-in answers unpaid unless a test says otherwise;
+    /// the server never confirms a receipt it cannot verify.
+    /// </summary>
+    public class InAppPurchaseTests
+    {
+        const int Goldbar100 = 3001;
+
+        static Popup_LabelOnlyPopup PopupSaying(LobbyFixture f, string text)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .FirstOrDefault(p => p.gameObject.activeInHierarchy && p.transform.Find("Label1Basic").GetComponent<UILabel>().text == text);
+        }
+
+        /// <summary>The market lists the goldbars; the shop's goldbar tab shows them at the market's price; the buy button asks the guest first.</summary>
+        static void BuyGoldbarsAsGuest(LobbyFixture f)
+        {
+            ShopTests.InLobby(f);
+            f.Click("StoreButton");
+            f.RunUntil(() => f.Open<ShopForm2>() != null && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+            f.Click(f.Open<ShopForm2>(), "Tab2");
+            ShopListItem row = f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Single(r => r.ShopItem.ProductId == Goldbar100);
+            Assert.Equal("USD 0.99", row.transform.Find("LabelBtnInfo/Label").GetComponent<UILabel>().text);
+            f.Click(row, "ButtonPossible");
+            Popup_LabelOnlyPopup caution = PopupSaying(f, LocalSwitch.GetLocalUIString((int)UI_MESSAGE.PaymentsCaution));
+            Assert.NotNull(caution);
+            f.Click(caution, "OkButton");
+        }
+
+        static LobbyFixture WithMarket(Func<string, string, PurchaseParam> paid)
+        {
+            Pelvedex.StoreLogic_Android.StandInProducts = new System.Collections.Generic.List<Pelvedex.ProductInfo>
+            {
+                new Pelvedex.ProductInfo { productId = Goldbar100, marketProductId = "goldbar_100", price = "0.99", priceCurrencyCode = "USD" },
+            };
+            Pelvedex.StoreLogic_Android.StandInPaid = paid;
+            return new LobbyFixture();
+        }
+
+        static void NoMarket()
+        {
+            Pelvedex.StoreLogic_Android.StandInProducts = null;
+            Pelvedex.StoreLogic_Android.StandInPaid = null;
+        }
+
+        // As the device is: the market cannot be reached, the lobby says so and the goldbar tab sells nothing.
+        [Fact]
+        public void WithoutTheMarketTheLobbySaysSoAndNoGoldbarsAreSold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                string refusal = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.queryInventoryFailed), (long)StoreManager.eErrorCode.InvenError);
+                f.RunUntil(() => PopupSaying(f, refusal) != null, 2000, "the market's refusal");
+                f.Click("StoreButton");
+                f.RunUntil(() => f.Open<ShopForm2>() != null && Cache.Me.ShopDisplayResult.Tables != null, 2000, "the shop");
+                f.Click(f.Open<ShopForm2>(), "Tab2");
+                Assert.Equal(103, ShopDataHelp.ShopDataHelper.SelectTab);
+                Assert.Empty(f.Open<ShopForm2>().ShopDic[103]);
+                Assert.Equal(100, f.Account.Row.Cash);
+            }
+        }
+
+        // The market answers unpaid: the server issued a transaction, the game shows the purchase's failure, nothing is given.
+        [Fact]
+        public void UnpaidPurchaseIsRefusedAndShown()
+        {
+            try
+            {
+                using (var f = WithMarket(null))
+                {
+                    BuyGoldbarsAsGuest(f);
+                    string failed = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PurchaseFail_Common), string.Empty);
+                    f.RunUntil(() => PopupSaying(f, failed) != null, 2000, "the purchase failure");
+                    Assert.Equal(100, f.Account.Row.Cash);
+                    Assert.Equal(100, Cache.Me.Account.Cash);
+                }
+            }
+            finally { NoMarket(); }
+        }
+
+        // Even a market receipt the test calls paid is not taken: the server cannot verify it, and the game says so.
+        [Fact]
+        public void ReceiptTheServerCannotVerifyGivesNothing()
+        {
+            try
+            {
+                using (var f = WithMarket((pid, payload) => new PurchaseParam
+                {
+                    marketProductId = pid, price = "0.99", currencyCode = "USD", transactionId = "GPA.0000-test",
+                    receipt = "{\"orderId\":\"GPA.0000-test\",\"developerPayload\":\"" + payload + "\"}", signature = "unsigned",
+                }))
+                {
+                    BuyGoldbarsAsGuest(f);
+                    string refused = RpcExceptionHandling.GetErrorString(ContentsErrorCode.IapNotVerifiedReceipt) + "\ntransaction Null or Empty";
+                    f.RunUntil(() => PopupSaying(f, refused) != null, 2000, "the refusal");
+                    Assert.Equal(100, f.Account.Row.Cash);
+                    Assert.Equal(100, Cache.Me.Account.Cash);
+                }
+            }
+            finally { NoMarket(); }
         }
     }
 }

@@ -17,6 +17,14 @@ namespace Pelvedex
 		public const int BillingUnavailable = 3;
 		const string Unavailable = "billing service unavailable";
 
+		/// <summary>
+		/// Set only by a test's own call: the products the market lists (null: the query fails as
+		/// above) and the market's answer to a purchase (null: unpaid), which it then also consumes. A paid answer is only the
+		/// market's receipt; the game server still verifies it.
+		/// </summary>
+		public static List<ProductInfo> StandInProducts;
+		public static Func<string, string, PurchaseParam> StandInPaid;
+
 		public event Action<List<ProductInfo>> OnRequestProductsInfoSucceed;
 		public event Action<string> OnRequestProductsInfoFailed;
 		public event Action<PurchaseParam, bool> OnPurchaseSucceed;
@@ -38,7 +46,9 @@ namespace Pelvedex
 
 		public void RequestProductsInfo()
 		{
-			if (OnRequestProductsInfoFailed != null)
+			if (StandInProducts != null && OnRequestProductsInfoSucceed != null)
+				OnRequestProductsInfoSucceed(new List<ProductInfo>(StandInProducts));
+			else if (OnRequestProductsInfoFailed != null)
 				OnRequestProductsInfoFailed(Unavailable);
 		}
 
@@ -53,13 +63,17 @@ namespace Pelvedex
 
 		public void Purchase(string marketProductId, string payload, string extraData)
 		{
-			if (OnPurchaseFailed != null)
+			if (StandInPaid != null && OnPurchaseSucceed != null)
+				OnPurchaseSucceed(StandInPaid(marketProductId, payload), false);
+			else if (OnPurchaseFailed != null)
 				OnPurchaseFailed(marketProductId, Unavailable, BillingUnavailable);
 		}
 
 		public void FinishTransaction(PurchaseParam param)
 		{
-			if (OnConsumeFailed != null)
+			if (StandInPaid != null && OnConsumeSucceed != null)
+				OnConsumeSucceed(param);
+			else if (OnConsumeFailed != null)
 				OnConsumeFailed(Unavailable);
 		}
 	}
