@@ -66,10 +66,48 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ShopGatchyaPopup), c =>
             {
                 GameObject fx = EngineLoop.Placeholder("Fx_GachaCutScene", typeof(ShopGachaCutSceen));
+                ShopAnimation(fx, "Fx_GachaCutScene", 1f);
                 EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
                 typeof(ShopGatchyaPopup).GetField("FxPrefabs", ShopFlags).SetValue(c, fx);
             });
             Buttons(typeof(ShopGatchyaPopup), "OkButtonObj", "OnCustomClose", "RetryButtonObj", "OnReBuy", "SkipBtnObj", "OnSkip");
+
+            // The month attendance board: 28 day cells (a place and a day label each), its day card
+            // prefab (its stamp animations), its close button.
+            EngineLoop.RegisterPrefab(typeof(AttendancePopup_Month), c =>
+            {
+                var days = typeof(AttendancePopup_Month).GetField("DayInfoList", ShopFlags);
+                Type day = days.FieldType.GetGenericArguments()[0];
+                var list = (System.Collections.IList)Activator.CreateInstance(days.FieldType);
+                for (int i = 0; i < 28; i++)
+                {
+                    object cell = Activator.CreateInstance(day);
+                    Transform pos = EngineLoop.PlaceholderChild(c.transform, "Day" + (i + 1));
+                    day.GetField("pos").SetValue(cell, pos);
+                    day.GetField("dayLabel").SetValue(cell, EngineLoop.PlaceholderChild(pos, "DayLabel").gameObject.AddComponent<UILabel>());
+                    list.Add(cell);
+                }
+                days.SetValue(c, list);
+                typeof(AttendancePopup_Month).GetField("DayPrefab", ShopFlags).SetValue(c, EngineLoop.Placeholder("AttendanceMonthItem", typeof(AttendanceMonthItem)));
+                ShopButtons(c, "CloseButton", "OnClose");
+            });
+            EngineLoop.RegisterPrefab(typeof(AttendanceMonthItem), c =>
+            {
+                ShopStructParts(c, "AttenItemInfo");
+                foreach (string stamp in new[] { "AttenItemInfo/CompleteAni", "AttenItemInfo/CompleteAniBig" })
+                    ShopAnimation(c.transform.Find(stamp).gameObject, "Fx_AttendanceStamp", 0.5f);
+            });
+        }
+
+        /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>
+        static void ShopAnimation(GameObject g, string clipName, float seconds)
+        {
+            var clip = new AnimationClip { name = clipName };
+            clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(seconds, 1f)));
+            Animation animation = g.GetComponent<Animation>() ?? g.AddComponent<Animation>();
+            animation.AddClip(clip, clipName);
+            animation.clip = clip;
+            animation.playAutomatically = false;
         }
 
         /// <summary>Buttons (new children of the component's object) that call the component's handlers.</summary>

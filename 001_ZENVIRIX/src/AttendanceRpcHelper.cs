@@ -72,15 +72,14 @@ public static class AttendanceRpcHelper
         Singleton<UIManager>.I.ShowLoadingView(false);
         Singleton<Rpc>.I.AttendanceRpc.GetAttendanceReward((result, excep) =>
         {
-            // On error the callback is not called; only the loading view is hidden.
             if (null == excep)
             {
                 Cache.Me.newAttendance_Accrue = false;
+            }
 
-                if (resultCallback != null)
-                {
-                    resultCallback(result, excep);
-                }
+            if (resultCallback != null)
+            {
+                resultCallback(result, excep);
             }
 
             Singleton<UIManager>.I.HideLoadingView();

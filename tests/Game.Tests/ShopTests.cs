@@ -255,4 +255,55 @@ namespace Game.Tests
             finally { NoMarket(); }
         }
     }
+
+    /// <summary>Job 38: the month attendance board from the lobby; one stamp (and its reward) a day.</summary>
+    public class AttendanceTests
+    {
+        static AttendancePopup_Month OpenBoard(LobbyFixture f)
+        {
+            ShopTests.InLobby(f);
+            f.Click("AttendanceButton");
+            f.RunUntil(() => f.Open<AttendancePopup_Month>() != null, 2000, "the attendance board");
+            return f.Open<AttendancePopup_Month>();
+        }
+
+        [Fact]
+        public void TodaysStampGivesTheFirstDaysReward()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.RunUntil(() => Cache.Me.newAttendance_Accrue, 2000, "the lobby's new attendance mark");
+                AttendancePopup_Month board = OpenBoard(f);
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+
+                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
+                Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
+                Assert.False(Cache.Me.newAttendance_Accrue);
+                Assert.NotNull(f.Find(board, "Day1/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
+                Assert.Null(f.Find(board, "Day2/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
+            }
+        }
+
+        // The lobby's mark said new (from before today's stamp): the board asks again, the server refuses, nothing more is given.
+        [Fact]
+        public void ASecondStampTheSameDayIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.RunUntil(() => Cache.Me.newAttendance_Accrue, 2000, "the lobby's new attendance mark");
+                OpenBoard(f);
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+                f.Click(f.Open<AttendancePopup_Month>(), "CloseButton");
+                f.RunUntil(() => f.Open<AttendancePopup_Month>() == null, 100, "the board closed");
+
+                Cache.Me.newAttendance_Accrue = true;
+                AttendancePopup_Month board = OpenBoard(f);
+                f.Frames(60);
+                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
+                Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
+                f.Click(board, "CloseButton");
+                f.RunUntil(() => f.Open<AttendancePopup_Month>() == null, 100, "the board closed");
+            }
+        }
+    }
 }
