@@ -50,6 +50,14 @@ namespace Player
                 "NightPushOnButton", "OnNightPushEnable", "NightPushOffButton", "OnNightPushDisable",
                 "FriendlyMatchOnButton", "OnFriendlyMatchEnable", "FriendlyMatchOffButton", "OnFriendlyMatchDisable",
                 "LanguageButton", "OnChangeLocalLanguage");
+            // The label popup's two-button row (yes/no, withdraw/cancel ...): its link button answers yes, its exit
+            // button no.
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
+            {
+                Transform row = c.transform.Find("PermissionButton");
+                Wire(c, EngineLoop.PlaceholderChild(row, "LinkButton"), "Click_ButtonOK");
+                Wire(c, EngineLoop.PlaceholderChild(row, "ExitButton"), "Click_CloseButton");
+            });
             // The options form closes with its close button.
             EngineLoop.RegisterPrefab(typeof(OptionForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
             Buttons(typeof(OptionForm), "CloseButton", "OnClose");

@@ -114,13 +114,19 @@ namespace Game.Tests
         public SocialConnectView ToSignIn()
         {
             Load();
+            RunStartUntil(() => SignInButtons() || TapToStartShown(), "the sign-in buttons or the tap to start");
+            return Open<SocialConnectView>();
+        }
+
+        /// <summary>Runs frames until the condition holds, answering the start's questions (patch OK, terms agreed) when they are asked.</summary>
+        public void RunStartUntil(Func<bool> condition, string what, int maxFrames = 30000)
+        {
             RunUntil(() =>
             {
                 if (PatchQuestion() != null) Click(PatchQuestion(), "OkButton");
                 else if (Open<LoginAgreement>() != null && Find(Open<LoginAgreement>(), "Button") != null) Click(Open<LoginAgreement>(), "Button");
-                return SignInButtons() || TapToStartShown();
-            }, 30000, "the sign-in buttons or the tap to start");
-            return Open<SocialConnectView>();
+                return condition();
+            }, maxFrames, what);
         }
 
         /// <summary>The patch question ("Download N files?") on the loading screen, when open.</summary>
@@ -355,7 +361,8 @@ namespace Game.Tests
         public void RunUntil(Func<bool> condition, int maxFrames, string what)
         {
             if (!RunUntil(condition, maxFrames))
-                throw new TimeoutException("no " + what + " after " + maxFrames + " frames; scene " + Scene + ", open: " + string.Join(", ", OpenScreens()));
+                throw new TimeoutException("no " + what + " after " + maxFrames + " frames; scene " + Scene + ", open: " + string.Join(", ", OpenScreens())
+                    + (SignInStep() != null ? ", sign-in step " + SignInStep().GetType().Name : ""));
         }
 
         // ---- end

@@ -221,5 +221,73 @@ namespace Game.Tests
                 Assert.Equal(LocalLanguage.KO, LocalSwitch.CurLocal);
             }
         }
+
+        // Job 47: the account is deleted from the options (asked, then told); the game leaves the lobby server,
+        // forgets the guest's sign-in and the agreement to the terms, and starts again.
+        [Fact]
+        public void WithdrawsFromTheOptionsAndStartsAgain()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ToAccountTab(f);
+                f.Click(f.Open<OptionAccountTab>(), "DropOutButton");
+                f.RunUntil(() => f.Open<NoticeOptionPopup>() != null, 3000, "the question");
+                f.Click(f.Open<NoticeOptionPopup>(), "DropOutBtn");
+                f.RunUntil(() => f.Account.WithdrawalRequested && f.Open<NoticeOptionPopup>() != null, 3000, "the deletion");
+                f.Click(f.Open<NoticeOptionPopup>(), "CenterOKBtn");
+                f.RunUntil(() => f.Scene == "CI", 30000, "the start again");
+
+                Assert.False(LoginAgreement.GetAgreement());
+                Assert.Equal("", PlayerPrefs.GetString("platformpid"));
+                Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId);
+            }
+        }
+
+        // Job 47: at the sign-in of an account whose deletion is asked for, the game asks whether to cancel it;
+        // cancelled, the game starts again into the lobby.
+        [Fact]
+        public void CancelsTheWithdrawalAtSignIn()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                f.Prepare("Robin").WithdrawalRequested = true;
+                f.Load();
+                f.RunStartUntil(() => f.Find("PermissionButton/ExitButton") != null, "the question to cancel the deletion");
+                f.Click("PermissionButton/ExitButton");
+                f.RunUntil(() => !f.Account.WithdrawalRequested && f.Find(f.Open<Popup_LabelOnlyPopup>(), "OkButton") != null, 3000, "the cancel");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                f.RunUntil(() => f.Scene == "CI", 3000, "the start again");
+                f.RunUntil(f.TapToStartShown, 30000, "the tap to start");
+                f.TapToStart();
+                f.ToLobby();
+                Assert.Equal("Robin", Cache.Me.SelectedPlayer.PlayerName);
+            }
+        }
+
+        // Job 47, its rule: an account whose deletion is asked for cannot join.
+        [Fact]
+        public void WithdrawnAccountCannotJoin()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                f.Prepare("Robin").WithdrawalRequested = true;
+                f.Load();
+                f.RunStartUntil(() => f.Find("PermissionButton/LinkButton") != null, "the question to cancel the deletion");
+                // Kept: the sign-in fails and goes back to the start of sign-in; no join.
+                f.Click("PermissionButton/LinkButton");
+                f.Frames(10);
+                Assert.True(f.Account.WithdrawalRequested);
+                Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId && s.Joined);
+                Assert.Equal("LoginNetTest", f.Scene);
+            }
+        }
+
+        static void ToAccountTab(LobbyFixture f)
+        {
+            f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+            f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options");
+            f.Click(f.Open<OptionForm>(), "AccountToggle");
+            f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
+        }
     }
 }
