@@ -73,6 +73,31 @@ namespace Game.Tests
             return Account;
         }
 
+        /// <summary>One more character on the prepared account (the server's CreatePlayer), now its last selected.</summary>
+        public GameServer.Lobby.Player AddCharacter(string name, BodyType body)
+        {
+            lock (Server.Lobby)
+                return Server.Lobby.CreatePlayer(Account, body, name);
+        }
+
+        /// <summary>
+        /// The app closed and started again on the same device: the engine and the game's statics
+        /// start anew, the device's saved data (PlayerPrefs, downloads) and the server stay. Load()
+        /// or ToSignIn() goes on from scene Main.
+        /// </summary>
+        public void Relaunch()
+        {
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Disconnect();
+            PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Disconnect();
+            EngineLoop.SceneLoaded -= OnSceneLoaded;
+            EngineLoop.Reset();
+            ForgetGame();
+            Scene = null;
+            Server.UseAsProxy();
+            Player.Scenes.Register();
+            EngineLoop.SceneLoaded += OnSceneLoaded;
+        }
+
         // ---- the start, step by step
 
         /// <summary>Scene Main is loaded; the boot goes on from the next frame.</summary>
@@ -81,16 +106,35 @@ namespace Game.Tests
             UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
         }
 
-        /// <summary>From Main to the sign-in screen: the patch question answered OK, the terms agreed; SocialConnectView waits for a sign-in.</summary>
+        /// <summary>
+        /// From Main to the sign-in screen: the patch question (first start) answered OK, the terms
+        /// (first start) agreed; then SocialConnectView shows its sign-in buttons or, once the guest
+        /// signed in on its own, waits for a tap to start.
+        /// </summary>
         public SocialConnectView ToSignIn()
         {
             Load();
-            RunUntil(() => PatchQuestion() != null, 30000, "the patch question");
-            Click(PatchQuestion(), "OkButton");
-            RunUntil(() => Open<LoginAgreement>() != null, 30000, "the terms");
-            Click(Open<LoginAgreement>(), "Button");
-            RunUntil(() => SignInButtons() || TapToStartShown(), 30000, "the sign-in buttons or the tap to start");
+            RunStartUntil(() => SignInButtons() || TapToStartShown(), "the sign-in buttons or the tap to start");
             return Open<SocialConnectView>();
+        }
+
+        /// <summary>Runs frames until the condition holds, answering the start's questions (patch OK, terms agreed) when they are asked.</summary>
+        public void RunStartUntil(Func<bool> condition, string what, int maxFrames = 30000)
+        {
+            RunUntil(() =>
+            {
+                if (PatchQuestion() != null) Click(PatchQuestion(), "OkButton");
+                else if (Open<LoginAgreement>() != null && Find(Open<LoginAgreement>(), "Button") != null) Click(Open<LoginAgreement>(), "Button");
+                return condition();
+            }, maxFrames, what);
+        }
+
+        /// <summary>The patch question ("Download N files?") on the loading screen, when open.</summary>
+        public Popup_LabelOnlyPopup PatchQuestion()
+        {
+            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
+            GameObject label = Find(popup, "Label1Basic");
+            return label != null && Open<PatchLoadingView>() != null && Find(popup, "OkButton") != null ? popup : null;
         }
 
         /// <summary>The sign-in screen shows its sign-in buttons (the guest's among them).</summary>
@@ -115,12 +159,6 @@ namespace Game.Tests
                 .GetField("state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(context);
         }
 
-        Popup_LabelOnlyPopup PatchQuestion()
-        {
-            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
-            return popup != null && Find(popup, "OkButton") != null ? popup : null;
-        }
-
         /// <summary>Guest sign-in from the sign-in buttons; the screen then waits for a tap.</summary>
         public void SignInAsGuest()
         {
@@ -138,11 +176,53 @@ namespace Game.Tests
             RunUntil(() => Scene == "LobbyNew", 30000, "scene LobbyNew");
         }
 
-        /// <summary>In scene LobbyNew until the lobby's main form is open.</summary>
+        /// <summary>
+        /// In scene LobbyNew until the lobby's main form is open and its greeting popups have started
+        /// (LobbyPopupController), then until nothing new opens for a while. The device has no billing
+        /// service: the store's product query fails at each start and says so; that message is closed
+        /// (OK) as a user would.
+        /// </summary>
         public LobbyMainForm ToLobby()
         {
             RunUntil(() => Lobby != null, 30000, "the lobby's main form");
+            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone || BillingMessage() != null, 30000, "the lobby's popups");
+            if (BillingMessage() != null)
+            {
+                Click(BillingMessage(), "OkButton");
+                RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
+            }
+            Settle();
             return Lobby;
+        }
+
+        /// <summary>The store's message that the market's products could not be asked for, when open.</summary>
+        public Popup_LabelOnlyPopup BillingMessage()
+        {
+            string text = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.queryInventoryFailed), (long)StoreManager.eErrorCode.InvenError);
+            Popup_LabelOnlyPopup popup = Open<Popup_LabelOnlyPopup>();
+            GameObject label = Find(popup, "Label1Basic");
+            return label != null && label.GetComponent<UILabel>().text == text ? popup : null;
+        }
+
+        /// <summary>Runs frames until the game's waiting view (shown while a call to the server runs) is gone.</summary>
+        public void WaitForServer(int maxFrames = 30000)
+        {
+            RunUntil(() => Open<LoadingView>() == null, maxFrames, "the server's answer");
+        }
+
+        /// <summary>Runs frames until the open forms and popups stay the same for `quiet` frames (at most maxFrames).</summary>
+        public void Settle(int quiet = 30, int maxFrames = 3000)
+        {
+            string last = null;
+            int same = 0;
+            for (int i = 0; i < maxFrames && same < quiet; i++)
+            {
+                string now = string.Join(",", OpenScreens());
+                same = now == last ? same + 1 : 0;
+                last = now;
+                Frames(1);
+                System.Threading.Thread.Sleep(1);
+            }
         }
 
         // ---- what the user sees
@@ -158,11 +238,12 @@ namespace Game.Tests
             return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
         }
 
-        /// <summary>Every open form and popup, by type name (what a user sees now).</summary>
+        /// <summary>Every open form and popup, by type name (a label popup with its text): what a user sees now.</summary>
         public IEnumerable<string> OpenScreens()
         {
             return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
-                .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy).Select(b => b.GetType().Name).ToList();
+                .Where(b => (b is BaseForm || b is BaseDialog) && b.gameObject.activeInHierarchy)
+                .Select(b => b.GetType().Name + (b is Popup_LabelOnlyPopup && Find(b, "Label1Basic") != null ? " \"" + Find(b, "Label1Basic").GetComponent<UILabel>().text + "\"" : "")).ToList();
         }
 
         /// <summary>
@@ -280,7 +361,8 @@ namespace Game.Tests
         public void RunUntil(Func<bool> condition, int maxFrames, string what)
         {
             if (!RunUntil(condition, maxFrames))
-                throw new TimeoutException("no " + what + " after " + maxFrames + " frames; scene " + Scene + ", open: " + string.Join(", ", OpenScreens()));
+                throw new TimeoutException("no " + what + " after " + maxFrames + " frames; scene " + Scene + ", open: " + string.Join(", ", OpenScreens())
+                    + (SignInStep() != null ? ", sign-in step " + SignInStep().GetType().Name : ""));
         }
 
         // ---- end
@@ -293,25 +375,43 @@ namespace Game.Tests
             Server.Stop();
             EngineLoop.Reset();
             ForgetGame();
+            try { System.IO.Directory.Delete(EngineLoop.DataRoot, true); } catch (Exception) { }
         }
 
         /// <summary>
         /// What the game keeps in statics is forgotten (its plain singletons: Rpc, UIManager ...; Cache;
-        /// the server connections), so the next session starts as a new process would.
+        /// the server connections; the lobby's popup chain ...), so the next session starts as a new
+        /// process would: each static field of the game's types goes back to its initial value.
         /// </summary>
         static void ForgetGame()
         {
             PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Lobby.Disconnect();
             PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Disconnect();
-            foreach (Type type in new[] { typeof(Cache), typeof(PELVEDEX.Hwal2.Net.NetHwal2), typeof(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController) })
-                type.TypeInitializer?.Invoke(null, null);
+            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
             foreach (Type type in typeof(Cache).Assembly.GetTypes())
+            {
+                if (type.IsInterface || type.IsEnum || type.ContainsGenericParameters) continue;
+                // A plain singleton's instance.
                 for (Type b = type.BaseType; b != null; b = b.BaseType)
-                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>) && !b.ContainsGenericParameters)
+                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>))
                     {
                         b.GetMethod("ReleaseInstance").Invoke(null, null);
                         break;
                     }
+                var fields = type.GetFields(statics).Where(f => !f.IsLiteral).ToList();
+                if (fields.Count == 0) continue;
+                try
+                {
+                    foreach (var field in fields)
+                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                    type.TypeInitializer?.Invoke(null, null);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("LobbyFixture: statics of " + type + " not reset: " + (e.InnerException ?? e).Message);
+                }
+            }
         }
     }
 }
