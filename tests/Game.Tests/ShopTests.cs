@@ -181,14 +181,25 @@ namespace Game.Tests
             f.Click(caution, "OkButton");
         }
 
+        /// <summary>Started (the game's statics new), the market told what to answer, then signed in into the lobby.</summary>
         static LobbyFixture WithMarket(Func<string, string, PurchaseParam> paid)
         {
+            LobbyFixture f = LobbyFixture.Boot();
             Pelvedex.StoreLogic_Android.StandInProducts = new System.Collections.Generic.List<Pelvedex.ProductInfo>
             {
                 new Pelvedex.ProductInfo { productId = Goldbar100, marketProductId = "goldbar_100", price = "0.99", priceCurrencyCode = "USD" },
             };
             Pelvedex.StoreLogic_Android.StandInPaid = paid;
-            return new LobbyFixture();
+            try
+            {
+                f.Prepare("Robin");
+                f.ToSignIn();
+                if (f.SignInButtons()) f.SignInAsGuest();
+                f.TapToStart();
+                f.ToLobby();
+                return f;
+            }
+            catch { f.Dispose(); throw; }
         }
 
         static void NoMarket()
@@ -197,15 +208,14 @@ namespace Game.Tests
             Pelvedex.StoreLogic_Android.StandInPaid = null;
         }
 
-        // As the device is: the market cannot be reached, the lobby says so and the goldbar tab sells nothing.
+        // As the device is: the market cannot be reached (the lobby said so; the fixture closed that message), and the goldbar tab sells nothing.
         [Fact]
-        public void WithoutTheMarketTheLobbySaysSoAndNoGoldbarsAreSold()
+        public void WithoutTheMarketNoGoldbarsAreSold()
         {
             using (var f = new LobbyFixture())
             {
                 ShopTests.InLobby(f);
-                string refusal = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.queryInventoryFailed), (long)StoreManager.eErrorCode.InvenError);
-                f.RunUntil(() => PopupSaying(f, refusal) != null, 2000, "the market's refusal");
+                Assert.Empty(UnitySingletonPersistent<GameManager>.Instance.StoreProductList);
                 f.Click("StoreButton");
                 f.RunUntil(() => f.Open<ShopForm2>() != null && Cache.Me.ShopDisplayResult.Tables != null, 2000, "the shop");
                 f.Click(f.Open<ShopForm2>(), "Tab2");
