@@ -97,6 +97,24 @@ namespace Player
                 foreach (string stamp in new[] { "AttenItemInfo/CompleteAni", "AttenItemInfo/CompleteAniBig" })
                     ShopAnimation(c.transform.Find(stamp).gameObject, "Fx_AttendanceStamp", 0.5f);
             });
+
+            // The loading overlay is no dialog: it is not listed with the open dialogs (so closing them
+            // leaves it, and the lobby's quest check does not wait on it).
+            EngineLoop.RegisterPrefab(typeof(LoadingView), c => ((LoadingView)c).isRegisterFlag = false);
+            // The item cards the quest popup and the buy popup show.
+            EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
+            EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
+            // The quest popup: group rows on the left, quest rows on the right (each selects on a
+            // click), the done stamp's animation, the link and close buttons.
+            EngineLoop.RegisterPrefab(typeof(QuestPopup), c =>
+            {
+                ShopRows(ShopField<UIDraggablePanel2>(c, "LeftScrollView"), typeof(QuestListItem_Left));
+                ShopRows(ShopField<UIDraggablePanel2>(c, "RightScrollView"), typeof(QuestListItem_Right));
+                ShopAnimation(ShopField<AnimationWrapper>(c, "StampAni").gameObject, "Fx_QuestStamp", 0.5f);
+                ShopButtons(c, "LinkButton_On", "OnLinkButton", "CloseButton", "OnClose");
+            });
+            EngineLoop.RegisterPrefab(typeof(QuestListItem_Left), c => ShopButtons(c, "Button", "ClickItem"));
+            EngineLoop.RegisterPrefab(typeof(QuestListItem_Right), c => ShopButtons(c, "Button", "ClickItem"));
         }
 
         /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>

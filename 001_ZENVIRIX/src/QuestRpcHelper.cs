@@ -38,8 +38,10 @@ public static class QuestRpcHelper
 		Singleton<Rpc>.I.QuestRpc.QuestCompensate(questId, delegate(vt_Account account, Exception e)
 		{
 			Singleton<UIManager>.I.HideLoadingView();
-			// The account is overwritten even on failure, possibly with null.
-			Cache.Me.Account = account;
+			if (e == null)
+			{
+				Cache.Me.Account = account;
+			}
 			resultCallback(e);
 		});
 	}

@@ -316,4 +316,74 @@ namespace Game.Tests
             }
         }
     }
+
+    /// <summary>Job 39: the quest chain (l_Quest): progress counted by the server, the reward claimed in the lobby once.</summary>
+    public class QuestTests
+    {
+        static string Text(Component under, string label)
+        {
+            return under.transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        static string ErrorShown(LobbyFixture f)
+        {
+            Popup_LabelOnlyPopup popup = f.Open<Popup_LabelOnlyPopup>();
+            return popup == null ? null : Text(popup, "Label1Basic");
+        }
+
+        // The lobby starts the first quest; the quest popup shows it; opening the mail counts for it
+        // (PostForm's count); back in the lobby (from the shop), the lobby's quest check claims the
+        // reward and shows it, and the next quest is reached.
+        [Fact]
+        public void MailQuestCountsAndItsRewardIsClaimedInTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.RunUntil(() => QuestHelper.GetCurrentQuestState() == QUEST_STATE.LINK, 2000, "the first quest started");
+                f.Click("QuestButton");
+                f.RunUntil(() => f.Open<QuestPopup>() != null && Text(f.Open<QuestPopup>(), "QuestTitleLabel") != "", 2000, "the quest popup");
+                Assert.Equal("Read your mail", Text(f.Open<QuestPopup>(), "QuestTitleLabel"));
+                Assert.Equal("0/1", Text(f.Open<QuestPopup>(), "ProgressBarLabel"));
+                f.Click(f.Open<QuestPopup>(), "CloseButton");
+
+                AchievementUtil.IncreaseQuestCount(QuestCode.OpenMail, true);
+                f.RunUntil(() => QuestHelper.GetCurrentQuestState() == QUEST_STATE.NOTICE, 2000, "the quest done");
+                Assert.Equal(1, f.Account.Players.Single().QuestCounts[1]);
+
+                f.Click("StoreButton");
+                f.RunUntil(() => UIManager.BaseScene.currentForm is ShopForm2 && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Open<Popup_TitleIconTipPopup>() != null, 3000, "the quest reward");
+
+                Assert.Equal(1200, f.Account.Players.Single().Row.Gold);
+                Assert.Contains(1, f.Account.Players.Single().QuestsRewarded);
+                Assert.Equal(QUEST_STATE.START, QuestHelper.GetCurrentQuestState());
+                Assert.Equal(2, f.Server.Lobby.Quests(f.Account.Players.Single()).Last().QuestId);
+            }
+        }
+
+        // A reward is given once, and only for a quest done: the server refuses both, the game shows it, the account stays.
+        [Fact]
+        public void RewardTwiceOrUndoneIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players.Single();
+                lock (f.Server.Lobby) { me.QuestCounts[1] = 1; me.QuestsRewarded.Add(1); }
+                ShopTests.InLobby(f);
+
+                QuestRpcHelper.QuestCompensate(1, e => { if (e != null) RpcExceptionHandling.ShowCommonPopup(e); });
+                f.RunUntil(() => (ErrorShown(f) ?? "").Contains("InvalidTaskId"), 2000, "the refusal");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                QuestRpcHelper.QuestCompensate(2, e => { if (e != null) RpcExceptionHandling.ShowCommonPopup(e); });
+                f.RunUntil(() => (ErrorShown(f) ?? "").Contains("TaskDontComplete"), 2000, "the refusal");
+
+                Assert.Equal(1000, me.Row.Gold);
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.NotNull(Cache.Me.Account);
+                Assert.Equal(100, Cache.Me.Account.Cash);
+            }
+        }
+    }
 }
