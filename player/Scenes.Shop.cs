@@ -115,6 +115,27 @@ namespace Player
             });
             EngineLoop.RegisterPrefab(typeof(QuestListItem_Left), c => ShopButtons(c, "Button", "ClickItem"));
             EngineLoop.RegisterPrefab(typeof(QuestListItem_Right), c => ShopButtons(c, "Button", "ClickItem"));
+
+            // The challenge form: the daily and the accrued achievements' tabs (made from their
+            // prefabs), chosen by their toggles; each tab lists its rows, each row's receive button
+            // claims the reward.
+            EngineLoop.RegisterPrefab(typeof(ChallengeForm), c =>
+            {
+                var form = (ChallengeForm)c;
+                form.TabPrefabs = new[] { "ChallengeDailyTab", "ChallengeAchievementTab" };
+                form.toggles = new[] { "DailyToggle", "AchievementToggle" }.Select(name =>
+                {
+                    var toggle = EngineLoop.PlaceholderChild(c.transform, name).gameObject.AddComponent<UIToggle>();
+                    toggle.group = 41;
+                    EventDelegate.Add(toggle.onChange, new EventDelegate(form, "OnChangeToggle"));
+                    return toggle;
+                }).ToArray();
+                form.toggles[0].startsActive = true;
+            });
+            EngineLoop.RegisterPrefab(typeof(ChallengeAchievementTab), c => ShopRows(((ChallengeAchievementTab)c).scrollContent, typeof(AchievementItem)));
+            EngineLoop.RegisterPrefab(typeof(ChallengeDailyTab), c => ShopRows(((ChallengeDailyTab)c).scrollContent, typeof(DailyListItem)));
+            Buttons(typeof(AchievementItem), "receiveButton", "ReceiveReward");
+            Buttons(typeof(DailyListItem), "receiveButton", "ReceiveReward");
         }
 
         /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>

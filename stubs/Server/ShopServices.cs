@@ -157,7 +157,8 @@ namespace GameServer
         public new int CompletedCount(int type)
         {
             Lobby.Player player = Selected();
-            return lobby.CurrentAchievements(player, (AchievementType)type)
+            // Type 1 counts the daily ones, type 2 the accrued ones.
+            return lobby.CurrentAchievements(player, type == 1 ? AchievementType.Daily : AchievementType.Normal)
                 .Count(a => lobby.AchievementCount(player, a) >= int.Parse(a["Data"]) && !player.AchievementsRewarded.Contains(int.Parse(a["Id"])));
         }
 

@@ -16,7 +16,7 @@ namespace Game.Tests
         /// <summary>The lobby's form has come in (its fade done: it is the current form).</summary>
         internal static void InLobby(LobbyFixture f)
         {
-            f.RunUntil(() => UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
+            f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
         }
 
         static ShopForm2 OpenShop(LobbyFixture f)
@@ -382,6 +382,78 @@ namespace Game.Tests
                 Assert.Equal(1000, me.Row.Gold);
                 Assert.Equal(100, f.Account.Row.Cash);
                 Assert.NotNull(Cache.Me.Account);
+                Assert.Equal(100, Cache.Me.Account.Cash);
+            }
+        }
+    }
+
+    /// <summary>Job 40: achievements (l_Achievement, accrued and daily), counted by what the player does, each reward claimed once.</summary>
+    public class AchievementTests
+    {
+        static string Text(Component under, string label)
+        {
+            return under.transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        static AchievementItem Row(LobbyFixture f)
+        {
+            return f.Open<ChallengeForm>().GetComponentsInChildren<AchievementItem>().FirstOrDefault();
+        }
+
+        // The free armor box (a magic card) counts for the achievement; the challenge form's
+        // achievement tab shows it done, its receive button gives the goldbars, the next one follows.
+        [Fact]
+        public void FreeCardCompletesTheAchievementWhoseRewardIsClaimed()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.Click("StoreButton");
+                f.RunUntil(() => UIManager.BaseScene.currentForm is ShopForm2 && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+                f.Click(f.Open<ShopForm2>(), "Tab1");
+                f.Click(f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().First(r => r.ShopItem.ProductId == 2004), "ButtonPossible");
+                f.Click(f.Open<ShopItemBuyPopup>(), "FreeButton");
+                f.RunUntil(() => f.Account.Players.Single().AchievementCounts.ContainsKey(1), 2000, "the achievement counted");
+
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the drawn toast");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() == null, 2000, "the toast gone");
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby");
+                f.Settle();
+                f.Click("AchievementButton");
+                // The daily tab comes first: today's achievement done too.
+                f.RunUntil(() => f.Open<ChallengeForm>() != null && f.Open<ChallengeForm>().GetComponentsInChildren<DailyListItem>().Any(), 2000, "the daily tab");
+                Assert.Equal("1", Text(f.Open<ChallengeForm>().GetComponentsInChildren<DailyListItem>().Single(), "AccuAchiLabel"));
+                f.Click(f.Open<ChallengeForm>(), "AchievementToggle");
+                f.RunUntil(() => Row(f) != null && Text(Row(f), "MaxAchiLabel") == "1", 2000, "the achievement row");
+                Assert.Equal("1", Text(Row(f), "AccuAchiLabel"));
+
+                f.Click(Row(f), "receiveButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+                Assert.Equal(110, f.Account.Row.Cash);
+                Assert.Equal(110, Cache.Me.Account.Cash);
+                f.RunUntil(() => Text(Row(f), "MaxAchiLabel") == "5", 2000, "the next achievement");
+                Assert.Equal("0", Text(Row(f), "AccuAchiLabel"));
+            }
+        }
+
+        // Claimed already, or not reached yet: the server refuses, nothing more is given.
+        [Fact]
+        public void RewardTwiceOrNotReachedIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players.Single();
+                lock (f.Server.Lobby) { me.AchievementCounts[1] = 1; me.AchievementsRewarded.Add(1); }
+                ShopTests.InLobby(f);
+                Exception twice = null, early = null;
+                bool answered = false;
+                AchievementRpcHelper.RequestCompensate(1, e => { twice = e; AchievementRpcHelper.RequestCompensate(2, e2 => { early = e2; answered = true; }); });
+                f.RunUntil(() => answered, 2000, "the server's answers");
+
+                Assert.Equal(ContentsErrorCode.InvalidAchievementData, ((Hwal2Exception)twice).ErrorCode);
+                Assert.Equal(ContentsErrorCode.TaskDontComplete, ((Hwal2Exception)early).ErrorCode);
+                Assert.Equal(100, f.Account.Row.Cash);
                 Assert.Equal(100, Cache.Me.Account.Cash);
             }
         }
