@@ -136,6 +136,18 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ChallengeDailyTab), c => ShopRows(((ChallengeDailyTab)c).scrollContent, typeof(DailyListItem)));
             Buttons(typeof(AchievementItem), "receiveButton", "ReceiveReward");
             Buttons(typeof(DailyListItem), "receiveButton", "ReceiveReward");
+
+            // The event popup: its tabs (one row each, clicked through its listener), the event
+            // module under the module place; the attendance module's day rows, each with its
+            // receive button.
+            EngineLoop.RegisterPrefab(typeof(EventModulePopup), c =>
+            {
+                ShopRows(ShopField<UIDraggablePanel2>(c, "_scroll"), typeof(EventTabItem));
+                ShopButtons(c, "CloseButton", "OnClose");
+            });
+            EngineLoop.RegisterPrefab(typeof(EventModule_Attendance), c =>
+                ShopRows(ShopField<UIDraggablePanel2>(c, "scroll_RewardItem"), typeof(EventChestItem)));
+            Buttons(typeof(EventChestItem), "obj_OnBtn", "Click_Receive");
         }
 
         /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>

@@ -162,6 +162,37 @@ namespace GameServer
                 .Count(a => lobby.AchievementCount(player, a) >= int.Parse(a["Data"]) && !player.AchievementsRewarded.Contains(int.Parse(a["Id"])));
         }
 
+        // ---- EventAchievementRpc: the events that run (ShopState.cs)
+
+        public new List<vv_EventElement> GetEventList()
+        {
+            return lobby.Events(Joined());
+        }
+
+        public new EventResult ActionEvent(long eventId, string jsonParam)
+        {
+            return lobby.EventAction(Joined(), Selected(), eventId);
+        }
+
+        /// <summary>No event has achievements or products of its own.</summary>
+        public new List<vv_AchievementEvent> GetAchieveEventList(long eventId)
+        {
+            lobby.EventOf(Joined(), eventId);
+            return new List<vv_AchievementEvent>();
+        }
+
+        public new long CompensateAchieveEvent(long evtid, int achieveId)
+        {
+            lobby.EventOf(Joined(), evtid);
+            throw Lobby.Error(ContentsErrorCode.InvalidAchievementData, "event " + evtid + " has no achievement " + achieveId);
+        }
+
+        public new List<ShopProduct> GetEventProductDisplays(long eventId)
+        {
+            lobby.EventOf(Joined(), eventId);
+            return new List<ShopProduct>();
+        }
+
         // ---- what is new for the lobby's marks (GetUINew, GetUINewEx)
 
         /// <summary>Today's attendance stamps still to be taken.</summary>

@@ -409,3 +409,67 @@ namespace GameServer
         }
     }
 }
+
+namespace GameServer
+{
+    // Stands in for the game's lobby server: the events that run (the attendance events of l_EventAttendanceMaster), one stamp a day.
+    public partial class Lobby
+    {
+        public partial class Account
+        {
+            /// <summary>Days stamped of each attendance event and when the last stamp was.</summary>
+            public readonly Dictionary<long, int> EventDays = new Dictionary<long, int>();
+            public readonly Dictionary<long, DateTime> EventLastStamp = new Dictionary<long, DateTime>();
+        }
+
+        const string EventAttendancePrefab = "EventModule_Attendance";
+
+        /// <summary>The attendance events (their day rewards in l_EventAttendance), as the account stands in them; they end with the month.</summary>
+        public List<vv_EventElement> Events(Account account)
+        {
+            return Rows("l_EventAttendanceMaster").Select(r => EventOf(account, long.Parse(r["EventId"]))).ToList();
+        }
+
+        public vv_EventElement EventOf(Account account, long eventId)
+        {
+            var master = Rows("l_EventAttendanceMaster").FirstOrDefault(r => long.Parse(r["EventId"]) == eventId);
+            if (master == null)
+                throw Error(ContentsErrorCode.NoAttendanceEvent, "event " + eventId);
+            int days, total = Rows("l_EventAttendance").Count(d => Cell(d, "AttendanceGroup") == Cell(master, "AttendanceGroup"));
+            DateTime last;
+            account.EventDays.TryGetValue(eventId, out days);
+            bool today = account.EventLastStamp.TryGetValue(eventId, out last) && last.Date == DateTime.Today;
+            return new vv_EventElement
+            {
+                EventId = eventId,
+                EvtType = 0,
+                State = days >= total || today ? EEventJoinStatus.Completed : EEventJoinStatus.Achieved,
+                RewardTable = ERewardTable.Item,
+                RewardId = 0,
+                EndTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1),
+                PrefabName = EventAttendancePrefab,
+                IsNew = !today && days < total,
+                TitleId = 0,
+                TitleInfoId = 0,
+                TitleTopId = 0,
+                Extension = "{\"attDate\":" + days + ",\"titleInfo\":0}",
+            };
+        }
+
+        /// <summary>Today's stamp of an attendance event: the next day's item, once a day, until its days are done.</summary>
+        public EventResult EventAction(Account account, Player player, long eventId)
+        {
+            vv_EventElement element = EventOf(account, eventId);
+            if (element.State != EEventJoinStatus.Achieved)
+                throw Error(ContentsErrorCode.AlreadyRewardedForAttendance, "event " + eventId);
+            var master = Rows("l_EventAttendanceMaster").First(r => long.Parse(r["EventId"]) == eventId);
+            int days;
+            account.EventDays.TryGetValue(eventId, out days);
+            var day = Rows("l_EventAttendance").First(d => Cell(d, "AttendanceGroup") == Cell(master, "AttendanceGroup") && Cell(d, "CountValue") == days + 1);
+            vt_PlayerItem reward = Give(account, player, Cell(day, "ItemId"), 1);
+            account.EventDays[eventId] = days + 1;
+            account.EventLastStamp[eventId] = DateTime.Now;
+            return new EventResult { EventElement = EventOf(account, eventId), RewardItems = new List<vt_PlayerItem> { reward }, HasReward = true };
+        }
+    }
+}

@@ -458,4 +458,41 @@ namespace Game.Tests
             }
         }
     }
+
+    /// <summary>Job 41: the event popup from the lobby; the attendance event (l_EventAttendanceMaster, l_EventAttendance) stamped once a day.</summary>
+    public class EventTests
+    {
+        static EventChestItem[] Days(LobbyFixture f)
+        {
+            return f.Open<EventModulePopup>().GetComponentsInChildren<EventChestItem>();
+        }
+
+        [Fact]
+        public void AttendanceEventGivesTheFirstDaysItemOnceToday()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.Click("EventButton");
+                f.RunUntil(() => f.Open<EventModulePopup>() != null && Days(f).Length == 7, 2000, "the attendance event's days");
+                Assert.NotNull(f.Find(Days(f)[0], "obj_OnBtn"));
+                Assert.NotNull(f.Find(Days(f)[1], "obj_ReadyBtn"));
+
+                f.Click(Days(f)[0], "obj_OnBtn");
+                f.RunUntil(() => f.Find(Days(f)[0], "obj_CompleteBtn") != null, 2000, "the first day stamped");
+                Assert.NotNull(f.Open<SimpleToastPopup>());
+                Assert.Contains(f.Account.Players.Single().Items, i => i.ItemId == 31002 && i.IsNew);
+                Assert.Equal(1, f.Account.EventDays[5001]);
+                Assert.NotNull(f.Find(Days(f)[1], "obj_ReadyBtn"));
+
+                // Asked again the same day: refused, and the game says so.
+                int items = f.Account.Players.Single().Items.Count;
+                EventAchievementRpcHelper.ActionEvent(5001, null, null);
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null
+                    && f.Open<Popup_LabelOnlyPopup>().transform.Find("Label1Basic").GetComponent<UILabel>().text.Contains("AlreadyRewardedForAttendance"), 2000, "the refusal");
+                Assert.Equal(items, f.Account.Players.Single().Items.Count);
+                Assert.Equal(1, f.Account.EventDays[5001]);
+            }
+        }
+    }
 }
