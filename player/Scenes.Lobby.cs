@@ -58,6 +58,38 @@ namespace Player
                 Wire(c, EngineLoop.PlaceholderChild(row, "LinkButton"), "Click_ButtonOK");
                 Wire(c, EngineLoop.PlaceholderChild(row, "ExitButton"), "Click_CloseButton");
             });
+            // A character's detail: the model set it shows the character in, the tabs (detail, statistics, battle
+            // record) with their toggles, the equipment's empty slots, the rename button.
+            EngineLoop.RegisterPrefab("CharDetailModel", typeof(Camera));
+            EngineLoop.RegisterPrefab(typeof(Camera), c =>
+            {
+                if (c.name != "CharDetailModel") return;
+                EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(c.transform, "Model"), "Dummy_Character");
+            });
+            EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c =>
+            {
+                var form = (CharDetailInfo)c;
+                form.modelPrefab = "CharDetailModel";
+                // What the form fetches is not part of the prefab: it asks the server while these are null.
+                form.DetailInfo = null;
+                form.BattleStatisticsInfoList = null;
+                var tabs = new[] { "DetailTab", "StatisticsTab", "RecordTab" };
+                var toggles = tabs.Select(t => Child<UIToggle>(c, t)).ToArray();
+                foreach (UIToggle toggle in toggles) toggle.group = 42;
+                toggles[0].startsActive = true;
+                typeof(CharDetailInfo).GetField("Toggles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, toggles);
+                // The detail tab belongs to the form (not to a blank form of its own).
+                UnityEngine.Object.DestroyImmediate(form._CharacterDetail.ParentForm.gameObject, true);
+                form._CharacterDetail.ParentForm = form;
+                EngineLoop.PlaceholderList(form._CharacterDetail, "NoEquip", 7);
+                EngineLoop.PlaceholderChild(form._CharacterDetail.transform, "RenameButton");
+            });
+            Buttons(typeof(CharDetailInfo), "DetailTab", "OnCharacterDetail", "StatisticsTab", "OnCharacterStatistics",
+                "RecordTab", "OnCharacterBattleRecord");
+            EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c => Wire(((CharDetailInfo)c)._CharacterDetail,
+                c.transform.Find("_CharacterDetail/RenameButton"), "ClickRename"));
+            // The text input popup confirms with its OK button.
+            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk");
             // The options form closes with its close button.
             EngineLoop.RegisterPrefab(typeof(OptionForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
             Buttons(typeof(OptionForm), "CloseButton", "OnClose");

@@ -448,12 +448,12 @@ namespace GameServer
 
         public vCharacterDetailInfo GetCharacterDetailInfo(long playerId, bool a_bot)
         {
-            throw new NotSupportedException();
+            return CharacterDetail(playerId, a_bot);
         }
 
         public List<BattleStatisticsInfo> GetBattleStatisticsInfo(long playerId)
         {
-            throw new NotSupportedException();
+            return BattleStatistics(playerId);
         }
 
         public void SetExtraAction(int action, int value)

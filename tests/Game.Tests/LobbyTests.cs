@@ -289,5 +289,25 @@ namespace Game.Tests
             f.Click(f.Open<OptionForm>(), "AccountToggle");
             f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
         }
+
+        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items), then its battle
+        // statistics (a line for each kind of weapon it has).
+        [Fact]
+        public void ShowsTheCharactersDetailAndStatistics()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+                f.RunUntil(() => f.Open<CharacterDetail>() != null, 3000, "the character's detail");
+                CharDetailInfo form = f.Open<CharDetailInfo>();
+                Assert.Equal("Robin", form.DetailInfo.Player.PlayerName);
+                Assert.Equal(f.Account.Players[0].Costume.Weapon, form.DetailInfo.EquipItem.Single(i => l_Item.List.Find(t => t.Id == i.ItemId).MainCategory == ItemMainCategory.Weapon).ItemUiid);
+
+                f.Click(form, "StatisticsTab");
+                f.RunUntil(() => f.Open<CharacterStatistics>() != null, 3000, "the statistics");
+                Assert.Null(f.Open<CharacterDetail>());
+                Assert.Equal(new[] { ItemSubCategory.ShortBow }, form.BattleStatisticsInfoList.Select(b => b.WeaponType).ToArray());
+            }
+        }
     }
 }

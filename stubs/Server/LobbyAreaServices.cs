@@ -1,0 +1,48 @@
+// Stands in for the game's lobby server: the lobby's own calls (a character's detail and battle statistics).
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GameServer
+{
+    public partial class LobbyService
+    {
+        // ---- CharacterRpc: any player's detail (self or another), as the character detail form shows it
+
+        /// <summary>
+        /// The player's row, the items it wears, its look, its arena season (and all-time) record, its
+        /// selected skill page; no guild is kept here. A bot (a_bot) has no detail on this server.
+        /// </summary>
+        vCharacterDetailInfo CharacterDetail(long playerId, bool bot)
+        {
+            Joined();
+            Lobby.Player player = bot ? null : lobby.FindAnyPlayer(playerId);
+            if (player == null)
+                throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
+            var worn = new HashSet<long>(player.Costume.AllItemUiids.Where(uiid => uiid != 0));
+            var record = new ArenaBattleInfo { ArenaPoint = player.ArenaPoint, ArenaRank = player.Row.ArenaRank, TotalBattleCount = 0, WinCount = 0 };
+            SkillBook book = player.SkillBook;
+            return new vCharacterDetailInfo
+            {
+                Player = player.Row,
+                EquipItem = player.Items.Where(i => worn.Contains(i.ItemUiid)).ToList(),
+                CostumeItem = player.Costume,
+                SeasonArenaBattleInfo = record,
+                AccureArenaBattleInfo = new ArenaBattleInfo { ArenaPoint = record.ArenaPoint, ArenaRank = player.Row.TopArenaRank, TotalBattleCount = 0, WinCount = 0 },
+                SkillPageInfo = book != null && book.Pages.Count > book.SelectedPage ? book.Pages[book.SelectedPage] : new SkillPage { Skills = new List<vt_StatOption>() },
+                GuildName = "",
+            };
+        }
+
+        /// <summary>A line for each kind of weapon the player has; no shots are recorded on this server.</summary>
+        List<BattleStatisticsInfo> BattleStatistics(long playerId)
+        {
+            Joined();
+            Lobby.Player player = lobby.FindAnyPlayer(playerId);
+            if (player == null)
+                throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
+            return player.Items.Select(i => l_Item.List.Find(e => e.Id == i.ItemId))
+                .Where(t => t != null && t.MainCategory == ItemMainCategory.Weapon).Select(t => t.SubCategory).Distinct()
+                .Select(kind => new BattleStatisticsInfo { WeaponType = kind, BattleCount = 0, WinCount = 0, ShotCount = 0, HitCount = 0 }).ToList();
+        }
+    }
+}
