@@ -88,8 +88,8 @@ namespace Player
                 "RecordTab", "OnCharacterBattleRecord");
             EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c => Wire(((CharDetailInfo)c)._CharacterDetail,
                 c.transform.Find("_CharacterDetail/RenameButton"), "ClickRename"));
-            // The text input popup confirms with its OK button.
-            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk");
+            // The text input popup confirms with its OK button, or its price button when the input costs.
+            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk", "PriceButton", "OnOk");
             // The options form closes with its close button.
             EngineLoop.RegisterPrefab(typeof(OptionForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
             Buttons(typeof(OptionForm), "CloseButton", "OnClose");

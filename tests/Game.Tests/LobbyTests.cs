@@ -309,5 +309,43 @@ namespace Game.Tests
                 Assert.Equal(new[] { ItemSubCategory.ShortBow }, form.BattleStatisticsInfoList.Select(b => b.WeaponType).ToArray());
             }
         }
+
+        // Job 45, rename (from the character's detail): a name another player has is refused by the server and
+        // costs nothing; a free name is taken for the cash the system variable names.
+        [Fact]
+        public void RenamesForCashButNotToATakenName()
+        {
+            using (var f = new LobbyFixture())
+            {
+                lock (f.Server.Lobby)
+                    f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "someone-else", "EN", "KR"), BodyType.Small, "Marian");
+                GameServer.Lobby.Player robin = f.Account.Players[0];
+                long cash = f.Account.Row.Cash;
+                f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+                f.RunUntil(() => f.Open<CharacterDetail>() != null, 3000, "the character's detail");
+
+                Rename(f, "Marian");
+                f.RunUntil(() => f.OpenScreens().Any(s => s.Contains(ContentsErrorCode.PlayernameAlreadyExists.ToString())), 3000, "the refusal");
+                Assert.Equal("Robin", robin.Row.PlayerName);
+                Assert.Equal(cash, f.Account.Row.Cash);
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+
+                Rename(f, "Robert");
+                f.RunUntil(() => Cache.Me.SelectedPlayer.PlayerName == "Robert", 3000, "the new name");
+                Assert.Equal("Robert", robin.Row.PlayerName);
+                Assert.Equal(cash - l_SystemVariable.GetData<int>("ChangeCharacterNameCashCount"), f.Account.Row.Cash);
+            }
+        }
+
+        static void Rename(LobbyFixture f, string name)
+        {
+            if (f.Open<Popup_LabelMessageInput>() == null)
+                f.Click(f.Open<CharacterDetail>(), "RenameButton");
+            Popup_LabelMessageInput input = f.Open<Popup_LabelMessageInput>();
+            f.Type(input, "CheckInput", name);
+            f.Click(input, "PriceButton");
+            // The price asked again: OK.
+            f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+        }
     }
 }
