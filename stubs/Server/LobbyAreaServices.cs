@@ -4,8 +4,35 @@ using System.Linq;
 
 namespace GameServer
 {
-    public partial class LobbyService
+    public partial class LobbyService : SocialRpc.Iface
     {
+        // ---- SocialRpc: linking an account by a one-time code (the other sign-ins cannot be checked here)
+
+        /// <summary>A new one-time code for the joined account, valid for the system variable's seconds.</summary>
+        public new OtpInfo GetOtpLinking()
+        {
+            Lobby.Account account = Joined();
+            int seconds = lobby.OtpSeconds();
+            return new OtpInfo { Otp = lobby.IssueOtp(account, seconds), Ttlsec = seconds };
+        }
+
+        /// <summary>
+        /// The caller's own sign-in (idpId, as it signed in on this connection) is linked to the account the
+        /// code was issued for: its next sign-in loads that account. An unknown, used or expired code is false.
+        /// </summary>
+        public new bool LinkWithOtp(string idpId, PlatformType platformType, string Otp)
+        {
+            Lobby.Account caller = Certified(Session.AccountId);
+            if (caller == null || caller.PlatformId != idpId)
+                throw Lobby.Error(ContentsErrorCode.InvalidAuthorization, "not the caller's sign-in");
+            return lobby.LinkWithOtp(caller, Otp);
+        }
+
+        public new void LinkWithFacebook(string idpId, PlatformType platformType, string facebookId, string facebookToken)
+        {
+            throw Lobby.Error(ContentsErrorCode.FacebookConnectFailed);
+        }
+
         // ---- CharacterRpc: any player's detail (self or another), as the character detail form shows it
 
         /// <summary>

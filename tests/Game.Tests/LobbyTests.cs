@@ -347,5 +347,63 @@ namespace Game.Tests
             // The price asked again: OK.
             f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
         }
+
+        // Job 46: a guest in Korea may link its account to Kakao only (no Facebook row; the code row offers no
+        // link); the Kakao sign-in answers as nobody signed in, so nothing is linked and the guest stays.
+        [Fact]
+        public void GuestInKoreaMayLinkOnlyKakaoWhichSignsNobodyIn()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ToAccountTab(f);
+                OptionAccountTab tab = f.Open<OptionAccountTab>();
+                Assert.Null(f.Find(tab, "FacebookButtons/OnButton"));
+                Assert.Null(f.Find(tab, "OTPButtons/OnButton"));
+                Assert.NotNull(f.Find(tab, "OTPButtons/OffButton"));
+
+                f.Click(tab, "KakaoButtons/OnButton");
+                f.Frames(30);
+                Assert.NotNull(f.Find(tab, "KakaoButtons/OnButton"));
+                Assert.Equal(LoginCode.Guest, UnitySingletonPersistent<SocialManager>.I.GetConnectIdpType());
+                Assert.Equal(f.Account, f.Server.Lobby.SignIn("Guest", f.GuestId, "EN", "KR"));
+            }
+        }
+
+        // Job 46, its rule (the sign-in screen's code input): a wrong code is refused and nothing changes; the code
+        // issued for another account links this device's sign-in to it, and the game starts again into that account.
+        [Fact]
+        public void OneTimeCodeLinksTheSignInToAnotherAccount()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                string code;
+                GameServer.Lobby.Account other;
+                lock (f.Server.Lobby)
+                {
+                    other = f.Server.Lobby.SignIn("Guest", "other-device", "EN", "KR");
+                    f.Server.Lobby.CreatePlayer(other, BodyType.Small, "Marian");
+                    other.Row.IsFinishedTutorial = true;
+                    other.Row.FinishedTutorial = Enum.GetValues(typeof(TutorialCode)).Cast<int>().Aggregate(0, (a, b) => a | b);
+                    code = f.Server.Lobby.IssueOtp(other, 600);
+                }
+                f.ToSignIn();
+                f.Open<SocialConnectView>().OnOTPLinkedBtn();
+                Popup_LabelMessageInput input = f.Open<Popup_LabelMessageInput>();
+
+                f.Type(input, "CheckInput", "00000000");
+                f.Click(input, "OkButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 3000, "the refusal");
+                Assert.Equal("LoginNetTest", f.Scene);
+
+                f.Type(input, "CheckInput", code);
+                f.Click(input, "OkButton");
+                f.RunUntil(() => f.Scene == "CI", 3000, "the start again");
+                f.RunUntil(f.TapToStartShown, 30000, "the tap to start");
+                f.TapToStart();
+                f.ToLobby();
+                Assert.Equal(other.Row.AccountId, Cache.Me.Account.AccountId);
+                Assert.Equal("Marian", Cache.Me.SelectedPlayer.PlayerName);
+            }
+        }
     }
 }
