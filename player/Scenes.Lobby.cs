@@ -10,12 +10,34 @@ namespace Player
     {
         static partial void RegisterLobby()
         {
+            // The lobby's UI camera is a camera (NGUI's UICamera sits on one): web views are sized through it.
+            EngineLoop.RegisterPrefab(typeof(LobbySceneUI), c =>
+            {
+                UICamera ui = ((LobbySceneUI)c).uiCamera ?? c.GetComponentInChildren<UICamera>();
+                if (ui != null && ui.GetComponent<Camera>() == null) EngineLoop.PlaceholderComponent(ui.gameObject, typeof(Camera));
+            });
             // The lobby's main form carries its hud and shows the top bar.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
-                if (c.GetComponent<LobbyHud>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                LobbyHud hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
                 ((LobbyMainForm)c).showTopBar = true;
+                // The hud's notice board and survey buttons.
+                Wire(hud, EngineLoop.PlaceholderChild(c.transform, "NoticeBoardButton"), "OnNoticeBoard");
+                var survey = (GameObject)typeof(LobbyHud).GetField("ServeyButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hud);
+                Wire(hud, survey.transform, "OnShowServey");
             });
+            // The notice board closes with its close button; the survey opens with its button; the review popup's
+            // answers (good, bad, later, close).
+            EngineLoop.RegisterPrefab(typeof(WebViewPopup_Notice), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(WebViewPopup_Notice), "CloseButton", "OnClose");
+            EngineLoop.RegisterPrefab(typeof(ServeyPopup), c => EngineLoop.PlaceholderChild(c.transform, "ServeyButton"));
+            Buttons(typeof(ServeyPopup), "ServeyButton", "OnServey");
+            EngineLoop.RegisterPrefab(typeof(ReviewPopup), c =>
+            {
+                EngineLoop.PlaceholderChild(c.transform, "GoodButton");
+                EngineLoop.PlaceholderChild(c.transform, "BadButton");
+            });
+            Buttons(typeof(ReviewPopup), "GoodButton", "OnGood", "BadButton", "OnBad", "LaterBtn", "OnLater", "CloseBtn", "OnEndClose");
             // The top bar: the profile's buttons to the character's detail and to the character select; the options.
             EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c =>
             {

@@ -30,7 +30,7 @@ public class ServeyPopup : BaseDialog
 
     public void OnServey()
     {
-        string url = l_SystemVariable.GetData<string>(SystemVariable.SurveyURL);
+        string url = AppConfig.GetReviewURL();
 
         Application.OpenURL(url);
     }

@@ -39,7 +39,9 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return Path.Combine(Path.GetDirectoryName(EngineLoop.ResourcesRoot), "StreamingAssets").Replace('\\', '/'); } }
 
         public static void Quit() { EngineLoop.QuitRequested = true; Console.WriteLine("[Application] Quit"); }
-        public static void OpenURL(string url) { Console.WriteLine("[Application] OpenURL " + url); }
+        public static void OpenURL(string url) { OpenedURL = url; Console.WriteLine("[Application] OpenURL " + url); }
+        /// <summary>The last address handed to the device's browser (OpenURL).</summary>
+        public static string OpenedURL { get; private set; }
 
         static string Env(string name, string fallback)
         {

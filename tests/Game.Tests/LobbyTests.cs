@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -403,6 +404,53 @@ namespace Game.Tests
                 f.ToLobby();
                 Assert.Equal(other.Row.AccountId, Cache.Me.Account.AccountId);
                 Assert.Equal("Marian", Cache.Me.SelectedPlayer.PlayerName);
+            }
+        }
+
+        // Job 50: the notice board (signed for the account) opens in the web view and closes; the survey opens in
+        // the browser at the survey address for the language, the game and the device.
+        [Fact]
+        public void NoticeBoardAndSurveyFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.Click(f.Lobby, "NoticeBoardButton");
+                WebViewPopup_Notice board = f.Open<WebViewPopup_Notice>();
+                f.Frames(1);
+                WebViewObject view = f.Find("WebNoticeObject").GetComponent<WebViewObject>();
+                long account = Cache.Me.Account.AccountId;
+                string sign = ZENVIRIX.MD5String.GetHashString(string.Format("1010{0}{1}1{2}", AppConfig.GetNoticePlatformCode(), AppConfig.GetPusn(), account));
+                Assert.True(view.Visibility);
+                Assert.Equal(string.Format(AppConfig.GetNoticeBoadURL(false), 1010, 12, 1, AppConfig.GetNoticeLanguageCode(),
+                    AppConfig.GetCountryCode().ToLower(), AppConfig.GetNoticePlatformCode(), AppConfig.GetPusn(), account, sign), view.Url);
+                f.Click(board, "CloseButton");
+                Assert.False(view.Visibility);
+
+                f.Click(f.Lobby, "ServeyButton");
+                f.RunUntil(() => f.Open<ServeyPopup>() != null, 300, "the survey");
+                f.Click(f.Open<ServeyPopup>(), "ServeyButton");
+                Assert.StartsWith(l_SystemVariable.GetData<string>(SystemVariable.SurveyURL).Split('?')[0] + "?", Application.OpenedURL);
+                Assert.EndsWith("&ssn=" + AppConfig.APP_SSN + "&gusn=" + f.GuestId, Application.OpenedURL);
+                Assert.DoesNotContain("{", Application.OpenedURL);
+            }
+        }
+
+        // Job 50, the review: when the lobby learns a review trigger is on (an arena win, as GetTimeBoxes' extras
+        // say), the review popup asks; an answer marks the review done on the server and opens the survey.
+        [Fact]
+        public void ReviewAnsweredIsMarkedDoneOnTheServer()
+        {
+            using (var f = new LobbyFixture())
+            {
+                Cache.Me.ExtraList = new List<Extra> { new Extra { ExtraId = (int)ReviewHelp.ReviewHelper.eExtraId.Arena, Value = (int)ReviewHelp.ReviewHelper.eStat.Active } };
+                ReviewHelp.ReviewHelper.ShowReviewPopup();
+                f.Frames(1);
+                ReviewPopup popup = f.Open<ReviewPopup>();
+                Assert.NotNull(f.Find(popup, "LaterBtn"));
+                f.Click(popup, "BadButton");
+                f.RunUntil(() => f.Open<ReviewPopup>() == null, 3000, "the answer sent");
+                Assert.Equal((int)ReviewHelp.ReviewHelper.eStat.Active, f.Account.Players[0].ExtraActions[(int)ReviewHelp.ReviewHelper.eExtraId.ReviewPopup]);
+                Assert.Equal(AppConfig.GetReviewURL(), Application.OpenedURL);
             }
         }
     }
