@@ -313,22 +313,6 @@ namespace GameServer
                 item.IsNew = false;
         }
 
-        /// <summary>The player has no time boxes (they come from arena wins).</summary>
-        public new GetTimeBoxResult GetTimeBoxes()
-        {
-            Selected();
-            return new GetTimeBoxResult
-            {
-                Boxes = new List<TimeBox>(),
-                ArenaBoxRewardBattleCount = 0,
-                StarBoxRewardStarCount = 0,
-                StarBoxGotRewardCount = 0,
-                StarBoxRewardCoolTimeStamp = DateTime.Now,
-                Extras = new List<Extra>(),
-                Buffs = new List<Buff>(),
-            };
-        }
-
         // ---- ChatRpc
 
         /// <summary>Channel 0 asks for any channel: the first one is given.</summary>
