@@ -1,0 +1,163 @@
+// The items' prefab content: inventory, item detail, enchant, evolve, materials, item book, arena chests.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        static T GetField<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        // A serialisable class's references to objects, each a blank child of parent (what a prefab's nested data holds).
+        static void Refs(object target, Transform parent)
+        {
+            foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(target) as UnityEngine.Object != null) continue;
+                if (f.FieldType == typeof(GameObject)) f.SetValue(target, EngineLoop.PlaceholderChild(parent, f.Name).gameObject);
+                else if (f.FieldType == typeof(Transform)) f.SetValue(target, EngineLoop.PlaceholderChild(parent, f.Name));
+                else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
+                    f.SetValue(target, EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(parent, f.Name).gameObject, f.FieldType));
+            }
+        }
+
+        // A list's row: the template kept inside the list carries the row's script.
+        static void ListRow(Component owner, string listField, Type row)
+        {
+            var list = GetField<UIDraggablePanel2>(owner, listField);
+            EngineLoop.PlaceholderComponent(list.TemplatePrefab, row);
+        }
+
+        static partial void RegisterItems()
+        {
+            foreach (var p in new[] { ("ItemCardSmall", typeof(ItemCard)), ("ItemCardBig", typeof(ItemCard)), ("ArmorAccCostumeDetailInfo", typeof(ArmorAccDetailInfo)),
+                ("MaterialCardBig", typeof(MaterialCard)), ("MaterialCardSmall", typeof(MaterialCard)), ("InventoryModel", typeof(Camera)) })
+                EngineLoop.RegisterPrefab(p.Item1, p.Item2);
+
+            // An item card: its collider and click controller sit on the card itself (a tap on the card is its click);
+            // the small and big layouts, the big one with its name-only label.
+            EngineLoop.RegisterPrefab(typeof(ItemCard), c =>
+            {
+                var card = (ItemCard)c;
+                UnityEngine.Object.DestroyImmediate(GetField<ClickController>(card, "clickController").gameObject, true);
+                SetField(card, "clickController", EngineLoop.PlaceholderComponent(c.gameObject, typeof(ClickController)));
+                card.SmallItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Small").gameObject;
+                card.BigItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Big").gameObject;
+                Refs(card.SmallItems.Infos = card.SmallItems.Infos ?? new ItemCard.Info(), card.SmallItems.Parent.transform);
+                Refs(card.BigItems.Infos = card.BigItems.Infos ?? new ItemCard.Info(), card.BigItems.Parent.transform);
+                Refs(card.BigItems, card.BigItems.Parent.transform);
+                EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(card.BigItems.Parent.transform, "GradeNameOnly"), "[LabelIconNameOnly]");
+            });
+            // The model view of the inventory and the item book: the character's and the vehicle's places.
+            EngineLoop.RegisterPrefab(typeof(Camera), c =>
+            {
+                if (c.name != "InventoryModel") return;
+                Transform model = EngineLoop.PlaceholderChild(c.transform, "Model");
+                EngineLoop.PlaceholderChild(model, "Dummy_Character");
+                EngineLoop.PlaceholderChild(model, "Dummy_Vehicle");
+            });
+
+            // The inventory: the tabs (weapon, armor, costume, vehicle, material), the seven slots' empty marks, the
+            // four costume view switches and marks, the lists of item cards, the buttons.
+            EngineLoop.RegisterPrefab(typeof(InventoryForm), c =>
+            {
+                ((InventoryForm)c).modelPrefab = "InventoryModel";
+                EngineLoop.PlaceholderList(c, "_tabs", 5);
+                EngineLoop.PlaceholderList(c, "_NoEquip", 7);
+                EngineLoop.PlaceholderList(c, "_CosBtns", 4);
+                EngineLoop.PlaceholderList(c, "_CosView", 4);
+                ListRow(c, "_BigScrollView", typeof(ItemCard));
+                ListRow(c, "_SmallScrollView", typeof(ItemCard));
+                EngineLoop.PlaceholderChild(GetField<GameObject>(c, "_SimpleSellGroupObj").transform, "SellButton");
+                EngineLoop.PlaceholderChild(c.transform, "CosInvenSwitch");
+                EngineLoop.PlaceholderChild(c.transform, "MaterialButton");
+                EngineLoop.PlaceholderChild(c.transform, "IconSizeButton");
+            });
+            Buttons(typeof(InventoryForm), "_tabs0", "SelectTabWeapon", "_tabs1", "SelectTabArmor", "_tabs2", "SelectTabCostume", "_tabs3", "SelectTabVehicle",
+                "_tabs4", "SelectTabMaterial", "_InvenLimitBtn", "ClickInvenBuy", "_simpleSellOn", "ClickSimpleSell", "_SimpleSellGroupObj/SellButton", "SimpleSellItemList",
+                "_simpleSellReset", "SimpleSellReset", "_CosBtns0", "ClickCostumeView1", "_CosBtns1", "ClickCostumeView2", "_CosBtns2", "ClickCostumeView3",
+                "_CosBtns3", "ClickCostumeView4", "CosInvenSwitch", "ClickCosInvenSwitch", "MaterialButton", "ClickMaterialManger", "IconSizeButton", "SwitchIconSize",
+                "_detailButtonObj", "DetailInfo");
+
+            // The item detail: the list of owned items beside the worn one centers on a row; the buttons.
+            EngineLoop.RegisterPrefab(typeof(ItemDetailInfoPopup), c =>
+            {
+                ListRow(c, "_RightInventory", typeof(ItemDetailInfoPopup_RightItem));
+                EngineLoop.PlaceholderComponent(GetField<UIDraggablePanel2>(c, "_RightInventory").gameObject, typeof(UICenterOnChild));
+                EngineLoop.PlaceholderChild(GetField<UILabel>(c, "_CompareVsUnequip").transform, "Button");
+                EngineLoop.PlaceholderChild(c.transform, "CloseButton");
+            });
+            Buttons(typeof(ItemDetailInfoPopup), "_LockOn", "ClickItemLock", "_LockOff", "ClickItemLock", "_buildupOn", "OnBuildUp", "_advancementOn", "ClickAdvancement",
+                "_CompareVsUnequip/Button", "OnUnEquip", "CloseButton", "OnLeftClose", "_LeftArrow", "OnLeftArrow", "_RightArrow", "OnRightArrow");
+            EngineLoop.RegisterPrefab(typeof(ItemDetailInfoPopup_RightItem), c => EngineLoop.PlaceholderChild(c.transform, "SellButton"));
+            Buttons(typeof(ItemDetailInfoPopup_RightItem), "_btnEquipOn", "OnEquip", "SellButton", "OnSell", "_BuildupOn", "OnBuildUp", "_LockOn", "ClickLock",
+                "_LockOff", "ClickLock", "_advancementOn", "ClickAdvancement", "_btnMaterial", "ClickMaterial");
+            EngineLoop.RegisterPrefab(typeof(Popup_SellBigPopup), c => EngineLoop.PlaceholderChild(c.transform, "ConfirmButton"));
+            Buttons(typeof(Popup_SellBigPopup), "ConfirmButton", "ClickConfirm");
+
+            // Enchanting: the material slots (EnchantMaterialCount), the candidate lists, the buttons.
+            EngineLoop.RegisterPrefab(typeof(ItemEnchantForm), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_materialsPos", 10);
+                ListRow(c, "_bigScrollView", typeof(ItemCard));
+                ListRow(c, "_smallScrollView", typeof(ItemCard));
+                EngineLoop.PlaceholderChild(c.transform, "SimpleRegistButton");
+            });
+            Buttons(typeof(ItemEnchantForm), "_EnchantBtn", "ClickEnchant", "_ImmediatelyEnchantBtn", "ClickImmediatelyEnchant", "SimpleRegistButton", "ClickSimpleRegist");
+            EngineLoop.RegisterPrefab(typeof(MaxEnchantLvPopup), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(MaxEnchantLvPopup), "CloseButton", "OnClose");
+
+            // Evolving: one slot for the stage's material, the five layouts by the number of items spent and their
+            // slots (up to five), the candidate lists, the button.
+            EngineLoop.RegisterPrefab(typeof(ItemAdvancementForm), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_materialType1Object", 1);
+                EngineLoop.PlaceholderList(c, "_materialType1CountText", 1);
+                EngineLoop.PlaceholderList(c, "_materialType2Array", 5);
+                for (int i = 1; i <= 5; i++) EngineLoop.PlaceholderList(c, "_materialType2Object" + i, 5);
+                ListRow(c, "_bigScrollView", typeof(ItemCard));
+                ListRow(c, "_smallScrollView", typeof(ItemCard));
+                EngineLoop.PlaceholderChild(c.transform, "AdvanceButton");
+            });
+            Buttons(typeof(ItemAdvancementForm), "AdvanceButton", "ClickAdvancementItem");
+            EngineLoop.RegisterPrefab(typeof(ItemAdvanceResultForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(ItemAdvanceResultForm), "CloseButton", "OnClose");
+
+            // Materials: the lists of material stacks, the tabs and buttons; the mix/break popup's rank slots and buttons.
+            EngineLoop.RegisterPrefab(typeof(MaterialEditForm), c =>
+            {
+                ListRow(c, "_bigScrollView", typeof(ItemCard));
+                ListRow(c, "_smallScrollView", typeof(ItemCard));
+                foreach (string b in new[] { "WeaponTab", "ArmorTab", "SellButton", "EditButton" }) EngineLoop.PlaceholderChild(c.transform, b);
+            });
+            Buttons(typeof(MaterialEditForm), "WeaponTab", "ClickWeaponMaterial", "ArmorTab", "ClickArmorMaterial", "SellButton", "ClickSellItem", "EditButton", "ClickDissambleItem");
+            EngineLoop.RegisterPrefab(typeof(MaterialEditPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_materialList", 2);
+                foreach (string b in new[] { "BreakTab", "FusionTab", "PlusButton", "MinusButton", "CloseButton" }) EngineLoop.PlaceholderChild(c.transform, b);
+            });
+            Buttons(typeof(MaterialEditPopup), "BreakTab", "ClickTabBreak", "FusionTab", "ClickTabFusion", "PlusButton", "ClickPlusButton", "MinusButton", "ClickMinusButton",
+                "_Break_ButtonOn", "ClickSendBreak", "_Fusion_ButtonOn", "ClickSendFusion", "CloseButton", "OnClose");
+
+            // Arena chests: the lobby's four chest places; a chest is tapped; the open popup's buttons.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                if (GetField<GameObject[]>(c, "_timeBoxesPosition").Length == 0)
+                    EngineLoop.PlaceholderList(c, "_timeBoxesPosition", 4);
+            });
+            EngineLoop.RegisterPrefab(typeof(ArenaChestTime), c =>
+                EventDelegate.Add((c.GetComponent<UIButton>() ?? c.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, "ClickTimeBox")));
+            EngineLoop.RegisterPrefab(typeof(ArenaChestOpenPopup), c => EngineLoop.PlaceholderChild(c.transform, "ShowAdButton"));
+            Buttons(typeof(ArenaChestOpenPopup), "StartOpenButton", "OnStartOpen", "OpenNowButton", "OnOpenNow", "ShowAdButton", "OnShowAd");
+        }
+    }
+}
