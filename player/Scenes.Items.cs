@@ -66,11 +66,25 @@ namespace Player
                 EngineLoop.PlaceholderChild(model, "Dummy_Vehicle");
             });
 
+            // The lobby's menu (its hud on the main form) opens the inventory with the bag button; so does the top bar's quick menu.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                var hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                Transform bag = EngineLoop.PlaceholderChild(hud.lobbyMenu.transform, "BagButton");
+                EventDelegate.Add((bag.GetComponent<UIButton>() ?? bag.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate(hud, "OnShowBag"));
+            });
+            EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c => EngineLoop.PlaceholderChild(c.transform, "InvenButton"));
+            Buttons(typeof(LobbyTopHud), "InvenButton", "OnShowInven");
+
             // The inventory: the tabs (weapon, armor, costume, vehicle, material), the seven slots' empty marks, the
             // four costume view switches and marks, the lists of item cards, the buttons.
             EngineLoop.RegisterPrefab(typeof(InventoryForm), c =>
             {
                 ((InventoryForm)c).modelPrefab = "InventoryModel";
+                // The survival part of the form belongs to this form (not to a form of its own).
+                var survival = GetField<Survival_InventoryForm>(c, "_survivalInven");
+                UnityEngine.Object.DestroyImmediate(GetField<InventoryForm>(survival, "_parent").gameObject, true);
+                SetField(survival, "_parent", c);
                 EngineLoop.PlaceholderList(c, "_tabs", 5);
                 EngineLoop.PlaceholderList(c, "_NoEquip", 7);
                 EngineLoop.PlaceholderList(c, "_CosBtns", 4);
