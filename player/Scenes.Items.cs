@@ -30,11 +30,12 @@ namespace Player
             }
         }
 
-        // A list's row: the template kept inside the list carries the row's script.
+        // A list's row: the list's template is the row's prefab (with the row's script and its content).
         static void ListRow(Component owner, string listField, Type row)
         {
             var list = GetField<UIDraggablePanel2>(owner, listField);
-            EngineLoop.PlaceholderComponent(list.TemplatePrefab, row);
+            UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
+            list.TemplatePrefab = EngineLoop.Placeholder(row == typeof(ItemCard) ? "ItemCardBig" : row.Name, row);
         }
 
         static partial void RegisterItems()
@@ -49,7 +50,10 @@ namespace Player
             {
                 var card = (ItemCard)c;
                 UnityEngine.Object.DestroyImmediate(GetField<ClickController>(card, "clickController").gameObject, true);
-                SetField(card, "clickController", EngineLoop.PlaceholderComponent(c.gameObject, typeof(ClickController)));
+                var click = (ClickController)EngineLoop.PlaceholderComponent(c.gameObject, typeof(ClickController));
+                UnityEngine.Object.DestroyImmediate(click.Card.gameObject, true);
+                click.Card = card;
+                SetField(card, "clickController", click);
                 card.SmallItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Small").gameObject;
                 card.BigItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Big").gameObject;
                 Refs(card.SmallItems.Infos = card.SmallItems.Infos ?? new ItemCard.Info(), card.SmallItems.Parent.transform);
@@ -57,6 +61,24 @@ namespace Player
                 Refs(card.BigItems, card.BigItems.Parent.transform);
                 EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(card.BigItems.Parent.transform, "GradeNameOnly"), "[LabelIconNameOnly]");
             });
+            // The screen fade: its fade-out, when done, hides it (so it no longer counts as an open dialog).
+            EngineLoop.RegisterPrefab(typeof(FadeView), c =>
+            {
+                EventDelegate.Add(GetField<TweenColor>(c, "_FadeIn").onFinished, new EventDelegate((MonoBehaviour)c, "AfterFadeIn"));
+                EventDelegate.Add(GetField<TweenColor>(c, "_FadeOut").onFinished, new EventDelegate((MonoBehaviour)c, "AfterFadeOut"));
+            });
+
+            // A vehicle's skeleton (the horse's: VH_Skeleton) with its saddle, skin point, collider and run effect; its parts.
+            foreach (string skeleton in new[] { "VH_Skeleton", "VS_Skeleton", "VB_Skeleton" })
+                EngineLoop.RegisterPrefab(skeleton, typeof(VehicleCostume));
+            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
+            {
+                foreach (Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(VehicleRunEffect), typeof(Animation) })
+                    if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
+            });
+            for (int i = 1; i <= 3; i++) EngineLoop.RegisterPrefab("horse_" + i, typeof(VehiclePartsData));
+            EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
+
             // The model view of the inventory and the item book: the character's and the vehicle's places.
             EngineLoop.RegisterPrefab(typeof(Camera), c =>
             {
@@ -75,6 +97,21 @@ namespace Player
             });
             EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c => EngineLoop.PlaceholderChild(c.transform, "InvenButton"));
             Buttons(typeof(LobbyTopHud), "InvenButton", "OnShowInven");
+
+            // The item details: the special option's place, the set pieces' marks, the vehicle's three graphs.
+            EngineLoop.RegisterPrefab(typeof(BowDetailInfo), c => EngineLoop.PlaceholderList(c, "_specialOptionPos", 1));
+            EngineLoop.RegisterPrefab(typeof(ArmorAccDetailInfo), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_specialOptionPos", 1);
+                EngineLoop.PlaceholderList(c, "_setOptionIconOn", 5);
+                EngineLoop.PlaceholderList(c, "_setOptionIconOff", 5);
+            });
+            EngineLoop.RegisterPrefab(typeof(HorseDetailInfo), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_specialOptionPos", 1);
+                EngineLoop.PlaceholderList(c, "_Graph", 3);
+                EngineLoop.PlaceholderList(c, "_GraphLabel", 3);
+            });
 
             // The inventory: the tabs (weapon, armor, costume, vehicle, material), the seven slots' empty marks, the
             // four costume view switches and marks, the lists of item cards, the buttons.

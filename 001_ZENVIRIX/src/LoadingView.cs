@@ -24,6 +24,12 @@ public class LoadingView : BaseDialog
         base.Show();
     }
 
+    public override void OnClose()
+    {
+        // Closing only hides, so the scene's one loading view can be shown again for the next load.
+        OnHide();
+    }
+
     public override void OnHide()
     {
         ReconnectLabel.gameObject.SetActive(false);

@@ -152,14 +152,15 @@ namespace GameServer
 
         // ---- equip, lock, look
 
-        /// <summary>Wears an owned item in its slot (the body type and the player's level must fit it).</summary>
+        /// <summary>Wears an owned item in its slot (armor and costumes of the player's body type; the player's level must fit it).</summary>
         public vt_PlayerCostume Equip(Player player, long itemUiid)
         {
             vt_PlayerItem item = OwnedItem(player, itemUiid);
             l_Item template = item.Item;
             if (l_Item.GetEquipSlotType(template) == EquipSlotType.None)
                 throw Error(ContentsErrorCode.UnhandledEquipSlot, "item " + item.ItemId);
-            if (template.BodyType != BodyType.None && template.BodyType != player.Row.BodyType)
+            bool worn = template.MainCategory == ItemMainCategory.Armor || template.MainCategory == ItemMainCategory.Costume;
+            if (worn && template.BodyType != BodyType.None && template.BodyType != player.Row.BodyType)
                 throw Error(ContentsErrorCode.BodyTypesDoNotMach);
             if (template.Plv > player.Row.Level)
                 throw Error(ContentsErrorCode.NotEnoughLevel);
