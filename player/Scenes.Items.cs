@@ -98,6 +98,9 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c => EngineLoop.PlaceholderChild(c.transform, "InvenButton"));
             Buttons(typeof(LobbyTopHud), "InvenButton", "OnShowInven");
 
+            // The label popup's price button (buying inventory slots asks with it).
+            Buttons(typeof(Popup_LabelOnlyPopup), "PriceButton", "Click_ButtonPrice");
+
             // The item details: the special option's place, the set pieces' marks, the vehicle's three graphs.
             EngineLoop.RegisterPrefab(typeof(BowDetailInfo), c => EngineLoop.PlaceholderList(c, "_specialOptionPos", 1));
             EngineLoop.RegisterPrefab(typeof(ArmorAccDetailInfo), c =>

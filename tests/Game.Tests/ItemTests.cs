@@ -126,5 +126,93 @@ namespace Game.Tests
                 Wait(f, () => Cache.Me.SelectedPlayerCostume.Weapon == bows[0].ItemUiid, "the worn bow in the client");
             }
         }
+
+        [Fact]
+        public void InventoryRefusesALockedSaleAndTheServerAWrongBodysArmor()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem bow = Give(f, 21001).Single();
+                vt_PlayerItem smallHelmet = Give(f, 31001).Single();
+                lock (f.Server.Lobby) f.Server.Lobby.SetLock(Me(f), bow.ItemUiid, true);
+                long wornHelmet = Me(f).Costume.Helmet;
+                InventoryForm inventory = OpenInventory(f);
+
+                // A locked bow: the game says so and sells nothing.
+                Tap(f, Cards(inventory, "_BigScrollView").Single());
+                ItemDetailInfoPopup detail = f.Open<ItemDetailInfoPopup>();
+                f.Click(detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == bow.ItemUiid), "SellButton");
+                Assert.Null(f.Open<Popup_SellBigPopup>());
+                Assert.NotNull(f.Open<Popup_LabelOnlyPopup>());
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                Assert.NotNull(ServerItem(f, bow.ItemUiid));
+                f.Click(detail, "CloseButton");
+
+                // A helmet of another body: the server refuses it and the game shows its error.
+                f.Click(inventory, "_tabs1");
+                Wait(f, () => Cards(inventory, "_BigScrollView").Any(c => c.PlayerItem.ItemUiid == smallHelmet.ItemUiid), "the armor tab");
+                Tap(f, Cards(inventory, "_BigScrollView").First(c => c.PlayerItem.ItemUiid == smallHelmet.ItemUiid));
+                detail = f.Open<ItemDetailInfoPopup>();
+                f.Click(detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == smallHelmet.ItemUiid), "_btnEquipOn");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.BodyTypesDoNotMach.ToString(), PopupText(f));
+                Assert.Equal(wornHelmet, Me(f).Costume.Helmet);
+                Assert.Equal(wornHelmet, Cache.Me.SelectedPlayerCostume.Helmet);
+            }
+        }
+
+        // ---- job 8: more inventory slots
+
+        [Fact]
+        public void InventoryBuysMoreSlotsForGoldBars()
+        {
+            using (var f = new LobbyFixture())
+            {
+                int slots = Me(f).Row.Inventory;
+                long cash = f.Account.Row.Cash;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_InvenLimitBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => Me(f).Row.Inventory == slots + 10, "the new slots");
+                Assert.Equal(cash - 10, f.Account.Row.Cash);
+                Wait(f, () => Field<UILabel>(inventory, "_InvenLimt").text == "0/" + (slots + 10), "the slot count shown");
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesSlotsThePlayerCannotPayFor()
+        {
+            using (var f = new LobbyFixture())
+            {
+                int slots = Me(f).Row.Inventory;
+                InventoryForm inventory = OpenInventory(f);
+                // The gold bars were spent elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) f.Account.Row.Cash = 5;
+                f.Click(inventory, "_InvenLimitBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => PopupText(f) != null && PopupText(f).Contains(ContentsErrorCode.NotEnoughCash.ToString()), "the error");
+                Assert.Equal(slots, Me(f).Row.Inventory);
+                Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
+
+        // ---- job 9: the costume look
+
+        [Fact]
+        public void InventoryHidesAndShowsACostumePiece()
+        {
+            using (var f = new LobbyFixture())
+            {
+                InventoryForm inventory = OpenInventory(f);
+                Assert.True(Me(f).Row.ShowHelmetCostume);
+                f.Click(inventory, "CosInvenSwitch");
+                f.Click(inventory, "_CosBtns0");
+                Wait(f, () => !Me(f).Row.ShowHelmetCostume, "the hidden helmet costume");
+                Assert.True(Me(f).Row.ShowChestCostume && Me(f).Row.ShowArmsCostume && Me(f).Row.ShowBootsCostume);
+                Wait(f, () => !Cache.Me.SelectedPlayer.ShowHelmetCostume && !Field<GameObject[]>(inventory, "_CosView")[0].activeSelf, "the look in the game");
+                f.Click(inventory, "_CosBtns0");
+                Wait(f, () => Me(f).Row.ShowHelmetCostume, "the helmet costume shown again");
+            }
+        }
     }
 }
