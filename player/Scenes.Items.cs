@@ -162,6 +162,10 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ItemEnchantForm), c =>
             {
                 EngineLoop.PlaceholderList(c, "_materialsPos", 10);
+                // The enchant effect's particles with their draw order control; the exp and level effects' animations.
+                EngineLoop.PlaceholderComponent(GetField<ParticleSystem>(c, "_FxEnchant").gameObject, typeof(ParticleRenderqCtrl));
+                foreach (string fx in new[] { "_FxExp", "_FxLevel" })
+                    EngineLoop.PlaceholderComponent(GetField<AnimationWrapper>(c, fx).gameObject, typeof(Animation));
                 ListRow(c, "_bigScrollView", typeof(ItemCard));
                 ListRow(c, "_smallScrollView", typeof(ItemCard));
                 EngineLoop.PlaceholderChild(c.transform, "SimpleRegistButton");
@@ -183,8 +187,12 @@ namespace Player
                 EngineLoop.PlaceholderChild(c.transform, "AdvanceButton");
             });
             Buttons(typeof(ItemAdvancementForm), "AdvanceButton", "ClickAdvancementItem");
-            EngineLoop.RegisterPrefab(typeof(ItemAdvanceResultForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
-            Buttons(typeof(ItemAdvanceResultForm), "CloseButton", "OnClose");
+            EngineLoop.RegisterPrefab(typeof(ItemAdvanceResultForm), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_ItemPos", 2);
+                EngineLoop.PlaceholderChild(c.transform, "OkButton");
+            });
+            Buttons(typeof(ItemAdvanceResultForm), "OkButton", "ClickButton");
 
             // Materials: the lists of material stacks, the tabs and buttons; the mix/break popup's rank slots and buttons.
             EngineLoop.RegisterPrefab(typeof(MaterialEditForm), c =>

@@ -23,6 +23,13 @@ namespace Game.Tests
             return f.Server.Lobby.FindPlayer(f.Account, f.Account.Row.LastPlayerId);
         }
 
+        /// <summary>One stack of a stackable item.</summary>
+        static vt_PlayerItem GiveStack(LobbyFixture f, int itemId, int count)
+        {
+            lock (f.Server.Lobby)
+                return f.Server.Lobby.GiveItem(Me(f), itemId, count);
+        }
+
         static List<vt_PlayerItem> Give(LobbyFixture f, int itemId, int count = 1)
         {
             lock (f.Server.Lobby)
@@ -212,6 +219,140 @@ namespace Game.Tests
                 Wait(f, () => !Cache.Me.SelectedPlayer.ShowHelmetCostume && !Field<GameObject[]>(inventory, "_CosView")[0].activeSelf, "the look in the game");
                 f.Click(inventory, "_CosBtns0");
                 Wait(f, () => Me(f).Row.ShowHelmetCostume, "the helmet costume shown again");
+            }
+        }
+
+        /// <summary>A bow's detail from the inventory, and the row of that bow in it.</summary>
+        static ItemDetailInfoPopup_RightItem DetailRow(LobbyFixture f, InventoryForm inventory, long uiid)
+        {
+            Tap(f, Cards(inventory, "_BigScrollView").First(c => c.PlayerItem.ItemUiid == uiid));
+            return f.Open<ItemDetailInfoPopup>().GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == uiid);
+        }
+
+        /// <summary>The enchant form for a bow: the detail's enchant button; its animations done.</summary>
+        static ItemEnchantForm OpenEnchant(LobbyFixture f, InventoryForm inventory, long uiid)
+        {
+            f.Click(DetailRow(f, inventory, uiid), "_BuildupOn");
+            ItemEnchantForm form = f.Open<ItemEnchantForm>();
+            Assert.NotNull(form);
+            Settle(f, form);
+            return form;
+        }
+
+        static void Settle(LobbyFixture f, ItemEnchantForm form)
+        {
+            Wait(f, () => Field<int>(form, "_moveFlagCount") == 0, "the enchant form's animations");
+        }
+
+        // ---- job 10: enchanting
+
+        [Fact]
+        public void EnchantFeedsTwoBowsToAThird()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 3);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bows[0].ItemUiid);
+                List<ItemCard> candidates = Cards(enchant, "_bigScrollView");
+                Assert.Equal(new[] { bows[1].ItemUiid, bows[2].ItemUiid }, candidates.Select(c => c.PlayerItem.ItemUiid).OrderBy(u => u));
+                foreach (ItemCard card in candidates)
+                {
+                    Tap(f, card);
+                    Settle(f, enchant);
+                }
+                Assert.Equal("2/10", Field<UILabel>(enchant, "_meterialCount").text);
+                f.Click(enchant, "_EnchantBtn");
+                Wait(f, () => ServerItem(f, bows[0].ItemUiid).Elv == 2, "the enchanted bow");
+                vt_PlayerItem bow = ServerItem(f, bows[0].ItemUiid);
+                Assert.Equal(20, bow.Exp);
+                Assert.Equal(11, bow.BaseStatValue);
+                Assert.Null(ServerItem(f, bows[1].ItemUiid));
+                Assert.Null(ServerItem(f, bows[2].ItemUiid));
+                Assert.Equal(gold - 100, Me(f).Row.Gold);
+                Wait(f, () => enchant._enchantItem.Elv == 2 && Cards(enchant, "_bigScrollView").Count == 0, "the form showing the enchanted bow");
+            }
+        }
+
+        [Fact]
+        public void EnchantRefusals()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bows[0].ItemUiid);
+
+                // At once: not past the player's level (1); nothing is asked, nothing sent.
+                f.Click(enchant, "_ImmediatelyEnchantBtn");
+                Assert.Null(f.Open<Popup_LabelOnlyPopup>());
+                Assert.Equal(1, ServerItem(f, bows[0].ItemUiid).Elv);
+
+                // The gold was spent elsewhere: the server refuses and the game shows its error.
+                lock (f.Server.Lobby) Me(f).Row.Gold = 10;
+                Tap(f, Cards(enchant, "_bigScrollView").Single());
+                Settle(f, enchant);
+                f.Click(enchant, "_EnchantBtn");
+                Wait(f, () => PopupText(f) != null && PopupText(f).Contains(ContentsErrorCode.NotEnoughGold.ToString()), "the error");
+                Assert.Equal(1, ServerItem(f, bows[0].ItemUiid).Elv);
+                Assert.NotNull(ServerItem(f, bows[1].ItemUiid));
+                Assert.Equal(10, Me(f).Row.Gold);
+            }
+        }
+
+        // ---- job 11: evolving
+
+        [Fact]
+        public void EvolveTurnsTheBowIntoItsNextStage()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+                Assert.NotNull(advance);
+                Tap(f, Cards(advance, "_bigScrollView").Single(c => c.PlayerItem.ItemUiid == bows[1].ItemUiid));
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => ServerItem(f, bows[0].ItemUiid).ItemId == 21101, "the next stage");
+                vt_PlayerItem bow = ServerItem(f, bows[0].ItemUiid);
+                Assert.Equal(2, bow.Rank);
+                Assert.Equal(20, bow.BaseStatValue);
+                Assert.Null(ServerItem(f, bows[1].ItemUiid));
+                Assert.Equal(1, ServerItem(f, stones.ItemUiid).Count);
+                Assert.Equal(gold - 300, Me(f).Row.Gold);
+                Wait(f, () => f.Open<ItemAdvanceResultForm>() != null, "the result");
+                Assert.Equal(21101, Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == bows[0].ItemUiid).ItemId);
+            }
+        }
+
+        [Fact]
+        public void EvolveRefusals()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+
+                // No bow to spend chosen: the game refuses before asking the server.
+                f.Click(advance, "AdvanceButton");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+
+                // The stones were used elsewhere: the server refuses and the game shows its error.
+                lock (f.Server.Lobby) ServerItem(f, stones.ItemUiid).Count = 1;
+                Tap(f, Cards(advance, "_bigScrollView").Single());
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                Assert.Equal(21001, ServerItem(f, bows[0].ItemUiid).ItemId);
+                Assert.NotNull(ServerItem(f, bows[1].ItemUiid));
             }
         }
     }
