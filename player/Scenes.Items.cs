@@ -58,8 +58,9 @@ namespace Player
                 card.BigItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Big").gameObject;
                 Refs(card.SmallItems.Infos = card.SmallItems.Infos ?? new ItemCard.Info(), card.SmallItems.Parent.transform);
                 Refs(card.BigItems.Infos = card.BigItems.Infos ?? new ItemCard.Info(), card.BigItems.Parent.transform);
-                Refs(card.BigItems, card.BigItems.Parent.transform);
-                EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(card.BigItems.Parent.transform, "GradeNameOnly"), "[LabelIconNameOnly]");
+                // The big layout's name-only grade: its label.
+                card.BigItems.GradeOnly = EngineLoop.PlaceholderChild(card.BigItems.Parent.transform, "GradeNameOnly").gameObject;
+                EngineLoop.PlaceholderChild(card.BigItems.GradeOnly.transform, "[LabelIconNameOnly]").gameObject.AddComponent<UILabel>();
             });
             // The screen fade: its fade-out, when done, hides it (so it no longer counts as an open dialog).
             EngineLoop.RegisterPrefab(typeof(FadeView), c =>
@@ -205,6 +206,7 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(MaterialEditPopup), c =>
             {
                 EngineLoop.PlaceholderList(c, "_materialList", 2);
+                EventDelegate.Add(GetField<UISlider>(c, "_sliderObject").onChange, new EventDelegate((MonoBehaviour)c, "ClickSliderChange"));
                 foreach (string b in new[] { "BreakTab", "FusionTab", "PlusButton", "MinusButton", "CloseButton" }) EngineLoop.PlaceholderChild(c.transform, b);
             });
             Buttons(typeof(MaterialEditPopup), "BreakTab", "ClickTabBreak", "FusionTab", "ClickTabFusion", "PlusButton", "ClickPlusButton", "MinusButton", "ClickMinusButton",

@@ -36,6 +36,12 @@ namespace Game.Tests
                 return Enumerable.Range(0, count).Select(_ => f.Server.Lobby.GiveItem(Me(f), itemId, 1)).ToList();
         }
 
+        static int Held(LobbyFixture f, int itemId)
+        {
+            lock (f.Server.Lobby)
+                return Me(f).Items.Where(i => i.ItemId == itemId).Sum(i => i.Count);
+        }
+
         static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
         {
             return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
@@ -353,6 +359,86 @@ namespace Game.Tests
                 Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
                 Assert.Equal(21001, ServerItem(f, bows[0].ItemUiid).ItemId);
                 Assert.NotNull(ServerItem(f, bows[1].ItemUiid));
+            }
+        }
+
+        // ---- job 12: materials: mix, break, sell
+
+        static MaterialEditForm OpenMaterials(LobbyFixture f)
+        {
+            InventoryForm inventory = OpenInventory(f);
+            f.Click(inventory, "MaterialButton");
+            MaterialEditForm form = f.Open<MaterialEditForm>();
+            Assert.NotNull(form);
+            return form;
+        }
+
+        /// <summary>The material's stack chosen in the list and its mix/break popup opened.</summary>
+        static MaterialEditPopup EditStack(LobbyFixture f, MaterialEditForm form, int itemId)
+        {
+            Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == itemId), "the stack of " + itemId);
+            Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == itemId));
+            f.Click(form, "EditButton");
+            MaterialEditPopup popup = f.Open<MaterialEditPopup>();
+            Assert.NotNull(popup);
+            return popup;
+        }
+
+        [Fact]
+        public void MaterialsAreMixedBrokenAndSold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GiveStack(f, 61001, 7);
+                long gold = Me(f).Row.Gold;
+                MaterialEditForm form = OpenMaterials(f);
+
+                // Two of the next rank from six (three each), 10 gold each.
+                MaterialEditPopup popup = EditStack(f, form, 61001);
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "_Fusion_ButtonOn");
+                Wait(f, () => Held(f, 61002) == 2, "the mixed stones");
+                Assert.Equal(1, Held(f, 61001));
+                Assert.Equal(gold - 20, Me(f).Row.Gold);
+                f.Click(popup, "CloseButton");
+
+                // One broken back into two, for 5 gold.
+                popup = EditStack(f, form, 61002);
+                f.Click(popup, "BreakTab");
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "_Break_ButtonOn");
+                Wait(f, () => Held(f, 61002) == 1, "the broken stone");
+                Assert.Equal(3, Held(f, 61001));
+                Assert.Equal(gold - 25, Me(f).Row.Gold);
+                f.Click(popup, "CloseButton");
+
+                // The lower stones sold, the whole stack, 5 gold each.
+                Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == 61001 && c.PlayerItem.Count == 3), "the stones' stack");
+                Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == 61001));
+                f.Click(form, "SellButton");
+                f.Click(f.Open<Popup_SellBigPopup>(), "ConfirmButton");
+                Wait(f, () => Held(f, 61001) == 0, "the sale");
+                Assert.Equal(gold - 25 + 15, Me(f).Row.Gold);
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesAMixWithoutTheStones()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                MaterialEditForm form = OpenMaterials(f);
+                MaterialEditPopup popup = EditStack(f, form, 61001);
+                f.Click(popup, "PlusButton");
+                // The stones went elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) ServerItem(f, stones.ItemUiid).Count = 2;
+                f.Click(popup, "_Fusion_ButtonOn");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                Assert.Equal(0, Held(f, 61002));
+                Assert.Equal(2, Held(f, 61001));
             }
         }
     }
