@@ -93,8 +93,11 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
                 var hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
-                Transform bag = EngineLoop.PlaceholderChild(hud.lobbyMenu.transform, "BagButton");
-                EventDelegate.Add((bag.GetComponent<UIButton>() ?? bag.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate(hud, "OnShowBag"));
+                foreach (var button in new[] { ("BagButton", "OnShowBag"), ("ItemBookButton", "OnShowItemBook") })
+                {
+                    Transform b = EngineLoop.PlaceholderChild(hud.lobbyMenu.transform, button.Item1);
+                    EventDelegate.Add((b.GetComponent<UIButton>() ?? b.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate(hud, button.Item2));
+                }
             });
             EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c => EngineLoop.PlaceholderChild(c.transform, "InvenButton"));
             Buttons(typeof(LobbyTopHud), "InvenButton", "OnShowInven");
@@ -211,6 +214,29 @@ namespace Player
             });
             Buttons(typeof(MaterialEditPopup), "BreakTab", "ClickTabBreak", "FusionTab", "ClickTabFusion", "PlusButton", "ClickPlusButton", "MinusButton", "ClickMinusButton",
                 "_Break_ButtonOn", "ClickSendBreak", "_Fusion_ButtonOn", "ClickSendFusion", "CloseButton", "OnClose");
+
+            // The item book: the model view, the book's list (five cards a row), its tabs, filter arrows and buttons;
+            // the book's detail popup with its two sides.
+            EngineLoop.RegisterPrefab(typeof(ItemBookForm), c =>
+            {
+                ((ItemBookForm)c).modelPrefab = "InventoryModel";
+                ListRow(c, "dragPanel", typeof(ItemCard));
+                GetField<UIDraggablePanel2>(c, "dragPanel").LineCount = 5;
+                foreach (string b in new[] { "WeaponTab", "ArmorTab", "CostumeTab", "VehicleTab", "FilterLeft", "FilterRight", "ResetButton", "CostumeButton" })
+                    EngineLoop.PlaceholderChild(c.transform, b);
+            });
+            Buttons(typeof(ItemBookForm), "WeaponTab", "WeaponTab", "ArmorTab", "ArmorTab", "CostumeTab", "CostumeTab", "VehicleTab", "VehicleTab",
+                "FilterLeft", "FilterToLeft", "FilterRight", "FilterToRight", "ResetButton", "Reset", "CostumeButton", "EnableCostume");
+            EngineLoop.RegisterPrefab(typeof(ItemDetailInfoPopup_Itembook), c =>
+            {
+                foreach (string side in new[] { "leftInfo", "rightInfo" })
+                {
+                    object info = GetField<object>(c, side);
+                    Refs(info, EngineLoop.PlaceholderChild(c.transform, side));
+                }
+                EngineLoop.PlaceholderChild(c.transform, "CloseButton");
+            });
+            Buttons(typeof(ItemDetailInfoPopup_Itembook), "CloseButton", "OnClose");
 
             // Arena chests: the lobby's four chest places; a chest is tapped; the open popup's buttons.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>

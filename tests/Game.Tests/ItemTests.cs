@@ -441,5 +441,31 @@ namespace Game.Tests
                 Assert.Equal(2, Held(f, 61001));
             }
         }
+
+        // ---- job 13: the item book
+
+        [Fact]
+        public void ItemBookShowsTheTablesItemsAndTriesThemOn()
+        {
+            using (var f = new LobbyFixture())
+            {
+                CloseNotices(f);
+                f.Click(f.Lobby, "lobbyMenu/ItemBookButton");
+                Wait(f, () => f.Open<ItemBookForm>() != null && !UIManager.BaseScene.IsDialog(), "the item book");
+                ItemBookForm book = f.Open<ItemBookForm>();
+                List<ItemCard> cards = Cards(book, "dragPanel").Where(c => c.PlayerItem != null).ToList();
+                Assert.Equal(new[] { 21001, 21101 }, cards.Select(c => c.PlayerItem.ItemId));
+
+                // The next stage's bow tried on, then its detail.
+                Tap(f, cards[1]);
+                Assert.Equal(21101, Singleton<ModelManager>.Instance.MyCharacter.Costume.weapon);
+                Tap(f, cards[1]);
+                Assert.NotNull(f.Open<ItemDetailInfoPopup_Itembook>());
+                f.Click(f.Open<ItemDetailInfoPopup_Itembook>(), "CloseButton");
+
+                f.Click(book, "ArmorTab");
+                Assert.Equal(new[] { 31002, 32002 }, Cards(book, "dragPanel").Where(c => c.PlayerItem != null).Select(c => c.PlayerItem.ItemId));
+            }
+        }
     }
 }
