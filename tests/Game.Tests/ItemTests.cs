@@ -467,5 +467,69 @@ namespace Game.Tests
                 Assert.Equal(new[] { 31002, 32002 }, Cards(book, "dragPanel").Where(c => c.PlayerItem != null).Select(c => c.PlayerItem.ItemId));
             }
         }
+
+        // ---- job 16: arena chests
+
+        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
+        static LobbyFixture WithChest(out TimeBox chest)
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            f.Prepare("Robin");
+            lock (f.Server.Lobby) chest = f.Server.Lobby.GiveTimeBox(Me(f), 107001);
+            f.ToSignIn();
+            if (f.SignInButtons()) f.SignInAsGuest();
+            f.TapToStart();
+            f.ToLobby();
+            CloseNotices(f);
+            return f;
+        }
+
+        static ArenaChestTime Chest(LobbyFixture f, long uiid)
+        {
+            return UnityEngine.Object.FindObjectsOfType<ArenaChestTime>().FirstOrDefault(c => c.gameObject.activeInHierarchy
+                && Field<TimeBox>(c, "_boxInfo") != null && Field<TimeBox>(c, "_boxInfo").Itemuiid == uiid);
+        }
+
+        [Fact]
+        public void ArenaChestIsStartedThenOpenedAtOnceForGoldBars()
+        {
+            TimeBox chest;
+            using (LobbyFixture f = WithChest(out chest))
+            {
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                ArenaChestOpenPopup popup = f.Open<ArenaChestOpenPopup>();
+                Assert.NotNull(popup);
+                f.Click(popup, "StartOpenButton");
+                Wait(f, () => Me(f).TimeBoxes.Single().State == TimeBox.cnst_iBoxStateOpening, "the chest opening");
+                Wait(f, () => Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State == TimeBox.cnst_iBoxStateOpening, "the lobby's chest opening");
+
+                long cash = f.Account.Row.Cash, gold = Me(f).Row.Gold;
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
+                Wait(f, () => Me(f).TimeBoxes.Count == 0, "the chest opened");
+                Assert.InRange(cash - f.Account.Row.Cash, 55, 60);
+                Assert.Equal(gold + 50, Me(f).Row.Gold);
+                Assert.Equal(3, Held(f, 61001));
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesAChestOpenedAtOnceWithoutTheGoldBars()
+        {
+            TimeBox chest;
+            using (LobbyFixture f = WithChest(out chest))
+            {
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                // The gold bars were spent elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) f.Account.Row.Cash = 5;
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughCash.ToString(), PopupText(f));
+                Assert.Single(Me(f).TimeBoxes);
+                Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
     }
 }
