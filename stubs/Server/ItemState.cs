@@ -402,12 +402,19 @@ namespace GameServer
             return box;
         }
 
-        /// <summary>The boxes as they stand now: an opening box whose time has come is unlocked.</summary>
+        /// <summary>
+        /// The boxes as they stand now: an opening box whose time has come is unlocked; a locked box
+        /// would open its whole CoolTime from now (what opening it at once is priced by).
+        /// </summary>
         public List<TimeBox> TimeBoxes(Player player)
         {
             foreach (TimeBox box in player.TimeBoxes)
+            {
                 if (box.State == TimeBox.cnst_iBoxStateOpening && box.OpenTime <= DateTime.Now)
                     box.State = TimeBox.cnst_iBoxStateUnLocked;
+                if (box.State == TimeBox.cnst_iBoxStateLocked)
+                    box.OpenTime = DateTime.Now.AddSeconds(l_Item.List.Find(e => e.Id == box.ItemId).CoolTime);
+            }
             return player.TimeBoxes;
         }
 

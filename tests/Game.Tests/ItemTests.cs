@@ -42,6 +42,12 @@ namespace Game.Tests
                 return Me(f).Items.Where(i => i.ItemId == itemId).Sum(i => i.Count);
         }
 
+        /// <summary>How many of an item the game knows the player holds.</summary>
+        static int CacheHeld(int itemId)
+        {
+            return Cache.Me.ListPlayerItem.Where(i => i.ItemId == itemId).Sum(i => i.Count);
+        }
+
         static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
         {
             return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
@@ -120,7 +126,7 @@ namespace Game.Tests
                 Func<long, ItemDetailInfoPopup_RightItem> row = uiid => detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == uiid);
                 f.Click(row(bows[0].ItemUiid), "_LockOff");
                 Wait(f, () => ServerItem(f, bows[0].ItemUiid).IsLocked, "the lock");
-                Assert.True(Cache.Me.ListPlayerItem.First(i => i.ItemUiid == bows[0].ItemUiid).IsLocked);
+                Wait(f, () => Cache.Me.ListPlayerItem.First(i => i.ItemUiid == bows[0].ItemUiid).IsLocked, "the lock in the game");
 
                 // The second bow sold for its price.
                 f.Click(row(bows[1].ItemUiid), "SellButton");
@@ -398,7 +404,7 @@ namespace Game.Tests
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "_Fusion_ButtonOn");
-                Wait(f, () => Held(f, 61002) == 2, "the mixed stones");
+                Wait(f, () => Held(f, 61002) == 2 && CacheHeld(61002) == 2, "the mixed stones");
                 Assert.Equal(1, Held(f, 61001));
                 Assert.Equal(gold - 20, Me(f).Row.Gold);
                 f.Click(popup, "CloseButton");
@@ -408,7 +414,7 @@ namespace Game.Tests
                 f.Click(popup, "BreakTab");
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "_Break_ButtonOn");
-                Wait(f, () => Held(f, 61002) == 1, "the broken stone");
+                Wait(f, () => Held(f, 61002) == 1 && CacheHeld(61001) == 3, "the broken stone");
                 Assert.Equal(3, Held(f, 61001));
                 Assert.Equal(gold - 25, Me(f).Row.Gold);
                 f.Click(popup, "CloseButton");
@@ -524,6 +530,8 @@ namespace Game.Tests
                 // The gold bars were spent elsewhere since the game last heard of them.
                 lock (f.Server.Lobby) f.Account.Row.Cash = 5;
                 f.Click(Chest(f, chest.Itemuiid).gameObject);
+                // A locked chest costs its whole wait: a gold bar a second.
+                Assert.InRange(int.Parse(f.Open<ArenaChestOpenPopup>().PriceLabel.text.Replace(",", "")), 59, 60);
                 f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
                 Wait(f, () => PopupText(f) != null, "the error");
                 Assert.Contains(ContentsErrorCode.NotEnoughCash.ToString(), PopupText(f));
