@@ -476,17 +476,26 @@ namespace Game.Tests
 
         // ---- job 16: arena chests
 
-        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
-        static LobbyFixture WithChest(out TimeBox chest)
+        /// <summary>A session whose player is arranged on the server (arrange) before it signs in and reaches the lobby.</summary>
+        static LobbyFixture Session(Action<LobbyFixture> arrange)
         {
             LobbyFixture f = LobbyFixture.Boot();
             f.Prepare("Robin");
-            lock (f.Server.Lobby) chest = f.Server.Lobby.GiveTimeBox(Me(f), 107001);
+            lock (f.Server.Lobby) arrange(f);
             f.ToSignIn();
             if (f.SignInButtons()) f.SignInAsGuest();
             f.TapToStart();
             f.ToLobby();
             CloseNotices(f);
+            return f;
+        }
+
+        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
+        static LobbyFixture WithChest(out TimeBox chest)
+        {
+            TimeBox given = null;
+            LobbyFixture f = Session(s => given = s.Server.Lobby.GiveTimeBox(Me(s), 107001));
+            chest = given;
             return f;
         }
 
@@ -537,6 +546,67 @@ namespace Game.Tests
                 Assert.Contains(ContentsErrorCode.NotEnoughCash.ToString(), PopupText(f));
                 Assert.Single(Me(f).TimeBoxes);
                 Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
+
+        [Fact]
+        public void ArenaChestWhoseTimeHasComeOpensWithATap()
+        {
+            TimeBox chest = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                // Started an hour ago: its minute has passed.
+                chest = s.Server.Lobby.GiveTimeBox(Me(s), 107001);
+                chest.State = TimeBox.cnst_iBoxStateOpening;
+                chest.OpenTime = DateTime.Now.AddHours(-1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                Assert.Equal(TimeBox.cnst_iBoxStateUnLocked, Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State);
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                Wait(f, () => Me(f).TimeBoxes.Count == 0, "the chest opened");
+                Assert.Equal(gold + 50, Me(f).Row.Gold);
+                Assert.Equal(3, Held(f, 61001));
+            }
+        }
+
+        [Fact]
+        public void InventoryQuickSellsSeveralItems()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_simpleSellOn");
+                foreach (ItemCard card in Cards(inventory, "_BigScrollView")) Tap(f, card);
+                f.Click(inventory, "_SimpleSellGroupObj/SellButton");
+                Wait(f, () => bows.All(b => ServerItem(f, b.ItemUiid) == null), "the sale");
+                Assert.Equal(gold + 20, Me(f).Row.Gold);
+                Wait(f, () => Cards(inventory, "_BigScrollView").Count == 0, "the list without the sold bows");
+            }
+        }
+
+        [Fact]
+        public void EnchantAtOnceForGold()
+        {
+            vt_PlayerItem bow = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                Me(s).Row.Level = 5;
+                bow = s.Server.Lobby.GiveItem(Me(s), 21001, 1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bow.ItemUiid);
+                f.Click(enchant, "_ImmediatelyEnchantBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => ServerItem(f, bow.ItemUiid).Elv == 2, "the enchanted bow");
+                Assert.Equal(gold - 200, Me(f).Row.Gold);
+                Assert.Equal(11, ServerItem(f, bow.ItemUiid).BaseStatValue);
+                Wait(f, () => enchant._enchantItem.Elv == 2, "the form showing the enchanted bow");
             }
         }
     }
