@@ -1,0 +1,613 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The items' jobs from the lobby: inventory, slots, costume look, enchant, evolve, materials, item book, arena chests.</summary>
+    public class ItemTests
+    {
+        // ---- helpers
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        static Lobby.Player Me(LobbyFixture f)
+        {
+            return f.Server.Lobby.FindPlayer(f.Account, f.Account.Row.LastPlayerId);
+        }
+
+        /// <summary>One stack of a stackable item.</summary>
+        static vt_PlayerItem GiveStack(LobbyFixture f, int itemId, int count)
+        {
+            lock (f.Server.Lobby)
+                return f.Server.Lobby.GiveItem(Me(f), itemId, count);
+        }
+
+        static List<vt_PlayerItem> Give(LobbyFixture f, int itemId, int count = 1)
+        {
+            lock (f.Server.Lobby)
+                return Enumerable.Range(0, count).Select(_ => f.Server.Lobby.GiveItem(Me(f), itemId, 1)).ToList();
+        }
+
+        static int Held(LobbyFixture f, int itemId)
+        {
+            lock (f.Server.Lobby)
+                return Me(f).Items.Where(i => i.ItemId == itemId).Sum(i => i.Count);
+        }
+
+        /// <summary>How many of an item the game knows the player holds.</summary>
+        static int CacheHeld(int itemId)
+        {
+            return Cache.Me.ListPlayerItem.Where(i => i.ItemId == itemId).Sum(i => i.Count);
+        }
+
+        static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
+        {
+            return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
+        }
+
+        /// <summary>The lobby menu's bag button; the inventory open with its list fetched.</summary>
+        static InventoryForm OpenInventory(LobbyFixture f)
+        {
+            CloseNotices(f);
+            f.Click(f.Lobby, "lobbyMenu/BagButton");
+            Wait(f, () => f.Open<InventoryForm>() != null && f.Open<InventoryForm>()._listItems != null && !UIManager.BaseScene.IsDialog(), "the inventory");
+            return f.Open<InventoryForm>();
+        }
+
+        /// <summary>The item cards a list shows.</summary>
+        static List<ItemCard> Cards(Component form, string list)
+        {
+            return Field<UIDraggablePanel2>(form, list).ItemList.Where(r => r.Index >= 0 && r.Target.activeInHierarchy)
+                .Select(r => r.Target.GetComponent<ItemCard>()).ToList();
+        }
+
+        /// <summary>A finger's tap on a card: press, release, click.</summary>
+        static void Tap(LobbyFixture f, Component card)
+        {
+            card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            f.Click(card.gameObject);
+        }
+
+        static void Wait(LobbyFixture f, Func<bool> condition, string what)
+        {
+            f.RunUntil(condition, 300, what);
+            f.Frames(2);
+        }
+
+        /// <summary>
+        /// The lobby settled: its requests answered (no loading view) and its notices (e.g. the
+        /// store's own) answered OK, as a user does before going on.
+        /// </summary>
+        static void CloseNotices(LobbyFixture f)
+        {
+            int quiet = 0;
+            f.RunUntil(() =>
+            {
+                Popup_LabelOnlyPopup notice = f.Open<Popup_LabelOnlyPopup>();
+                if (notice != null && f.Find(notice, "OkButton") != null) f.Click(notice, "OkButton");
+                quiet = UIManager.BaseScene.IsDialog() ? 0 : quiet + 1;
+                return quiet >= 100;
+            }, 3000, "the lobby without popups");
+        }
+
+        /// <summary>The text of the open label popup (an error or a notice), or null.</summary>
+        static string PopupText(LobbyFixture f)
+        {
+            Popup_LabelOnlyPopup popup = f.Open<Popup_LabelOnlyPopup>();
+            return popup == null ? null : string.Join(" | ", popup.GetComponentsInChildren<UILabel>().Select(l => l.text).Where(t => !string.IsNullOrEmpty(t)));
+        }
+
+        // ---- job 7: the inventory: view, equip, lock, sell
+
+        [Fact]
+        public void InventoryShowsItemsAndEquipsLocksAndSellsThem()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                List<ItemCard> cards = Cards(inventory, "_BigScrollView");
+                Assert.Equal(bows.Select(b => b.ItemUiid).OrderBy(u => u), cards.Select(c => c.PlayerItem.ItemUiid).OrderBy(u => u));
+
+                // The first bow: its detail, locked.
+                Tap(f, cards.First(c => c.PlayerItem.ItemUiid == bows[0].ItemUiid));
+                ItemDetailInfoPopup detail = f.Open<ItemDetailInfoPopup>();
+                Assert.NotNull(detail);
+                Func<long, ItemDetailInfoPopup_RightItem> row = uiid => detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == uiid);
+                f.Click(row(bows[0].ItemUiid), "_LockOff");
+                Wait(f, () => ServerItem(f, bows[0].ItemUiid).IsLocked, "the lock");
+                Wait(f, () => Cache.Me.ListPlayerItem.First(i => i.ItemUiid == bows[0].ItemUiid).IsLocked, "the lock in the game");
+
+                // The second bow sold for its price.
+                f.Click(row(bows[1].ItemUiid), "SellButton");
+                Popup_SellBigPopup sell = f.Open<Popup_SellBigPopup>();
+                Assert.NotNull(sell);
+                f.Click(sell, "ConfirmButton");
+                Wait(f, () => ServerItem(f, bows[1].ItemUiid) == null, "the sale");
+                Assert.Equal(gold + 10, Me(f).Row.Gold);
+                Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1, "the list without the sold bow");
+
+                // The locked bow worn instead of the first one.
+                Tap(f, Cards(inventory, "_BigScrollView").Single());
+                detail = f.Open<ItemDetailInfoPopup>();
+                f.Click(row(bows[0].ItemUiid), "_btnEquipOn");
+                Wait(f, () => Me(f).Costume.Weapon == bows[0].ItemUiid, "the bow worn");
+                Wait(f, () => Cache.Me.SelectedPlayerCostume.Weapon == bows[0].ItemUiid, "the worn bow in the client");
+            }
+        }
+
+        [Fact]
+        public void InventoryRefusesALockedSaleAndTheServerAWrongBodysArmor()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem bow = Give(f, 21001).Single();
+                vt_PlayerItem smallHelmet = Give(f, 31001).Single();
+                lock (f.Server.Lobby) f.Server.Lobby.SetLock(Me(f), bow.ItemUiid, true);
+                long wornHelmet = Me(f).Costume.Helmet;
+                InventoryForm inventory = OpenInventory(f);
+
+                // A locked bow: the game says so and sells nothing.
+                Tap(f, Cards(inventory, "_BigScrollView").Single());
+                ItemDetailInfoPopup detail = f.Open<ItemDetailInfoPopup>();
+                f.Click(detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == bow.ItemUiid), "SellButton");
+                Assert.Null(f.Open<Popup_SellBigPopup>());
+                Assert.NotNull(f.Open<Popup_LabelOnlyPopup>());
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                Assert.NotNull(ServerItem(f, bow.ItemUiid));
+                f.Click(detail, "CloseButton");
+
+                // A helmet of another body: the server refuses it and the game shows its error.
+                f.Click(inventory, "_tabs1");
+                Wait(f, () => Cards(inventory, "_BigScrollView").Any(c => c.PlayerItem.ItemUiid == smallHelmet.ItemUiid), "the armor tab");
+                Tap(f, Cards(inventory, "_BigScrollView").First(c => c.PlayerItem.ItemUiid == smallHelmet.ItemUiid));
+                detail = f.Open<ItemDetailInfoPopup>();
+                f.Click(detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == smallHelmet.ItemUiid), "_btnEquipOn");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.BodyTypesDoNotMach.ToString(), PopupText(f));
+                Assert.Equal(wornHelmet, Me(f).Costume.Helmet);
+                Assert.Equal(wornHelmet, Cache.Me.SelectedPlayerCostume.Helmet);
+            }
+        }
+
+        // ---- job 8: more inventory slots
+
+        [Fact]
+        public void InventoryBuysMoreSlotsForGoldBars()
+        {
+            using (var f = new LobbyFixture())
+            {
+                int slots = Me(f).Row.Inventory;
+                long cash = f.Account.Row.Cash;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_InvenLimitBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => Me(f).Row.Inventory == slots + 10, "the new slots");
+                Assert.Equal(cash - 10, f.Account.Row.Cash);
+                Wait(f, () => Field<UILabel>(inventory, "_InvenLimt").text == "0/" + (slots + 10), "the slot count shown");
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesSlotsThePlayerCannotPayFor()
+        {
+            using (var f = new LobbyFixture())
+            {
+                int slots = Me(f).Row.Inventory;
+                InventoryForm inventory = OpenInventory(f);
+                // The gold bars were spent elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) f.Account.Row.Cash = 5;
+                f.Click(inventory, "_InvenLimitBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => PopupText(f) != null && PopupText(f).Contains(ContentsErrorCode.NotEnoughCash.ToString()), "the error");
+                Assert.Equal(slots, Me(f).Row.Inventory);
+                Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
+
+        // ---- job 9: the costume look
+
+        [Fact]
+        public void InventoryHidesAndShowsACostumePiece()
+        {
+            using (var f = new LobbyFixture())
+            {
+                InventoryForm inventory = OpenInventory(f);
+                Assert.True(Me(f).Row.ShowHelmetCostume);
+                f.Click(inventory, "CosInvenSwitch");
+                f.Click(inventory, "_CosBtns0");
+                Wait(f, () => !Me(f).Row.ShowHelmetCostume, "the hidden helmet costume");
+                Assert.True(Me(f).Row.ShowChestCostume && Me(f).Row.ShowArmsCostume && Me(f).Row.ShowBootsCostume);
+                Wait(f, () => !Cache.Me.SelectedPlayer.ShowHelmetCostume && !Field<GameObject[]>(inventory, "_CosView")[0].activeSelf, "the look in the game");
+                f.Click(inventory, "_CosBtns0");
+                Wait(f, () => Me(f).Row.ShowHelmetCostume, "the helmet costume shown again");
+            }
+        }
+
+        /// <summary>A bow's detail from the inventory, and the row of that bow in it.</summary>
+        static ItemDetailInfoPopup_RightItem DetailRow(LobbyFixture f, InventoryForm inventory, long uiid)
+        {
+            Tap(f, Cards(inventory, "_BigScrollView").First(c => c.PlayerItem.ItemUiid == uiid));
+            return f.Open<ItemDetailInfoPopup>().GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == uiid);
+        }
+
+        /// <summary>The enchant form for a bow: the detail's enchant button; its animations done.</summary>
+        static ItemEnchantForm OpenEnchant(LobbyFixture f, InventoryForm inventory, long uiid)
+        {
+            f.Click(DetailRow(f, inventory, uiid), "_BuildupOn");
+            ItemEnchantForm form = f.Open<ItemEnchantForm>();
+            Assert.NotNull(form);
+            Settle(f, form);
+            return form;
+        }
+
+        static void Settle(LobbyFixture f, ItemEnchantForm form)
+        {
+            Wait(f, () => Field<int>(form, "_moveFlagCount") == 0, "the enchant form's animations");
+        }
+
+        // ---- job 10: enchanting
+
+        [Fact]
+        public void EnchantFeedsTwoBowsToAThird()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 3);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bows[0].ItemUiid);
+                List<ItemCard> candidates = Cards(enchant, "_bigScrollView");
+                Assert.Equal(new[] { bows[1].ItemUiid, bows[2].ItemUiid }, candidates.Select(c => c.PlayerItem.ItemUiid).OrderBy(u => u));
+                foreach (ItemCard card in candidates)
+                {
+                    Tap(f, card);
+                    Settle(f, enchant);
+                }
+                Assert.Equal("2/10", Field<UILabel>(enchant, "_meterialCount").text);
+                f.Click(enchant, "_EnchantBtn");
+                Wait(f, () => ServerItem(f, bows[0].ItemUiid).Elv == 2, "the enchanted bow");
+                vt_PlayerItem bow = ServerItem(f, bows[0].ItemUiid);
+                Assert.Equal(20, bow.Exp);
+                Assert.Equal(11, bow.BaseStatValue);
+                Assert.Null(ServerItem(f, bows[1].ItemUiid));
+                Assert.Null(ServerItem(f, bows[2].ItemUiid));
+                Assert.Equal(gold - 100, Me(f).Row.Gold);
+                Wait(f, () => enchant._enchantItem.Elv == 2 && Cards(enchant, "_bigScrollView").Count == 0, "the form showing the enchanted bow");
+            }
+        }
+
+        [Fact]
+        public void EnchantRefusals()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bows[0].ItemUiid);
+
+                // At once: not past the player's level (1); nothing is asked, nothing sent.
+                f.Click(enchant, "_ImmediatelyEnchantBtn");
+                Assert.Null(f.Open<Popup_LabelOnlyPopup>());
+                Assert.Equal(1, ServerItem(f, bows[0].ItemUiid).Elv);
+
+                // The gold was spent elsewhere: the server refuses and the game shows its error.
+                lock (f.Server.Lobby) Me(f).Row.Gold = 10;
+                Tap(f, Cards(enchant, "_bigScrollView").Single());
+                Settle(f, enchant);
+                f.Click(enchant, "_EnchantBtn");
+                Wait(f, () => PopupText(f) != null && PopupText(f).Contains(ContentsErrorCode.NotEnoughGold.ToString()), "the error");
+                Assert.Equal(1, ServerItem(f, bows[0].ItemUiid).Elv);
+                Assert.NotNull(ServerItem(f, bows[1].ItemUiid));
+                Assert.Equal(10, Me(f).Row.Gold);
+            }
+        }
+
+        // ---- job 11: evolving
+
+        [Fact]
+        public void EvolveTurnsTheBowIntoItsNextStage()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+                Assert.NotNull(advance);
+                Tap(f, Cards(advance, "_bigScrollView").Single(c => c.PlayerItem.ItemUiid == bows[1].ItemUiid));
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => ServerItem(f, bows[0].ItemUiid).ItemId == 21101, "the next stage");
+                vt_PlayerItem bow = ServerItem(f, bows[0].ItemUiid);
+                Assert.Equal(2, bow.Rank);
+                Assert.Equal(20, bow.BaseStatValue);
+                Assert.Null(ServerItem(f, bows[1].ItemUiid));
+                Assert.Equal(1, ServerItem(f, stones.ItemUiid).Count);
+                Assert.Equal(gold - 300, Me(f).Row.Gold);
+                Wait(f, () => f.Open<ItemAdvanceResultForm>() != null, "the result");
+                Assert.Equal(21101, Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == bows[0].ItemUiid).ItemId);
+            }
+        }
+
+        [Fact]
+        public void EvolveRefusals()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+
+                // No bow to spend chosen: the game refuses before asking the server.
+                f.Click(advance, "AdvanceButton");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+
+                // The stones were used elsewhere: the server refuses and the game shows its error.
+                lock (f.Server.Lobby) ServerItem(f, stones.ItemUiid).Count = 1;
+                Tap(f, Cards(advance, "_bigScrollView").Single());
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                Assert.Equal(21001, ServerItem(f, bows[0].ItemUiid).ItemId);
+                Assert.NotNull(ServerItem(f, bows[1].ItemUiid));
+            }
+        }
+
+        // ---- job 12: materials: mix, break, sell
+
+        static MaterialEditForm OpenMaterials(LobbyFixture f)
+        {
+            InventoryForm inventory = OpenInventory(f);
+            f.Click(inventory, "MaterialButton");
+            MaterialEditForm form = f.Open<MaterialEditForm>();
+            Assert.NotNull(form);
+            return form;
+        }
+
+        /// <summary>The material's stack chosen in the list and its mix/break popup opened.</summary>
+        static MaterialEditPopup EditStack(LobbyFixture f, MaterialEditForm form, int itemId)
+        {
+            Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == itemId), "the stack of " + itemId);
+            Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == itemId));
+            f.Click(form, "EditButton");
+            MaterialEditPopup popup = f.Open<MaterialEditPopup>();
+            Assert.NotNull(popup);
+            return popup;
+        }
+
+        [Fact]
+        public void MaterialsAreMixedBrokenAndSold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GiveStack(f, 61001, 7);
+                long gold = Me(f).Row.Gold;
+                MaterialEditForm form = OpenMaterials(f);
+
+                // Two of the next rank from six (three each), 10 gold each.
+                MaterialEditPopup popup = EditStack(f, form, 61001);
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "_Fusion_ButtonOn");
+                Wait(f, () => Held(f, 61002) == 2 && CacheHeld(61002) == 2, "the mixed stones");
+                Assert.Equal(1, Held(f, 61001));
+                Assert.Equal(gold - 20, Me(f).Row.Gold);
+                f.Click(popup, "CloseButton");
+
+                // One broken back into two, for 5 gold.
+                popup = EditStack(f, form, 61002);
+                f.Click(popup, "BreakTab");
+                f.Click(popup, "PlusButton");
+                f.Click(popup, "_Break_ButtonOn");
+                Wait(f, () => Held(f, 61002) == 1 && CacheHeld(61001) == 3, "the broken stone");
+                Assert.Equal(3, Held(f, 61001));
+                Assert.Equal(gold - 25, Me(f).Row.Gold);
+                f.Click(popup, "CloseButton");
+
+                // The lower stones sold, the whole stack, 5 gold each.
+                Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == 61001 && c.PlayerItem.Count == 3), "the stones' stack");
+                Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == 61001));
+                f.Click(form, "SellButton");
+                f.Click(f.Open<Popup_SellBigPopup>(), "ConfirmButton");
+                Wait(f, () => Held(f, 61001) == 0, "the sale");
+                Assert.Equal(gold - 25 + 15, Me(f).Row.Gold);
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesAMixWithoutTheStones()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem stones = GiveStack(f, 61001, 3);
+                MaterialEditForm form = OpenMaterials(f);
+                MaterialEditPopup popup = EditStack(f, form, 61001);
+                f.Click(popup, "PlusButton");
+                // The stones went elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) ServerItem(f, stones.ItemUiid).Count = 2;
+                f.Click(popup, "_Fusion_ButtonOn");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughMaterialItem.ToString(), PopupText(f));
+                Assert.Equal(0, Held(f, 61002));
+                Assert.Equal(2, Held(f, 61001));
+            }
+        }
+
+        // ---- job 13: the item book
+
+        [Fact]
+        public void ItemBookShowsTheTablesItemsAndTriesThemOn()
+        {
+            using (var f = new LobbyFixture())
+            {
+                CloseNotices(f);
+                f.Click(f.Lobby, "lobbyMenu/ItemBookButton");
+                Wait(f, () => f.Open<ItemBookForm>() != null && !UIManager.BaseScene.IsDialog(), "the item book");
+                ItemBookForm book = f.Open<ItemBookForm>();
+                List<ItemCard> cards = Cards(book, "dragPanel").Where(c => c.PlayerItem != null).ToList();
+                Assert.Equal(new[] { 21001, 21101 }, cards.Select(c => c.PlayerItem.ItemId));
+
+                // The next stage's bow tried on, then its detail.
+                Tap(f, cards[1]);
+                Assert.Equal(21101, Singleton<ModelManager>.Instance.MyCharacter.Costume.weapon);
+                Tap(f, cards[1]);
+                Assert.NotNull(f.Open<ItemDetailInfoPopup_Itembook>());
+                f.Click(f.Open<ItemDetailInfoPopup_Itembook>(), "CloseButton");
+
+                f.Click(book, "ArmorTab");
+                Assert.Equal(new[] { 31002, 32002 }, Cards(book, "dragPanel").Where(c => c.PlayerItem != null).Select(c => c.PlayerItem.ItemId));
+            }
+        }
+
+        // ---- job 16: arena chests
+
+        /// <summary>A session whose player is arranged on the server (arrange) before it signs in and reaches the lobby.</summary>
+        static LobbyFixture Session(Action<LobbyFixture> arrange)
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            f.Prepare("Robin");
+            lock (f.Server.Lobby) arrange(f);
+            f.ToSignIn();
+            if (f.SignInButtons()) f.SignInAsGuest();
+            f.TapToStart();
+            f.ToLobby();
+            CloseNotices(f);
+            return f;
+        }
+
+        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
+        static LobbyFixture WithChest(out TimeBox chest)
+        {
+            TimeBox given = null;
+            LobbyFixture f = Session(s => given = s.Server.Lobby.GiveTimeBox(Me(s), 107001));
+            chest = given;
+            return f;
+        }
+
+        static ArenaChestTime Chest(LobbyFixture f, long uiid)
+        {
+            return UnityEngine.Object.FindObjectsOfType<ArenaChestTime>().FirstOrDefault(c => c.gameObject.activeInHierarchy
+                && Field<TimeBox>(c, "_boxInfo") != null && Field<TimeBox>(c, "_boxInfo").Itemuiid == uiid);
+        }
+
+        [Fact]
+        public void ArenaChestIsStartedThenOpenedAtOnceForGoldBars()
+        {
+            TimeBox chest;
+            using (LobbyFixture f = WithChest(out chest))
+            {
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                ArenaChestOpenPopup popup = f.Open<ArenaChestOpenPopup>();
+                Assert.NotNull(popup);
+                f.Click(popup, "StartOpenButton");
+                Wait(f, () => Me(f).TimeBoxes.Single().State == TimeBox.cnst_iBoxStateOpening, "the chest opening");
+                Wait(f, () => Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State == TimeBox.cnst_iBoxStateOpening, "the lobby's chest opening");
+
+                long cash = f.Account.Row.Cash, gold = Me(f).Row.Gold;
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
+                Wait(f, () => Me(f).TimeBoxes.Count == 0, "the chest opened");
+                Assert.InRange(cash - f.Account.Row.Cash, 55, 60);
+                Assert.Equal(gold + 50, Me(f).Row.Gold);
+                Assert.Equal(3, Held(f, 61001));
+            }
+        }
+
+        [Fact]
+        public void ServerRefusesAChestOpenedAtOnceWithoutTheGoldBars()
+        {
+            TimeBox chest;
+            using (LobbyFixture f = WithChest(out chest))
+            {
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                // The gold bars were spent elsewhere since the game last heard of them.
+                lock (f.Server.Lobby) f.Account.Row.Cash = 5;
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                // A locked chest costs its whole wait: a gold bar a second.
+                Assert.InRange(int.Parse(f.Open<ArenaChestOpenPopup>().PriceLabel.text.Replace(",", "")), 59, 60);
+                f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
+                Wait(f, () => PopupText(f) != null, "the error");
+                Assert.Contains(ContentsErrorCode.NotEnoughCash.ToString(), PopupText(f));
+                Assert.Single(Me(f).TimeBoxes);
+                Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
+
+        [Fact]
+        public void ArenaChestWhoseTimeHasComeOpensWithATap()
+        {
+            TimeBox chest = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                // Started an hour ago: its minute has passed.
+                chest = s.Server.Lobby.GiveTimeBox(Me(s), 107001);
+                chest.State = TimeBox.cnst_iBoxStateOpening;
+                chest.OpenTime = DateTime.Now.AddHours(-1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                Assert.Equal(TimeBox.cnst_iBoxStateUnLocked, Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State);
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                Wait(f, () => Me(f).TimeBoxes.Count == 0, "the chest opened");
+                Assert.Equal(gold + 50, Me(f).Row.Gold);
+                Assert.Equal(3, Held(f, 61001));
+            }
+        }
+
+        [Fact]
+        public void InventoryQuickSellsSeveralItems()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_simpleSellOn");
+                foreach (ItemCard card in Cards(inventory, "_BigScrollView")) Tap(f, card);
+                f.Click(inventory, "_SimpleSellGroupObj/SellButton");
+                Wait(f, () => bows.All(b => ServerItem(f, b.ItemUiid) == null), "the sale");
+                Assert.Equal(gold + 20, Me(f).Row.Gold);
+                Wait(f, () => Cards(inventory, "_BigScrollView").Count == 0, "the list without the sold bows");
+            }
+        }
+
+        [Fact]
+        public void EnchantAtOnceForGold()
+        {
+            vt_PlayerItem bow = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                Me(s).Row.Level = 5;
+                bow = s.Server.Lobby.GiveItem(Me(s), 21001, 1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bow.ItemUiid);
+                f.Click(enchant, "_ImmediatelyEnchantBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => ServerItem(f, bow.ItemUiid).Elv == 2, "the enchanted bow");
+                Assert.Equal(gold - 200, Me(f).Row.Gold);
+                Assert.Equal(11, ServerItem(f, bow.ItemUiid).BaseStatValue);
+                Wait(f, () => enchant._enchantItem.Elv == 2, "the form showing the enchanted bow");
+            }
+        }
+    }
+}
