@@ -98,9 +98,6 @@ namespace Player
                     ShopAnimation(c.transform.Find(stamp).gameObject, "Fx_AttendanceStamp", 0.5f);
             });
 
-            // The loading overlay is no dialog: it is not listed with the open dialogs (so closing them
-            // leaves it, and the lobby's quest check does not wait on it).
-            EngineLoop.RegisterPrefab(typeof(LoadingView), c => ((LoadingView)c).isRegisterFlag = false);
             // The item cards the quest popup and the buy popup show.
             EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
             EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));

@@ -136,7 +136,7 @@ namespace GameServer
             {
                 case ProductType.Package:
                     foreach (var part in Rows("l_ProductPackage").Where(r => Cell(r, "ProductId") == productId))
-                        given.Add(Give(account, player, Cell(part, "ItemId"), Cell(part, "ItemCount")));
+                        given.Add(GiveGoods(account, player, Cell(part, "ItemId"), Cell(part, "ItemCount")));
                     break;
                 case ProductType.Gacha:
                 case ProductType.FreeGacha:
@@ -144,7 +144,7 @@ namespace GameServer
                     player.FreeGachaDt[productId] = DateTime.Now;
                     break;
                 default:
-                    given.Add(Give(account, player, itemId, count));
+                    given.Add(GiveGoods(account, player, itemId, count));
                     break;
             }
             player.ProductSales[productId] = shown.Sales + 1;
@@ -152,7 +152,7 @@ namespace GameServer
         }
 
         /// <summary>Money goes to the balance (the answer names it as an item not kept); anything else is a new item.</summary>
-        public vt_PlayerItem Give(Account account, Player player, int itemId, int count)
+        public vt_PlayerItem GiveGoods(Account account, Player player, int itemId, int count)
         {
             l_Item template = l_Item.List.Find(e => e.Id == itemId);
             if (template == null)
@@ -182,7 +182,7 @@ namespace GameServer
             {
                 int roll = random.Next(total);
                 var pick = group.First(r => (roll -= Cell(r, "Rate")) < 0);
-                drawn.Add(Give(account, player, Cell(pick, "ItemID"), Math.Max(1, Cell(pick, "Count"))));
+                drawn.Add(GiveGoods(account, player, Cell(pick, "ItemID"), Math.Max(1, Cell(pick, "Count"))));
             }
             return drawn;
         }
@@ -277,7 +277,7 @@ namespace GameServer
             var reward = dayRow == null ? null : Rows("l_ItemGroup").FirstOrDefault(r => Cell(r, "RewardGroup") == Cell(dayRow, "RewardGroup"));
             if (reward == null)
                 throw Error(ContentsErrorCode.NoAttendanceEvent, "no reward for day " + day);
-            vt_PlayerItem given = Give(account, player, Cell(reward, "ItemID"), Cell(reward, "Count"));
+            vt_PlayerItem given = GiveGoods(account, player, Cell(reward, "ItemID"), Cell(reward, "Count"));
             att.Day = day;
             att.Month = DateTime.Now.Month;
             att.LastRewardTimeStamp = DateTime.Now;
@@ -335,9 +335,9 @@ namespace GameServer
                 throw Error(ContentsErrorCode.InvalidTaskId, "quest " + questId + " already rewarded");
             var row = QuestRows().First(r => Cell(r, "Id") == questId);
             if (Cell(row, "RewardItem") != 0)
-                Give(account, player, Cell(row, "RewardItem"), Cell(row, "RewardCount"));
+                GiveGoods(account, player, Cell(row, "RewardItem"), Cell(row, "RewardCount"));
             if (Cell(row, "SpecialRewardItem") != 0)
-                Give(account, player, Cell(row, "SpecialRewardItem"), Cell(row, "SpecialRewardCount"));
+                GiveGoods(account, player, Cell(row, "SpecialRewardItem"), Cell(row, "SpecialRewardCount"));
             player.QuestsRewarded.Add(questId);
         }
 
@@ -404,7 +404,7 @@ namespace GameServer
                 throw Error(ContentsErrorCode.InvalidAchievementData, "achievement " + achieveId + " not to be rewarded");
             if (AchievementCount(player, a) < Cell(a, "Data"))
                 throw Error(ContentsErrorCode.TaskDontComplete, "achievement " + achieveId);
-            Give(account, player, Cell(a, "RewardItemId"), Cell(a, "RewardItemStack"));
+            GiveGoods(account, player, Cell(a, "RewardItemId"), Cell(a, "RewardItemStack"));
             player.AchievementsRewarded.Add(achieveId);
         }
     }
@@ -466,7 +466,7 @@ namespace GameServer
             int days;
             account.EventDays.TryGetValue(eventId, out days);
             var day = Rows("l_EventAttendance").First(d => Cell(d, "AttendanceGroup") == Cell(master, "AttendanceGroup") && Cell(d, "CountValue") == days + 1);
-            vt_PlayerItem reward = Give(account, player, Cell(day, "ItemId"), 1);
+            vt_PlayerItem reward = GiveGoods(account, player, Cell(day, "ItemId"), 1);
             account.EventDays[eventId] = days + 1;
             account.EventLastStamp[eventId] = DateTime.Now;
             return new EventResult { EventElement = EventOf(account, eventId), RewardItems = new List<vt_PlayerItem> { reward }, HasReward = true };

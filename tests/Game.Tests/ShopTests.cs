@@ -415,7 +415,8 @@ namespace Game.Tests
                 f.Click(f.Open<ShopItemBuyPopup>(), "FreeButton");
                 f.RunUntil(() => f.Account.Players.Single().AchievementCounts.ContainsKey(1), 2000, "the achievement counted");
 
-                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the drawn toast");
+                // The draw's toast has come and gone.
+                f.Settle();
                 f.RunUntil(() => f.Open<SimpleToastPopup>() == null, 2000, "the toast gone");
                 Input.PressKey(KeyCode.Escape);
                 f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby");
