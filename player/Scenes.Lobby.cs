@@ -10,12 +10,34 @@ namespace Player
     {
         static partial void RegisterLobby()
         {
+            // The lobby's UI camera is a camera (NGUI's UICamera sits on one): web views are sized through it.
+            EngineLoop.RegisterPrefab(typeof(LobbySceneUI), c =>
+            {
+                UICamera ui = ((LobbySceneUI)c).uiCamera ?? c.GetComponentInChildren<UICamera>();
+                if (ui != null && ui.GetComponent<Camera>() == null) EngineLoop.PlaceholderComponent(ui.gameObject, typeof(Camera));
+            });
             // The lobby's main form carries its hud and shows the top bar.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
-                if (c.GetComponent<LobbyHud>() == null) EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                LobbyHud hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
                 ((LobbyMainForm)c).showTopBar = true;
+                // The hud's notice board and survey buttons.
+                Wire(hud, EngineLoop.PlaceholderChild(c.transform, "NoticeBoardButton"), "OnNoticeBoard");
+                var survey = (GameObject)typeof(LobbyHud).GetField("ServeyButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hud);
+                Wire(hud, survey.transform, "OnShowServey");
             });
+            // The notice board closes with its close button; the survey opens with its button; the review popup's
+            // answers (good, bad, later, close).
+            EngineLoop.RegisterPrefab(typeof(WebViewPopup_Notice), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
+            Buttons(typeof(WebViewPopup_Notice), "CloseButton", "OnClose");
+            EngineLoop.RegisterPrefab(typeof(ServeyPopup), c => EngineLoop.PlaceholderChild(c.transform, "ServeyButton"));
+            Buttons(typeof(ServeyPopup), "ServeyButton", "OnServey");
+            EngineLoop.RegisterPrefab(typeof(ReviewPopup), c =>
+            {
+                EngineLoop.PlaceholderChild(c.transform, "GoodButton");
+                EngineLoop.PlaceholderChild(c.transform, "BadButton");
+            });
+            Buttons(typeof(ReviewPopup), "GoodButton", "OnGood", "BadButton", "OnBad", "LaterBtn", "OnLater", "CloseBtn", "OnEndClose");
             // The top bar: the profile's buttons to the character's detail and to the character select; the options.
             EngineLoop.RegisterPrefab(typeof(LobbyTopHud), c =>
             {
@@ -50,6 +72,46 @@ namespace Player
                 "NightPushOnButton", "OnNightPushEnable", "NightPushOffButton", "OnNightPushDisable",
                 "FriendlyMatchOnButton", "OnFriendlyMatchEnable", "FriendlyMatchOffButton", "OnFriendlyMatchDisable",
                 "LanguageButton", "OnChangeLocalLanguage");
+            // The label popup's two-button row (yes/no, withdraw/cancel ...): its link button answers yes, its exit
+            // button no.
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
+            {
+                Transform row = c.transform.Find("PermissionButton");
+                Wire(c, EngineLoop.PlaceholderChild(row, "LinkButton"), "Click_ButtonOK");
+                Wire(c, EngineLoop.PlaceholderChild(row, "ExitButton"), "Click_CloseButton");
+            });
+            // A character's detail: the model set it shows the character in, the tabs (detail, statistics, battle
+            // record) with their toggles, the equipment's empty slots, the rename button.
+            EngineLoop.RegisterPrefab("CharDetailModel", typeof(Camera));
+            EngineLoop.RegisterPrefab(typeof(Camera), c =>
+            {
+                if (c.name != "CharDetailModel") return;
+                EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(c.transform, "Model"), "Dummy_Character");
+            });
+            EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c =>
+            {
+                var form = (CharDetailInfo)c;
+                form.modelPrefab = "CharDetailModel";
+                // What the form fetches is not part of the prefab: it asks the server while these are null.
+                form.DetailInfo = null;
+                form.BattleStatisticsInfoList = null;
+                var tabs = new[] { "DetailTab", "StatisticsTab", "RecordTab" };
+                var toggles = tabs.Select(t => Child<UIToggle>(c, t)).ToArray();
+                foreach (UIToggle toggle in toggles) toggle.group = 42;
+                toggles[0].startsActive = true;
+                typeof(CharDetailInfo).GetField("Toggles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, toggles);
+                // The detail tab belongs to the form (not to a blank form of its own).
+                UnityEngine.Object.DestroyImmediate(form._CharacterDetail.ParentForm.gameObject, true);
+                form._CharacterDetail.ParentForm = form;
+                EngineLoop.PlaceholderList(form._CharacterDetail, "NoEquip", 7);
+                EngineLoop.PlaceholderChild(form._CharacterDetail.transform, "RenameButton");
+            });
+            Buttons(typeof(CharDetailInfo), "DetailTab", "OnCharacterDetail", "StatisticsTab", "OnCharacterStatistics",
+                "RecordTab", "OnCharacterBattleRecord");
+            EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c => Wire(((CharDetailInfo)c)._CharacterDetail,
+                c.transform.Find("_CharacterDetail/RenameButton"), "ClickRename"));
+            // The text input popup confirms with its OK button, or its price button when the input costs.
+            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk", "PriceButton", "OnOk");
             // The options form closes with its close button.
             EngineLoop.RegisterPrefab(typeof(OptionForm), c => EngineLoop.PlaceholderChild(c.transform, "CloseButton"));
             Buttons(typeof(OptionForm), "CloseButton", "OnClose");

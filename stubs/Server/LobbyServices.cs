@@ -314,22 +314,6 @@ namespace GameServer
                 item.IsNew = false;
         }
 
-        /// <summary>The player has no time boxes (they come from arena wins).</summary>
-        public new GetTimeBoxResult GetTimeBoxes()
-        {
-            Selected();
-            return new GetTimeBoxResult
-            {
-                Boxes = new List<TimeBox>(),
-                ArenaBoxRewardBattleCount = 0,
-                StarBoxRewardStarCount = 0,
-                StarBoxGotRewardCount = 0,
-                StarBoxRewardCoolTimeStamp = DateTime.Now,
-                Extras = new List<Extra>(),
-                Buffs = new List<Buff>(),
-            };
-        }
-
         // ---- ChatRpc
 
         /// <summary>Channel 0 asks for any channel: the first one is given.</summary>
@@ -425,12 +409,14 @@ namespace GameServer
         public UINew GetUINew()
         {
             Lobby.Player player = Selected();
-            return new UINew
+            var news = new UINew
             {
                 Inventory = player.Items.Any(i => i.IsNew),
                 ServerTime = DateTime.Now,
                 ShopSignBoard = "",
             };
+            AddAttendanceNews(news, null);
+            return news;
         }
 
         /// <summary>The same, pushed to the connection as AuthNotiRPC.OnUINew.</summary>
@@ -444,17 +430,18 @@ namespace GameServer
                 ExtraSetFlags = (int)EUINewExtra.ServerTime,
                 ServerTime = news.ServerTime,
             };
+            AddAttendanceNews(null, ex);
             Session.Notify(AuthNotiService, p => new AuthNotiRPC.Client(p).OnUINew(ex));
         }
 
         public vCharacterDetailInfo GetCharacterDetailInfo(long playerId, bool a_bot)
         {
-            throw new NotSupportedException();
+            return CharacterDetail(playerId, a_bot);
         }
 
         public List<BattleStatisticsInfo> GetBattleStatisticsInfo(long playerId)
         {
-            throw new NotSupportedException();
+            return BattleStatistics(playerId);
         }
 
         public void SetExtraAction(int action, int value)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -219,6 +220,237 @@ namespace Game.Tests
                 f.Click(f.Open<OptionLanguagePopup>(), "KorButton");
                 f.RunUntil(() => f.Open<OptionLanguagePopup>() == null && f.Open<OptionForm>() == null && f.Lobby != null, 30000, "the lobby again");
                 Assert.Equal(LocalLanguage.KO, LocalSwitch.CurLocal);
+            }
+        }
+
+        // Job 47: the account is deleted from the options (asked, then told); the game leaves the lobby server,
+        // forgets the guest's sign-in and the agreement to the terms, and starts again.
+        [Fact]
+        public void WithdrawsFromTheOptionsAndStartsAgain()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ToAccountTab(f);
+                f.Click(f.Open<OptionAccountTab>(), "DropOutButton");
+                f.RunUntil(() => f.Open<NoticeOptionPopup>() != null, 3000, "the question");
+                f.Click(f.Open<NoticeOptionPopup>(), "DropOutBtn");
+                f.RunUntil(() => f.Account.WithdrawalRequested && f.Open<NoticeOptionPopup>() != null, 3000, "the deletion");
+                f.Click(f.Open<NoticeOptionPopup>(), "CenterOKBtn");
+                f.RunUntil(() => f.Scene == "CI", 30000, "the start again");
+
+                Assert.False(LoginAgreement.GetAgreement());
+                Assert.Equal("", PlayerPrefs.GetString("platformpid"));
+                Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId);
+            }
+        }
+
+        // Job 47: at the sign-in of an account whose deletion is asked for, the game asks whether to cancel it;
+        // cancelled, the game starts again into the lobby.
+        [Fact]
+        public void CancelsTheWithdrawalAtSignIn()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                f.Prepare("Robin").WithdrawalRequested = true;
+                f.Load();
+                f.RunStartUntil(() => f.Find("PermissionButton/ExitButton") != null, "the question to cancel the deletion");
+                f.Click("PermissionButton/ExitButton");
+                f.RunUntil(() => !f.Account.WithdrawalRequested && f.Find(f.Open<Popup_LabelOnlyPopup>(), "OkButton") != null, 3000, "the cancel");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                f.RunUntil(() => f.Scene == "CI", 3000, "the start again");
+                f.RunUntil(f.TapToStartShown, 30000, "the tap to start");
+                f.TapToStart();
+                f.ToLobby();
+                Assert.Equal("Robin", Cache.Me.SelectedPlayer.PlayerName);
+            }
+        }
+
+        // Job 47, its rule: an account whose deletion is asked for cannot join.
+        [Fact]
+        public void WithdrawnAccountCannotJoin()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                f.Prepare("Robin").WithdrawalRequested = true;
+                f.Load();
+                f.RunStartUntil(() => f.Find("PermissionButton/LinkButton") != null, "the question to cancel the deletion");
+                // Kept: the sign-in fails and goes back to the start of sign-in; no join.
+                f.Click("PermissionButton/LinkButton");
+                f.Frames(10);
+                Assert.True(f.Account.WithdrawalRequested);
+                Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId && s.Joined);
+                Assert.Equal("LoginNetTest", f.Scene);
+            }
+        }
+
+        static void ToAccountTab(LobbyFixture f)
+        {
+            f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+            f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options");
+            f.Click(f.Open<OptionForm>(), "AccountToggle");
+            f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
+        }
+
+        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items), then its battle
+        // statistics (a line for each kind of weapon it has).
+        [Fact]
+        public void ShowsTheCharactersDetailAndStatistics()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+                f.RunUntil(() => f.Open<CharacterDetail>() != null, 3000, "the character's detail");
+                CharDetailInfo form = f.Open<CharDetailInfo>();
+                Assert.Equal("Robin", form.DetailInfo.Player.PlayerName);
+                Assert.Equal(f.Account.Players[0].Costume.Weapon, form.DetailInfo.EquipItem.Single(i => l_Item.List.Find(t => t.Id == i.ItemId).MainCategory == ItemMainCategory.Weapon).ItemUiid);
+
+                f.Click(form, "StatisticsTab");
+                f.RunUntil(() => f.Open<CharacterStatistics>() != null, 3000, "the statistics");
+                Assert.Null(f.Open<CharacterDetail>());
+                Assert.Equal(new[] { ItemSubCategory.ShortBow }, form.BattleStatisticsInfoList.Select(b => b.WeaponType).ToArray());
+            }
+        }
+
+        // Job 45, rename (from the character's detail): a name another player has is refused by the server and
+        // costs nothing; a free name is taken for the cash the system variable names.
+        [Fact]
+        public void RenamesForCashButNotToATakenName()
+        {
+            using (var f = new LobbyFixture())
+            {
+                lock (f.Server.Lobby)
+                    f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "someone-else", "EN", "KR"), BodyType.Small, "Marian");
+                GameServer.Lobby.Player robin = f.Account.Players[0];
+                long cash = f.Account.Row.Cash;
+                f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+                f.RunUntil(() => f.Open<CharacterDetail>() != null, 3000, "the character's detail");
+
+                Rename(f, "Marian");
+                f.RunUntil(() => f.OpenScreens().Any(s => s.Contains(ContentsErrorCode.PlayernameAlreadyExists.ToString())), 3000, "the refusal");
+                Assert.Equal("Robin", robin.Row.PlayerName);
+                Assert.Equal(cash, f.Account.Row.Cash);
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+
+                Rename(f, "Robert");
+                f.RunUntil(() => Cache.Me.SelectedPlayer.PlayerName == "Robert", 3000, "the new name");
+                Assert.Equal("Robert", robin.Row.PlayerName);
+                Assert.Equal(cash - l_SystemVariable.GetData<int>("ChangeCharacterNameCashCount"), f.Account.Row.Cash);
+            }
+        }
+
+        static void Rename(LobbyFixture f, string name)
+        {
+            if (f.Open<Popup_LabelMessageInput>() == null)
+                f.Click(f.Open<CharacterDetail>(), "RenameButton");
+            Popup_LabelMessageInput input = f.Open<Popup_LabelMessageInput>();
+            f.Type(input, "CheckInput", name);
+            f.Click(input, "PriceButton");
+            // The price asked again: OK.
+            f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+        }
+
+        // Job 46: a guest in Korea may link its account to Kakao only (no Facebook row; the code row offers no
+        // link); the Kakao sign-in answers as nobody signed in, so nothing is linked and the guest stays.
+        [Fact]
+        public void GuestInKoreaMayLinkOnlyKakaoWhichSignsNobodyIn()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ToAccountTab(f);
+                OptionAccountTab tab = f.Open<OptionAccountTab>();
+                Assert.Null(f.Find(tab, "FacebookButtons/OnButton"));
+                Assert.Null(f.Find(tab, "OTPButtons/OnButton"));
+                Assert.NotNull(f.Find(tab, "OTPButtons/OffButton"));
+
+                f.Click(tab, "KakaoButtons/OnButton");
+                f.Frames(30);
+                Assert.NotNull(f.Find(tab, "KakaoButtons/OnButton"));
+                Assert.Equal(LoginCode.Guest, UnitySingletonPersistent<SocialManager>.I.GetConnectIdpType());
+                Assert.Equal(f.Account, f.Server.Lobby.SignIn("Guest", f.GuestId, "EN", "KR"));
+            }
+        }
+
+        // Job 46, its rule (the sign-in screen's code input): a wrong code is refused and nothing changes; the code
+        // issued for another account links this device's sign-in to it, and the game starts again into that account.
+        [Fact]
+        public void OneTimeCodeLinksTheSignInToAnotherAccount()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                string code;
+                GameServer.Lobby.Account other;
+                lock (f.Server.Lobby)
+                {
+                    other = f.Server.Lobby.SignIn("Guest", "other-device", "EN", "KR");
+                    f.Server.Lobby.CreatePlayer(other, BodyType.Small, "Marian");
+                    other.Row.IsFinishedTutorial = true;
+                    other.Row.FinishedTutorial = Enum.GetValues(typeof(TutorialCode)).Cast<int>().Aggregate(0, (a, b) => a | b);
+                    code = f.Server.Lobby.IssueOtp(other, 600);
+                }
+                f.ToSignIn();
+                f.Open<SocialConnectView>().OnOTPLinkedBtn();
+                Popup_LabelMessageInput input = f.Open<Popup_LabelMessageInput>();
+
+                f.Type(input, "CheckInput", "00000000");
+                f.Click(input, "OkButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 3000, "the refusal");
+                Assert.Equal("LoginNetTest", f.Scene);
+
+                f.Type(input, "CheckInput", code);
+                f.Click(input, "OkButton");
+                f.RunUntil(() => f.Scene == "CI", 3000, "the start again");
+                f.RunUntil(f.TapToStartShown, 30000, "the tap to start");
+                f.TapToStart();
+                f.ToLobby();
+                Assert.Equal(other.Row.AccountId, Cache.Me.Account.AccountId);
+                Assert.Equal("Marian", Cache.Me.SelectedPlayer.PlayerName);
+            }
+        }
+
+        // Job 50: the notice board (signed for the account) opens in the web view and closes; the survey opens in
+        // the browser at the survey address for the language, the game and the device.
+        [Fact]
+        public void NoticeBoardAndSurveyFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.Click(f.Lobby, "NoticeBoardButton");
+                WebViewPopup_Notice board = f.Open<WebViewPopup_Notice>();
+                f.Frames(1);
+                WebViewObject view = f.Find("WebNoticeObject").GetComponent<WebViewObject>();
+                long account = Cache.Me.Account.AccountId;
+                string sign = ZENVIRIX.MD5String.GetHashString(string.Format("1010{0}{1}1{2}", AppConfig.GetNoticePlatformCode(), AppConfig.GetPusn(), account));
+                Assert.True(view.Visibility);
+                Assert.Equal(string.Format(AppConfig.GetNoticeBoadURL(false), 1010, 12, 1, AppConfig.GetNoticeLanguageCode(),
+                    AppConfig.GetCountryCode().ToLower(), AppConfig.GetNoticePlatformCode(), AppConfig.GetPusn(), account, sign), view.Url);
+                f.Click(board, "CloseButton");
+                Assert.False(view.Visibility);
+
+                f.Click(f.Lobby, "ServeyButton");
+                f.RunUntil(() => f.Open<ServeyPopup>() != null, 300, "the survey");
+                f.Click(f.Open<ServeyPopup>(), "ServeyButton");
+                Assert.StartsWith(l_SystemVariable.GetData<string>(SystemVariable.SurveyURL).Split('?')[0] + "?", Application.OpenedURL);
+                Assert.EndsWith("&ssn=" + AppConfig.APP_SSN + "&gusn=" + f.GuestId, Application.OpenedURL);
+                Assert.DoesNotContain("{", Application.OpenedURL);
+            }
+        }
+
+        // Job 50, the review: when the lobby learns a review trigger is on (an arena win, as GetTimeBoxes' extras
+        // say), the review popup asks; an answer marks the review done on the server and opens the survey.
+        [Fact]
+        public void ReviewAnsweredIsMarkedDoneOnTheServer()
+        {
+            using (var f = new LobbyFixture())
+            {
+                Cache.Me.ExtraList = new List<Extra> { new Extra { ExtraId = (int)ReviewHelp.ReviewHelper.eExtraId.Arena, Value = (int)ReviewHelp.ReviewHelper.eStat.Active } };
+                ReviewHelp.ReviewHelper.ShowReviewPopup();
+                f.Frames(1);
+                ReviewPopup popup = f.Open<ReviewPopup>();
+                Assert.NotNull(f.Find(popup, "LaterBtn"));
+                f.Click(popup, "BadButton");
+                f.RunUntil(() => f.Open<ReviewPopup>() == null, 3000, "the answer sent");
+                Assert.Equal((int)ReviewHelp.ReviewHelper.eStat.Active, f.Account.Players[0].ExtraActions[(int)ReviewHelp.ReviewHelper.eExtraId.ReviewPopup]);
+                Assert.Equal(AppConfig.GetReviewURL(), Application.OpenedURL);
             }
         }
     }

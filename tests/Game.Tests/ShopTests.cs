@@ -1,0 +1,499 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Job 14: buying in the shop from the lobby (gold and cash goods, gacha, package), with the server's rules.</summary>
+    public class ShopTests
+    {
+        // The shop's tabs (l_Tab, in order) and products (l_Product).
+        const int GoldTab = 101, ItemsTab = 102;
+        const int Gold1000 = 1001, Helmet = 2001, ArmorBox = 2002, StarterPackage = 2003;
+
+        /// <summary>The lobby's shop button; the shop shows its first tab once the products came.</summary>
+        /// <summary>The lobby's form has come in (its fade done: it is the current form).</summary>
+        internal static void InLobby(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
+        }
+
+        static ShopForm2 OpenShop(LobbyFixture f)
+        {
+            // The shop form of an earlier session is gone with it.
+            ShopForm2.Instance = null;
+            InLobby(f);
+            f.Click("StoreButton");
+            f.RunUntil(() => f.Open<ShopForm2>() != null && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop's products");
+            return f.Open<ShopForm2>();
+        }
+
+        static ShopListItem Row(LobbyFixture f, int productId)
+        {
+            return f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().First(r => r.ShopItem != null && r.ShopItem.ProductId == productId);
+        }
+
+        /// <summary>The tab's button, then the product's buy button; the buy popup opens.</summary>
+        static ShopItemBuyPopup BuyPopup(LobbyFixture f, int tabIndex, int productId)
+        {
+            f.Click(f.Open<ShopForm2>(), "Tab" + tabIndex);
+            f.Click(Row(f, productId), "ButtonPossible");
+            return f.Open<ShopItemBuyPopup>();
+        }
+
+        static GameServer.Lobby.Player Me(LobbyFixture f)
+        {
+            return f.Account.Players.Single();
+        }
+
+        static string Text(Component popup, string label)
+        {
+            return popup.transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void BuysAHelmetForGoldFromTheLobbysShop()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                ShopItemBuyPopup popup = BuyPopup(f, 1, Helmet);
+                Assert.Equal("Helmet", Text(popup, "NameLabel"));
+                Assert.Equal("500", Text(popup, "PriceLabel"));
+                f.Click(popup, "PriceButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the bought toast");
+
+                Assert.Equal(500, Me(f).Row.Gold);
+                Assert.Equal(500, Cache.Me.SelectedPlayer.Gold);
+                Assert.Contains(Me(f).Items, i => i.ItemId == 31002 && i.IsNew);
+                Assert.Contains(Cache.Me.ListPlayerItem, i => i.ItemId == 31002);
+            }
+        }
+
+        // Gacha for cash: one draw from the box's reward group, the result popup, and the next draw costs more.
+        [Fact]
+        public void ArmorBoxForGoldbarsDrawsFromItsGroupAndCostsMoreNextTime()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                ShopItemBuyPopup popup = BuyPopup(f, 1, ArmorBox);
+                Assert.Equal("30", Text(popup, "PriceLabel"));
+                f.Click(popup, "PriceButton");
+                f.RunUntil(() => f.Open<ShopGatchyaPopup>() != null, 2000, "the gacha result");
+
+                Assert.Equal(70, f.Account.Row.Cash);
+                Assert.Equal(70, Cache.Me.Account.Cash);
+                vt_PlayerItem drawn = Me(f).Items.Last();
+                Assert.Contains(drawn.ItemId, new[] { 31002, 32002, 33002, 34002 });
+                Assert.Equal(1, Row(f, ArmorBox).ShopItem.Sales);
+                Assert.Equal("40", Text(BuyPopup(f, 1, ArmorBox), "PriceLabel"));
+            }
+        }
+
+        // Not enough gold for the package: the charge popup, whose charge button goes to the gold tab; nothing is sent.
+        [Fact]
+        public void NotEnoughGoldShowsTheChargePopupThatOpensTheGoldTab()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                f.Click(BuyPopup(f, 1, StarterPackage), "PriceButton");
+                Popup_IconLabelPopup charge = f.Open<Popup_IconLabelPopup>();
+                Assert.NotNull(charge);
+                f.RunUntil(() => f.Open<ShopItemBuyPopup>() == null, 100, "the buy popup closed");
+                f.Click(charge, "_ChargeButton");
+                f.Frames(5);
+                Assert.Equal(GoldTab, ShopDataHelp.ShopDataHelper.SelectTab);
+                Assert.Equal(1000, Me(f).Row.Gold);
+                Assert.DoesNotContain(Me(f).Items, i => i.ItemId == 32002 && i.IsNew);
+            }
+        }
+
+        // The server checks the gold too: spent elsewhere since the shop opened, the buy is refused and the game shows the error.
+        [Fact]
+        public void ServerRefusesWhenTheGoldIsNoLongerThere()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                lock (f.Server.Lobby) Me(f).Row.Gold = 100;
+                f.Click(BuyPopup(f, 1, Helmet), "PriceButton");
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && Text(f.Open<Popup_LabelOnlyPopup>(), "Label1Basic").Contains("NotEnoughGold"), 2000, "the error popup");
+
+                Assert.Equal(100, Me(f).Row.Gold);
+                Assert.DoesNotContain(Me(f).Items, i => i.ItemId == 31002 && i.IsNew);
+            }
+        }
+
+        // Gold for goldbars (money goods), then the package sold once a player: its row is sold out and a second buy is refused.
+        [Fact]
+        public void PackageIsSoldOnceAndASecondBuyIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenShop(f);
+                f.Click(BuyPopup(f, 0, Gold1000), "PriceButton");
+                f.RunUntil(() => Cache.Me.SelectedPlayer.Gold == 2000, 2000, "the gold");
+                Assert.Equal(90, f.Account.Row.Cash);
+
+                f.Click(BuyPopup(f, 1, StarterPackage), "PriceButton");
+                f.RunUntil(() => Row(f, StarterPackage).ShopItem.Status == ProductStatus.SoldOut, 2000, "the sold out package");
+                Assert.Equal(1000, Me(f).Row.Gold);
+                Assert.Contains(Me(f).Items, i => i.ItemId == 32002 && i.IsNew);
+                Assert.NotNull(f.Find(Row(f, StarterPackage), "ButtonImPossible"));
+                Assert.Null(f.Find(Row(f, StarterPackage), "ButtonPossible"));
+
+                ShopRpcHelper.Buy(StarterPackage, null);
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && Text(f.Open<Popup_LabelOnlyPopup>(), "Label1Basic").Contains("ShopProductExceedBuyCount"), 2000, "the error popup");
+                Assert.Equal(1000, Me(f).Row.Gold);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Job 15: in-app purchase. The market stand-in answers unpaid unless a test says otherwise;
+    /// the server never confirms a receipt it cannot verify.
+    /// </summary>
+    public class InAppPurchaseTests
+    {
+        const int Goldbar100 = 3001;
+
+        static Popup_LabelOnlyPopup PopupSaying(LobbyFixture f, string text)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .FirstOrDefault(p => p.gameObject.activeInHierarchy && p.transform.Find("Label1Basic").GetComponent<UILabel>().text == text);
+        }
+
+        /// <summary>The market lists the goldbars; the shop's goldbar tab shows them at the market's price; the buy button asks the guest first.</summary>
+        static void BuyGoldbarsAsGuest(LobbyFixture f)
+        {
+            ShopTests.InLobby(f);
+            f.Click("StoreButton");
+            f.RunUntil(() => f.Open<ShopForm2>() != null && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+            f.Click(f.Open<ShopForm2>(), "Tab2");
+            ShopListItem row = f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Single(r => r.ShopItem.ProductId == Goldbar100);
+            Assert.Equal("USD 0.99", row.transform.Find("LabelBtnInfo/Label").GetComponent<UILabel>().text);
+            f.Click(row, "ButtonPossible");
+            Popup_LabelOnlyPopup caution = PopupSaying(f, LocalSwitch.GetLocalUIString((int)UI_MESSAGE.PaymentsCaution));
+            Assert.NotNull(caution);
+            f.Click(caution, "OkButton");
+        }
+
+        /// <summary>Started (the game's statics new), the market told what to answer, then signed in into the lobby.</summary>
+        static LobbyFixture WithMarket(Func<string, string, PurchaseParam> paid)
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            Pelvedex.StoreLogic_Android.StandInProducts = new System.Collections.Generic.List<Pelvedex.ProductInfo>
+            {
+                new Pelvedex.ProductInfo { productId = Goldbar100, marketProductId = "goldbar_100", price = "0.99", priceCurrencyCode = "USD" },
+            };
+            Pelvedex.StoreLogic_Android.StandInPaid = paid;
+            try
+            {
+                f.Prepare("Robin");
+                f.ToSignIn();
+                if (f.SignInButtons()) f.SignInAsGuest();
+                f.TapToStart();
+                f.ToLobby();
+                return f;
+            }
+            catch { f.Dispose(); throw; }
+        }
+
+        static void NoMarket()
+        {
+            Pelvedex.StoreLogic_Android.StandInProducts = null;
+            Pelvedex.StoreLogic_Android.StandInPaid = null;
+        }
+
+        // As the device is: the market cannot be reached (the lobby said so; the fixture closed that message), and the goldbar tab sells nothing.
+        [Fact]
+        public void WithoutTheMarketNoGoldbarsAreSold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                Assert.Empty(UnitySingletonPersistent<GameManager>.Instance.StoreProductList);
+                f.Click("StoreButton");
+                f.RunUntil(() => f.Open<ShopForm2>() != null && Cache.Me.ShopDisplayResult.Tables != null, 2000, "the shop");
+                f.Click(f.Open<ShopForm2>(), "Tab2");
+                Assert.Equal(103, ShopDataHelp.ShopDataHelper.SelectTab);
+                Assert.Empty(f.Open<ShopForm2>().ShopDic[103]);
+                Assert.Equal(100, f.Account.Row.Cash);
+            }
+        }
+
+        // The market answers unpaid: the server issued a transaction, the game shows the purchase's failure, nothing is given.
+        [Fact]
+        public void UnpaidPurchaseIsRefusedAndShown()
+        {
+            try
+            {
+                using (var f = WithMarket(null))
+                {
+                    BuyGoldbarsAsGuest(f);
+                    string failed = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PurchaseFail_Common), string.Empty);
+                    f.RunUntil(() => PopupSaying(f, failed) != null, 2000, "the purchase failure");
+                    Assert.Equal(100, f.Account.Row.Cash);
+                    Assert.Equal(100, Cache.Me.Account.Cash);
+                }
+            }
+            finally { NoMarket(); }
+        }
+
+        // Even a market receipt the test calls paid is not taken: the server cannot verify it, and the game says so.
+        [Fact]
+        public void ReceiptTheServerCannotVerifyGivesNothing()
+        {
+            try
+            {
+                using (var f = WithMarket((pid, payload) => new PurchaseParam
+                {
+                    marketProductId = pid, price = "0.99", currencyCode = "USD", transactionId = "GPA.0000-test",
+                    receipt = "{\"orderId\":\"GPA.0000-test\",\"developerPayload\":\"" + payload + "\"}", signature = "unsigned",
+                }))
+                {
+                    BuyGoldbarsAsGuest(f);
+                    string refused = RpcExceptionHandling.GetErrorString(ContentsErrorCode.IapNotVerifiedReceipt) + "\ntransaction Null or Empty";
+                    f.RunUntil(() => PopupSaying(f, refused) != null, 2000, "the refusal");
+                    Assert.Equal(100, f.Account.Row.Cash);
+                    Assert.Equal(100, Cache.Me.Account.Cash);
+                }
+            }
+            finally { NoMarket(); }
+        }
+    }
+
+    /// <summary>Job 38: the month attendance board from the lobby; one stamp (and its reward) a day.</summary>
+    public class AttendanceTests
+    {
+        static AttendancePopup_Month OpenBoard(LobbyFixture f)
+        {
+            ShopTests.InLobby(f);
+            f.Click("AttendanceButton");
+            f.RunUntil(() => f.Open<AttendancePopup_Month>() != null, 2000, "the attendance board");
+            return f.Open<AttendancePopup_Month>();
+        }
+
+        [Fact]
+        public void TodaysStampGivesTheFirstDaysReward()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.RunUntil(() => Cache.Me.newAttendance_Accrue, 2000, "the lobby's new attendance mark");
+                AttendancePopup_Month board = OpenBoard(f);
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+
+                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
+                Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
+                Assert.False(Cache.Me.newAttendance_Accrue);
+                Assert.NotNull(f.Find(board, "Day1/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
+                Assert.Null(f.Find(board, "Day2/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
+            }
+        }
+
+        // The lobby's mark said new (from before today's stamp): the board asks again, the server refuses, nothing more is given.
+        [Fact]
+        public void ASecondStampTheSameDayIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                f.RunUntil(() => Cache.Me.newAttendance_Accrue, 2000, "the lobby's new attendance mark");
+                OpenBoard(f);
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+                f.Click(f.Open<AttendancePopup_Month>(), "CloseButton");
+                f.RunUntil(() => f.Open<AttendancePopup_Month>() == null, 100, "the board closed");
+
+                Cache.Me.newAttendance_Accrue = true;
+                AttendancePopup_Month board = OpenBoard(f);
+                f.Frames(60);
+                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
+                Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
+                f.Click(board, "CloseButton");
+                f.RunUntil(() => f.Open<AttendancePopup_Month>() == null, 100, "the board closed");
+            }
+        }
+    }
+
+    /// <summary>Job 39: the quest chain (l_Quest): progress counted by the server, the reward claimed in the lobby once.</summary>
+    public class QuestTests
+    {
+        static string Text(Component under, string label)
+        {
+            return under.transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        static string ErrorShown(LobbyFixture f)
+        {
+            Popup_LabelOnlyPopup popup = f.Open<Popup_LabelOnlyPopup>();
+            return popup == null ? null : Text(popup, "Label1Basic");
+        }
+
+        // The lobby starts the first quest; the quest popup shows it; opening the mail counts for it
+        // (PostForm's count); back in the lobby (from the shop), the lobby's quest check claims the
+        // reward and shows it, and the next quest is reached.
+        [Fact]
+        public void MailQuestCountsAndItsRewardIsClaimedInTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.RunUntil(() => QuestHelper.GetCurrentQuestState() == QUEST_STATE.LINK, 2000, "the first quest started");
+                f.Click("QuestButton");
+                f.RunUntil(() => f.Open<QuestPopup>() != null && Text(f.Open<QuestPopup>(), "QuestTitleLabel") != "", 2000, "the quest popup");
+                Assert.Equal("Read your mail", Text(f.Open<QuestPopup>(), "QuestTitleLabel"));
+                Assert.Equal("0/1", Text(f.Open<QuestPopup>(), "ProgressBarLabel"));
+                f.Click(f.Open<QuestPopup>(), "CloseButton");
+
+                AchievementUtil.IncreaseQuestCount(QuestCode.OpenMail, true);
+                f.RunUntil(() => QuestHelper.GetCurrentQuestState() == QUEST_STATE.NOTICE, 2000, "the quest done");
+                Assert.Equal(1, f.Account.Players.Single().QuestCounts[1]);
+
+                f.Click("StoreButton");
+                f.RunUntil(() => UIManager.BaseScene.currentForm is ShopForm2 && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Open<Popup_TitleIconTipPopup>() != null, 3000, "the quest reward");
+
+                Assert.Equal(1200, f.Account.Players.Single().Row.Gold);
+                Assert.Contains(1, f.Account.Players.Single().QuestsRewarded);
+                Assert.Equal(QUEST_STATE.START, QuestHelper.GetCurrentQuestState());
+                Assert.Equal(2, f.Server.Lobby.Quests(f.Account.Players.Single()).Last().QuestId);
+            }
+        }
+
+        // A reward is given once, and only for a quest done: the server refuses both, the game shows it, the account stays.
+        [Fact]
+        public void RewardTwiceOrUndoneIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players.Single();
+                lock (f.Server.Lobby) { me.QuestCounts[1] = 1; me.QuestsRewarded.Add(1); }
+                ShopTests.InLobby(f);
+
+                QuestRpcHelper.QuestCompensate(1, e => { if (e != null) RpcExceptionHandling.ShowCommonPopup(e); });
+                f.RunUntil(() => (ErrorShown(f) ?? "").Contains("InvalidTaskId"), 2000, "the refusal");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                QuestRpcHelper.QuestCompensate(2, e => { if (e != null) RpcExceptionHandling.ShowCommonPopup(e); });
+                f.RunUntil(() => (ErrorShown(f) ?? "").Contains("TaskDontComplete"), 2000, "the refusal");
+
+                Assert.Equal(1000, me.Row.Gold);
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.NotNull(Cache.Me.Account);
+                Assert.Equal(100, Cache.Me.Account.Cash);
+            }
+        }
+    }
+
+    /// <summary>Job 40: achievements (l_Achievement, accrued and daily), counted by what the player does, each reward claimed once.</summary>
+    public class AchievementTests
+    {
+        static string Text(Component under, string label)
+        {
+            return under.transform.Find(label).GetComponent<UILabel>().text;
+        }
+
+        static AchievementItem Row(LobbyFixture f)
+        {
+            return f.Open<ChallengeForm>().GetComponentsInChildren<AchievementItem>().FirstOrDefault();
+        }
+
+        // The free armor box (a magic card) counts for the achievement; the challenge form's
+        // achievement tab shows it done, its receive button gives the goldbars, the next one follows.
+        [Fact]
+        public void FreeCardCompletesTheAchievementWhoseRewardIsClaimed()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.Click("StoreButton");
+                f.RunUntil(() => UIManager.BaseScene.currentForm is ShopForm2 && f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().Any(r => r.ShopItem != null), 2000, "the shop");
+                f.Click(f.Open<ShopForm2>(), "Tab1");
+                f.Click(f.Open<ShopForm2>().GetComponentsInChildren<ShopListItem>().First(r => r.ShopItem.ProductId == 2004), "ButtonPossible");
+                f.Click(f.Open<ShopItemBuyPopup>(), "FreeButton");
+                f.RunUntil(() => f.Account.Players.Single().AchievementCounts.ContainsKey(1), 2000, "the achievement counted");
+
+                // The draw's toast has come and gone.
+                f.Settle();
+                f.RunUntil(() => f.Open<SimpleToastPopup>() == null, 2000, "the toast gone");
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby");
+                f.Settle();
+                f.Click("AchievementButton");
+                // The daily tab comes first: today's achievement done too.
+                f.RunUntil(() => f.Open<ChallengeForm>() != null && f.Open<ChallengeForm>().GetComponentsInChildren<DailyListItem>().Any(), 2000, "the daily tab");
+                Assert.Equal("1", Text(f.Open<ChallengeForm>().GetComponentsInChildren<DailyListItem>().Single(), "AccuAchiLabel"));
+                f.Click(f.Open<ChallengeForm>(), "AchievementToggle");
+                f.RunUntil(() => Row(f) != null && Text(Row(f), "MaxAchiLabel") == "1", 2000, "the achievement row");
+                Assert.Equal("1", Text(Row(f), "AccuAchiLabel"));
+
+                f.Click(Row(f), "receiveButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
+                Assert.Equal(110, f.Account.Row.Cash);
+                Assert.Equal(110, Cache.Me.Account.Cash);
+                f.RunUntil(() => Text(Row(f), "MaxAchiLabel") == "5", 2000, "the next achievement");
+                Assert.Equal("0", Text(Row(f), "AccuAchiLabel"));
+            }
+        }
+
+        // Claimed already, or not reached yet: the server refuses, nothing more is given.
+        [Fact]
+        public void RewardTwiceOrNotReachedIsRefused()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players.Single();
+                lock (f.Server.Lobby) { me.AchievementCounts[1] = 1; me.AchievementsRewarded.Add(1); }
+                ShopTests.InLobby(f);
+                Exception twice = null, early = null;
+                bool answered = false;
+                AchievementRpcHelper.RequestCompensate(1, e => { twice = e; AchievementRpcHelper.RequestCompensate(2, e2 => { early = e2; answered = true; }); });
+                f.RunUntil(() => answered, 2000, "the server's answers");
+
+                Assert.Equal(ContentsErrorCode.InvalidAchievementData, ((Hwal2Exception)twice).ErrorCode);
+                Assert.Equal(ContentsErrorCode.TaskDontComplete, ((Hwal2Exception)early).ErrorCode);
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.Equal(100, Cache.Me.Account.Cash);
+            }
+        }
+    }
+
+    /// <summary>Job 41: the event popup from the lobby; the attendance event (l_EventAttendanceMaster, l_EventAttendance) stamped once a day.</summary>
+    public class EventTests
+    {
+        static EventChestItem[] Days(LobbyFixture f)
+        {
+            return f.Open<EventModulePopup>().GetComponentsInChildren<EventChestItem>();
+        }
+
+        [Fact]
+        public void AttendanceEventGivesTheFirstDaysItemOnceToday()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.Click("EventButton");
+                f.RunUntil(() => f.Open<EventModulePopup>() != null && Days(f).Length == 7, 2000, "the attendance event's days");
+                Assert.NotNull(f.Find(Days(f)[0], "obj_OnBtn"));
+                Assert.NotNull(f.Find(Days(f)[1], "obj_ReadyBtn"));
+
+                f.Click(Days(f)[0], "obj_OnBtn");
+                f.RunUntil(() => f.Find(Days(f)[0], "obj_CompleteBtn") != null, 2000, "the first day stamped");
+                Assert.NotNull(f.Open<SimpleToastPopup>());
+                Assert.Contains(f.Account.Players.Single().Items, i => i.ItemId == 31002 && i.IsNew);
+                Assert.Equal(1, f.Account.EventDays[5001]);
+                Assert.NotNull(f.Find(Days(f)[1], "obj_ReadyBtn"));
+
+                // Asked again the same day: refused, and the game says so.
+                int items = f.Account.Players.Single().Items.Count;
+                EventAchievementRpcHelper.ActionEvent(5001, null, null);
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null
+                    && f.Open<Popup_LabelOnlyPopup>().transform.Find("Label1Basic").GetComponent<UILabel>().text.Contains("AlreadyRewardedForAttendance"), 2000, "the refusal");
+                Assert.Equal(items, f.Account.Players.Single().Items.Count);
+                Assert.Equal(1, f.Account.EventDays[5001]);
+            }
+        }
+    }
+}
