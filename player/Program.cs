@@ -46,7 +46,7 @@ namespace Player
                     Run(w.Length > 1 ? int.Parse(w[1]) : 1);
                     break;
                 case "click":
-                    Find(w[1]).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                    UICamera.Click(Find(w[1]));
                     Run(1);
                     break;
                 case "type":

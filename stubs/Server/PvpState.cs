@@ -105,11 +105,6 @@ namespace GameServer
             return FindAccount(player.Row.AccountId);
         }
 
-        public Player FindAnyPlayer(long playerId)
-        {
-            return AllPlayers.FirstOrDefault(p => p.Row.PlayerId == playerId);
-        }
-
         // ---- battles' ends
 
         /// <summary>
