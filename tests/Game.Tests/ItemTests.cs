@@ -180,6 +180,28 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void InventoryWearsAndTakesOffACostume()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem hair = Give(f, 42002).Single();
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_tabs2");
+                Wait(f, () => Cards(inventory, "_BigScrollView").Any(c => c.PlayerItem.ItemUiid == hair.ItemUiid), "the costume tab");
+                f.Click(DetailRow(f, inventory, hair.ItemUiid), "_btnEquipOn");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == hair.ItemUiid, "the hair worn");
+
+                // The worn hair's slot (the costume view's first), its detail, taken off.
+                ItemCard slot = null;
+                Wait(f, () => (slot = Field<GameObject>(inventory, "_Helmet").GetComponentsInChildren<ItemCard>().FirstOrDefault(c => c.PlayerItem != null && c.PlayerItem.ItemUiid == hair.ItemUiid)) != null, "the hair in its slot");
+                Tap(f, slot);
+                f.Click(f.Open<ItemDetailInfoPopup>(), "_CompareVsUnequip/Button");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == 0, "the hair taken off");
+                Wait(f, () => Cache.Me.SelectedPlayerCostume.CostumeHelmet == 0, "the hair taken off in the game");
+            }
+        }
+
         // ---- job 8: more inventory slots
 
         [Fact]
