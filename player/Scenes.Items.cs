@@ -238,6 +238,23 @@ namespace Player
             });
             Buttons(typeof(ItemDetailInfoPopup_Itembook), "CloseButton", "OnClose");
 
+            // The arena's chest information: opened from the arena info form; a row for each of the arena's chests (rank 1 to 3).
+            EngineLoop.RegisterPrefab(typeof(ArenaInfoForm), c => EngineLoop.PlaceholderChild(c.transform, "ChestInfoButton"));
+            Buttons(typeof(ArenaInfoForm), "ChestInfoButton", "OnShowChestInfo");
+            EngineLoop.RegisterPrefab(typeof(ArenaChestInfoPopup), c =>
+            {
+                var popup = (ArenaChestInfoPopup)c;
+                popup.ChestObject = new System.Collections.Generic.List<ArenaChestInfoPopup.Chest>();
+                for (int i = 0; i < 3; i++)
+                {
+                    var chest = new ArenaChestInfoPopup.Chest();
+                    Refs(chest, EngineLoop.PlaceholderChild(c.transform, "Chest" + i));
+                    popup.ChestObject.Add(chest);
+                }
+                EngineLoop.PlaceholderChild(c.transform, "CloseButton");
+            });
+            Buttons(typeof(ArenaChestInfoPopup), "CloseButton", "OnClose");
+
             // Arena chests: the lobby's four chest places; a chest is tapped; the open popup's buttons.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
