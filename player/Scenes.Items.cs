@@ -49,11 +49,14 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ItemCard), c =>
             {
                 var card = (ItemCard)c;
+                if (c.GetComponent<ClickController>() != null) return;
                 UnityEngine.Object.DestroyImmediate(GetField<ClickController>(card, "clickController").gameObject, true);
                 var click = (ClickController)EngineLoop.PlaceholderComponent(c.gameObject, typeof(ClickController));
                 UnityEngine.Object.DestroyImmediate(click.Card.gameObject, true);
                 click.Card = card;
                 SetField(card, "clickController", click);
+                UnityEngine.Object.DestroyImmediate(GetField<BoxCollider>(card, "boxCollider").gameObject, true);
+                SetField(card, "boxCollider", c.gameObject.AddComponent<BoxCollider>());
                 card.SmallItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Small").gameObject;
                 card.BigItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Big").gameObject;
                 Refs(card.SmallItems.Infos = card.SmallItems.Infos ?? new ItemCard.Info(), card.SmallItems.Parent.transform);
