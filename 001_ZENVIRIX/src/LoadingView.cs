@@ -27,7 +27,9 @@ public class LoadingView : BaseDialog
     public override void OnClose()
     {
         // Closing only hides, so the scene's one loading view can be shown again for the next load.
-        OnHide();
+        ReconnectLabel.gameObject.SetActive(false);
+        mIsShow = false;
+        NGUITools.SetActive(gameObject, false);
     }
 
     public override void OnHide()
