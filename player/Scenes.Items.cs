@@ -72,15 +72,7 @@ namespace Player
                 EventDelegate.Add(GetField<TweenColor>(c, "_FadeOut").onFinished, new EventDelegate((MonoBehaviour)c, "AfterFadeOut"));
             });
 
-            // A vehicle's skeleton (the horse's: VH_Skeleton) with its saddle, skin point, collider and run effect; its parts.
-            foreach (string skeleton in new[] { "VH_Skeleton", "VS_Skeleton", "VB_Skeleton" })
-                EngineLoop.RegisterPrefab(skeleton, typeof(VehicleCostume));
-            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
-            {
-                foreach (Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(VehicleRunEffect), typeof(Animation) })
-                    if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
-            });
-            for (int i = 1; i <= 3; i++) EngineLoop.RegisterPrefab("horse_" + i, typeof(VehiclePartsData));
+            // A vehicle's parts are those of its body (the lobby's horse).
             EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
 
             // The model view of the inventory and the item book: the character's and the vehicle's places.
