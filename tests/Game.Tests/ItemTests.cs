@@ -50,7 +50,8 @@ namespace Game.Tests
 
         static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
         {
-            return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
+            lock (f.Server.Lobby)
+                return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
         }
 
         /// <summary>The lobby menu's bag button; the inventory open with its list fetched.</summary>
@@ -137,7 +138,7 @@ namespace Game.Tests
                 Assert.Equal(gold + 10, Me(f).Row.Gold);
                 Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1, "the list without the sold bow");
 
-                // The locked bow worn instead of the first one.
+                // The locked bow worn in place of the starting one.
                 Tap(f, Cards(inventory, "_BigScrollView").Single());
                 detail = f.Open<ItemDetailInfoPopup>();
                 f.Click(row(bows[0].ItemUiid), "_btnEquipOn");
