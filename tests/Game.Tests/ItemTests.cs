@@ -50,7 +50,8 @@ namespace Game.Tests
 
         static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
         {
-            return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
+            lock (f.Server.Lobby)
+                return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
         }
 
         /// <summary>The lobby menu's bag button; the inventory open with its list fetched.</summary>
@@ -137,7 +138,7 @@ namespace Game.Tests
                 Assert.Equal(gold + 10, Me(f).Row.Gold);
                 Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1, "the list without the sold bow");
 
-                // The locked bow worn instead of the first one.
+                // The locked bow worn in place of the starting one.
                 Tap(f, Cards(inventory, "_BigScrollView").Single());
                 detail = f.Open<ItemDetailInfoPopup>();
                 f.Click(row(bows[0].ItemUiid), "_btnEquipOn");
@@ -177,6 +178,28 @@ namespace Game.Tests
                 Assert.Contains(ContentsErrorCode.BodyTypesDoNotMach.ToString(), PopupText(f));
                 Assert.Equal(wornHelmet, Me(f).Costume.Helmet);
                 Assert.Equal(wornHelmet, Cache.Me.SelectedPlayerCostume.Helmet);
+            }
+        }
+
+        [Fact]
+        public void InventoryWearsAndTakesOffACostume()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem hair = Give(f, 42002).Single();
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_tabs2");
+                Wait(f, () => Cards(inventory, "_BigScrollView").Any(c => c.PlayerItem.ItemUiid == hair.ItemUiid), "the costume tab");
+                f.Click(DetailRow(f, inventory, hair.ItemUiid), "_btnEquipOn");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == hair.ItemUiid, "the hair worn");
+
+                // The worn hair's slot (the costume view's first), its detail, taken off.
+                ItemCard slot = null;
+                Wait(f, () => (slot = Field<GameObject>(inventory, "_Helmet").GetComponentsInChildren<ItemCard>().FirstOrDefault(c => c.PlayerItem != null && c.PlayerItem.ItemUiid == hair.ItemUiid)) != null, "the hair in its slot");
+                Tap(f, slot);
+                f.Click(f.Open<ItemDetailInfoPopup>(), "_CompareVsUnequip/Button");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == 0, "the hair taken off");
+                Wait(f, () => Cache.Me.SelectedPlayerCostume.CostumeHelmet == 0, "the hair taken off in the game");
             }
         }
 
