@@ -145,6 +145,18 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(EventModule_Attendance), c =>
                 ShopRows(ShopField<UIDraggablePanel2>(c, "scroll_RewardItem"), typeof(EventChestItem)));
             Buttons(typeof(EventChestItem), "obj_OnBtn", "Click_Receive");
+            // The lobby's hot-time button (shown while buffs run) opens the hot-time popup, which lists them.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                LobbyHud hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                var button = ShopField<GameObject>(c, "_hotBuffButton");
+                EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick, new EventDelegate(hud, "OnShowHotTimeBuffPopup"));
+            });
+            EngineLoop.RegisterPrefab(typeof(HotTimePopup), c =>
+            {
+                ShopRows(ShopField<UIDraggablePanel2>(c, "_scroll"), typeof(HotTimeListItem));
+                ShopButtons(c, "CloseButton", "OnClose");
+            });
         }
 
         /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>

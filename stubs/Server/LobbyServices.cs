@@ -387,11 +387,11 @@ namespace GameServer
 
         // ---- EventAchievementRpc
 
-        /// <summary>No events run on this server.</summary>
+        /// <summary>The hot-time buffs that run now (ShopState.cs).</summary>
         public new List<vv_EventElement> GetEventBuffList()
         {
             Joined();
-            return new List<vv_EventElement>();
+            return lobby.RunningHotTimes();
         }
 
         // ---- CharacterRpc

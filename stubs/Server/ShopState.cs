@@ -473,3 +473,31 @@ namespace GameServer
         }
     }
 }
+
+namespace GameServer
+{
+    // Stands in for the game's lobby server: hot-time buffs, scheduled by whoever runs the server (none unless scheduled).
+    public partial class Lobby
+    {
+        /// <summary>The hot-time buffs scheduled on this server: each an event element with its end time, its title texts and its icon (PrefabName).</summary>
+        public readonly List<vv_EventElement> HotTimes = new List<vv_EventElement>();
+
+        /// <summary>Schedules a hot-time buff from now until its end.</summary>
+        public vv_EventElement ScheduleHotTime(long eventId, DateTime end, int titleId, int titleInfoId, string icon)
+        {
+            var buff = new vv_EventElement
+            {
+                EventId = eventId, EvtType = 0, State = EEventJoinStatus.Joined, RewardTable = ERewardTable.None, RewardId = 0,
+                EndTime = end, PrefabName = icon, IsNew = true, TitleId = titleId, TitleInfoId = titleInfoId, TitleTopId = 0, Extension = "",
+            };
+            lock (this) HotTimes.Add(buff);
+            return buff;
+        }
+
+        /// <summary>The scheduled buffs that have not ended.</summary>
+        public List<vv_EventElement> RunningHotTimes()
+        {
+            return HotTimes.Where(b => b.EndTime > DateTime.Now).ToList();
+        }
+    }
+}

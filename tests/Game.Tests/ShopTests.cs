@@ -460,6 +460,46 @@ namespace Game.Tests
         }
     }
 
+    /// <summary>Job 41, hot time: the buffs the server runs show on the lobby's hot-time button and popup; none, no button.</summary>
+    public class HotTimeTests
+    {
+        [Fact]
+        public void RunningHotTimeShowsInTheLobbyAndItsPopup()
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            using (f)
+            {
+                f.Server.Lobby.ScheduleHotTime(7001, DateTime.Now.AddHours(2), 0, 0, "icon_hottime");
+                f.Server.Lobby.ScheduleHotTime(7002, DateTime.Now.AddHours(-1), 0, 0, "icon_hottime");
+                f.Prepare("Robin");
+                f.ToSignIn();
+                if (f.SignInButtons()) f.SignInAsGuest();
+                f.TapToStart();
+                f.ToLobby();
+                ShopTests.InLobby(f);
+                f.RunUntil(() => f.Find(f.Lobby, "_hotBuffButton") != null, 2000, "the hot-time button");
+                Assert.Equal(new long[] { 7001 }, Cache.Me.HotBuffers.Select(b => b.EventId).ToArray());
+
+                f.Click(f.Lobby, "_hotBuffButton");
+                f.RunUntil(() => f.Open<HotTimePopup>() != null && f.Open<HotTimePopup>().GetComponentsInChildren<HotTimeListItem>().Length == 1, 2000, "the hot-time popup");
+                string left = f.Open<HotTimePopup>().GetComponentInChildren<HotTimeListItem>().transform.Find("label_Time").GetComponent<UILabel>().text;
+                Assert.Equal(string.Format(LocalSwitch.GetLocalEventUIString(63), 1, 59), left);
+            }
+        }
+
+        [Fact]
+        public void WithoutHotTimeTheButtonStaysHidden()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                f.Settle();
+                Assert.Empty(Cache.Me.HotBuffers);
+                Assert.Null(f.Find(f.Lobby, "_hotBuffButton"));
+            }
+        }
+    }
+
     /// <summary>Job 41: the event popup from the lobby; the attendance event (l_EventAttendanceMaster, l_EventAttendance) stamped once a day.</summary>
     public class EventTests
     {
