@@ -49,11 +49,14 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ItemCard), c =>
             {
                 var card = (ItemCard)c;
+                if (c.GetComponent<ClickController>() != null) return;
                 UnityEngine.Object.DestroyImmediate(GetField<ClickController>(card, "clickController").gameObject, true);
                 var click = (ClickController)EngineLoop.PlaceholderComponent(c.gameObject, typeof(ClickController));
                 UnityEngine.Object.DestroyImmediate(click.Card.gameObject, true);
                 click.Card = card;
                 SetField(card, "clickController", click);
+                UnityEngine.Object.DestroyImmediate(GetField<BoxCollider>(card, "boxCollider").gameObject, true);
+                SetField(card, "boxCollider", c.gameObject.AddComponent<BoxCollider>());
                 card.SmallItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Small").gameObject;
                 card.BigItems.Parent = EngineLoop.PlaceholderChild(c.transform, "Big").gameObject;
                 Refs(card.SmallItems.Infos = card.SmallItems.Infos ?? new ItemCard.Info(), card.SmallItems.Parent.transform);
@@ -237,6 +240,23 @@ namespace Player
                 EngineLoop.PlaceholderChild(c.transform, "CloseButton");
             });
             Buttons(typeof(ItemDetailInfoPopup_Itembook), "CloseButton", "OnClose");
+
+            // The arena's chest information: opened from the arena info form; a row for each of the arena's chests (rank 1 to 3).
+            EngineLoop.RegisterPrefab(typeof(ArenaInfoForm), c => EngineLoop.PlaceholderChild(c.transform, "ChestInfoButton"));
+            Buttons(typeof(ArenaInfoForm), "ChestInfoButton", "OnShowChestInfo");
+            EngineLoop.RegisterPrefab(typeof(ArenaChestInfoPopup), c =>
+            {
+                var popup = (ArenaChestInfoPopup)c;
+                popup.ChestObject = new System.Collections.Generic.List<ArenaChestInfoPopup.Chest>();
+                for (int i = 0; i < 3; i++)
+                {
+                    var chest = new ArenaChestInfoPopup.Chest();
+                    Refs(chest, EngineLoop.PlaceholderChild(c.transform, "Chest" + i));
+                    popup.ChestObject.Add(chest);
+                }
+                EngineLoop.PlaceholderChild(c.transform, "CloseButton");
+            });
+            Buttons(typeof(ArenaChestInfoPopup), "CloseButton", "OnClose");
 
             // Arena chests: the lobby's four chest places; a chest is tapped; the open popup's buttons.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
