@@ -145,6 +145,20 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(EventModule_Attendance), c =>
                 ShopRows(ShopField<UIDraggablePanel2>(c, "scroll_RewardItem"), typeof(EventChestItem)));
             Buttons(typeof(EventChestItem), "obj_OnBtn", "Click_Receive");
+            // The event gacha module: three draw buttons in each of its states' panels (to draw, drawn, ended).
+            EngineLoop.RegisterPrefab(typeof(EventModule_Gacha), c =>
+            {
+                foreach (var state in new[] { ("list_OffItem", "obj_OffGacha"), ("list_OnItem", "obj_OnGacha"), ("list_EndItem", "obj_EndGacha") })
+                {
+                    EngineLoop.PlaceholderList(c, state.Item1, 3);
+                    Transform panel = ShopField<GameObject>(c, state.Item2).transform;
+                    foreach (Event_GachaItem item in ShopField<System.Collections.Generic.List<Event_GachaItem>>(c, state.Item1))
+                    {
+                        item.transform.SetParent(panel, false);
+                        ShopButtons(item, "Button", "Click_EventRequest");
+                    }
+                }
+            });
             // The lobby's hot-time button (shown while buffs run) opens the hot-time popup, which lists them.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {

@@ -171,7 +171,7 @@ namespace GameServer
 
         public new EventResult ActionEvent(long eventId, string jsonParam)
         {
-            return lobby.EventAction(Joined(), Selected(), eventId);
+            return lobby.EventAction(Joined(), Selected(), eventId, random);
         }
 
         /// <summary>No event has achievements or products of its own.</summary>

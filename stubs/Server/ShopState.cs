@@ -427,11 +427,14 @@ namespace GameServer
         /// <summary>The attendance events (their day rewards in l_EventAttendance), as the account stands in them; they end with the month.</summary>
         public List<vv_EventElement> Events(Account account)
         {
-            return Rows("l_EventAttendanceMaster").Select(r => EventOf(account, long.Parse(r["EventId"]))).ToList();
+            return Rows("l_EventAttendanceMaster").Select(r => EventOf(account, long.Parse(r["EventId"])))
+                .Concat(EventGachas.Where(g => g.Value.Value > DateTime.Now).Select(g => GachaEventOf(account, g.Key, false))).ToList();
         }
 
         public vv_EventElement EventOf(Account account, long eventId)
         {
+            if (EventGachas.ContainsKey(eventId))
+                return GachaEventOf(account, eventId, false);
             var master = Rows("l_EventAttendanceMaster").FirstOrDefault(r => long.Parse(r["EventId"]) == eventId);
             if (master == null)
                 throw Error(ContentsErrorCode.NoAttendanceEvent, "event " + eventId);
@@ -457,8 +460,10 @@ namespace GameServer
         }
 
         /// <summary>Today's stamp of an attendance event: the next day's item, once a day, until its days are done.</summary>
-        public EventResult EventAction(Account account, Player player, long eventId)
+        public EventResult EventAction(Account account, Player player, long eventId, Random random)
         {
+            if (EventGachas.ContainsKey(eventId))
+                return GachaDraw(account, player, eventId, random);
             vv_EventElement element = EventOf(account, eventId);
             if (element.State != EEventJoinStatus.Achieved)
                 throw Error(ContentsErrorCode.AlreadyRewardedForAttendance, "event " + eventId);
@@ -498,6 +503,87 @@ namespace GameServer
         public List<vv_EventElement> RunningHotTimes()
         {
             return HotTimes.Where(b => b.EndTime > DateTime.Now).ToList();
+        }
+    }
+}
+
+namespace GameServer
+{
+    // Stands in for the game's lobby server: event gachas (a draw paid in gold or goldbars that pays a multiple back), scheduled by whoever runs the server.
+    public partial class Lobby
+    {
+        public partial class Account
+        {
+            /// <summary>Draws of each event gacha today (and which day that was) and the last draw's pay-out.</summary>
+            public readonly Dictionary<long, int> GachaDrawsToday = new Dictionary<long, int>();
+            public readonly Dictionary<long, DateTime> GachaDay = new Dictionary<long, DateTime>();
+            public readonly Dictionary<long, int> GachaLastLotto = new Dictionary<long, int>();
+        }
+
+        const string EventGachaPrefab = "EventModule_Gacha";
+        public readonly Dictionary<long, KeyValuePair<EventGachaBox, DateTime>> EventGachas = new Dictionary<long, KeyValuePair<EventGachaBox, DateTime>>();
+
+        /// <summary>Schedules an event gacha until its end.</summary>
+        public void ScheduleEventGacha(long eventId, EventGachaBox box, DateTime end)
+        {
+            lock (this) EventGachas[eventId] = new KeyValuePair<EventGachaBox, DateTime>(box, end);
+        }
+
+        int GachaDraws(Account account, long eventId)
+        {
+            DateTime day;
+            int draws;
+            return account.GachaDay.TryGetValue(eventId, out day) && day == DateTime.Today && account.GachaDrawsToday.TryGetValue(eventId, out draws) ? draws : 0;
+        }
+
+        /// <summary>The event gacha as the account stands in it: drawn up to the box's daily limit (a limit of 0: no limit).</summary>
+        vv_EventElement GachaEventOf(Account account, long eventId, bool justDrawn)
+        {
+            EventGachaBox box = EventGachas[eventId].Key;
+            int draws = GachaDraws(account, eventId), lotto;
+            account.GachaLastLotto.TryGetValue(eventId, out lotto);
+            var state = justDrawn ? EEventJoinStatus.Completed : box.daylimit != 0 && draws >= box.daylimit ? EEventJoinStatus.CannotJoin : EEventJoinStatus.Joined;
+            var json = new Newtonsoft.Json.Linq.JObject
+            {
+                ["gacha"] = new Newtonsoft.Json.Linq.JObject
+                {
+                    ["box"] = new Newtonsoft.Json.Linq.JObject { ["type"] = 0, ["list"] = Newtonsoft.Json.Linq.JArray.FromObject(new[] { box }) },
+                    ["progress"] = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new EventGachaBoxProgress { id = 0, state = (int)state, dayjoin = draws, lotto = lotto } }),
+                },
+            };
+            return new vv_EventElement
+            {
+                EventId = eventId, EvtType = 0, State = state, RewardTable = ERewardTable.Item, RewardId = box.costType,
+                EndTime = EventGachas[eventId].Value, PrefabName = EventGachaPrefab, IsNew = draws == 0,
+                TitleId = 0, TitleInfoId = 0, TitleTopId = 0, Extension = json.ToString(Newtonsoft.Json.Formatting.None),
+            };
+        }
+
+        /// <summary>
+        /// One draw: its price is the box's base cost, raised by its extra percent for each draw
+        /// made today (as the event page prices it), paid in the box's money (gold or goldbars);
+        /// it pays back a multiple (lottomin up to lottomax) of the box's seed in that money.
+        /// </summary>
+        EventResult GachaDraw(Account account, Player player, long eventId, Random random)
+        {
+            EventGachaBox box = EventGachas[eventId].Key;
+            int draws = GachaDraws(account, eventId);
+            if (box.daylimit != 0 && draws >= box.daylimit)
+                throw Error(ContentsErrorCode.OverRewardedCountForMiniGame, "event " + eventId);
+            int cost = (int)((draws == 0 ? 1 : Math.Pow(box.extraPercent * 0.01f, draws)) * box.baseCost);
+            l_Item money = l_Item.List.Find(i => i.Id == box.costType);
+            bool gold = money != null && money.SubCategory == ItemSubCategory.Gold, cash = money != null && money.SubCategory == ItemSubCategory.Goldbar;
+            if (!gold && !cash)
+                throw Error(ContentsErrorCode.ShopProductInvalidCondition, "paid in item " + box.costType);
+            if (gold ? player.Row.Gold < cost : account.Row.Cash < cost)
+                throw Error(gold ? ContentsErrorCode.NotEnoughGold : ContentsErrorCode.NotEnoughCash);
+            if (gold) player.Row.Gold -= cost; else account.Row.Cash -= cost;
+            int lotto = random.Next(box.lottomin, box.lottomax) * box.lottoseed;
+            vt_PlayerItem reward = GiveGoods(account, player, box.costType, lotto);
+            account.GachaDay[eventId] = DateTime.Today;
+            account.GachaDrawsToday[eventId] = draws + 1;
+            account.GachaLastLotto[eventId] = lotto;
+            return new EventResult { EventElement = GachaEventOf(account, eventId, true), RewardItems = new List<vt_PlayerItem> { reward }, HasReward = true };
         }
     }
 }

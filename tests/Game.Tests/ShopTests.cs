@@ -536,4 +536,61 @@ namespace Game.Tests
             }
         }
     }
+
+    /// <summary>Job 41, event gacha: a draw paid in goldbars pays a multiple back; each draw today costs more; the daily limit holds.</summary>
+    public class EventGachaTests
+    {
+        const long Gacha = 6001;
+
+        static Event_GachaItem[] Shown(LobbyFixture f)
+        {
+            return f.Open<EventModulePopup>().GetComponentsInChildren<Event_GachaItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
+        }
+
+        static string Price(Event_GachaItem item)
+        {
+            return item.transform.Find("label_Money").GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void TwoDrawsPayBackAndTheThirdIsRefused()
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            using (f)
+            {
+                f.Server.Lobby.ScheduleEventGacha(Gacha, new EventGachaBox
+                {
+                    boxItemId = 91001, costType = 12, baseCost = 10, extraPercent = 200, daylimit = 2, lottomin = 1, lottomax = 4, lottoseed = 5,
+                }, DateTime.Now.AddDays(1));
+                f.Prepare("Robin");
+                f.ToSignIn();
+                if (f.SignInButtons()) f.SignInAsGuest();
+                f.TapToStart();
+                f.ToLobby();
+                ShopTests.InLobby(f);
+                f.Click("EventButton");
+                f.RunUntil(() => f.Open<EventModulePopup>() != null && f.Open<EventModulePopup>().GetComponentsInChildren<EventTabItem>().Length == 2, 2000, "the event tabs");
+                f.Click(f.Open<EventModulePopup>().GetComponentsInChildren<EventTabItem>()[1], "listener");
+                f.RunUntil(() => Shown(f).Length == 3, 2000, "the gacha's draws");
+                Assert.Equal("10", Price(Shown(f)[0]));
+
+                f.Click(Shown(f)[0], "Button");
+                f.RunUntil(() => f.Account.GachaDrawsToday.ContainsKey(Gacha), 2000, "the first draw");
+                int first = f.Account.GachaLastLotto[Gacha];
+                Assert.Contains(first, new[] { 5, 10, 15 });
+                f.RunUntil(() => Cache.Me.Account.Cash == 100 - 10 + first, 2000, "the goldbars");
+
+                f.Click(Shown(f)[1], "Button");
+                f.RunUntil(() => f.Account.GachaDrawsToday[Gacha] == 2, 2000, "the second draw");
+                Assert.Equal(100 - 10 + first - 20 + f.Account.GachaLastLotto[Gacha], f.Account.Row.Cash);
+
+                long cash = f.Account.Row.Cash;
+                f.Click(Shown(f)[2], "Button");
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null
+                    && f.Open<Popup_LabelOnlyPopup>().transform.Find("Label1Basic").GetComponent<UILabel>().text.Contains("OverRewardedCountForMiniGame"), 2000, "the refusal");
+                Assert.Equal(cash, f.Account.Row.Cash);
+                Assert.Equal(2, f.Account.GachaDrawsToday[Gacha]);
+            }
+        }
+    }
 }
