@@ -98,9 +98,6 @@ namespace Player
                     ShopAnimation(c.transform.Find(stamp).gameObject, "Fx_AttendanceStamp", 0.5f);
             });
 
-            // The item cards the quest popup and the buy popup show.
-            EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
-            EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
             // The quest popup: group rows on the left, quest rows on the right (each selects on a
             // click), the done stamp's animation, the link and close buttons.
             EngineLoop.RegisterPrefab(typeof(QuestPopup), c =>
