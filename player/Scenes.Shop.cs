@@ -98,9 +98,6 @@ namespace Player
                     ShopAnimation(c.transform.Find(stamp).gameObject, "Fx_AttendanceStamp", 0.5f);
             });
 
-            // The item cards the quest popup and the buy popup show.
-            EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
-            EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
             // The quest popup: group rows on the left, quest rows on the right (each selects on a
             // click), the done stamp's animation, the link and close buttons.
             EngineLoop.RegisterPrefab(typeof(QuestPopup), c =>
@@ -145,6 +142,32 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(EventModule_Attendance), c =>
                 ShopRows(ShopField<UIDraggablePanel2>(c, "scroll_RewardItem"), typeof(EventChestItem)));
             Buttons(typeof(EventChestItem), "obj_OnBtn", "Click_Receive");
+            // The event gacha module: three draw buttons in each of its states' panels (to draw, drawn, ended).
+            EngineLoop.RegisterPrefab(typeof(EventModule_Gacha), c =>
+            {
+                foreach (var state in new[] { ("list_OffItem", "obj_OffGacha"), ("list_OnItem", "obj_OnGacha"), ("list_EndItem", "obj_EndGacha") })
+                {
+                    EngineLoop.PlaceholderList(c, state.Item1, 3);
+                    Transform panel = ShopField<GameObject>(c, state.Item2).transform;
+                    foreach (Event_GachaItem item in ShopField<System.Collections.Generic.List<Event_GachaItem>>(c, state.Item1))
+                    {
+                        item.transform.SetParent(panel, false);
+                        ShopButtons(item, "Button", "Click_EventRequest");
+                    }
+                }
+            });
+            // The lobby's hot-time button (shown while buffs run) opens the hot-time popup, which lists them.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                LobbyHud hud = c.GetComponent<LobbyHud>() ?? (LobbyHud)EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                var button = ShopField<GameObject>(c, "_hotBuffButton");
+                EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick, new EventDelegate(hud, "OnShowHotTimeBuffPopup"));
+            });
+            EngineLoop.RegisterPrefab(typeof(HotTimePopup), c =>
+            {
+                ShopRows(ShopField<UIDraggablePanel2>(c, "_scroll"), typeof(HotTimeListItem));
+                ShopButtons(c, "CloseButton", "OnClose");
+            });
         }
 
         /// <summary>An effect's animation: one clip of the given length, played when asked (not on its own).</summary>
