@@ -182,14 +182,14 @@ namespace Game.Tests
         }
 
         /// <summary>Started (the game's statics new), the market told what to answer, then signed in into the lobby.</summary>
-        static LobbyFixture WithMarket(Func<string, string, PurchaseParam> paid)
+        static LobbyFixture WithMarket(Func<string, string, Billing.AndroidMarket.Receipt> paid)
         {
             LobbyFixture f = LobbyFixture.Boot();
-            Pelvedex.StoreLogic_Android.StandInProducts = new System.Collections.Generic.List<Pelvedex.ProductInfo>
+            Billing.AndroidMarket.Products = new System.Collections.Generic.List<Billing.AndroidMarket.Product>
             {
-                new Pelvedex.ProductInfo { productId = Goldbar100, marketProductId = "goldbar_100", price = "0.99", priceCurrencyCode = "USD" },
+                new Billing.AndroidMarket.Product { Id = "goldbar_100", Price = "0.99", Currency = "USD" },
             };
-            Pelvedex.StoreLogic_Android.StandInPaid = paid;
+            Billing.AndroidMarket.Paid = paid;
             try
             {
                 f.Prepare("Robin");
@@ -204,8 +204,8 @@ namespace Game.Tests
 
         static void NoMarket()
         {
-            Pelvedex.StoreLogic_Android.StandInProducts = null;
-            Pelvedex.StoreLogic_Android.StandInPaid = null;
+            Billing.AndroidMarket.Products = null;
+            Billing.AndroidMarket.Paid = null;
         }
 
         // As the device is: the market cannot be reached (the lobby said so; the fixture closed that message), and the goldbar tab sells nothing.
@@ -249,10 +249,10 @@ namespace Game.Tests
         {
             try
             {
-                using (var f = WithMarket((pid, payload) => new PurchaseParam
+                using (var f = WithMarket((pid, payload) => new Billing.AndroidMarket.Receipt
                 {
-                    marketProductId = pid, price = "0.99", currencyCode = "USD", transactionId = "GPA.0000-test",
-                    receipt = "{\"orderId\":\"GPA.0000-test\",\"developerPayload\":\"" + payload + "\"}", signature = "unsigned",
+                    ProductId = pid, Price = "0.99", Currency = "USD", OrderId = "GPA.0000-test",
+                    PurchaseData = "{\"orderId\":\"GPA.0000-test\",\"developerPayload\":\"" + payload + "\"}", Signature = "unsigned",
                 }))
                 {
                     BuyGoldbarsAsGuest(f);

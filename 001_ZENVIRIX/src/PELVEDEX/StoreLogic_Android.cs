@@ -5,26 +5,12 @@ using UnityEngine;
 namespace Pelvedex
 {
 	/// <summary>
-	/// Billing through the Android market. This device has no market billing service: the product
-	/// query and every purchase fail, so nothing is ever paid, and the market holds no pending
-	/// purchase.
+	/// Billing through the Android market (Billing.AndroidMarket): the products it lists, its answer to
+	/// a purchase and its consumption of a paid one. Where the market cannot be reached, the product
+	/// query and every purchase fail, so nothing is paid, and the market holds no pending purchase.
 	/// </summary>
 	public class StoreLogic_Android : MonoBehaviour, IStoreLogic
 	{
-		/// <summary>
-		/// The market's "billing unavailable" response code.
-		/// </summary>
-		public const int BillingUnavailable = 3;
-		const string Unavailable = "billing service unavailable";
-
-		/// <summary>
-		/// Set only by a test's own call: the products the market lists (null: the query fails as
-		/// above) and the market's answer to a purchase (null: unpaid), which it then also consumes. A paid answer is only the
-		/// market's receipt; the game server still verifies it.
-		/// </summary>
-		public static List<ProductInfo> StandInProducts;
-		public static Func<string, string, PurchaseParam> StandInPaid;
-
 		public event Action<List<ProductInfo>> OnRequestProductsInfoSucceed;
 		public event Action<string> OnRequestProductsInfoFailed;
 		public event Action<PurchaseParam, bool> OnPurchaseSucceed;
@@ -46,10 +32,22 @@ namespace Pelvedex
 
 		public void RequestProductsInfo()
 		{
-			if (StandInProducts != null && OnRequestProductsInfoSucceed != null)
-				OnRequestProductsInfoSucceed(new List<ProductInfo>(StandInProducts));
-			else if (OnRequestProductsInfoFailed != null)
-				OnRequestProductsInfoFailed(Unavailable);
+			List<Billing.AndroidMarket.Product> listed = Billing.AndroidMarket.QueryProducts();
+			if (listed == null)
+			{
+				if (OnRequestProductsInfoFailed != null)
+					OnRequestProductsInfoFailed(Billing.AndroidMarket.Unavailable);
+				return;
+			}
+			var products = new List<ProductInfo>();
+			foreach (Billing.AndroidMarket.Product listedProduct in listed)
+			{
+				l_Product product = ProductInfo.FindWithMarketPid(listedProduct.Id);
+				products.Add(new ProductInfo { productId = product == null ? 0 : product.ProductId, marketProductId = listedProduct.Id,
+					price = listedProduct.Price, priceCurrencyCode = listedProduct.Currency });
+			}
+			if (OnRequestProductsInfoSucceed != null)
+				OnRequestProductsInfoSucceed(products);
 		}
 
 		/// <summary>
@@ -63,18 +61,23 @@ namespace Pelvedex
 
 		public void Purchase(string marketProductId, string payload, string extraData)
 		{
-			if (StandInPaid != null && OnPurchaseSucceed != null)
-				OnPurchaseSucceed(StandInPaid(marketProductId, payload), false);
-			else if (OnPurchaseFailed != null)
-				OnPurchaseFailed(marketProductId, Unavailable, BillingUnavailable);
+			Billing.AndroidMarket.Receipt paid = Billing.AndroidMarket.Buy(marketProductId, payload);
+			if (paid != null && OnPurchaseSucceed != null)
+				OnPurchaseSucceed(new PurchaseParam { marketProductId = paid.ProductId, price = paid.Price, currencyCode = paid.Currency,
+					transactionId = paid.OrderId, receipt = paid.PurchaseData, signature = paid.Signature }, false);
+			else if (paid == null && OnPurchaseFailed != null)
+				OnPurchaseFailed(marketProductId, Billing.AndroidMarket.Unavailable, Billing.AndroidMarket.BillingUnavailable);
 		}
 
 		public void FinishTransaction(PurchaseParam param)
 		{
-			if (StandInPaid != null && OnConsumeSucceed != null)
-				OnConsumeSucceed(param);
+			if (Billing.AndroidMarket.Consume(param.transactionId))
+			{
+				if (OnConsumeSucceed != null)
+					OnConsumeSucceed(param);
+			}
 			else if (OnConsumeFailed != null)
-				OnConsumeFailed(Unavailable);
+				OnConsumeFailed(Billing.AndroidMarket.Unavailable);
 		}
 	}
 }

@@ -1,0 +1,49 @@
+// Stands in for the Android market's billing service, which the game's StoreLogic_Android talks to: no
+// market can be reached here, so it lists no product and answers every purchase unpaid. Only a test's
+// own call sets what it lists (Products) or a paid answer (Paid); a paid answer is only the market's
+// receipt, which the game's server still verifies.
+using System;
+using System.Collections.Generic;
+
+namespace Billing
+{
+    public static class AndroidMarket
+    {
+        /// <summary>The market's "billing unavailable" response code.</summary>
+        public const int BillingUnavailable = 3;
+        public const string Unavailable = "billing service unavailable";
+
+        /// <summary>A product as the market lists it.</summary>
+        public sealed class Product
+        {
+            public string Id, Price, Currency;
+        }
+
+        /// <summary>The market's receipt of a paid purchase.</summary>
+        public sealed class Receipt
+        {
+            public string ProductId, Price, Currency, OrderId, PurchaseData, Signature;
+        }
+
+        public static List<Product> Products;
+        public static Func<string, string, Receipt> Paid;
+
+        /// <summary>The products the market lists, or null when it cannot be reached.</summary>
+        public static List<Product> QueryProducts()
+        {
+            return Products == null ? null : new List<Product>(Products);
+        }
+
+        /// <summary>The market's receipt for the product bought with this payload, or null: unpaid.</summary>
+        public static Receipt Buy(string productId, string payload)
+        {
+            return Paid == null ? null : Paid(productId, payload);
+        }
+
+        /// <summary>Whether the market consumed the purchase of this order.</summary>
+        public static bool Consume(string orderId)
+        {
+            return Paid != null && !string.IsNullOrEmpty(orderId);
+        }
+    }
+}
