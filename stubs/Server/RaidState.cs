@@ -191,6 +191,8 @@ namespace GameServer
                 SystemValue(SystemVariable.BuyStatPointPageCoinCount));
             player.SkillBook.Pages.Add(new SkillPage { Skills = new List<vt_StatOption>() });
             player.Row.TotalSkillPages = player.SkillBook.Pages.Count;
+            // The bought page is the one in use (as the client takes it).
+            player.SkillBook.SelectedPage = player.Row.CurrentSkillPages = player.SkillBook.Pages.Count - 1;
             return paid;
         }
 

@@ -132,6 +132,18 @@ namespace UnityEngine
                 return true;
             }
             if (declared.IsPrimitive || declared.IsEnum || declared == typeof(string) || declared == typeof(decimal)) { result = v; return true; }
+            // A project's serialisable struct is copied field by field, like a class (its references mapped to the copy).
+            if (declared.IsValueType && !lenient && declared.IsSerializable && !IsSystem(declared) && declared.Assembly != typeof(Object).Assembly && v != null && depth < 7)
+            {
+                object n = Activator.CreateInstance(declared);
+                foreach (FieldInfo f in SerializedFields(declared, false))
+                {
+                    object c;
+                    if (TryCopy(f.GetValue(v), f.FieldType, map, false, depth + 1, out c)) f.SetValue(n, c);
+                }
+                result = n;
+                return true;
+            }
             if (declared.IsValueType) { result = v; return lenient || declared.IsSerializable || declared.Assembly == typeof(Object).Assembly; }
             Type el = ElementType(declared);
             if (el != null)

@@ -1,0 +1,111 @@
+// Prefab content of the raid area's screens: skills, world raids, PvE rooms, survival.
+using System;
+using System.Collections;
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static partial void RegisterRaid()
+        {
+            // The lobby's ways in: the skill button of its menu, the world raid button.
+            // (The lobby's HUD is a script of the main form's prefab.)
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                Component hud = c.GetComponent<LobbyHud>() ?? EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
+                Button(hud, "lobbyMenu/SkillButton", "OnShowSkill");
+                Button(c, "RaidBattleButton", "OnRaidBattle");
+            });
+
+            // The skill form: two tabs and three page buttons (clicks go to their listeners), the two
+            // equipped skill slots, the reset button; its list's row holds three places for skills,
+            // each skill a list item that opens the skill's detail.
+            EngineLoop.RegisterPrefab(typeof(SkillStatForm), c =>
+            {
+                EngineLoop.PlaceholderList(c, "TabInfoList", 2);
+                StructList(c, "PageInfoList", 3);
+                StructList(c, "SkillInfoList", 2);
+                foreach (object tab in (IList)Field(c, "TabInfoList")) Listener((GameObject)Field(tab, "TabObj"));
+                foreach (object page in (IList)Field(c, "PageInfoList")) Listener((GameObject)Field(page, "Button"));
+                GameObject row = ((UIDraggablePanel2)Field(c, "Scrollview")).TemplatePrefab;
+                var places = (SkillDisplayListItem)EngineLoop.PlaceholderComponent(row, typeof(SkillDisplayListItem));
+                EngineLoop.PlaceholderList(places, "TransList", 3);
+                var item = (PassiveSkillListItem)EngineLoop.PlaceholderComponent((GameObject)Field(places, "Prefabs"), typeof(PassiveSkillListItem));
+                foreach (string part in new[] { "EquipInfo", "UnEquipInfo", "SkillTree_On", "SkillTree_Off" }) Struct(item, part);
+                Button(item, "EnchantButton", "OnEnchant");
+                Button(c, "ResetButton", "OnReset");
+                Button(c, "Skill01", "OnClickSkill01");
+                Button(c, "Skill02", "OnClickSkill02");
+            });
+            // The skill's detail: the equip and plain icon layouts, the three level rows (before, now, next), the buttons.
+            EngineLoop.RegisterPrefab(typeof(SkillDetailPopup), c =>
+            {
+                Struct(c, "EquipInfo");
+                Struct(c, "UnEquipInfo");
+                StructList(c, "SkillValueInfoList", 3);
+                EngineLoop.PlaceholderList(c, "ActionObjList", 3);
+                Button(c, "UpButton", "LevelUp");
+                Button(c, "DownButton", "LevelDown");
+                Button(c, "SaveButton", "Save");
+                Button(c, "CloseButton", "OnClose");
+            });
+            EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { Button(c, "BuyButton", "OnBuy"); Button(c, "CloseButton", "OnClose"); });
+            EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { Button(c, "ResetButton", "OnReset"); Button(c, "CloseButton", "OnClose"); });
+        }
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Clicks on the object reach its UIEventListener (the form binds its handler and parameter).</summary>
+        static void Listener(GameObject go)
+        {
+            if (go.GetComponent<UIEventListener>() == null) go.AddComponent<UIEventListener>();
+        }
+
+        /// <summary>A serialised struct field of a prefab's component, its object references blank children named after them.</summary>
+        static void Struct(Component c, string field)
+        {
+            FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            f.SetValue(c, BlankStruct(c, f.FieldType, field));
+        }
+
+        /// <summary>A list of serialised structs of a prefab's component, count elements.</summary>
+        static void StructList(Component c, string field, int count)
+        {
+            FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var list = (IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < count; i++)
+                list.Add(BlankStruct(c, f.FieldType.GetGenericArguments()[0], field + i));
+            f.SetValue(c, list);
+        }
+
+        static object BlankStruct(Component c, Type type, string name)
+        {
+            object value = Activator.CreateInstance(type);
+            Transform holder = EngineLoop.PlaceholderChild(c.transform, name);
+            foreach (FieldInfo part in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (part.FieldType == typeof(GameObject))
+                    part.SetValue(value, EngineLoop.PlaceholderChild(holder, part.Name).gameObject);
+                else if (typeof(Component).IsAssignableFrom(part.FieldType))
+                    part.SetValue(value, EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(holder, part.Name).gameObject, part.FieldType));
+            }
+            return value;
+        }
+
+        /// <summary>A button made as a child of the prefab (its parents too, where missing), calling the handler of the prefab's component.</summary>
+        static GameObject Button(Component c, string path, string handler)
+        {
+            Transform t = c.transform;
+            foreach (string part in path.Split('/'))
+                t = t.Find(part) ?? EngineLoop.PlaceholderChild(t, part);
+            GameObject button = t.gameObject;
+            EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, handler));
+            return button;
+        }
+    }
+}

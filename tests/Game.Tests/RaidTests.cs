@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class RaidTests
+    {
+        // ---- skills (job 17)
+
+        static SkillStatForm OpenSkills(LobbyFixture f)
+        {
+            // The lobby's menu works once the main form has shown its HUD.
+            f.RunUntil(() => typeof(LobbyHud).GetField("baseScene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(f.Lobby.GetComponent<LobbyHud>()) != null, 1000, "the lobby's menu");
+            f.Click(f.Lobby, "lobbyMenu/SkillButton");
+            f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 3000, "the skill form");
+            return f.Open<SkillStatForm>();
+        }
+
+        static string Label(LobbyFixture f, string path)
+        {
+            GameObject go = f.Find(f.Open<SkillStatForm>(), path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        /// <summary>The skill of the list's first row at a place (0: Vitality, 1: Power), opened in its detail.</summary>
+        static SkillDetailPopup OpenSkill(LobbyFixture f, int place)
+        {
+            f.Click(f.Open<SkillStatForm>(), "Scrollview/TemplatePrefab(Clone)/TransList" + place + "/Prefabs(Clone)/EnchantButton");
+            f.RunUntil(() => f.Open<SkillDetailPopup>() != null, 100, "the skill's detail");
+            return f.Open<SkillDetailPopup>();
+        }
+
+        static void Learn(LobbyFixture f, int place, int levels)
+        {
+            SkillDetailPopup detail = OpenSkill(f, place);
+            for (int i = 0; i < levels; i++) f.Click(detail, "UpButton");
+            f.Click(detail, "SaveButton");
+        }
+
+        // Job 17: from the lobby's menu, a point spent on a skill, a page bought (goldbars), the first page chosen again and reset.
+        [Fact]
+        public void SkillPointsPagesAndResetFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSkills(f);
+                // Level 1: the base point and the point of level 1 (l_Character), all left.
+                Assert.Equal("2/2", Label(f, "PointLabel"));
+
+                Learn(f, 0, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent");
+                Assert.Equal(1, me.SkillBook.Pages[0].Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+
+                // Reset gives the point back.
+                f.Click(f.Open<SkillStatForm>(), "ResetButton");
+                f.RunUntil(() => f.Open<SkillPointResetPopup>() != null, 100, "the reset question");
+                f.Click(f.Open<SkillPointResetPopup>(), "ResetButton");
+                f.RunUntil(() => me.SkillBook.Pages[0].Skills.Count == 0 && Label(f, "PointLabel") == "2/2", 1000, "the reset");
+
+                // The page strip: page 1 and the buy button; a page costs 10 goldbars and is the page in use.
+                Assert.Equal(new[] { "1", "+" }, new[] { Label(f, "PageInfoList0/Number"), Label(f, "PageInfoList1/Number") });
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList1/Button");
+                f.RunUntil(() => f.Open<SkillPointBuyPopup>() != null, 100, "the page's price");
+                f.Click(f.Open<SkillPointBuyPopup>(), "BuyButton");
+                f.RunUntil(() => Label(f, "PageInfoList2/Number") == "+", 1000, "the bought page");
+                Assert.Equal(2, me.SkillBook.Pages.Count);
+                Assert.Equal(1, Cache.Me.SelectPresetPage);
+                Assert.Equal(90, f.Account.Row.Cash);
+                Assert.Equal(90, Cache.Me.Account.Cash);
+
+                // Back to page 1.
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
+                f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0, 1000, "page 1");
+            }
+        }
+    }
+}
