@@ -27,7 +27,18 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "TabInfoList", 2);
                 StructList(c, "PageInfoList", 3);
                 StructList(c, "SkillInfoList", 2);
-                foreach (object tab in (IList)Field(c, "TabInfoList")) Listener((GameObject)Field(tab, "TabObj"));
+                int n = 0;
+                foreach (object tab in (IList)Field(c, "TabInfoList"))
+                {
+                    // Each tab's parts under its own object (Tab0, Tab1).
+                    Transform holder = EngineLoop.PlaceholderChild(c.transform, "Tab" + n++);
+                    foreach (string part in new[] { "Title", "Count", "TabObj", "OnObj", "OffObj" })
+                    {
+                        object o = Field(tab, part);
+                        (o is GameObject ? ((GameObject)o).transform : ((Component)o).transform).SetParent(holder, false);
+                    }
+                    Listener((GameObject)Field(tab, "TabObj"));
+                }
                 foreach (object page in (IList)Field(c, "PageInfoList")) Listener((GameObject)Field(page, "Button"));
                 GameObject row = ((UIDraggablePanel2)Field(c, "Scrollview")).TemplatePrefab;
                 var places = (SkillDisplayListItem)EngineLoop.PlaceholderComponent(row, typeof(SkillDisplayListItem));

@@ -25,17 +25,19 @@ namespace Game.Tests
             return go == null ? null : go.GetComponent<UILabel>().text;
         }
 
-        /// <summary>The skill of the list's first row at a place (0: Vitality, 1: Power), opened in its detail.</summary>
-        static SkillDetailPopup OpenSkill(LobbyFixture f, int place)
+        /// <summary>A skill of the list (the last one drawn), opened in its detail.</summary>
+        static SkillDetailPopup OpenSkill(LobbyFixture f, StatOption skill)
         {
-            f.Click(f.Open<SkillStatForm>(), "Scrollview/TemplatePrefab(Clone)/TransList" + place + "/Prefabs(Clone)/EnchantButton");
+            PassiveSkillListItem item = UnityEngine.Object.FindObjectsOfType<PassiveSkillListItem>()
+                .Last(i => i.gameObject.activeInHierarchy && i.StatData != null && i.StatData.StatType == skill);
+            f.Click(item, "EnchantButton");
             f.RunUntil(() => f.Open<SkillDetailPopup>() != null, 100, "the skill's detail");
             return f.Open<SkillDetailPopup>();
         }
 
-        static void Learn(LobbyFixture f, int place, int levels)
+        static void Learn(LobbyFixture f, StatOption skill, int levels)
         {
-            SkillDetailPopup detail = OpenSkill(f, place);
+            SkillDetailPopup detail = OpenSkill(f, skill);
             for (int i = 0; i < levels; i++) f.Click(detail, "UpButton");
             f.Click(detail, "SaveButton");
         }
@@ -51,7 +53,7 @@ namespace Game.Tests
                 // Level 1: the base point and the point of level 1 (l_Character), all left.
                 Assert.Equal("2/2", Label(f, "PointLabel"));
 
-                Learn(f, 0, 1);
+                Learn(f, StatOption.Health, 1);
                 f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent");
                 Assert.Equal(1, me.SkillBook.Pages[0].Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
 
@@ -75,6 +77,42 @@ namespace Game.Tests
                 // Back to page 1.
                 f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
                 f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0, 1000, "page 1");
+            }
+        }
+
+        /// <summary>The error popup shows the server's error (the unknown error's text names the code).</summary>
+        static bool ErrorShown(LobbyFixture f, ContentsErrorCode code)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .Any(p => p.gameObject.activeInHierarchy && f.Tree(p).Contains("Error: " + code));
+        }
+
+        // The server's rules stand when the client's copy is behind: points spent on another device,
+        // pages bought up to the limit elsewhere; the client shows the server's error and keeps its state.
+        [Fact]
+        public void SkillRulesTheServerKeeps()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSkills(f);
+                lock (f.Server.Lobby)
+                    me.SkillBook.Pages[0].Skills.Add(new vt_StatOption { StatType = StatOption.Health, StatOptionLevel = 2 });
+
+                // Skill Power (tab 2) level 1 needs a third point.
+                f.Click(f.Open<SkillStatForm>(), "Tab1/TabObj");
+                Learn(f, StatOption.SkillAttack, 1);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughStatPoint), 1000, "the points error");
+                Assert.DoesNotContain(me.SkillBook.Pages[0].Skills, s => s.StatType == StatOption.SkillAttack && s.StatOptionLevel > 0);
+
+                lock (f.Server.Lobby)
+                    while (me.SkillBook.Pages.Count < 3) me.SkillBook.Pages.Add(new SkillPage { Skills = new System.Collections.Generic.List<vt_StatOption>() });
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList1/Button");
+                f.RunUntil(() => f.Open<SkillPointBuyPopup>() != null, 100, "the page's price");
+                f.Click(f.Open<SkillPointBuyPopup>(), "BuyButton");
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.AlreadyMaxPurchasedStatPoint), 1000, "the page limit error");
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.Equal(1, Cache.Me.SkillBookInfo.Pages.Count);
             }
         }
     }
