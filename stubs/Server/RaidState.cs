@@ -373,5 +373,224 @@ namespace GameServer
             Pay(account, player, (ItemSubCategory)SystemValue(costType), SystemValue(costCount));
             player.AlterRewardsOpen.Add(type);
         }
+
+        // ---- matches and rooms: boss raids (public and by code), PvE rooms, survival
+
+        /// <summary>The battle server the rooms are played on (the battle server stand-in sets it).</summary>
+        public string BattleHost = "127.0.0.1";
+        public int BattlePort;
+        /// <summary>How long a match waits for more players before it starts with those it has.</summary>
+        public TimeSpan MatchWait = TimeSpan.FromSeconds(10);
+        /// <summary>How long a raid code lasts.</summary>
+        public TimeSpan RaidCodeLife = TimeSpan.FromMinutes(10);
+        /// <summary>Players of a raid room, of a PvE room.</summary>
+        public const int RaidPartySize = 4;
+        /// <summary>A push that belongs after an answer waits this long (the answer goes out first).</summary>
+        public static readonly TimeSpan AfterAnswer = TimeSpan.FromMilliseconds(100);
+
+        long lastRoomNo = 500000;
+        readonly Random codes = new Random();
+        readonly List<System.Threading.Timer> timers = new List<System.Threading.Timer>();
+
+        public long NewRoomNo() { return ++lastRoomNo; }
+
+        public GameRoomConnectionInfo GameRoom(long roomNo)
+        {
+            return new GameRoomConnectionInfo { Ip = BattleHost, Port = BattlePort, Gsk = codes.Next(1, int.MaxValue), RoomNo = roomNo };
+        }
+
+        /// <summary>Runs an action later under the lobby's lock (as the calls run); its failure ends only itself.</summary>
+        public void Schedule(TimeSpan delay, Action action)
+        {
+            System.Threading.Timer timer = null;
+            timer = new System.Threading.Timer(_ =>
+            {
+                lock (this)
+                {
+                    timers.Remove(timer);
+                    try { action(); }
+                    catch (Exception e) { Console.Error.WriteLine("lobby: " + e.Message); }
+                }
+                timer.Dispose();
+            });
+            lock (this) timers.Add(timer);
+            timer.Change(delay < TimeSpan.Zero ? TimeSpan.Zero : delay, System.Threading.Timeout.InfiniteTimeSpan);
+        }
+
+        public vt_Profile Profile(Player player)
+        {
+            Account account = FindAccount(player.Row.AccountId);
+            return new vt_Profile
+            {
+                AccountId = player.Row.AccountId,
+                PlayerId = player.Row.PlayerId,
+                PlayerName = player.Row.PlayerName,
+                GuildName = "",
+                FacebookId = "",
+                Country = account == null ? "" : account.Row.Location,
+                IsOnline = true,
+                Level = player.Row.Level,
+                LastLoginDt = player.Row.LastLoginDt,
+                BodyType = player.Row.BodyType,
+                ArenaRank = player.Row.ArenaRank,
+                ArenaPoint = player.ArenaPoint,
+            };
+        }
+
+        public MatchUserInfo MatchUser(Player player)
+        {
+            return new MatchUserInfo
+            {
+                player = player.Row,
+                costume = player.Costume,
+                profile = Profile(player),
+                playerLook = vt_PlayerCostume.GetPlayerLook(player.Costume, player.Items, player.Row),
+                skillIdList = new List<int>(),
+                skillCountList = new List<int>(),
+                arenaPoint = player.ArenaPoint,
+            };
+        }
+
+        // ---- boss raids
+
+        public class RaidRoom
+        {
+            public long Key;
+            public int RaidId;
+            public string Code;
+            public bool Public;
+            public bool Started;
+            public DateTime WaitExpire;
+            public readonly List<Player> Members = new List<Player>();
+        }
+
+        public class RaidCode
+        {
+            public string Code;
+            public int RaidId;
+            public long OwnerId;
+            public DateTime Expire;
+        }
+
+        public readonly Dictionary<long, RaidRoom> RaidRooms = new Dictionary<long, RaidRoom>();
+        public readonly Dictionary<string, RaidCode> RaidCodes = new Dictionary<string, RaidCode>();
+        /// <summary>The last raid each player was matched for.</summary>
+        public readonly Dictionary<long, int> LastRaid = new Dictionary<long, int>();
+
+        public Dictionary<string, string> Raid(int raidId)
+        {
+            Dictionary<string, string> raid = Rows("l_Raid").FirstOrDefault(r => int.Parse(r["Id"]) == raidId);
+            if (raid == null)
+                throw Error(ContentsErrorCode.InvalidRequest, "no raid " + raidId);
+            return raid;
+        }
+
+        public static bool RaidOpenOn(Dictionary<string, string> raid, DateTime day)
+        {
+            return raid[day.DayOfWeek.ToString().Substring(0, 3)] != "0";
+        }
+
+        /// <summary>May the player go to this raid: open today, the player's level and best arena rank, the golden arrows it takes.</summary>
+        public void CheckRaid(Player player, int raidId)
+        {
+            Dictionary<string, string> raid = Raid(raidId);
+            if (!RaidOpenOn(raid, DateTime.Now))
+                throw Error(ContentsErrorCode.ExpireRaidTime);
+            if (player.Row.Level < int.Parse(raid["RaidOpenLevel"]))
+                throw Error(ContentsErrorCode.RaidLevelCondition);
+            if (player.Row.TopArenaRank < int.Parse(raid["RaidOpenConditionValue"]))
+                throw Error(ContentsErrorCode.NotHaveEnoughPermissions, "arena rank " + raid["RaidOpenConditionValue"]);
+            if (player.Row.GoldenArrow < int.Parse(raid["NeedGoldenArrow"]))
+                throw Error(ContentsErrorCode.NotEnoughGoldenArrow);
+        }
+
+        public RaidRoom RaidRoomOf(Player player)
+        {
+            return RaidRooms.Values.FirstOrDefault(r => !r.Started && r.Members.Contains(player));
+        }
+
+        public RaidRoom NewRaidRoom(int raidId, bool isPublic, string code)
+        {
+            var room = new RaidRoom { Key = NewRoomNo(), RaidId = raidId, Public = isPublic, Code = code, WaitExpire = DateTime.Now + MatchWait };
+            RaidRooms.Add(room.Key, room);
+            return room;
+        }
+
+        public void LeaveRaidRoom(RaidRoom room, Player player)
+        {
+            room.Members.Remove(player);
+            if (room.Members.Count == 0)
+                RaidRooms.Remove(room.Key);
+        }
+
+        public RaidCode LiveCode(string code)
+        {
+            RaidCode found;
+            if (code == null || !RaidCodes.TryGetValue(code, out found) || found.Expire <= DateTime.Now)
+                throw Error(ContentsErrorCode.PrivateNotFoundCode);
+            return found;
+        }
+
+        public RaidCode NewRaidCode(Player player, int raidId)
+        {
+            if (RaidCodes.Values.Any(c => c.OwnerId == player.Row.PlayerId && c.Expire > DateTime.Now))
+                throw Error(ContentsErrorCode.PrivateAlreadyHasCode);
+            for (int tries = 0; tries < 100; tries++)
+            {
+                string code = codes.Next(100000, 1000000).ToString();
+                RaidCode old;
+                if (RaidCodes.TryGetValue(code, out old) && old.Expire > DateTime.Now)
+                    continue;
+                var made = new RaidCode { Code = code, RaidId = raidId, OwnerId = player.Row.PlayerId, Expire = DateTime.Now + RaidCodeLife };
+                RaidCodes[code] = made;
+                return made;
+            }
+            throw Error(ContentsErrorCode.PrivateFailMakeCode);
+        }
+
+        // ---- PvE rooms
+
+        public class PvERoom
+        {
+            public long Id;
+            public int ModeId;
+            public MatchType Type;
+            public SummonerGroup Group;
+            public bool Started;
+            public readonly List<Player> Members = new List<Player>();
+            public readonly HashSet<long> Ready = new HashSet<long>();
+        }
+
+        public readonly Dictionary<long, PvERoom> PvERooms = new Dictionary<long, PvERoom>();
+
+        public PvERoom PvERoomOf(Player player)
+        {
+            return PvERooms.Values.FirstOrDefault(r => !r.Started && r.Members.Contains(player));
+        }
+
+        public MatchRoomInfo RoomInfo(PvERoom room)
+        {
+            return new MatchRoomInfo
+            {
+                Room = new ReadyRoomInfo { roomIndex = (int)room.Id, keeperName = room.Members[0].Row.PlayerName, modeIndex = room.ModeId },
+                UserList = room.Members.Select(MatchUser).ToList(),
+            };
+        }
+
+        // ---- survival matches
+
+        public class SurvivalMatch
+        {
+            public long No;
+            public bool Completed;
+            public readonly List<Player> Members = new List<Player>();
+        }
+
+        public readonly List<SurvivalMatch> SurvivalMatches = new List<SurvivalMatch>();
+
+        public SurvivalMatch SurvivalMatchOf(Player player)
+        {
+            return SurvivalMatches.FirstOrDefault(m => !m.Completed && m.Members.Contains(player));
+        }
     }
 }

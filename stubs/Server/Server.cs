@@ -38,6 +38,7 @@ namespace GameServer
             Lobby = new Lobby(DataFolder);
             var processor = new TMultiplexedProcessor();
             RegisterServices(processor);
+            RegisterRaidServices(processor);
             lobby = new LobbyServer(processor, Lobby);
             ServiceInfo = new ServiceInfoServer(() => lobby.Port);
             Download = new DownloadServer(DataFolder);
@@ -93,5 +94,8 @@ namespace GameServer
 
         /// <summary>Registers the lobby services' processors (LobbyServices.cs).</summary>
         partial void RegisterServices(TMultiplexedProcessor processor);
+
+        /// <summary>Registers the raid area's processors (RaidServices.cs).</summary>
+        partial void RegisterRaidServices(TMultiplexedProcessor processor);
     }
 }
