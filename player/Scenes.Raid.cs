@@ -62,6 +62,45 @@ namespace Player
                 Button(c, "SaveButton", "Save");
                 Button(c, "CloseButton", "OnClose");
             });
+            // The world raid form: its lists' rows (a raid, a reward), the recommended and own attack and
+            // life labels (recommended, own, difference), the start, code raid and mode buttons.
+            EngineLoop.RegisterPrefab(typeof(WorldRaidReadyForm), c =>
+            {
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RaidScrollView")).TemplatePrefab, typeof(WorldRaidListItem2));
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RewardScrollView")).TemplatePrefab, typeof(ArenaChest));
+                EngineLoop.PlaceholderList(c, "_atk", 3);
+                EngineLoop.PlaceholderList(c, "_live", 3);
+                Button(c, "_BattleStart", "OnReady");
+                Button(c, "CodeRaidButton", "ClickCodeRaid");
+                Button(c, "NormalButton", "ClickMode1");
+                Button(c, "HeroicButton", "ClickMode2");
+            });
+            // The battle settings before a start: the two equipped skills, the pages, the three kinds'
+            // information (PvP, PvE, raid), the start button.
+            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c =>
+            {
+                StructList(c, "SkillInfos", 2);
+                StructList(c, "PageInfos", 3);
+                EngineLoop.PlaceholderList(c, "InfoList", 3);
+                EngineLoop.PlaceholderList(c, "SkillLabelList", 2);
+                Button(c, "StartButton", "OnStart");
+            });
+            EngineLoop.RegisterPrefab(typeof(RaidSearchPopup), c =>
+            {
+                if (c is RaidSearchPopup2)
+                {
+                    EngineLoop.PlaceholderList(c, "PartyUserInfos", 4);
+                    Button(c, "ContainerJustCancel/CancelButton", "ClickCancelCode");
+                    Button(c, "ContainerCancelOrStart/CancelButton", "ClickCancelCode");
+                    Button(c, "ContainerCancelOrStart/StartButton", "OnClickStart");
+                }
+                else
+                    Button(c, "CancelButton", "ClickCancel");
+            });
+            // The code raid: make a code or enter one; the code's popup closes back to it.
+            EngineLoop.RegisterPrefab(typeof(CodeGenPopup), c => { Button(c, "GenerateButton", "GenerateCode"); Button(c, "InputButton", "InputCode"); });
+            EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => Button(c, "CloseButton", "OnClose"));
+
             EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { Button(c, "BuyButton", "OnBuy"); Button(c, "CloseButton", "OnClose"); });
             EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { Button(c, "ResetButton", "OnReset"); Button(c, "CloseButton", "OnClose"); });
         }

@@ -9,11 +9,16 @@ namespace Game.Tests
     {
         // ---- skills (job 17)
 
-        static SkillStatForm OpenSkills(LobbyFixture f)
+        /// <summary>The lobby's buttons work once the main form has shown its HUD.</summary>
+        static void LobbyShown(LobbyFixture f)
         {
-            // The lobby's menu works once the main form has shown its HUD.
             f.RunUntil(() => typeof(LobbyHud).GetField("baseScene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .GetValue(f.Lobby.GetComponent<LobbyHud>()) != null, 1000, "the lobby's menu");
+        }
+
+        static SkillStatForm OpenSkills(LobbyFixture f)
+        {
+            LobbyShown(f);
             f.Click(f.Lobby, "lobbyMenu/SkillButton");
             f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 3000, "the skill form");
             return f.Open<SkillStatForm>();
@@ -113,6 +118,46 @@ namespace Game.Tests
                 f.RunUntil(() => ErrorShown(f, ContentsErrorCode.AlreadyMaxPurchasedStatPoint), 1000, "the page limit error");
                 Assert.Equal(100, f.Account.Row.Cash);
                 Assert.Equal(1, Cache.Me.SkillBookInfo.Pages.Count);
+            }
+        }
+
+        // ---- world raids (jobs 27, 28)
+
+        static WorldRaidReadyForm OpenRaids(LobbyFixture f)
+        {
+            // A match waits a moment for more players here.
+            f.Server.Lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+            LobbyShown(f);
+            f.Click(f.Lobby, "RaidBattleButton");
+            // The first boss is shown (its name from the raid tables).
+            f.RunUntil(() => f.Open<WorldRaidReadyForm>() != null && f.Find(f.Open<WorldRaidReadyForm>(), "_raidMonsterName") != null
+                && f.Find(f.Open<WorldRaidReadyForm>(), "_raidMonsterName").GetComponent<UILabel>().text == "Goblin King", 3000, "the world raids");
+            return f.Open<WorldRaidReadyForm>();
+        }
+
+        static GameRoomConnectionInfo BattleRoom()
+        {
+            var config = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
+            return new GameRoomConnectionInfo { Ip = config.ip, Port = config.port, RoomNo = config.roomNum };
+        }
+
+        // Job 27: from the lobby's raid button, the first boss, the battle settings' start, the search
+        // popup until the match is made; the game goes to the battle scene with the room the server gave.
+        [Fact]
+        public void WorldRaidPublicMatchFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                WorldRaidReadyForm raids = OpenRaids(f);
+                f.Click(raids, "_BattleStart");
+                f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
+                f.Click(f.Open<BattleSettingPopup>(), "StartButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup>() != null, 1000, "the raid search");
+                f.RunUntil(() => BattleRoom().RoomNo != 0, 2000, "the raid's battle room");
+                Assert.Equal("127.0.0.1", BattleRoom().Ip);
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, Cache.Status.ListBossRoommUserInfo.Single().player.PlayerId);
+                Assert.Equal(1, Cache.Status.modeId);
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
             }
         }
     }
