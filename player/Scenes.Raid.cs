@@ -1,6 +1,7 @@
 // Prefab content of the raid area's screens: skills, world raids, PvE rooms, survival.
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -66,7 +67,7 @@ namespace Player
             // life labels (recommended, own, difference), the start, code raid and mode buttons.
             EngineLoop.RegisterPrefab(typeof(WorldRaidReadyForm), c =>
             {
-                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RaidScrollView")).TemplatePrefab, typeof(WorldRaidListItem2));
+                Button(EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RaidScrollView")).TemplatePrefab, typeof(WorldRaidListItem2)), "EnterButton", "ClickEnter");
                 EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RewardScrollView")).TemplatePrefab, typeof(ArenaChest));
                 EngineLoop.PlaceholderList(c, "_atk", 3);
                 EngineLoop.PlaceholderList(c, "_live", 3);
@@ -100,6 +101,18 @@ namespace Player
             // The code raid: make a code or enter one; the code's popup closes back to it.
             EngineLoop.RegisterPrefab(typeof(CodeGenPopup), c => { Button(c, "GenerateButton", "GenerateCode"); Button(c, "InputButton", "InputCode"); });
             EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => Button(c, "CloseButton", "OnClose"));
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelMessageInput), c => Button(c, "OkButton", "OnOk"));
+            // The label popup's yes/no layout (BUTTON_OKCANCEL shows PermissionButton): its yes and no
+            // buttons hold their labels.
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
+            {
+                foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_CloseButton") })
+                {
+                    GameObject button = Button(c, "PermissionButton/" + side.Item1, side.Item3);
+                    var label = (Component)Field(c, side.Item2);
+                    if (label != null && label.transform.parent != button.transform) label.transform.SetParent(button.transform, false);
+                }
+            });
 
             EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { Button(c, "BuyButton", "OnBuy"); Button(c, "CloseButton", "OnClose"); });
             EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { Button(c, "ResetButton", "OnReset"); Button(c, "CloseButton", "OnClose"); });
@@ -154,7 +167,10 @@ namespace Player
             foreach (string part in path.Split('/'))
                 t = t.Find(part) ?? EngineLoop.PlaceholderChild(t, part);
             GameObject button = t.gameObject;
-            EventDelegate.Add((button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, handler));
+            UIButton ui = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
+            // Once: another area may wire the same shared prefab's button.
+            if (!ui.onClick.Any(d => d.target == c && d.methodName == handler))
+                EventDelegate.Add(ui.onClick, new EventDelegate((MonoBehaviour)c, handler));
             return button;
         }
     }

@@ -323,13 +323,21 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Leaves a room that waits in the public match; false when it has started.</summary>
+        /// <summary>
+        /// Leaves a room that waits in the public match; false when it has started. A room whose wait
+        /// is over starts now with those in it (the client asks when its count down ends).
+        /// </summary>
         public bool BattleBossRaidWaitExpire(long roomKey)
         {
             Lobby.Player player = Selected();
             Lobby.RaidRoom room;
             if (!lobby.RaidRooms.TryGetValue(roomKey, out room) || room.Started || !room.Members.Contains(player))
                 return false;
+            if (room.Public && DateTime.Now >= room.WaitExpire)
+            {
+                StartRaid(room);
+                return false;
+            }
             lobby.LeaveRaidRoom(room, player);
             foreach (Lobby.Player other in room.Members)
                 Notify(other, RaidNotiService, p => new BattleBossRaidNotiRPC.Client(p).BattleBossRaidJoinUser(false, new List<vPrivateRaidUser> { RaidUser(player) }));

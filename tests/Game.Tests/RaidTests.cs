@@ -160,5 +160,85 @@ namespace Game.Tests
                 f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
             }
         }
+
+        static void ChooseRaid(LobbyFixture f, int index)
+        {
+            WorldRaidListItem2 row = UnityEngine.Object.FindObjectsOfType<WorldRaidListItem2>()
+                .First(r => r.gameObject.activeInHierarchy && r.ListItem != null && r.ListItem.Index == index);
+            f.Click(row, "EnterButton");
+        }
+
+        static void StartRaid(LobbyFixture f)
+        {
+            f.Click(f.Open<WorldRaidReadyForm>(), "_BattleStart");
+            f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
+            f.Click(f.Open<BattleSettingPopup>(), "StartButton");
+        }
+
+        // A raid takes its golden arrows and its level; the search can be cancelled while it waits.
+        [Fact]
+        public void WorldRaidRulesAndCancel()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenRaids(f);
+                f.Server.Lobby.MatchWait = TimeSpan.FromMinutes(1);
+
+                ChooseRaid(f, 1);
+                StartRaid(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughGoldenArrow), 1000, "the golden arrow error");
+                ChooseRaid(f, 2);
+                StartRaid(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.RaidLevelCondition), 1000, "the level error");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
+
+                // With an arrow the second boss is searched; cancelled, nobody waits.
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 1;
+                ChooseRaid(f, 1);
+                StartRaid(f);
+                f.RunUntil(() => f.Open<RaidSearchPopup>() != null, 1000, "the raid search");
+                Assert.Equal(2, f.Server.Lobby.RaidRooms.Values.Single().RaidId);
+                f.Click(f.Open<RaidSearchPopup>(), "CancelButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup>() == null, 1000, "the search closed");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
+                Assert.Equal(1, me.Row.GoldenArrow);
+            }
+        }
+
+        // Job 28: a code made from the code raid popup, entered again, its room opened to the public
+        // match by its first player; the match is made and the game goes to the battle scene.
+        [Fact]
+        public void PrivateRaidWithACode()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                f.Click(f.Open<WorldRaidReadyForm>(), "CodeRaidButton");
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 1000, "the code raid popup");
+                f.Frames(30);
+                f.Click(f.Open<CodeGenPopup>(), "GenerateButton");
+                f.RunUntil(() => f.Open<CodeRequestPopup>() != null && f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text != "", 1000, "the code");
+                string code = f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text;
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, f.Server.Lobby.RaidCodes[code].OwnerId);
+                f.Click(f.Open<CodeRequestPopup>(), "CloseButton");
+
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 100, "the code raid popup again");
+                f.Click(f.Open<CodeGenPopup>(), "InputButton");
+                f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 100, "the code input");
+                f.Type(f.Open<Popup_LabelMessageInput>(), "CheckInput", code);
+                f.Click(f.Open<Popup_LabelMessageInput>(), "OkButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup2>() != null && f.Find(f.Open<RaidSearchPopup2>(), "ContainerCancelOrStart") != null, 1000, "the code's room");
+                Assert.Equal(f.Account.Players[0].Row.PlayerName, f.Find(f.Open<RaidSearchPopup2>(), "PlayerNameLabel").GetComponent<UILabel>().text);
+
+                // Nobody else comes: the public wait is over at once.
+                f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                f.Click(f.Open<RaidSearchPopup2>(), "ContainerCancelOrStart/StartButton");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                f.RunUntil(() => BattleRoom().RoomNo != 0, 2000, "the raid's battle room");
+                Assert.Equal(1, Cache.Status.modeId);
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
     }
 }
