@@ -114,6 +114,28 @@ namespace Player
                 }
             });
 
+            // The party popup: a toggle for each kind of party (random, friends, guild, alone), the enter button.
+            EngineLoop.RegisterPrefab(typeof(PVEPartyPopUp), c =>
+            {
+                var kinds = new[] { ("RandomToggle", "OnRandomParty"), ("FriendToggle", "OnFriend"), ("GuildToggle", "OnGuildFriend"), ("SingleToggle", "OnSingle") };
+                var toggles = new UIToggle[kinds.Length];
+                for (int i = 0; i < kinds.Length; i++)
+                {
+                    toggles[i] = EngineLoop.PlaceholderChild(c.transform, kinds[i].Item1).gameObject.AddComponent<UIToggle>();
+                    EventDelegate.Add(toggles[i].onChange, new EventDelegate((MonoBehaviour)c, kinds[i].Item2));
+                }
+                ((PVEPartyPopUp)c).CheckToggle = toggles;
+                Button(c, "EnterButton", "OnEnter");
+                Button(c, "CloseButton", "OnNextPlay");
+            });
+            // The party room: four players' name and level labels, the keeper's start button, the leave button.
+            EngineLoop.RegisterPrefab(typeof(PVEMatchingRoom), c =>
+            {
+                EngineLoop.PlaceholderList(c, "PlayerName", 4);
+                EngineLoop.PlaceholderList(c, "PlayerLv", 4);
+                Button(c, "StartButton", "EntryBattle");
+                Button(c, "CancleButton", "Exit");
+            });
             EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { Button(c, "BuyButton", "OnBuy"); Button(c, "CloseButton", "OnClose"); });
             EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { Button(c, "ResetButton", "OnReset"); Button(c, "CloseButton", "OnClose"); });
         }

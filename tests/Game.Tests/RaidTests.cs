@@ -92,6 +92,12 @@ namespace Game.Tests
                 .Any(p => p.gameObject.activeInHierarchy && f.Tree(p).Contains("Error: " + code));
         }
 
+        static void CloseError(LobbyFixture f, ContentsErrorCode code)
+        {
+            f.Click(UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .First(p => p.gameObject.activeInHierarchy && f.Tree(p).Contains("Error: " + code)), "OkButton");
+        }
+
         // The server's rules stand when the client's copy is behind: points spent on another device,
         // pages bought up to the limit elsewhere; the client shows the server's error and keeps its state.
         [Fact]
@@ -238,6 +244,65 @@ namespace Game.Tests
                 f.RunUntil(() => BattleRoom().RoomNo != 0, 2000, "the raid's battle room");
                 Assert.Equal(1, Cache.Status.modeId);
                 f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
+
+        // ---- PvE party rooms (job 29)
+
+        /// <summary>The party popup for a raid boss (the game names the raid by its stage id), a random party chosen and entered.</summary>
+        static void MakeParty(LobbyFixture f, int raidId)
+        {
+            var party = (PVEPartyPopUp)UIManager.BaseScene.ShowPopUpType(EPopUpType.PVEPartyPopUp, null);
+            party.UpdateModeData(new l_Stage { Id = raidId });
+            f.Frames(1);
+            f.Click(party, "RandomToggle");
+            f.Click(party, "EnterButton");
+        }
+
+        static PVEMatchingRoom OpenPartyRoom(LobbyFixture f)
+        {
+            // As the lobby shows a waiting party's room (EGameState.Raid_Match).
+            UIManager.BaseScene.ShowFormType(EFormType.PVEMatchingRoom, false);
+            f.RunUntil(() => f.Open<PVEMatchingRoom>() != null, 1000, "the party room");
+            return f.Open<PVEMatchingRoom>();
+        }
+
+        // Job 29: a party room made from the party popup; its keeper starts it and the game goes to the battle scene.
+        [Fact]
+        public void PartyRoomFromTheRaids()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Open<PVEPartyPopUp>() == null, 1000, "the party made");
+                GameServer.Lobby.PvERoom room = f.Server.Lobby.PvERooms.Values.Single();
+                Assert.Equal(SummonerGroup.Random, room.Group);
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, Cache.Status.ListBossRoommUserInfo.Single().player.PlayerId);
+
+                f.Click(OpenPartyRoom(f), "StartButton");
+                f.RunUntil(() => BattleRoom().RoomNo == room.Id, 1000, "the party's battle room");
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
+
+        // A party takes the raid's conditions; leaving the room ends it.
+        [Fact]
+        public void PartyRoomRulesAndLeave()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 3);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.RaidLevelCondition), 1000, "the level error");
+                Assert.Empty(f.Server.Lobby.PvERooms);
+                CloseError(f, ContentsErrorCode.RaidLevelCondition);
+                f.Click(f.Open<PVEPartyPopUp>(), "CloseButton");
+
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1, 1000, "the party made");
+                f.Click(OpenPartyRoom(f), "CancleButton");
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 0, 1000, "the room left");
             }
         }
     }
