@@ -20,6 +20,69 @@ namespace Player
                 Button(c, "RaidBattleButton", "OnRaidBattle");
             });
 
+            // The fade: its fade-in ends in AfterFadeIn, its fade-out in AfterFadeOut (which hides it, so
+            // the back key reaches the forms again).
+            EngineLoop.RegisterPrefab(typeof(FadeView), c =>
+            {
+                foreach (var end in new[] { ("_FadeIn", "AfterFadeIn"), ("_FadeOut", "AfterFadeOut") })
+                {
+                    var tween = (UITweener)Field(c, end.Item1);
+                    if (tween != null && !tween.onFinished.Any(d => d.target == c && d.methodName == end.Item2))
+                        EventDelegate.Add(tween.onFinished, new EventDelegate((MonoBehaviour)c, end.Item2));
+                }
+            });
+            // The lobby's adventure button; the adventure form's survival button.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c => Button(c, "AdventureButton", "ClickAdventure"));
+            EngineLoop.RegisterPrefab(typeof(AdventureForm), c => Button(c, "SurvivalButton", "ClickSurvival"));
+            // The survival form: its players list's row, the buttons to the gear, skills, rewards and the start.
+            EngineLoop.RegisterPrefab(typeof(SurvivalForm), c =>
+            {
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_Member")).TemplatePrefab, typeof(SurvivalMemberListItem));
+                Button(c, "InventoryButton", "Click_Inventory");
+                Button(c, "SkillButton", "Click_Skill");
+                Button(c, "RewardButton", "Click_Reward");
+                Button(c, "StartButton", "Click_Start");
+            });
+
+            // The survival rewards: a toggle for each kind (the first, points, on), the point rewards'
+            // tab with its buy button for the other rewards, the rewards' list rows.
+            EngineLoop.RegisterPrefab(typeof(SurvivalRewardPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "arr_Toggle", 4);
+                EngineLoop.PlaceholderList(c, "arr_ToggleLabel", 4);
+                var toggles = (UIToggle[])Field(c, "arr_Toggle");
+                toggles[0].startsActive = true;
+                foreach (UIToggle toggle in toggles)
+                {
+                    toggle.group = 77;
+                    EventDelegate.Add(toggle.onChange, new EventDelegate((MonoBehaviour)c, "OnChangeToggle"));
+                }
+                var points = EngineLoop.PlaceholderComponent((GameObject)Field(c, "obj_PointReward"), typeof(Survival_RewardPointTab));
+                points.GetType().GetField("parentForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(points, c);
+                Button(points, "BuyAlterButton", "OnBuyAlter");
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_View1")).TemplatePrefab, typeof(SurvivalRewardListItem));
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_View2")).TemplatePrefab, typeof(SurvivalRewardRenewalListItem));
+                Button(c, "CloseButton", "OnClose");
+            });
+
+            // The item cards (a reward's, an equipped item's).
+            EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
+            EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
+            // The survival part of the inventory form: it belongs to the form that holds it; its list of
+            // gear sets (the own gear, then each set to rent), each row with its buy and equip buttons.
+            EngineLoop.RegisterPrefab(typeof(InventoryForm), c =>
+            {
+                var survival = (Component)Field(c, "_survivalInven");
+                if (survival == null) return;
+                FieldInfo parent = survival.GetType().GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic);
+                var blank = (Component)parent.GetValue(survival);
+                if (blank != null && blank != c) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
+                parent.SetValue(survival, c);
+                var row = (Component)EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(survival, "_scroll")).TemplatePrefab, typeof(SurvivalInventoryListItem));
+                Button(row, "obj_BuyButton", "Click_Buy");
+                Button(row, "obj_OffButton", "Click_Equip");
+            });
+
             // The skill form: two tabs and three page buttons (clicks go to their listeners), the two
             // equipped skill slots, the reset button; its list's row holds three places for skills,
             // each skill a list item that opens the skill's detail.
@@ -106,6 +169,7 @@ namespace Player
             // buttons hold their labels.
             EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
             {
+                Button(c, ((GameObject)Field(c, "PriceButton")).name, "Click_ButtonPrice");
                 foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_CloseButton") })
                 {
                     GameObject button = Button(c, "PermissionButton/" + side.Item1, side.Item3);

@@ -265,12 +265,17 @@ namespace GameServer
             RentGearInfo(player);
             if (player.RentedGear.ContainsKey(setNo))
                 throw Error(ContentsErrorCode.InvalidSurvivalGearSet, "gear set " + setNo + " already rented");
-            int costItem = int.Parse(row["CostType"]);
-            Dictionary<string, string> currency = Rows("l_Item").FirstOrDefault(r => int.Parse(r["Id"]) == costItem);
-            if (currency == null)
-                throw Error(ContentsErrorCode.ItemDoesNotExist, "item " + costItem);
-            Pay(account, player, (ItemSubCategory)Enum.Parse(typeof(ItemSubCategory), currency["SubCategory"]), int.Parse(row["CostAmount"]));
+            Pay(account, player, CurrencyOf(int.Parse(row["CostType"])), int.Parse(row["CostAmount"]));
             player.RentedGear[setNo] = DateTime.Now.AddDays(int.Parse(row["UsePeriod"]));
+        }
+
+        /// <summary>The money that an item of l_Item is (its sub category).</summary>
+        ItemSubCategory CurrencyOf(int itemId)
+        {
+            Dictionary<string, string> item = Rows("l_Item").FirstOrDefault(r => int.Parse(r["Id"]) == itemId);
+            if (item == null)
+                throw Error(ContentsErrorCode.ItemDoesNotExist, "item " + itemId);
+            return (ItemSubCategory)Enum.Parse(typeof(ItemSubCategory), item["SubCategory"]);
         }
 
         /// <summary>The set survival is played with: the player's own gear (0) or a rented set whose rental runs.</summary>
@@ -370,7 +375,8 @@ namespace GameServer
                 throw Error(ContentsErrorCode.DeactivatedFunction);
             if (player.AlterRewardsOpen.Contains(type))
                 throw Error(ContentsErrorCode.InvalidRequest, "already open");
-            Pay(account, player, (ItemSubCategory)SystemValue(costType), SystemValue(costCount));
+            // The cost type names the money's item (l_Item), as the client reads it.
+            Pay(account, player, CurrencyOf(SystemValue(costType)), SystemValue(costCount));
             player.AlterRewardsOpen.Add(type);
         }
 

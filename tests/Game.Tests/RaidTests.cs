@@ -12,6 +12,10 @@ namespace Game.Tests
         /// <summary>The lobby's buttons work once the main form has shown its HUD.</summary>
         static void LobbyShown(LobbyFixture f)
         {
+            // The lobby's own notices first, answered OK.
+            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null, 100);
+            foreach (Popup_LabelOnlyPopup notice in UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>().Where(p => p.gameObject.activeInHierarchy).ToList())
+                if (f.Find(notice, "OkButton") != null) f.Click(notice, "OkButton");
             f.RunUntil(() => typeof(LobbyHud).GetField("baseScene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .GetValue(f.Lobby.GetComponent<LobbyHud>()) != null, 1000, "the lobby's menu");
         }
@@ -303,6 +307,52 @@ namespace Game.Tests
                 f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1, 1000, "the party made");
                 f.Click(OpenPartyRoom(f), "CancleButton");
                 f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 0, 1000, "the room left");
+            }
+        }
+
+        // ---- survival (jobs 30, 31)
+
+        static SurvivalForm OpenSurvival(LobbyFixture f)
+        {
+            LobbyShown(f);
+            f.Click(f.Lobby, "AdventureButton");
+            f.RunUntil(() => f.Open<AdventureForm>() != null && f.Open<AdventureForm>().Root != null, 1000, "the adventures");
+            f.Click(f.Open<AdventureForm>(), "SurvivalButton");
+            f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Find(f.Open<SurvivalForm>(), "label_Point") != null
+                && f.Find(f.Open<SurvivalForm>(), "label_Point").GetComponent<UILabel>().text != "", 1000, "the survival form");
+            return f.Open<SurvivalForm>();
+        }
+
+        static void Back(LobbyFixture f)
+        {
+            Input.PressKey(KeyCode.Escape);
+            f.Frames(1);
+        }
+
+        [Fact]
+        public void SurvivalProbe()
+        {
+            using (var f = new LobbyFixture())
+            {
+                Func<object> rc = () => typeof(UIManager).GetField("loadingBoxRefCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Static)?.GetValue(Singleton<UIManager>.I);
+                Console.WriteLine("RC0 " + rc());
+                LobbyShown(f);
+                Console.WriteLine("RC1 " + rc());
+                OpenSurvival(f);
+                Console.WriteLine("RC2 " + rc());
+                f.Click(f.Open<SurvivalForm>(), "RewardButton");
+                f.RunUntil(() => f.Open<SurvivalRewardPopup>() != null, 1000, "the rewards");
+                f.Frames(50);
+                var dd = (System.Collections.IDictionary)typeof(BaseFormScene).GetField("mDictDialog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(UIManager.BaseScene);
+                foreach (var k in dd.Keys) Console.WriteLine("DLG " + k);
+                Console.WriteLine("DLG cur " + UIManager.BaseScene.currentForm + " loading " + Singleton<UIManager>.I.IsLoadingView() + " " + typeof(UIManager).GetField("loadingBoxRefCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Static)?.GetValue(Singleton<UIManager>.I));
+                Back(f);
+                f.Frames(50);
+                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
+                f.Click(f.Open<SurvivalForm>(), "InventoryButton");
+                f.Frames(200);
+                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
+                Console.WriteLine(f.Tree(f.Open<InventoryForm>().transform.Find("_survivalInven")));
             }
         }
     }
