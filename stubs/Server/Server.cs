@@ -39,6 +39,7 @@ namespace GameServer
             var processor = new TMultiplexedProcessor();
             RegisterServices(processor);
             RegisterRaidServices(processor);
+            RegisterItemServices(processor);
             lobby = new LobbyServer(processor, Lobby);
             ServiceInfo = new ServiceInfoServer(() => lobby.Port);
             Download = new DownloadServer(DataFolder);
@@ -97,5 +98,8 @@ namespace GameServer
 
         /// <summary>Registers the raid area's processors (RaidServices.cs).</summary>
         partial void RegisterRaidServices(TMultiplexedProcessor processor);
+
+        /// <summary>Registers the item services' processor (ItemServices.cs).</summary>
+        partial void RegisterItemServices(TMultiplexedProcessor processor);
     }
 }
