@@ -323,36 +323,67 @@ namespace Game.Tests
             return f.Open<SurvivalForm>();
         }
 
+        /// <summary>The back key, once the screens are still (no fade running).</summary>
         static void Back(LobbyFixture f)
         {
+            f.RunUntil(() => f.Open<FadeView>() == null, 1000, "the fade's end");
             Input.PressKey(KeyCode.Escape);
             f.Frames(1);
         }
 
+        /// <summary>The price question (the label popup's price button) answered yes.</summary>
+        static void Pay(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PriceButton") != null, 100, "the price");
+            f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+        }
+
+        static SurvivalInventoryListItem GearSet(int index)
+        {
+            return UnityEngine.Object.FindObjectsOfType<SurvivalInventoryListItem>()
+                .FirstOrDefault(r => r.gameObject.activeInHierarchy && r.ListItem != null && r.ListItem.Index == index);
+        }
+
+        // Job 31: from the survival form, the other point rewards opened, survival skills learned on the
+        // survival page (its own points, no level conditions), a gear set rented for goldbars and worn.
         [Fact]
-        public void SurvivalProbe()
+        public void SurvivalRewardsSkillsAndGearFromTheLobby()
         {
             using (var f = new LobbyFixture())
             {
-                Func<object> rc = () => typeof(UIManager).GetField("loadingBoxRefCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Static)?.GetValue(Singleton<UIManager>.I);
-                Console.WriteLine("RC0 " + rc());
-                LobbyShown(f);
-                Console.WriteLine("RC1 " + rc());
+                GameServer.Lobby.Player me = f.Account.Players[0];
                 OpenSurvival(f);
-                Console.WriteLine("RC2 " + rc());
+
                 f.Click(f.Open<SurvivalForm>(), "RewardButton");
                 f.RunUntil(() => f.Open<SurvivalRewardPopup>() != null, 1000, "the rewards");
-                f.Frames(50);
-                var dd = (System.Collections.IDictionary)typeof(BaseFormScene).GetField("mDictDialog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(UIManager.BaseScene);
-                foreach (var k in dd.Keys) Console.WriteLine("DLG " + k);
-                Console.WriteLine("DLG cur " + UIManager.BaseScene.currentForm + " loading " + Singleton<UIManager>.I.IsLoadingView() + " " + typeof(UIManager).GetField("loadingBoxRefCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Static)?.GetValue(Singleton<UIManager>.I));
+                f.Click(f.Open<Survival_RewardPointTab>(), "BuyAlterButton");
+                Pay(f);
+                f.RunUntil(() => me.AlterRewardsOpen.Contains(SurviveRewardType.Point), 1000, "the other rewards opened");
+                Assert.Equal(90, f.Account.Row.Cash);
+                f.WaitForServer();
                 Back(f);
-                f.Frames(50);
-                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
+                f.RunUntil(() => f.Open<SurvivalRewardPopup>() == null, 100, "the survival form again");
+
+                f.Click(f.Open<SurvivalForm>(), "SkillButton");
+                f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 1000, "the survival skills");
+                // The survival level's points (base and ten levels).
+                Assert.Equal("11/11", Label(f, "PointLabel"));
+                Learn(f, StatOption.Health, 3);
+                f.RunUntil(() => Label(f, "PointLabel") == "7/11", 1000, "the points spent");
+                Assert.Equal(3, me.SurvivalSkills.Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+                Assert.Empty(me.SkillBook.Pages[0].Skills);
+                Back(f);
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form again");
+
                 f.Click(f.Open<SurvivalForm>(), "InventoryButton");
-                f.Frames(200);
-                Console.WriteLine("open: " + string.Join(", ", f.OpenScreens()));
-                Console.WriteLine(f.Tree(f.Open<InventoryForm>().transform.Find("_survivalInven")));
+                f.RunUntil(() => GearSet(1) != null && f.Find(GearSet(1), "obj_BuyButton") != null, 1000, "the gear sets");
+                f.Click(GearSet(1), "obj_BuyButton");
+                Pay(f);
+                f.RunUntil(() => me.RentedGear.ContainsKey(1) && f.Find(GearSet(1), "obj_OffButton") != null, 1000, "the set rented");
+                Assert.Equal(80, f.Account.Row.Cash);
+                Assert.True(me.RentedGear[1] > DateTime.Now.AddDays(6));
+                f.Click(GearSet(1), "obj_OffButton");
+                f.RunUntil(() => me.CurrentGearSet == 1 && SurvivalUtil.RentGearInfo.CurGearSet == 1, 1000, "the set worn");
             }
         }
     }
