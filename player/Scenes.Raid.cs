@@ -65,6 +65,8 @@ namespace Player
                 Button(c, "CloseButton", "OnClose");
             });
 
+            // The survival match's scene view.
+            EngineLoop.RegisterPrefab("SurvivalMatch", typeof(MatchSceneView));
             // The item cards (a reward's, an equipped item's).
             EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
             EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
@@ -166,11 +168,11 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => Button(c, "CloseButton", "OnClose"));
             EngineLoop.RegisterPrefab(typeof(Popup_LabelMessageInput), c => Button(c, "OkButton", "OnOk"));
             // The label popup's yes/no layout (BUTTON_OKCANCEL shows PermissionButton): its yes and no
-            // buttons hold their labels.
+            // buttons hold their labels; no runs the no action (the close button may only close: SetOnlyClose).
             EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
             {
                 Button(c, ((GameObject)Field(c, "PriceButton")).name, "Click_ButtonPrice");
-                foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_CloseButton") })
+                foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_ButtonQuestLater") })
                 {
                     GameObject button = Button(c, "PermissionButton/" + side.Item1, side.Item3);
                     var label = (Component)Field(c, side.Item2);

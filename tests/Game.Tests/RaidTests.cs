@@ -386,5 +386,38 @@ namespace Game.Tests
                 f.RunUntil(() => me.CurrentGearSet == 1 && SurvivalUtil.RentGearInfo.CurGearSet == 1, 1000, "the set worn");
             }
         }
+
+        /// <summary>The start button; a player who has not spent the survival points is asked, and goes on to the match.</summary>
+        static void StartSurvival(LobbyFixture f)
+        {
+            f.Click(f.Open<SurvivalForm>(), "StartButton");
+            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/ExitButton") != null, 100, "the skill points question");
+            f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/ExitButton");
+        }
+
+        // Job 30: the survival match from the survival form: the player waits in the match, the match
+        // is made (the battle room given) and counted down into the survival battle.
+        [Fact]
+        public void SurvivalMatchFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 10;
+                OpenSurvival(f);
+                f.Server.Lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+                StartSurvival(f);
+                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1, 1000, "the player waiting");
+                long matchNo = f.Server.Lobby.SurvivalMatches[0].No;
+                f.RunUntil(() => UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 1000, "the player shown waiting");
+                // Made: the battle room given, the golden arrows paid, the count down, then the game
+                // connects to the survival battle (the battle server is the battle stand-in's).
+                var battle = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
+                f.RunUntil(() => battle.matchNum == matchNo, 2000, "the match made");
+                Assert.Equal("127.0.0.1", battle.ip);
+                Assert.Equal(0, me.Row.GoldenArrow);
+                f.RunUntil(() => SurvivalUtil.eSurvivalState >= SurvivalUtil.SURVIVAL_STATE.BATTLE_MATCH, 3000, "the survival battle's connection");
+            }
+        }
     }
 }
