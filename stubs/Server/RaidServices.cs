@@ -452,9 +452,11 @@ namespace GameServer
         // ---- SurvivalLobbyRpc: the match
 
         /// <summary>
-        /// Joins the open survival match (or a new one) when the player has the golden arrows it
-        /// takes; the player learns who waits, those waiting learn of the player. The match is made
-        /// when it is full or its wait is over.
+        /// Waits for the open survival match (or a new one) when the player has the golden arrows it
+        /// takes. The match is made when it is full or its wait is over: each player is told its
+        /// players and battle room and the count down to the start (SurvivalCountDownTotal seconds);
+        /// players may still join it (those in it are told) or leave it until its last seconds
+        /// (SurvivalCountDownLast), when it closes and each player pays the arrows.
         /// </summary>
         public new void MatchRequest(List<int> consumableItems)
         {
@@ -463,6 +465,8 @@ namespace GameServer
                 throw Lobby.Error(ContentsErrorCode.InvalidRequest, "already waiting");
             if (player.Row.GoldenArrow < lobby.SystemValue(SystemVariable.SurvivalGoldenArrowCount))
                 throw Lobby.Error(ContentsErrorCode.NotEnoughGoldenArrow);
+            // A new match: the last one is over for this player.
+            lobby.SurvivalPlaying.Remove(player.Row.PlayerId);
             int max = lobby.SystemValue(SystemVariable.SurvivalUserMax);
             Lobby.SurvivalMatch match = lobby.SurvivalMatches.FirstOrDefault(m => !m.Completed && m.Members.Count < max);
             if (match == null)
@@ -470,61 +474,66 @@ namespace GameServer
                 match = new Lobby.SurvivalMatch { No = lobby.NewRoomNo() };
                 lobby.SurvivalMatches.Add(match);
                 Lobby.SurvivalMatch made = match;
-                lobby.Schedule(lobby.MatchWait < Lobby.AfterAnswer ? Lobby.AfterAnswer + Lobby.AfterAnswer : lobby.MatchWait, () => CompleteSurvival(made));
+                TimeSpan wait = lobby.MatchWait < Lobby.AfterAnswer + Lobby.AfterAnswer ? Lobby.AfterAnswer + Lobby.AfterAnswer : lobby.MatchWait;
+                lobby.Schedule(wait, () => MakeSurvival(made));
             }
             vt_Profile me = lobby.Profile(player);
-            List<vt_Profile> waiting = match.Members.Select(lobby.Profile).ToList();
             foreach (Lobby.Player other in match.Members)
                 Notify(other, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchJoin(me));
             match.Members.Add(player);
-            lobby.Schedule(Lobby.AfterAnswer, () =>
-            {
-                foreach (vt_Profile other in waiting.Concat(new[] { me }))
-                    Notify(player, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchJoin(other));
-            });
-            if (match.Members.Count >= max)
-            {
-                Lobby.SurvivalMatch full = match;
-                lobby.Schedule(Lobby.AfterAnswer + Lobby.AfterAnswer, () => CompleteSurvival(full));
-            }
+            Lobby.SurvivalMatch joined = match;
+            if (match.Made)
+                lobby.Schedule(Lobby.AfterAnswer, () => { if (joined.Members.Contains(player) && !joined.Completed) TellMade(joined, player); });
+            else if (match.Members.Count >= max)
+                lobby.Schedule(Lobby.AfterAnswer + Lobby.AfterAnswer, () => MakeSurvival(joined));
         }
 
-        /// <summary>
-        /// The match is made: each player pays the golden arrows and is told the players and the
-        /// battle room, then the count down to the start (SurvivalCountDownTotal seconds), and at
-        /// its last seconds (SurvivalCountDownLast) the second count down.
-        /// </summary>
-        void CompleteSurvival(Lobby.SurvivalMatch match)
+        void TellMade(Lobby.SurvivalMatch match, Lobby.Player player)
         {
-            if (match.Completed || match.Members.Count == 0)
+            List<vt_Profile> players = match.Members.Select(lobby.Profile).ToList();
+            GameRoomConnectionInfo battle = lobby.GameRoom(match.No);
+            var info = new SurviveRoomConnectionInfo { Ip = battle.Ip, Port = battle.Port, Gsk = battle.Gsk, MatchNo = match.No };
+            DateTime start = match.Start;
+            Notify(player, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveMatchComplete(players, info));
+            Notify(player, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchCountDownFirst(start));
+        }
+
+        void MakeSurvival(Lobby.SurvivalMatch match)
+        {
+            if (match.Made || match.Members.Count == 0 || !lobby.SurvivalMatches.Contains(match))
+                return;
+            match.Made = true;
+            match.Start = DateTime.Now.AddSeconds(lobby.SystemValue(SystemVariable.SurvivalCountDownTotal));
+            foreach (Lobby.Player member in match.Members)
+                TellMade(match, member);
+            TimeSpan open = lobby.SurvivalLeaveTime ?? match.Start.AddSeconds(-lobby.SystemValue(SystemVariable.SurvivalCountDownLast)) - DateTime.Now;
+            lobby.Schedule(open, () => CloseSurvival(match));
+        }
+
+        void CloseSurvival(Lobby.SurvivalMatch match)
+        {
+            if (match.Completed || !lobby.SurvivalMatches.Contains(match))
                 return;
             match.Completed = true;
             lobby.SurvivalMatches.Remove(match);
             int arrows = lobby.SystemValue(SystemVariable.SurvivalGoldenArrowCount);
-            List<vt_Profile> players = match.Members.Select(lobby.Profile).ToList();
-            GameRoomConnectionInfo room = lobby.GameRoom(match.No);
-            var battle = new SurviveRoomConnectionInfo { Ip = room.Ip, Port = room.Port, Gsk = room.Gsk, MatchNo = match.No };
-            DateTime start = DateTime.Now.AddSeconds(lobby.SystemValue(SystemVariable.SurvivalCountDownTotal));
             foreach (Lobby.Player member in match.Members)
             {
                 member.Row.GoldenArrow = Math.Max(0, member.Row.GoldenArrow - arrows);
-                Notify(member, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveMatchComplete(players, battle));
-                Notify(member, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchCountDownFirst(start));
+                lobby.SurvivalPlaying[member.Row.PlayerId] = match.No;
+                Notify(member, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchCountDownSecond());
             }
-            lobby.Schedule(start.AddSeconds(-lobby.SystemValue(SystemVariable.SurvivalCountDownLast)) - DateTime.Now, () =>
-            {
-                foreach (Lobby.Player member in match.Members)
-                    Notify(member, SurvivalNotiService, p => new SurvivalNotiRPC.Client(p).SurviveUserMatchCountDownSecond());
-            });
         }
 
-        /// <summary>Leaves the match while it is not made yet; those waiting are told.</summary>
+        /// <summary>Leaves the match before it closes (those in it are told); a closed match cannot be left.</summary>
         public new void MatchRequestCancel()
         {
             Lobby.Player player = Selected();
+            if (lobby.SurvivalPlaying.ContainsKey(player.Row.PlayerId))
+                throw Lobby.Error(ContentsErrorCode.SurvivalMatchDoesnotCancle);
             Lobby.SurvivalMatch match = lobby.SurvivalMatchOf(player);
             if (match == null)
-                throw Lobby.Error(ContentsErrorCode.SurvivalMatchDoesnotCancle);
+                return;
             match.Members.Remove(player);
             if (match.Members.Count == 0)
                 lobby.SurvivalMatches.Remove(match);

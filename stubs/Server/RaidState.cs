@@ -387,6 +387,8 @@ namespace GameServer
         public int BattlePort;
         /// <summary>How long a match waits for more players before it starts with those it has.</summary>
         public TimeSpan MatchWait = TimeSpan.FromSeconds(10);
+        /// <summary>When set, how long a made survival match may be left (instead of the count down's first part).</summary>
+        public TimeSpan? SurvivalLeaveTime;
         /// <summary>How long a raid code lasts.</summary>
         public TimeSpan RaidCodeLife = TimeSpan.FromMinutes(10);
         /// <summary>Players of a raid room, of a PvE room.</summary>
@@ -588,11 +590,16 @@ namespace GameServer
         public class SurvivalMatch
         {
             public long No;
+            /// <summary>Made (counting down to Start); closed (its last seconds: no one leaves or joins).</summary>
+            public bool Made;
+            public DateTime Start;
             public bool Completed;
             public readonly List<Player> Members = new List<Player>();
         }
 
         public readonly List<SurvivalMatch> SurvivalMatches = new List<SurvivalMatch>();
+        /// <summary>The made match each player plays (its number), until the player asks for another.</summary>
+        public readonly Dictionary<long, long> SurvivalPlaying = new Dictionary<long, long>();
 
         public SurvivalMatch SurvivalMatchOf(Player player)
         {

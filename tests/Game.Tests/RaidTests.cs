@@ -409,14 +409,42 @@ namespace Game.Tests
                 StartSurvival(f);
                 f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1, 1000, "the player waiting");
                 long matchNo = f.Server.Lobby.SurvivalMatches[0].No;
-                f.RunUntil(() => UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 1000, "the player shown waiting");
-                // Made: the battle room given, the golden arrows paid, the count down, then the game
-                // connects to the survival battle (the battle server is the battle stand-in's).
+                // In the match's room: its players and battle room; then the count down, the room
+                // closed (the golden arrows paid), and the game connects to the survival battle (the
+                // battle server is the battle stand-in's).
                 var battle = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
-                f.RunUntil(() => battle.matchNum == matchNo, 2000, "the match made");
+                f.RunUntil(() => battle.matchNum == matchNo && UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 2000, "the match's room");
                 Assert.Equal("127.0.0.1", battle.ip);
-                Assert.Equal(0, me.Row.GoldenArrow);
+                f.RunUntil(() => me.Row.GoldenArrow == 0, 2000, "the room closed");
                 f.RunUntil(() => SurvivalUtil.eSurvivalState >= SurvivalUtil.SURVIVAL_STATE.BATTLE_MATCH, 3000, "the survival battle's connection");
+            }
+        }
+
+        // The survival match takes its golden arrows; a player can leave a made match while it counts down.
+        [Fact]
+        public void SurvivalMatchArrowsAndLeaving()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSurvival(f);
+                f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                f.Server.Lobby.SurvivalLeaveTime = TimeSpan.FromMinutes(1);
+                StartSurvival(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughGoldenArrow), 1000, "the golden arrow error");
+                Assert.Empty(f.Server.Lobby.SurvivalMatches);
+                CloseError(f, ContentsErrorCode.NotEnoughGoldenArrow);
+
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 10;
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form");
+                StartSurvival(f);
+                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1 && SurvivalUtil.bMatchStart, 1000, "the match made");
+                // While it counts down, the start button asks whether to leave; yes.
+                f.Click(f.Open<SurvivalForm>(), "StartButton");
+                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton") != null, 100, "the leave question");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 0, 1000, "the match left");
+                Assert.Equal(10, me.Row.GoldenArrow);
             }
         }
     }
