@@ -398,7 +398,6 @@ namespace GameServer
 
         long lastRoomNo = 500000;
         readonly Random codes = new Random();
-        readonly List<System.Threading.Timer> timers = new List<System.Threading.Timer>();
 
         public long NewRoomNo() { return ++lastRoomNo; }
 
@@ -407,22 +406,55 @@ namespace GameServer
             return new GameRoomConnectionInfo { Ip = BattleHost, Port = BattlePort, Gsk = codes.Next(1, int.MaxValue), RoomNo = roomNo };
         }
 
-        /// <summary>Runs an action later under the lobby's lock (as the calls run); its failure ends only itself.</summary>
+        readonly List<KeyValuePair<DateTime, Action>> scheduled = new List<KeyValuePair<DateTime, Action>>();
+        System.Threading.Thread scheduler;
+
+        /// <summary>
+        /// Runs an action later under the lobby's lock (as the calls run) on the lobby's own
+        /// background thread; its failure ends only itself.
+        /// </summary>
         public void Schedule(TimeSpan delay, Action action)
         {
-            System.Threading.Timer timer = null;
-            timer = new System.Threading.Timer(_ =>
+            lock (scheduled)
             {
+                scheduled.Add(new KeyValuePair<DateTime, Action>(DateTime.UtcNow + (delay < TimeSpan.Zero ? TimeSpan.Zero : delay), action));
+                if (scheduler == null)
+                {
+                    scheduler = new System.Threading.Thread(RunScheduled) { IsBackground = true, Name = "lobby-later" };
+                    scheduler.Start();
+                }
+                System.Threading.Monitor.Pulse(scheduled);
+            }
+        }
+
+        void RunScheduled()
+        {
+            while (true)
+            {
+                Action due;
+                lock (scheduled)
+                {
+                    if (scheduled.Count == 0)
+                    {
+                        System.Threading.Monitor.Wait(scheduled);
+                        continue;
+                    }
+                    KeyValuePair<DateTime, Action> next = scheduled.OrderBy(k => k.Key).First();
+                    TimeSpan wait = next.Key - DateTime.UtcNow;
+                    if (wait > TimeSpan.Zero)
+                    {
+                        System.Threading.Monitor.Wait(scheduled, wait);
+                        continue;
+                    }
+                    scheduled.Remove(next);
+                    due = next.Value;
+                }
                 lock (this)
                 {
-                    timers.Remove(timer);
-                    try { action(); }
+                    try { due(); }
                     catch (Exception e) { Console.Error.WriteLine("lobby: " + e.Message); }
                 }
-                timer.Dispose();
-            });
-            lock (this) timers.Add(timer);
-            timer.Change(delay < TimeSpan.Zero ? TimeSpan.Zero : delay, System.Threading.Timeout.InfiniteTimeSpan);
+            }
         }
 
         public vt_Profile Profile(Player player)

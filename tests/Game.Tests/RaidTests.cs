@@ -51,7 +51,7 @@ namespace Game.Tests
             f.Click(detail, "SaveButton");
         }
 
-        // Job 17: from the lobby's menu, a point spent on a skill, a page bought (goldbars), the first page chosen again and reset.
+        // Job 17: from the lobby's menu, a point spent on a skill and reset, a page bought (goldbars), page 1 chosen again.
         [Fact]
         public void SkillPointsPagesAndResetFromTheLobby()
         {
@@ -83,9 +83,13 @@ namespace Game.Tests
                 Assert.Equal(90, f.Account.Row.Cash);
                 Assert.Equal(90, Cache.Me.Account.Cash);
 
-                // Back to page 1.
+                // A point spent on page 2; page 1, chosen again, keeps its own (none).
+                Learn(f, StatOption.Health, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent on page 2");
                 f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
-                f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0, 1000, "page 1");
+                f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0 && Label(f, "PointLabel") == "2/2", 1000, "page 1");
+                Assert.Single(me.SkillBook.Pages[1].Skills, s => s.StatOptionLevel == 1);
+                Assert.Empty(me.SkillBook.Pages[0].Skills);
             }
         }
 
