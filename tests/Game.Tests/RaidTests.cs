@@ -189,7 +189,7 @@ namespace Game.Tests
             f.Click(f.Open<BattleSettingPopup>(), "StartButton");
         }
 
-        // A raid takes its golden arrows and its level; the search can be cancelled while it waits.
+        // A raid takes its golden arrows and its level; the search can be cancelled while it waits; a code must exist.
         [Fact]
         public void WorldRaidRulesAndCancel()
         {
@@ -217,6 +217,17 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<RaidSearchPopup>() == null, 1000, "the search closed");
                 Assert.Empty(f.Server.Lobby.RaidRooms);
                 Assert.Equal(1, me.Row.GoldenArrow);
+
+                // A code nobody made.
+                f.Click(f.Open<WorldRaidReadyForm>(), "CodeRaidButton");
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 1000, "the code raid popup");
+                f.WaitForServer();
+                f.Click(f.Open<CodeGenPopup>(), "InputButton");
+                f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 100, "the code input");
+                f.Type(f.Open<Popup_LabelMessageInput>(), "CheckInput", "000000");
+                f.Click(f.Open<Popup_LabelMessageInput>(), "OkButton");
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.PrivateNotFoundCode), 1000, "the code error");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
             }
         }
 
@@ -230,7 +241,7 @@ namespace Game.Tests
                 OpenRaids(f);
                 f.Click(f.Open<WorldRaidReadyForm>(), "CodeRaidButton");
                 f.RunUntil(() => f.Open<CodeGenPopup>() != null, 1000, "the code raid popup");
-                f.Frames(30);
+                f.WaitForServer();
                 f.Click(f.Open<CodeGenPopup>(), "GenerateButton");
                 f.RunUntil(() => f.Open<CodeRequestPopup>() != null && f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text != "", 1000, "the code");
                 string code = f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text;
