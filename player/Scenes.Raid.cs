@@ -11,14 +11,16 @@ namespace Player
     {
         static partial void RegisterRaid()
         {
-            // The lobby's ways in: the skill button of its menu, the world raid button.
-            // (The lobby's HUD is a script of the main form's prefab.)
+            // The lobby's ways in: the skill button of its menu (the HUD is a script of the main form's
+            // prefab), the world raid and adventure buttons; the adventure form's survival button.
             EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
             {
                 Component hud = c.GetComponent<LobbyHud>() ?? EngineLoop.PlaceholderComponent(c.gameObject, typeof(LobbyHud));
-                Button(hud, "lobbyMenu/SkillButton", "OnShowSkill");
-                Button(c, "RaidBattleButton", "OnRaidBattle");
+                RaidParts.Button(hud, "lobbyMenu/SkillButton", "OnShowSkill");
+                RaidParts.Button(c, "RaidBattleButton", "OnRaidBattle");
+                RaidParts.Button(c, "AdventureButton", "ClickAdventure");
             });
+            EngineLoop.RegisterPrefab(typeof(AdventureForm), c => RaidParts.Button(c, "SurvivalButton", "ClickSurvival"));
 
             // The fade: its fade-in ends in AfterFadeIn, its fade-out in AfterFadeOut (which hides it, so
             // the back key reaches the forms again).
@@ -26,22 +28,19 @@ namespace Player
             {
                 foreach (var end in new[] { ("_FadeIn", "AfterFadeIn"), ("_FadeOut", "AfterFadeOut") })
                 {
-                    var tween = (UITweener)Field(c, end.Item1);
+                    var tween = (UITweener)RaidParts.Field(c, end.Item1);
                     if (tween != null && !tween.onFinished.Any(d => d.target == c && d.methodName == end.Item2))
                         EventDelegate.Add(tween.onFinished, new EventDelegate((MonoBehaviour)c, end.Item2));
                 }
             });
-            // The lobby's adventure button; the adventure form's survival button.
-            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c => Button(c, "AdventureButton", "ClickAdventure"));
-            EngineLoop.RegisterPrefab(typeof(AdventureForm), c => Button(c, "SurvivalButton", "ClickSurvival"));
             // The survival form: its players list's row, the buttons to the gear, skills, rewards and the start.
             EngineLoop.RegisterPrefab(typeof(SurvivalForm), c =>
             {
-                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_Member")).TemplatePrefab, typeof(SurvivalMemberListItem));
-                Button(c, "InventoryButton", "Click_Inventory");
-                Button(c, "SkillButton", "Click_Skill");
-                Button(c, "RewardButton", "Click_Reward");
-                Button(c, "StartButton", "Click_Start");
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(c, "scroll_Member")).TemplatePrefab, typeof(SurvivalMemberListItem));
+                RaidParts.Button(c, "InventoryButton", "Click_Inventory");
+                RaidParts.Button(c, "SkillButton", "Click_Skill");
+                RaidParts.Button(c, "RewardButton", "Click_Reward");
+                RaidParts.Button(c, "StartButton", "Click_Start");
             });
 
             // The survival rewards: a toggle for each kind (the first, points, on), the point rewards'
@@ -50,19 +49,19 @@ namespace Player
             {
                 EngineLoop.PlaceholderList(c, "arr_Toggle", 4);
                 EngineLoop.PlaceholderList(c, "arr_ToggleLabel", 4);
-                var toggles = (UIToggle[])Field(c, "arr_Toggle");
+                var toggles = (UIToggle[])RaidParts.Field(c, "arr_Toggle");
                 toggles[0].startsActive = true;
                 foreach (UIToggle toggle in toggles)
                 {
                     toggle.group = 77;
                     EventDelegate.Add(toggle.onChange, new EventDelegate((MonoBehaviour)c, "OnChangeToggle"));
                 }
-                var points = EngineLoop.PlaceholderComponent((GameObject)Field(c, "obj_PointReward"), typeof(Survival_RewardPointTab));
+                var points = EngineLoop.PlaceholderComponent((GameObject)RaidParts.Field(c, "obj_PointReward"), typeof(Survival_RewardPointTab));
                 points.GetType().GetField("parentForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(points, c);
-                Button(points, "BuyAlterButton", "OnBuyAlter");
-                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_View1")).TemplatePrefab, typeof(SurvivalRewardListItem));
-                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "scroll_View2")).TemplatePrefab, typeof(SurvivalRewardRenewalListItem));
-                Button(c, "CloseButton", "OnClose");
+                RaidParts.Button(points, "BuyAlterButton", "OnBuyAlter");
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(c, "scroll_View1")).TemplatePrefab, typeof(SurvivalRewardListItem));
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(c, "scroll_View2")).TemplatePrefab, typeof(SurvivalRewardRenewalListItem));
+                RaidParts.Button(c, "CloseButton", "OnClose");
             });
 
             // The survival match's scene view.
@@ -74,15 +73,15 @@ namespace Player
             // gear sets (the own gear, then each set to rent), each row with its buy and equip buttons.
             EngineLoop.RegisterPrefab(typeof(InventoryForm), c =>
             {
-                var survival = (Component)Field(c, "_survivalInven");
+                var survival = (Component)RaidParts.Field(c, "_survivalInven");
                 if (survival == null) return;
                 FieldInfo parent = survival.GetType().GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic);
                 var blank = (Component)parent.GetValue(survival);
                 if (blank != null && blank != c) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
                 parent.SetValue(survival, c);
-                var row = (Component)EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(survival, "_scroll")).TemplatePrefab, typeof(SurvivalInventoryListItem));
-                Button(row, "obj_BuyButton", "Click_Buy");
-                Button(row, "obj_OffButton", "Click_Equip");
+                var row = (Component)EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(survival, "_scroll")).TemplatePrefab, typeof(SurvivalInventoryListItem));
+                RaidParts.Button(row, "obj_BuyButton", "Click_Buy");
+                RaidParts.Button(row, "obj_OffButton", "Click_Equip");
             });
 
             // The skill form: two tabs and three page buttons (clicks go to their listeners), the two
@@ -91,91 +90,91 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(SkillStatForm), c =>
             {
                 EngineLoop.PlaceholderList(c, "TabInfoList", 2);
-                StructList(c, "PageInfoList", 3);
-                StructList(c, "SkillInfoList", 2);
+                RaidParts.StructList(c, "PageInfoList", 3);
+                RaidParts.StructList(c, "SkillInfoList", 2);
                 int n = 0;
-                foreach (object tab in (IList)Field(c, "TabInfoList"))
+                foreach (object tab in (IList)RaidParts.Field(c, "TabInfoList"))
                 {
                     // Each tab's parts under its own object (Tab0, Tab1).
                     Transform holder = EngineLoop.PlaceholderChild(c.transform, "Tab" + n++);
                     foreach (string part in new[] { "Title", "Count", "TabObj", "OnObj", "OffObj" })
                     {
-                        object o = Field(tab, part);
+                        object o = RaidParts.Field(tab, part);
                         (o is GameObject ? ((GameObject)o).transform : ((Component)o).transform).SetParent(holder, false);
                     }
-                    Listener((GameObject)Field(tab, "TabObj"));
+                    RaidParts.Listener((GameObject)RaidParts.Field(tab, "TabObj"));
                 }
-                foreach (object page in (IList)Field(c, "PageInfoList")) Listener((GameObject)Field(page, "Button"));
-                GameObject row = ((UIDraggablePanel2)Field(c, "Scrollview")).TemplatePrefab;
+                foreach (object page in (IList)RaidParts.Field(c, "PageInfoList")) RaidParts.Listener((GameObject)RaidParts.Field(page, "Button"));
+                GameObject row = ((UIDraggablePanel2)RaidParts.Field(c, "Scrollview")).TemplatePrefab;
                 var places = (SkillDisplayListItem)EngineLoop.PlaceholderComponent(row, typeof(SkillDisplayListItem));
                 EngineLoop.PlaceholderList(places, "TransList", 3);
-                var item = (PassiveSkillListItem)EngineLoop.PlaceholderComponent((GameObject)Field(places, "Prefabs"), typeof(PassiveSkillListItem));
-                foreach (string part in new[] { "EquipInfo", "UnEquipInfo", "SkillTree_On", "SkillTree_Off" }) Struct(item, part);
-                Button(item, "EnchantButton", "OnEnchant");
-                Button(c, "ResetButton", "OnReset");
-                Button(c, "Skill01", "OnClickSkill01");
-                Button(c, "Skill02", "OnClickSkill02");
+                var item = (PassiveSkillListItem)EngineLoop.PlaceholderComponent((GameObject)RaidParts.Field(places, "Prefabs"), typeof(PassiveSkillListItem));
+                foreach (string part in new[] { "EquipInfo", "UnEquipInfo", "SkillTree_On", "SkillTree_Off" }) RaidParts.Struct(item, part);
+                RaidParts.Button(item, "EnchantButton", "OnEnchant");
+                RaidParts.Button(c, "ResetButton", "OnReset");
+                RaidParts.Button(c, "Skill01", "OnClickSkill01");
+                RaidParts.Button(c, "Skill02", "OnClickSkill02");
             });
             // The skill's detail: the equip and plain icon layouts, the three level rows (before, now, next), the buttons.
             EngineLoop.RegisterPrefab(typeof(SkillDetailPopup), c =>
             {
-                Struct(c, "EquipInfo");
-                Struct(c, "UnEquipInfo");
-                StructList(c, "SkillValueInfoList", 3);
+                RaidParts.Struct(c, "EquipInfo");
+                RaidParts.Struct(c, "UnEquipInfo");
+                RaidParts.StructList(c, "SkillValueInfoList", 3);
                 EngineLoop.PlaceholderList(c, "ActionObjList", 3);
-                Button(c, "UpButton", "LevelUp");
-                Button(c, "DownButton", "LevelDown");
-                Button(c, "SaveButton", "Save");
-                Button(c, "CloseButton", "OnClose");
+                RaidParts.Button(c, "UpButton", "LevelUp");
+                RaidParts.Button(c, "DownButton", "LevelDown");
+                RaidParts.Button(c, "SaveButton", "Save");
+                RaidParts.Button(c, "CloseButton", "OnClose");
             });
             // The world raid form: its lists' rows (a raid, a reward), the recommended and own attack and
             // life labels (recommended, own, difference), the start, code raid and mode buttons.
             EngineLoop.RegisterPrefab(typeof(WorldRaidReadyForm), c =>
             {
-                Button(EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RaidScrollView")).TemplatePrefab, typeof(WorldRaidListItem2)), "EnterButton", "ClickEnter");
-                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)Field(c, "_RewardScrollView")).TemplatePrefab, typeof(ArenaChest));
+                RaidParts.Button(EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(c, "_RaidScrollView")).TemplatePrefab, typeof(WorldRaidListItem2)), "EnterButton", "ClickEnter");
+                EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(c, "_RewardScrollView")).TemplatePrefab, typeof(ArenaChest));
                 EngineLoop.PlaceholderList(c, "_atk", 3);
                 EngineLoop.PlaceholderList(c, "_live", 3);
-                Button(c, "_BattleStart", "OnReady");
-                Button(c, "CodeRaidButton", "ClickCodeRaid");
-                Button(c, "NormalButton", "ClickMode1");
-                Button(c, "HeroicButton", "ClickMode2");
+                RaidParts.Button(c, "_BattleStart", "OnReady");
+                RaidParts.Button(c, "CodeRaidButton", "ClickCodeRaid");
+                RaidParts.Button(c, "NormalButton", "ClickMode1");
+                RaidParts.Button(c, "HeroicButton", "ClickMode2");
             });
             // The battle settings before a start: the two equipped skills, the pages, the three kinds'
             // information (PvP, PvE, raid), the start button.
             EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c =>
             {
-                StructList(c, "SkillInfos", 2);
-                StructList(c, "PageInfos", 3);
+                RaidParts.StructList(c, "SkillInfos", 2);
+                RaidParts.StructList(c, "PageInfos", 3);
                 EngineLoop.PlaceholderList(c, "InfoList", 3);
                 EngineLoop.PlaceholderList(c, "SkillLabelList", 2);
-                Button(c, "StartButton", "OnStart");
+                RaidParts.Button(c, "StartButton", "OnStart");
             });
             EngineLoop.RegisterPrefab(typeof(RaidSearchPopup), c =>
             {
                 if (c is RaidSearchPopup2)
                 {
                     EngineLoop.PlaceholderList(c, "PartyUserInfos", 4);
-                    Button(c, "ContainerJustCancel/CancelButton", "ClickCancelCode");
-                    Button(c, "ContainerCancelOrStart/CancelButton", "ClickCancelCode");
-                    Button(c, "ContainerCancelOrStart/StartButton", "OnClickStart");
+                    RaidParts.Button(c, "ContainerJustCancel/CancelButton", "ClickCancelCode");
+                    RaidParts.Button(c, "ContainerCancelOrStart/CancelButton", "ClickCancelCode");
+                    RaidParts.Button(c, "ContainerCancelOrStart/StartButton", "OnClickStart");
                 }
                 else
-                    Button(c, "CancelButton", "ClickCancel");
+                    RaidParts.Button(c, "CancelButton", "ClickCancel");
             });
             // The code raid: make a code or enter one; the code's popup closes back to it.
-            EngineLoop.RegisterPrefab(typeof(CodeGenPopup), c => { Button(c, "GenerateButton", "GenerateCode"); Button(c, "InputButton", "InputCode"); });
-            EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => Button(c, "CloseButton", "OnClose"));
-            EngineLoop.RegisterPrefab(typeof(Popup_LabelMessageInput), c => Button(c, "OkButton", "OnOk"));
+            EngineLoop.RegisterPrefab(typeof(CodeGenPopup), c => { RaidParts.Button(c, "GenerateButton", "GenerateCode"); RaidParts.Button(c, "InputButton", "InputCode"); });
+            EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => RaidParts.Button(c, "CloseButton", "OnClose"));
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelMessageInput), c => RaidParts.Button(c, "OkButton", "OnOk"));
             // The label popup's yes/no layout (BUTTON_OKCANCEL shows PermissionButton): its yes and no
             // buttons hold their labels; no runs the no action (the close button may only close: SetOnlyClose).
             EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
             {
-                Button(c, ((GameObject)Field(c, "PriceButton")).name, "Click_ButtonPrice");
+                RaidParts.Button(c, ((GameObject)RaidParts.Field(c, "PriceButton")).name, "Click_ButtonPrice");
                 foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_ButtonQuestLater") })
                 {
-                    GameObject button = Button(c, "PermissionButton/" + side.Item1, side.Item3);
-                    var label = (Component)Field(c, side.Item2);
+                    GameObject button = RaidParts.Button(c, "PermissionButton/" + side.Item1, side.Item3);
+                    var label = (Component)RaidParts.Field(c, side.Item2);
                     if (label != null && label.transform.parent != button.transform) label.transform.SetParent(button.transform, false);
                 }
             });
@@ -191,75 +190,79 @@ namespace Player
                     EventDelegate.Add(toggles[i].onChange, new EventDelegate((MonoBehaviour)c, kinds[i].Item2));
                 }
                 ((PVEPartyPopUp)c).CheckToggle = toggles;
-                Button(c, "EnterButton", "OnEnter");
-                Button(c, "CloseButton", "OnNextPlay");
+                RaidParts.Button(c, "EnterButton", "OnEnter");
+                RaidParts.Button(c, "CloseButton", "OnNextPlay");
             });
             // The party room: four players' name and level labels, the keeper's start button, the leave button.
             EngineLoop.RegisterPrefab(typeof(PVEMatchingRoom), c =>
             {
                 EngineLoop.PlaceholderList(c, "PlayerName", 4);
                 EngineLoop.PlaceholderList(c, "PlayerLv", 4);
-                Button(c, "StartButton", "EntryBattle");
-                Button(c, "CancleButton", "Exit");
+                RaidParts.Button(c, "StartButton", "EntryBattle");
+                RaidParts.Button(c, "CancleButton", "Exit");
             });
-            EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { Button(c, "BuyButton", "OnBuy"); Button(c, "CloseButton", "OnClose"); });
-            EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { Button(c, "ResetButton", "OnReset"); Button(c, "CloseButton", "OnClose"); });
+            EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { RaidParts.Button(c, "BuyButton", "OnBuy"); RaidParts.Button(c, "CloseButton", "OnClose"); });
+            EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { RaidParts.Button(c, "ResetButton", "OnReset"); RaidParts.Button(c, "CloseButton", "OnClose"); });
         }
 
-        static object Field(object owner, string name)
+        /// <summary>The helpers of this file's prefab content (in their own class, apart from the other areas').</summary>
+        static class RaidParts
         {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        /// <summary>Clicks on the object reach its UIEventListener (the form binds its handler and parameter).</summary>
-        static void Listener(GameObject go)
-        {
-            if (go.GetComponent<UIEventListener>() == null) go.AddComponent<UIEventListener>();
-        }
-
-        /// <summary>A serialised struct field of a prefab's component, its object references blank children named after them.</summary>
-        static void Struct(Component c, string field)
-        {
-            FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            f.SetValue(c, BlankStruct(c, f.FieldType, field));
-        }
-
-        /// <summary>A list of serialised structs of a prefab's component, count elements.</summary>
-        static void StructList(Component c, string field, int count)
-        {
-            FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            var list = (IList)Activator.CreateInstance(f.FieldType);
-            for (int i = 0; i < count; i++)
-                list.Add(BlankStruct(c, f.FieldType.GetGenericArguments()[0], field + i));
-            f.SetValue(c, list);
-        }
-
-        static object BlankStruct(Component c, Type type, string name)
-        {
-            object value = Activator.CreateInstance(type);
-            Transform holder = EngineLoop.PlaceholderChild(c.transform, name);
-            foreach (FieldInfo part in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            internal static object Field(object owner, string name)
             {
-                if (part.FieldType == typeof(GameObject))
-                    part.SetValue(value, EngineLoop.PlaceholderChild(holder, part.Name).gameObject);
-                else if (typeof(Component).IsAssignableFrom(part.FieldType))
-                    part.SetValue(value, EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(holder, part.Name).gameObject, part.FieldType));
+                return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
             }
-            return value;
-        }
 
-        /// <summary>A button made as a child of the prefab (its parents too, where missing), calling the handler of the prefab's component.</summary>
-        static GameObject Button(Component c, string path, string handler)
-        {
-            Transform t = c.transform;
-            foreach (string part in path.Split('/'))
-                t = t.Find(part) ?? EngineLoop.PlaceholderChild(t, part);
-            GameObject button = t.gameObject;
-            UIButton ui = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
-            // Once: another area may wire the same shared prefab's button.
-            if (!ui.onClick.Any(d => d.target == c && d.methodName == handler))
-                EventDelegate.Add(ui.onClick, new EventDelegate((MonoBehaviour)c, handler));
-            return button;
+            /// <summary>Clicks on the object reach its UIEventListener (the form binds its handler and parameter).</summary>
+            internal static void Listener(GameObject go)
+            {
+                if (go.GetComponent<UIEventListener>() == null) go.AddComponent<UIEventListener>();
+            }
+
+            /// <summary>A serialised struct field of a prefab's component, its object references blank children named after them.</summary>
+            internal static void Struct(Component c, string field)
+            {
+                FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                f.SetValue(c, BlankStruct(c, f.FieldType, field));
+            }
+
+            /// <summary>A list of serialised structs of a prefab's component, count elements.</summary>
+            internal static void StructList(Component c, string field, int count)
+            {
+                FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var list = (IList)Activator.CreateInstance(f.FieldType);
+                for (int i = 0; i < count; i++)
+                    list.Add(BlankStruct(c, f.FieldType.GetGenericArguments()[0], field + i));
+                f.SetValue(c, list);
+            }
+
+            internal static object BlankStruct(Component c, Type type, string name)
+            {
+                object value = Activator.CreateInstance(type);
+                Transform holder = EngineLoop.PlaceholderChild(c.transform, name);
+                foreach (FieldInfo part in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (part.FieldType == typeof(GameObject))
+                        part.SetValue(value, EngineLoop.PlaceholderChild(holder, part.Name).gameObject);
+                    else if (typeof(Component).IsAssignableFrom(part.FieldType))
+                        part.SetValue(value, EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(holder, part.Name).gameObject, part.FieldType));
+                }
+                return value;
+            }
+
+            /// <summary>A button made as a child of the prefab (its parents too, where missing), calling the handler of the prefab's component.</summary>
+            internal static GameObject Button(Component c, string path, string handler)
+            {
+                Transform t = c.transform;
+                foreach (string part in path.Split('/'))
+                    t = t.Find(part) ?? EngineLoop.PlaceholderChild(t, part);
+                GameObject button = t.gameObject;
+                UIButton ui = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
+                // Once: another area may wire the same shared prefab's button.
+                if (!ui.onClick.Any(d => d.target == c && d.methodName == handler))
+                    EventDelegate.Add(ui.onClick, new EventDelegate((MonoBehaviour)c, handler));
+                return button;
+            }
         }
     }
 }
