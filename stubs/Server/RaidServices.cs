@@ -67,22 +67,6 @@ namespace GameServer
             Lobby.ClearSkills(lobby.SkillPageOf(player, pageIndex));
         }
 
-        /// <summary>Saves a whole page (each skill by the rules of SaveSkillStat) for the save price of the system variables.</summary>
-        public new SaveSkillPageResult SaveSkillStatPage(int pageIndex, SkillPage page)
-        {
-            Lobby.Player player = Selected();
-            SkillPage target = lobby.SkillPageOf(player, pageIndex);
-            var trial = new SkillPage { Skills = new List<vt_StatOption>() };
-            foreach (vt_StatOption skill in (page == null ? null : page.Skills) ?? new List<vt_StatOption>())
-                lobby.SetSkillLevel(player, trial, skill, lobby.SkillBookOf(player).SkillPoints, false);
-            foreach (vt_StatOption skill in page.Skills.Where(s => s.Equipped != 0))
-                lobby.EquipSkill(trial, skill);
-            lobby.Pay(Joined(), player, (ItemSubCategory)lobby.SystemValue(SystemVariable.SaveCharacterstatCoinType),
-                lobby.SystemValue(SystemVariable.SaveCharacterstatCoinCount));
-            target.Skills = trial.Skills;
-            return new SaveSkillPageResult();
-        }
-
         // ---- SurvivalLobbyRpc: the survival skill page
 
         public new SkillPage GetSkillPage()
@@ -94,18 +78,6 @@ namespace GameServer
         {
             Lobby.Player player = Selected();
             lobby.SetSkillLevel(player, player.SurvivalSkills, _option, lobby.SurvivalSkillPoints(), true);
-        }
-
-        public new SaveSkillPageResult SaveSkillStatPage(SkillPage page)
-        {
-            Lobby.Player player = Selected();
-            var trial = new SkillPage { Skills = new List<vt_StatOption>() };
-            foreach (vt_StatOption skill in (page == null ? null : page.Skills) ?? new List<vt_StatOption>())
-                lobby.SetSkillLevel(player, trial, skill, lobby.SurvivalSkillPoints(), true);
-            foreach (vt_StatOption skill in page.Skills.Where(s => s.Equipped != 0))
-                lobby.EquipSkill(trial, skill);
-            player.SurvivalSkills = trial;
-            return new SaveSkillPageResult();
         }
 
         public new void SetUsableSkillStat(vt_StatOption skill)
