@@ -64,7 +64,7 @@ namespace Player
                 RaidParts.Button(c, "CloseButton", "OnClose");
             });
 
-            // The survival match's scene view.
+            // The survival match's scene view (as the PvP match's).
             EngineLoop.RegisterPrefab("SurvivalMatch", typeof(MatchSceneView));
             // The item cards (a reward's, an equipped item's).
             EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
@@ -139,16 +139,6 @@ namespace Player
                 RaidParts.Button(c, "CodeRaidButton", "ClickCodeRaid");
                 RaidParts.Button(c, "NormalButton", "ClickMode1");
                 RaidParts.Button(c, "HeroicButton", "ClickMode2");
-            });
-            // The battle settings before a start: the two equipped skills, the pages, the three kinds'
-            // information (PvP, PvE, raid), the start button.
-            EngineLoop.RegisterPrefab(typeof(BattleSettingPopup), c =>
-            {
-                RaidParts.StructList(c, "SkillInfos", 2);
-                RaidParts.StructList(c, "PageInfos", 3);
-                EngineLoop.PlaceholderList(c, "InfoList", 3);
-                EngineLoop.PlaceholderList(c, "SkillLabelList", 2);
-                RaidParts.Button(c, "StartButton", "OnStart");
             });
             EngineLoop.RegisterPrefab(typeof(RaidSearchPopup), c =>
             {

@@ -135,7 +135,7 @@ namespace GameServer
                 SeasonInfo = new SurvivalBattleInfo(),
                 AccureInfo = new SurvivalBattleInfo(),
                 SkillPage = player.SurvivalSkills,
-                SeasonOffDate = Lobby.SeasonEnd(DateTime.Now),
+                SeasonOffDate = Lobby.SurvivalSeasonEnd(DateTime.Now),
             };
         }
 

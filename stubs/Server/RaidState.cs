@@ -230,7 +230,7 @@ namespace GameServer
         }
 
         /// <summary>A survival season ends on the next Monday.</summary>
-        public static DateTime SeasonEnd(DateTime now)
+        public static DateTime SurvivalSeasonEnd(DateTime now)
         {
             int days = ((int)DayOfWeek.Monday - (int)now.DayOfWeek + 7) % 7;
             return now.Date.AddDays(days == 0 ? 7 : days);
@@ -382,9 +382,6 @@ namespace GameServer
 
         // ---- matches and rooms: boss raids (public and by code), PvE rooms, survival
 
-        /// <summary>The battle server the rooms are played on (the battle server stand-in sets it).</summary>
-        public string BattleHost = "127.0.0.1";
-        public int BattlePort;
         /// <summary>How long a match waits for more players before it starts with those it has.</summary>
         public TimeSpan MatchWait = TimeSpan.FromSeconds(10);
         /// <summary>When set, how long a made survival match may be left (instead of the count down's first part).</summary>
@@ -396,11 +393,12 @@ namespace GameServer
         /// <summary>A push that belongs after an answer waits this long (the answer goes out first).</summary>
         public static readonly TimeSpan AfterAnswer = TimeSpan.FromMilliseconds(100);
 
-        long lastRoomNo = 500000;
+        long lastRaidRoomNo = 500000;
         readonly Random codes = new Random();
 
-        public long NewRoomNo() { return ++lastRoomNo; }
+        public long NewRoomNo() { return ++lastRaidRoomNo; }
 
+        /// <summary>A room on the battle server (BattleHost, BattlePort: the battle server stand-in's).</summary>
         public GameRoomConnectionInfo GameRoom(long roomNo)
         {
             return new GameRoomConnectionInfo { Ip = BattleHost, Port = BattlePort, Gsk = codes.Next(1, int.MaxValue), RoomNo = roomNo };
@@ -455,26 +453,6 @@ namespace GameServer
                     catch (Exception e) { Console.Error.WriteLine("lobby: " + e.Message); }
                 }
             }
-        }
-
-        public vt_Profile Profile(Player player)
-        {
-            Account account = FindAccount(player.Row.AccountId);
-            return new vt_Profile
-            {
-                AccountId = player.Row.AccountId,
-                PlayerId = player.Row.PlayerId,
-                PlayerName = player.Row.PlayerName,
-                GuildName = "",
-                FacebookId = "",
-                Country = account == null ? "" : account.Row.Location,
-                IsOnline = true,
-                Level = player.Row.Level,
-                LastLoginDt = player.Row.LastLoginDt,
-                BodyType = player.Row.BodyType,
-                ArenaRank = player.Row.ArenaRank,
-                ArenaPoint = player.ArenaPoint,
-            };
         }
 
         public MatchUserInfo MatchUser(Player player)

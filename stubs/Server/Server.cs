@@ -83,6 +83,7 @@ namespace GameServer
         {
             http.Stop();
             lobby.Stop();
+            StopPvp();
             if (proxySet)
                 WebRequest.DefaultWebProxy = previousProxy;
             proxySet = false;

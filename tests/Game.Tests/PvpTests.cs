@@ -1,0 +1,635 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using GameServer;
+using Thrift.Protocol;
+using Thrift.Transport;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The arena, rankings, stealing and matches: the server's rules through the game's generated
+    /// clients over the lobby's framing (LobbyWire), and the jobs from the lobby.
+    /// </summary>
+    public class PvpTests
+    {
+        // ---- from the lobby
+
+        /// <summary>In the lobby as the prepared guest, whose character ("Robin") first gets the given arena record on the server.</summary>
+        static LobbyFixture InLobby(Action<Lobby, Lobby.Player> before = null)
+        {
+            LobbyFixture f = LobbyFixture.Boot();
+            Lobby.Player robin = f.Prepare("Robin").Players[0];
+            if (before != null)
+                lock (f.Server.Lobby)
+                    before(f.Server.Lobby, robin);
+            f.ToSignIn();
+            if (f.SignInButtons()) f.SignInAsGuest();
+            f.TapToStart();
+            f.ToLobby();
+            return f;
+        }
+
+        /// <summary>The form of the type, once it is shown (the scene's current form).</summary>
+        static T Opened<T>(LobbyFixture f) where T : BaseDialog
+        {
+            T popup = null;
+            f.RunUntil(() => (popup = f.Open<T>()) != null, 600, typeof(T).Name);
+            return popup;
+        }
+
+        static T Opened<T>(LobbyFixture f, string what) where T : BaseForm
+        {
+            T form = null;
+            f.RunUntil(() => (form = f.Open<T>()) != null && UIManager.BaseScene.currentForm == form, 600, what);
+            return form;
+        }
+
+        static string[] Texts<T>(Component under, Func<T, UILabel> label) where T : Component
+        {
+            return under.GetComponentsInChildren<T>().Where(r => r.gameObject.activeInHierarchy).Select(r => label(r).text).ToArray();
+        }
+
+        // Job 26: the arena info form from the lobby shows the player's arena (won to the second) and pages down to the first.
+        [Fact]
+        public void ArenaInfoShowsThePlayersArenaAndPagesThroughTheRanks()
+        {
+            using (var f = InLobby((lobby, robin) => { for (int i = 0; i < 3; i++) lobby.ArenaBattleEnd(robin, true); }))
+            {
+                f.Click(f.Lobby, "ArenaInfoButton");
+                ArenaInfoForm info = Opened<ArenaInfoForm>(f, "the arena info");
+                Assert.Equal("Silver Arena", info.ArenaNameLabel.text);
+                Assert.False(info.NextButtonObj.activeSelf);
+                Assert.False(info.LockObj.activeSelf);
+                f.Click(info, "PrevButtonObj");
+                Assert.Equal("Bronze Arena", info.ArenaNameLabel.text);
+                Assert.False(info.PrevButtonObj.activeSelf);
+            }
+        }
+
+        // Job 26: the season reward popup shows the streak and win rewards with the player's progress; a reached one is marked complete.
+        [Fact]
+        public void SeasonRewardsShowStreakAndWinProgress()
+        {
+            using (var f = InLobby((lobby, robin) => { for (int i = 0; i < 3; i++) lobby.ArenaBattleEnd(robin, true); }))
+            {
+                f.Click(f.Lobby, "SeasonRewardButton");
+                PVPSeasonRewardPopup popup = Opened<PVPSeasonRewardPopup>(f, "the season rewards");
+                f.RunUntil(() => popup.accureList != null && popup.streakList != null, 300, "the season's records");
+                f.Click(popup, "Tab1");
+                f.Frames(2);
+                // Each row's item card is the small card prefab (its content is the items' part).
+                Assert.Equal("3 wins in a row (3/3)", Rewards(popup).First());
+                Assert.Equal(new[] { true, false, false }, popup.streakList.Select(a => a.IsComplete));
+                f.Click(popup, "Tab2");
+                f.Frames(2);
+                Assert.Equal("10 wins (3/10)", Rewards(popup).First());
+                Assert.Equal(new[] { 3, 3, 3 }, popup.accureList.Select(a => a.CurrentCount));
+                Assert.Equal(new[] { 10, 30, 50 }, popup.accureList.Select(a => a.GoalCount));
+            }
+        }
+
+        static PVPSeasonRewardItem[] RewardRows(PVPSeasonRewardPopup popup)
+        {
+            return popup.rewardScroll.GetComponentsInChildren<PVPSeasonRewardItem>().Where(r => r.gameObject.activeInHierarchy).ToArray();
+        }
+
+        static string[] Rewards(PVPSeasonRewardPopup popup)
+        {
+            return RewardRows(popup).SelectMany(r => Slots<UILabel>(r, "descLabels")).Where(l => l.gameObject.activeInHierarchy).Select(l => l.text).ToArray();
+        }
+
+        static T[] Slots<T>(PVPSeasonRewardItem row, string field)
+        {
+            return PvpField<T[]>(row, field);
+        }
+
+        static T PvpField<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+        }
+
+
+        // Job 42: the ranking form from the lobby lists the national team (the players of the country by points), then the world ranking.
+        [Fact]
+        public void RankingsListThePlayersByPoints()
+        {
+            using (var f = InLobby())
+            {
+                lock (f.Server.Lobby)
+                {
+                    Lobby.Account marian = f.Server.Lobby.SignIn("Guest", "pvp-marian", "EN", "KR");
+                    f.Server.Lobby.ArenaBattleEnd(f.Server.Lobby.CreatePlayer(marian, BodyType.Normal, "Marian"), true);
+                    Lobby.Account john = f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "US");
+                    Lobby.Player johnPlayer = f.Server.Lobby.CreatePlayer(john, BodyType.Normal, "John");
+                    f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
+                    f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
+                }
+                f.Click(f.Lobby, "RankingButton");
+                RankingForm ranking = Opened<RankingForm>(f, "the rankings");
+                var rows = PvpField<UIDraggablePanel2>(ranking, "RankingScroll");
+                f.RunUntil(() => Texts<PVPRankingListItem>(rows, r => r.NameLabel).Length == 2, 600, "the national team");
+                Assert.Equal(new[] { "Marian", "Robin" }, Texts<PVPRankingListItem>(rows, r => r.NameLabel));
+                f.Click(ranking, "LeftTab2");
+                f.RunUntil(() => Texts<PVPRankingListItem>(rows, r => r.NameLabel).Length == 3, 600, "the world ranking");
+                Assert.Equal(new[] { "John", "Marian", "Robin" }, Texts<PVPRankingListItem>(rows, r => r.NameLabel));
+                Assert.Equal(new[] { "1", "2", "3" }, Texts<PVPRankingListItem>(rows, r => r.RankLabel));
+            }
+        }
+
+        // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
+        // battle server named in the match is connected and the battle scene loads.
+        [Fact]
+        public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
+        {
+            using (var f = InLobby())
+            {
+                f.Server.Lobby.BotMatchDelayMs = 0;
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Click(f.Lobby, "ArenaButton");
+                f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
+                Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
+                f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
+                Assert.True(Cache.Practice.EnemyMatch.player.PlayerId < 0);
+                f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
+                Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
+                f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                Assert.True(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Connected);
+                Assert.Equal(f.Server.Battle.Port, PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.port);
+            }
+        }
+
+        // Job 23: a friend asks for a friendly match while the player looks at the rankings; the top bar shows
+        // the mark, the player accepts, the two meet and the battle scene loads.
+        [Fact]
+        public void FriendlyMatchAskedByAFriendIsAcceptedAndPlayed()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                using (var friend = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "RankingButton");
+                    Opened<RankingForm>(f, "the rankings");
+                    friend.Friendly.FriendlyMatchRequest(new List<long> { robin.Row.PlayerId }, new List<int>(), false);
+                    GameObject mark = PvpField<GameObject>(UIManager.BaseScene.topHud, "_friendlyMatchObject");
+                    f.RunUntil(() => mark.activeInHierarchy, 3000, "the friendly match mark");
+                    Assert.Equal("John", Cache.Me.friendlyMatchRequester.player.PlayerName);
+                    // The mark's question (FriendlymatchSettingPopup, AcceptButton) is refused while a dialog is
+                    // registered, and a destroyed loading view of the lobby's start stays registered: the accept
+                    // is given as the question's button gives it.
+                    FriendlyMatcRpcHelper.FriendlyMatchAccept();
+                    friend.Noti("FriendlyMatchAcceptNoti");
+                    f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the friend met");
+                    Assert.Equal("John", Cache.Practice.EnemyMatch.player.PlayerName);
+                    Assert.Equal(EMatchingStyle.Friend, Cache.Me.MatchingStyle);
+                    f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                    Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Friendly);
+                }
+            }
+        }
+
+        // ---- the server's rules
+
+        // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
+        [Fact]
+        public void ArenaBattleEndsMovePointsStreakAndRank()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR");
+                using (var wire = s.SignIn(robin))
+                {
+                    for (int i = 0; i < 5; i++)
+                        s.BattleEnd(robin, true);
+                    vEnterArena arena = wire.Arena.EnterArena();
+                    // Rank 1: 20 a win, +100% of it from the second win of a streak (limit 1): 20+40+40,
+                    // promoted to rank 2 at 100 points, where a streak win gives 25+25: 100+50+50.
+                    Assert.Equal(200, arena.ArenaPoint);
+                    Assert.Equal(2, arena.ArenaRank);
+                    Assert.Equal(5, arena.ContinuityWinCount);
+                    Assert.Equal(5, arena.DailyTotalCount);
+                    vRewardArenaStreak streak = wire.Arena.GetRewardArenaStreak();
+                    Assert.Equal(new[] { true, true, false }, streak.Achievements.Select(a => a.IsComplete));
+
+                    s.BattleEnd(robin, false);
+                    arena = wire.Arena.EnterArena();
+                    Assert.Equal(200 - 15, arena.ArenaPoint);
+                    Assert.Equal(0, arena.ContinuityWinCount);
+                    Assert.Equal(5, wire.Arena.GetRewardArenaAccure().AccureWinCount);
+                }
+            }
+        }
+
+        // Job 26: today's daily reward needs the day's joins, is given once, and only for the player's arena.
+        [Fact]
+        public void DailyArenaRewardNeedsTheJoinsAndIsGivenOnce()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR");
+                int today = Lobby.ArenaWeekDay(s.Server.Lobby.ArenaDayStart(DateTime.Now));
+                l_ArenaDailyReward first = l_ArenaDailyReward.List.First(r => r.DayOfWeek == today && r.Arena == 1 && r.NeedJoinCount == 1);
+                l_ArenaDailyReward otherArena = l_ArenaDailyReward.List.First(r => r.DayOfWeek == today && r.Arena == 2 && r.NeedJoinCount == 1);
+                using (var wire = s.SignIn(robin))
+                {
+                    Assert.Equal(ContentsErrorCode.InvalidRequest, Code(() => wire.Arena.RequestDailyReward(first.Id)));
+                    s.BattleEnd(robin, false);
+                    long gold = robin.Row.Gold;
+                    Assert.Equal(first.Id, wire.Arena.RequestDailyReward(first.Id));
+                    Assert.Equal(gold + first.RewardItemCount, robin.Row.Gold);
+                    Assert.Equal(ContentsErrorCode.AlreadyRewardedForPartTimeReward, Code(() => wire.Arena.RequestDailyReward(first.Id)));
+                    Assert.Equal(ContentsErrorCode.InvalidRequest, Code(() => wire.Arena.RequestDailyReward(otherArena.Id)));
+                }
+            }
+        }
+
+        // Job 42: rankings by points, of all players or the caller's country, by weapon and by nation.
+        [Fact]
+        public void RankingsOrderPlayersAndNationsByPoints()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), marian = s.NewPlayer("Marian", "US"), tuck = s.NewPlayer("Tuck", "KR");
+                s.BattleEnd(marian, true);
+                s.BattleEnd(marian, true);
+                s.BattleEnd(tuck, true);
+                using (var wire = s.SignIn(robin))
+                {
+                    Assert.Equal(new[] { "Marian", "Tuck", "Robin" }, wire.Arena.GetRankings(0, 100, false, false, false).Select(r => r.Profile.PlayerName));
+                    Assert.Equal(new[] { 1, 2, 3 }, wire.Arena.GetRankings(0, 100, false, false, false).Select(r => r.Ranking));
+                    Assert.Equal(new[] { "Tuck" }, wire.Arena.GetRankings(0, 1, false, false, true).Select(r => r.Profile.PlayerName));
+                    Assert.Empty(wire.Arena.GetRankings(0, 100, true, false, false));
+                    vNationRankingInfo nations = wire.Arena.GetNationRankings(0, 100);
+                    Assert.Equal(new[] { "US", "KR" }, nations.Rankings.Select(n => n.NationCode));
+                    Assert.Equal(2, nations.MyRank.Ranking);
+                    Assert.Equal(new[] { "Tuck", "Robin" }, wire.Arena.GetNationalRankings(0, 100).Select(r => r.Profile.PlayerName));
+                    vWeaponRankingInfo bows = wire.Arena.GetWeaponRankings(0, 100, false, false, ItemSubCategory.LongBow);
+                    Assert.Empty(bows.Rankings);
+                    Assert.Equal(0, bows.MyRank.Ranking);
+                }
+            }
+        }
+
+        // Job 25: a steal costs gold and one of the day's steals, and takes what the victim holds.
+        [Fact]
+        public void StealTakesFromTheVictimWithinTheDaysSteals()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                using (var wire = s.SignIn(robin))
+                {
+                    Assert.Equal(ContentsErrorCode.CantFindStealVictimPlayer, Code(() => wire.Thief.Steal(999, false, (int)EGamePlace.ArenaResult, "Nobody")));
+                    long robinGold = robin.Row.Gold, johnGold = john.Row.Gold;
+                    int cost = s.Server.Lobby.SystemValue(SystemVariable.StealGoldCount), steals = s.Server.Lobby.SystemValue(SystemVariable.StealPlayCount);
+                    StealResult result = wire.Thief.Steal(john.Row.PlayerId, false, (int)EGamePlace.ArenaResult, "John");
+                    l_Steal row = l_Steal.List.Single();
+                    Assert.Equal(row.ItemId, result.StolenItemId);
+                    Assert.InRange(result.StolenItemCount, row.MinValue, row.MaxValue);
+                    Assert.Equal(johnGold - result.StolenItemCount, john.Row.Gold);
+                    Assert.Equal(robinGold - cost + result.StolenItemCount, robin.Row.Gold);
+                    Assert.Equal(steals - 1, result.RemainSteal);
+
+                    robin.Row.StealCount = 0;
+                    Assert.Equal(ContentsErrorCode.StealCountExcess, Code(() => wire.Thief.Steal(john.Row.PlayerId, false, (int)EGamePlace.ArenaResult, "John")));
+                    robin.Row.StealCount = 1;
+                    robin.Row.Gold = cost - 1;
+                    Assert.Equal(ContentsErrorCode.NotEnoughGold, Code(() => wire.Thief.Steal(john.Row.PlayerId, false, (int)EGamePlace.ArenaResult, "John")));
+                }
+            }
+        }
+
+        // Job 21: a lone ranked request meets a bot; the room is played on the battle server named in
+        // the match's start, and giving up loses the rank's points.
+        [Fact]
+        public void RankedMatchMeetsABotOnTheBattleServer()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR");
+                s.BattleEnd(robin, true);
+                using (var wire = s.SignIn(robin))
+                {
+                    wire.Match.PvPMatchRequest(new List<int>());
+                    var complete = new PvPMatchNotiRpc.PvPMatchCompleteNoti_args();
+                    complete.Read(wire.Noti("PvPMatchCompleteNoti"));
+                    Assert.Equal(robin.Row.PlayerId, complete.UserList[0].player.PlayerId);
+                    Assert.True(complete.UserList[1].player.PlayerId < 0);
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(wire.Noti("PvPMatchStartNoti"));
+                    Assert.Equal(s.Server.Battle.Port, start.ConnectionInfo.Port);
+
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        Assert.Equal(ContentsErrorCode.CantFindBattleRoom, Code(() => battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo + 1)));
+                        BattleJoinResult joined = battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        Assert.Equal(2, joined.BattlePlayerList.Count);
+                        battle.Room.Ready(robin.Row.PlayerId);
+                        battle.Noti("OnAllReady");
+                        battle.Noti("OnStart");
+                        battle.Revival.RequestGiveUp(robin.Row.PlayerId);
+                        var end = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        end.Read(battle.Noti("OnBattleArenaResult"));
+                        Assert.False(end.Result.IsWin);
+                        Assert.True(end.Result.Bot);
+                        Assert.Equal(20, end.Result.BeforeArenaPoint);
+                        Assert.Equal(10, end.Result.CurrentArenaPoint);
+                        Assert.Equal(10, robin.ArenaPoint);
+                    }
+                }
+            }
+        }
+
+        // Job 21: two players asking meet each other; on time the side that hit more wins; a second request while matching is refused.
+        [Fact]
+        public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                s.Server.Lobby.BotMatchDelayMs = 60000;
+                using (var robinWire = s.SignIn(robin))
+                using (var johnWire = s.SignIn(john))
+                {
+                    robinWire.Match.PvPMatchRequest(new List<int>());
+                    Assert.Equal(ContentsErrorCode.MatchAlreadyCompleted, Code(() => robinWire.Match.PvPMatchRequest(new List<int>())));
+                    johnWire.Match.PvPMatchRequest(new List<int>());
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(robinWire.Noti("PvPMatchStartNoti"));
+                    johnWire.Noti("PvPMatchStartNoti");
+                    Assert.False(robinWire.Match.PvPMatchRequestCancel());
+
+                    s.Server.Battle.Rooms.BattleTimeOverrideMs = 100;
+                    using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        robinBattle.Room.Ready(robin.Row.PlayerId);
+                        johnBattle.Room.Ready(john.Row.PlayerId);
+                        robinBattle.Noti("OnStart");
+                        johnBattle.Noti("OnStart");
+                        johnBattle.Battle.FireSkill(john.Row.PlayerId, robin.Row.PlayerId, 1, DateTime.Now, 0, HitPoint.Body, 0, 1, false);
+                        var robinEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        robinEnd.Read(robinBattle.Noti("OnBattleArenaResult"));
+                        var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        johnEnd.Read(johnBattle.Noti("OnBattleArenaResult"));
+                        Assert.True(johnEnd.Result.IsWin && johnEnd.Result.IsTimeOut && !johnEnd.Result.Bot);
+                        Assert.False(robinEnd.Result.IsWin);
+                        Assert.Equal(20, john.ArenaPoint);
+                    }
+                }
+            }
+        }
+
+        // Job 22: a practice match meets the recorded rival (played by a bot) and changes no points; a record without a rival is refused.
+        [Fact]
+        public void PracticeMatchMeetsTheRecordedRivalForNoPoints()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                using (var wire = s.SignIn(robin))
+                {
+                    MatchUserInfo rival = s.Server.Lobby.MatchInfo(john);
+                    Assert.Equal(ContentsErrorCode.PracticeCannotExe, Code(() => wire.Match.PvPMatchPracticeRequest(1, 0, rival)));
+                    wire.Match.PvPMatchPracticeRequest(1, 1, rival);
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(wire.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        Assert.Equal(ContentsErrorCode.CantFindBattleRoom, Code(() => battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo)));
+                        battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(robin.Row.PlayerId);
+                        battle.Noti("OnStart");
+                        battle.Revival.RequestGiveUp(robin.Row.PlayerId);
+                        var end = new BattleRoomNotiRpc.OnPracticeBattleResult_args();
+                        end.Read(battle.Noti("OnPracticeBattleResult"));
+                        Assert.False(end.Result.IsWin);
+                        Assert.Equal(0, robin.ArenaPoint);
+                        Assert.Equal(0, robin.Arena.Losses);
+                    }
+                }
+            }
+        }
+
+        // Job 23: a friendly request reaches the friend, who accepts; both are told and meet in one room.
+        // A player refusing friendly matches, or offline, cannot be asked; a refusal tells the requester.
+        [Fact]
+        public void FriendlyMatchIsAskedAcceptedAndPlayedTogether()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR"), tuck = s.NewPlayer("Tuck", "KR");
+                using (var robinWire = s.SignIn(robin))
+                using (var johnWire = s.SignIn(john))
+                {
+                    Assert.Equal(ContentsErrorCode.FriendlyMatchOffline, Code(() => robinWire.Friendly.FriendlyMatchRequest(new List<long> { tuck.Row.PlayerId }, new List<int>(), false)));
+                    john.Row.RejectFriendlyMatch = true;
+                    Assert.Equal(ContentsErrorCode.FriendlyMatchRequestRefuse, Code(() => robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false)));
+                    john.Row.RejectFriendlyMatch = false;
+
+                    robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false);
+                    var asked = new FriendlyMatchNotiRpc.FriendlyMatchRequestNoti_args();
+                    asked.Read(johnWire.Noti("FriendlyMatchRequestNoti"));
+                    Assert.Equal(robin.Row.PlayerId, asked.AccountIdRequester.player.PlayerId);
+                    johnWire.Friendly.FriendlyMatchReject(robin.Row.PlayerId);
+                    var rejected = new FriendlyMatchNotiRpc.FriendlyMatchRejectNoti_args();
+                    rejected.Read(robinWire.Noti("FriendlyMatchRejectNoti"));
+
+                    robinWire.Friendly.FriendlyMatchRequest(new List<long> { john.Row.PlayerId }, new List<int>(), false);
+                    johnWire.Noti("FriendlyMatchRequestNoti");
+                    johnWire.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
+                    robinWire.Noti("FriendlyMatchAcceptNoti");
+                    johnWire.Noti("FriendlyMatchAcceptNoti");
+                    var robinStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    robinStart.Read(robinWire.Noti("PvPMatchStartNoti"));
+                    var johnStart = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    johnStart.Read(johnWire.Noti("PvPMatchStartNoti"));
+                    Assert.Equal(robinStart.ConnectionInfo.RoomNo, johnStart.ConnectionInfo.RoomNo);
+                    Assert.True(s.Server.Lobby.FindRoom(robinStart.ConnectionInfo.RoomNo).Friendly);
+                }
+            }
+        }
+
+        static ContentsErrorCode Code(Action call)
+        {
+            return Assert.Throws<Hwal2Exception>(call).ErrorCode;
+        }
+
+        // ---- helpers
+
+        /// <summary>The server stand-in alone, with players made by its own rules.</summary>
+        sealed class ServerOnly : IDisposable
+        {
+            public readonly Server Server = Server.Start();
+            int guests;
+
+            public ServerOnly()
+            {
+                Server.Lobby.BotMatchDelayMs = 0;
+                Server.Lobby.MatchStartDelayMs = 0;
+            }
+
+            public Lobby.Player NewPlayer(string name, string country)
+            {
+                lock (Server.Lobby)
+                {
+                    Lobby.Account account = Server.Lobby.SignIn("Guest", "pvp-" + name + "-" + (++guests), "EN", country);
+                    account.Row.IsFinishedTutorial = true;
+                    Lobby.Player player = Server.Lobby.CreatePlayer(account, BodyType.Normal, name);
+                    Server.Lobby.Arena(player);
+                    return player;
+                }
+            }
+
+            public void BattleEnd(Lobby.Player player, bool win)
+            {
+                lock (Server.Lobby)
+                    Server.Lobby.ArenaBattleEnd(player, win);
+            }
+
+            public LobbyWire SignIn(Lobby.Player player)
+            {
+                return PvpTests.SignIn(Server, player);
+            }
+
+            public void Dispose()
+            {
+                Server.Stop();
+            }
+        }
+
+        /// <summary>A connection signed in as the player's account (a new certificate), joined, the player selected.</summary>
+        static LobbyWire SignIn(Server server, Lobby.Player player)
+        {
+            {
+                Lobby.Account account = server.Lobby.FindAccount(player.Row.AccountId);
+                var wire = new LobbyWire(server.LobbyPort);
+                vCertificate certificate = wire.Auth.GuestAuthenticate(account.PlatformId, "", "", "EN", OSType.Android, MarketType.Google, "", "", "");
+                wire.Auth.Join(certificate.AccountId, "", certificate.Token, account.Row.Location, 0, "EN");
+                wire.Auth.SelectPlayer(player.Row.PlayerId);
+                return wire;
+            }
+        }
+
+        /// <summary>
+        /// A lobby (or battle) connection for the generated clients' synchronous calls: each flush
+        /// sends one call frame and reads frames up to its answer; notifications that come
+        /// meanwhile are kept for Noti.
+        /// </summary>
+        sealed class LobbyWire : TTransport
+        {
+            readonly TcpClient tcp;
+            readonly BinaryReader reader;
+            readonly Stream stream;
+            readonly short callId, ackId, notiId;
+            MemoryStream output = new MemoryStream();
+            MemoryStream input = new MemoryStream();
+            int tid;
+            readonly List<byte[]> notifications = new List<byte[]>();
+
+            public LobbyWire(int port, bool battle = false)
+            {
+                tcp = new TcpClient("127.0.0.1", port);
+                tcp.ReceiveTimeout = 10000;
+                stream = tcp.GetStream();
+                reader = new BinaryReader(stream);
+                callId = battle ? (short)PID_C2G.Thrift : (short)PID_C2L.Thrift;
+                ackId = battle ? (short)PID_G2C.ThriftAck : (short)PID_L2C.ThriftAck;
+                notiId = battle ? (short)PID_G2C.ThriftNotification : (short)PID_L2C.ThriftNotification;
+            }
+
+            TProtocol Service(string name)
+            {
+                return new TMultiplexedProtocol(new TCompactProtocol(this), name);
+            }
+
+            public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
+            public ArenaRPC.Client Arena { get { return new ArenaRPC.Client(Service("ArenaRPC")); } }
+            public ThiefRpc.Client Thief { get { return new ThiefRpc.Client(Service("ThiefRpc")); } }
+            public PvPMatchRpc.Client Match { get { return new PvPMatchRpc.Client(Service("PvPMatchRpc")); } }
+            public FriendlyMatchRpc.Client Friendly { get { return new FriendlyMatchRpc.Client(Service("FriendlyMatchRpc")); } }
+            public BattleRoomRpc.Client Room { get { return new BattleRoomRpc.Client(Service("BattleRoomRpc")); } }
+            public BattleRpc.Client Battle { get { return new BattleRpc.Client(Service("BattleRpc")); } }
+            public BattleRevivalRpc.Client Revival { get { return new BattleRevivalRpc.Client(Service("BattleRevivalRpc")); } }
+
+            public override bool IsOpen { get { return tcp.Connected; } }
+            public override void Open() { }
+            public override void Close() { tcp.Close(); }
+            public override void Write(byte[] buf, int off, int len) { output.Write(buf, off, len); }
+            public override int Read(byte[] buf, int off, int len) { return input.Read(buf, off, len); }
+
+            /// <summary>The next notification "Service:method" (earlier others are dropped); its arguments are read from the protocol given.</summary>
+            public TProtocol Noti(string method)
+            {
+                while (true)
+                {
+                    byte[] payload;
+                    if (notifications.Count > 0)
+                    {
+                        payload = notifications[0];
+                        notifications.RemoveAt(0);
+                    }
+                    else
+                    {
+                        short id; int answerTid;
+                        payload = ReadFrame(out id, out answerTid);
+                        if (id != notiId)
+                            continue;
+                    }
+                    var protocol = new TCompactProtocol(new TStreamTransport(new MemoryStream(payload), null));
+                    if (protocol.ReadMessageBegin().Name.EndsWith(":" + method))
+                        return protocol;
+                }
+            }
+
+            byte[] ReadFrame(out short id, out int answerTid)
+            {
+                var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
+                id = packet.ReadInt16();
+                answerTid = packet.ReadInt32();
+                return packet.ReadBytes(packet.ReadInt32());
+            }
+
+            public override void Flush()
+            {
+                byte[] call = output.ToArray();
+                output = new MemoryStream();
+                // A oneway message (compact protocol: type 4 in the top bits of the second byte) goes with tid 0, unanswered.
+                bool oneway = (call[1] >> 5) == (int)TMessageType.Oneway;
+                var frame = new BinaryWriter(new MemoryStream());
+                frame.Write(2 + 4 + 4 + call.Length);
+                frame.Write(callId);
+                frame.Write(oneway ? 0 : ++tid);
+                frame.Write(call.Length);
+                frame.Write(call);
+                byte[] bytes = ((MemoryStream)frame.BaseStream).ToArray();
+                stream.Write(bytes, 0, bytes.Length);
+                while (!oneway)
+                {
+                    short id; int answerTid;
+                    byte[] payload = ReadFrame(out id, out answerTid);
+                    if (id == notiId)
+                        notifications.Add(payload);
+                    else if (answerTid == tid && id == ackId)
+                    {
+                        input = new MemoryStream(payload);
+                        return;
+                    }
+                    else if (answerTid == tid)
+                        throw new InvalidOperationException(System.Text.Encoding.UTF8.GetString(payload));
+                }
+            }
+        }
+    }
+}
