@@ -156,18 +156,8 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(CodeGenPopup), c => { RaidParts.Button(c, "GenerateButton", "GenerateCode"); RaidParts.Button(c, "InputButton", "InputCode"); });
             EngineLoop.RegisterPrefab(typeof(CodeRequestPopup), c => RaidParts.Button(c, "CloseButton", "OnClose"));
             EngineLoop.RegisterPrefab(typeof(Popup_LabelMessageInput), c => RaidParts.Button(c, "OkButton", "OnOk"));
-            // The label popup's yes/no layout (BUTTON_OKCANCEL shows PermissionButton): its yes and no
-            // buttons hold their labels; no runs the no action (the close button may only close: SetOnlyClose).
-            EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c =>
-            {
-                RaidParts.Button(c, ((GameObject)RaidParts.Field(c, "PriceButton")).name, "Click_ButtonPrice");
-                foreach (var side in new[] { ("LinkButton", "PermissionLinkLabel", "Click_ButtonOK"), ("ExitButton", "PermissionExitLabel", "Click_ButtonQuestLater") })
-                {
-                    GameObject button = RaidParts.Button(c, "PermissionButton/" + side.Item1, side.Item3);
-                    var label = (Component)RaidParts.Field(c, side.Item2);
-                    if (label != null && label.transform.parent != button.transform) label.transform.SetParent(button.transform, false);
-                }
-            });
+            // The label popup's price button (the yes/no row is the lobby area's).
+            EngineLoop.RegisterPrefab(typeof(Popup_LabelOnlyPopup), c => RaidParts.Button(c, ((GameObject)RaidParts.Field(c, "PriceButton")).name, "Click_ButtonPrice"));
 
             // The party popup: a toggle for each kind of party (random, friends, guild, alone), the enter button.
             EngineLoop.RegisterPrefab(typeof(PVEPartyPopUp), c =>

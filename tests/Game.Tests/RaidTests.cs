@@ -402,12 +402,23 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The start button; a player who has not spent the survival points is asked, and goes on to the match.</summary>
+        /// <summary>
+        /// A survival point spent (a player who spent none is only asked to go to the skills), then
+        /// the start button.
+        /// </summary>
         static void StartSurvival(LobbyFixture f)
         {
+            if (PresetDataHelp.PresetDataHelper.GetUseTotalSP(true) == PresetDataHelp.PresetDataHelper.GetTotalSp(true))
+            {
+                f.Click(f.Open<SurvivalForm>(), "SkillButton");
+                f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 1000, "the survival skills");
+                Learn(f, StatOption.Health, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "10/11", 1000, "a point spent");
+                Back(f);
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form again");
+                f.WaitForServer();
+            }
             f.Click(f.Open<SurvivalForm>(), "StartButton");
-            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/ExitButton") != null, 100, "the skill points question");
-            f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/ExitButton");
         }
 
         // Job 30: the survival match from the survival form: the player waits in the match, the match
