@@ -318,7 +318,7 @@ namespace GameServer
 
         // ---- PvERoomRpc: party rooms
 
-        public new MatchRoomInfo PvEMatchCreate(MatchType matchType, int modeID, SummonerGroup summer, List<int> buffList, List<int> useList)
+        public MatchRoomInfo PvEMatchCreate(MatchType matchType, int modeID, SummonerGroup summer, List<int> buffList, List<int> useList)
         {
             Lobby.Player player = Selected();
             if (lobby.PvERoomOf(player) != null || lobby.RaidRoomOf(player) != null || lobby.SurvivalMatchOf(player) != null)
@@ -332,7 +332,7 @@ namespace GameServer
         }
 
         /// <summary>Joins an open room of the mode (not a single player's, not full, not started); those in it are told.</summary>
-        public new MatchRoomInfo PvEMatchJoin(long matchRoomID, int modeID)
+        public MatchRoomInfo PvEMatchJoin(long matchRoomID, int modeID)
         {
             Lobby.Player player = Selected();
             Lobby.PvERoom room;
@@ -351,7 +351,7 @@ namespace GameServer
             return lobby.RoomInfo(room);
         }
 
-        public new List<PvERoomInfo> PvEMatchRoomList(int raidId)
+        public List<PvERoomInfo> PvEMatchRoomList(int raidId)
         {
             Selected();
             return lobby.PvERooms.Values.Where(r => !r.Started && r.ModeId == raidId && r.Group != SummonerGroup.Single && r.Members.Count < Lobby.RaidPartySize)
@@ -367,7 +367,7 @@ namespace GameServer
         }
 
         /// <summary>Leaves the room; the next player keeps it when its keeper leaves.</summary>
-        public new void PvEMatchQuit()
+        public void PvEMatchQuit()
         {
             Lobby.Player player = Selected();
             Lobby.PvERoom room = MyPvERoom(player);
@@ -380,7 +380,7 @@ namespace GameServer
         }
 
         /// <summary>A player other than the keeper is ready; the others are told (the keeper is ready by keeping the room).</summary>
-        public new void PvEMatchReady()
+        public void PvEMatchReady()
         {
             Lobby.Player player = Selected();
             Lobby.PvERoom room = MyPvERoom(player);
@@ -391,7 +391,7 @@ namespace GameServer
                 Notify(other, PvENotiService, p => new PvERoomNotiRpc.Client(p).PvEMatchUserReadyNoti(player.Row.AccountId));
         }
 
-        public new void PvEMatchReadyCancel()
+        public void PvEMatchReadyCancel()
         {
             Lobby.Player player = Selected();
             Lobby.PvERoom room = MyPvERoom(player);
@@ -402,7 +402,7 @@ namespace GameServer
         }
 
         /// <summary>The keeper starts when every other player is ready: all are told their battle room (raid rooms pay their golden arrows).</summary>
-        public new void PvEMatchStart()
+        public void PvEMatchStart()
         {
             Lobby.Player player = Selected();
             Lobby.PvERoom room = MyPvERoom(player);
