@@ -115,6 +115,17 @@ namespace Player
                 RaidParts.Button(c, "Skill01", "OnClickSkill01");
                 RaidParts.Button(c, "Skill02", "OnClickSkill02");
             });
+            // The equip popup: its two places (the skill form's, the battle ready's); a block per skill tab of
+            // the skills that can be equipped, three a line, each skill tapped to equip it.
+            EngineLoop.RegisterPrefab(typeof(BattleReadySettingPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "PosList", 2);
+                var group = (BattleSkillGroupListItem)EngineLoop.PlaceholderComponent((GameObject)RaidParts.Field(c, "Prefabs"), typeof(BattleSkillGroupListItem));
+                ((UIGrid)RaidParts.Field(group, "Grid")).maxPerLine = 3;
+                var skill = EngineLoop.PlaceholderComponent((GameObject)RaidParts.Field(group, "Prefabs"), typeof(BattleSkillSettingListItem));
+                RaidParts.Button(skill, "EquipButton", "OnEquip");
+                RaidParts.Button(c, "CloseButton", "OnClose");
+            });
             // The skill's detail: the equip and plain icon layouts, the three level rows (before, now, next), the buttons.
             EngineLoop.RegisterPrefab(typeof(SkillDetailPopup), c =>
             {

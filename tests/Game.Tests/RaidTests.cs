@@ -51,7 +51,8 @@ namespace Game.Tests
             f.Click(detail, "SaveButton");
         }
 
-        // Job 17: from the lobby's menu, a point spent on a skill and reset, a page bought (goldbars), page 1 chosen again.
+        // Job 17: from the lobby's menu, a point spent on a skill and reset, a page bought (goldbars) with a skill
+        // learned and equipped there, page 1 chosen again.
         [Fact]
         public void SkillPointsPagesAndResetFromTheLobby()
         {
@@ -83,9 +84,17 @@ namespace Game.Tests
                 Assert.Equal(90, f.Account.Row.Cash);
                 Assert.Equal(90, Cache.Me.Account.Cash);
 
-                // A point spent on page 2; page 1, chosen again, keeps its own (none).
-                Learn(f, StatOption.Health, 1);
+                // On page 2 a skill learned (tab 2) and equipped in the first slot.
+                f.Click(f.Open<SkillStatForm>(), "Tab1/TabObj");
+                Learn(f, StatOption.SkillAttack, 1);
                 f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent on page 2");
+                f.Click(f.Open<SkillStatForm>(), "Skill01");
+                f.RunUntil(() => f.Open<BattleSkillSettingListItem>() != null, 100, "the skills to equip");
+                f.Click(UnityEngine.Object.FindObjectsOfType<BattleSkillSettingListItem>().Last(i => i.gameObject.activeInHierarchy), "EquipButton");
+                f.RunUntil(() => Label(f, "SkillInfoList0/Num") == "5", 1000, "the skill in slot 1");
+                Assert.Equal(1, me.SkillBook.Pages[1].Skills.Single(s => s.StatType == StatOption.SkillAttack).Equipped);
+
+                // Page 1, chosen again, keeps its own skills (none).
                 f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
                 f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0 && Label(f, "PointLabel") == "2/2", 1000, "page 1");
                 Assert.Single(me.SkillBook.Pages[1].Skills, s => s.StatOptionLevel == 1);
