@@ -22,17 +22,6 @@ namespace Player
             });
             EngineLoop.RegisterPrefab(typeof(AdventureForm), c => RaidParts.Button(c, "SurvivalButton", "ClickSurvival"));
 
-            // The fade: its fade-in ends in AfterFadeIn, its fade-out in AfterFadeOut (which hides it, so
-            // the back key reaches the forms again).
-            EngineLoop.RegisterPrefab(typeof(FadeView), c =>
-            {
-                foreach (var end in new[] { ("_FadeIn", "AfterFadeIn"), ("_FadeOut", "AfterFadeOut") })
-                {
-                    var tween = (UITweener)RaidParts.Field(c, end.Item1);
-                    if (tween != null && !tween.onFinished.Any(d => d.target == c && d.methodName == end.Item2))
-                        EventDelegate.Add(tween.onFinished, new EventDelegate((MonoBehaviour)c, end.Item2));
-                }
-            });
             // The survival form: its players list's row, the buttons to the gear, skills, rewards and the start.
             EngineLoop.RegisterPrefab(typeof(SurvivalForm), c =>
             {
@@ -66,20 +55,13 @@ namespace Player
 
             // The survival match's scene view (as the PvP match's).
             EngineLoop.RegisterPrefab("SurvivalMatch", typeof(MatchSceneView));
-            // The item cards (a reward's, an equipped item's).
-            EngineLoop.RegisterPrefab("ItemCardBig", typeof(ItemCard));
-            EngineLoop.RegisterPrefab("ItemCardSmall", typeof(ItemCard));
-            // The survival part of the inventory form: it belongs to the form that holds it; its list of
-            // gear sets (the own gear, then each set to rent), each row with its buy and equip buttons.
+            // The survival part of the inventory form (which the items area makes it belong to): its list
+            // of gear sets (the own gear, then each set to rent), each row with its buy and equip buttons.
             EngineLoop.RegisterPrefab(typeof(InventoryForm), c =>
             {
                 var survival = (Component)RaidParts.Field(c, "_survivalInven");
                 if (survival == null) return;
-                FieldInfo parent = survival.GetType().GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic);
-                var blank = (Component)parent.GetValue(survival);
-                if (blank != null && blank != c) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
-                parent.SetValue(survival, c);
-                var row = (Component)EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(survival, "_scroll")).TemplatePrefab, typeof(SurvivalInventoryListItem));
+                var row = EngineLoop.PlaceholderComponent(((UIDraggablePanel2)RaidParts.Field(survival, "_scroll")).TemplatePrefab, typeof(SurvivalInventoryListItem));
                 RaidParts.Button(row, "obj_BuyButton", "Click_Buy");
                 RaidParts.Button(row, "obj_OffButton", "Click_Equip");
             });

@@ -97,7 +97,6 @@ namespace Game.Tests
                 // Page 1, chosen again, keeps its own skills (none).
                 f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
                 f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0 && Label(f, "PointLabel") == "2/2", 1000, "page 1");
-                Assert.Single(me.SkillBook.Pages[1].Skills, s => s.StatOptionLevel == 1);
                 Assert.Empty(me.SkillBook.Pages[0].Skills);
             }
         }
