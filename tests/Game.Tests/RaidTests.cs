@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using Thrift.Protocol;
+using Thrift.Transport;
 using UnityEngine;
 using Xunit;
 
@@ -313,6 +318,41 @@ namespace Game.Tests
             }
         }
 
+        // A friend joins the party room (the keeper sees the friend); the keeper starts only when every
+        // other player is ready; both are sent to the battle room.
+        [Fact]
+        public void PartyRoomWithAFriend()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1 && f.Open<PVEPartyPopUp>() == null, 1000, "the party made");
+                PVEMatchingRoom room = OpenPartyRoom(f);
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    PvERoomInfo open = wire.PvERoom.PvEMatchRoomList(1).Single();
+                    Assert.Equal(f.Account.Players[0].Row.PlayerName, open.SummonerName);
+                    MatchRoomInfo joined = wire.PvERoom.PvEMatchJoin(open.RoomId, 1);
+                    Assert.Equal(2, joined.UserList.Count);
+                    f.RunUntil(() => f.Find(room, "PlayerName1") != null && f.Find(room, "PlayerName1").GetComponent<UILabel>().text.Contains(friend.Row.PlayerName), 1000, "the friend in the room");
+
+                    f.Click(room, "StartButton");
+                    f.RunUntil(() => ErrorShown(f, ContentsErrorCode.InvalidRequest), 1000, "the not ready error");
+                    CloseError(f, ContentsErrorCode.InvalidRequest);
+
+                    wire.PvERoom.PvEMatchReady();
+                    f.Click(room, "StartButton");
+                    long roomNo = open.RoomId;
+                    f.RunUntil(() => BattleRoom().RoomNo == roomNo, 1000, "the party's battle room");
+                    var start = new PvERoomNotiRpc.PvEMatchStartNoti_args();
+                    start.Read(wire.Noti("PvEMatchStartNoti"));
+                    Assert.Equal(roomNo, start.ConnectionInfo.RoomNo);
+                }
+            }
+        }
+
         // A party takes the raid's conditions; leaving the room ends it.
         [Fact]
         public void PartyRoomRulesAndLeave()
@@ -479,6 +519,115 @@ namespace Game.Tests
                 f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
                 f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 0, 1000, "the match left");
                 Assert.Equal(10, me.Row.GoldenArrow);
+            }
+        }
+
+        // ---- another player, on a connection of its own
+
+        /// <summary>A friend's connection: a guest account of its own with one character, signed in, joined, the character selected.</summary>
+        static Wire Friend(LobbyFixture f, out GameServer.Lobby.Player friend)
+        {
+            string id = "friend-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            lock (f.Server.Lobby)
+            {
+                GameServer.Lobby.Account account = f.Server.Lobby.SignIn("Guest", id, "EN", "KR");
+                friend = f.Server.Lobby.CreatePlayer(account, BodyType.Normal, "Friend" + id.Substring(7, 4));
+                account.Row.IsFinishedTutorial = true;
+            }
+            var wire = new Wire(f.Server.LobbyPort);
+            vCertificate certificate = wire.Auth.GuestAuthenticate(id, "KR", "", "EN", OSType.Android, MarketType.Google, "", "", "");
+            wire.Auth.Join(certificate.AccountId, "", certificate.Token, "KR", 0, "EN");
+            wire.Auth.SelectPlayer(friend.Row.PlayerId);
+            return wire;
+        }
+
+        /// <summary>
+        /// A lobby connection for the generated clients' synchronous calls (the client's framing): each
+        /// call's flush sends its frame and reads up to its answer; notifications meanwhile are kept.
+        /// </summary>
+        sealed class Wire : TTransport
+        {
+            readonly TcpClient tcp;
+            readonly BinaryReader reader;
+            readonly Stream stream;
+            MemoryStream output = new MemoryStream(), input = new MemoryStream();
+            int tid;
+            readonly List<byte[]> notifications = new List<byte[]>();
+
+            public Wire(int port)
+            {
+                tcp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 };
+                stream = tcp.GetStream();
+                reader = new BinaryReader(stream);
+            }
+
+            TProtocol Service(string name) { return new TMultiplexedProtocol(new TCompactProtocol(this), name); }
+            public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
+            public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
+
+            public override bool IsOpen { get { return tcp.Connected; } }
+            public override void Open() { }
+            public override void Close() { tcp.Close(); }
+            public override void Write(byte[] buf, int off, int len) { output.Write(buf, off, len); }
+            public override int Read(byte[] buf, int off, int len) { return input.Read(buf, off, len); }
+
+            /// <summary>The next notification of the method (others before it dropped), its arguments to read.</summary>
+            public TProtocol Noti(string method)
+            {
+                while (true)
+                {
+                    byte[] payload;
+                    if (notifications.Count > 0)
+                    {
+                        payload = notifications[0];
+                        notifications.RemoveAt(0);
+                    }
+                    else
+                    {
+                        short id; int answerTid;
+                        payload = ReadFrame(out id, out answerTid);
+                        if (id != (short)PID_L2C.ThriftNotification) continue;
+                    }
+                    var protocol = new TCompactProtocol(new TStreamTransport(new MemoryStream(payload), null));
+                    if (protocol.ReadMessageBegin().Name.EndsWith(":" + method))
+                        return protocol;
+                }
+            }
+
+            byte[] ReadFrame(out short id, out int answerTid)
+            {
+                var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
+                id = packet.ReadInt16();
+                answerTid = packet.ReadInt32();
+                return packet.ReadBytes(packet.ReadInt32());
+            }
+
+            public override void Flush()
+            {
+                byte[] call = output.ToArray();
+                output = new MemoryStream();
+                var frame = new BinaryWriter(new MemoryStream());
+                frame.Write(2 + 4 + 4 + call.Length);
+                frame.Write((short)PID_C2L.Thrift);
+                frame.Write(++tid);
+                frame.Write(call.Length);
+                frame.Write(call);
+                byte[] bytes = ((MemoryStream)frame.BaseStream).ToArray();
+                stream.Write(bytes, 0, bytes.Length);
+                while (true)
+                {
+                    short id; int answerTid;
+                    byte[] payload = ReadFrame(out id, out answerTid);
+                    if (id == (short)PID_L2C.ThriftNotification)
+                        notifications.Add(payload);
+                    else if (answerTid == tid && id == (short)PID_L2C.ThriftAck)
+                    {
+                        input = new MemoryStream(payload);
+                        return;
+                    }
+                    else if (answerTid == tid)
+                        throw new InvalidOperationException(System.Text.Encoding.UTF8.GetString(payload));
+                }
             }
         }
     }
