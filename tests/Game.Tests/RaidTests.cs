@@ -244,8 +244,9 @@ namespace Game.Tests
             }
         }
 
-        // Job 28: a code made from the code raid popup, entered again, its room opened to the public
-        // match by its first player; the match is made and the game goes to the battle scene.
+        // Job 28: a code made from the code raid popup and entered, a friend coming with the code, the
+        // room opened to the public match by its first player; the match is made for both and the game
+        // goes to the battle scene.
         [Fact]
         public void PrivateRaidWithACode()
         {
@@ -267,14 +268,30 @@ namespace Game.Tests
                 f.Type(f.Open<Popup_LabelMessageInput>(), "CheckInput", code);
                 f.Click(f.Open<Popup_LabelMessageInput>(), "OkButton");
                 f.RunUntil(() => f.Open<RaidSearchPopup2>() != null && f.Find(f.Open<RaidSearchPopup2>(), "ContainerCancelOrStart") != null, 1000, "the code's room");
-                Assert.Equal(f.Account.Players[0].Row.PlayerName, f.Find(f.Open<RaidSearchPopup2>(), "PlayerNameLabel").GetComponent<UILabel>().text);
+                RaidSearchPopup2 search = f.Open<RaidSearchPopup2>();
+                Func<string[]> names = () => UnityEngine.Object.FindObjectsOfType<UILabel>()
+                    .Where(l => l.name == "PlayerNameLabel" && l.transform.parent == search.transform && l.text != "").Select(l => l.text).ToArray();
+                Assert.Equal(new[] { f.Account.Players[0].Row.PlayerName }, names());
 
-                // Nobody else comes: the public wait is over at once.
-                f.Server.Lobby.MatchWait = TimeSpan.Zero;
-                f.Click(f.Open<RaidSearchPopup2>(), "ContainerCancelOrStart/StartButton");
-                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
-                f.RunUntil(() => BattleRoom().RoomNo != 0, 2000, "the raid's battle room");
-                Assert.Equal(1, Cache.Status.modeId);
+                // A friend comes with the code; the room's first player opens it to the public match.
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    vPrivateRaidRoom room = wire.Raid.BattleBossRaidEnterPrivateRequest(code, new System.Collections.Generic.List<int>());
+                    Assert.Equal(2, room.Users.Count);
+                    f.RunUntil(() => names().Contains(friend.Row.PlayerName), 1000, "the friend in the room");
+
+                    // Nobody else comes: the public wait is over at once.
+                    f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                    f.Click(search, "ContainerCancelOrStart/StartButton");
+                    f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                    f.RunUntil(() => BattleRoom().RoomNo == room.Key, 2000, "the raid's battle room");
+                    Assert.Equal(1, Cache.Status.modeId);
+                    Assert.Equal(2, Cache.Status.ListBossRoommUserInfo.Count);
+                    var made = new BattleBossRaidNotiRPC.BattleBossRaidMatchComplete_args();
+                    made.Read(wire.Noti("BattleBossRaidMatchComplete"));
+                    Assert.Equal(room.Key, made.ConnectionInfo.RoomNo);
+                }
                 f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
             }
         }
@@ -564,6 +581,7 @@ namespace Game.Tests
             TProtocol Service(string name) { return new TMultiplexedProtocol(new TCompactProtocol(this), name); }
             public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
             public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
+            public BattleBossRaidRPC.Client Raid { get { return new BattleBossRaidRPC.Client(Service("BattleBossRaidRPC")); } }
 
             public override bool IsOpen { get { return tcp.Connected; } }
             public override void Open() { }
