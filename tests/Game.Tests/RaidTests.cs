@@ -511,7 +511,8 @@ namespace Game.Tests
             }
         }
 
-        // The survival match takes its golden arrows; a player can leave a made match while it counts down.
+        // The survival match takes its golden arrows; a friend can join a made match and a player leave it
+        // while it counts down.
         [Fact]
         public void SurvivalMatchArrowsAndLeaving()
         {
@@ -530,12 +531,25 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form");
                 StartSurvival(f);
                 f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1 && SurvivalUtil.bMatchStart, 1000, "the match made");
-                // While it counts down, the start button asks whether to leave; yes.
-                f.Click(f.Open<SurvivalForm>(), "StartButton");
-                f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton") != null, 100, "the leave question");
-                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
-                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 0, 1000, "the match left");
-                Assert.Equal(10, me.Row.GoldenArrow);
+
+                // A friend joins while it counts down (the player sees the friend), then the player
+                // leaves: the start button asks whether to leave; yes. The friend is told.
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    lock (f.Server.Lobby) friend.Row.GoldenArrow = 10;
+                    wire.Survival.MatchRequest(new System.Collections.Generic.List<int>());
+                    f.RunUntil(() => UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(friend.Row.PlayerId), 1000, "the friend in the match");
+
+                    f.Click(f.Open<SurvivalForm>(), "StartButton");
+                    f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton") != null, 100, "the leave question");
+                    f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                    var left = new SurvivalNotiRPC.SurviveUserMatchOut_args();
+                    left.Read(wire.Noti("SurviveUserMatchOut"));
+                    Assert.Equal(me.Row.PlayerId, left.PlayerId);
+                    Assert.Equal(new[] { friend }, f.Server.Lobby.SurvivalMatches.Single().Members);
+                    Assert.Equal(10, me.Row.GoldenArrow);
+                }
             }
         }
 
@@ -582,6 +596,7 @@ namespace Game.Tests
             public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
             public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
             public BattleBossRaidRPC.Client Raid { get { return new BattleBossRaidRPC.Client(Service("BattleBossRaidRPC")); } }
+            public SurvivalLobbyRpc.Client Survival { get { return new SurvivalLobbyRpc.Client(Service("SurvivalLobbyRpc")); } }
 
             public override bool IsOpen { get { return tcp.Connected; } }
             public override void Open() { }
