@@ -42,9 +42,16 @@ namespace Game.Tests
                 return Me(f).Items.Where(i => i.ItemId == itemId).Sum(i => i.Count);
         }
 
+        /// <summary>How many of an item the game knows the player holds.</summary>
+        static int CacheHeld(int itemId)
+        {
+            return Cache.Me.ListPlayerItem.Where(i => i.ItemId == itemId).Sum(i => i.Count);
+        }
+
         static vt_PlayerItem ServerItem(LobbyFixture f, long uiid)
         {
-            return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
+            lock (f.Server.Lobby)
+                return Me(f).Items.FirstOrDefault(i => i.ItemUiid == uiid);
         }
 
         /// <summary>The lobby menu's bag button; the inventory open with its list fetched.</summary>
@@ -120,7 +127,7 @@ namespace Game.Tests
                 Func<long, ItemDetailInfoPopup_RightItem> row = uiid => detail.GetComponentsInChildren<ItemDetailInfoPopup_RightItem>().First(r => r.PlayerItem.ItemUiid == uiid);
                 f.Click(row(bows[0].ItemUiid), "_LockOff");
                 Wait(f, () => ServerItem(f, bows[0].ItemUiid).IsLocked, "the lock");
-                Assert.True(Cache.Me.ListPlayerItem.First(i => i.ItemUiid == bows[0].ItemUiid).IsLocked);
+                Wait(f, () => Cache.Me.ListPlayerItem.First(i => i.ItemUiid == bows[0].ItemUiid).IsLocked, "the lock in the game");
 
                 // The second bow sold for its price.
                 f.Click(row(bows[1].ItemUiid), "SellButton");
@@ -131,7 +138,7 @@ namespace Game.Tests
                 Assert.Equal(gold + 10, Me(f).Row.Gold);
                 Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1, "the list without the sold bow");
 
-                // The locked bow worn instead of the first one.
+                // The locked bow worn in place of the starting one.
                 Tap(f, Cards(inventory, "_BigScrollView").Single());
                 detail = f.Open<ItemDetailInfoPopup>();
                 f.Click(row(bows[0].ItemUiid), "_btnEquipOn");
@@ -171,6 +178,28 @@ namespace Game.Tests
                 Assert.Contains(ContentsErrorCode.BodyTypesDoNotMach.ToString(), PopupText(f));
                 Assert.Equal(wornHelmet, Me(f).Costume.Helmet);
                 Assert.Equal(wornHelmet, Cache.Me.SelectedPlayerCostume.Helmet);
+            }
+        }
+
+        [Fact]
+        public void InventoryWearsAndTakesOffACostume()
+        {
+            using (var f = new LobbyFixture())
+            {
+                vt_PlayerItem hair = Give(f, 42002).Single();
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_tabs2");
+                Wait(f, () => Cards(inventory, "_BigScrollView").Any(c => c.PlayerItem.ItemUiid == hair.ItemUiid), "the costume tab");
+                f.Click(DetailRow(f, inventory, hair.ItemUiid), "_btnEquipOn");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == hair.ItemUiid, "the hair worn");
+
+                // The worn hair's slot (the costume view's first), its detail, taken off.
+                ItemCard slot = null;
+                Wait(f, () => (slot = Field<GameObject>(inventory, "_Helmet").GetComponentsInChildren<ItemCard>().FirstOrDefault(c => c.PlayerItem != null && c.PlayerItem.ItemUiid == hair.ItemUiid)) != null, "the hair in its slot");
+                Tap(f, slot);
+                f.Click(f.Open<ItemDetailInfoPopup>(), "_CompareVsUnequip/Button");
+                Wait(f, () => Me(f).Costume.CostumeHelmet == 0, "the hair taken off");
+                Wait(f, () => Cache.Me.SelectedPlayerCostume.CostumeHelmet == 0, "the hair taken off in the game");
             }
         }
 
@@ -398,7 +427,7 @@ namespace Game.Tests
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "_Fusion_ButtonOn");
-                Wait(f, () => Held(f, 61002) == 2, "the mixed stones");
+                Wait(f, () => Held(f, 61002) == 2 && CacheHeld(61002) == 2, "the mixed stones");
                 Assert.Equal(1, Held(f, 61001));
                 Assert.Equal(gold - 20, Me(f).Row.Gold);
                 f.Click(popup, "CloseButton");
@@ -408,7 +437,7 @@ namespace Game.Tests
                 f.Click(popup, "BreakTab");
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "_Break_ButtonOn");
-                Wait(f, () => Held(f, 61002) == 1, "the broken stone");
+                Wait(f, () => Held(f, 61002) == 1 && CacheHeld(61001) == 3, "the broken stone");
                 Assert.Equal(3, Held(f, 61001));
                 Assert.Equal(gold - 25, Me(f).Row.Gold);
                 f.Click(popup, "CloseButton");
@@ -470,17 +499,26 @@ namespace Game.Tests
 
         // ---- job 16: arena chests
 
-        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
-        static LobbyFixture WithChest(out TimeBox chest)
+        /// <summary>A session whose player is arranged on the server (arrange) before it signs in and reaches the lobby.</summary>
+        static LobbyFixture Session(Action<LobbyFixture> arrange)
         {
             LobbyFixture f = LobbyFixture.Boot();
             f.Prepare("Robin");
-            lock (f.Server.Lobby) chest = f.Server.Lobby.GiveTimeBox(Me(f), 107001);
+            lock (f.Server.Lobby) arrange(f);
             f.ToSignIn();
             if (f.SignInButtons()) f.SignInAsGuest();
             f.TapToStart();
             f.ToLobby();
             CloseNotices(f);
+            return f;
+        }
+
+        /// <summary>A session whose player holds an arena chest (won in the arena) when it reaches the lobby.</summary>
+        static LobbyFixture WithChest(out TimeBox chest)
+        {
+            TimeBox given = null;
+            LobbyFixture f = Session(s => given = s.Server.Lobby.GiveTimeBox(Me(s), 107001));
+            chest = given;
             return f;
         }
 
@@ -524,11 +562,74 @@ namespace Game.Tests
                 // The gold bars were spent elsewhere since the game last heard of them.
                 lock (f.Server.Lobby) f.Account.Row.Cash = 5;
                 f.Click(Chest(f, chest.Itemuiid).gameObject);
+                // A locked chest costs its whole wait: a gold bar a second.
+                Assert.InRange(int.Parse(f.Open<ArenaChestOpenPopup>().PriceLabel.text.Replace(",", "")), 59, 60);
                 f.Click(f.Open<ArenaChestOpenPopup>(), "OpenNowButton");
                 Wait(f, () => PopupText(f) != null, "the error");
                 Assert.Contains(ContentsErrorCode.NotEnoughCash.ToString(), PopupText(f));
                 Assert.Single(Me(f).TimeBoxes);
                 Assert.Equal(5, f.Account.Row.Cash);
+            }
+        }
+
+        [Fact]
+        public void ArenaChestWhoseTimeHasComeOpensWithATap()
+        {
+            TimeBox chest = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                // Started an hour ago: its minute has passed.
+                chest = s.Server.Lobby.GiveTimeBox(Me(s), 107001);
+                chest.State = TimeBox.cnst_iBoxStateOpening;
+                chest.OpenTime = DateTime.Now.AddHours(-1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
+                Assert.Equal(TimeBox.cnst_iBoxStateUnLocked, Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State);
+                f.Click(Chest(f, chest.Itemuiid).gameObject);
+                Wait(f, () => Me(f).TimeBoxes.Count == 0, "the chest opened");
+                Assert.Equal(gold + 50, Me(f).Row.Gold);
+                Assert.Equal(3, Held(f, 61001));
+            }
+        }
+
+        [Fact]
+        public void InventoryQuickSellsSeveralItems()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(inventory, "_simpleSellOn");
+                foreach (ItemCard card in Cards(inventory, "_BigScrollView")) Tap(f, card);
+                f.Click(inventory, "_SimpleSellGroupObj/SellButton");
+                Wait(f, () => bows.All(b => ServerItem(f, b.ItemUiid) == null), "the sale");
+                Assert.Equal(gold + 20, Me(f).Row.Gold);
+                Wait(f, () => Cards(inventory, "_BigScrollView").Count == 0, "the list without the sold bows");
+            }
+        }
+
+        [Fact]
+        public void EnchantAtOnceForGold()
+        {
+            vt_PlayerItem bow = null;
+            using (LobbyFixture f = Session(s =>
+            {
+                Me(s).Row.Level = 5;
+                bow = s.Server.Lobby.GiveItem(Me(s), 21001, 1);
+            }))
+            {
+                long gold = Me(f).Row.Gold;
+                InventoryForm inventory = OpenInventory(f);
+                ItemEnchantForm enchant = OpenEnchant(f, inventory, bow.ItemUiid);
+                f.Click(enchant, "_ImmediatelyEnchantBtn");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+                Wait(f, () => ServerItem(f, bow.ItemUiid).Elv == 2, "the enchanted bow");
+                Assert.Equal(gold - 200, Me(f).Row.Gold);
+                Assert.Equal(11, ServerItem(f, bow.ItemUiid).BaseStatValue);
+                Wait(f, () => enchant._enchantItem.Elv == 2, "the form showing the enchanted bow");
             }
         }
     }
