@@ -132,10 +132,10 @@ namespace UnityEngine
                 return true;
             }
             if (declared.IsPrimitive || declared.IsEnum || declared == typeof(string) || declared == typeof(decimal)) { result = v; return true; }
-            // A serialisable struct of the project's is copied field by field, as a class is (its references to the copied tree follow the copy).
-            if (declared.IsValueType && declared.IsSerializable && !IsSystem(declared) && declared.Assembly != typeof(Object).Assembly && v != null && depth < 7)
+            // A project's serialisable struct is copied field by field, like a class (its references mapped to the copy).
+            if (declared.IsValueType && !lenient && declared.IsSerializable && !IsSystem(declared) && declared.Assembly != typeof(Object).Assembly && v != null && depth < 7)
             {
-                object n = System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(v);
+                object n = Activator.CreateInstance(declared);
                 foreach (FieldInfo f in SerializedFields(declared, false))
                 {
                     object c;

@@ -1,0 +1,667 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using Thrift.Protocol;
+using Thrift.Transport;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class RaidTests
+    {
+        // ---- skills (job 17)
+
+        /// <summary>The lobby's buttons work once the main form has shown its HUD.</summary>
+        static void LobbyShown(LobbyFixture f)
+        {
+            // The lobby's own notices first, answered OK.
+            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null, 100);
+            foreach (Popup_LabelOnlyPopup notice in UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>().Where(p => p.gameObject.activeInHierarchy).ToList())
+                if (f.Find(notice, "OkButton") != null) f.Click(notice, "OkButton");
+            f.RunUntil(() => typeof(LobbyHud).GetField("baseScene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(f.Lobby.GetComponent<LobbyHud>()) != null, 1000, "the lobby's menu");
+        }
+
+        static SkillStatForm OpenSkills(LobbyFixture f)
+        {
+            LobbyShown(f);
+            f.Click(f.Lobby, "lobbyMenu/SkillButton");
+            f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 3000, "the skill form");
+            return f.Open<SkillStatForm>();
+        }
+
+        static string Label(LobbyFixture f, string path)
+        {
+            GameObject go = f.Find(f.Open<SkillStatForm>(), path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        /// <summary>A skill of the list (the last one drawn), opened in its detail.</summary>
+        static SkillDetailPopup OpenSkill(LobbyFixture f, StatOption skill)
+        {
+            PassiveSkillListItem item = UnityEngine.Object.FindObjectsOfType<PassiveSkillListItem>()
+                .Last(i => i.gameObject.activeInHierarchy && i.StatData != null && i.StatData.StatType == skill);
+            f.Click(item, "EnchantButton");
+            f.RunUntil(() => f.Open<SkillDetailPopup>() != null, 100, "the skill's detail");
+            return f.Open<SkillDetailPopup>();
+        }
+
+        static void Learn(LobbyFixture f, StatOption skill, int levels)
+        {
+            SkillDetailPopup detail = OpenSkill(f, skill);
+            for (int i = 0; i < levels; i++) f.Click(detail, "UpButton");
+            f.Click(detail, "SaveButton");
+        }
+
+        // Job 17: from the lobby's menu, a point spent on a skill and reset, a page bought (goldbars) with a skill
+        // learned and equipped there, page 1 chosen again.
+        [Fact]
+        public void SkillPointsPagesAndResetFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSkills(f);
+                // Level 1: the base point and the point of level 1 (l_Character), all left.
+                Assert.Equal("2/2", Label(f, "PointLabel"));
+
+                Learn(f, StatOption.Health, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent");
+                Assert.Equal(1, me.SkillBook.Pages[0].Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+
+                // Reset gives the point back.
+                f.Click(f.Open<SkillStatForm>(), "ResetButton");
+                f.RunUntil(() => f.Open<SkillPointResetPopup>() != null, 100, "the reset question");
+                f.Click(f.Open<SkillPointResetPopup>(), "ResetButton");
+                f.RunUntil(() => me.SkillBook.Pages[0].Skills.Count == 0 && Label(f, "PointLabel") == "2/2", 1000, "the reset");
+
+                // The page strip: page 1 and the buy button; a page costs 10 goldbars and is the page in use.
+                Assert.Equal(new[] { "1", "+" }, new[] { Label(f, "PageInfoList0/Number"), Label(f, "PageInfoList1/Number") });
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList1/Button");
+                f.RunUntil(() => f.Open<SkillPointBuyPopup>() != null, 100, "the page's price");
+                f.Click(f.Open<SkillPointBuyPopup>(), "BuyButton");
+                f.RunUntil(() => Label(f, "PageInfoList2/Number") == "+", 1000, "the bought page");
+                Assert.Equal(2, me.SkillBook.Pages.Count);
+                Assert.Equal(1, Cache.Me.SelectPresetPage);
+                Assert.Equal(90, f.Account.Row.Cash);
+                Assert.Equal(90, Cache.Me.Account.Cash);
+
+                // On page 2 a skill learned (tab 2) and equipped in the first slot.
+                f.Click(f.Open<SkillStatForm>(), "Tab1/TabObj");
+                Learn(f, StatOption.SkillAttack, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent on page 2");
+                f.Click(f.Open<SkillStatForm>(), "Skill01");
+                f.RunUntil(() => f.Open<BattleSkillSettingListItem>() != null, 100, "the skills to equip");
+                f.Click(UnityEngine.Object.FindObjectsOfType<BattleSkillSettingListItem>().Last(i => i.gameObject.activeInHierarchy), "EquipButton");
+                f.RunUntil(() => Label(f, "SkillInfoList0/Num") == "5", 1000, "the skill in slot 1");
+                Assert.Equal(1, me.SkillBook.Pages[1].Skills.Single(s => s.StatType == StatOption.SkillAttack).Equipped);
+
+                // Page 1, chosen again, keeps its own skills (none).
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
+                f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0 && Label(f, "PointLabel") == "2/2", 1000, "page 1");
+                Assert.Empty(me.SkillBook.Pages[0].Skills);
+            }
+        }
+
+        /// <summary>The error popup shows the server's error (the unknown error's text names the code).</summary>
+        static bool ErrorShown(LobbyFixture f, ContentsErrorCode code)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .Any(p => p.gameObject.activeInHierarchy && f.Tree(p).Contains("Error: " + code));
+        }
+
+        static void CloseError(LobbyFixture f, ContentsErrorCode code)
+        {
+            f.Click(UnityEngine.Object.FindObjectsOfType<Popup_LabelOnlyPopup>()
+                .First(p => p.gameObject.activeInHierarchy && f.Tree(p).Contains("Error: " + code)), "OkButton");
+        }
+
+        // The server's rules stand when the client's copy is behind: points spent on another device,
+        // pages bought up to the limit elsewhere; the client shows the server's error and keeps its state.
+        [Fact]
+        public void SkillRulesTheServerKeeps()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSkills(f);
+                lock (f.Server.Lobby)
+                    me.SkillBook.Pages[0].Skills.Add(new vt_StatOption { StatType = StatOption.Health, StatOptionLevel = 2 });
+
+                // Skill Power (tab 2) level 1 needs a third point.
+                f.Click(f.Open<SkillStatForm>(), "Tab1/TabObj");
+                Learn(f, StatOption.SkillAttack, 1);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughStatPoint), 1000, "the points error");
+                Assert.DoesNotContain(me.SkillBook.Pages[0].Skills, s => s.StatType == StatOption.SkillAttack && s.StatOptionLevel > 0);
+
+                lock (f.Server.Lobby)
+                    while (me.SkillBook.Pages.Count < 3) me.SkillBook.Pages.Add(new SkillPage { Skills = new System.Collections.Generic.List<vt_StatOption>() });
+                f.Click(f.Open<SkillStatForm>(), "PageInfoList1/Button");
+                f.RunUntil(() => f.Open<SkillPointBuyPopup>() != null, 100, "the page's price");
+                f.Click(f.Open<SkillPointBuyPopup>(), "BuyButton");
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.AlreadyMaxPurchasedStatPoint), 1000, "the page limit error");
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.Equal(1, Cache.Me.SkillBookInfo.Pages.Count);
+            }
+        }
+
+        // ---- world raids (jobs 27, 28)
+
+        static WorldRaidReadyForm OpenRaids(LobbyFixture f)
+        {
+            // A match waits a moment for more players here.
+            f.Server.Lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+            LobbyShown(f);
+            f.Click(f.Lobby, "RaidBattleButton");
+            // The first boss is shown (its name from the raid tables).
+            f.RunUntil(() => f.Open<WorldRaidReadyForm>() != null && f.Find(f.Open<WorldRaidReadyForm>(), "_raidMonsterName") != null
+                && f.Find(f.Open<WorldRaidReadyForm>(), "_raidMonsterName").GetComponent<UILabel>().text == "Goblin King", 3000, "the world raids");
+            return f.Open<WorldRaidReadyForm>();
+        }
+
+        static GameRoomConnectionInfo BattleRoom()
+        {
+            var config = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
+            return new GameRoomConnectionInfo { Ip = config.ip, Port = config.port, RoomNo = config.roomNum };
+        }
+
+        // Job 27: from the lobby's raid button, the first boss, the battle settings' start, the search
+        // popup until the match is made; the game goes to the battle scene with the room the server gave.
+        [Fact]
+        public void WorldRaidPublicMatchFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                WorldRaidReadyForm raids = OpenRaids(f);
+                f.Click(raids, "_BattleStart");
+                f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
+                f.Click(f.Open<BattleSettingPopup>(), "StartButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup>() != null, 1000, "the raid search");
+                f.RunUntil(() => BattleRoom().RoomNo != 0, 2000, "the raid's battle room");
+                Assert.Equal("127.0.0.1", BattleRoom().Ip);
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, Cache.Status.ListBossRoommUserInfo.Single().player.PlayerId);
+                Assert.Equal(1, Cache.Status.modeId);
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
+
+        static void ChooseRaid(LobbyFixture f, int index)
+        {
+            WorldRaidListItem2 row = UnityEngine.Object.FindObjectsOfType<WorldRaidListItem2>()
+                .First(r => r.gameObject.activeInHierarchy && r.ListItem != null && r.ListItem.Index == index);
+            f.Click(row, "EnterButton");
+        }
+
+        static void StartRaid(LobbyFixture f)
+        {
+            f.Click(f.Open<WorldRaidReadyForm>(), "_BattleStart");
+            f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
+            f.Click(f.Open<BattleSettingPopup>(), "StartButton");
+        }
+
+        // A raid takes its golden arrows and its level; the search can be cancelled while it waits; a code must exist.
+        [Fact]
+        public void WorldRaidRulesAndCancel()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenRaids(f);
+                f.Server.Lobby.MatchWait = TimeSpan.FromMinutes(1);
+
+                ChooseRaid(f, 1);
+                StartRaid(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughGoldenArrow), 1000, "the golden arrow error");
+                ChooseRaid(f, 2);
+                StartRaid(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.RaidLevelCondition), 1000, "the level error");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
+
+                // With an arrow the second boss is searched; cancelled, nobody waits.
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 1;
+                ChooseRaid(f, 1);
+                StartRaid(f);
+                f.RunUntil(() => f.Open<RaidSearchPopup>() != null, 1000, "the raid search");
+                Assert.Equal(2, f.Server.Lobby.RaidRooms.Values.Single().RaidId);
+                f.Click(f.Open<RaidSearchPopup>(), "CancelButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup>() == null, 1000, "the search closed");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
+                Assert.Equal(1, me.Row.GoldenArrow);
+
+                // A code nobody made.
+                f.Click(f.Open<WorldRaidReadyForm>(), "CodeRaidButton");
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 1000, "the code raid popup");
+                f.WaitForServer();
+                f.Click(f.Open<CodeGenPopup>(), "InputButton");
+                f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 100, "the code input");
+                f.Type(f.Open<Popup_LabelMessageInput>(), "CheckInput", "000000");
+                f.Click(f.Open<Popup_LabelMessageInput>(), "OkButton");
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.PrivateNotFoundCode), 1000, "the code error");
+                Assert.Empty(f.Server.Lobby.RaidRooms);
+            }
+        }
+
+        // Job 28: a code made from the code raid popup and entered, a friend coming with the code, the
+        // room opened to the public match by its first player; the match is made for both and the game
+        // goes to the battle scene.
+        [Fact]
+        public void PrivateRaidWithACode()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                f.Click(f.Open<WorldRaidReadyForm>(), "CodeRaidButton");
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 1000, "the code raid popup");
+                f.WaitForServer();
+                f.Click(f.Open<CodeGenPopup>(), "GenerateButton");
+                f.RunUntil(() => f.Open<CodeRequestPopup>() != null && f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text != "", 1000, "the code");
+                string code = f.Find(f.Open<CodeRequestPopup>(), "otpCode").GetComponent<UILabel>().text;
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, f.Server.Lobby.RaidCodes[code].OwnerId);
+                f.Click(f.Open<CodeRequestPopup>(), "CloseButton");
+
+                f.RunUntil(() => f.Open<CodeGenPopup>() != null, 100, "the code raid popup again");
+                f.Click(f.Open<CodeGenPopup>(), "InputButton");
+                f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 100, "the code input");
+                f.Type(f.Open<Popup_LabelMessageInput>(), "CheckInput", code);
+                f.Click(f.Open<Popup_LabelMessageInput>(), "OkButton");
+                f.RunUntil(() => f.Open<RaidSearchPopup2>() != null && f.Find(f.Open<RaidSearchPopup2>(), "ContainerCancelOrStart") != null, 1000, "the code's room");
+                RaidSearchPopup2 search = f.Open<RaidSearchPopup2>();
+                Func<string[]> names = () => UnityEngine.Object.FindObjectsOfType<UILabel>()
+                    .Where(l => l.name == "PlayerNameLabel" && l.transform.parent == search.transform && l.text != "").Select(l => l.text).ToArray();
+                Assert.Equal(new[] { f.Account.Players[0].Row.PlayerName }, names());
+
+                // A friend comes with the code; the room's first player opens it to the public match.
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    vPrivateRaidRoom room = wire.Raid.BattleBossRaidEnterPrivateRequest(code, new System.Collections.Generic.List<int>());
+                    Assert.Equal(2, room.Users.Count);
+                    f.RunUntil(() => names().Contains(friend.Row.PlayerName), 1000, "the friend in the room");
+
+                    // Nobody else comes: the public wait is over at once.
+                    f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                    f.Click(search, "ContainerCancelOrStart/StartButton");
+                    f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                    f.RunUntil(() => BattleRoom().RoomNo == room.Key, 2000, "the raid's battle room");
+                    Assert.Equal(1, Cache.Status.modeId);
+                    Assert.Equal(2, Cache.Status.ListBossRoommUserInfo.Count);
+                    var made = new BattleBossRaidNotiRPC.BattleBossRaidMatchComplete_args();
+                    made.Read(wire.Noti("BattleBossRaidMatchComplete"));
+                    Assert.Equal(room.Key, made.ConnectionInfo.RoomNo);
+                }
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
+
+        // ---- PvE party rooms (job 29)
+
+        /// <summary>The party popup for a raid boss (the game names the raid by its stage id), a random party chosen and entered.</summary>
+        static void MakeParty(LobbyFixture f, int raidId)
+        {
+            var party = (PVEPartyPopUp)UIManager.BaseScene.ShowPopUpType(EPopUpType.PVEPartyPopUp, null);
+            party.UpdateModeData(new l_Stage { Id = raidId });
+            f.Frames(1);
+            f.Click(party, "RandomToggle");
+            f.Click(party, "EnterButton");
+        }
+
+        static PVEMatchingRoom OpenPartyRoom(LobbyFixture f)
+        {
+            // As the lobby shows a waiting party's room (EGameState.Raid_Match).
+            UIManager.BaseScene.ShowFormType(EFormType.PVEMatchingRoom, false);
+            f.RunUntil(() => f.Open<PVEMatchingRoom>() != null, 1000, "the party room");
+            return f.Open<PVEMatchingRoom>();
+        }
+
+        // Job 29: a party room made from the party popup; its keeper starts it and the game goes to the battle scene.
+        [Fact]
+        public void PartyRoomFromTheRaids()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Open<PVEPartyPopUp>() == null, 1000, "the party made");
+                GameServer.Lobby.PvERoom room = f.Server.Lobby.PvERooms.Values.Single();
+                Assert.Equal(SummonerGroup.Random, room.Group);
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, Cache.Status.ListBossRoommUserInfo.Single().player.PlayerId);
+
+                f.Click(OpenPartyRoom(f), "StartButton");
+                f.RunUntil(() => BattleRoom().RoomNo == room.Id, 1000, "the party's battle room");
+                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+            }
+        }
+
+        // A friend joins the party room (the keeper sees the friend); the keeper starts only when every
+        // other player is ready; both are sent to the battle room.
+        [Fact]
+        public void PartyRoomWithAFriend()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1 && f.Open<PVEPartyPopUp>() == null, 1000, "the party made");
+                PVEMatchingRoom room = OpenPartyRoom(f);
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    PvERoomInfo open = wire.PvERoom.PvEMatchRoomList(1).Single();
+                    Assert.Equal(f.Account.Players[0].Row.PlayerName, open.SummonerName);
+                    MatchRoomInfo joined = wire.PvERoom.PvEMatchJoin(open.RoomId, 1);
+                    Assert.Equal(2, joined.UserList.Count);
+                    f.RunUntil(() => f.Find(room, "PlayerName1") != null && f.Find(room, "PlayerName1").GetComponent<UILabel>().text.Contains(friend.Row.PlayerName), 1000, "the friend in the room");
+
+                    f.Click(room, "StartButton");
+                    f.RunUntil(() => ErrorShown(f, ContentsErrorCode.InvalidRequest), 1000, "the not ready error");
+                    CloseError(f, ContentsErrorCode.InvalidRequest);
+
+                    wire.PvERoom.PvEMatchReady();
+                    f.Click(room, "StartButton");
+                    long roomNo = open.RoomId;
+                    f.RunUntil(() => BattleRoom().RoomNo == roomNo, 1000, "the party's battle room");
+                    var start = new PvERoomNotiRpc.PvEMatchStartNoti_args();
+                    start.Read(wire.Noti("PvEMatchStartNoti"));
+                    Assert.Equal(roomNo, start.ConnectionInfo.RoomNo);
+                }
+            }
+        }
+
+        // A party takes the raid's conditions; leaving the room ends it.
+        [Fact]
+        public void PartyRoomRulesAndLeave()
+        {
+            using (var f = new LobbyFixture())
+            {
+                OpenRaids(f);
+                MakeParty(f, 3);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.RaidLevelCondition), 1000, "the level error");
+                Assert.Empty(f.Server.Lobby.PvERooms);
+                CloseError(f, ContentsErrorCode.RaidLevelCondition);
+                f.Click(f.Open<PVEPartyPopUp>(), "CloseButton");
+
+                MakeParty(f, 1);
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1, 1000, "the party made");
+                f.Click(OpenPartyRoom(f), "CancleButton");
+                f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 0, 1000, "the room left");
+            }
+        }
+
+        // ---- survival (jobs 30, 31)
+
+        static SurvivalForm OpenSurvival(LobbyFixture f)
+        {
+            LobbyShown(f);
+            f.Click(f.Lobby, "AdventureButton");
+            f.RunUntil(() => f.Open<AdventureForm>() != null && f.Open<AdventureForm>().Root != null, 1000, "the adventures");
+            f.Click(f.Open<AdventureForm>(), "SurvivalButton");
+            f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Find(f.Open<SurvivalForm>(), "label_Point") != null
+                && f.Find(f.Open<SurvivalForm>(), "label_Point").GetComponent<UILabel>().text != "", 1000, "the survival form");
+            return f.Open<SurvivalForm>();
+        }
+
+        /// <summary>The back key, once the screens are still (no fade running).</summary>
+        static void Back(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Open<FadeView>() == null, 1000, "the fade's end");
+            Input.PressKey(KeyCode.Escape);
+            f.Frames(1);
+        }
+
+        /// <summary>The price question (the label popup's price button) answered yes.</summary>
+        static void Pay(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PriceButton") != null, 100, "the price");
+            f.Click(f.Open<Popup_LabelOnlyPopup>(), "PriceButton");
+        }
+
+        static SurvivalInventoryListItem GearSet(int index)
+        {
+            return UnityEngine.Object.FindObjectsOfType<SurvivalInventoryListItem>()
+                .FirstOrDefault(r => r.gameObject.activeInHierarchy && r.ListItem != null && r.ListItem.Index == index);
+        }
+
+        // Job 31: from the survival form, the other point rewards opened, survival skills learned on the
+        // survival page (its own points, no level conditions), a gear set rented for goldbars and worn.
+        [Fact]
+        public void SurvivalRewardsSkillsAndGearFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSurvival(f);
+
+                f.Click(f.Open<SurvivalForm>(), "RewardButton");
+                f.RunUntil(() => f.Open<SurvivalRewardPopup>() != null, 1000, "the rewards");
+                f.Click(f.Open<Survival_RewardPointTab>(), "BuyAlterButton");
+                Pay(f);
+                f.RunUntil(() => me.AlterRewardsOpen.Contains(SurviveRewardType.Point), 1000, "the other rewards opened");
+                Assert.Equal(90, f.Account.Row.Cash);
+                f.WaitForServer();
+                Back(f);
+                f.RunUntil(() => f.Open<SurvivalRewardPopup>() == null, 100, "the survival form again");
+
+                f.Click(f.Open<SurvivalForm>(), "SkillButton");
+                f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 1000, "the survival skills");
+                // The survival level's points (base and ten levels).
+                Assert.Equal("11/11", Label(f, "PointLabel"));
+                Learn(f, StatOption.Health, 3);
+                f.RunUntil(() => Label(f, "PointLabel") == "7/11", 1000, "the points spent");
+                Assert.Equal(3, me.SurvivalSkills.Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+                Assert.Empty(me.SkillBook.Pages[0].Skills);
+                Back(f);
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form again");
+
+                f.Click(f.Open<SurvivalForm>(), "InventoryButton");
+                f.RunUntil(() => GearSet(1) != null && f.Find(GearSet(1), "obj_BuyButton") != null, 1000, "the gear sets");
+                f.Click(GearSet(1), "obj_BuyButton");
+                Pay(f);
+                f.RunUntil(() => me.RentedGear.ContainsKey(1) && f.Find(GearSet(1), "obj_OffButton") != null, 1000, "the set rented");
+                Assert.Equal(80, f.Account.Row.Cash);
+                Assert.True(me.RentedGear[1] > DateTime.Now.AddDays(6));
+                f.Click(GearSet(1), "obj_OffButton");
+                f.RunUntil(() => me.CurrentGearSet == 1 && SurvivalUtil.RentGearInfo.CurGearSet == 1, 1000, "the set worn");
+            }
+        }
+
+        /// <summary>
+        /// A survival point spent (a player who spent none is only asked to go to the skills), then
+        /// the start button.
+        /// </summary>
+        static void StartSurvival(LobbyFixture f)
+        {
+            if (PresetDataHelp.PresetDataHelper.GetUseTotalSP(true) == PresetDataHelp.PresetDataHelper.GetTotalSp(true))
+            {
+                f.Click(f.Open<SurvivalForm>(), "SkillButton");
+                f.RunUntil(() => f.Open<SkillStatForm>() != null && Label(f, "PointLabel") != "", 1000, "the survival skills");
+                Learn(f, StatOption.Health, 1);
+                f.RunUntil(() => Label(f, "PointLabel") == "10/11", 1000, "a point spent");
+                Back(f);
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form again");
+                f.WaitForServer();
+            }
+            f.Click(f.Open<SurvivalForm>(), "StartButton");
+        }
+
+        // Job 30: the survival match from the survival form: the player waits in the match, the match
+        // is made (the battle room given) and counted down into the survival battle.
+        [Fact]
+        public void SurvivalMatchFromTheLobby()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 10;
+                OpenSurvival(f);
+                f.Server.Lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+                StartSurvival(f);
+                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1, 1000, "the player waiting");
+                long matchNo = f.Server.Lobby.SurvivalMatches[0].No;
+                // In the match's room: its players and battle room; then the count down, the room
+                // closed (the golden arrows paid), and the game connects to the survival battle (the
+                // battle server is the battle stand-in's).
+                var battle = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
+                f.RunUntil(() => battle.matchNum == matchNo && UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 2000, "the match's room");
+                Assert.Equal("127.0.0.1", battle.ip);
+                f.RunUntil(() => me.Row.GoldenArrow == 0, 2000, "the room closed");
+                f.RunUntil(() => SurvivalUtil.eSurvivalState >= SurvivalUtil.SURVIVAL_STATE.BATTLE_MATCH, 3000, "the survival battle's connection");
+            }
+        }
+
+        // The survival match takes its golden arrows; a friend can join a made match and a player leave it
+        // while it counts down.
+        [Fact]
+        public void SurvivalMatchArrowsAndLeaving()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                OpenSurvival(f);
+                f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                f.Server.Lobby.SurvivalLeaveTime = TimeSpan.FromMinutes(1);
+                StartSurvival(f);
+                f.RunUntil(() => ErrorShown(f, ContentsErrorCode.NotEnoughGoldenArrow), 1000, "the golden arrow error");
+                Assert.Empty(f.Server.Lobby.SurvivalMatches);
+                CloseError(f, ContentsErrorCode.NotEnoughGoldenArrow);
+
+                lock (f.Server.Lobby) me.Row.GoldenArrow = 10;
+                f.RunUntil(() => f.Open<SurvivalForm>() != null && f.Open<SurvivalForm>().Root != null, 1000, "the survival form");
+                StartSurvival(f);
+                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1 && SurvivalUtil.bMatchStart, 1000, "the match made");
+
+                // A friend joins while it counts down (the player sees the friend), then the player
+                // leaves: the start button asks whether to leave; yes. The friend is told.
+                GameServer.Lobby.Player friend;
+                using (Wire wire = Friend(f, out friend))
+                {
+                    lock (f.Server.Lobby) friend.Row.GoldenArrow = 10;
+                    wire.Survival.MatchRequest(new System.Collections.Generic.List<int>());
+                    f.RunUntil(() => UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(friend.Row.PlayerId), 1000, "the friend in the match");
+
+                    f.Click(f.Open<SurvivalForm>(), "StartButton");
+                    f.RunUntil(() => f.Open<Popup_LabelOnlyPopup>() != null && f.Find(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton") != null, 100, "the leave question");
+                    f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
+                    var left = new SurvivalNotiRPC.SurviveUserMatchOut_args();
+                    left.Read(wire.Noti("SurviveUserMatchOut"));
+                    Assert.Equal(me.Row.PlayerId, left.PlayerId);
+                    Assert.Equal(new[] { friend }, f.Server.Lobby.SurvivalMatches.Single().Members);
+                    Assert.Equal(10, me.Row.GoldenArrow);
+                }
+            }
+        }
+
+        // ---- another player, on a connection of its own
+
+        /// <summary>A friend's connection: a guest account of its own with one character, signed in, joined, the character selected.</summary>
+        static Wire Friend(LobbyFixture f, out GameServer.Lobby.Player friend)
+        {
+            string id = "friend-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            lock (f.Server.Lobby)
+            {
+                GameServer.Lobby.Account account = f.Server.Lobby.SignIn("Guest", id, "EN", "KR");
+                friend = f.Server.Lobby.CreatePlayer(account, BodyType.Normal, "Friend" + id.Substring(7, 4));
+                account.Row.IsFinishedTutorial = true;
+            }
+            var wire = new Wire(f.Server.LobbyPort);
+            vCertificate certificate = wire.Auth.GuestAuthenticate(id, "KR", "", "EN", OSType.Android, MarketType.Google, "", "", "");
+            wire.Auth.Join(certificate.AccountId, "", certificate.Token, "KR", 0, "EN");
+            wire.Auth.SelectPlayer(friend.Row.PlayerId);
+            return wire;
+        }
+
+        /// <summary>
+        /// A lobby connection for the generated clients' synchronous calls (the client's framing): each
+        /// call's flush sends its frame and reads up to its answer; notifications meanwhile are kept.
+        /// </summary>
+        sealed class Wire : TTransport
+        {
+            readonly TcpClient tcp;
+            readonly BinaryReader reader;
+            readonly Stream stream;
+            MemoryStream output = new MemoryStream(), input = new MemoryStream();
+            int tid;
+            readonly List<byte[]> notifications = new List<byte[]>();
+
+            public Wire(int port)
+            {
+                tcp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 };
+                stream = tcp.GetStream();
+                reader = new BinaryReader(stream);
+            }
+
+            TProtocol Service(string name) { return new TMultiplexedProtocol(new TCompactProtocol(this), name); }
+            public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
+            public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
+            public BattleBossRaidRPC.Client Raid { get { return new BattleBossRaidRPC.Client(Service("BattleBossRaidRPC")); } }
+            public SurvivalLobbyRpc.Client Survival { get { return new SurvivalLobbyRpc.Client(Service("SurvivalLobbyRpc")); } }
+
+            public override bool IsOpen { get { return tcp.Connected; } }
+            public override void Open() { }
+            public override void Close() { tcp.Close(); }
+            public override void Write(byte[] buf, int off, int len) { output.Write(buf, off, len); }
+            public override int Read(byte[] buf, int off, int len) { return input.Read(buf, off, len); }
+
+            /// <summary>The next notification of the method (others before it dropped), its arguments to read.</summary>
+            public TProtocol Noti(string method)
+            {
+                while (true)
+                {
+                    byte[] payload;
+                    if (notifications.Count > 0)
+                    {
+                        payload = notifications[0];
+                        notifications.RemoveAt(0);
+                    }
+                    else
+                    {
+                        short id; int answerTid;
+                        payload = ReadFrame(out id, out answerTid);
+                        if (id != (short)PID_L2C.ThriftNotification) continue;
+                    }
+                    var protocol = new TCompactProtocol(new TStreamTransport(new MemoryStream(payload), null));
+                    if (protocol.ReadMessageBegin().Name.EndsWith(":" + method))
+                        return protocol;
+                }
+            }
+
+            byte[] ReadFrame(out short id, out int answerTid)
+            {
+                var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
+                id = packet.ReadInt16();
+                answerTid = packet.ReadInt32();
+                return packet.ReadBytes(packet.ReadInt32());
+            }
+
+            public override void Flush()
+            {
+                byte[] call = output.ToArray();
+                output = new MemoryStream();
+                var frame = new BinaryWriter(new MemoryStream());
+                frame.Write(2 + 4 + 4 + call.Length);
+                frame.Write((short)PID_C2L.Thrift);
+                frame.Write(++tid);
+                frame.Write(call.Length);
+                frame.Write(call);
+                byte[] bytes = ((MemoryStream)frame.BaseStream).ToArray();
+                stream.Write(bytes, 0, bytes.Length);
+                while (true)
+                {
+                    short id; int answerTid;
+                    byte[] payload = ReadFrame(out id, out answerTid);
+                    if (id == (short)PID_L2C.ThriftNotification)
+                        notifications.Add(payload);
+                    else if (answerTid == tid && id == (short)PID_L2C.ThriftAck)
+                    {
+                        input = new MemoryStream(payload);
+                        return;
+                    }
+                    else if (answerTid == tid)
+                        throw new InvalidOperationException(System.Text.Encoding.UTF8.GetString(payload));
+                }
+            }
+        }
+    }
+}
