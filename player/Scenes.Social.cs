@@ -1,0 +1,158 @@
+// The social screens' prefab content: guild forms and tabs with their rows and popups, friends, mail, chat.
+using System;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static partial void RegisterSocial()
+        {
+            // Tab forms: the tab prefabs each loads, the toggles that switch them (one group).
+            TabForm(typeof(GuildForm_BeforeJoin), "GuildRecommendTab", "GuildMakeTab", "GuildRequestTab");
+            TabForm(typeof(GuildForm_AfterJoin), "GuildInfoTab", "GuildBoardTab", "GuildEditTab");
+            TabForm(typeof(FriendForm), "FriendListTab", "FriendRequestTab", "FriendSuggestTab");
+            TabForm(typeof(PostForm), "PostGiftTab", "PostReceiveTab", "PostGMReceiveTab");
+            // The two received-mail tabs are one script: the system mails' tab shows those.
+            EngineLoop.RegisterPrefab("PostReceiveTab", typeof(PostBaseReceiveTab));
+            EngineLoop.RegisterPrefab("PostGMReceiveTab", typeof(PostBaseReceiveTab));
+            EngineLoop.RegisterPrefab(typeof(PostBaseReceiveTab), c =>
+            {
+                ((PostBaseReceiveTab)c).IsGMReceive = c.name == "PostGMReceiveTab";
+                // A mail row: its title, sender and date labels.
+                GameObject row = ((PostBaseReceiveTab)c).scrollContent.TemplatePrefab;
+                foreach (string label in new[] { "Title", "Sender", "Date" })
+                    Child<UILabel>(row.GetComponent<Transform>(), label);
+            });
+
+            // Before joining: the guild rows (join, ask, cancel, detail), the search, the making.
+            EngineLoop.RegisterPrefab(typeof(GuildRecommendTab), c =>
+            {
+                Rows(((GuildRecommendTab)c).scrollContent, typeof(GuildListItem_BeforeJoin), "FreeJoinBtnObj", "OnSubmitGuildMember",
+                    "RequestJoinBtnObj", "OnSubmitGuildMember", "DetailButton", "OnGuildDetail");
+                ((GuildRecommendTab)c).GuildNameInput.label = ((GuildRecommendTab)c).GuildNameLabel;
+                Button(c, "FindButton", "FindGuild");
+            });
+            EngineLoop.RegisterPrefab(typeof(GuildRequestTab), c =>
+                Rows(((GuildRequestTab)c).scrollContent, typeof(GuildListItem_BeforeJoin), "CancelBtnObj", "OnCancelGuildMember", "DetailButton", "OnGuildDetail"));
+            EngineLoop.RegisterPrefab(typeof(GuildMakeTab), c =>
+            {
+                var tab = (GuildMakeTab)c;
+                EngineLoop.PlaceholderList(tab, "JoinTypeToggles", 3);
+                tab.GuildNameInput.label = Child<UILabel>(tab.GuildNameInput, "Label");
+                Toggles(tab, tab.JoinTypeToggles, null, "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin");
+                Button(c, "MakeButton", "OnMakeGuild");
+                Button(c, "FlagButton", "OnShowFlagEditPopup");
+            });
+
+            // After joining: the side buttons, the member rows, the popups' buttons.
+            EngineLoop.RegisterPrefab(typeof(GuildForm_AfterJoin), c =>
+            {
+                Button(c, "FlagBtnObj", "OnChangeGuildFlag");
+                Button(c, "RewardBtnObj", "OnAttReward");
+                Button(c, "GuildOutBtnObj", "OnDropOutGuild");
+                Button(c, "DonationBtnObj", "OnGuildContributionPopup");
+                Button(c, "BuffButton", "ShowBuffManagementPopup");
+            });
+            EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c =>
+                Rows(((GuildInfoTab)c).scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember",
+                    "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow"));
+            Buttons(typeof(GuildContributionPopup), "PlusButton", "OnPlus", "MinusButton", "OnMinus", "ConfirmButton", "OnConfirm");
+            EngineLoop.RegisterPrefab(typeof(GuildContributionPopup), c =>
+            {
+                foreach (string b in new[] { "PlusButton", "MinusButton", "ConfirmButton" })
+                    EngineLoop.PlaceholderChild(c.transform, b);
+            });
+            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk");
+
+            // Friends: the friend rows (details, friendly match), the request rows, the suggested players.
+            EngineLoop.RegisterPrefab(typeof(FriendListTab), c =>
+                Rows(((FriendListTab)c).scrollContent, typeof(Friend_ListItem), "detailBtnObj", "OnDetailButtonPopup"));
+            EngineLoop.RegisterPrefab(typeof(FriendRequestTab), c =>
+                Rows(((FriendRequestTab)c).scrollContent, typeof(Friend_RequestItem), "AgreeButton", "OnAgree", "DenyButton", "OnDeny",
+                    "DetailButton", "OnDetailView"));
+            EngineLoop.RegisterPrefab(typeof(FriendSuggestTab), c =>
+                Rows(((FriendSuggestTab)c).scrollContent, typeof(Friend_SuggestItem), "applyButtonObj", "OnAgree"));
+            EngineLoop.RegisterPrefab(typeof(FriendDetailButtonPopup), c =>
+            {
+                foreach (string b in new[] { "RemoveButton", "DetailButton", "PostButton" })
+                    EngineLoop.PlaceholderChild(c.transform, b);
+            });
+            Buttons(typeof(FriendDetailButtonPopup), "giftBtnObj", "OnSendGift", "RemoveButton", "OnRemoveFriend", "DetailButton", "OnDetailView",
+                "PostButton", "OnShowPost");
+
+            // Mail: the gift rows and take-all, the opened mail's buttons, the writing popup's inputs and send.
+            EngineLoop.RegisterPrefab(typeof(PostGiftTab), c =>
+            {
+                var tab = (PostGiftTab)c;
+                Rows(tab.scrollContent, null);
+                foreach (string label in new[] { "Title", "Sender", "Item" })
+                    Child<UILabel>(tab.scrollContent.TemplatePrefab.transform, label);
+                Button(c, "ReceiveAllButton", "OnReceiveAll");
+            });
+            Buttons(typeof(PostReceivePopUp), "UserReceiveButton", "OnAction", "GMReceiveButton", "OnDeleteMail");
+            EngineLoop.RegisterPrefab(typeof(PostReceivePopUp), c => Button(c, "DeleteButton", "OnDeleteMail"));
+            EngineLoop.RegisterPrefab(typeof(PostSendPopUp), c =>
+            {
+                var popup = (PostSendPopUp)c;
+                popup.TitleInput.label = popup.TitleLabel;
+                popup.SubStanceInput.label = popup.SubStanceLabel;
+                Button(c, "SendButton", "OnSendMail");
+            });
+
+            // Chat: the channel and guild tabs, the line to type in and its send button.
+            EngineLoop.RegisterPrefab(typeof(ChattingForm), c =>
+            {
+                var form = (ChattingForm)c;
+                EngineLoop.PlaceholderList(form, "toggles", 2);
+                Toggles(form, form.toggles, "OnChangeToggle");
+                form.ChatInput.label = Child<UILabel>(form.ChatInput, "Label");
+                Button(c, "SendButton", "OnSend");
+            });
+        }
+
+        /// <summary>A tab form's tab prefabs and its toggles, the first on, each switching the tab.</summary>
+        static void TabForm(Type type, params string[] tabs)
+        {
+            EngineLoop.RegisterPrefab(type, c =>
+            {
+                var form = (BaseTabForm)c;
+                form.TabPrefabs = tabs;
+                EngineLoop.PlaceholderList(form, "toggles", tabs.Length);
+                Toggles(form, form.toggles, "OnChangeToggle");
+            });
+        }
+
+        /// <summary>Toggles of one group, the first on; each runs the form's handler (all the same one, or one each).</summary>
+        static void Toggles(MonoBehaviour owner, UIToggle[] toggles, string all, params string[] each)
+        {
+            int group = 900 + Math.Abs(owner.GetInstanceID() % 1000);
+            for (int i = 0; i < toggles.Length; i++)
+            {
+                toggles[i].group = group;
+                toggles[i].value = i == 0;
+                string handler = all ?? (i < each.Length ? each[i] : null);
+                if (handler != null)
+                    EventDelegate.Add(toggles[i].onChange, new EventDelegate(owner, handler));
+            }
+        }
+
+        /// <summary>A button on the component's object: the child (made when missing) runs the handler when clicked.</summary>
+        static void Button(Component c, string child, string handler)
+        {
+            Transform t = c.transform.Find(child) ?? EngineLoop.PlaceholderChild(c.transform, child);
+            EventDelegate.Add((t.GetComponent<UIButton>() ?? t.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, handler));
+        }
+
+        /// <summary>A list's row: its script (filled as a placeholder's) on the list's template, with the row's buttons.</summary>
+        static void Rows(UIDraggablePanel2 list, Type row, params string[] childAndHandler)
+        {
+            list.CellHeight = 100f;
+            if (row == null)
+                return;
+            var script = (MonoBehaviour)EngineLoop.PlaceholderComponent(list.TemplatePrefab, row);
+            for (int i = 0; i < childAndHandler.Length; i += 2)
+                Button(script, childAndHandler[i], childAndHandler[i + 1]);
+        }
+    }
+}
