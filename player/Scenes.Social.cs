@@ -123,10 +123,12 @@ namespace Player
             });
         }
 
+        static int lastToggleGroup = 9000;
+
         /// <summary>Toggles of one group, the first on; each runs the form's handler (all the same one, or one each).</summary>
         static void Toggles(MonoBehaviour owner, UIToggle[] toggles, string all, params string[] each)
         {
-            int group = 900 + Math.Abs(owner.GetInstanceID() % 1000);
+            int group = ++lastToggleGroup;
             for (int i = 0; i < toggles.Length; i++)
             {
                 toggles[i].group = group;

@@ -231,7 +231,7 @@ namespace GameServer
             return lobby.GuildRow(lobby.LevelUpGuildAttendance(Me(), nextLevel));
         }
 
-        public vt_Guild LevelUpGuild(int nextLevel)
+        public new vt_Guild LevelUpGuild(int nextLevel)
         {
             return lobby.GuildRow(lobby.LevelUpGuild(Me(), nextLevel));
         }
@@ -297,7 +297,7 @@ namespace GameServer
             return lobby.FriendState(Me());
         }
 
-        public List<FriendPresence> GetFriendList(int offset, int count)
+        public new List<FriendPresence> GetFriendList(int offset, int count)
         {
             Lobby.Player me = Me();
             return me.Friends.Keys.Skip(Math.Max(0, offset)).Take(Math.Max(0, count)).Select(id => lobby.Presence(me, id)).ToList();
@@ -318,7 +318,7 @@ namespace GameServer
                 .Select(lobby.Candidate).ToList();
         }
 
-        public List<FriendCandidate> GetFriendInviteList(int offset, int count)
+        public new List<FriendCandidate> GetFriendInviteList(int offset, int count)
         {
             Lobby.Player me = Me();
             return me.FriendRequests.Skip(Math.Max(0, offset)).Take(Math.Max(0, count)).Select(lobby.PlayerById).Where(p => p != null)
@@ -360,7 +360,7 @@ namespace GameServer
             lobby.AnswerFriend(Me(), accountId, playerId, false);
         }
 
-        public vt_FriendState SendGift(long accountId, long playerId)
+        public new vt_FriendState SendGift(long accountId, long playerId)
         {
             Lobby.Player me = Me();
             lobby.SendFriendGift(me, accountId, playerId);
