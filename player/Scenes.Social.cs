@@ -57,11 +57,11 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c =>
                 Rows(((GuildInfoTab)c).scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember",
                     "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow"));
-            Buttons(typeof(GuildContributionPopup), "PlusButton", "OnPlus", "MinusButton", "OnMinus", "ConfirmButton", "OnConfirm");
             EngineLoop.RegisterPrefab(typeof(GuildContributionPopup), c =>
             {
-                foreach (string b in new[] { "PlusButton", "MinusButton", "ConfirmButton" })
-                    EngineLoop.PlaceholderChild(c.transform, b);
+                Button(c, "PlusButton", "OnPlus");
+                Button(c, "MinusButton", "OnMinus");
+                Button(c, "ConfirmButton", "OnConfirm");
             });
             Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk");
 
@@ -75,11 +75,11 @@ namespace Player
                 Rows(((FriendSuggestTab)c).scrollContent, typeof(Friend_SuggestItem), "applyButtonObj", "OnAgree"));
             EngineLoop.RegisterPrefab(typeof(FriendDetailButtonPopup), c =>
             {
-                foreach (string b in new[] { "RemoveButton", "DetailButton", "PostButton" })
-                    EngineLoop.PlaceholderChild(c.transform, b);
+                Button(c, "giftBtnObj", "OnSendGift");
+                Button(c, "RemoveButton", "OnRemoveFriend");
+                Button(c, "DetailButton", "OnDetailView");
+                Button(c, "PostButton", "OnShowPost");
             });
-            Buttons(typeof(FriendDetailButtonPopup), "giftBtnObj", "OnSendGift", "RemoveButton", "OnRemoveFriend", "DetailButton", "OnDetailView",
-                "PostButton", "OnShowPost");
 
             // Mail: the gift rows and take-all, the opened mail's buttons, the writing popup's inputs and send.
             EngineLoop.RegisterPrefab(typeof(PostGiftTab), c =>

@@ -113,7 +113,121 @@ namespace Game.Tests
             }
         }
 
+        // Job 34: a guild's invitation taken from the mail box; in the guild: its members, a contribution, yesterday's
+        // attendance reward, then leaving it (the withdraw word typed).
+        [Fact]
+        public void GuildLife()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Guild club = Guild(f, "Ann", "Club", GameServer.Lobby.JoinRequest);
+                GameServer.Lobby.Player ann = lobby.PlayerByName("Ann"), me = Me(f);
+                lock (lobby) lobby.InviteGuildMember(ann, me.Row.PlayerId);
+                PostReceivePopUp mail = OpenMail(f, 1, UI_MESSAGE.GuildInviteTitle.ToString());
+                f.Click(mail, "UserReceiveButton");
+                f.RunUntil(() => me.GuildId == club.Row.GuildId && f.Open<Popup_LabelOnlyPopup>() != null, 3000, "the invitation taken");
+                ClickOk(f);
+                f.RunUntil(() => me.Mails.Count == 0, 3000, "the invitation's mail deleted");
+                f.Open<PostForm>().OnClose();
+
+                // Yesterday's attendance (Ann came) earns today's reward.
+                lock (lobby) club.Attendance[DateTime.Today.AddDays(-1)] = new System.Collections.Generic.HashSet<long> { ann.Row.PlayerId };
+                long gold = me.Row.Gold;
+                f.Lobby.OnGuild();
+                GuildForm_AfterJoin guild = Joined(f);
+                Assert.Equal(new[] { "Robin", "Ann" }, guild.GuildMembers.Select(m => m.Profile.PlayerName));
+                f.Frames(2);
+                f.Click(guild, "DonationBtnObj");
+                f.RunUntil(() => f.Open<GuildContributionPopup>() != null, 3000, "the contribution popup");
+                GuildContributionPopup give = f.Open<GuildContributionPopup>();
+                f.Frames(2);
+                for (int i = 0; i < 3; i++) f.Click(give, "PlusButton");
+                f.Click(give, "ConfirmButton");
+                f.RunUntil(() => club.Row.Fund == 3 && Cache.Me.GetSelectedGuildInfo().Fund == 3, 3000, "the contribution");
+                give.OnClose();
+                f.Click(guild, "RewardBtnObj");
+                f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupDailyRewardGet).ToString(), 3000, "the attendance reward");
+                ClickOk(f);
+                Assert.Equal(gold - 3 + 100, me.Row.Gold);
+
+                f.Click(guild, "GuildOutBtnObj");
+                f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 3000, "the leaving question");
+                Popup_LabelMessageInput ask = f.Open<Popup_LabelMessageInput>();
+                f.Frames(2);
+                f.Type(ask, "CheckInput", LocalSwitch.GetLocalUIString((int)UI_MESSAGE.GuildWithDraw));
+                f.Click(ask, "OkButton");
+                f.RunUntil(() => f.Open<GuildForm_BeforeJoin>() != null, 3000, "the guild left");
+                Assert.Equal(0, me.GuildId);
+                Assert.Equal(new[] { ann.Row.PlayerId }, club.Members);
+            }
+        }
+
+        // A guild grows with experience and fund (l_Guild), opens buffs for guild points and fund (l_GuildBuff); only its
+        // managers may, and its master does not leave it.
+        [Fact]
+        public void GuildLevelsAndBuffsFollowTheirTables()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Guild mine;
+                lock (lobby) mine = lobby.BuildGuild(Me(f), "Mine", 2, GameServer.Lobby.JoinFree);
+                // The game learns its guild as it does at sign-in.
+                f.Lobby.StartCoroutine(GuildRpcHelper.SyncMyGuildInfo(Me(f).Row.PlayerId));
+                f.RunUntil(() => Cache.Me.GetSelectedGuildInfo() != null, 3000, "the guild known");
+                Assert.Equal(ContentsErrorCode.GuildExpShort, Call<vt_Guild>(f, done => GuildRpcHelper.LevelUpGuild(2, done)));
+                lock (lobby) Me(f).Row.Gold = 1000;
+                Assert.Null(Call<int>(f, done => GuildRpcHelper.GuildContribution(999, done)));
+                Assert.Equal(ContentsErrorCode.GuildExpShort, Call<vt_Guild>(f, done => GuildRpcHelper.LevelUpGuild(2, done)));
+                Assert.Equal(ContentsErrorCode.NotEnoughGold, Call<int>(f, done => GuildRpcHelper.GuildContribution(2, done)));
+                Assert.Null(Call<int>(f, done => GuildRpcHelper.GuildContribution(1, done)));
+                Assert.Null(Call<vt_Guild>(f, done => GuildRpcHelper.LevelUpGuild(2, done)));
+                Assert.Equal(2, mine.Row.Level);
+                Assert.Equal(15, mine.Row.MemberMaxCount);
+                Assert.Equal(10, mine.Row.GuildPoint);
+                Assert.Equal(0, mine.Row.Fund);
+                Assert.Equal(ContentsErrorCode.GuildFundInsufficient, Call<vt_Guild>(f, done => GuildRpcHelper.EnableGuildBuff(1, 1, done)));
+                lock (lobby) mine.Row.Fund = 500;
+                Assert.Null(Call<vt_Guild>(f, done => GuildRpcHelper.EnableGuildBuff(1, 1, done)));
+                Assert.Equal(ContentsErrorCode.GuildPointInsufficient, Call<vt_Guild>(f, done => GuildRpcHelper.EnableGuildBuff(1, 2, done)));
+                Assert.Null(Call<vt_GuildMember>(f, done => GuildRpcHelper.SelectGuildBuff(1, 1, done)));
+                Assert.Equal(1, Me(f).GuildBuffLevel);
+                Assert.Equal(ContentsErrorCode.GuildCannotDeactivate, Call(f, done => GuildRpcHelper.DropOutGuild(done)));
+
+                GameServer.Lobby.Player ann = Other(f, "Ann");
+                lock (lobby) lobby.SubmitGuildMember(ann, mine.Row.GuildId);
+                lock (lobby) lobby.ChangeMemberGrade(Me(f), ann.Row.PlayerId, GameServer.Lobby.GradeMaster);
+                Assert.Equal(ContentsErrorCode.GuildRankUnauthorized, Call<vt_Guild>(f, done => GuildRpcHelper.LevelUpGuild(3, done)));
+                Assert.Null(Call(f, done => GuildRpcHelper.DropOutGuild(done)));
+                Assert.Equal(new[] { ann.Row.PlayerId }, mine.Members);
+            }
+        }
+
         // ---- helpers
+
+        /// <summary>The lobby's mail button, the received tab of that index, the mail of that title opened.</summary>
+        static PostReceivePopUp OpenMail(LobbyFixture f, int tab, string title)
+        {
+            f.Lobby.GetComponent<LobbyHud>().OnShowPost();
+            f.RunUntil(() => f.Open<PostForm>() != null, 3000, "the mail box");
+            f.Frames(2);
+            f.Click(f.Open<PostForm>().toggles[tab].gameObject);
+            f.RunUntil(() => MailRow(f, title) != null, 3000, "the mail " + title);
+            f.Click(MailRow(f, title));
+            f.RunUntil(() => f.Open<PostReceivePopUp>() != null, 3000, "the mail opened");
+            f.Frames(2);
+            return f.Open<PostReceivePopUp>();
+        }
+
+        /// <summary>A received mail's row (its first label is the title).</summary>
+        static GameObject MailRow(LobbyFixture f, string title)
+        {
+            PostBaseReceiveTab tab = f.Open<PostBaseReceiveTab>();
+            if (tab == null) return null;
+            return tab.scrollContent.ItemList.Select(i => i.Target)
+                .FirstOrDefault(g => g.activeInHierarchy && g.GetComponentsInChildren<UILabel>(true)[0].text == title);
+        }
 
         static GameServer.Lobby.Player Me(LobbyFixture f)
         {
