@@ -67,7 +67,8 @@ namespace Player
 
             // Friends: the friend rows (details, friendly match), the request rows, the suggested players.
             EngineLoop.RegisterPrefab(typeof(FriendListTab), c =>
-                Rows(((FriendListTab)c).scrollContent, typeof(Friend_ListItem), "detailBtnObj", "OnDetailButtonPopup"));
+                EngineLoop.PlaceholderList(Rows(((FriendListTab)c).scrollContent, typeof(Friend_ListItem), "detailBtnObj", "OnDetailButtonPopup"),
+                    "MedalSprite", 3));
             EngineLoop.RegisterPrefab(typeof(FriendRequestTab), c =>
                 Rows(((FriendRequestTab)c).scrollContent, typeof(Friend_RequestItem), "AgreeButton", "OnAgree", "DenyButton", "OnDeny",
                     "DetailButton", "OnDetailView"));
@@ -147,14 +148,15 @@ namespace Player
         }
 
         /// <summary>A list's row: its script (filled as a placeholder's) on the list's template, with the row's buttons.</summary>
-        static void Rows(UIDraggablePanel2 list, Type row, params string[] childAndHandler)
+        static MonoBehaviour Rows(UIDraggablePanel2 list, Type row, params string[] childAndHandler)
         {
             list.CellHeight = 100f;
             if (row == null)
-                return;
+                return null;
             var script = (MonoBehaviour)EngineLoop.PlaceholderComponent(list.TemplatePrefab, row);
             for (int i = 0; i < childAndHandler.Length; i += 2)
                 Button(script, childAndHandler[i], childAndHandler[i + 1]);
+            return script;
         }
     }
 }

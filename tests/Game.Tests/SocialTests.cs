@@ -204,7 +204,81 @@ namespace Game.Tests
             }
         }
 
+        // Job 35: a friend request accepted from the request tab, a suggested player asked, a gift sent to the new friend
+        // from its row's buttons.
+        [Fact]
+        public void MakeFriendsAndSendAGift()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Player ann = Other(f, "Ann"), bob = Other(f, "Bob"), me = Me(f);
+                lock (lobby) lobby.ProposeFriends(ann, me.Row.AccountId, me.Row.PlayerId);
+                f.Lobby.GetComponent<LobbyHud>().OnShowFriend();
+                f.RunUntil(() => f.Open<FriendForm>() != null, 3000, "the friends");
+                f.Frames(2);
+                f.Click(f.Open<FriendForm>().toggles[1].gameObject);
+                f.RunUntil(() => FriendRow<Friend_RequestItem>(f, "Ann") != null, 3000, "Ann's request");
+                f.Click(FriendRow<Friend_RequestItem>(f, "Ann"), "AgreeButton");
+                f.RunUntil(() => me.Friends.ContainsKey(ann.Row.PlayerId) && FriendRow<Friend_RequestItem>(f, "Ann") == null, 3000, "Ann a friend");
+
+                f.Click(f.Open<FriendForm>().toggles[2].gameObject);
+                f.RunUntil(() => FriendRow<Friend_SuggestItem>(f, "Bob") != null, 3000, "Bob suggested");
+                Assert.Null(FriendRow<Friend_SuggestItem>(f, "Ann"));
+                f.Click(FriendRow<Friend_SuggestItem>(f, "Bob"), "applyButtonObj");
+                f.RunUntil(() => bob.FriendRequests.Contains(me.Row.PlayerId) && f.Open<NoticeFriendPopup>() != null, 3000, "Bob asked");
+                f.Open<NoticeFriendPopup>().OnClose();
+
+                f.Click(f.Open<FriendForm>().toggles[0].gameObject);
+                f.RunUntil(() => FriendRow<Friend_ListItem>(f, "Ann") != null, 3000, "Ann in the friend list");
+                f.Click(FriendRow<Friend_ListItem>(f, "Ann"), "detailBtnObj");
+                f.RunUntil(() => f.Open<FriendDetailButtonPopup>() != null, 3000, "the friend's buttons");
+                f.Frames(2);
+                f.Click(f.Open<FriendDetailButtonPopup>(), "giftBtnObj");
+                f.RunUntil(() => ann.Gifts.Count == 1, 3000, "the gift sent");
+                Assert.Equal(GameServer.Lobby.GoldItem, ann.Gifts[0].ItemId);
+                Assert.Equal("Robin", ann.Gifts[0].SenderName);
+            }
+        }
+
+        // Friends have rules: no asking oneself or twice, a refused request is gone; a friend's gift waits its cool time
+        // and the day has a limit; a dismissed friend is gone on both sides.
+        [Fact]
+        public void FriendRulesHold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Player ann = Other(f, "Ann"), bob = Other(f, "Bob"), me = Me(f);
+                long a = ann.Row.AccountId, ap = ann.Row.PlayerId;
+                Assert.Equal(ContentsErrorCode.CantRequestFriendshipToMyself, Call(f, done => FriendRpcHelper.ProposeFriends(me.Row.AccountId, me.Row.PlayerId, done)));
+                Assert.Null(Call(f, done => FriendRpcHelper.ProposeFriends(a, ap, done)));
+                Assert.Equal(ContentsErrorCode.DoneRequestFriendship, Call(f, done => FriendRpcHelper.ProposeFriends(a, ap, done)));
+                lock (lobby) lobby.ProposeFriends(bob, me.Row.AccountId, me.Row.PlayerId);
+                Assert.Null(Call(f, done => FriendRpcHelper.RejectFriend(bob.Row.AccountId, bob.Row.PlayerId, done)));
+                Assert.Equal(ContentsErrorCode.FriendDoesNotExist, Call(f, done => FriendRpcHelper.AcceptFriend(bob.Row.AccountId, bob.Row.PlayerId, done)));
+                Assert.Equal(ContentsErrorCode.FriendDoesNotExist, Call<vt_FriendState>(f, done => FriendRpcHelper.SendGift(a, ap, done)));
+
+                lock (lobby) lobby.AnswerFriend(ann, me.Row.AccountId, me.Row.PlayerId, true);
+                Assert.Equal(ContentsErrorCode.AlreadyFriendship, Call(f, done => FriendRpcHelper.ProposeFriends(a, ap, done)));
+                Assert.Null(Call<vt_FriendState>(f, done => FriendRpcHelper.SendGift(a, ap, done)));
+                Assert.Equal(ContentsErrorCode.FriendGiftTimeLimit, Call<vt_FriendState>(f, done => FriendRpcHelper.SendGift(a, ap, done)));
+                lock (lobby) { me.Friends[ap].LastGiftSent = DateTime.Now.AddHours(-2); me.GiftsSentToday = 10; }
+                Assert.Equal(ContentsErrorCode.FriendGiftCountFull, Call<vt_FriendState>(f, done => FriendRpcHelper.SendGift(a, ap, done)));
+                Assert.Null(Call(f, done => FriendRpcHelper.DimissFriends(a, ap, done)));
+                Assert.Empty(me.Friends);
+                Assert.Empty(ann.Friends);
+            }
+        }
+
         // ---- helpers
+
+        /// <summary>A friend screen's row showing that player.</summary>
+        static T FriendRow<T>(LobbyFixture f, string name) where T : UIScrollListBase
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(r => r.gameObject.activeInHierarchy
+                && ((UILabel)typeof(T).GetField("GnameLabel").GetValue(r)).text == name);
+        }
 
         /// <summary>The lobby's mail button, the received tab of that index, the mail of that title opened.</summary>
         static PostReceivePopUp OpenMail(LobbyFixture f, int tab, string title)
@@ -269,6 +343,7 @@ namespace Game.Tests
             Exception error = null;
             call((r, e) => { error = e; done = true; });
             f.RunUntil(() => done, 3000, "the answer");
+            if (error != null && !(error is Hwal2Exception)) throw new InvalidOperationException("not the game's error", error);
             return error == null ? (ContentsErrorCode?)null : ((Hwal2Exception)error).ErrorCode;
         }
 
