@@ -271,7 +271,105 @@ namespace Game.Tests
             }
         }
 
+        // Job 36: the mail box's gifts taken (one by its row, the rest with take-all: gold to the purse, an item to the
+        // inventory), then a player's mail read.
+        [Fact]
+        public void ReadMailAndCollectGifts()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Player ann = Other(f, "Ann"), me = Me(f);
+                lock (lobby)
+                {
+                    lobby.AddGift(null, me, "Welcome", "", GameServer.Lobby.GoldItem, 100, 7, GiftType.PlayerGift);
+                    lobby.AddGift(ann, me, "Helmet", "", 31001, 1, 7, GiftType.PlayerGift);
+                    lobby.WriteMail(ann, me, "Hello", "See you in the arena");
+                }
+                long gold = me.Row.Gold;
+                f.Lobby.GetComponent<LobbyHud>().OnShowPost();
+                f.RunUntil(() => GiftRow(f, "Welcome") != null && GiftRow(f, "Helmet") != null, 3000, "the gifts");
+                f.Click(GiftRow(f, "Welcome"));
+                f.RunUntil(() => GiftRow(f, "Welcome") == null && GiftRow(f, "Helmet") != null, 3000, "the gold taken");
+                Assert.Equal(gold + 100, me.Row.Gold);
+                f.Click(f.Open<PostGiftTab>(), "ReceiveAllButton");
+                f.RunUntil(() => GiftRow(f, "Helmet") == null, 3000, "the helmet taken");
+                Assert.Empty(me.Gifts);
+                Assert.Contains(me.Items, i => i.ItemId == 31001 && i.IsNew);
+
+                f.Click(f.Open<PostForm>().toggles[1].gameObject);
+                f.RunUntil(() => MailRow(f, "Hello") != null, 3000, "Ann's mail");
+                f.Click(MailRow(f, "Hello"));
+                f.RunUntil(() => f.Open<PostReceivePopUp>() != null, 3000, "the mail opened");
+                PostReceivePopUp mail = f.Open<PostReceivePopUp>();
+                Assert.Equal("See you in the arena", mail.ReceivedEntry.text);
+                Assert.Equal("Ann", mail.NickNameLabel.text);
+                Assert.Equal(1, me.Mails[0].ReadFlag);
+                f.Click(mail, "DeleteButton");
+                f.RunUntil(() => me.Mails.Count == 0 && MailRow(f, "Hello") == null, 3000, "the mail deleted");
+            }
+        }
+
+        // Job 37: a mail answered from the opened mail: the writing popup addressed to its sender, a title and words typed, sent.
+        [Fact]
+        public void AnswerAMail()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Player ann = Other(f, "Ann");
+                lock (lobby) lobby.WriteMail(ann, Me(f), "Hello", "See you in the arena");
+                PostReceivePopUp mail = OpenMail(f, 1, "Hello");
+                f.Click(mail, "UserReceiveButton");
+                f.RunUntil(() => f.Open<PostSendPopUp>() != null, 3000, "the writing popup");
+                PostSendPopUp write = f.Open<PostSendPopUp>();
+                f.Frames(2);
+                Assert.Equal("Ann", write.CharacterNameLabel.text);
+                f.Type(write, "TitleInput", "Re: Hello");
+                f.Type(write, "SubStanceInput", "Tomorrow then");
+                f.Click(write, "SendButton");
+                f.RunUntil(() => ann.Mails.Count == 1 && f.Open<PostSendPopUp>() == null, 3000, "the answer sent");
+                Assert.Equal("Re: Hello", ann.Mails[0].Title);
+                Assert.Equal("Tomorrow then", ann.Mails[0].Contents);
+                Assert.Equal("Robin", ann.Mails[0].SenderName);
+            }
+        }
+
+        // Mail by name reaches that player, an unknown name is refused; gifts are paid for (gold, items) and taken once.
+        [Fact]
+        public void MailRulesHold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby.Player ann = Other(f, "Ann"), me = Me(f);
+                Assert.Null(Call(f, done => MailRpcHelper.WriteMail2("ann", "Hi", "Guild tonight?", done)));
+                Assert.Equal("Guild tonight?", ann.Mails.Single().Contents);
+                Assert.Equal(ContentsErrorCode.UnknownUser, Call(f, done => MailRpcHelper.WriteMail2("Nobody", "Hi", "Anyone?", done)));
+                Assert.Equal(ContentsErrorCode.MailSendFail, Call(f, done => MailRpcHelper.WriteMail2("Robin", "Hi", "Me", done)));
+                Assert.Equal(ContentsErrorCode.NotFindReadMail, Call(f, done => MailRpcHelper.ReadMail(1, done)));
+
+                long gold = me.Row.Gold;
+                int account = (int)ann.Row.AccountId, player = (int)ann.Row.PlayerId;
+                Assert.Equal(ContentsErrorCode.NotEnoughGold, Call(f, done => MailRpcHelper.SendGift(account, player, "Gold", "", GameServer.Lobby.GoldItem, (int)gold + 1, GiftType.PlayerGift, done)));
+                Assert.Null(Call(f, done => MailRpcHelper.SendGift(account, player, "Gold", "", GameServer.Lobby.GoldItem, 10, GiftType.PlayerGift, done)));
+                Assert.Equal(gold - 10, me.Row.Gold);
+                long giftId = ann.Gifts.Single().GiftId;
+                lock (f.Server.Lobby) f.Server.Lobby.ReceiveGift(ann, ann.Gifts.Single());
+                Assert.Empty(ann.Gifts);
+                Assert.Equal(ContentsErrorCode.NotFindGiftMail, Call<System.Collections.Generic.List<vt_PlayerItem>>(f, done => MailRpcHelper.ReceveGift(giftId, done)));
+            }
+        }
+
         // ---- helpers
+
+        /// <summary>A gift row of the mail box (its first label is the title).</summary>
+        static GameObject GiftRow(LobbyFixture f, string title)
+        {
+            PostGiftTab tab = f.Open<PostGiftTab>();
+            if (tab == null) return null;
+            return tab.scrollContent.ItemList.Select(i => i.Target)
+                .FirstOrDefault(g => g.activeInHierarchy && g.GetComponentsInChildren<UILabel>(true)[0].text == title);
+        }
 
         /// <summary>A friend screen's row showing that player.</summary>
         static T FriendRow<T>(LobbyFixture f, string name) where T : UIScrollListBase
