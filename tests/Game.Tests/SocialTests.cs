@@ -360,6 +360,54 @@ namespace Game.Tests
             }
         }
 
+        // Job 44: the lobby's chat: a line typed in the channel tab comes back from the server to everyone in the channel;
+        // in the guild tab a line goes to the guild (and stays on its board).
+        [Fact]
+        public void ChatInTheChannelAndTheGuild()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Guild mine;
+                lock (lobby) mine = lobby.BuildGuild(Me(f), "Mine", 1, GameServer.Lobby.JoinFree);
+                f.Lobby.StartCoroutine(GuildRpcHelper.SyncMyGuildInfo(Me(f).Row.PlayerId));
+                f.RunUntil(() => Cache.Me.GetSelectedGuildMemberInfo() != null && Singleton<ChattingManager>.I.IsChatOn, 3000, "the guild and the channel");
+                f.Lobby.OnShowChattingForm();
+                f.RunUntil(() => f.Open<ChattingForm>() != null, 3000, "the chat");
+                ChattingForm chat = f.Open<ChattingForm>();
+                f.Frames(2);
+                f.Type(chat, "ChatInput", "Hello world");
+                f.Click(chat, "SendButton");
+                f.RunUntil(() => chat.ChatLabel.text.Contains("Robin : Hello world"), 3000, "the line back from the channel");
+                Assert.Equal("", chat.ChatInput.value);
+
+                f.Click(chat.toggles[1].gameObject);
+                Assert.DoesNotContain("Hello world", chat.ChatLabel.text);
+                f.Type(chat, "ChatInput", "Guild time");
+                f.Click(chat, "SendButton");
+                f.RunUntil(() => chat.ChatLabel.text.Contains("Robin : Guild time"), 3000, "the guild's line");
+                Assert.Equal("Guild time", mine.Board.Single().Message);
+            }
+        }
+
+        // Chat needs a channel (a line sent after leaving it is refused, after entering another it comes back); guild chat needs a guild.
+        [Fact]
+        public void ChatRulesHold()
+        {
+            using (var f = new LobbyFixture())
+            {
+                var line = new ChatMessage { Text = "Hi", ChatType = ChatType.User, DateTime = DateTime.Now, SenderName = "Robin", SenderNumber = Me(f).Row.PlayerId };
+                var guildLine = new GuildMessage { Message = "Hi", Type = GuildChat.GuildChat, PlayerName = "Robin", PlayerId = Me(f).Row.PlayerId };
+                Assert.Equal(ContentsErrorCode.GuildMemberNotFound, Call(f, done => ChatRpcHelper.SendGuildMessage(guildLine, done)));
+                Assert.Null(Call(f, done => ChatRpcHelper.LeaveChatChannel(done)));
+                Assert.Equal(ContentsErrorCode.InvalidRequest, Call(f, done => ChatRpcHelper.SendChatMessage(line, done)));
+                Assert.Null(Call<int>(f, done => ChatRpcHelper.EnterChatChannel(7, done)));
+                int before = Singleton<ChattingManager>.I.ChatMessageList.Count;
+                Assert.Null(Call(f, done => ChatRpcHelper.SendChatMessage(line, done)));
+                f.RunUntil(() => Singleton<ChattingManager>.I.ChatMessageList.Count > before, 3000, "the line back");
+            }
+        }
+
         // ---- helpers
 
         /// <summary>A gift row of the mail box (its first label is the title).</summary>
