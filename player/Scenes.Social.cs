@@ -63,7 +63,6 @@ namespace Player
                 Button(c, "MinusButton", "OnMinus");
                 Button(c, "ConfirmButton", "OnConfirm");
             });
-            Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk");
 
             // Friends: the friend rows (details, friendly match), the request rows, the suggested players.
             EngineLoop.RegisterPrefab(typeof(FriendListTab), c =>
