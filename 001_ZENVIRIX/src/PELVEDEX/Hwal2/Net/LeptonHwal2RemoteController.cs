@@ -314,8 +314,9 @@ namespace PELVEDEX.Hwal2.Net
                 int available = socket.Available;
                 if (available == 0)
                 {
-                    // Readable with nothing to read: the server closed the connection.
-                    if (socket.Poll(0, SelectMode.SelectRead))
+                    // Readable with nothing to read: the server closed the connection (bytes that came
+                    // in since Available was read make it readable too).
+                    if (socket.Poll(0, SelectMode.SelectRead) && socket.Available == 0)
                         Lost(new SocketException((int)SocketError.ConnectionReset));
                     return;
                 }
