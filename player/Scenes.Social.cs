@@ -8,6 +8,27 @@ namespace Player
     {
         static partial void RegisterSocial()
         {
+            // The lobby's buttons to the guild, the chat, the mail box and the friends (the last two are the hud's).
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c =>
+            {
+                Button(c, "GuildButton", "OnGuild");
+                Button(c, "ChatButton", "OnShowChattingForm");
+                LobbyHud hud = c.GetComponent<LobbyHud>();
+                Button(c, "PostButton", "OnShowPost", hud);
+                Button(c, "FriendButton", "OnShowFriend", hud);
+            });
+            // The social screens close with their close buttons.
+            foreach (Type closing in new[] { typeof(GuildForm), typeof(FriendForm), typeof(PostForm), typeof(ChattingForm),
+                typeof(GuildContributionPopup), typeof(PostReceivePopUp), typeof(PostSendPopUp) })
+                EngineLoop.RegisterPrefab(closing, c => Button(c, "CloseButton", "OnClose"));
+            // The friends' notice: OK answers and closes it.
+            EngineLoop.RegisterPrefab(typeof(NoticeFriendPopup), c =>
+            {
+                Button(c, "OkButton", "OnOK");
+                Button(c, "OkButton", "OnClose");
+                Button(c, "CloseButton", "OnClose");
+            });
+
             // Tab forms: the tab prefabs each loads, the toggles that switch them (one group).
             TabForm(typeof(GuildForm_BeforeJoin), "GuildRecommendTab", "GuildMakeTab", "GuildRequestTab");
             TabForm(typeof(GuildForm_AfterJoin), "GuildInfoTab", "GuildBoardTab", "GuildEditTab");
@@ -139,11 +160,11 @@ namespace Player
             }
         }
 
-        /// <summary>A button on the component's object: the child (made when missing) runs the handler when clicked.</summary>
-        static void Button(Component c, string child, string handler)
+        /// <summary>A button on the component's object: the child (made when missing) runs the handler (of the target, else the component's) when clicked.</summary>
+        static void Button(Component c, string child, string handler, MonoBehaviour target = null)
         {
             Transform t = c.transform.Find(child) ?? EngineLoop.PlaceholderChild(c.transform, child);
-            EventDelegate.Add((t.GetComponent<UIButton>() ?? t.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, handler));
+            EventDelegate.Add((t.GetComponent<UIButton>() ?? t.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate(target ?? (MonoBehaviour)c, handler));
         }
 
         /// <summary>A list's row: its script (filled as a placeholder's) on the list's template, with the row's buttons.</summary>

@@ -129,12 +129,13 @@ namespace Game.Tests
                 f.RunUntil(() => me.GuildId == club.Row.GuildId && f.Open<Popup_LabelOnlyPopup>() != null, 3000, "the invitation taken");
                 ClickOk(f);
                 f.RunUntil(() => me.Mails.Count == 0, 3000, "the invitation's mail deleted");
-                f.Open<PostForm>().OnClose();
+                f.Click(f.Open<PostForm>(), "CloseButton");
+                f.RunUntil(() => f.Open<PostForm>() == null, 3000, "the mail box closed");
 
                 // Yesterday's attendance (Ann came) earns today's reward.
                 lock (lobby) club.Attendance[DateTime.Today.AddDays(-1)] = new System.Collections.Generic.HashSet<long> { ann.Row.PlayerId };
                 long gold = me.Row.Gold;
-                f.Lobby.OnGuild();
+                f.Click(f.Lobby, "GuildButton");
                 GuildForm_AfterJoin guild = Joined(f);
                 Assert.Equal(new[] { "Robin", "Ann" }, guild.GuildMembers.Select(m => m.Profile.PlayerName));
                 f.Frames(2);
@@ -145,7 +146,7 @@ namespace Game.Tests
                 for (int i = 0; i < 3; i++) f.Click(give, "PlusButton");
                 f.Click(give, "ConfirmButton");
                 f.RunUntil(() => club.Row.Fund == 3 && Cache.Me.GetSelectedGuildInfo().Fund == 3, 3000, "the contribution");
-                give.OnClose();
+                f.Click(give, "CloseButton");
                 f.Click(guild, "RewardBtnObj");
                 f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupDailyRewardGet).ToString(), 3000, "the attendance reward");
                 ClickOk(f);
@@ -214,7 +215,7 @@ namespace Game.Tests
                 GameServer.Lobby lobby = f.Server.Lobby;
                 GameServer.Lobby.Player ann = Other(f, "Ann"), bob = Other(f, "Bob"), me = Me(f);
                 lock (lobby) lobby.ProposeFriends(ann, me.Row.AccountId, me.Row.PlayerId);
-                f.Lobby.GetComponent<LobbyHud>().OnShowFriend();
+                f.Click(f.Lobby, "FriendButton");
                 f.RunUntil(() => f.Open<FriendForm>() != null, 3000, "the friends");
                 f.Frames(2);
                 f.Click(f.Open<FriendForm>().toggles[1].gameObject);
@@ -227,7 +228,7 @@ namespace Game.Tests
                 Assert.Null(FriendRow<Friend_SuggestItem>(f, "Ann"));
                 f.Click(FriendRow<Friend_SuggestItem>(f, "Bob"), "applyButtonObj");
                 f.RunUntil(() => bob.FriendRequests.Contains(me.Row.PlayerId) && f.Open<NoticeFriendPopup>() != null, 3000, "Bob asked");
-                f.Open<NoticeFriendPopup>().OnClose();
+                f.Click(f.Open<NoticeFriendPopup>(), "OkButton");
 
                 f.Click(f.Open<FriendForm>().toggles[0].gameObject);
                 f.RunUntil(() => FriendRow<Friend_ListItem>(f, "Ann") != null, 3000, "Ann in the friend list");
@@ -287,7 +288,7 @@ namespace Game.Tests
                     lobby.WriteMail(ann, me, "Hello", "See you in the arena");
                 }
                 long gold = me.Row.Gold;
-                f.Lobby.GetComponent<LobbyHud>().OnShowPost();
+                f.Click(f.Lobby, "PostButton");
                 f.RunUntil(() => GiftRow(f, "Welcome") != null && GiftRow(f, "Helmet") != null, 3000, "the gifts");
                 f.Click(GiftRow(f, "Welcome"));
                 f.RunUntil(() => GiftRow(f, "Welcome") == null && GiftRow(f, "Helmet") != null, 3000, "the gold taken");
@@ -372,7 +373,7 @@ namespace Game.Tests
                 lock (lobby) mine = lobby.BuildGuild(Me(f), "Mine", 1, GameServer.Lobby.JoinFree);
                 f.Lobby.StartCoroutine(GuildRpcHelper.SyncMyGuildInfo(Me(f).Row.PlayerId));
                 f.RunUntil(() => Cache.Me.GetSelectedGuildMemberInfo() != null && Singleton<ChattingManager>.I.IsChatOn, 3000, "the guild and the channel");
-                f.Lobby.OnShowChattingForm();
+                f.Click(f.Lobby, "ChatButton");
                 f.RunUntil(() => f.Open<ChattingForm>() != null, 3000, "the chat");
                 ChattingForm chat = f.Open<ChattingForm>();
                 f.Frames(2);
@@ -429,7 +430,7 @@ namespace Game.Tests
         /// <summary>The lobby's mail button, the received tab of that index, the mail of that title opened.</summary>
         static PostReceivePopUp OpenMail(LobbyFixture f, int tab, string title)
         {
-            f.Lobby.GetComponent<LobbyHud>().OnShowPost();
+            f.Click(f.Lobby, "PostButton");
             f.RunUntil(() => f.Open<PostForm>() != null, 3000, "the mail box");
             f.Frames(2);
             f.Click(f.Open<PostForm>().toggles[tab].gameObject);
@@ -502,7 +503,7 @@ namespace Game.Tests
         static T OpenGuildTab<T>(LobbyFixture f, int tab) where T : BaseTab
         {
             f.RunUntil(() => f.Lobby.Root != null, 3000, "the lobby shown");
-            f.Lobby.OnGuild();
+            f.Click(f.Lobby, "GuildButton");
             f.RunUntil(() => f.Open<GuildForm_BeforeJoin>() != null, 3000, "the guild form");
             f.Frames(2);
             f.Click(f.Open<GuildForm_BeforeJoin>().toggles[tab].gameObject);
