@@ -75,6 +75,34 @@ namespace Player
                 Button(c, "DonationBtnObj", "OnGuildContributionPopup");
                 Button(c, "BuffButton", "ShowBuffManagementPopup");
             });
+            // The managing tab: the join type toggles (by join type), the member rows, the request, invite, level and
+            // notice buttons. Its asset waits inactive: it finds its form when first shown (Awake), after the form set it.
+            EngineLoop.RegisterPrefab(typeof(GuildEditTab), c =>
+            {
+                var tab = (GuildEditTab)c;
+                c.gameObject.SetActive(false);
+                EngineLoop.PlaceholderList(tab, "JoinTypeToggles", 3);
+                Toggles(tab, tab.JoinTypeToggles, null, "OnChangeJoinTypeToCantJoin", "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin");
+                Rows(tab.scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember", "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow");
+                Button(c, "RequestButton", "OnRequest");
+                Button(c, "InviteButton", "OnInvite");
+                Button(c, "LevelButton", "ShowLevelManagementPopup");
+                Button(c, "NoticeButton", "OnUpdateNotice");
+                Button(c, "DeactivateGuildBtnObj", "OnDeactivateGuild");
+            });
+            // The players found to invite, the players asking to join: one row kind with its buttons.
+            EngineLoop.RegisterPrefab(typeof(GuildInvitePopup), c =>
+            {
+                Rows(((GuildInvitePopup)c).scrollContent, typeof(GuildInviteRequestListItem), "InviteBtnObj", "OnInviteGuildMember");
+                Button(c, "SearchButton", "SearchFriend");
+                Button(c, "CloseButton", "OnClose");
+            });
+            EngineLoop.RegisterPrefab(typeof(GuildInviteRequestPopup), c =>
+            {
+                Rows(((GuildInviteRequestPopup)c).scrollContent, typeof(GuildInviteRequestListItem), "AcceptBtnObj", "OnAcceptGuildMember",
+                    "RejectBtnObj", "OnRejectGuildMember");
+                Button(c, "CloseButton", "OnClose");
+            });
             EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c =>
                 Rows(((GuildInfoTab)c).scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember",
                     "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow"));

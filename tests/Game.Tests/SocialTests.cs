@@ -164,6 +164,50 @@ namespace Game.Tests
             }
         }
 
+        // Job 34, the master's side: the managing tab's requests (one accepted) and invitations (a player found by name
+        // and invited: the invitation reaches that player's mail box).
+        [Fact]
+        public void ManageAGuild()
+        {
+            using (var f = new LobbyFixture())
+            {
+                GameServer.Lobby lobby = f.Server.Lobby;
+                GameServer.Lobby.Guild mine;
+                GameServer.Lobby.Player ann = Other(f, "Ann"), bob = Other(f, "Bob");
+                lock (lobby)
+                {
+                    mine = lobby.BuildGuild(Me(f), "Mine", 1, GameServer.Lobby.JoinRequest);
+                    lobby.SubmitGuildMember(ann, mine.Row.GuildId);
+                }
+                f.Click(f.Lobby, "GuildButton");
+                GuildForm_AfterJoin guild = Joined(f);
+                f.Frames(2);
+                f.Click(guild.toggles[2].gameObject);
+                f.RunUntil(() => f.Open<GuildEditTab>() != null && Joined(f).MyGuildMember != null, 3000, "the managing tab");
+                GuildEditTab manage = f.Open<GuildEditTab>();
+                f.Frames(2);
+                f.Click(manage, "RequestButton");
+                f.RunUntil(() => InviteRow(f, "Ann") != null, 3000, "Ann's request");
+                f.Click(InviteRow(f, "Ann"), "AcceptBtnObj");
+                f.RunUntil(() => ann.GuildId == mine.Row.GuildId, 3000, "Ann accepted");
+                ClickOk(f);
+                f.Click(f.Open<GuildInviteRequestPopup>(), "CloseButton");
+
+                f.Click(manage, "InviteButton");
+                f.RunUntil(() => f.Open<GuildInvitePopup>() != null, 3000, "the invitations");
+                GuildInvitePopup invite = f.Open<GuildInvitePopup>();
+                f.Frames(2);
+                f.Type(invite, "searchNameInput", "Bob");
+                f.Click(invite, "SearchButton");
+                f.RunUntil(() => InviteRow(f, "Bob") != null, 3000, "Bob found");
+                f.Click(InviteRow(f, "Bob"), "InviteBtnObj");
+                f.RunUntil(() => bob.Mails.Count == 1, 3000, "Bob invited");
+                Assert.Equal(UI_MESSAGE.GuildInviteTitle.ToString(), bob.Mails[0].Title);
+                Assert.Equal(mine.Row.GuildId.ToString(), bob.Mails[0].Contents);
+                Assert.Equal(new[] { mine.Row.GuildId }, bob.GuildInvites);
+            }
+        }
+
         // A guild grows with experience and fund (l_Guild), opens buffs for guild points and fund (l_GuildBuff); only its
         // managers may, and its master does not leave it.
         [Fact]
@@ -469,6 +513,13 @@ namespace Game.Tests
             GameServer.Lobby.Player p = Other(f, master);
             lock (f.Server.Lobby)
                 return f.Server.Lobby.BuildGuild(p, name, 1, joinType);
+        }
+
+        /// <summary>A row of the guild's invitation or request popup showing that player.</summary>
+        static GuildInviteRequestListItem InviteRow(LobbyFixture f, string name)
+        {
+            return UnityEngine.Object.FindObjectsOfType<GuildInviteRequestListItem>()
+                .FirstOrDefault(r => r.gameObject.activeInHierarchy && r.NameLabel.text == name);
         }
 
         /// <summary>A guild list's row showing that guild.</summary>
