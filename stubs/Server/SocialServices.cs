@@ -304,8 +304,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Players to ask: not self, not friends, not yet asked, within the level band of the system
-        /// variables when they are set; of the same country for a domestic search.
+        /// Players to ask (RecommendFriendCount of them): not self, not friends, not yet asked, nearest in
+        /// level first; of the same country for a domestic search.
         /// </summary>
         public new List<FriendCandidate> GetFriendCandidateList(bool domesticSearch)
         {
@@ -313,8 +313,7 @@ namespace GameServer
             string country = Joined().Row.Location;
             return lobby.Players.Where(p => p != me && !me.Friends.ContainsKey(p.Row.PlayerId) && !p.FriendRequests.Contains(me.Row.PlayerId)
                     && (!domesticSearch || lobby.AccountOf(p).Row.Location == country))
-                .OrderBy(p => Math.Abs(p.Row.Level - me.Row.Level)).Take(lobby.Rows("l_SystemVariable").Any(r => r["Id"] == "114")
-                    ? lobby.SystemValue(SystemVariable.RecommendFriendCount) : 10)
+                .OrderBy(p => Math.Abs(p.Row.Level - me.Row.Level)).Take(lobby.SystemValue(SystemVariable.RecommendFriendCount, 10))
                 .Select(lobby.Candidate).ToList();
         }
 

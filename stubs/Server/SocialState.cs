@@ -80,6 +80,12 @@ namespace GameServer
             return FindAccount(player.Row.AccountId);
         }
 
+        /// <summary>A system variable, or the given value when the shipped table has none.</summary>
+        public int SystemValue(SystemVariable id, int otherwise)
+        {
+            return Value(id, otherwise);
+        }
+
         int Value(SystemVariable id, int otherwise)
         {
             string value;
@@ -691,7 +697,7 @@ namespace GameServer
             friendship.LastGiftSent = DateTime.Now;
             me.GiftsSentToday++;
             friend.Friends[me.Row.PlayerId].LastGiftReceived = DateTime.Now;
-            AddGift(me, friend, ((int)SYSTEM_MESSAGE.MAIL_NO_SUBJECT).ToString(), "",
+            AddGift(me, friend, "", "",
                 SystemValue(SystemVariable.GifForFriendstItemIndex), SystemValue(SystemVariable.GifForFriendstItemCount),
                 Value(SystemVariable.GifForFriendstItemExpireTime, 7), GiftType.PlayerGift);
         }
