@@ -103,6 +103,12 @@ namespace Player
                     "RejectBtnObj", "OnRejectGuildMember");
                 Button(c, "CloseButton", "OnClose");
             });
+            // The level popup: its level-up button (shown when the guild may grow) and close button.
+            EngineLoop.RegisterPrefab(typeof(GuildLevelManagementPopup), c =>
+            {
+                Button(c, "LvOnObj", "OnLevelUp");
+                Button(c, "CloseButton", "OnClose");
+            });
             EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c =>
                 Rows(((GuildInfoTab)c).scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember",
                     "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow"));

@@ -164,8 +164,8 @@ namespace Game.Tests
             }
         }
 
-        // Job 34, the master's side: the managing tab's requests (one accepted) and invitations (a player found by name
-        // and invited: the invitation reaches that player's mail box).
+        // Job 34, the master's side: the managing tab's requests (one accepted), invitations (a player found by name
+        // and invited: the invitation reaches that player's mail box) and the guild's level (raised for its experience and fund).
         [Fact]
         public void ManageAGuild()
         {
@@ -178,6 +178,7 @@ namespace Game.Tests
                 {
                     mine = lobby.BuildGuild(Me(f), "Mine", 1, GameServer.Lobby.JoinRequest);
                     lobby.SubmitGuildMember(ann, mine.Row.GuildId);
+                    mine.Row.Exp = mine.Row.Fund = 1000;
                 }
                 f.Click(f.Lobby, "GuildButton");
                 GuildForm_AfterJoin guild = Joined(f);
@@ -205,6 +206,16 @@ namespace Game.Tests
                 Assert.Equal(UI_MESSAGE.GuildInviteTitle.ToString(), bob.Mails[0].Title);
                 Assert.Equal(mine.Row.GuildId.ToString(), bob.Mails[0].Contents);
                 Assert.Equal(new[] { mine.Row.GuildId }, bob.GuildInvites);
+                ClickOk(f);
+                f.Click(invite, "CloseButton");
+
+                f.Click(manage, "LevelButton");
+                f.RunUntil(() => f.Open<GuildLevelManagementPopup>() != null, 3000, "the guild's level");
+                f.Frames(2);
+                f.Click(f.Open<GuildLevelManagementPopup>(), "LvOnObj");
+                f.RunUntil(() => mine.Row.Level == 2 && Label(f) != null, 3000, "the guild grown");
+                Assert.Equal(15, mine.Row.MemberMaxCount);
+                Assert.Equal(0, mine.Row.Fund);
             }
         }
 
