@@ -219,10 +219,10 @@ namespace Game.Tests
             }
         }
 
-        // A guild grows with experience and fund (l_Guild), opens buffs for guild points and fund (l_GuildBuff); only its
-        // managers may, and its master does not leave it.
+        // A guild grows with experience and fund (l_Guild), opens buffs for guild points and fund (l_GuildBuff); yesterday's
+        // attendance pays once a day (l_GuildDailyReward); only its managers may manage it, and its master does not leave it.
         [Fact]
-        public void GuildLevelsAndBuffsFollowTheirTables()
+        public void GuildLevelsBuffsAndAttendanceFollowTheirTables()
         {
             using (var f = new LobbyFixture())
             {
@@ -250,6 +250,13 @@ namespace Game.Tests
                 Assert.Null(Call<vt_GuildMember>(f, done => GuildRpcHelper.SelectGuildBuff(1, 1, done)));
                 Assert.Equal(1, Me(f).GuildBuffLevel);
                 Assert.Equal(ContentsErrorCode.GuildCannotDeactivate, Call(f, done => GuildRpcHelper.DropOutGuild(done)));
+
+                lock (lobby) mine.Attendance[DateTime.Today.AddDays(-1)] = new System.Collections.Generic.HashSet<long> { Me(f).Row.PlayerId };
+                Assert.Null(Call<GuildEntrance>(f, done => GuildRpcHelper.EnterGuild(done)));
+                Assert.Equal(GuildAttendanceRewardState.Ready, Cache.Me.CachedGuildEnterance.State);
+                Assert.Null(Call<GuildAttendanceRewardState>(f, done => GuildRpcHelper.GetAttedanceReward(done)));
+                Assert.Equal(100, Me(f).Row.Gold);
+                Assert.Equal(ContentsErrorCode.GuildRequestInvalid, Call<GuildAttendanceRewardState>(f, done => GuildRpcHelper.GetAttedanceReward(done)));
 
                 GameServer.Lobby.Player ann = Other(f, "Ann");
                 lock (lobby) lobby.SubmitGuildMember(ann, mine.Row.GuildId);
