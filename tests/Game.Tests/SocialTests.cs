@@ -20,7 +20,7 @@ namespace Game.Tests
                 f.Type(make, "GuildNameInput", "Archers");
                 f.Click(make, "MakeButton");
                 ClickOk(f);
-                f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupCreateSuccess).ToString(), 3000, "the guild made");
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupCreateSuccess, "Archers"), 3000, "the guild made");
                 ClickOk(f);
                 GuildForm_AfterJoin guild = Joined(f);
                 Assert.Equal("Archers", guild.GuildInfo.Name);
@@ -43,14 +43,14 @@ namespace Game.Tests
                 f.Click(list, "FindButton");
                 f.RunUntil(() => Row(f, "Asking") != null && Row(f, "Open") == null, 3000, "the guild found");
                 f.Click(Row(f, "Asking"), "RequestJoinBtnObj");
-                f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupRequestJoin).ToString(), 3000, "the request sent");
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupRequestJoin, "Asking"), 3000, "the request sent");
                 ClickOk(f);
                 f.Click(f.Open<GuildForm_BeforeJoin>().toggles[2].gameObject);
                 f.RunUntil(() => f.Open<GuildRequestTab>() != null && Row(f, "Asking") != null, 3000, "the request listed");
                 f.Click(f.Open<GuildForm_BeforeJoin>().toggles[0].gameObject);
                 f.RunUntil(() => Row(f, "Open") != null, 3000, "the guild list again");
                 f.Click(Row(f, "Open"), "FreeJoinBtnObj");
-                f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupSuccessJoin).ToString(), 3000, "the guild joined");
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupSuccessJoin, "Open"), 3000, "the guild joined");
                 ClickOk(f);
                 Assert.Equal("Open", Joined(f).GuildInfo.Name);
                 Assert.Contains(Me(f).Row.PlayerId, free.Members);
@@ -89,7 +89,7 @@ namespace Game.Tests
                 f.Type(make, "GuildNameInput", "Taken");
                 f.Click(make, "MakeButton");
                 ClickOk(f);
-                f.RunUntil(() => Label(f) != null && Label(f) != ((int)UI_MESSAGE.GuildPopupCreateConfirm).ToString(), 3000, "the error popup");
+                f.RunUntil(() => Label(f) != null && Label(f) != Text(UI_MESSAGE.GuildPopupCreateConfirm, "Taken"), 3000, "the error popup");
                 Assert.Equal(LocalSwitch.GetLocalErrorMessage(ContentsErrorCode.GuildNameUsedAlready).Text, Label(f));
                 Assert.Equal(0, Me(f).GuildId);
             }
@@ -148,7 +148,7 @@ namespace Game.Tests
                 f.RunUntil(() => club.Row.Fund == 3 && Cache.Me.GetSelectedGuildInfo().Fund == 3, 3000, "the contribution");
                 f.Click(give, "CloseButton");
                 f.Click(guild, "RewardBtnObj");
-                f.RunUntil(() => Label(f) == ((int)UI_MESSAGE.GuildPopupDailyRewardGet).ToString(), 3000, "the attendance reward");
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupDailyRewardGet), 3000, "the attendance reward");
                 ClickOk(f);
                 Assert.Equal(gold - 3 + 100, me.Row.Gold);
 
@@ -156,7 +156,7 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<Popup_LabelMessageInput>() != null, 3000, "the leaving question");
                 Popup_LabelMessageInput ask = f.Open<Popup_LabelMessageInput>();
                 f.Frames(2);
-                f.Type(ask, "CheckInput", LocalSwitch.GetLocalUIString((int)UI_MESSAGE.GuildWithDraw));
+                f.Type(ask, "CheckInput", Text(UI_MESSAGE.GuildWithDraw));
                 f.Click(ask, "OkButton");
                 f.RunUntil(() => f.Open<GuildForm_BeforeJoin>() != null, 3000, "the guild left");
                 Assert.Equal(0, me.GuildId);
@@ -216,6 +216,9 @@ namespace Game.Tests
                 f.RunUntil(() => mine.Row.Level == 2 && Label(f) != null, 3000, "the guild grown");
                 Assert.Equal(15, mine.Row.MemberMaxCount);
                 Assert.Equal(0, mine.Row.Fund);
+                ClickOk(f);
+                f.Click(f.Open<GuildLevelManagementPopup>(), "CloseButton");
+                f.Frames(30);
             }
         }
 
@@ -587,7 +590,14 @@ namespace Game.Tests
             return f.Open<GuildForm_AfterJoin>();
         }
 
-        /// <summary>The open label popup's text (the game's texts are their ids here: the shipped message tables are empty).</summary>
+        /// <summary>A UI text as the game makes it (UIHelper.GetLocalSwitchUI): the text of the language's table, formatted.</summary>
+        static string Text(UI_MESSAGE id, params object[] args)
+        {
+            string text = LocalSwitch.GetLocalUIString((int)id);
+            return args.Length > 0 ? string.Format(text, args) : text;
+        }
+
+        /// <summary>The open label popup's text.</summary>
         static string Label(LobbyFixture f)
         {
             Popup_LabelOnlyPopup popup = f.Open<Popup_LabelOnlyPopup>();
