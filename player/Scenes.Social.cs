@@ -61,7 +61,10 @@ namespace Player
                 var tab = (GuildMakeTab)c;
                 EngineLoop.PlaceholderList(tab, "JoinTypeToggles", 3);
                 tab.GuildNameInput.label = Child<UILabel>(tab.GuildNameInput, "Label");
-                Toggles(tab, tab.JoinTypeToggles, null, "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin");
+                // By join type (GuildForm.JoinType): a new guild is free to join or asks; it is not closed.
+                Toggles(tab, tab.JoinTypeToggles, null, null, "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin");
+                tab.JoinTypeToggles[0].value = false;
+                tab.JoinTypeToggles[0].gameObject.SetActive(false);
                 Button(c, "MakeButton", "OnMakeGuild");
                 Button(c, "FlagButton", "OnShowFlagEditPopup");
             });

@@ -8,7 +8,7 @@ namespace Game.Tests
     /// <summary>Guilds, friends, mail and chat from the lobby, with other players made on the server.</summary>
     public class SocialTests
     {
-        // Job 32: the lobby's guild button, the making tab: a name, create, confirm; the guild is made for its gold and shown as joined.
+        // Job 32: the lobby's guild button, the making tab: a name, "asks to join", create, confirm; the guild is made for its gold and shown as joined.
         [Fact]
         public void CreateAGuildFromTheLobby()
         {
@@ -17,7 +17,9 @@ namespace Game.Tests
                 GameServer.Lobby.Player me = Me(f);
                 long gold = me.Row.Gold;
                 GuildMakeTab make = OpenGuildTab<GuildMakeTab>(f, 1);
+                f.Frames(2);
                 f.Type(make, "GuildNameInput", "Archers");
+                f.Click(make.JoinTypeToggles[2].gameObject);
                 f.Click(make, "MakeButton");
                 ClickOk(f);
                 f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupCreateSuccess, "Archers"), 3000, "the guild made");
@@ -25,6 +27,7 @@ namespace Game.Tests
                 GuildForm_AfterJoin guild = Joined(f);
                 Assert.Equal("Archers", guild.GuildInfo.Name);
                 Assert.Equal(GameServer.Lobby.GradeMaster, guild.MyGuildMember.Grade);
+                Assert.Equal(GameServer.Lobby.JoinRequest, guild.GuildInfo.JoinType);
                 Assert.Equal(gold - 500, me.Row.Gold);
             }
         }
