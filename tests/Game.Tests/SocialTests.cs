@@ -341,7 +341,7 @@ namespace Game.Tests
         }
 
         // Job 36: the mail box's gifts taken (one by its row, the rest with take-all: gold to the purse, an item to the
-        // inventory), then a player's mail read.
+        // inventory), then a player's mail read and deleted; the system's mail in its own tab.
         [Fact]
         public void ReadMailAndCollectGifts()
         {
@@ -354,6 +354,7 @@ namespace Game.Tests
                     lobby.AddGift(null, me, "Welcome", "", GameServer.Lobby.GoldItem, 100, 7, GiftType.PlayerGift);
                     lobby.AddGift(ann, me, "Helmet", "", 31001, 1, 7, GiftType.PlayerGift);
                     lobby.WriteMail(ann, me, "Hello", "See you in the arena");
+                    lobby.SendMail(null, me, "Maintenance", "Tonight at ten");
                 }
                 long gold = me.Row.Gold;
                 f.Click(f.Lobby, "PostButton");
@@ -373,9 +374,14 @@ namespace Game.Tests
                 PostReceivePopUp mail = f.Open<PostReceivePopUp>();
                 Assert.Equal("See you in the arena", mail.ReceivedEntry.text);
                 Assert.Equal("Ann", mail.NickNameLabel.text);
-                Assert.Equal(1, me.Mails[0].ReadFlag);
+                Assert.Equal(1, me.Mails.Single(m => m.Title == "Hello").ReadFlag);
+                Assert.Null(MailRow(f, "Maintenance"));
                 f.Click(mail, "DeleteButton");
-                f.RunUntil(() => me.Mails.Count == 0 && MailRow(f, "Hello") == null, 3000, "the mail deleted");
+                f.RunUntil(() => me.Mails.Count == 1 && MailRow(f, "Hello") == null, 3000, "the mail deleted");
+
+                // The system's mails have their own tab.
+                f.Click(f.Open<PostForm>().toggles[2].gameObject);
+                f.RunUntil(() => MailRow(f, "Maintenance") != null, 3000, "the system's mail");
             }
         }
 
