@@ -38,6 +38,10 @@ namespace Game.Tests
             // The device, as the player's: a phone in Korea set to English.
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ko-KR");
             System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            // The region follows the culture (the runtime keeps the first one it worked out).
+            foreach (var cached in typeof(System.Globalization.RegionInfo).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(System.Globalization.RegionInfo)))
+                cached.SetValue(null, null);
             EngineLoop.Reset();
             ForgetGame();
             EngineLoop.DataRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
@@ -392,13 +396,12 @@ namespace Game.Tests
             foreach (Type type in typeof(Cache).Assembly.GetTypes())
             {
                 if (type.IsInterface || type.IsEnum || type.ContainsGenericParameters) continue;
-                // A plain singleton's instance.
-                for (Type b = type.BaseType; b != null; b = b.BaseType)
-                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>))
-                    {
-                        b.GetMethod("ReleaseInstance").Invoke(null, null);
-                        break;
-                    }
+                // Its plain singleton (Singleton<T>, whether or not T derives from it) and its scene singleton.
+                if (type.IsClass)
+                    typeof(Singleton<>).MakeGenericType(type).GetMethod("ReleaseInstance").Invoke(null, null);
+                if (typeof(MonoBehaviour).IsAssignableFrom(type))
+                    foreach (Type holder in new[] { typeof(UnitySingleton<>), typeof(UnitySingletonPersistent<>) })
+                        holder.MakeGenericType(type).GetField("s_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
                 var fields = type.GetFields(statics).Where(f => !f.IsLiteral).ToList();
                 if (fields.Count == 0) continue;
                 try
