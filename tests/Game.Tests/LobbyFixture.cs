@@ -167,8 +167,8 @@ namespace Game.Tests
         public void SignInAsGuest()
         {
             Click(Open<SocialConnectView>(), "ConnectButton/GuestBtn");
-            // The guest sign-in's question, answered OK.
-            Click(Open<Popup_LabelOnlyPopup>(), "OkButton");
+            // The guest sign-in's question (OK / cancel), answered OK.
+            Click(Open<Popup_LabelOnlyPopup>(), Find(Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton") != null ? "PermissionButton/LinkButton" : "OkButton");
             RunUntil(TapToStartShown, 30000, "the tap to start");
         }
 
