@@ -100,11 +100,6 @@ namespace GameServer
             get { return accounts.Values.SelectMany(a => a.Players); }
         }
 
-        public Account AccountOf(Player player)
-        {
-            return FindAccount(player.Row.AccountId);
-        }
-
         // ---- battles' ends
 
         /// <summary>
@@ -214,29 +209,6 @@ namespace GameServer
         {
             return players.OrderByDescending(score).ThenBy(p => p.Row.PlayerId)
                 .Select((p, i) => new KeyValuePair<Player, int>(p, i + 1)).ToList();
-        }
-
-        public vt_Profile Profile(Player player)
-        {
-            Account account = AccountOf(player);
-            return new vt_Profile
-            {
-                AccountId = player.Row.AccountId,
-                PlayerId = player.Row.PlayerId,
-                PlayerName = player.Row.PlayerName,
-                GuildId = 0,
-                GuildName = "",
-                FacebookId = "",
-                Country = account == null ? "" : account.Row.Location,
-                IsOnline = false,
-                Level = player.Row.Level,
-                LastLoginDt = player.Row.LastLoginDt,
-                BodyType = player.Row.BodyType,
-                ArenaRank = player.Row.ArenaRank,
-                ProfileImage = player.Row.ProfileImage,
-                ArenaPoint = player.ArenaPoint,
-                NationalAthlete = player.Row.NationalAthlete,
-            };
         }
 
         public vArenaRanking Ranking(Player player, int place, int point)
