@@ -180,12 +180,6 @@ namespace Player
                 ((VehicleCostume)c).defaultSkin = null;
             });
             for (int i = 1; i <= 3; i++) EngineLoop.RegisterPrefab("horse_" + i, typeof(VehiclePartsData));
-            // A character's face animation plays on its skeleton's face mesh.
-            EngineLoop.RegisterPrefab(typeof(PlayerAnimationFacial), c =>
-            {
-                var facial = (PlayerAnimationFacial)c;
-                if (facial.FaceAnimationComp == null) facial.FaceAnimationComp = (Animation)EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation));
-            });
         }
 
         // A button on `button` that calls target's handler.
