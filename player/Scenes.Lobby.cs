@@ -1,4 +1,4 @@
-// The lobby's prefab content: the lobby's main form and its model (the lobby set of each arena rank).
+// The lobby area's prefab content: the lobby (main form, top bar, lobby sets, vehicles), options, character detail, the start's and lobby's popups.
 using System;
 using System.Linq;
 using System.Reflection;
