@@ -277,7 +277,7 @@ namespace Game.Tests
             return true;
         }
 
-        /// <summary>A click as the player gives it (SendMessage "OnClick"), then one frame.</summary>
+        /// <summary>A click as the player gives it (a touch: UICamera.Click presses, releases and clicks), then one frame.</summary>
         public void Click(string path)
         {
             Click(Require(Find(path), path));
@@ -290,7 +290,7 @@ namespace Game.Tests
 
         public void Click(GameObject go)
         {
-            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            UICamera.Click(go);
             Frames(1);
         }
 
