@@ -1,0 +1,121 @@
+// The battle area's prefab content: the battle tutorial's data asset, the battle UI's parts.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        // The tutorial's own characters (they are not the player's): account and player ids of the trainee and the trainer bot.
+        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerPlayerId = -1;
+
+        // The battle UI's prefabs (Resources Prefab/Battle) and the script each one carries.
+        static readonly (string prefab, System.Type script)[] battlePrefabs =
+        {
+            ("WaitPlayerNotice", typeof(UIReadyFight)), ("MissionBar2", typeof(UIInGameMission)), ("MissionBar2_Left", typeof(UIInGameMission)),
+            ("Battle_SkillCancel", typeof(UISkillCancle)), ("Battle_TargetDir", typeof(UITargetDir)), ("Battle_TargetDir_Weak", typeof(UITargetDir)),
+            ("Battle_TargetDir_SkillCancle", typeof(UITargetDir)), ("Battle_TargetDir_SmartPing", typeof(UITargetDir)),
+            ("BattlePlayerInfo2", typeof(UIPlayerHPBar)), ("BattlePlayerInfo2_Left", typeof(UIPlayerHPBar)),
+            ("Survival_BattlePlayerInfo", typeof(UIPlayerHPBar)), ("Survival_BattlePlayerInfo_Left", typeof(UIEnemyPlayerHPBar)),
+            ("Battle_PVPInfo2", typeof(UIEnemyPlayerHPBar)), ("Battle_PVPInfo2_Left", typeof(UIEnemyPlayerHPBar)),
+            ("Battle_PVEInfo2", typeof(UIMonsterHPBar)), ("Battle_PVEInfo2_Left", typeof(UIMonsterHPBar)),
+            ("Battle_BossRaidPlayerBG", typeof(UIAllyPlayerHPBarContainer)), ("BattleClickTrigger", typeof(BattleClickTrigger)),
+            ("BattlePartBreakGroup", typeof(BattlePartBreakGroup)), ("BattlePartBreakGroup_Left", typeof(BattlePartBreakGroup)),
+            ("Battle_RaidPlayer2", typeof(UIAllyPlayerHPBar)), ("Battle_RaidPlayer2_Left", typeof(UIAllyPlayerHPBar)),
+        };
+
+        static partial void RegisterBattle()
+        {
+            foreach (var p in battlePrefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
+            // The battle UI's aim reticles: each centre dot is a widget, the four cross hairs move by tweens.
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                var ui = (BattleSceneUI)c;
+                foreach (UIAimZoom aim in new[] { ui.AimZoom, ui.BowAim, ui.CrossBowAim })
+                {
+                    Transform focus = aim.transform.Find("centerFocus");
+                    if (focus != null && focus.GetComponent<UIWidget>() == null) focus.gameObject.AddComponent<UIWidget>();
+                    aim.crossHairs = new UISprite[4];
+                    for (int i = 0; i < 4; i++)
+                    {
+                        aim.crossHairs[i] = Child<UISprite>(aim, "crossHair" + i);
+                        aim.crossHairs[i].gameObject.AddComponent<TweenPosition>();
+                    }
+                }
+            });
+            // The battle maps (scenes loaded from their bundles beside the battle scene): the map engine and its map.
+            var maps = new List<string> { "Arena00" };
+            for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
+            foreach (string map in maps)
+                EngineLoop.RegisterScene(map, () => Root("MapEngine", typeof(MapEngine)));
+            // The battle fields (scenebattle.assetbundle): the camera's path agent, the enemy's mover and flock, the
+            // path, and the tutorial's three targets.
+            foreach (string field in new[] { "BattleField_Tutorial", "BattleField_PvP", "BattleField_PvE_A", "BattleField_PvE_B", "BattleField_PvE_C", "BattleField_PvE_D" })
+                EngineLoop.RegisterPrefab(field, typeof(BattleField));
+            EngineLoop.RegisterPrefab(typeof(BattleField), c =>
+            {
+                var field = (BattleField)c;
+                EngineLoop.PlaceholderComponent(field.Agent, typeof(PathAgent));
+                foreach (System.Type part in new[] { typeof(EnemyMove), typeof(FlockingGroup), typeof(EnemyApproach) })
+                    EngineLoop.PlaceholderComponent(field.EnemyAgent, part);
+                field.pathController = Child<SplineController>(c, "Path");
+                EngineLoop.PlaceholderList(c, "TutorialTarget", 3);
+                foreach (GameObject target in field.TutorialTarget) target.AddComponent<BoxCollider>();
+            });
+            // The horse (the starting mount, l_Vehicle horse_1): its skeleton carries the saddle, the skin and its colliders.
+            EngineLoop.RegisterPrefab("VH_Skeleton", typeof(VehicleCostume));
+            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
+            {
+                if (c.name != "VH_Skeleton") return;
+                foreach (System.Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(Animator) })
+                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+            });
+            EngineLoop.RegisterPrefab("horse_1", typeof(VehiclePartsData));
+            EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
+            // Prefab/OfflineProxy/TutorialData: the trainee (a standard body with the starting items of its
+            // body type, l_Equip), the trainer (the same, a PvP bot) and the room of their battle.
+            EngineLoop.RegisterPrefab(typeof(Tutorial.TutorialData), c =>
+            {
+                var data = (Tutorial.TutorialData)c;
+                var room = new GameServer.BattleRoom();
+                data.Me = TutorialUser(TutorialAccountId, TutorialPlayerId, "Trainee", 0, room);
+                data.Enemy = TutorialUser(0, TrainerPlayerId, "Trainer", 1, room);
+                data.Room = new ClientRoomCache
+                {
+                    BattlePlayerList = room.Players,
+                    BattlePlayerAbilityList = room.Abilities,
+                    BattlePlayerStatusList = room.Statuses,
+                    BattlePlayerSkillList = room.Skills,
+                    BattlePlayerBuffList = room.Buffs,
+                    BattlePlayerItemList = room.Items,
+                    BattlePlayerWeaponList = room.Weapons,
+                    BattlePlayerVehicleList = room.Vehicles,
+                    BattleBreakablePartsList = room.Parts,
+                    BattlePlayerSpecialOptionList = room.SpecialOptions,
+                    BattlePvpWeakPointList = room.PvpWeakPoints,
+                    BattleSystemVariable = room.SystemVariable,
+                    BattlePlayerAccuracyList = new List<vv_Accuracy>(),
+                };
+            });
+        }
+
+        static UserCache TutorialUser(long accountId, long playerId, string name, int teamId, GameServer.BattleRoom room)
+        {
+            var player = new vt_Player { PlayerId = playerId, AccountId = accountId, PlayerName = name, BodyType = BodyType.Normal, Level = 1 };
+            var items = new List<vt_PlayerItem>();
+            foreach (l_Equip start in l_Equip.List.Where(e => e.BodyType == player.BodyType))
+                items.Add(new vt_PlayerItem { ItemUiid = playerId * 100 + items.Count + 1, ItemId = start.ItemId, PlayerId = playerId, Count = start.ItemStack, Elv = 1, Quality = 1 });
+            var costume = vt_PlayerCostume.CreatePlayerCostume(playerId, player.BodyType, null,
+                items.Where(i => l_Item.GetEquipSlotType(l_Item.List.Find(e => e.Id == i.ItemId)) != EquipSlotType.None).ToList());
+            var user = new UserCache();
+            user.Account.AccountId = accountId;
+            user.Account.LastPlayerId = playerId;
+            user.ListPlayer.Add(player);
+            user.ListPlayerCostume.Add(costume);
+            user.ListPlayerItem.AddRange(items);
+            room.AddHuman(accountId, player, costume, items, teamId);
+            return user;
+        }
+    }
+}
