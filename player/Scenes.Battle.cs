@@ -48,7 +48,31 @@ namespace Player
             var maps = new List<string> { "Arena00" };
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
             foreach (string map in maps)
-                EngineLoop.RegisterScene(map, () => Root("MapEngine", typeof(MapEngine)));
+                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); });
+            // A map's boss start point is a marker mesh (hidden when the map wakes).
+            EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
+            {
+                var map = (MapEngine)c;
+                if (map.StartBossPoint != null) EngineLoop.PlaceholderComponent(map.StartBossPoint.gameObject, typeof(MeshRenderer));
+                // One light setting (day), for every environment index a battle may name.
+                EngineLoop.PlaceholderList(c, "EnvSettings", 4);
+                if (map.SkyBoxObject != null) EngineLoop.PlaceholderComponent(map.SkyBoxObject, typeof(MeshRenderer));
+            });
+            // The hit points bars: the health gauge is a part of the bar, with its heal and damage layers; ten buff views.
+            EngineLoop.RegisterPrefab(typeof(UIHPBar), c =>
+            {
+                EngineLoop.PlaceholderList(c, "BuffViewList", UIHPBar.c_nBuffCount);
+                foreach (string name in new[] { "hpGauge", "shieldGauge" })
+                {
+                    var gauge = c.GetType().GetField(name)?.GetValue(c) as GaugeControl;
+                    if (gauge == null) continue;
+                    gauge.curSlider = Child<UISlider>(c, name);
+                    var hp = gauge as HPGaugeControl;
+                    if (hp == null) continue;
+                    hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                    hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                }
+            });
             // The battle fields (scenebattle.assetbundle): the camera's path agent, the enemy's mover and flock, the
             // path, and the tutorial's three targets.
             foreach (string field in new[] { "BattleField_Tutorial", "BattleField_PvP", "BattleField_PvE_A", "BattleField_PvE_B", "BattleField_PvE_C", "BattleField_PvE_D" })
@@ -57,9 +81,14 @@ namespace Player
             {
                 var field = (BattleField)c;
                 EngineLoop.PlaceholderComponent(field.Agent, typeof(PathAgent));
-                foreach (System.Type part in new[] { typeof(EnemyMove), typeof(FlockingGroup), typeof(EnemyApproach) })
+                foreach (System.Type part in new[] { c.name.Contains("PvE") ? typeof(EnemyMove_PvE) : typeof(EnemyMove_PvP), typeof(FlockingGroup), typeof(EnemyApproach) })
                     EngineLoop.PlaceholderComponent(field.EnemyAgent, part);
+                // The camera's path: a loop of four nodes around the field.
                 field.pathController = Child<SplineController>(c, "Path");
+                field.pathController.SplineRoot = EngineLoop.PlaceholderChild(field.pathController.transform, "Nodes").gameObject;
+                for (int i = 0; i < 4; i++)
+                    EngineLoop.PlaceholderChild(field.pathController.SplineRoot.transform, "Node" + i).localPosition =
+                        new Vector3(Mathf.Cos(i * Mathf.PI / 2) * 20f, 0f, Mathf.Sin(i * Mathf.PI / 2) * 20f);
                 EngineLoop.PlaceholderList(c, "TutorialTarget", 3);
                 foreach (GameObject target in field.TutorialTarget) target.AddComponent<BoxCollider>();
             });
@@ -68,10 +97,24 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
             {
                 if (c.name != "VH_Skeleton") return;
-                foreach (System.Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(Animator) })
+                foreach (System.Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(Animator), typeof(AnimationSystem), typeof(PlayerAudio) })
                     EngineLoop.PlaceholderComponent(c.gameObject, part);
             });
             EngineLoop.RegisterPrefab("horse_1", typeof(VehiclePartsData));
+            // The character shell (scenebattle TheCharacter): its rider and mount are the models it is given.
+            EngineLoop.RegisterPrefab(typeof(TheCharacter), c =>
+            {
+                var shell = (TheCharacter)c;
+                UnityEngine.Object.DestroyImmediate(shell.Rider.gameObject, true);
+                UnityEngine.Object.DestroyImmediate(shell.Vehicle.gameObject, true);
+                shell.Rider = shell.Vehicle = null;
+            });
+            // A rider in battle: its weak point, its colliders, its voice.
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                foreach (System.Type part in new[] { typeof(PlayerPvpWeakPoint), typeof(PlayerCollider), typeof(PlayerAudio) })
+                    if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
+            });
             EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
             // Prefab/OfflineProxy/TutorialData: the trainee (a standard body with the starting items of its
             // body type, l_Equip), the trainer (the same, a PvP bot) and the room of their battle.
