@@ -48,7 +48,7 @@ namespace Player
             var maps = new List<string> { "Arena00" };
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
             foreach (string map in maps)
-                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); });
+                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); });
             // A map's boss start point is a marker mesh (hidden when the map wakes).
             EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
             {
@@ -109,6 +109,18 @@ namespace Player
                 UnityEngine.Object.DestroyImmediate(shell.Vehicle.gameObject, true);
                 shell.Rider = shell.Vehicle = null;
             });
+            // The player's own arms before the camera (scenebattle HUD_HN_Arms): animated, with the bow, a body and arms to dress.
+            EngineLoop.RegisterPrefab("HUD_HN_Arms", typeof(CharacterHUD));
+            EngineLoop.RegisterPrefab(typeof(CharacterHUD), c =>
+            {
+                if (c.name != "HUD_HN_Arms") return;
+                foreach (System.Type part in new[] { typeof(AnimationSystem), typeof(PlayerAnimationBow), typeof(PlayerAudio), typeof(Animator) })
+                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+                Child<PartsAttachment>(c, "HUD_Body").PartsType = CharacterPartsType.BODY;
+                Child<PartsAttachment>(c, "HUD_Arms").PartsType = CharacterPartsType.ARMS;
+            });
+            // A damage panel that follows a target in the world.
+            EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
             // A rider in battle: its weak point, its colliders, its voice.
             EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
             {

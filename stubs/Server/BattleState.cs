@@ -25,6 +25,9 @@ namespace GameServer
         public readonly List<c_BattlePlayerPvpWeakPoint> PvpWeakPoints = new List<c_BattlePlayerPvpWeakPoint>();
         public c_BattleSystemVariable SystemVariable = new c_BattleSystemVariable();
 
+        /// <summary>The plain arrow's skill (the game's WorkaroundUtil.GetDefaultSkillId).</summary>
+        public const int DefaultArrowSkillId = 20002;
+
         /// <summary>A character: its worn weapon and mount (the costume's items) decide its weapon and vehicle rows.</summary>
         public c_BattlePlayer AddHuman(long accountId, vt_Player player, vt_PlayerCostume costume, IList<vt_PlayerItem> items, int teamId)
         {
@@ -82,6 +85,8 @@ namespace GameServer
                 directionSwitch = vehicle.DirectionSwitch,
                 freezeDuration = vehicle.FreezeDuration,
             });
+            // Slot 0: the plain arrow every weapon shoots (l_Skill DefaultArrowSkillId).
+            Skills.Add(new c_BattlePlayerSkill { playerId = player.PlayerId, skillId = DefaultArrowSkillId, slotId = 0, isArrow = true, skillCount = -1, skillCountForSurvival = -1 });
             PvpWeakPoints.Add(new c_BattlePlayerPvpWeakPoint { PlayerId = player.PlayerId, Index = 1, HitPoint = HitPoint.PvpWeak, Status = PvpWeakPointStatus.Inactive });
             return battlePlayer;
         }
