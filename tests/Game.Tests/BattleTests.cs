@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,93 @@ namespace Game.Tests
                 game.RunUntil(() => game.Scene == "Arena00" || game.Scene == "Pvp", 30000, "the tutorial's battle scene");
                 game.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleTutorialPanel>() != null, 30000, "the tutorial panel");
                 Assert.True(Singleton<BattleTutorial>.I.TutorialStart);
+            }
+        }
+    
+        /// <summary>The lobby's own character (the fixture's), its stage 1 of chapter 1 cleared with the given rank and, if any, crystals held.</summary>
+        static GameServer.Lobby.Player ClearedStageOne(LobbyFixture game, int rank, int crystals)
+        {
+            GameServer.Lobby lobby = game.Server.Lobby;
+            lock (lobby)
+            {
+                GameServer.Lobby.Player player = game.Account.Players.Last();
+                player.Stages[1] = new GameServer.Lobby.StageRecord { ChapterId = 1, StageId = 1, ClearRank = rank, ClearCount = 1 };
+                if (crystals > 0) lobby.GiveItem(player, 14, crystals);
+                return player;
+            }
+        }
+
+        /// <summary>Waits for an Rpc helper's callback (it runs on the frames that take the answer in).</summary>
+        static T Answer<T>(LobbyFixture game, Action<Action<T, Exception>> call, out Exception error)
+        {
+            bool done = false;
+            T answer = default(T);
+            Exception failed = null;
+            call((r, e) => { answer = r; failed = e; done = true; });
+            game.RunUntil(() => done, 30000, "the server's answer");
+            error = failed;
+            return answer;
+        }
+
+        // Job 20: a sweep of a stage cleared with the top rank (BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd, no UI calls it):
+        // two runs cost two crystals and pay the stage's gold and experience twice; the chapter's star reward is then due once.
+        [Fact]
+        public void SweepOfAClearedStagePaysEachRunAndTheChapterRewardIsDueOnce()
+        {
+            using (var game = new LobbyFixture())
+            {
+                GameServer.Lobby.Player player = ClearedStageOne(game, 3, 3);
+                long gold = Cache.Me.SelectedPlayer.Gold;
+                Exception error;
+                BattlePVESingleImmediateResult sweep = Answer<BattlePVESingleImmediateResult>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd(1, 1, new List<int>(), 2, cb), out error);
+
+                Assert.Null(error);
+                Assert.Equal(2, sweep.ResultList.Count);
+                Assert.Equal(gold + 2 * 50, sweep.Gold);
+                Assert.Equal(sweep.Gold, Cache.Me.SelectedPlayer.Gold);
+                Assert.Equal(1, player.Items.Single(i => i.ItemId == 14).Count);
+                Assert.Equal(2, sweep.ResultList.Count(r => r.Rewards.Single().ItemId == 31002));
+                Assert.Equal(3, player.Stages[1].ClearCount);
+
+                // Three stars reach the first reward (two crystals); asked again, nothing more is due.
+                List<vt_PlayerItem> reward = Answer<List<vt_PlayerItem>>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleGetRewardChapter(1, cb), out error);
+                Assert.Equal(14, reward.Single().ItemId);
+                Assert.Equal(2, reward.Single().Count);
+                Assert.Equal(3, player.Items.Where(i => i.ItemId == 14).Sum(i => i.Count));
+                BattlePVESingleRPCHelper.BattlePVESingleGetRewardChapter(1, (r, e) => { });
+                game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the error popup");
+                Assert.True(player.Chapters[1].FirstReward);
+                Assert.False(player.Chapters[1].LastReward);
+            }
+        }
+
+        // Job 20, refusals: a sweep of a stage cleared below the top rank, or without the crystals it costs, is refused and
+        // changes nothing; the play reward is due only after the chapter's number of wins.
+        [Fact]
+        public void SweepNeedsTheTopRankAndTheCrystalsAndThePlayRewardItsWins()
+        {
+            using (var game = new LobbyFixture())
+            {
+                GameServer.Lobby.Player player = ClearedStageOne(game, 2, 0);
+                Exception error;
+                Answer<BattlePVESingleImmediateResult>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd(1, 1, new List<int>(), 1, cb), out error);
+                Assert.Equal(ContentsErrorCode.NotEnoughClearRank, ((Hwal2Exception)error).ErrorCode);
+
+                player.Stages[1].ClearRank = 3;
+                Answer<BattlePVESingleImmediateResult>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd(1, 1, new List<int>(), 1, cb), out error);
+                Assert.Equal(ContentsErrorCode.NotEnoughMysteryCrystal, ((Hwal2Exception)error).ErrorCode);
+                Assert.Equal(1, player.Stages[1].ClearCount);
+
+                long gold = player.Row.Gold;
+                BattlePVESingleRPCHelper.BattlePVESingleGetRewardPlayStage(1, (r, e) => { });
+                game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the error popup");
+                lock (game.Server.Lobby) { game.Server.Lobby.GiveItem(player, 14, 3); }
+                Answer<BattlePVESingleImmediateResult>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd(1, 1, new List<int>(), 3, cb), out error);
+                Assert.Null(error);
+                vt_PlayerItem coin = Answer<vt_PlayerItem>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleGetRewardPlayStage(1, cb), out error);
+                Assert.Equal(100, coin.Count);
+                Assert.Equal(gold + 3 * 50 + 100, player.Row.Gold);
             }
         }
     }
