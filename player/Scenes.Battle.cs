@@ -28,6 +28,7 @@ namespace Player
         static partial void RegisterBattle()
         {
             foreach (var p in battlePrefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
+            RegisterStages();
             // The battle UI's aim reticles: each centre dot is a widget, the four cross hairs move by tweens.
             EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
             {
@@ -152,6 +153,55 @@ namespace Player
                     BattleSystemVariable = room.SystemVariable,
                     BattlePlayerAccuracyList = new List<vv_Accuracy>(),
                 };
+            });
+        }
+
+        // The single-player stages' screens: the adventure's campaign button; the chapter map (each chapter's flag
+        // positions, one per stage of l_Stage), its ready button; a stage's flag (l_Stage FlagAssetName); the battle
+        // setting's start button.
+        static void RegisterStages()
+        {
+            Parts(typeof(AdventureForm), "CampaignButton", "RaidButton", "SurvivalButton");
+            Buttons(typeof(AdventureForm), "CampaignButton", "ClickCampaign", "RaidButton", "ClickRaid", "SurvivalButton", "ClickSurvival");
+            EngineLoop.RegisterPrefab(typeof(PVEChapterForm), c =>
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+                Component controller = (Component)typeof(PVEChapterForm).GetField("ChapterController", flags).GetValue(c);
+                var blank = (Component)typeof(ChapterController).GetField("ChapterForm", flags).GetValue(controller);
+                if (blank != null && blank != c) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
+                typeof(ChapterController).GetField("ChapterForm", flags).SetValue(controller, c);
+                // The recommended and own stats: attack, health, vigour.
+                object recommend = typeof(PVEChapterForm).GetField("Recommendvalue", flags).GetValue(c);
+                foreach (string list in new[] { "RecommendArry", "MyStatArry" })
+                    recommend.GetType().GetField(list).SetValue(recommend, Enumerable.Range(0, 3).Select(i => Child<UILabel>(c, list + i)).ToArray());
+                EngineLoop.PlaceholderList(controller, "ChapterPosArry", 8);
+                var positions = (System.Array)typeof(ChapterController).GetField("ChapterPosArry", flags).GetValue(controller);
+                for (int i = 0; i < positions.Length; i++)
+                {
+                    object position = positions.GetValue(i);
+                    var parent = (GameObject)position.GetType().GetField("Parent").GetValue(position);
+                    var pos = new List<Transform>();
+                    int stages = l_Stage.List == null ? 0 : l_Stage.List.Count(st => st.ChapterId == i + 1);
+                    for (int n = 0; n < stages; n++) pos.Add(EngineLoop.PlaceholderChild(parent.transform, "Pos" + n));
+                    position.GetType().GetField("Pos").SetValue(position, pos);
+                }
+            });
+            Parts(typeof(PVEChapterForm), "ReadyButton", "PrevButton", "NextButton");
+            Buttons(typeof(PVEChapterForm), "ReadyButton", "OnReady", "PrevButton", "OnPrevChapter", "NextButton", "OnNextChapter");
+            foreach (string flag in new[] { "stage_flag_1", "stage_flag_2" }) EngineLoop.RegisterPrefab(flag, typeof(StageFlagItem));
+            Parts(typeof(StageFlagItem), "Flag");
+            Buttons(typeof(StageFlagItem), "Flag", "OnStageClick");
+            Parts(typeof(BattleSettingPopup), "StartButton");
+            Buttons(typeof(BattleSettingPopup), "StartButton", "OnStart");
+        }
+
+        /// <summary>Blank parts of a prefab (its buttons), where it has none of that name yet.</summary>
+        static void Parts(System.Type type, params string[] names)
+        {
+            EngineLoop.RegisterPrefab(type, c =>
+            {
+                foreach (string name in names)
+                    if (c.transform.Find(name) == null) EngineLoop.PlaceholderChild(c.transform, name);
             });
         }
 

@@ -40,6 +40,30 @@ namespace Game.Tests
             }
         }
     
+        // Job 18: from the lobby's adventure to the campaign's chapter 1, its first stage chosen and started: the server
+        // starts the stage's battle (the player and the stage's monster) and the game goes to scene Pve.
+        [Fact]
+        public void StageChosenOnTheChapterMapStartsItsBattle()
+        {
+            using (var game = new LobbyFixture())
+            {
+                game.Lobby.ClickAdventure();
+                game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
+                game.Click(game.Open<AdventureForm>(), "CampaignButton");
+                game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
+                game.Click(game.Open<StageFlagItem>(), "Flag");
+                game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
+                game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
+                game.Click(game.Open<BattleSettingPopup>(), "StartButton");
+                game.RunUntil(() => game.Scene == "Pve", 30000, "scene Pve");
+
+                GameServer.Lobby.Player player = game.Account.Players.Last();
+                Assert.Equal(1, player.Battle.StageId);
+                Assert.Equal(player.Battle.BattleId, Cache.Me.PVESingleStartInfo.BattleId);
+                Assert.Equal(new[] { false, true }, Cache.Me.PVESingleStartInfo.BattlePlayerList.Select(p => p.isMonster));
+            }
+        }
+
         /// <summary>The lobby's own character (the fixture's), its stage 1 of chapter 1 cleared with the given rank and, if any, crystals held.</summary>
         static GameServer.Lobby.Player ClearedStageOne(LobbyFixture game, int rank, int crystals)
         {
