@@ -33,6 +33,9 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
             {
                 var ui = (BattleSceneUI)c;
+                // The player's bow and crossbow loaders (pressed and held to draw, released to shoot).
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoader").gameObject, typeof(UIArrowLoader));
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderCrossBow").gameObject, typeof(UIArrowLoaderCrossBow));
                 foreach (UIAimZoom aim in new[] { ui.AimZoom, ui.BowAim, ui.CrossBowAim })
                 {
                     Transform focus = aim.transform.Find("centerFocus");
@@ -49,7 +52,23 @@ namespace Player
             var maps = new List<string> { "Arena00" };
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
             foreach (string map in maps)
-                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); });
+                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); Root("ArrowSettings", typeof(ArrowSettings));
+                    Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause)); });
+            // The stage's monster (l_Monster wolf_boss): its body is rider and mount at once, with its weak points, colliders and animations.
+            EngineLoop.RegisterPrefab("wolf_boss", typeof(TheMonster));
+            EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
+            {
+                var monster = (TheMonster)c;
+                foreach (System.Type part in new[] { typeof(PlayerPveSkillCancelPoint), typeof(PlayerPveWeakPoint), typeof(PlayerTargetSpine), typeof(PlayerViewPoint),
+                    typeof(PlayerAnimationBattle), typeof(PlayerAnimationWeapon), typeof(PlayerCollider), typeof(Animator), typeof(AnimationSystem), typeof(PlayerAudio) })
+                    if (monster.Boss.GetComponent(part) == null) EngineLoop.PlaceholderComponent(monster.Boss, part);
+                UnityEngine.Object.DestroyImmediate(monster.Rider.gameObject, true);
+                UnityEngine.Object.DestroyImmediate(monster.Vehicle.gameObject, true);
+                monster.Rider = monster.Vehicle = monster.Boss.transform;
+            });
+            // The arrows' flight: a homing path with the speeds of each kind of shooter.
+            EngineLoop.RegisterPrefab(typeof(ArrowSettings), c =>
+                EngineLoop.PlaceholderList(EngineLoop.PlaceholderComponent(c.gameObject, typeof(ArrowFlyingPathHoming)), "flyingPathInfo", 8));
             // A map's boss start point is a marker mesh (hidden when the map wakes).
             EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
             {
