@@ -64,6 +64,46 @@ namespace Game.Tests
             }
         }
 
+        // Job 18's rules at the battle's end (BattlePVESingleRPCHelper.BattlePVESingleEnd, as the battle controller calls it):
+        // a won stage is recorded with the rank its time earns and pays its gold and experience; the battle ends once; the
+        // next stage opens only after it, a stage not yet open is refused.
+        [Fact]
+        public void WonStageIsRankedByTimePaysAndOpensTheNext()
+        {
+            using (var game = new LobbyFixture())
+            {
+                GameServer.Lobby.Player player = game.Account.Players.Last();
+                Exception error;
+                Answer<BattlePVESingleStartData>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 2, new List<int>(), new List<int>(), cb), out error);
+                Assert.Equal(ContentsErrorCode.PvEWorldUnOpened, ((Hwal2Exception)error).ErrorCode);
+
+                BattlePVESingleStartData start = Answer<BattlePVESingleStartData>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 1, new List<int>(), new List<int>(), cb), out error);
+                long gold = player.Row.Gold;
+                bool ready = false;
+                BattlePVESingleRPCHelper.BattlePVESingleReady(start.BattleId, e => ready = e == null);
+                game.RunUntil(() => ready, 30000, "ready");
+                // 100 seconds: within rank 2's 120 (l_ClearRank: 60 for rank 3, 120 for rank 2).
+                BattlePVESingleResult end = Answer<BattlePVESingleResult>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleEnd(start.BattleId, true, 50, 80, new List<c_BattlePlayerParts>(), new List<int>(), 100000, cb), out error);
+                Assert.Null(error);
+                Assert.Equal(2, end.Rank);
+                Assert.Equal(gold + 50, end.Goldbar);
+                Assert.Equal(30, end.Experience);
+                Assert.Equal(new[] { 2, 1 }, new[] { player.Stages[1].ClearRank, player.Stages[1].ClearCount });
+
+                Answer<BattlePVESingleResult>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleEnd(start.BattleId, true, 50, 80,
+                    new List<c_BattlePlayerParts>(), new List<int>(), 100000, cb), out error);
+                Assert.Equal(ContentsErrorCode.CantFindBattleRoom, ((Hwal2Exception)error).ErrorCode);
+                BattlePVESingleStartData next = Answer<BattlePVESingleStartData>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 2, new List<int>(), new List<int>(), cb), out error);
+                Assert.Null(error);
+                Assert.Equal(2, next.StageId);
+                BattlePVESingleStage last = Answer<BattlePVESingleStage>(game, cb => BattlePVESingleRPCHelper.GetLastClearStage(cb), out error);
+                Assert.Equal(1, last.StageId);
+            }
+        }
+
         /// <summary>The lobby's own character (the fixture's), its stage 1 of chapter 1 cleared with the given rank and, if any, crystals held.</summary>
         static GameServer.Lobby.Player ClearedStageOne(LobbyFixture game, int rank, int crystals)
         {
