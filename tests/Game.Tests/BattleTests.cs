@@ -47,14 +47,7 @@ namespace Game.Tests
         {
             using (var game = new LobbyFixture())
             {
-                game.Lobby.ClickAdventure();
-                game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
-                game.Click(game.Open<AdventureForm>(), "CampaignButton");
-                game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
-                game.Click(game.Open<StageFlagItem>(), "Flag");
-                game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
-                game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
-                game.Click(game.Open<BattleSettingPopup>(), "StartButton");
+                StartStageOne(game);
                 game.RunUntil(() => game.Scene == "Pve", 30000, "scene Pve");
 
                 GameServer.Lobby.Player player = game.Account.Players.Last();
@@ -101,6 +94,44 @@ namespace Game.Tests
                 Assert.Equal(2, next.StageId);
                 BattlePVESingleStage last = Answer<BattlePVESingleStage>(game, cb => BattlePVESingleRPCHelper.GetLastClearStage(cb), out error);
                 Assert.Equal(1, last.StageId);
+            }
+        }
+
+        /// <summary>From the lobby: the adventure, the campaign's chapter map, stage 1's flag, ready, and start.</summary>
+        static void StartStageOne(LobbyFixture game)
+        {
+            game.Lobby.ClickAdventure();
+            game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
+            game.Click(game.Open<AdventureForm>(), "CampaignButton");
+            game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
+            game.Click(game.Open<StageFlagItem>(), "Flag");
+            game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
+            game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
+            game.Click(game.Open<BattleSettingPopup>(), "StartButton");
+        }
+
+        // The battle's entry checks the game's tables: a table changed in memory since it was loaded (here a stage's gold)
+        // is found and reported as tampering (cflSecureMem.HackDetected). The flag is cleared first: the start already
+        // sets it (its emulator check reports the stand-in device).
+        [Fact]
+        public void BattleEntryFindsATableChangedInMemory()
+        {
+            using (var game = new LobbyFixture())
+            {
+                bool before = Zenrobex.cflSecureMem.Instance.HackDetected;
+                l_Stage stage = l_Stage.List.First(st => st.Id == 1);
+                try
+                {
+                    Zenrobex.cflSecureMem.Instance.HackDetected = false;
+                    stage.GoldBar += 1000;
+                    StartStageOne(game);
+                    game.RunUntil(() => Zenrobex.cflSecureMem.Instance.HackDetected, 30000, "the tampering found");
+                }
+                finally
+                {
+                    stage.GoldBar -= 1000;
+                    Zenrobex.cflSecureMem.Instance.HackDetected = before;
+                }
             }
         }
 
