@@ -139,6 +139,13 @@ namespace Player
                 Child<PartsAttachment>(c, "HUD_Body").PartsType = CharacterPartsType.BODY;
                 Child<PartsAttachment>(c, "HUD_Arms").PartsType = CharacterPartsType.ARMS;
             });
+            // The tutorial's panel: its start and success effects are animations (art not shipped: blank clips).
+            EngineLoop.RegisterPrefab(typeof(BattleTutorialPanel), c =>
+            {
+                var panel = (BattleTutorialPanel)c;
+                foreach (Animation effect in new[] { panel.TutorialStart, panel.Success })
+                    if (effect != null && effect.clip == null) effect.clip = new AnimationClip { name = effect.name };
+            });
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
             // A rider in battle: its weak point, its colliders, its voice.

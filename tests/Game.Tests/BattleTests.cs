@@ -37,6 +37,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Scene == "Arena00" || game.Scene == "Pvp", 30000, "the tutorial's battle scene");
                 game.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleTutorialPanel>() != null, 30000, "the tutorial panel");
                 Assert.True(Singleton<BattleTutorial>.I.TutorialStart);
+                game.RunUntil(() => Singleton<BattleTutorial>.I.TutorialPhase > BattleTutorial.BattleTutorialPhase.StartEffect, 30000, "the first lesson");
             }
         }
     
