@@ -35,7 +35,10 @@ namespace Player
                 var ui = (BattleSceneUI)c;
                 // The player's bow and crossbow loaders (pressed and held to draw, released to shoot).
                 EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoader").gameObject, typeof(UIArrowLoader));
-                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderCrossBow").gameObject, typeof(UIArrowLoaderCrossBow));
+                Transform crossbow = EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderCrossBow");
+                // The crossbow loader's bolts move together on each shot.
+                EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(crossbow, "Crossbow"), "ArrowGroup").gameObject.AddComponent<TweenPosition>();
+                EngineLoop.PlaceholderComponent(crossbow.gameObject, typeof(UIArrowLoaderCrossBow));
                 foreach (UIAimZoom aim in new[] { ui.AimZoom, ui.BowAim, ui.CrossBowAim })
                 {
                     Transform focus = aim.transform.Find("centerFocus");
