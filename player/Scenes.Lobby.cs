@@ -1,4 +1,4 @@
-// The lobby's prefab content: the lobby's main form and its model (the lobby set of each arena rank).
+// The lobby area's prefab content: the lobby (main form, top bar, lobby sets, vehicles), options, character detail, the start's and lobby's popups.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -180,12 +180,6 @@ namespace Player
                 ((VehicleCostume)c).defaultSkin = null;
             });
             for (int i = 1; i <= 3; i++) EngineLoop.RegisterPrefab("horse_" + i, typeof(VehiclePartsData));
-            // A character's face animation plays on its skeleton's face mesh.
-            EngineLoop.RegisterPrefab(typeof(PlayerAnimationFacial), c =>
-            {
-                var facial = (PlayerAnimationFacial)c;
-                if (facial.FaceAnimationComp == null) facial.FaceAnimationComp = (Animation)EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation));
-            });
         }
 
         // A button on `button` that calls target's handler.
