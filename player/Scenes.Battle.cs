@@ -115,15 +115,12 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "TutorialTarget", 3);
                 foreach (GameObject target in field.TutorialTarget) target.AddComponent<BoxCollider>();
             });
-            // The horse (the starting mount, l_Vehicle horse_1): its skeleton carries the saddle, the skin and its colliders.
-            EngineLoop.RegisterPrefab("VH_Skeleton", typeof(VehicleCostume));
+            // A mount in battle (its skeleton as the lobby's content makes it): animated and with a voice; a horse's skin is a horse's.
             EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
             {
-                if (c.name != "VH_Skeleton") return;
-                foreach (System.Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(Animator), typeof(AnimationSystem), typeof(PlayerAudio) })
-                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+                foreach (System.Type part in new[] { typeof(AnimationSystem), typeof(PlayerAudio) })
+                    if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
             });
-            EngineLoop.RegisterPrefab("horse_1", typeof(VehiclePartsData));
             // The character shell (scenebattle TheCharacter): its rider and mount are the models it is given.
             EngineLoop.RegisterPrefab(typeof(TheCharacter), c =>
             {
@@ -157,7 +154,10 @@ namespace Player
                 foreach (System.Type part in new[] { typeof(PlayerPvpWeakPoint), typeof(PlayerCollider), typeof(PlayerAudio) })
                     if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
             });
-            EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
+            EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c =>
+            {
+                if (c.name.StartsWith("horse_")) ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse;
+            });
             // Prefab/OfflineProxy/TutorialData: the trainee (a standard body with the starting items of its
             // body type, l_Equip), the trainer (the same, a PvP bot) and the room of their battle.
             EngineLoop.RegisterPrefab(typeof(Tutorial.TutorialData), c =>
