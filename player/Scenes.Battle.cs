@@ -34,7 +34,7 @@ namespace Player
             {
                 var ui = (BattleSceneUI)c;
                 // The player's bow and crossbow loaders (pressed and held to draw, released to shoot).
-                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoader").gameObject, typeof(UIArrowLoader));
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoader").gameObject, typeof(UIArrowLoaderBow));
                 Transform crossbow = EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderCrossBow");
                 // The crossbow loader's bolts move together on each shot.
                 EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(crossbow, "Crossbow"), "ArrowGroup").gameObject.AddComponent<TweenPosition>();
