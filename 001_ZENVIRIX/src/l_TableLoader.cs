@@ -53,9 +53,9 @@ public class l_TableLoader
                 if ((it++&0x0f)==0) System.Threading.Thread.Sleep(0);
             }
             end(result);
-            done = true;
+            System.Threading.Volatile.Write(ref done, true);
         });
-        if (a_blocking) while (!done) System.Threading.Thread.Sleep(0);
+        if (a_blocking) while (!System.Threading.Volatile.Read(ref done)) System.Threading.Thread.Sleep(0);
     }
 
     // Public Methods 호출

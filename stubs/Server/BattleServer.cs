@@ -291,7 +291,8 @@ namespace GameServer
             int ms = BattleTimeOverrideMs > 0 ? BattleTimeOverrideMs : BattleSeconds(room) * 1000;
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                Thread.Sleep(ms);
+                if (lobby.Stopped.WaitOne(ms))
+                    return;
                 lock (lobby)
                     if (!room.Ended)
                         End(room, null, true);

@@ -10,6 +10,9 @@ namespace GameServer
     {
         readonly string tablesFolder;
 
+        /// <summary>Set by Server.Stop: work waiting to run later (a battle's end, a match's start) is dropped.</summary>
+        public readonly System.Threading.ManualResetEvent Stopped = new System.Threading.ManualResetEvent(false);
+
         public Lobby(string dataFolder)
         {
             tablesFolder = Path.Combine(dataFolder, "Tables");

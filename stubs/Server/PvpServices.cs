@@ -41,7 +41,8 @@ namespace GameServer
             Lobby gate = lobby;
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                Thread.Sleep(delayMs);
+                if (gate.Stopped.WaitOne(delayMs))
+                    return;
                 lock (gate)
                 {
                     try { action(); }

@@ -82,6 +82,7 @@ namespace GameServer
             http.Stop();
             lobby.Stop();
             StopPvp();
+            Lobby.Stopped.Set();
             if (proxySet)
                 WebRequest.DefaultWebProxy = previousProxy;
             proxySet = false;

@@ -91,6 +91,9 @@ namespace UnityEngine
                 var req = (HttpWebRequest)WebRequest.Create(uri);
                 lock (gate) request = req;
                 req.Method = postData != null ? "POST" : "GET";
+                // No time limit, as the engine's WWW has none (a limit leaves a pending timer per request behind).
+                req.Timeout = req.ReadWriteTimeout = req.ServicePoint.MaxIdleTime = Timeout.Infinite;
+                req.KeepAlive = false;
                 if (extra != null)
                     foreach (var kv in extra)
                     {
