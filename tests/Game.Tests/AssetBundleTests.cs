@@ -15,19 +15,20 @@ namespace Game.Tests
         [Fact]
         public void ManifestCheckChoosesTheChangedAndMissingBundles()
         {
-            using (var start = new LoginStart())
+            using (var f = LobbyFixture.Boot())
             {
-                start.RunUntil(() => LoginStart.Open<Popup_LabelOnlyPopup>() != null, "the patch question");
+                f.Load();
+                f.RunUntil(() => f.PatchQuestion() != null, 30000, "the patch question");
                 AssetBundleManager manager = AssetBundleManager.Instance;
                 PatchSaveData none = null;
                 string[] all = manager.PatchCheckOperation(ref none).NeedDownloadAssetBundles;
                 Assert.True(all.Length > 1);
-                Assert.Contains("Download " + all.Length + " files", LoginStart.Open<Popup_LabelOnlyPopup>().GetComponentsInChildren<UILabel>().Select(l => l.text).FirstOrDefault(t => t != null && t.StartsWith("Download")));
+                Assert.Contains("Download " + all.Length + " files", f.PatchQuestion().GetComponentsInChildren<UILabel>().Select(l => l.text).FirstOrDefault(t => t != null && t.StartsWith("Download")));
 
-                LoginStart.Open<Popup_LabelOnlyPopup>().transform.Find("OkButton").gameObject.SendMessage("OnClick");
-                start.RunUntil(() => LoginStart.Open<SocialConnectView>() != null, "the sign-in view after the patch");
+                f.Click(f.PatchQuestion(), "OkButton");
+                f.RunUntil(() => f.Open<SocialConnectView>() != null, 30000, "the sign-in view after the patch");
                 string record = PatchManager.GetAssetBundlePath("patchInfo.xml", false);
-                start.RunUntil(() => File.Exists(record), "the patch record");
+                f.RunUntil(() => File.Exists(record), 30000, "the patch record");
                 PatchSaveData local = XmlLoader.Deserialize<PatchSaveData>(File.ReadAllText(record));
                 Assert.Empty(manager.PatchCheckOperation(ref local).NeedDownloadAssetBundles);
 

@@ -12,18 +12,18 @@ namespace Game.Tests
         [Fact]
         public void PatchOkAndAgreementButtonRunTheirHandlers()
         {
-            using (var start = new LoginStart())
+            using (var f = LobbyFixture.Boot())
             {
-                Cache.Me.recentCertificate = null;
-                start.RunUntil(() => LoginStart.Open<Popup_LabelOnlyPopup>() != null, "the patch question");
-                LoginStart.Open<Popup_LabelOnlyPopup>().transform.Find("OkButton").gameObject.SendMessage("OnClick");
-                start.RunUntil(() => LoginStart.Open<LoginAgreement>() != null, "the terms after the patch");
+                f.Load();
+                f.RunUntil(() => f.PatchQuestion() != null, 30000, "the patch question");
+                f.Click(f.PatchQuestion(), "OkButton");
+                f.RunUntil(() => f.Open<LoginAgreement>() != null, 30000, "the terms after the patch");
 
-                LoginAgreement agreement = LoginStart.Open<LoginAgreement>();
+                LoginAgreement agreement = f.Open<LoginAgreement>();
                 Assert.False(LoginAgreement.GetAgreement());
-                agreement.transform.Find("Button").gameObject.SendMessage("OnClick");
-                start.RunUntil(() => LoginAgreement.GetAgreement() && !agreement.gameObject.activeInHierarchy, "the consent stored");
-                start.RunUntil(() => LoginStart.Open<SocialConnectView>().TouchScreen.activeInHierarchy, "the touch screen after the terms");
+                f.Click(agreement, "Button");
+                f.RunUntil(() => LoginAgreement.GetAgreement() && !agreement.gameObject.activeInHierarchy, 30000, "the consent stored");
+                f.RunUntil(() => f.Open<SocialConnectView>() != null && f.Open<SocialConnectView>().TouchScreen.activeInHierarchy, 30000, "the touch screen after the terms");
             }
         }
     }
