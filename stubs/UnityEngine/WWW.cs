@@ -91,7 +91,8 @@ namespace UnityEngine
                 var req = (HttpWebRequest)WebRequest.Create(uri);
                 lock (gate) request = req;
                 req.Method = postData != null ? "POST" : "GET";
-                // No time limit, as the engine's WWW has none (a limit leaves a pending timer per request behind).
+                // No time limits (the engine's WWW has none) and no pooled connection: Mono's HttpWebRequest leaves a
+                // pending 100 s timer per request (its time limit, its idle wait) and an idle socket behind otherwise.
                 req.Timeout = req.ReadWriteTimeout = req.ServicePoint.MaxIdleTime = Timeout.Infinite;
                 req.KeepAlive = false;
                 if (extra != null)
