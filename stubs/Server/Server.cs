@@ -84,6 +84,7 @@ namespace GameServer
             http.Stop();
             lobby.Stop();
             StopPvp();
+            Lobby.Stopped.Set();
             if (proxySet)
                 WebRequest.DefaultWebProxy = previousProxy;
             proxySet = false;

@@ -91,6 +91,10 @@ namespace UnityEngine
                 var req = (HttpWebRequest)WebRequest.Create(uri);
                 lock (gate) request = req;
                 req.Method = postData != null ? "POST" : "GET";
+                // No time limits (the engine's WWW has none) and no pooled connection: Mono's HttpWebRequest leaves a
+                // pending 100 s timer per request (its time limit, its idle wait) and an idle socket behind otherwise.
+                req.Timeout = req.ReadWriteTimeout = req.ServicePoint.MaxIdleTime = Timeout.Infinite;
+                req.KeepAlive = false;
                 if (extra != null)
                     foreach (var kv in extra)
                     {
