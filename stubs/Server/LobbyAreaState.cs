@@ -11,6 +11,12 @@ namespace GameServer
         readonly Dictionary<string, Otp> otps = new Dictionary<string, Otp>();
         readonly Random otpRandom = new Random();
 
+        /// <summary>A player of any account, or null.</summary>
+        public Player FindAnyPlayer(long playerId)
+        {
+            return accounts.Values.SelectMany(a => a.Players).FirstOrDefault(p => p.Row.PlayerId == playerId);
+        }
+
         /// <summary>How long a link code holds (l_SystemVariable OtpExpiredTime; ten minutes when the table has none).</summary>
         public int OtpSeconds()
         {
