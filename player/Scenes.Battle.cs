@@ -1,0 +1,226 @@
+// The battle area's prefab content: the battle tutorial's data asset, the battle UI's parts.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        // The tutorial's own characters (they are not the player's): account and player ids of the trainee and the trainer bot.
+        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerPlayerId = -1;
+
+        // The battle UI's prefabs (Resources Prefab/Battle) and the script each one carries.
+        static readonly (string prefab, System.Type script)[] battlePrefabs =
+        {
+            ("WaitPlayerNotice", typeof(UIReadyFight)), ("MissionBar2", typeof(UIInGameMission)), ("MissionBar2_Left", typeof(UIInGameMission)),
+            ("Battle_SkillCancel", typeof(UISkillCancle)), ("Battle_TargetDir", typeof(UITargetDir)), ("Battle_TargetDir_Weak", typeof(UITargetDir)),
+            ("Battle_TargetDir_SkillCancle", typeof(UITargetDir)), ("Battle_TargetDir_SmartPing", typeof(UITargetDir)),
+            ("BattlePlayerInfo2", typeof(UIPlayerHPBar)), ("BattlePlayerInfo2_Left", typeof(UIPlayerHPBar)),
+            ("Survival_BattlePlayerInfo", typeof(UIPlayerHPBar)), ("Survival_BattlePlayerInfo_Left", typeof(UIEnemyPlayerHPBar)),
+            ("Battle_PVPInfo2", typeof(UIEnemyPlayerHPBar)), ("Battle_PVPInfo2_Left", typeof(UIEnemyPlayerHPBar)),
+            ("Battle_PVEInfo2", typeof(UIMonsterHPBar)), ("Battle_PVEInfo2_Left", typeof(UIMonsterHPBar)),
+            ("Battle_BossRaidPlayerBG", typeof(UIAllyPlayerHPBarContainer)), ("BattleClickTrigger", typeof(BattleClickTrigger)),
+            ("BattlePartBreakGroup", typeof(BattlePartBreakGroup)), ("BattlePartBreakGroup_Left", typeof(BattlePartBreakGroup)),
+            ("Battle_RaidPlayer2", typeof(UIAllyPlayerHPBar)), ("Battle_RaidPlayer2_Left", typeof(UIAllyPlayerHPBar)),
+        };
+
+        static partial void RegisterBattle()
+        {
+            foreach (var p in battlePrefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
+            RegisterStages();
+            // The battle UI's aim reticles: each centre dot is a widget, the four cross hairs move by tweens.
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                var ui = (BattleSceneUI)c;
+                foreach (UIAimZoom aim in new[] { ui.AimZoom, ui.BowAim, ui.CrossBowAim })
+                {
+                    Transform focus = aim.transform.Find("centerFocus");
+                    if (focus != null && focus.GetComponent<UIWidget>() == null) focus.gameObject.AddComponent<UIWidget>();
+                    aim.crossHairs = new UISprite[4];
+                    for (int i = 0; i < 4; i++)
+                    {
+                        aim.crossHairs[i] = Child<UISprite>(aim, "crossHair" + i);
+                        aim.crossHairs[i].gameObject.AddComponent<TweenPosition>();
+                    }
+                }
+            });
+            // The battle maps (scenes loaded from their bundles beside the battle scene): the map engine and its map.
+            var maps = new List<string> { "Arena00" };
+            for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
+            foreach (string map in maps)
+                EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); });
+            // A map's boss start point is a marker mesh (hidden when the map wakes).
+            EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
+            {
+                var map = (MapEngine)c;
+                if (map.StartBossPoint != null) EngineLoop.PlaceholderComponent(map.StartBossPoint.gameObject, typeof(MeshRenderer));
+                // One light setting (day), for every environment index a battle may name.
+                EngineLoop.PlaceholderList(c, "EnvSettings", 4);
+                if (map.SkyBoxObject != null) EngineLoop.PlaceholderComponent(map.SkyBoxObject, typeof(MeshRenderer));
+            });
+            // The hit points bars: the health gauge is a part of the bar, with its heal and damage layers; ten buff views.
+            EngineLoop.RegisterPrefab(typeof(UIHPBar), c =>
+            {
+                EngineLoop.PlaceholderList(c, "BuffViewList", UIHPBar.c_nBuffCount);
+                foreach (string name in new[] { "hpGauge", "shieldGauge" })
+                {
+                    var gauge = c.GetType().GetField(name)?.GetValue(c) as GaugeControl;
+                    if (gauge == null) continue;
+                    gauge.curSlider = Child<UISlider>(c, name);
+                    var hp = gauge as HPGaugeControl;
+                    if (hp == null) continue;
+                    hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                    hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                }
+            });
+            // The battle fields (scenebattle.assetbundle): the camera's path agent, the enemy's mover and flock, the
+            // path, and the tutorial's three targets.
+            foreach (string field in new[] { "BattleField_Tutorial", "BattleField_PvP", "BattleField_PvE_A", "BattleField_PvE_B", "BattleField_PvE_C", "BattleField_PvE_D" })
+                EngineLoop.RegisterPrefab(field, typeof(BattleField));
+            EngineLoop.RegisterPrefab(typeof(BattleField), c =>
+            {
+                var field = (BattleField)c;
+                EngineLoop.PlaceholderComponent(field.Agent, typeof(PathAgent));
+                foreach (System.Type part in new[] { c.name.Contains("PvE") ? typeof(EnemyMove_PvE) : typeof(EnemyMove_PvP), typeof(FlockingGroup), typeof(EnemyApproach) })
+                    EngineLoop.PlaceholderComponent(field.EnemyAgent, part);
+                // The camera's path: a loop of four nodes around the field.
+                field.pathController = Child<SplineController>(c, "Path");
+                field.pathController.SplineRoot = EngineLoop.PlaceholderChild(field.pathController.transform, "Nodes").gameObject;
+                for (int i = 0; i < 4; i++)
+                    EngineLoop.PlaceholderChild(field.pathController.SplineRoot.transform, "Node" + i).localPosition =
+                        new Vector3(Mathf.Cos(i * Mathf.PI / 2) * 20f, 0f, Mathf.Sin(i * Mathf.PI / 2) * 20f);
+                EngineLoop.PlaceholderList(c, "TutorialTarget", 3);
+                foreach (GameObject target in field.TutorialTarget) target.AddComponent<BoxCollider>();
+            });
+            // The horse (the starting mount, l_Vehicle horse_1): its skeleton carries the saddle, the skin and its colliders.
+            EngineLoop.RegisterPrefab("VH_Skeleton", typeof(VehicleCostume));
+            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
+            {
+                if (c.name != "VH_Skeleton") return;
+                foreach (System.Type part in new[] { typeof(PlayerSaddle), typeof(PlayerCollider), typeof(Animator), typeof(AnimationSystem), typeof(PlayerAudio) })
+                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+            });
+            EngineLoop.RegisterPrefab("horse_1", typeof(VehiclePartsData));
+            // The character shell (scenebattle TheCharacter): its rider and mount are the models it is given.
+            EngineLoop.RegisterPrefab(typeof(TheCharacter), c =>
+            {
+                var shell = (TheCharacter)c;
+                UnityEngine.Object.DestroyImmediate(shell.Rider.gameObject, true);
+                UnityEngine.Object.DestroyImmediate(shell.Vehicle.gameObject, true);
+                shell.Rider = shell.Vehicle = null;
+            });
+            // The player's own arms before the camera (scenebattle HUD_HN_Arms): animated, with the bow, a body and arms to dress.
+            EngineLoop.RegisterPrefab("HUD_HN_Arms", typeof(CharacterHUD));
+            EngineLoop.RegisterPrefab(typeof(CharacterHUD), c =>
+            {
+                if (c.name != "HUD_HN_Arms") return;
+                foreach (System.Type part in new[] { typeof(AnimationSystem), typeof(PlayerAnimationBow), typeof(PlayerAudio), typeof(Animator) })
+                    EngineLoop.PlaceholderComponent(c.gameObject, part);
+                Child<PartsAttachment>(c, "HUD_Body").PartsType = CharacterPartsType.BODY;
+                Child<PartsAttachment>(c, "HUD_Arms").PartsType = CharacterPartsType.ARMS;
+            });
+            // A damage panel that follows a target in the world.
+            EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
+            // A rider in battle: its weak point, its colliders, its voice.
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                foreach (System.Type part in new[] { typeof(PlayerPvpWeakPoint), typeof(PlayerCollider), typeof(PlayerAudio) })
+                    if (c.GetComponent(part) == null) EngineLoop.PlaceholderComponent(c.gameObject, part);
+            });
+            EngineLoop.RegisterPrefab(typeof(VehiclePartsData), c => ((VehiclePartsData)c).ModelType = VehicleBodyType.Horse);
+            // Prefab/OfflineProxy/TutorialData: the trainee (a standard body with the starting items of its
+            // body type, l_Equip), the trainer (the same, a PvP bot) and the room of their battle.
+            EngineLoop.RegisterPrefab(typeof(Tutorial.TutorialData), c =>
+            {
+                var data = (Tutorial.TutorialData)c;
+                var room = new GameServer.BattleRoom();
+                data.Me = TutorialUser(TutorialAccountId, TutorialPlayerId, "Trainee", 0, room);
+                data.Enemy = TutorialUser(0, TrainerPlayerId, "Trainer", 1, room);
+                data.Room = new ClientRoomCache
+                {
+                    BattlePlayerList = room.Players,
+                    BattlePlayerAbilityList = room.Abilities,
+                    BattlePlayerStatusList = room.Statuses,
+                    BattlePlayerSkillList = room.Skills,
+                    BattlePlayerBuffList = room.Buffs,
+                    BattlePlayerItemList = room.Items,
+                    BattlePlayerWeaponList = room.Weapons,
+                    BattlePlayerVehicleList = room.Vehicles,
+                    BattleBreakablePartsList = room.Parts,
+                    BattlePlayerSpecialOptionList = room.SpecialOptions,
+                    BattlePvpWeakPointList = room.PvpWeakPoints,
+                    BattleSystemVariable = room.SystemVariable,
+                    BattlePlayerAccuracyList = new List<vv_Accuracy>(),
+                };
+            });
+        }
+
+        // The single-player stages' screens: the adventure's campaign button; the chapter map (each chapter's flag
+        // positions, one per stage of l_Stage), its ready button; a stage's flag (l_Stage FlagAssetName); the battle
+        // setting's start button.
+        static void RegisterStages()
+        {
+            Parts(typeof(AdventureForm), "CampaignButton", "RaidButton", "SurvivalButton");
+            Buttons(typeof(AdventureForm), "CampaignButton", "ClickCampaign", "RaidButton", "ClickRaid", "SurvivalButton", "ClickSurvival");
+            EngineLoop.RegisterPrefab(typeof(PVEChapterForm), c =>
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+                Component controller = (Component)typeof(PVEChapterForm).GetField("ChapterController", flags).GetValue(c);
+                var blank = (Component)typeof(ChapterController).GetField("ChapterForm", flags).GetValue(controller);
+                if (blank != null && blank != c) UnityEngine.Object.DestroyImmediate(blank.gameObject, true);
+                typeof(ChapterController).GetField("ChapterForm", flags).SetValue(controller, c);
+                // The recommended and own stats: attack, health, vigour.
+                object recommend = typeof(PVEChapterForm).GetField("Recommendvalue", flags).GetValue(c);
+                foreach (string list in new[] { "RecommendArry", "MyStatArry" })
+                    recommend.GetType().GetField(list).SetValue(recommend, Enumerable.Range(0, 3).Select(i => Child<UILabel>(c, list + i)).ToArray());
+                EngineLoop.PlaceholderList(controller, "ChapterPosArry", 8);
+                var positions = (System.Array)typeof(ChapterController).GetField("ChapterPosArry", flags).GetValue(controller);
+                for (int i = 0; i < positions.Length; i++)
+                {
+                    object position = positions.GetValue(i);
+                    var parent = (GameObject)position.GetType().GetField("Parent").GetValue(position);
+                    var pos = new List<Transform>();
+                    int stages = l_Stage.List == null ? 0 : l_Stage.List.Count(st => st.ChapterId == i + 1);
+                    for (int n = 0; n < stages; n++) pos.Add(EngineLoop.PlaceholderChild(parent.transform, "Pos" + n));
+                    position.GetType().GetField("Pos").SetValue(position, pos);
+                }
+            });
+            Parts(typeof(PVEChapterForm), "ReadyButton", "PrevButton", "NextButton");
+            Buttons(typeof(PVEChapterForm), "ReadyButton", "OnReady", "PrevButton", "OnPrevChapter", "NextButton", "OnNextChapter");
+            foreach (string flag in new[] { "stage_flag_1", "stage_flag_2" }) EngineLoop.RegisterPrefab(flag, typeof(StageFlagItem));
+            Parts(typeof(StageFlagItem), "Flag");
+            Buttons(typeof(StageFlagItem), "Flag", "OnStageClick");
+            Parts(typeof(BattleSettingPopup), "StartButton");
+            Buttons(typeof(BattleSettingPopup), "StartButton", "OnStart");
+        }
+
+        /// <summary>Blank parts of a prefab (its buttons), where it has none of that name yet.</summary>
+        static void Parts(System.Type type, params string[] names)
+        {
+            EngineLoop.RegisterPrefab(type, c =>
+            {
+                foreach (string name in names)
+                    if (c.transform.Find(name) == null) EngineLoop.PlaceholderChild(c.transform, name);
+            });
+        }
+
+        static UserCache TutorialUser(long accountId, long playerId, string name, int teamId, GameServer.BattleRoom room)
+        {
+            var player = new vt_Player { PlayerId = playerId, AccountId = accountId, PlayerName = name, BodyType = BodyType.Normal, Level = 1 };
+            var items = new List<vt_PlayerItem>();
+            foreach (l_Equip start in l_Equip.List.Where(e => e.BodyType == player.BodyType))
+                items.Add(new vt_PlayerItem { ItemUiid = playerId * 100 + items.Count + 1, ItemId = start.ItemId, PlayerId = playerId, Count = start.ItemStack, Elv = 1, Quality = 1 });
+            var costume = vt_PlayerCostume.CreatePlayerCostume(playerId, player.BodyType, null,
+                items.Where(i => l_Item.GetEquipSlotType(l_Item.List.Find(e => e.Id == i.ItemId)) != EquipSlotType.None).ToList());
+            var user = new UserCache();
+            user.Account.AccountId = accountId;
+            user.Account.LastPlayerId = playerId;
+            user.ListPlayer.Add(player);
+            user.ListPlayerCostume.Add(costume);
+            user.ListPlayerItem.AddRange(items);
+            room.AddHuman(accountId, player, costume, items, teamId);
+            return user;
+        }
+    }
+}
