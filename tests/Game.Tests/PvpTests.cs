@@ -161,6 +161,9 @@ namespace Game.Tests
                 f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
                 Assert.True(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Connected);
                 Assert.Equal(f.Server.Battle.Port, PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.port);
+                System.Console.WriteLine("=== PROBE START");
+                f.Frames(3000);
+                System.Console.WriteLine("=== PROBE END " + string.Join(",", f.OpenScreens()));
             }
         }
 
