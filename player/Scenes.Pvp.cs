@@ -58,6 +58,16 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "ArenaMat", 10);
             });
 
+            // The arena's 3D loading screen (loading3D): its backdrop and fading plane are drawn meshes, the glow too.
+            EngineLoop.RegisterPrefab(typeof(ArenaLoading), c =>
+            {
+                var view = (ArenaLoading)c;
+                foreach (Transform part in new[] { view.BackGround, view.alphaAnimPlane.transform, view.glow.transform })
+                    if (part.GetComponent<Renderer>() == null) part.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
+                view.glow = view.glow.GetComponent<Renderer>();
+                view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
+            });
+
             // A friendly match asked for: the top bar's mark opens the question, whose buttons accept or refuse it.
             Buttons(typeof(LobbyTopHud), "_friendlyMatchObject", "ClickFriendlyMatch");
             EngineLoop.RegisterPrefab(typeof(FriendlymatchSettingPopup), c =>
