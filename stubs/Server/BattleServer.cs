@@ -211,7 +211,7 @@ namespace GameServer
         {
             this.lobby = lobby;
             this.sessions = sessions;
-            JoinResult = MinimalJoinResult;
+            JoinResult = (room, userId) => room.Type == MatchType.PvPLeague ? PlayersJoinResult(lobby, room) : MinimalJoinResult(room, userId);
         }
 
         static BattleSession Session { get { return BattleSession.Current; } }
@@ -238,6 +238,36 @@ namespace GameServer
             Session.PlayerId = userId;
             Session.Room = room;
             return JoinResult(room, userId);
+        }
+
+        /// <summary>
+        /// The room's players with their parts (BattleRoom: ability, status, weapon, mount, the plain arrow), each on
+        /// its own team; a bot wears the gear of the human it was made against.
+        /// </summary>
+        public static BattleJoinResult PlayersJoinResult(Lobby lobby, Lobby.MatchRoom room)
+        {
+            var battle = new BattleRoom();
+            BattleJoinResult result = MinimalJoinResult(room, 0);
+            foreach (MatchUserInfo u in room.Users)
+            {
+                Lobby.Player owner = lobby.FindAnyPlayer(u.player.PlayerId) ?? lobby.FindAnyPlayer(room.Humans.First());
+                c_BattlePlayer player = battle.AddHuman(u.player.AccountId, u.player, u.costume, owner.Items, room.Users.IndexOf(u) + 1);
+                player.areanRank = u.player.ArenaRank;
+                player.areanPoint = u.arenaPoint;
+                player.profile = u.profile;
+            }
+            result.BattlePlayerList = battle.Players;
+            result.BattlePlayerAbilityList = battle.Abilities;
+            result.BattlePlayerStatusList = battle.Statuses;
+            result.BattlePlayerSkillList = battle.Skills;
+            result.BattlePlayerBuffList = battle.Buffs;
+            result.BattlePlayerItemList = battle.Items;
+            result.BattlePlayerWeaponList = battle.Weapons;
+            result.BattlePlayerVehicleList = battle.Vehicles;
+            result.BattlePlayerPvpWeakPoint = battle.PvpWeakPoints;
+            result.BattlePlayerSpecialOptionList = battle.SpecialOptions;
+            result.BattleSystemVariable = battle.SystemVariable;
+            return result;
         }
 
         /// <summary>The room's players, each on its own team; no parts, skills or items of theirs are sent.</summary>
