@@ -68,6 +68,23 @@ namespace Player
                 view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
             });
 
+            // The battle UI's arrow loader (the bow's; the crossbow's), which the skill slots hand the plain arrow.
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                var ui = (BattleSceneUI)c;
+                if (c.GetComponentInChildren<UIArrowLoader>(true) != null) return;
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderBow").gameObject, typeof(UIArrowLoaderBow));
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderCrossBow").gameObject, typeof(UIArrowLoaderCrossBow));
+            });
+
+            // A skeleton's animator runs a (blank) controller: the reload's speed is read from its clips.
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                var animator = c.GetComponent<Animator>();
+                if (animator != null && animator.runtimeAnimatorController == null)
+                    animator.runtimeAnimatorController = (RuntimeAnimatorController)Activator.CreateInstance(typeof(RuntimeAnimatorController), true);
+            });
+
             // A friendly match asked for: the top bar's mark opens the question, whose buttons accept or refuse it.
             Buttons(typeof(LobbyTopHud), "_friendlyMatchObject", "ClickFriendlyMatch");
             EngineLoop.RegisterPrefab(typeof(FriendlymatchSettingPopup), c =>
