@@ -68,13 +68,15 @@ namespace Player
                 view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
             });
 
-            // The battle UI's arrow loader (the bow's; the crossbow's), which the skill slots hand the plain arrow.
+            // The battle UI's arrow loaders (the bow's, the crossbow's), which the skill slots hand the plain arrow.
             EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
             {
                 var ui = (BattleSceneUI)c;
                 if (c.GetComponentInChildren<UIArrowLoader>(true) != null) return;
                 EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderBow").gameObject, typeof(UIArrowLoaderBow));
                 EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderCrossBow").gameObject, typeof(UIArrowLoaderCrossBow));
+                // The pause button (single battles) with its give-up popup and both hands' layouts.
+                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "Pause").gameObject, typeof(GamePause));
             });
 
             // A skeleton's animator runs a (blank) controller: the reload's speed is read from its clips.

@@ -162,7 +162,9 @@ namespace Game.Tests
                 Assert.True(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Connected);
                 Assert.Equal(f.Server.Battle.Port, PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.port);
                 System.Console.WriteLine("=== PROBE START");
-                f.Frames(3000);
+                { var pd = Singleton<ModelManager>.I.FindPrefabWithId(41002, BodyType.Normal, ItemMainCategory.Costume, ItemSubCategory.Face); System.Console.WriteLine("=== PART " + (pd == null ? "null" : f.Tree(pd) + " type=" + pd.PartsType + " smr=" + pd.GetComponentInChildren<SkinnedMeshRenderer>())); }
+                for (int i = 0; i < Singleton<ModelManager>.I.GetHumanModelListCount(); i++) { var m = Singleton<ModelManager>.I.GetHumanModelElementInList(i); System.Console.WriteLine("=== FACE " + f.Tree(m.SkeletalGameObject.transform) + " facial=" + m.SkeletalGameObject?.GetComponent<PlayerAnimationFacial>()?.FaceAnimationComp + " FACE=" + string.Join(",", m.Face.transform.Find("FACE").GetComponents<Component>().Select(x => x.GetType().Name)) + " active=" + m.Face.transform.Find("FACE").gameObject.activeInHierarchy + " model=" + m.SkeletalGameObject.activeInHierarchy + " found=" + (m.Face.transform.FindChild("FACE").GetComponentInChildren<Animation>() != null)); }
+                for (int i = 0; i < 20; i++) { f.Frames(150); System.Console.WriteLine("=== PROBE " + i + " " + Singleton<GameStateManager>.Instance.NowState + " " + MainSceneManager.Instance?.StateControl?.GetCurrentStateId() + " t=" + Time.time + " " + f.Scene + " " + (UIManager.BaseScene?.currentForm?.GetType().Name)); }
                 System.Console.WriteLine("=== PROBE END " + string.Join(",", f.OpenScreens()));
             }
         }
