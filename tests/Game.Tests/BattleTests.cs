@@ -37,6 +37,7 @@ namespace Game.Tests
                 game.RunUntil(() => game.Scene == "Arena00" || game.Scene == "Pvp", 30000, "the tutorial's battle scene");
                 game.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleTutorialPanel>() != null, 30000, "the tutorial panel");
                 Assert.True(Singleton<BattleTutorial>.I.TutorialStart);
+                game.RunUntil(() => Singleton<BattleTutorial>.I.TutorialPhase > BattleTutorial.BattleTutorialPhase.StartEffect, 30000, "the first lesson");
             }
         }
     
@@ -47,20 +48,91 @@ namespace Game.Tests
         {
             using (var game = new LobbyFixture())
             {
-                game.Lobby.ClickAdventure();
-                game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
-                game.Click(game.Open<AdventureForm>(), "CampaignButton");
-                game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
-                game.Click(game.Open<StageFlagItem>(), "Flag");
-                game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
-                game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
-                game.Click(game.Open<BattleSettingPopup>(), "StartButton");
+                StartStageOne(game);
                 game.RunUntil(() => game.Scene == "Pve", 30000, "scene Pve");
 
                 GameServer.Lobby.Player player = game.Account.Players.Last();
                 Assert.Equal(1, player.Battle.StageId);
                 Assert.Equal(player.Battle.BattleId, Cache.Me.PVESingleStartInfo.BattleId);
                 Assert.Equal(new[] { false, true }, Cache.Me.PVESingleStartInfo.BattlePlayerList.Select(p => p.isMonster));
+            }
+        }
+
+        // Job 18's rules at the battle's end (BattlePVESingleRPCHelper.BattlePVESingleEnd, as the battle controller calls it):
+        // a won stage is recorded with the rank its time earns and pays its gold and experience; the battle ends once; the
+        // next stage opens only after it, a stage not yet open is refused.
+        [Fact]
+        public void WonStageIsRankedByTimePaysAndOpensTheNext()
+        {
+            using (var game = new LobbyFixture())
+            {
+                GameServer.Lobby.Player player = game.Account.Players.Last();
+                Exception error;
+                Answer<BattlePVESingleStartData>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 2, new List<int>(), new List<int>(), cb), out error);
+                Assert.Equal(ContentsErrorCode.PvEWorldUnOpened, ((Hwal2Exception)error).ErrorCode);
+
+                BattlePVESingleStartData start = Answer<BattlePVESingleStartData>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 1, new List<int>(), new List<int>(), cb), out error);
+                long gold = player.Row.Gold;
+                bool ready = false;
+                BattlePVESingleRPCHelper.BattlePVESingleReady(start.BattleId, e => ready = e == null);
+                game.RunUntil(() => ready, 30000, "ready");
+                // 100 seconds: within rank 2's 120 (l_ClearRank: 60 for rank 3, 120 for rank 2).
+                BattlePVESingleResult end = Answer<BattlePVESingleResult>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleEnd(start.BattleId, true, 50, 80, new List<c_BattlePlayerParts>(), new List<int>(), 100000, cb), out error);
+                Assert.Null(error);
+                Assert.Equal(2, end.Rank);
+                Assert.Equal(gold + 50, end.Goldbar);
+                Assert.Equal(30, end.Experience);
+                Assert.Equal(new[] { 2, 1 }, new[] { player.Stages[1].ClearRank, player.Stages[1].ClearCount });
+
+                Answer<BattlePVESingleResult>(game, cb => BattlePVESingleRPCHelper.BattlePVESingleEnd(start.BattleId, true, 50, 80,
+                    new List<c_BattlePlayerParts>(), new List<int>(), 100000, cb), out error);
+                Assert.Equal(ContentsErrorCode.CantFindBattleRoom, ((Hwal2Exception)error).ErrorCode);
+                BattlePVESingleStartData next = Answer<BattlePVESingleStartData>(game,
+                    cb => BattlePVESingleRPCHelper.BattlePVESingleStart(1, 2, new List<int>(), new List<int>(), cb), out error);
+                Assert.Null(error);
+                Assert.Equal(2, next.StageId);
+                BattlePVESingleStage last = Answer<BattlePVESingleStage>(game, cb => BattlePVESingleRPCHelper.GetLastClearStage(cb), out error);
+                Assert.Equal(1, last.StageId);
+            }
+        }
+
+        /// <summary>From the lobby: the adventure, the campaign's chapter map, stage 1's flag, ready, and start.</summary>
+        static void StartStageOne(LobbyFixture game)
+        {
+            game.Lobby.ClickAdventure();
+            game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
+            game.Click(game.Open<AdventureForm>(), "CampaignButton");
+            game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
+            game.Click(game.Open<StageFlagItem>(), "Flag");
+            game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
+            game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
+            game.Click(game.Open<BattleSettingPopup>(), "StartButton");
+        }
+
+        // The battle's entry checks the game's tables: a table changed in memory since it was loaded (here a stage's gold)
+        // is found and reported as tampering (cflSecureMem.HackDetected). The flag is cleared first: the start already
+        // sets it (its emulator check reports the stand-in device).
+        [Fact]
+        public void BattleEntryFindsATableChangedInMemory()
+        {
+            using (var game = new LobbyFixture())
+            {
+                bool before = Zenrobex.cflSecureMem.Instance.HackDetected;
+                l_Stage stage = l_Stage.List.First(st => st.Id == 1);
+                try
+                {
+                    Zenrobex.cflSecureMem.Instance.HackDetected = false;
+                    stage.GoldBar += 1000;
+                    StartStageOne(game);
+                    game.RunUntil(() => Zenrobex.cflSecureMem.Instance.HackDetected, 30000, "the tampering found");
+                }
+                finally
+                {
+                    stage.GoldBar -= 1000;
+                    Zenrobex.cflSecureMem.Instance.HackDetected = before;
+                }
             }
         }
 
