@@ -68,15 +68,11 @@ namespace Player
                 view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
             });
 
-            // The battle UI's arrow loaders (the bow's, the crossbow's), which the skill slots hand the plain arrow.
+            // The battle UI's bow loader, which the skill slots hand the plain arrow (the crossbow's is the battle area's).
             EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
             {
-                var ui = (BattleSceneUI)c;
-                if (c.GetComponentInChildren<UIArrowLoader>(true) != null) return;
-                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderBow").gameObject, typeof(UIArrowLoaderBow));
-                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "ArrowLoaderCrossBow").gameObject, typeof(UIArrowLoaderCrossBow));
-                // The pause button (single battles) with its give-up popup and both hands' layouts.
-                EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(ui.HUD ?? c.transform, "Pause").gameObject, typeof(GamePause));
+                if (c.GetComponentInChildren<UIArrowLoaderBow>(true) == null)
+                    EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderBow").gameObject, typeof(UIArrowLoaderBow));
             });
 
             // A skeleton's animator runs a (blank) controller: the reload's speed is read from its clips.
