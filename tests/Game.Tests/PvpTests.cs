@@ -142,7 +142,8 @@ namespace Game.Tests
         }
 
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
-        // battle server named in the match is connected and the battle scene loads.
+        // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
+        // and the game's battle code makes both riders (bow and mount) from the join.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
@@ -155,17 +156,18 @@ namespace Game.Tests
                 PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
                 Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
                 f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
-                Assert.True(Cache.Practice.EnemyMatch.player.PlayerId < 0);
+                long bot = Cache.Practice.EnemyMatch.player.PlayerId;
+                Assert.True(bot < 0);
                 f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
                 Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
                 f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
                 Assert.True(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Connected);
                 Assert.Equal(f.Server.Battle.Port, PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.port);
-                System.Console.WriteLine("=== PROBE START");
-                { var pd = Singleton<ModelManager>.I.FindPrefabWithId(41002, BodyType.Normal, ItemMainCategory.Costume, ItemSubCategory.Face); System.Console.WriteLine("=== PART " + (pd == null ? "null" : f.Tree(pd) + " type=" + pd.PartsType + " smr=" + pd.GetComponentInChildren<SkinnedMeshRenderer>())); }
-                for (int i = 0; i < Singleton<ModelManager>.I.GetHumanModelListCount(); i++) { var m = Singleton<ModelManager>.I.GetHumanModelElementInList(i); System.Console.WriteLine("=== FACE " + f.Tree(m.SkeletalGameObject.transform) + " facial=" + m.SkeletalGameObject?.GetComponent<PlayerAnimationFacial>()?.FaceAnimationComp + " FACE=" + string.Join(",", m.Face.transform.Find("FACE").GetComponents<Component>().Select(x => x.GetType().Name)) + " active=" + m.Face.transform.Find("FACE").gameObject.activeInHierarchy + " model=" + m.SkeletalGameObject.activeInHierarchy + " found=" + (m.Face.transform.FindChild("FACE").GetComponentInChildren<Animation>() != null)); }
-                for (int i = 0; i < 20; i++) { f.Frames(150); System.Console.WriteLine("=== PROBE " + i + " " + Singleton<GameStateManager>.Instance.NowState + " " + MainSceneManager.Instance?.StateControl?.GetCurrentStateId() + " t=" + Time.time + " " + f.Scene + " " + (UIManager.BaseScene?.currentForm?.GetType().Name)); }
-                System.Console.WriteLine("=== PROBE END " + string.Join(",", f.OpenScreens()));
+                f.RunUntil(() => Singleton<PlayerManager>.I.MyPlayerCharacter != null && Singleton<PlayerManager>.I.GetEnemyList().Count == 1, 6000, "the riders");
+                Assert.Equal(bot, Singleton<PlayerManager>.I.GetEnemyList()[0].PLAYERID);
+                Assert.Equal(f.Account.Players[0].Row.PlayerId, Singleton<PlayerManager>.I.MyPlayerCharacter.PLAYERID);
+                Assert.True(Singleton<PlayerManager>.I.MyPlayerCharacter is TheHumanLocal);
+                Assert.Equal(GameStateManager.GameState.JOIN_COMPLETED, Singleton<GameStateManager>.Instance.NowState);
             }
         }
 
@@ -338,6 +340,12 @@ namespace Game.Tests
                         Assert.Equal(ContentsErrorCode.CantFindBattleRoom, Code(() => battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo + 1)));
                         BattleJoinResult joined = battle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
                         Assert.Equal(2, joined.BattlePlayerList.Count);
+                        // Each rider's weapon, mount, health and plain arrow; the bot carries Robin's bow.
+                        Assert.Equal(2, joined.BattlePlayerVehicleList.Count);
+                        Assert.Single(joined.BattlePlayerWeaponList.Select(w => w.WeaponId).Distinct());
+                        Assert.All(joined.BattlePlayerAbilityList, a => Assert.True(a.CalcHealth > 0));
+                        Assert.All(joined.BattlePlayerSkillList, k => Assert.Equal(0, k.slotId));
+                        Assert.Equal(joined.BattlePlayerList.Select(p => p.playerId), joined.BattlePlayerStatusList.Select(p => p.playerId));
                         battle.Room.Ready(robin.Row.PlayerId);
                         battle.Noti("OnAllReady");
                         battle.Noti("OnStart");
