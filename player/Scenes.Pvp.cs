@@ -1,4 +1,4 @@
-// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists.
+// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
 using System;
 using UnityEngine;
 
@@ -66,13 +66,6 @@ namespace Player
                     if (part.GetComponent<Renderer>() == null) part.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
                 view.glow = view.glow.GetComponent<Renderer>();
                 view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
-            });
-
-            // The battle UI's bow loader, which the skill slots hand the plain arrow (the crossbow's is the battle area's).
-            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
-            {
-                if (c.GetComponentInChildren<UIArrowLoaderBow>(true) == null)
-                    EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "ArrowLoaderBow").gameObject, typeof(UIArrowLoaderBow));
             });
 
             // A skeleton's animator runs a (blank) controller: the reload's speed is read from its clips.
