@@ -1,4 +1,4 @@
-// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists.
+// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
 using System;
 using UnityEngine;
 
@@ -56,6 +56,24 @@ namespace Player
                     EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(side, "Camera").gameObject, typeof(Camera));
                 }
                 EngineLoop.PlaceholderList(c, "ArenaMat", 10);
+            });
+
+            // The arena's 3D loading screen (loading3D): its backdrop and fading plane are drawn meshes, the glow too.
+            EngineLoop.RegisterPrefab(typeof(ArenaLoading), c =>
+            {
+                var view = (ArenaLoading)c;
+                foreach (Transform part in new[] { view.BackGround, view.alphaAnimPlane.transform, view.glow.transform })
+                    if (part.GetComponent<Renderer>() == null) part.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
+                view.glow = view.glow.GetComponent<Renderer>();
+                view.alphaAnimPlane = view.alphaAnimPlane.GetComponent<Renderer>();
+            });
+
+            // A skeleton's animator runs a (blank) controller: the reload's speed is read from its clips.
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                var animator = c.GetComponent<Animator>();
+                if (animator != null && animator.runtimeAnimatorController == null)
+                    animator.runtimeAnimatorController = (RuntimeAnimatorController)Activator.CreateInstance(typeof(RuntimeAnimatorController), true);
             });
 
             // A friendly match asked for: the top bar's mark opens the question, whose buttons accept or refuse it.
