@@ -72,9 +72,9 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(CharacterPartsData), c =>
             {
                 ((CharacterPartsData)c).PartsType = parts.First(p => c.name.StartsWith(p.Item1 + "_")).Item2;
-                // A face is a skinned mesh with its facial animation.
+                // A face is itself the skinned mesh with its facial animation.
                 if (((CharacterPartsData)c).PartsType == CharacterPartsType.FACE)
-                    EngineLoop.PlaceholderComponent(Child<SkinnedMeshRenderer>(c, "FaceMesh").gameObject, typeof(Animation));
+                    EngineLoop.PlaceholderComponent(c.gameObject.AddComponent<SkinnedMeshRenderer>().gameObject, typeof(Animation));
             });
             // A character's skeleton is animated, its face too; each attachment point takes its kind of part.
             EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>

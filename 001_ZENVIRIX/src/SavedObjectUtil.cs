@@ -20,6 +20,8 @@ public static class SavedObjectUtil
 		if (go == null)
 			return;
 
+		// Only a root object is kept (a pooled object is taken out of its pool's root).
+		go.transform.SetParent(null);
 		Object.DontDestroyOnLoad(go);
 		if (!savedObjects.Contains(go))
 			savedObjects.Add(go);

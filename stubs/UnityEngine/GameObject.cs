@@ -74,9 +74,10 @@ namespace UnityEngine
 
         IEnumerable<Component> InChildren(Type type, bool includeInactive)
         {
+            // The object itself is always searched (as the engine does); its children only when active, unless includeInactive.
             foreach (Transform t in transform.Subtree())
             {
-                if (!includeInactive && !t.go.activeInHierarchy) continue;
+                if (!includeInactive && t != transform && !t.go.activeInHierarchy) continue;
                 foreach (Component c in t.go.components.ToArray())
                     if (type.IsInstanceOfType(c) && !c.destroyed) yield return c;
             }
