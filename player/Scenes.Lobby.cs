@@ -25,6 +25,8 @@ namespace Player
                 Wire(hud, EngineLoop.PlaceholderChild(c.transform, "NoticeBoardButton"), "OnNoticeBoard");
                 var survey = (GameObject)typeof(LobbyHud).GetField("ServeyButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hud);
                 Wire(hud, survey.transform, "OnShowServey");
+                // The quest button waits hidden until the quests are known (QuestState shows it when there is one).
+                ((Component)typeof(LobbyHud).GetField("QuestStateButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hud)).gameObject.SetActive(false);
             });
             // The notice board closes with its close button; the survey opens with its button; the review popup's
             // answers (good, bad, later, close).
