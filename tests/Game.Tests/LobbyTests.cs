@@ -201,10 +201,9 @@ namespace Game.Tests
                 OptionGameTab tab = f.Open<OptionGameTab>();
 
                 f.Click(tab, "FriendlyMatchOffButton");
-                f.WaitForServer();
+                f.RunUntil(() => robin.Row.RejectFriendlyMatch && Cache.Me.SelectedPlayer.RejectFriendlyMatch, 3000, "the friendly-match refusal answered");
                 f.Frames(2);
                 Assert.True(robin.Row.RejectFriendlyMatch);
-                Assert.True(Cache.Me.SelectedPlayer.RejectFriendlyMatch);
                 Assert.NotNull(f.Find(tab, "FriendlyMatchOffMark"));
 
                 f.Click(tab, "PushOffButton");
