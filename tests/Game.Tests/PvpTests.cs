@@ -143,7 +143,7 @@ namespace Game.Tests
 
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
-        // and the game's battle code makes both riders (bow and mount) from the join.
+        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
@@ -168,6 +168,7 @@ namespace Game.Tests
                 Assert.Equal(f.Account.Players[0].Row.PlayerId, Singleton<PlayerManager>.I.MyPlayerCharacter.PLAYERID);
                 Assert.True(Singleton<PlayerManager>.I.MyPlayerCharacter is TheHumanLocal);
                 Assert.Equal(GameStateManager.GameState.JOIN_COMPLETED, Singleton<GameStateManager>.Instance.NowState);
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
             }
         }
 
