@@ -126,6 +126,26 @@ namespace Player
                 PvpRewardRow(EngineLoop.PlaceholderChild(PvpField<UIDraggablePanel2>(c, "BuffScroll").transform, "RewardRow").gameObject);
                 PvpField<UIDraggablePanel2>(c, "BuffScroll").TemplatePrefab = PvpField<UIDraggablePanel2>(c, "BuffScroll").transform.Find("RewardRow").gameObject;
             });
+
+            // The damage root's health panel: its numbers play a clip; the gain-over-time numbers are pooled copies of the panel's labels.
+            foreach (string dot in new[] { "TxtMyDotHp", "TxtMyDotShield", "TxtEnemyDotHp", "TxtEnemyDotShield" })
+                EngineLoop.RegisterPrefab(dot, typeof(UnityEngine.UI.Text));
+            EngineLoop.RegisterPrefab(typeof(HPPanel), c =>
+            {
+                foreach (UnityEngine.UI.Text label in new[] { ((HPPanel)c).TxtMyHp, ((HPPanel)c).TxtMyDotHp })
+                    (label.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(label.gameObject, typeof(Animation))).clip = new AnimationClip { name = label.name };
+            });
+
+            // The arena scene's camera (the main camera, with its letter box for the battle's end), under its root.
+            EngineLoop.RegisterPrefab(typeof(PvpSceneManager), c =>
+            {
+                Transform root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
+                EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
+                GameObject camera = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
+                camera.tag = "MainCamera";
+                foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
+                    EngineLoop.PlaceholderComponent(camera, part);
+            });
         }
 
         static System.Collections.Generic.List<T> PvpList<T>(this T[] items)

@@ -288,6 +288,7 @@ public static class BattleUtil
                 MainStorage.ClientBattleController.CreateSummonClone(pSkill.playerId);
             }
             //소환 리스트 Setting
+            BattleUIManager.BaseScene.EnemyListSetting();
             BattleUIManager.BaseScene.SummonListSetting();
 
 

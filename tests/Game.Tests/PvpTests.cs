@@ -143,7 +143,8 @@ namespace Game.Tests
 
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
-        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle.
+        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle and
+        // its clock ends it, and the result form shows.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
@@ -151,6 +152,7 @@ namespace Game.Tests
             {
                 f.Server.Lobby.BotMatchDelayMs = 0;
                 f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
                 f.Click(f.Lobby, "ArenaButton");
                 f.Click(Opened<BattleSettingPopup>(f), "StartButton");
                 PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
@@ -169,6 +171,11 @@ namespace Game.Tests
                 Assert.True(Singleton<PlayerManager>.I.MyPlayerCharacter is TheHumanLocal);
                 Assert.Equal(GameStateManager.GameState.JOIN_COMPLETED, Singleton<GameStateManager>.Instance.NowState);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
+                // The stand-in's clock (shortened) ends the battle; with no hits on either side the bot wins.
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 3000, "the result");
+                Assert.True(Cache.Room.isTimeOut);
+                Assert.False(Cache.Room.isWin);
+                Assert.True(BattleUIManager.BaseScene.currentForm is PVPResultForm);
             }
         }
 
