@@ -136,6 +136,10 @@ namespace Player
                     (label.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(label.gameObject, typeof(Animation))).clip = new AnimationClip { name = label.name };
             });
 
+            // The arena result form: its lobby button.
+            EngineLoop.RegisterPrefab(typeof(PVPResultForm), c => EngineLoop.PlaceholderChild(c.transform, "LobbyButton"));
+            Buttons(typeof(PVPResultForm), "LobbyButton", "OnLobbyButton");
+
             // The arena scene's camera (the main camera, with its letter box for the battle's end), under its root.
             EngineLoop.RegisterPrefab(typeof(PvpSceneManager), c =>
             {

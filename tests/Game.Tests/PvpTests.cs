@@ -144,7 +144,7 @@ namespace Game.Tests
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
         // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle and
-        // its clock ends it, and the result form shows.
+        // its clock ends it, the result form shows and its lobby button goes back to the lobby.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
@@ -176,6 +176,8 @@ namespace Game.Tests
                 Assert.True(Cache.Room.isTimeOut);
                 Assert.False(Cache.Room.isWin);
                 Assert.True(BattleUIManager.BaseScene.currentForm is PVPResultForm);
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
             }
         }
 
