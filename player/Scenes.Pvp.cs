@@ -136,8 +136,22 @@ namespace Player
                     (label.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(label.gameObject, typeof(Animation))).clip = new AnimationClip { name = label.name };
             });
 
-            // The arena result form: its lobby button.
-            EngineLoop.RegisterPrefab(typeof(PVPResultForm), c => EngineLoop.PlaceholderChild(c.transform, "LobbyButton"));
+            // The arena result form: both sides' panels, its groups of parts, its lobby button.
+            EngineLoop.RegisterPrefab(typeof(PVPResultForm), c =>
+            {
+                var form = (PVPResultForm)c;
+                form.myInfo = PvpFilled(c, new BaseResultForm.UserInfo(), "MyInfo");
+                form.enemyInfo = PvpFilled(c, new BaseResultForm.UserInfo(), "EnemyInfo");
+                form.StarObjs = PvpFilled(c, new PVPResultForm.StarObjColl(), "StarObjs");
+                form.NationObjs = PvpFilled(c, new PVPResultForm.NationObjColl(), "NationObjs");
+                form.GuildObjs = PvpFilled(c, new PVPResultForm.GuildObjColl(), "GuildObjs");
+                form.WinLoseObjs = PvpFilled(c, new PVPResultForm.WinLoseObjColl(), "WinLoseObjs");
+                form.BottomObjs = PvpFilled(c, new PVPResultForm.BottomColl(), "BottomObjs");
+                EngineLoop.PlaceholderChild(c.transform, "LobbyButton");
+            });
+            // The result's tab for a won or lost arena battle.
+            EngineLoop.RegisterPrefab("PVPWin2", typeof(WinResultInfoTabForPVP));
+            EngineLoop.RegisterPrefab("PVPLose2", typeof(LoseResultInfoTabForPVP));
             Buttons(typeof(PVPResultForm), "LobbyButton", "OnLobbyButton");
 
             // The arena scene's camera (the main camera, with its letter box for the battle's end), under its root.

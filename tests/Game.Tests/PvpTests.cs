@@ -175,7 +175,7 @@ namespace Game.Tests
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 3000, "the result");
                 Assert.True(Cache.Room.isTimeOut);
                 Assert.False(Cache.Room.isWin);
-                Assert.True(BattleUIManager.BaseScene.currentForm is PVPResultForm);
+                Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
             }
