@@ -149,9 +149,14 @@ namespace Player
                 form.BottomObjs = PvpFilled(c, new PVPResultForm.BottomColl(), "BottomObjs");
                 EngineLoop.PlaceholderChild(c.transform, "LobbyButton");
             });
-            // The result's tab for a won or lost arena battle.
+            // The result's tab for a won or lost arena battle; its animation wrapper plays the tab's animation.
             EngineLoop.RegisterPrefab("PVPWin2", typeof(WinResultInfoTabForPVP));
             EngineLoop.RegisterPrefab("PVPLose2", typeof(LoseResultInfoTabForPVP));
+            EngineLoop.RegisterPrefab(typeof(UserResultInfoTab), c =>
+            {
+                GameObject wrapper = ((UserResultInfoTab)c).animWrapper.gameObject;
+                if (wrapper.GetComponent<Animation>() == null) EngineLoop.PlaceholderComponent(wrapper, typeof(Animation));
+            });
             Buttons(typeof(PVPResultForm), "LobbyButton", "OnLobbyButton");
 
             // The arena scene's camera (the main camera, with its letter box for the battle's end), under its root.

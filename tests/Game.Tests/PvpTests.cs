@@ -178,6 +178,7 @@ namespace Game.Tests
                 Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                Assert.Equal(1, f.Account.Players[0].Arena.Losses);
             }
         }
 
