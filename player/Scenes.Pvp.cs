@@ -155,7 +155,7 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(UserResultInfoTab), c =>
             {
                 GameObject wrapper = ((UserResultInfoTab)c).animWrapper.gameObject;
-                if (wrapper.GetComponent<Animation>() == null) EngineLoop.PlaceholderComponent(wrapper, typeof(Animation));
+                (wrapper.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(wrapper, typeof(Animation))).clip = new AnimationClip { name = c.name };
             });
             Buttons(typeof(PVPResultForm), "LobbyButton", "OnLobbyButton");
 
