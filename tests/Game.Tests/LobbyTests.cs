@@ -9,8 +9,9 @@ namespace Game.Tests
     /// <summary>The start and the lobby's own jobs, driven as a user would from scene Main.</summary>
     public class LobbyTests
     {
-        // Job 1: the boot asks to download the patch, then for the terms; the guest is then signed in on its own
-        // (the game is set for guests only) and the screen waits for a tap.
+        // Job 1: the boot asks to download the patch, then for the terms (clicks as the player makes them, through
+        // each button to its handler); the terms' button stores the consent and closes the popup; the guest is then
+        // signed in on its own (the game is set for guests only) and the screen waits for a tap.
         [Fact]
         public void BootAsksForThePatchAndTheTermsThenWaitsForATap()
         {
@@ -22,10 +23,12 @@ namespace Game.Tests
                 f.Click(f.PatchQuestion(), "OkButton");
                 f.RunUntil(() => f.Open<LoginAgreement>() != null, 30000, "the terms");
                 Assert.False(LoginAgreement.GetAgreement());
-                f.Click(f.Open<LoginAgreement>(), "Button");
+                LoginAgreement agreement = f.Open<LoginAgreement>();
+                f.Click(agreement, "Button");
                 f.RunUntil(f.TapToStartShown, 30000, "the tap to start");
 
                 Assert.True(LoginAgreement.GetAgreement());
+                Assert.False(agreement.gameObject.activeInHierarchy);
                 Assert.NotEmpty(l_Item.List);
                 GameServer.Lobby.Account account = f.Server.Lobby.Accounts.Single(a => a.PlatformId == f.GuestId);
                 Assert.Equal(account.Row.AccountId, Cache.Me.recentCertificate.AccountId);
