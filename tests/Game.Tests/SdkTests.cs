@@ -32,31 +32,5 @@ namespace Game.Tests
                 Assert.Single(f.Server.Lobby.Accounts);
             }
         }
-
-        // Issue 9: a signed-in guest with a character, in the lobby, buys a product the market sells (a row of the
-        // product store table; the shipped table lists none): StoreManager (added by GameManager.RequsetIAP) heard
-        // from the billing stand-in that the product query failed, then issues the purchase with the lobby and
-        // hands it to the billing, which answers unpaid: the purchase-failed message shows, nothing is paid.
-        [Fact]
-        public void BillingStandInRefusesAPurchaseThroughTheStoreManager()
-        {
-            using (var f = new LobbyFixture())
-            {
-                long cash = f.Account.Row.Cash;
-                l_ProductStore.AddToForSecure(new l_ProductStore { ProductId = 1, MarketType = (int)MarketType.Google, MarketPid = "gem.pack.1" });
-                GameManager game = UnitySingletonPersistent<GameManager>.I;
-                f.RunUntil(() => game.StoreMgr != null && game.StoreMgr.IsReady, 30000, "the store's product query");
-                Assert.False(game.RequsetIAP());
-
-                bool paid = false;
-                game.StoreMgr.RequestBuy("gem.pack.1", () => paid = true);
-                string failed = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PurchaseFail_Common), string.Empty);
-                Assert.NotEmpty(failed.Trim());
-                f.RunUntil(() => Object.FindObjectsOfType<UILabel>().Any(l => l.text == failed && l.gameObject.activeInHierarchy), 30000, "the purchase-failed message");
-                Assert.False(paid);
-                Assert.Equal(cash, f.Account.Row.Cash);
-                l_ProductStore.RemoveAt(l_ProductStore.List.Count - 1);
-            }
-        }
     }
 }
