@@ -91,9 +91,26 @@ namespace Player
                     if (gauge == null) continue;
                     gauge.curSlider = Child<UISlider>(c, name);
                     var hp = gauge as HPGaugeControl;
-                    if (hp == null) continue;
-                    hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
-                    hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    if (hp != null)
+                    {
+                        hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                        hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    }
+                    // A monster's bar: the same layers, with its colour sprites and bar count.
+                    var multi = gauge as MultiHPGaugeControl;
+                    if (multi == null) continue;
+                    multi.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                    multi.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    multi.curGaugeSprite = Child<UISprite>(gauge.curSlider, "fore");
+                    multi.backGaugeSprite = Child<UISprite>(gauge.curSlider, "back");
+                    multi.gaugeCountLabel = Child<UILabel>(c, "count");
+                }
+                var monster = c as UIMonsterHPBar;
+                if (monster != null)
+                {
+                    monster.monsterNameLabel = Child<UILabel>(c, "name");
+                    monster.aggroUserLabel = Child<UILabel>(c, "aggro");
+                    monster.monsterTexture = Child<UITexture>(c, "face");
                 }
             });
             // The battle fields (scenebattle.assetbundle): the camera's path agent, the enemy's mover and flock, the

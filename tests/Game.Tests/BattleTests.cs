@@ -55,6 +55,10 @@ namespace Game.Tests
                 Assert.Equal(1, player.Battle.StageId);
                 Assert.Equal(player.Battle.BattleId, Cache.Me.PVESingleStartInfo.BattleId);
                 Assert.Equal(new[] { false, true }, Cache.Me.PVESingleStartInfo.BattlePlayerList.Select(p => p.isMonster));
+
+                // The stage's map loads, the opening plays and the fight starts.
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
+                Assert.Equal("Chapter01_Normal", game.Scene);
             }
         }
 
