@@ -57,6 +57,18 @@ namespace Player
             foreach (string map in maps)
                 EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); Root("ArrowSettings", typeof(ArrowSettings));
                     Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause)); });
+            // The pause button of a single battle: the button, its give-up panel (give up, resume) and both hands' layouts.
+            EngineLoop.RegisterPrefab(typeof(GamePause), c =>
+            {
+                var pause = (GamePause)c;
+                if (c.transform.Find("PauseButton") != null) return;
+                EventDelegate.Add(Child<UIButton>(c, "PauseButton").onClick, new EventDelegate(pause, "OnPauseButton"));
+                if (pause.GiveupPopup == null) pause.GiveupPopup = EngineLoop.PlaceholderChild(c.transform, "GiveupPopup").gameObject;
+                EventDelegate.Add(Child<UIButton>(pause.GiveupPopup.transform, "GiveupButton").onClick, new EventDelegate(pause, "OnPopupButton"));
+                EventDelegate.Add(Child<UIButton>(pause.GiveupPopup.transform, "ResumeButton").onClick, new EventDelegate(pause, "OnResumeButton"));
+                if (pause.LeftMode == null) pause.LeftMode = EngineLoop.PlaceholderChild(c.transform, "LeftMode").gameObject;
+                if (pause.RightMode == null) pause.RightMode = EngineLoop.PlaceholderChild(c.transform, "RightMode").gameObject;
+            });
             // The stage's monster (l_Monster wolf_boss): its body is rider and mount at once, with its weak points, colliders and animations.
             EngineLoop.RegisterPrefab("wolf_boss", typeof(TheMonster));
             EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
@@ -163,6 +175,20 @@ namespace Player
                 foreach (Animation effect in new[] { panel.TutorialStart, panel.Success })
                     if (effect != null && effect.clip == null) effect.clip = new AnimationClip { name = effect.name };
             });
+            // The health numbers' panel: its shown and over-time numbers play a clip (art not shipped: blank clips); the
+            // over-time numbers are pooled copies of its labels (scenebattle.assetbundle).
+            EngineLoop.RegisterPrefab(typeof(HPPanel), c =>
+            {
+                var panel = (HPPanel)c;
+                foreach (UnityEngine.UI.Text text in new[] { panel.TxtMyHp, panel.TxtMyDotHp })
+                {
+                    if (text == null) continue;
+                    Animation shown = text.GetComponent<Animation>() ?? text.gameObject.AddComponent<Animation>();
+                    if (shown.clip == null) shown.clip = new AnimationClip { name = text.name };
+                }
+            });
+            foreach (string label in new[] { "TxtMyDotHp", "TxtMyDotShield", "TxtEnemyDotHp", "TxtEnemyDotShield" })
+                EngineLoop.RegisterPrefab(label, typeof(UnityEngine.UI.Text));
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
             // A rider in battle: its weak point, its colliders, its voice.

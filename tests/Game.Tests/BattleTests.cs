@@ -59,6 +59,16 @@ namespace Game.Tests
                 // The stage's map loads, the opening plays and the fight starts.
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
                 Assert.Equal("Chapter01_Normal", game.Scene);
+
+                // Paused and given up: the game ends the stage as lost and shows its result.
+                GamePause pause = UnitySingleton<GamePause>.Instance;
+                game.Click(pause, "PauseButton");
+                game.Click(pause.GiveupPopup.transform, "GiveupButton");
+                game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the give-up question");
+                game.Click(game.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
+                Assert.Null(player.Battle);
+                Assert.False(Cache.Room.isWin);
             }
         }
 
