@@ -56,7 +56,10 @@ namespace Player
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
             foreach (string map in maps)
                 EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); Root("ArrowSettings", typeof(ArrowSettings));
-                    Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause)); });
+                    Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause));
+                    // The aiming view: a camera turned within its holder toward the target (and the enemy once dead).
+                    GameObject aim = EngineLoop.PlaceholderChild(new GameObject("AimRoot").transform, "AimSpace").gameObject;
+                    aim.AddComponent<Camera>(); aim.AddComponent<AimSpace>(); });
             // The pause button of a single battle: the button, its give-up panel (give up, resume) and both hands' layouts.
             EngineLoop.RegisterPrefab(typeof(GamePause), c =>
             {
@@ -189,6 +192,16 @@ namespace Player
             });
             foreach (string label in new[] { "TxtMyDotHp", "TxtMyDotShield", "TxtEnemyDotHp", "TxtEnemyDotShield" })
                 EngineLoop.RegisterPrefab(label, typeof(UnityEngine.UI.Text));
+            // A stage's result: back to the chapter map, play again, the next stage.
+            EngineLoop.RegisterPrefab(typeof(PVEResultForm), c =>
+            {
+                if (c.transform.Find("LobbyButton") != null) return;
+                foreach (var button in new[] { ("LobbyButton", "OnBattleLobbyButton"), ("ReplayButton", "OnReplayButton"), ("NextButton", "OnNextStageButton") })
+                    EventDelegate.Add(Child<UIButton>(c, button.Item1).onClick, new EventDelegate((MonoBehaviour)c, button.Item2));
+            });
+            // A stage's result tabs (commonui.assetbundle): the won one with its rank, the lost one.
+            EngineLoop.RegisterPrefab("PVEWin2", typeof(WinResultInfoTabForPVE));
+            EngineLoop.RegisterPrefab("PVELose2", typeof(UserResultInfoTab));
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
             // A rider in battle: its weak point, its colliders, its voice.

@@ -69,6 +69,11 @@ namespace Game.Tests
                 game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
                 Assert.Null(player.Battle);
                 Assert.False(Cache.Room.isWin);
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
+
+                // Back to the lobby, on the chapter map.
+                game.Click(game.Open<PVEResultForm>(), "LobbyButton");
+                game.RunUntil(() => game.Scene == "LobbyNew" && game.Open<PVEChapterForm>() != null, 30000, "the chapter map again");
             }
         }
 
