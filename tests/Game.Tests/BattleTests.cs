@@ -61,12 +61,7 @@ namespace Game.Tests
                 Assert.Equal("Chapter01_Normal", game.Scene);
 
                 // Paused and given up: the game ends the stage as lost and shows its result.
-                GamePause pause = UnitySingleton<GamePause>.Instance;
-                game.Click(pause, "PauseButton");
-                game.Click(pause.GiveupPopup.transform, "GiveupButton");
-                game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the give-up question");
-                game.Click(game.Open<Popup_LabelOnlyPopup>(), "OkButton");
-                game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
+                GiveUp(game);
                 Assert.Null(player.Battle);
                 Assert.False(Cache.Room.isWin);
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
@@ -114,6 +109,39 @@ namespace Game.Tests
                 Assert.Equal(2, next.StageId);
                 BattlePVESingleStage last = Answer<BattlePVESingleStage>(game, cb => BattlePVESingleRPCHelper.GetLastClearStage(cb), out error);
                 Assert.Equal(1, last.StageId);
+            }
+        }
+
+        /// <summary>In the stage's battle: pause, give up, yes; the result form shown.</summary>
+        static void GiveUp(LobbyFixture game)
+        {
+            GamePause pause = UnitySingleton<GamePause>.Instance;
+            game.Click(pause, "PauseButton");
+            game.Click(pause.GiveupPopup.transform, "GiveupButton");
+            game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the give-up question");
+            game.Click(game.Open<Popup_LabelOnlyPopup>(), "OkButton");
+            game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
+        }
+
+        // Job 19: the result's replay goes back through the lobby's chapter map straight into the same stage's battle.
+        [Fact]
+        public void ReplayFromTheStageResultPlaysTheStageAgain()
+        {
+            using (var game = new LobbyFixture())
+            {
+                StartStageOne(game);
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
+                long first = Cache.Me.PVESingleStartInfo.BattleId;
+                GiveUp(game);
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
+                game.Click(game.Open<PVEResultForm>(), "ReplayButton");
+                game.RunUntil(() => game.Scene == "LobbyNew", 30000, "the lobby");
+                game.RunUntil(() => game.Scene == "Pve", 30000, "the stage again");
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state again");
+                GameServer.Lobby.Player player = game.Account.Players.Last();
+                Assert.Equal(1, player.Battle.StageId);
+                Assert.Equal(player.Battle.BattleId, Cache.Me.PVESingleStartInfo.BattleId);
+                Assert.Equal(first + 1, player.Battle.BattleId);
             }
         }
 
