@@ -178,11 +178,12 @@ namespace Player
                 foreach (Animation effect in new[] { panel.TutorialStart, panel.Success })
                     if (effect != null && effect.clip == null) effect.clip = new AnimationClip { name = effect.name };
             });
-            // The health numbers' panel: its shown and over-time numbers play a clip (art not shipped: blank clips); the
+            // The damage root's health numbers panel: its shown and over-time numbers play a clip (art not shipped: blank clips); the
             // over-time numbers are pooled copies of its labels (scenebattle.assetbundle).
-            EngineLoop.RegisterPrefab(typeof(HPPanel), c =>
+            EngineLoop.RegisterPrefab(typeof(DamageUIRoot), c =>
             {
-                var panel = (HPPanel)c;
+                HPPanel panel = ((DamageUIRoot)c).HpPanel;
+                if (panel == null) return;
                 foreach (UnityEngine.UI.Text text in new[] { panel.TxtMyHp, panel.TxtMyDotHp })
                 {
                     if (text == null) continue;
