@@ -56,7 +56,22 @@ namespace Player
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });
             foreach (string map in maps)
                 EngineLoop.RegisterScene(map, () => { Root("MapEngine", typeof(MapEngine)); Root("DamageUIRoot", typeof(DamageUIRoot)); Root("BattleChatSingleton", typeof(BattleChatSingleton)); Root("ArrowSettings", typeof(ArrowSettings));
-                    Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause)); });
+                    Root("CameraEffect", typeof(CameraEffect)); Root("GamePause", typeof(GamePause));
+                    // The aiming view: a camera turned within its holder toward the target (and the enemy once dead).
+                    GameObject aim = EngineLoop.PlaceholderChild(new GameObject("AimRoot").transform, "AimSpace").gameObject;
+                    aim.AddComponent<Camera>(); aim.AddComponent<AimSpace>(); });
+            // The pause button of a single battle: the button, its give-up panel (give up, resume) and both hands' layouts.
+            EngineLoop.RegisterPrefab(typeof(GamePause), c =>
+            {
+                var pause = (GamePause)c;
+                if (c.transform.Find("PauseButton") != null) return;
+                EventDelegate.Add(Child<UIButton>(c, "PauseButton").onClick, new EventDelegate(pause, "OnPauseButton"));
+                if (pause.GiveupPopup == null) pause.GiveupPopup = EngineLoop.PlaceholderChild(c.transform, "GiveupPopup").gameObject;
+                EventDelegate.Add(Child<UIButton>(pause.GiveupPopup.transform, "GiveupButton").onClick, new EventDelegate(pause, "OnPopupButton"));
+                EventDelegate.Add(Child<UIButton>(pause.GiveupPopup.transform, "ResumeButton").onClick, new EventDelegate(pause, "OnResumeButton"));
+                if (pause.LeftMode == null) pause.LeftMode = EngineLoop.PlaceholderChild(c.transform, "LeftMode").gameObject;
+                if (pause.RightMode == null) pause.RightMode = EngineLoop.PlaceholderChild(c.transform, "RightMode").gameObject;
+            });
             // The stage's monster (l_Monster wolf_boss): its body is rider and mount at once, with its weak points, colliders and animations.
             EngineLoop.RegisterPrefab("wolf_boss", typeof(TheMonster));
             EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
@@ -91,9 +106,26 @@ namespace Player
                     if (gauge == null) continue;
                     gauge.curSlider = Child<UISlider>(c, name);
                     var hp = gauge as HPGaugeControl;
-                    if (hp == null) continue;
-                    hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
-                    hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    if (hp != null)
+                    {
+                        hp.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                        hp.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    }
+                    // A monster's bar: the same layers, with its colour sprites and bar count.
+                    var multi = gauge as MultiHPGaugeControl;
+                    if (multi == null) continue;
+                    multi.healSlider = Child<UISlider>(gauge.curSlider, "heal");
+                    multi.damageSlider = Child<UISlider>(gauge.curSlider, "damage");
+                    multi.curGaugeSprite = Child<UISprite>(gauge.curSlider, "fore");
+                    multi.backGaugeSprite = Child<UISprite>(gauge.curSlider, "back");
+                    multi.gaugeCountLabel = Child<UILabel>(c, "count");
+                }
+                var monster = c as UIMonsterHPBar;
+                if (monster != null)
+                {
+                    monster.monsterNameLabel = Child<UILabel>(c, "name");
+                    monster.aggroUserLabel = Child<UILabel>(c, "aggro");
+                    monster.monsterTexture = Child<UITexture>(c, "face");
                 }
             });
             // The battle fields (scenebattle.assetbundle): the camera's path agent, the enemy's mover and flock, the
@@ -146,6 +178,31 @@ namespace Player
                 foreach (Animation effect in new[] { panel.TutorialStart, panel.Success })
                     if (effect != null && effect.clip == null) effect.clip = new AnimationClip { name = effect.name };
             });
+            // The damage root's health numbers panel: its shown and over-time numbers play a clip (art not shipped: blank clips); the
+            // over-time numbers are pooled copies of its labels (scenebattle.assetbundle).
+            EngineLoop.RegisterPrefab(typeof(DamageUIRoot), c =>
+            {
+                HPPanel panel = ((DamageUIRoot)c).HpPanel;
+                if (panel == null) return;
+                foreach (UnityEngine.UI.Text text in new[] { panel.TxtMyHp, panel.TxtMyDotHp })
+                {
+                    if (text == null) continue;
+                    Animation shown = text.GetComponent<Animation>() ?? text.gameObject.AddComponent<Animation>();
+                    if (shown.clip == null) shown.clip = new AnimationClip { name = text.name };
+                }
+            });
+            foreach (string label in new[] { "TxtMyDotHp", "TxtMyDotShield", "TxtEnemyDotHp", "TxtEnemyDotShield" })
+                EngineLoop.RegisterPrefab(label, typeof(UnityEngine.UI.Text));
+            // A stage's result: back to the chapter map, play again, the next stage.
+            EngineLoop.RegisterPrefab(typeof(PVEResultForm), c =>
+            {
+                if (c.transform.Find("LobbyButton") != null) return;
+                foreach (var button in new[] { ("LobbyButton", "OnBattleLobbyButton"), ("ReplayButton", "OnReplayButton"), ("NextButton", "OnNextStageButton") })
+                    EventDelegate.Add(Child<UIButton>(c, button.Item1).onClick, new EventDelegate((MonoBehaviour)c, button.Item2));
+            });
+            // A stage's result tabs (commonui.assetbundle): the won one with its rank, the lost one.
+            EngineLoop.RegisterPrefab("PVEWin2", typeof(WinResultInfoTabForPVE));
+            EngineLoop.RegisterPrefab("PVELose2", typeof(UserResultInfoTab));
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
             // A rider in battle: its weak point, its colliders, its voice.
