@@ -275,7 +275,7 @@ namespace Game.Tests
 
                 // A friend comes with the code; the room's first player opens it to the public match.
                 GameServer.Lobby.Player friend;
-                using (Wire wire = Friend(f, out friend))
+                using (LobbyWire wire = Friend(f, out friend))
                 {
                     vPrivateRaidRoom room = wire.Raid.BattleBossRaidEnterPrivateRequest(code, new System.Collections.Generic.List<int>());
                     Assert.Equal(2, room.Users.Count);
@@ -347,7 +347,7 @@ namespace Game.Tests
                 f.RunUntil(() => f.Server.Lobby.PvERooms.Count == 1 && f.Open<PVEPartyPopUp>() == null, 1000, "the party made");
                 PVEMatchingRoom room = OpenPartyRoom(f);
                 GameServer.Lobby.Player friend;
-                using (Wire wire = Friend(f, out friend))
+                using (LobbyWire wire = Friend(f, out friend))
                 {
                     PvERoomInfo open = wire.PvERoom.PvEMatchRoomList(1).Single();
                     Assert.Equal(f.Account.Players[0].Row.PlayerName, open.SummonerName);
@@ -535,7 +535,7 @@ namespace Game.Tests
                 // A friend joins while it counts down (the player sees the friend), then the player
                 // leaves: the start button asks whether to leave; yes. The friend is told.
                 GameServer.Lobby.Player friend;
-                using (Wire wire = Friend(f, out friend))
+                using (LobbyWire wire = Friend(f, out friend))
                 {
                     lock (f.Server.Lobby) friend.Row.GoldenArrow = 10;
                     wire.Survival.MatchRequest(new System.Collections.Generic.List<int>());
@@ -556,7 +556,7 @@ namespace Game.Tests
         // ---- another player, on a connection of its own
 
         /// <summary>A friend's connection: a guest account of its own with one character, signed in, joined, the character selected.</summary>
-        static Wire Friend(LobbyFixture f, out GameServer.Lobby.Player friend)
+        static LobbyWire Friend(LobbyFixture f, out GameServer.Lobby.Player friend)
         {
             string id = "friend-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             lock (f.Server.Lobby)
@@ -565,103 +565,11 @@ namespace Game.Tests
                 friend = f.Server.Lobby.CreatePlayer(account, BodyType.Normal, "Friend" + id.Substring(7, 4));
                 account.Row.IsFinishedTutorial = true;
             }
-            var wire = new Wire(f.Server.LobbyPort);
+            var wire = new LobbyWire(f.Server.LobbyPort);
             vCertificate certificate = wire.Auth.GuestAuthenticate(id, "KR", "", "EN", OSType.Android, MarketType.Google, "", "", "");
             wire.Auth.Join(certificate.AccountId, "", certificate.Token, "KR", 0, "EN");
             wire.Auth.SelectPlayer(friend.Row.PlayerId);
             return wire;
-        }
-
-        /// <summary>
-        /// A lobby connection for the generated clients' synchronous calls (the client's framing): each
-        /// call's flush sends its frame and reads up to its answer; notifications meanwhile are kept.
-        /// </summary>
-        sealed class Wire : TTransport
-        {
-            readonly TcpClient tcp;
-            readonly BinaryReader reader;
-            readonly Stream stream;
-            MemoryStream output = new MemoryStream(), input = new MemoryStream();
-            int tid;
-            readonly List<byte[]> notifications = new List<byte[]>();
-
-            public Wire(int port)
-            {
-                tcp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 };
-                stream = tcp.GetStream();
-                reader = new BinaryReader(stream);
-            }
-
-            TProtocol Service(string name) { return new TMultiplexedProtocol(new TCompactProtocol(this), name); }
-            public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
-            public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
-            public BattleBossRaidRPC.Client Raid { get { return new BattleBossRaidRPC.Client(Service("BattleBossRaidRPC")); } }
-            public SurvivalLobbyRpc.Client Survival { get { return new SurvivalLobbyRpc.Client(Service("SurvivalLobbyRpc")); } }
-
-            public override bool IsOpen { get { return tcp.Connected; } }
-            public override void Open() { }
-            public override void Close() { tcp.Close(); }
-            public override void Write(byte[] buf, int off, int len) { output.Write(buf, off, len); }
-            public override int Read(byte[] buf, int off, int len) { return input.Read(buf, off, len); }
-
-            /// <summary>The next notification of the method (others before it dropped), its arguments to read.</summary>
-            public TProtocol Noti(string method)
-            {
-                while (true)
-                {
-                    byte[] payload;
-                    if (notifications.Count > 0)
-                    {
-                        payload = notifications[0];
-                        notifications.RemoveAt(0);
-                    }
-                    else
-                    {
-                        short id; int answerTid;
-                        payload = ReadFrame(out id, out answerTid);
-                        if (id != (short)PID_L2C.ThriftNotification) continue;
-                    }
-                    var protocol = new TCompactProtocol(new TStreamTransport(new MemoryStream(payload), null));
-                    if (protocol.ReadMessageBegin().Name.EndsWith(":" + method))
-                        return protocol;
-                }
-            }
-
-            byte[] ReadFrame(out short id, out int answerTid)
-            {
-                var packet = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
-                id = packet.ReadInt16();
-                answerTid = packet.ReadInt32();
-                return packet.ReadBytes(packet.ReadInt32());
-            }
-
-            public override void Flush()
-            {
-                byte[] call = output.ToArray();
-                output = new MemoryStream();
-                var frame = new BinaryWriter(new MemoryStream());
-                frame.Write(2 + 4 + 4 + call.Length);
-                frame.Write((short)PID_C2L.Thrift);
-                frame.Write(++tid);
-                frame.Write(call.Length);
-                frame.Write(call);
-                byte[] bytes = ((MemoryStream)frame.BaseStream).ToArray();
-                stream.Write(bytes, 0, bytes.Length);
-                while (true)
-                {
-                    short id; int answerTid;
-                    byte[] payload = ReadFrame(out id, out answerTid);
-                    if (id == (short)PID_L2C.ThriftNotification)
-                        notifications.Add(payload);
-                    else if (answerTid == tid && id == (short)PID_L2C.ThriftAck)
-                    {
-                        input = new MemoryStream(payload);
-                        return;
-                    }
-                    else if (answerTid == tid)
-                        throw new InvalidOperationException(System.Text.Encoding.UTF8.GetString(payload));
-                }
-            }
         }
     }
 }
