@@ -8,7 +8,7 @@ namespace Player
     public static partial class Scenes
     {
         // The tutorial's own characters (they are not the player's): account and player ids of the trainee and the trainer bot.
-        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerPlayerId = -1;
+        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerAccountId = -5, TrainerPlayerId = -1;
 
         // The battle UI's prefabs (Resources Prefab/Battle) and the script each one carries.
         static readonly (string prefab, System.Type script)[] battlePrefabs =
@@ -222,7 +222,7 @@ namespace Player
                 var data = (Tutorial.TutorialData)c;
                 var room = new GameServer.BattleRoom();
                 data.Me = TutorialUser(TutorialAccountId, TutorialPlayerId, "Trainee", 0, room);
-                data.Enemy = TutorialUser(0, TrainerPlayerId, "Trainer", 1, room);
+                data.Enemy = TutorialUser(TrainerAccountId, TrainerPlayerId, "Trainer", 1, room);
                 data.Room = new ClientRoomCache
                 {
                     BattlePlayerList = room.Players,

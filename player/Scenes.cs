@@ -33,10 +33,12 @@ namespace Player
         static partial void RegisterPvp();
         static partial void RegisterRaid();
         static partial void RegisterSocial();
+        static partial void RegisterTutorial();
 
         public static void Register()
         {
             RegisterLobby(); RegisterBattle(); RegisterItems(); RegisterShop(); RegisterPvp(); RegisterRaid(); RegisterSocial();
+            RegisterTutorial();
             foreach (var p in prefabs) EngineLoop.RegisterPrefab(p.prefab, p.script);
             // The sound list prefab: the banks the game plays from, with their types (listed in Resources/FMOD_bank_list
             // too); their events are sounds, not shipped.
