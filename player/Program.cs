@@ -18,8 +18,14 @@ namespace Player
             // The device: a phone in Korea set to English (the game offers guest sign-in only in Korea).
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("ko-KR");
             CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-            // The game's servers, on this machine: the client's HTTP goes through the stand-in's port.
-            GameServer.Server.Start().UseAsProxy();
+            // The game's servers, on this machine: the client's HTTP goes through the stand-in's port (the lobby's
+            // address comes from its service-info answer). GAME_SERVER names a running server program's port;
+            // without it the player starts its own.
+            string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+            if (string.IsNullOrEmpty(server))
+                GameServer.Server.Start().UseAsProxy();
+            else
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server);
             Scenes.Register();
             EngineLoop.SceneLoaded += name => Console.WriteLine("scene: " + name);
             UnityEngine.SceneManagement.SceneManager.LoadScene("Main");

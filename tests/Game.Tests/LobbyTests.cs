@@ -226,7 +226,8 @@ namespace Game.Tests
         }
 
         // Job 47: the account is deleted from the options (asked, then told); the game leaves the lobby server,
-        // forgets the guest's sign-in and the agreement to the terms, and starts again.
+        // forgets the guest's sign-in and the agreement to the terms, and starts again: its empty guest id signs
+        // in as a new guest, whose tap to start goes to the character select.
         [Fact]
         public void WithdrawsFromTheOptionsAndStartsAgain()
         {
@@ -243,6 +244,13 @@ namespace Game.Tests
                 Assert.False(LoginAgreement.GetAgreement());
                 Assert.Equal("", PlayerPrefs.GetString("platformpid"));
                 Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId);
+
+                f.RunStartUntil(f.TapToStartShown, "the tap to start");
+                f.TapToStart();
+                f.RunUntil(() => f.Open<CharSelectForm>() != null && f.Find(f.Open<CharSelectForm>(), "manNotMake") != null, 30000, "the character select");
+                GameServer.Lobby.Account guest = f.Server.Lobby.Accounts.Single(a => a.PlatformId == "");
+                Assert.Equal(guest.Row.AccountId, Cache.Me.Account.AccountId);
+                Assert.Empty(guest.Players);
             }
         }
 
