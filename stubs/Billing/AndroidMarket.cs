@@ -1,9 +1,10 @@
-// Stands in for the Android market's billing service, which the game's StoreLogic_Android talks to: no
-// market can be reached here, so it lists no product and answers every purchase unpaid. Only a test's
-// own call sets what it lists (Products) or a paid answer (Paid); a paid answer is only the market's
-// receipt, which the game's server still verifies.
+// Stands in for the Android market's billing service, which the game's StoreLogic_Android talks to: it
+// lists the products the game asks for (at the price each was registered at) and answers every purchase
+// unpaid, since nothing can be paid here. Only a test's own call sets a paid answer (Paid); a paid answer
+// is only the market's receipt, which the game's server still verifies.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Billing
 {
@@ -25,13 +26,13 @@ namespace Billing
             public string ProductId, Price, Currency, OrderId, PurchaseData, Signature;
         }
 
-        public static List<Product> Products;
         public static Func<string, string, Receipt> Paid;
 
-        /// <summary>The products the market lists, or null when it cannot be reached.</summary>
-        public static List<Product> QueryProducts()
+        /// <summary>The market's listing of the products asked for (their ids, with the price each was registered at).</summary>
+        public static List<Product> QueryProducts(IEnumerable<Product> asked)
         {
-            return Products == null ? null : new List<Product>(Products);
+            return (asked ?? Enumerable.Empty<Product>()).Where(p => !string.IsNullOrEmpty(p.Id))
+                .Select(p => new Product { Id = p.Id, Price = p.Price, Currency = p.Currency }).ToList();
         }
 
         /// <summary>The market's receipt for the product bought with this payload, or null: unpaid.</summary>

@@ -182,19 +182,12 @@ namespace Game.Tests
 
         /// <summary>
         /// In scene LobbyNew until the lobby's main form is open and its greeting popups have started
-        /// (LobbyPopupController), then until nothing new opens for a while. The device has no billing
-        /// service: the store's product query fails at each start and says so; that message is closed
-        /// (OK) as a user would.
+        /// (LobbyPopupController), then until nothing new opens for a while.
         /// </summary>
         public LobbyMainForm ToLobby()
         {
             RunUntil(() => Lobby != null, 30000, "the lobby's main form");
-            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone || BillingMessage() != null, 30000, "the lobby's popups");
-            if (BillingMessage() != null)
-            {
-                Click(BillingMessage(), "OkButton");
-                RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
-            }
+            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
             Settle();
             return Lobby;
         }

@@ -6,8 +6,8 @@ namespace Pelvedex
 {
 	/// <summary>
 	/// Billing through the Android market (Billing.AndroidMarket): the products it lists, its answer to
-	/// a purchase and its consumption of a paid one. Where the market cannot be reached, the product
-	/// query and every purchase fail, so nothing is paid, and the market holds no pending purchase.
+	/// a purchase and its consumption of a paid one. A purchase it does not answer paid fails, so
+	/// nothing is paid, and the market holds no pending purchase.
 	/// </summary>
 	public class StoreLogic_Android : MonoBehaviour, IStoreLogic
 	{
@@ -32,7 +32,14 @@ namespace Pelvedex
 
 		public void RequestProductsInfo()
 		{
-			List<Billing.AndroidMarket.Product> listed = Billing.AndroidMarket.QueryProducts();
+			// The market is asked for the game's products on it, each at the price it was registered at.
+			var asked = new List<Billing.AndroidMarket.Product>();
+			foreach (string id in OnGetMarketProductIds != null ? OnGetMarketProductIds() : new string[0])
+			{
+				l_ProductStore row = l_ProductStore.List == null ? null : l_ProductStore.List.Find(r => r.MarketType == (int)MarketType.Google && r.MarketPid == id);
+				asked.Add(new Billing.AndroidMarket.Product { Id = id, Price = row == null ? null : row.DefaultPrice, Currency = row == null ? null : row.DefaultCurrency });
+			}
+			List<Billing.AndroidMarket.Product> listed = Billing.AndroidMarket.QueryProducts(asked);
 			if (listed == null)
 			{
 				if (OnRequestProductsInfoFailed != null)
