@@ -17,6 +17,7 @@ namespace GameServer
         {
             tablesFolder = Path.Combine(dataFolder, "Tables");
             LoadTables();
+            ScheduleShippedEvents();
         }
 
         /// <summary>The rows of a shipped table, by column name ("{comma}" stands for a comma).</summary>
@@ -31,5 +32,8 @@ namespace GameServer
 
         /// <summary>Fills the game's tables that the lobby's rules read (LobbyState.cs).</summary>
         partial void LoadTables();
+
+        /// <summary>Runs the hot times and event gachas that the stand-in ships (ShopState.cs).</summary>
+        partial void ScheduleShippedEvents();
     }
 }

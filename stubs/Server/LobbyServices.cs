@@ -416,6 +416,7 @@ namespace GameServer
                 ShopSignBoard = "",
             };
             AddAttendanceNews(news, null);
+            AddMailNews(news, null);
             return news;
         }
 
@@ -431,6 +432,7 @@ namespace GameServer
                 ServerTime = news.ServerTime,
             };
             AddAttendanceNews(null, ex);
+            AddMailNews(null, ex);
             Session.Notify(AuthNotiService, p => new AuthNotiRPC.Client(p).OnUINew(ex));
         }
 

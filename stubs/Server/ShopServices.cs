@@ -196,6 +196,20 @@ namespace GameServer
         // ---- what is new for the lobby's marks (GetUINew, GetUINewEx)
 
         /// <summary>Today's attendance stamps still to be taken.</summary>
+        /// <summary>The mail box is new while it holds a gift or an unread mail (as the game's CheckNewPost counts it).</summary>
+        void AddMailNews(UINew news, UINewEx ex)
+        {
+            Lobby.Player player = Selected();
+            bool mail = player.Gifts.Count > 0 || player.Mails.Any(m => m.ReadFlag == 0);
+            if (news != null)
+                news.Mail = mail;
+            if (ex != null)
+            {
+                ex.BasicSetFlags |= (int)EUINewBasic.Mail;
+                ex.BasicBoolValue |= mail ? (int)EUINewBasic.Mail : 0;
+            }
+        }
+
         void AddAttendanceNews(UINew news, UINewEx ex)
         {
             Lobby.Account account = Joined();

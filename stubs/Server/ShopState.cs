@@ -263,7 +263,8 @@ namespace GameServer
 
         /// <summary>
         /// Stamps today on the board (once a day, up to the board's days: the game's own rule in
-        /// vt_Attendance) and gives the day's reward (l_Attendance's reward group in l_ItemGroup).
+        /// vt_Attendance) and sends the day's reward (l_Attendance's reward group in l_ItemGroup) to
+        /// the player's mail box as a gift, kept AttendanceRewardExpireTime days; the answer names it.
         /// </summary>
         public vt_PlayerItem Attend(Account account, Player player, AttendanceType type)
         {
@@ -277,7 +278,11 @@ namespace GameServer
             var reward = dayRow == null ? null : Rows("l_ItemGroup").FirstOrDefault(r => Cell(r, "RewardGroup") == Cell(dayRow, "RewardGroup"));
             if (reward == null)
                 throw Error(ContentsErrorCode.NoAttendanceEvent, "no reward for day " + day);
-            vt_PlayerItem given = GiveGoods(account, player, Cell(reward, "ItemID"), Cell(reward, "Count"));
+            l_Item template = l_Item.List.Find(e => e.Id == Cell(reward, "ItemID"));
+            if (template == null)
+                throw Error(ContentsErrorCode.ItemDoesNotExist, "item " + Cell(reward, "ItemID"));
+            AddGift(null, player, AttendanceGiftTitle, "", template.Id, Cell(reward, "Count"), SystemValueOr(SystemVariable.AttendanceRewardExpireTime, 7), GiftType.PlayerGift);
+            var given = new vt_PlayerItem { ItemId = template.Id, PlayerId = player.Row.PlayerId, Count = Cell(reward, "Count"), Rank = template.Rank, Elv = 1, CreateDt = DateTime.Now, Quality = 1 };
             att.Day = day;
             att.Month = DateTime.Now.Month;
             att.LastRewardTimeStamp = DateTime.Now;
@@ -286,6 +291,8 @@ namespace GameServer
             att.RewardedCount++;
             return given;
         }
+
+        public const string AttendanceGiftTitle = "Attendance reward";
 
         // ---- quests: one chain (l_Quest BeforeId), the next quest opens when the one before was rewarded
 
@@ -481,7 +488,7 @@ namespace GameServer
 
 namespace GameServer
 {
-    // Stands in for the game's lobby server: hot-time buffs, scheduled by whoever runs the server (none unless scheduled).
+    // Stands in for the game's lobby server: hot-time buffs, those the stand-in ships and those scheduled by whoever runs the server.
     public partial class Lobby
     {
         /// <summary>The hot-time buffs scheduled on this server: each an event element with its end time, its title texts and its icon (PrefabName).</summary>
@@ -504,12 +511,36 @@ namespace GameServer
         {
             return HotTimes.Where(b => b.EndTime > DateTime.Now).ToList();
         }
+
+        /// <summary>The rows of a data file that the stand-in ships (Data/*.csv, built into it).</summary>
+        static List<Dictionary<string, string>> ShippedRows(string file)
+        {
+            using (var stream = typeof(Lobby).Assembly.GetManifestResourceStream("GameServer.Data." + file))
+            using (var reader = new System.IO.StreamReader(stream))
+                return new CSVReader(reader.ReadToEnd()).Rows;
+        }
+
+        /// <summary>
+        /// From the server's start, the hot times of Data/HotTimes.csv and the event gachas of
+        /// Data/EventGachas.csv run, each for its Hours.
+        /// </summary>
+        partial void ScheduleShippedEvents()
+        {
+            foreach (var r in ShippedRows("HotTimes.csv"))
+                ScheduleHotTime(long.Parse(r["EventId"]), DateTime.Now.AddHours(Cell(r, "Hours")), Cell(r, "TitleId"), Cell(r, "TitleInfoId"), r["Icon"]);
+            foreach (var r in ShippedRows("EventGachas.csv"))
+                ScheduleEventGacha(long.Parse(r["EventId"]), new EventGachaBox
+                {
+                    boxItemId = Cell(r, "BoxItemId"), costType = Cell(r, "CostType"), baseCost = Cell(r, "BaseCost"), extraPercent = Cell(r, "ExtraPercent"),
+                    daylimit = Cell(r, "DayLimit"), lottomin = Cell(r, "LottoMin"), lottomax = Cell(r, "LottoMax"), lottoseed = Cell(r, "LottoSeed"),
+                }, DateTime.Now.AddHours(Cell(r, "Hours")));
+        }
     }
 }
 
 namespace GameServer
 {
-    // Stands in for the game's lobby server: event gachas (a draw paid in gold or goldbars that pays a multiple back), scheduled by whoever runs the server.
+    // Stands in for the game's lobby server: event gachas (a draw paid in gold or goldbars that pays a multiple back), those the stand-in ships and those scheduled by whoever runs the server.
     public partial class Lobby
     {
         public partial class Account

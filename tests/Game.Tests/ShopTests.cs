@@ -19,7 +19,7 @@ namespace Game.Tests
             f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 2000, "the lobby as the current form");
         }
 
-        static ShopForm2 OpenShop(LobbyFixture f)
+        internal static ShopForm2 OpenShop(LobbyFixture f)
         {
             // The shop form of an earlier session is gone with it.
             ShopForm2.Instance = null;
@@ -35,7 +35,7 @@ namespace Game.Tests
         }
 
         /// <summary>The tab's button, then the product's buy button; the buy popup opens.</summary>
-        static ShopItemBuyPopup BuyPopup(LobbyFixture f, int tabIndex, int productId)
+        internal static ShopItemBuyPopup BuyPopup(LobbyFixture f, int tabIndex, int productId)
         {
             f.Click(f.Open<ShopForm2>(), "Tab" + tabIndex);
             f.Click(Row(f, productId), "ButtonPossible");
@@ -185,10 +185,6 @@ namespace Game.Tests
         static LobbyFixture WithMarket(Func<string, string, Billing.AndroidMarket.Receipt> paid)
         {
             LobbyFixture f = LobbyFixture.Boot();
-            Billing.AndroidMarket.Products = new System.Collections.Generic.List<Billing.AndroidMarket.Product>
-            {
-                new Billing.AndroidMarket.Product { Id = "goldbar_100", Price = "0.99", Currency = "USD" },
-            };
             Billing.AndroidMarket.Paid = paid;
             try
             {
@@ -202,45 +198,21 @@ namespace Game.Tests
             catch { f.Dispose(); throw; }
         }
 
-        static void NoMarket()
-        {
-            Billing.AndroidMarket.Products = null;
-            Billing.AndroidMarket.Paid = null;
-        }
-
-        // As the device is: the market cannot be reached (the lobby said so; the fixture closed that message), and the goldbar tab sells nothing.
-        [Fact]
-        public void WithoutTheMarketNoGoldbarsAreSold()
-        {
-            using (var f = new LobbyFixture())
-            {
-                ShopTests.InLobby(f);
-                Assert.Empty(UnitySingletonPersistent<GameManager>.Instance.StoreProductList);
-                f.Click("StoreButton");
-                f.RunUntil(() => f.Open<ShopForm2>() != null && Cache.Me.ShopDisplayResult.Tables != null, 2000, "the shop");
-                f.Click(f.Open<ShopForm2>(), "Tab2");
-                Assert.Equal(103, ShopDataHelp.ShopDataHelper.SelectTab);
-                Assert.Empty(f.Open<ShopForm2>().ShopDic[103]);
-                Assert.Equal(100, f.Account.Row.Cash);
-            }
-        }
-
-        // The market answers unpaid: the server issued a transaction, the game shows the purchase's failure, nothing is given.
+        // The market lists the game's goldbars (no message at the lobby's start) and answers unpaid: the server issued a
+        // transaction, the game shows the purchase's failure, nothing is given.
         [Fact]
         public void UnpaidPurchaseIsRefusedAndShown()
         {
-            try
+            using (var f = new LobbyFixture())
             {
-                using (var f = WithMarket(null))
-                {
-                    BuyGoldbarsAsGuest(f);
-                    string failed = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PurchaseFail_Common), string.Empty);
-                    f.RunUntil(() => PopupSaying(f, failed) != null, 2000, "the purchase failure");
-                    Assert.Equal(100, f.Account.Row.Cash);
-                    Assert.Equal(100, Cache.Me.Account.Cash);
-                }
+                Assert.Equal(new[] { "goldbar_100" }, UnitySingletonPersistent<GameManager>.Instance.StoreProductList.Select(p => p.marketProductId));
+                Assert.Null(f.BillingMessage());
+                BuyGoldbarsAsGuest(f);
+                string failed = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PurchaseFail_Common), string.Empty);
+                f.RunUntil(() => PopupSaying(f, failed) != null, 2000, "the purchase failure");
+                Assert.Equal(100, f.Account.Row.Cash);
+                Assert.Equal(100, Cache.Me.Account.Cash);
             }
-            finally { NoMarket(); }
         }
 
         // Even a market receipt the test calls paid is not taken: the server cannot verify it, and the game says so.
@@ -262,11 +234,11 @@ namespace Game.Tests
                     Assert.Equal(100, Cache.Me.Account.Cash);
                 }
             }
-            finally { NoMarket(); }
+            finally { Billing.AndroidMarket.Paid = null; }
         }
     }
 
-    /// <summary>Job 38: the month attendance board from the lobby; one stamp (and its reward) a day.</summary>
+    /// <summary>Job 38: the month attendance board from the lobby; one stamp a day, its reward sent to the mail box.</summary>
     public class AttendanceTests
     {
         static AttendancePopup_Month OpenBoard(LobbyFixture f)
@@ -282,15 +254,35 @@ namespace Game.Tests
         {
             using (var f = new LobbyFixture())
             {
+                GameServer.Lobby.Player me = f.Account.Players.Single();
                 f.RunUntil(() => Cache.Me.newAttendance_Accrue, 2000, "the lobby's new attendance mark");
                 AttendancePopup_Month board = OpenBoard(f);
                 f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the reward toast");
 
-                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
                 Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
                 Assert.False(Cache.Me.newAttendance_Accrue);
                 Assert.NotNull(f.Find(board, "Day1/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
                 Assert.Null(f.Find(board, "Day2/AttendanceMonthItem/AttenItemInfo/CompleteAni"));
+
+                // The reward waits in the mail box (the game's attendance rewards are mailed: AttendanceRewardExpireTime),
+                // whose mark the lobby lights; taken there, the server's purse has it, and the lobby's top bar shows it
+                // when it is next shown (the bag opened and closed), as for any gift.
+                Assert.Equal(1000, me.Row.Gold);
+                Assert.Equal(new[] { 100 }, me.Gifts.Where(g => g.ItemId == GameServer.Lobby.GoldItem).Select(g => g.Count).ToArray());
+                f.Click(board, "CloseButton");
+                f.RunUntil(() => f.Open<AttendancePopup_Month>() == null && Cache.Me.newPostFlag, 2000, "the mail box's mark");
+                f.Click(f.Lobby, "PostButton");
+                f.RunUntil(() => f.Open<PostGiftTab>() != null && Cache.Me.ListGift.Count == 1, 3000, "the reward in the mail box");
+                f.Click(f.Open<PostGiftTab>(), "ReceiveAllButton");
+                f.RunUntil(() => me.Gifts.Count == 0, 3000, "the reward taken");
+                Assert.Equal(1100, me.Row.Gold);
+                f.RunUntil(() => f.Open<SimpleToastPopup>() == null && f.Open<LoadingView>() == null, 1000, "the mail box still");
+                f.Click(f.Open<PostForm>(), "CloseButton");
+                f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 1000, "the lobby");
+                f.Click(f.Lobby, "lobbyMenu/BagButton");
+                f.RunUntil(() => f.Open<InventoryForm>() != null && f.Open<FadeView>() == null && f.Open<LoadingView>() == null, 3000, "the bag");
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby && UIManager.BaseScene.topHud.lblValues[0].text == "1,100", 3000, "the lobby's gold");
             }
         }
 
@@ -309,7 +301,7 @@ namespace Game.Tests
                 Cache.Me.newAttendance_Accrue = true;
                 AttendancePopup_Month board = OpenBoard(f);
                 f.Frames(60);
-                Assert.Equal(1100, f.Account.Players.Single().Row.Gold);
+                Assert.Single(f.Account.Players.Single().Gifts);
                 Assert.Equal(1, f.Account.Attendance[AttendanceType.Accrue].Day);
                 f.Click(board, "CloseButton");
                 f.RunUntil(() => f.Open<AttendancePopup_Month>() == null, 100, "the board closed");
@@ -460,7 +452,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 41, hot time: the buffs the server runs show on the lobby's hot-time button and popup; none, no button.</summary>
+    /// <summary>Job 41, hot time: the buffs the server runs (its shipped hot time from its start) show on the lobby's hot-time button and popup; none, no button.</summary>
     public class HotTimeTests
     {
         [Fact]
@@ -469,7 +461,6 @@ namespace Game.Tests
             LobbyFixture f = LobbyFixture.Boot();
             using (f)
             {
-                f.Server.Lobby.ScheduleHotTime(7001, DateTime.Now.AddHours(2), 0, 0, "icon_hottime");
                 f.Server.Lobby.ScheduleHotTime(7002, DateTime.Now.AddHours(-1), 0, 0, "icon_hottime");
                 f.Prepare("Robin");
                 f.ToSignIn();
@@ -483,15 +474,25 @@ namespace Game.Tests
                 f.Click(f.Lobby, "_hotBuffButton");
                 f.RunUntil(() => f.Open<HotTimePopup>() != null && f.Open<HotTimePopup>().GetComponentsInChildren<HotTimeListItem>().Length == 1, 2000, "the hot-time popup");
                 string left = f.Open<HotTimePopup>().GetComponentInChildren<HotTimeListItem>().transform.Find("label_Time").GetComponent<UILabel>().text;
-                Assert.Equal(string.Format(LocalSwitch.GetLocalEventUIString(63), 1, 59), left);
+                // The time left of the shipped two hours (the label was set within the last minute).
+                TimeSpan span = f.Server.Lobby.HotTimes.Single(h => h.EventId == 7001).EndTime - DateTime.Now;
+                Assert.True(span < TimeSpan.FromHours(2));
+                Assert.Contains(left, new[] { span, span.Add(TimeSpan.FromMinutes(1)) }.Select(t => string.Format(LocalSwitch.GetLocalEventUIString(63), (int)t.TotalHours, t.Minutes)));
             }
         }
 
         [Fact]
         public void WithoutHotTimeTheButtonStaysHidden()
         {
-            using (var f = new LobbyFixture())
+            LobbyFixture f = LobbyFixture.Boot();
+            using (f)
             {
+                lock (f.Server.Lobby) f.Server.Lobby.HotTimes.Clear();
+                f.Prepare("Robin");
+                f.ToSignIn();
+                if (f.SignInButtons()) f.SignInAsGuest();
+                f.TapToStart();
+                f.ToLobby();
                 ShopTests.InLobby(f);
                 f.Settle();
                 Assert.Empty(Cache.Me.HotBuffers);
@@ -537,7 +538,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 41, event gacha: a draw paid in goldbars pays a multiple back; each draw today costs more; the daily limit holds.</summary>
+    /// <summary>Job 41, event gacha (the server's shipped one, from its start): a draw paid in goldbars pays a multiple back; each draw today costs more; the daily limit holds.</summary>
     public class EventGachaTests
     {
         const long Gacha = 6001;
@@ -555,18 +556,8 @@ namespace Game.Tests
         [Fact]
         public void TwoDrawsPayBackAndTheThirdIsRefused()
         {
-            LobbyFixture f = LobbyFixture.Boot();
-            using (f)
+            using (var f = new LobbyFixture())
             {
-                f.Server.Lobby.ScheduleEventGacha(Gacha, new EventGachaBox
-                {
-                    boxItemId = 91001, costType = 12, baseCost = 10, extraPercent = 200, daylimit = 2, lottomin = 1, lottomax = 4, lottoseed = 5,
-                }, DateTime.Now.AddDays(1));
-                f.Prepare("Robin");
-                f.ToSignIn();
-                if (f.SignInButtons()) f.SignInAsGuest();
-                f.TapToStart();
-                f.ToLobby();
                 ShopTests.InLobby(f);
                 f.Click("EventButton");
                 f.RunUntil(() => f.Open<EventModulePopup>() != null && f.Open<EventModulePopup>().GetComponentsInChildren<EventTabItem>().Length == 2, 2000, "the event tabs");
