@@ -189,8 +189,8 @@ namespace GameServer
     /// The battle rooms' calls. A room starts when its players are all ready; it ends when a side
     /// gives up, or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
     /// player's rank, else DefaultBattleSeconds): then the side that hit more wins, a tie goes to the
-    /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd);
-    /// practice and friendly rooms change nothing.
+    /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd) and
+    /// counts a win toward the arena chest (Lobby.ArenaBoxReward); practice and friendly rooms change nothing.
     /// </summary>
     public class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {
@@ -425,6 +425,7 @@ namespace GameServer
                 int before = player.ArenaPoint, rankBefore = player.Row.ArenaRank;
                 if (!room.Practice && !room.Friendly)
                     lobby.ArenaBattleEnd(player, win);
+                GetTimeBoxResult rewardBox = lobby.ArenaBoxReward(player, win && !room.Practice && !room.Friendly);
                 int hit;
                 room.Hits.TryGetValue(user.player.PlayerId, out hit);
                 var result = new BattleArenaResult
@@ -450,7 +451,7 @@ namespace GameServer
                     IsEnemyBlockWinningStreak = win && enemy.continuityWinCount > 1,
                     EnemyWinningStreakCount = enemy.continuityWinCount,
                     RivalRankingStateInfo = new vRivalRankingStateInfo { State = RivalRankingState.None, RemainTime = DateTime.Now },
-                    RewardBox = new GetTimeBoxResult { Boxes = new List<TimeBox>(), StarBoxRewardCoolTimeStamp = DateTime.Now, Extras = new List<Extra>(), Buffs = new List<Buff>() },
+                    RewardBox = rewardBox,
                     PreSeason = false,
                     PreSeasonRemainTime = DateTime.Now,
                     Buffs = new List<Buff>(),

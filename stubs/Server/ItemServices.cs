@@ -71,14 +71,14 @@ namespace GameServer
             return lobby.BuyInventory(Joined(), Selected());
         }
 
-        /// <summary>The player's arena chests (no arena box or star box counts are kept).</summary>
+        /// <summary>The player's arena chests and its wins toward the next one (no star box counts are kept).</summary>
         public new GetTimeBoxResult GetTimeBoxes()
         {
             Lobby.Player player = Selected();
             return new GetTimeBoxResult
             {
                 Boxes = lobby.TimeBoxes(player).ToList(),
-                ArenaBoxRewardBattleCount = 0,
+                ArenaBoxRewardBattleCount = player.ArenaBoxWins,
                 StarBoxRewardStarCount = 0,
                 StarBoxGotRewardCount = 0,
                 StarBoxRewardCoolTimeStamp = DateTime.Now,

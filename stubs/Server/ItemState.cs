@@ -12,7 +12,11 @@ namespace GameServer
         {
             /// <summary>The arena chests the player holds (won in the arena, or given by a test).</summary>
             public readonly List<TimeBox> TimeBoxes = new List<TimeBox>();
+            /// <summary>Ranked wins counted toward the next arena chest.</summary>
+            public int ArenaBoxWins;
         }
+
+        readonly Random boxRandom = new Random();
 
         bool itemTablesLoaded;
 
@@ -400,6 +404,35 @@ namespace GameServer
             var box = new TimeBox { ItemId = itemId, Itemuiid = ++lastItemUiid, State = TimeBox.cnst_iBoxStateLocked, OpenTime = DateTime.Now };
             player.TimeBoxes.Add(box);
             return box;
+        }
+
+        /// <summary>
+        /// A ranked battle's end for the arena chests: a win counts toward the next chest; at
+        /// ConditionWinCountGetArenaBox wins, with a slot free, the chest of the player's arena is
+        /// given (drawn by rate from the l_ItemGroup group that l_ArenaPvpReward's
+        /// ArenaBoxRewardGroupId names, rows of that arena or of any) and the count starts again;
+        /// with every slot taken the count waits, full. The answer carries the new chest and the
+        /// count as it stood at the end (full when a chest was given), as the result form shows them.
+        /// </summary>
+        public GetTimeBoxResult ArenaBoxReward(Player player, bool rankedWin)
+        {
+            LoadItemTables();
+            var result = new GetTimeBoxResult { Boxes = new List<TimeBox>(), StarBoxRewardCoolTimeStamp = DateTime.Now, Extras = new List<Extra>(), Buffs = new List<Buff>() };
+            int needed = Math.Max(1, SystemValue(SystemVariable.ConditionWinCountGetArenaBox));
+            if (rankedWin)
+                player.ArenaBoxWins = Math.Min(needed, player.ArenaBoxWins + 1);
+            result.ArenaBoxRewardBattleCount = player.ArenaBoxWins;
+            var reward = Rows("l_ArenaPvpReward").FirstOrDefault(r => Cell(r, "ArenaRank") == player.Row.ArenaRank);
+            if (!rankedWin || player.ArenaBoxWins < needed || reward == null || player.TimeBoxes.Count >= SystemValue(SystemVariable.ArenaBoxSlotMax))
+                return result;
+            var group = l_ItemGroup.List.Where(g => g.RewardGroup == Cell(reward, "ArenaBoxRewardGroupId") && g.Rate > 0
+                && (g.Arena == -1 || g.Arena == player.Row.ArenaRank)).ToList();
+            if (group.Count == 0)
+                return result;
+            int roll = boxRandom.Next(group.Sum(g => g.Rate));
+            result.Boxes.Add(GiveTimeBox(player, group.First(g => (roll -= g.Rate) < 0).ItemID));
+            player.ArenaBoxWins = 0;
+            return result;
         }
 
         /// <summary>

@@ -119,6 +119,8 @@ namespace Game.Tests
                 InventoryForm inventory = OpenInventory(f);
                 List<ItemCard> cards = Cards(inventory, "_BigScrollView");
                 Assert.Equal(bows.Select(b => b.ItemUiid).OrderBy(u => u), cards.Select(c => c.PlayerItem.ItemUiid).OrderBy(u => u));
+                // Each card names its item (l_ItemMessageEn).
+                Assert.All(cards, c => Assert.Equal("Short Bow", c.transform.Find("Big/NameLabel").GetComponent<UILabel>().text));
 
                 // The first bow: its detail, locked.
                 Tap(f, cards.First(c => c.PlayerItem.ItemUiid == bows[0].ItemUiid));
@@ -338,12 +340,30 @@ namespace Game.Tests
 
         // ---- job 11: evolving
 
+        /// <summary>A short bow bought in the shop's items tab (a shop good, l_Product 2005); back in the lobby.</summary>
+        static vt_PlayerItem BuyBow(LobbyFixture f)
+        {
+            CloseNotices(f);
+            List<long> held;
+            lock (f.Server.Lobby) held = Me(f).Items.Select(i => i.ItemUiid).ToList();
+            ShopTests.OpenShop(f);
+            f.Click(ShopTests.BuyPopup(f, 1, 2005), "PriceButton");
+            f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the bought toast");
+            f.RunUntil(() => f.Open<FadeView>() == null && f.Open<LoadingView>() == null, 1000, "the shop still");
+            Input.PressKey(KeyCode.Escape);
+            f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 3000, "the lobby again");
+            lock (f.Server.Lobby) return Me(f).Items.Single(i => i.ItemId == 21001 && !held.Contains(i.ItemUiid));
+        }
+
         [Fact]
         public void EvolveTurnsTheBowIntoItsNextStage()
         {
             using (var f = new LobbyFixture())
             {
-                List<vt_PlayerItem> bows = Give(f, 21001, 2);
+                // The bow to evolve, and a second one bought in the shop to spend on it.
+                List<vt_PlayerItem> bows = Give(f, 21001, 1);
+                bows.Add(BuyBow(f));
+                Assert.Equal(1000 - 300, Me(f).Row.Gold);
                 vt_PlayerItem stones = GiveStack(f, 61001, 3);
                 long gold = Me(f).Row.Gold;
                 InventoryForm inventory = OpenInventory(f);
@@ -528,12 +548,34 @@ namespace Game.Tests
                 && Field<TimeBox>(c, "_boxInfo") != null && Field<TimeBox>(c, "_boxInfo").Itemuiid == uiid);
         }
 
+        // Job 16: a ranked match won (the user's side hit more when the server's clock ends it) gives the arena's chest:
+        // the result names it and the lobby's slot holds it; started, then opened at once for gold bars, its gold and
+        // stones reach the purse and the bag.
         [Fact]
-        public void ArenaChestIsStartedThenOpenedAtOnceForGoldBars()
+        public void ArenaChestWonInARankedMatchIsStartedThenOpenedAtOnceForGoldBars()
         {
-            TimeBox chest;
-            using (LobbyFixture f = WithChest(out chest))
+            using (LobbyFixture f = Session(s => { }))
             {
+                f.Server.Lobby.BotMatchDelayMs = 0;
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 2000;
+                f.Click(f.Lobby, "ArenaButton");
+                f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 600, "the battle settings");
+                f.Click(f.Open<BattleSettingPopup>(), "StartButton");
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE
+                    && Singleton<PlayerManager>.I.GetEnemyList().Count == 1 && f.Server.Lobby.FindRoom(Cache.Room.roomNo).StartedAt != null, 12000, "the battle");
+                // The user's shot at the rival, as the game's battle client sends one that landed (no shot can be aimed here yet).
+                Singleton<Rpc>.I.BattleRpc.FireSkill(Me(f).Row.PlayerId, Singleton<PlayerManager>.I.GetEnemyList()[0].PLAYERID, 20002, DateTime.Now, 0, HitPoint.Body, 0, 1, false);
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the result");
+                Assert.True(Cache.Room.isWin);
+                TimeBox chest = Cache.Room.BattleArenaResult.RewardBox.Boxes.Single();
+                Assert.Equal(107001, chest.ItemId);
+                Assert.Equal(chest.Itemuiid, Me(f).TimeBoxes.Single().Itemuiid);
+                f.RunUntil(() => f.Find(BattleUIManager.BaseScene.currentForm, "LobbyButton") != null, 3000, "the result's lobby button");
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                CloseNotices(f);
+
                 Wait(f, () => Chest(f, chest.Itemuiid) != null, "the chest in the lobby");
                 f.Click(Chest(f, chest.Itemuiid).gameObject);
                 ArenaChestOpenPopup popup = f.Open<ArenaChestOpenPopup>();
