@@ -164,7 +164,10 @@ namespace Player
                 // The enchant effect's particles with their draw order control; the exp and level effects' animations.
                 EngineLoop.PlaceholderComponent(GetField<ParticleSystem>(c, "_FxEnchant").gameObject, typeof(ParticleRenderqCtrl));
                 foreach (string fx in new[] { "_FxExp", "_FxLevel" })
-                    EngineLoop.PlaceholderComponent(GetField<AnimationWrapper>(c, fx).gameObject, typeof(Animation));
+                {
+                    var animation = (Animation)EngineLoop.PlaceholderComponent(GetField<AnimationWrapper>(c, fx).gameObject, typeof(Animation));
+                    animation.AddClip(animation.clip = new AnimationClip { name = fx }, fx);
+                }
                 ListRow(c, "_bigScrollView", typeof(ItemCard));
                 ListRow(c, "_smallScrollView", typeof(ItemCard));
                 EngineLoop.PlaceholderChild(c.transform, "SimpleRegistButton");
@@ -201,6 +204,14 @@ namespace Player
                 foreach (string b in new[] { "WeaponTab", "ArmorTab", "SellButton", "EditButton" }) EngineLoop.PlaceholderChild(c.transform, b);
             });
             Buttons(typeof(MaterialEditForm), "WeaponTab", "ClickWeaponMaterial", "ArmorTab", "ClickArmorMaterial", "SellButton", "ClickSellItem", "EditButton", "ClickDissambleItem");
+            // The edit and sell buttons belong to the chosen item's information; with nothing chosen their greyed
+            // (off) look stands in their place.
+            EngineLoop.RegisterPrefab(typeof(MaterialEditForm), c =>
+            {
+                foreach (string b in new[] { "EditButton", "SellButton" }) c.transform.Find(b).SetParent(GetField<GameObject>(c, "_leftItemInfo").transform, false);
+                foreach (string b in new[] { "_UI_Basic_Button_Off", "_UI_Basic_Button_Sell_Off" })
+                    GetField<GameObject>(c, b).transform.SetParent(GetField<GameObject>(c, "_leftItemInfoNotShow").transform, false);
+            });
             EngineLoop.RegisterPrefab(typeof(MaterialEditPopup), c =>
             {
                 EngineLoop.PlaceholderList(c, "_materialList", 2);

@@ -106,12 +106,25 @@ namespace Player
                 UnityEngine.Object.DestroyImmediate(form._CharacterDetail.ParentForm.gameObject, true);
                 form._CharacterDetail.ParentForm = form;
                 EngineLoop.PlaceholderList(form._CharacterDetail, "NoEquip", 7);
+                // The icons of the two equipped skills.
+                EngineLoop.PlaceholderList(form._CharacterDetail, "SkillIconList", 2);
                 EngineLoop.PlaceholderChild(form._CharacterDetail.transform, "RenameButton");
             });
             Buttons(typeof(CharDetailInfo), "DetailTab", "OnCharacterDetail", "StatisticsTab", "OnCharacterStatistics",
                 "RecordTab", "OnCharacterBattleRecord");
             EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c => Wire(((CharDetailInfo)c)._CharacterDetail,
                 c.transform.Find("_CharacterDetail/RenameButton"), "ClickRename"));
+            // The reward popup (a quest's): the place of a single reward's card, the two places of a pair's; its OK
+            // button (the tip is its text) closes it.
+            EngineLoop.RegisterPrefab(typeof(Popup_TitleIconTipPopup), c =>
+            {
+                var places = new System.Collections.Generic.List<Transform> { EngineLoop.PlaceholderChild(GetField<GameObject>(c, "RewordItem1").transform, "ItemPosition") };
+                for (int i = 1; i <= 2; i++) places.Add(EngineLoop.PlaceholderChild(GetField<GameObject>(c, "RewordItem2").transform, "ItemPosition" + i));
+                SetField(c, "ItemCardPositionList", places);
+                Transform ok = EngineLoop.PlaceholderChild(c.transform, "OkButton");
+                GetField<UILabel>(c, "TipLabel").transform.SetParent(ok, false);
+                Wire(c, ok, "OnClose");
+            });
             // The text input popup confirms with its OK button, or its price button when the input costs.
             Buttons(typeof(Popup_LabelMessageInput), "OkButton", "OnOk", "PriceButton", "OnOk");
             // The options form closes with its close button.

@@ -117,12 +117,27 @@ namespace Player
                 PvpTemplate<PVPRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "RankingRow");
                 PvpTemplate<GuildRankingListItem_Big>(PvpField<UIDraggablePanel2>(c, "RankingGuildScroll"), "GuildRankingRow");
             });
+            // Its tabs choose when clicked, after the toggle has changed (the form turns its top tab back on
+            // itself, unnotified); a row's detail button shows that player.
+            EngineLoop.RegisterPrefab(typeof(RankingForm), c =>
+            {
+                foreach (string tabs in new[] { "LeftGlobalTabList", "TopTabList" })
+                    foreach (UIToggle tab in PvpField<System.Collections.Generic.List<UIToggle>>(c, tabs))
+                    {
+                        tab.gameObject.AddComponent<UIButton>().onClick.AddRange(tab.onChange);
+                        tab.onChange.Clear();
+                    }
+                var row = PvpField<UIDraggablePanel2>(c, "RankingScroll").TemplatePrefab.GetComponent<PVPRankingListItem>();
+                Wire(row, row.DetailButtonObj.transform, "OnDetailView");
+            });
 
             // The national ranking form: the ranking and reward tabs, its rows.
             EngineLoop.RegisterPrefab(typeof(NationalRankingForm), c =>
             {
                 PvpSetField(c, "TopTabList", PvpToggles(c, "TopTab", 2, (MonoBehaviour)c, "ChangeTabToggle").PvpList());
                 PvpTemplate<NationalRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "NationRow");
+                // A row's gold, silver and bronze medals (ranks 1 to 3).
+                EngineLoop.PlaceholderList(PvpField<UIDraggablePanel2>(c, "RankingScroll").TemplatePrefab.GetComponent<NationalRankingListItem>(), "Sprite_Medals", 3);
                 PvpRewardRow(EngineLoop.PlaceholderChild(PvpField<UIDraggablePanel2>(c, "BuffScroll").transform, "RewardRow").gameObject);
                 PvpField<UIDraggablePanel2>(c, "BuffScroll").TemplatePrefab = PvpField<UIDraggablePanel2>(c, "BuffScroll").transform.Find("RewardRow").gameObject;
             });

@@ -97,6 +97,12 @@ namespace Player
                 RaidParts.Button(c, "Skill01", "OnClickSkill01");
                 RaidParts.Button(c, "Skill02", "OnClickSkill02");
             });
+            // An equipped skill's slot: its number is shown on its icon (hidden with it when the slot is empty).
+            EngineLoop.RegisterPrefab(typeof(SkillStatForm), c =>
+            {
+                foreach (object slot in (IList)RaidParts.Field(c, "SkillInfoList"))
+                    ((UILabel)RaidParts.Field(slot, "Num")).transform.SetParent(((UITexture)RaidParts.Field(slot, "Texture")).transform, false);
+            });
             // The equip popup: its two places (the skill form's, the battle ready's); a block per skill tab of
             // the skills that can be equipped, three a line, each skill tapped to equip it.
             EngineLoop.RegisterPrefab(typeof(BattleReadySettingPopup), c =>

@@ -1,5 +1,6 @@
 // The social screens' prefab content: guild forms and tabs with their rows and popups, friends, mail, chat.
 using System;
+using System.Linq;
 using UnityEngine;
 
 namespace Player
@@ -27,6 +28,12 @@ namespace Player
                 Button(c, "OkButton", "OnOK");
                 Button(c, "OkButton", "OnClose");
                 Button(c, "CloseButton", "OnClose");
+                // Its buttons: the single OK (buttons[0]), the pair of an answer (buttons[1] confirms, buttons[2] cancels).
+                Button(c, "ConfirmButton", "OnOK");
+                Button(c, "ConfirmButton", "OnClose");
+                Button(c, "CancelButton", "OnClose");
+                ((NoticeFriendPopup)c).buttons = new[] { "OkButton", "ConfirmButton", "CancelButton" }
+                    .Select(b => c.transform.Find(b).GetComponent<UIButton>()).ToArray();
             });
 
             // Tab forms: the tab prefabs each loads, the toggles that switch them (one group).
@@ -115,6 +122,12 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c =>
                 Rows(((GuildInfoTab)c).scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember",
                     "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow"));
+            // The buff popup's row (a level of one buff type) is tapped to choose it.
+            EngineLoop.RegisterPrefab(typeof(GuildBuffManagementPopup), c =>
+            {
+                MonoBehaviour row = Rows(((GuildBuffManagementPopup)c).ScrollContent, typeof(GuildBuffManagementListItem));
+                Wire(row, row.transform, "OnSelecteItem");
+            });
             EngineLoop.RegisterPrefab(typeof(GuildContributionPopup), c =>
             {
                 Button(c, "PlusButton", "OnPlus");

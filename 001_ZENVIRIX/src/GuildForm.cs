@@ -160,7 +160,9 @@ public class GuildForm : BaseForm {
 	
 	public void DestoryForm()
 	{
-		GameObjectAllocator.Destroy(GuildFormObj, false);
+		// The layout is the tab form and the tabs it made beside it under PositionObj.
+		for (int i = PositionObj.transform.childCount - 1; i >= 0; i--)
+			GameObjectAllocator.Destroy(PositionObj.transform.GetChild(i).gameObject, false);
 		GuildFormObj = null;
 		GuildTabForm = null;
 	}

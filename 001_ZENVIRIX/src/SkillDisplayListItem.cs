@@ -11,8 +11,7 @@ public class SkillDisplayListItem : UIScrollListBase {
     int ArenaIdnex = 1;
 
     /// <summary>
-    /// Builds child items immediately, so each call adds new instances under the slots without
-    /// clearing earlier ones.
+    /// Builds child items immediately; the items of an earlier call are removed from the slots.
     /// </summary>
     public void SetData(List<vt_StatOption> list, int arenaIdnex) {
         vtOptionList = list;
@@ -24,6 +23,7 @@ public class SkillDisplayListItem : UIScrollListBase {
         for(int i = 0 ; i < TransList.Count ; ++i) {
             // Slot i holds table position i+1, because positions are 1-based.
             int posIdx = i + 1; // l_Skill.Position Index : 1 ~ 가능
+            foreach (Transform old in TransList[i]) Destroy(old.gameObject);
 
             // Every option whose group matches this arena rank and slot position is placed in that
             // slot, so several matches stack in one slot.

@@ -407,7 +407,7 @@ namespace Game.Tests
         {
             Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == itemId), "the stack of " + itemId);
             Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == itemId));
-            f.Click(form, "EditButton");
+            f.Click(form, "_leftItemInfo/EditButton");
             MaterialEditPopup popup = f.Open<MaterialEditPopup>();
             Assert.NotNull(popup);
             return popup;
@@ -421,6 +421,10 @@ namespace Game.Tests
                 GiveStack(f, 61001, 7);
                 long gold = Me(f).Row.Gold;
                 MaterialEditForm form = OpenMaterials(f);
+                // Nothing chosen: the edit and sell buttons show greyed.
+                Assert.NotNull(f.Find(form, "_leftItemInfoNotShow/_UI_Basic_Button_Off"));
+                Assert.NotNull(f.Find(form, "_leftItemInfoNotShow/_UI_Basic_Button_Sell_Off"));
+                Assert.Null(f.Find(form, "_leftItemInfo/EditButton"));
 
                 // Two of the next rank from six (three each), 10 gold each.
                 MaterialEditPopup popup = EditStack(f, form, 61001);
@@ -445,7 +449,7 @@ namespace Game.Tests
                 // The lower stones sold, the whole stack, 5 gold each.
                 Wait(f, () => Cards(form, "_bigScrollView").Any(c => c.PlayerItem.ItemId == 61001 && c.PlayerItem.Count == 3), "the stones' stack");
                 Tap(f, Cards(form, "_bigScrollView").First(c => c.PlayerItem.ItemId == 61001));
-                f.Click(form, "SellButton");
+                f.Click(form, "_leftItemInfo/SellButton");
                 f.Click(f.Open<Popup_SellBigPopup>(), "ConfirmButton");
                 Wait(f, () => Held(f, 61001) == 0, "the sale");
                 Assert.Equal(gold - 25 + 15, Me(f).Row.Gold);

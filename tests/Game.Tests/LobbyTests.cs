@@ -293,8 +293,8 @@ namespace Game.Tests
             f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
         }
 
-        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items), then its battle
-        // statistics (a line for each kind of weapon it has).
+        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items, no skill equipped, its
+        // attack per second), then its battle statistics (a line for each kind of weapon it has).
         [Fact]
         public void ShowsTheCharactersDetailAndStatistics()
         {
@@ -305,6 +305,9 @@ namespace Game.Tests
                 CharDetailInfo form = f.Open<CharDetailInfo>();
                 Assert.Equal("Robin", form.DetailInfo.Player.PlayerName);
                 Assert.Equal(f.Account.Players[0].Costume.Weapon, form.DetailInfo.EquipItem.Single(i => l_Item.List.Find(t => t.Id == i.ItemId).MainCategory == ItemMainCategory.Weapon).ItemUiid);
+                CharacterDetail detail = f.Open<CharacterDetail>();
+                f.RunUntil(() => !string.IsNullOrEmpty(detail.AttackPerSecLabel.text), 600, "the attack per second");
+                Assert.False(detail.SkillIconList.Any(icon => icon.gameObject.activeSelf));
 
                 f.Click(form, "StatisticsTab");
                 f.RunUntil(() => f.Open<CharacterStatistics>() != null, 3000, "the statistics");

@@ -114,7 +114,8 @@ namespace Game.Tests
         }
 
 
-        // Job 42: the ranking form from the lobby lists the national team (the players of the country by points), then the world ranking.
+        // Job 42: the national ranking lists the nations by points; the ranking form from the lobby lists the national team (the
+        // players of the country by points), then the world ranking, whose row shows that player's detail.
         [Fact]
         public void RankingsListThePlayersByPoints()
         {
@@ -129,6 +130,14 @@ namespace Game.Tests
                     f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
                     f.Server.Lobby.ArenaBattleEnd(johnPlayer, true);
                 }
+                f.Click(f.Lobby, "NationalRankingButton");
+                NationalRankingForm nations = Opened<NationalRankingForm>(f, "the national ranking");
+                var nationRows = PvpField<UIDraggablePanel2>(nations, "RankingScroll");
+                f.RunUntil(() => Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")).Length == 2, 600, "the nations");
+                Assert.Equal(new[] { "US", "KR" }, Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")));
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => UIManager.BaseScene.currentForm is LobbyMainForm, 600, "the lobby again");
+
                 f.Click(f.Lobby, "RankingButton");
                 RankingForm ranking = Opened<RankingForm>(f, "the rankings");
                 var rows = PvpField<UIDraggablePanel2>(ranking, "RankingScroll");
@@ -138,6 +147,9 @@ namespace Game.Tests
                 f.RunUntil(() => Texts<PVPRankingListItem>(rows, r => r.NameLabel).Length == 3, 600, "the world ranking");
                 Assert.Equal(new[] { "John", "Marian", "Robin" }, Texts<PVPRankingListItem>(rows, r => r.NameLabel));
                 Assert.Equal(new[] { "1", "2", "3" }, Texts<PVPRankingListItem>(rows, r => r.RankLabel));
+                f.Click(rows.GetComponentsInChildren<PVPRankingListItem>().First(r => r.NameLabel.text == "John"), "DetailButtonObj");
+                f.RunUntil(() => f.Open<CharDetailInfo>() != null && f.Open<CharDetailInfo>().DetailInfo != null, 600, "John's detail");
+                Assert.Equal("John", f.Open<CharDetailInfo>().DetailInfo.Player.PlayerName);
             }
         }
 

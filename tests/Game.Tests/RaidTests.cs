@@ -56,8 +56,8 @@ namespace Game.Tests
             f.Click(detail, "SaveButton");
         }
 
-        // Job 17: from the lobby's menu, a point spent on a skill and reset, a page bought (goldbars) with a skill
-        // learned and equipped there, page 1 chosen again.
+        // Job 17: from the lobby's menu, a point spent on a skill (its row shows it) and reset, a page bought (goldbars) with
+        // a skill learned and equipped there (its slot shows it), page 1 chosen again (its slot empty).
         [Fact]
         public void SkillPointsPagesAndResetFromTheLobby()
         {
@@ -71,6 +71,9 @@ namespace Game.Tests
                 Learn(f, StatOption.Health, 1);
                 f.RunUntil(() => Label(f, "PointLabel") == "1/2", 1000, "a point spent");
                 Assert.Equal(1, me.SkillBook.Pages[0].Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+                Assert.Equal(new[] { "1/3" }, UnityEngine.Object.FindObjectsOfType<PassiveSkillListItem>()
+                    .Where(i => i.gameObject.activeInHierarchy && i.StatData != null && i.StatData.StatType == StatOption.Health)
+                    .Select(i => i.transform.Find("Sp").GetComponent<UILabel>().text));
 
                 // Reset gives the point back.
                 f.Click(f.Open<SkillStatForm>(), "ResetButton");
@@ -96,13 +99,14 @@ namespace Game.Tests
                 f.Click(f.Open<SkillStatForm>(), "Skill01");
                 f.RunUntil(() => f.Open<BattleSkillSettingListItem>() != null, 100, "the skills to equip");
                 f.Click(UnityEngine.Object.FindObjectsOfType<BattleSkillSettingListItem>().Last(i => i.gameObject.activeInHierarchy), "EquipButton");
-                f.RunUntil(() => Label(f, "SkillInfoList0/Num") == "5", 1000, "the skill in slot 1");
+                f.RunUntil(() => Label(f, "SkillInfoList0/Texture/Num") == "5", 1000, "the skill in slot 1");
                 Assert.Equal(1, me.SkillBook.Pages[1].Skills.Single(s => s.StatType == StatOption.SkillAttack).Equipped);
 
                 // Page 1, chosen again, keeps its own skills (none).
                 f.Click(f.Open<SkillStatForm>(), "PageInfoList0/Button");
                 f.RunUntil(() => me.SkillBook.SelectedPage == 0 && Cache.Me.SelectPresetPage == 0 && Label(f, "PointLabel") == "2/2", 1000, "page 1");
                 Assert.Empty(me.SkillBook.Pages[0].Skills);
+                Assert.Null(Label(f, "SkillInfoList0/Texture/Num"));
             }
         }
 

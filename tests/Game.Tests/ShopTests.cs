@@ -333,7 +333,8 @@ namespace Game.Tests
 
         // The lobby starts the first quest; the quest popup shows it; opening the mail counts for it
         // (PostForm's count); back in the lobby (from the shop), the lobby's quest check claims the
-        // reward and shows it, and the next quest is reached.
+        // reward and shows it (its item on a card), and the next quest is reached; the reward closed, the lobby's
+        // greetings go on.
         [Fact]
         public void MailQuestCountsAndItsRewardIsClaimedInTheLobby()
         {
@@ -360,6 +361,11 @@ namespace Game.Tests
                 Assert.Contains(1, f.Account.Players.Single().QuestsRewarded);
                 Assert.Equal(QUEST_STATE.START, QuestHelper.GetCurrentQuestState());
                 Assert.Equal(2, f.Server.Lobby.Quests(f.Account.Players.Single()).Last().QuestId);
+                Popup_TitleIconTipPopup reward = f.Open<Popup_TitleIconTipPopup>();
+                Assert.Equal(l_Quest.List.Find(q => q.Id == 1).RewardItem, reward.GetComponentsInChildren<ItemCard>().Single().PlayerItem.ItemId);
+                Assert.True(LobbyPopupController.isPlaying);
+                f.Click(reward, "OkButton");
+                f.RunUntil(() => !LobbyPopupController.isPlaying, 3000, "the lobby's greetings done");
             }
         }
 

@@ -8,7 +8,8 @@ namespace Game.Tests
     /// <summary>Guilds, friends, mail and chat from the lobby, with other players made on the server.</summary>
     public class SocialTests
     {
-        // Job 32: the lobby's guild button, the making tab: a name, "asks to join", create, confirm; the guild is made for its gold and shown as joined.
+        // Job 32: the lobby's guild button, the making tab: a name, "asks to join", create, confirm; the guild is made for its gold and shown as joined
+        // (the making tab gone).
         [Fact]
         public void CreateAGuildFromTheLobby()
         {
@@ -29,6 +30,7 @@ namespace Game.Tests
                 Assert.Equal(GameServer.Lobby.GradeMaster, guild.MyGuildMember.Grade);
                 Assert.Equal(GameServer.Lobby.JoinRequest, guild.GuildInfo.JoinType);
                 Assert.Equal(gold - 500, me.Row.Gold);
+                Assert.Null(f.Open<GuildMakeTab>());
             }
         }
 
@@ -168,7 +170,8 @@ namespace Game.Tests
         }
 
         // Job 34, the master's side: the managing tab's requests (one accepted), invitations (a player found by name
-        // and invited: the invitation reaches that player's mail box) and the guild's level (raised for its experience and fund).
+        // and invited: the invitation reaches that player's mail box), the guild's level (raised for its experience and fund)
+        // and its buffs (a row for each level of each).
         [Fact]
         public void ManageAGuild()
         {
@@ -222,6 +225,11 @@ namespace Game.Tests
                 ClickOk(f);
                 f.Click(f.Open<GuildLevelManagementPopup>(), "CloseButton");
                 f.Frames(30);
+
+                f.Click(guild, "BuffButton");
+                f.RunUntil(() => f.Open<GuildBuffManagementPopup>() != null, 3000, "the buffs");
+                GuildBuffManagementListItem first = f.Open<GuildBuffManagementPopup>().GetComponentsInChildren<GuildBuffManagementListItem>().First(r => r.ListItem.Index == 0);
+                Assert.Equal(Text(UI_MESSAGE.LevelNum, 1), first.LevelLabel.text);
             }
         }
 
@@ -273,8 +281,8 @@ namespace Game.Tests
             }
         }
 
-        // Job 35: a friend request accepted from the request tab, a suggested player asked, a gift sent to the new friend
-        // from its row's buttons.
+        // Job 35: a friend request accepted from the request tab, a suggested player asked (the notice says so, the player
+        // leaves the suggestions), a gift sent to the new friend from its row's buttons.
         [Fact]
         public void MakeFriendsAndSendAGift()
         {
@@ -296,6 +304,8 @@ namespace Game.Tests
                 Assert.Null(FriendRow<Friend_SuggestItem>(f, "Ann"));
                 f.Click(FriendRow<Friend_SuggestItem>(f, "Bob"), "applyButtonObj");
                 f.RunUntil(() => bob.FriendRequests.Contains(me.Row.PlayerId) && f.Open<NoticeFriendPopup>() != null, 3000, "Bob asked");
+                Assert.Equal(Text(UI_MESSAGE.NoticeFriendPopup_Message_02), f.Open<NoticeFriendPopup>().msgLabel.text);
+                Assert.Null(FriendRow<Friend_SuggestItem>(f, "Bob"));
                 f.Click(f.Open<NoticeFriendPopup>(), "OkButton");
 
                 f.Click(f.Open<FriendForm>().toggles[0].gameObject);
