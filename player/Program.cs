@@ -10,7 +10,7 @@ namespace Player
 {
     public static class Program
     {
-        const string Help = "commands: run [N] | click <path> | type <path> <text> | key escape | tree [path] | quit";
+        const string Help = "commands: run [N] | click <path> | drag <path> <dx> <dy> [N] | type <path> <text> | tilt <x> <y> <z> | key escape | tree [path] | quit";
         static readonly HashSet<MonoBehaviour> shown = new HashSet<MonoBehaviour>();
 
         public static int Main(string[] args)
@@ -49,6 +49,15 @@ namespace Player
                     UICamera.Click(Find(w[1]));
                     Run(1);
                     break;
+                case "drag":
+                    Drag(Find(w[1]), w[2].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                    break;
+                case "tilt":
+                    float[] g = w.Skip(1).SelectMany(a => a.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                        .Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+                    Input.Tilt(new Vector3(g[0], g[1], g[2]));
+                    Run(1);
+                    break;
                 case "type":
                     UIInput input = Find(w[1]).GetComponent<UIInput>();
                     input.value = w.Length > 2 ? w[2] : "";
@@ -60,8 +69,9 @@ namespace Player
                     Run(1);
                     break;
                 case "tree":
-                    foreach (GameObject go in w.Length > 1 ? new[] { Find(w[1]) } : EngineLoop.RootObjects())
-                        Print(go.transform, 0);
+                    if (w.Length > 1) Print(Find(w[1]).transform, w[1]);
+                    else foreach (GameObject go in EngineLoop.RootObjects().Where(g => g.activeInHierarchy))
+                        Print(go.transform, "/" + Step(go.transform, EngineLoop.RootObjects()));
                     break;
                 case "quit":
                     return false;
@@ -91,24 +101,75 @@ namespace Player
             }
         }
 
-        static GameObject Find(string path)
+        // A touch that presses on the object, moves by (dx, dy) screen pixels in N steps, one a frame
+        // (default 10), and lets go.
+        static void Drag(GameObject go, string[] a)
         {
-            GameObject go = GameObject.Find(path);
-            if (go == null)
-                go = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
-                    .FirstOrDefault(g => g.activeInHierarchy && g.name == path);
-            if (go == null) throw new ArgumentException("no active object " + path);
-            return go;
+            var by = new Vector2(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture));
+            int steps = a.Length > 2 ? int.Parse(a[2]) : 10;
+            UICamera.Press(go);
+            Run(1);
+            for (int i = 0; i < steps; i++)
+            {
+                UICamera.Drag(by / steps);
+                Run(1);
+            }
+            UICamera.Release();
+            Run(1);
         }
 
-        static void Print(Transform t, int depth)
+        // An active object by its path: names joined by '/'; a name may end in [n], the n-th (from 1) of the
+        // active objects so named, among the children of the one before or, for the first name, in the whole
+        // scene (among the root objects when the path starts with '/'). Without [n] the first one so named
+        // that the rest of the path goes on from.
+        static GameObject Find(string path)
+        {
+            bool rooted = path.StartsWith("/");
+            string[] steps = path.TrimStart('/').Split('/');
+            IEnumerable<Transform> first = rooted ? EngineLoop.RootObjects().Select(g => g.transform)
+                : UnityEngine.Object.FindObjectsOfType<Transform>();
+            Transform found = Follow(first, steps, 0);
+            if (found == null)
+                found = UnityEngine.Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.gameObject.activeInHierarchy && t.name == path);
+            if (found == null) throw new ArgumentException("no active object " + path);
+            return found.gameObject;
+        }
+
+        static Transform Follow(IEnumerable<Transform> among, string[] steps, int i)
+        {
+            var step = System.Text.RegularExpressions.Regex.Match(steps[i], @"^(.*?)(?:\[(\d+)\])?$");
+            string name = step.Groups[1].Value;
+            var named = among.Where(t => t != null && t.gameObject.activeInHierarchy && t.name == name).ToList();
+            if (step.Groups[2].Success)
+            {
+                int n = int.Parse(step.Groups[2].Value);
+                named = n >= 1 && n <= named.Count ? new List<Transform> { named[n - 1] } : new List<Transform>();
+            }
+            foreach (Transform t in named)
+            {
+                Transform found = i + 1 == steps.Length ? t : Follow(t.Cast<Transform>(), steps, i + 1);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // The object's name in a path: with [n] when other active objects beside it have its name.
+        static string Step(Transform t, IEnumerable<GameObject> beside)
+        {
+            var named = beside.Where(g => g.activeInHierarchy && g.name == t.name).ToList();
+            return named.Count > 1 || t.name.Length == 0 ? t.name + "[" + (named.IndexOf(t.gameObject) + 1) + "]" : t.name;
+        }
+
+        // One line for each active object: its path (which click, type, drag and tree take), its scripts, its label's text.
+        static void Print(Transform t, string path)
         {
             if (!t.gameObject.activeInHierarchy) return;
             UILabel label = t.GetComponent<UILabel>();
             string what = string.Join(" ", t.GetComponents<MonoBehaviour>().Select(c => c.GetType().Name));
-            Console.WriteLine(new string(' ', depth * 2) + t.name + (what.Length > 0 ? " [" + what + "]" : "")
+            Console.WriteLine(path + (what.Length > 0 ? " [" + what + "]" : "")
                 + (label != null && !string.IsNullOrEmpty(label.text) ? " \"" + label.text + "\"" : ""));
-            foreach (Transform child in t) Print(child, depth + 1);
+            var children = t.Cast<Transform>().Select(c => c.gameObject).ToList();
+            foreach (Transform child in t) Print(child, path + "/" + Step(child, children));
         }
     }
 }

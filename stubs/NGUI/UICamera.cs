@@ -1,4 +1,4 @@
-// Stand-in for the NGUI toolkit: UICamera, the event source of the UI (no device: events come from Notify and the static handlers).
+// Stand-in for the NGUI toolkit: UICamera, the event source of the UI (no device: events come from Notify and the touch calls Click, Press, Drag and Release).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -56,19 +56,66 @@ public class UICamera : MonoBehaviour
         else go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 
+    // The touch that is down (the stand-in has one finger): the object it pressed, and whether it has moved since.
+    static GameObject mPressed;
+    static bool mDragStarted;
+
     /// <summary>
     /// A tap on the object, delivered the way NGUI's touch processing does (the stand-in has no device;
-    /// the player's click command calls this): the object becomes selected, gets "OnPress" true and false,
-    /// then "OnClick"; the global onPress and onClick handlers hear of each first.
+    /// the player's click command calls this): a press and a release that does not move, so a click.
     /// </summary>
     public static void Click(GameObject go)
     {
         if (go == null || !go.activeInHierarchy) return;
+        Press(go);
+        Release();
+    }
+
+    /// <summary>
+    /// A touch goes down on the object (the player's drag command): it gets "OnPress" true, the global
+    /// onPress hearing of it first, and becomes selected.
+    /// </summary>
+    public static void Press(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return;
+        mPressed = go;
+        mDragStarted = false;
         if (onPress != null) onPress(go, true);
         Notify(go, "OnPress", true);
         selectedObject = go;
+    }
+
+    /// <summary>
+    /// The touch that is down moves by delta (screen pixels): the pressed object gets "OnDragStart" at
+    /// the first move, then "OnDrag" with the delta, the global onDrag hearing of each move first.
+    /// </summary>
+    public static void Drag(Vector2 delta)
+    {
+        if (mPressed == null || delta == Vector2.zero) return;
+        if (!mDragStarted)
+        {
+            mDragStarted = true;
+            Notify(mPressed, "OnDragStart", null);
+        }
+        if (onDrag != null) onDrag(mPressed, delta);
+        Notify(mPressed, "OnDrag", delta);
+    }
+
+    /// <summary>
+    /// The touch lifts: after a drag the pressed object gets "OnDragEnd"; then "OnPress" false; a touch
+    /// that did not move clicks ("OnClick"); the global onPress and onClick hear of each first.
+    /// </summary>
+    public static void Release()
+    {
+        GameObject go = mPressed;
+        bool dragged = mDragStarted;
+        mPressed = null;
+        mDragStarted = false;
+        if (ReferenceEquals(go, null)) return;
+        if (dragged) Notify(go, "OnDragEnd", null);
         if (onPress != null) onPress(go, false);
         Notify(go, "OnPress", false);
+        if (dragged) return;
         if (onClick != null) onClick(go);
         Notify(go, "OnClick", null);
     }

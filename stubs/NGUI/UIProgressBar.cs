@@ -59,6 +59,28 @@ public class UIProgressBar : UIWidgetContainer
 
 public class UISlider : UIProgressBar
 {
+    // The value when the touch went down, and how far the touch has moved since.
+    float mPressValue;
+    Vector2 mDragged;
+
+    /// <summary>As when its thumb is pressed: the value stays where it is.</summary>
+    void OnPress(bool isPressed)
+    {
+        mPressValue = value;
+        mDragged = Vector2.zero;
+    }
+
+    /// <summary>
+    /// As when its thumb is dragged: the value follows the touch, the distance moved (left to right)
+    /// over the foreground widget's width.
+    /// </summary>
+    void OnDrag(Vector2 delta)
+    {
+        if (!isEnabled || mFG == null) return;
+        mDragged += delta;
+        value = mPressValue + mDragged.x / mFG.width;
+    }
+
     /// <summary>Whether the slider reacts to touch: its collider (if any) and the component are enabled.</summary>
     public bool isEnabled
     {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: input devices (there are none: nothing is pressed, no touches, unless the player presses a key).
+// Stand-in for the Unity engine: input devices (there are none: nothing is pressed, no touches, no tilt, unless the player presses a key or tilts the device).
 using System;
 using System.Collections.Generic;
 
@@ -40,6 +40,11 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static readonly Gyroscope gyroField = new Gyroscope();
 
+        static Vector3 tilt;
+
+        // The stand-in's hook: the device's tilt, what the accelerometer reads from now on (in g, along the screen's x, y and z).
+        public static void Tilt(Vector3 acceleration) { tilt = acceleration; }
+
         // The stand-in's hook: the key is pressed during the next frame only (down and held in it, up in the frame after).
         public static void PressKey(KeyCode key) { lock (queued) queued.Add(key); }
 
@@ -49,7 +54,7 @@ namespace UnityEngine
             lock (queued) { down.UnionWith(queued); queued.Clear(); }
             up.ExceptWith(down);
         }
-        internal static void Reset() { lock (queued) queued.Clear(); down.Clear(); up.Clear(); }
+        internal static void Reset() { lock (queued) queued.Clear(); down.Clear(); up.Clear(); tilt = new Vector3(); }
 
         public static bool GetKey(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
@@ -61,7 +66,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static Vector3 mousePosition { get { return new Vector3(); } }
-        public static Vector3 acceleration { get { return new Vector3(); } }
+        public static Vector3 acceleration { get { return tilt; } }
         public static Gyroscope gyro { get { return gyroField; } }
         public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount { get { return 0; } }
