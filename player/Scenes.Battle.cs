@@ -51,6 +51,17 @@ namespace Player
                     }
                 }
             });
+            // A stage's camera, as the arena's: the main camera under its root (the bow's shot is aimed through it).
+            EngineLoop.RegisterPrefab(typeof(PveSceneManager), c =>
+            {
+                if (c.transform.Find("MainCameraRoot") != null) return;
+                Transform root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
+                EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
+                GameObject camera = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
+                camera.tag = "MainCamera";
+                foreach (System.Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
+                    EngineLoop.PlaceholderComponent(camera, part);
+            });
             // The battle maps (scenes loaded from their bundles beside the battle scene): the map engine and its map.
             var maps = new List<string> { "Arena00" };
             for (int i = 1; i < 9; i++) maps.AddRange(new[] { string.Format("Chapter{0:00}_Normal", i), string.Format("Chapter{0:00}_Boss", i), string.Format("Arena{0:00}", i) });

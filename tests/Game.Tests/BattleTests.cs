@@ -59,6 +59,7 @@ namespace Game.Tests
                 // The stage's map loads, the opening plays and the fight starts.
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
                 Assert.Equal("Chapter01_Normal", game.Scene);
+                DrawAndShoot(game);
 
                 // Paused and given up: the game ends the stage as lost and shows its result.
                 GiveUp(game);
@@ -121,6 +122,26 @@ namespace Game.Tests
             game.RunUntil(() => game.Open<Popup_LabelOnlyPopup>() != null, 30000, "the give-up question");
             game.Click(game.Open<Popup_LabelOnlyPopup>(), "OkButton");
             game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
+        }
+
+        /// <summary>
+        /// The bow drawn by a drag on its loader's slider (past the pull's threshold) and let go: the battle casts the
+        /// loaded skill and fires it.
+        /// </summary>
+        static void DrawAndShoot(LobbyFixture game)
+        {
+            var fired = new List<c_BattleFiredSkill>();
+            Action<c_BattleFiredSkill> onFire = skill => fired.Add(skill);
+            BattleAllEvent.EvtBeforeFire += onFire;
+            game.RunUntil(() => game.Open<UIArrowLoaderBow>() != null, 30000, "the bow's loader");
+            try
+            {
+                game.Drag(game.Open<UIArrowLoaderBow>().frameSlider.gameObject, 80, 0, 20);
+                game.RunUntil(() => fired.Count > 0, 300, "the shot");
+            }
+            finally { BattleAllEvent.EvtBeforeFire -= onFire; }
+            long me = Cache.Room.MyPlayerId;
+            Assert.Contains(fired, shot => shot.sourceId == me && Cache.Room.BattleCastedSkillList.Any(cast => cast.sourceId == me && cast.skillId == shot.skillId));
         }
 
         // Job 19: the result's replay goes back through the lobby's chapter map straight into the same stage's battle.

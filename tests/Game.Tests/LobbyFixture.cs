@@ -313,6 +313,23 @@ namespace Game.Tests
             Frames(1);
         }
 
+        /// <summary>
+        /// A drag as the player gives it (UICamera.Press, Drag and Release): pressed, moved by (dx, dy) screen
+        /// pixels in steps, one a frame, let go, then one frame.
+        /// </summary>
+        public void Drag(GameObject go, float dx, float dy, int steps = 10)
+        {
+            UICamera.Press(go);
+            Frames(1);
+            for (int i = 0; i < steps; i++)
+            {
+                UICamera.Drag(new Vector2(dx, dy) / steps);
+                Frames(1);
+            }
+            UICamera.Release();
+            Frames(1);
+        }
+
         GameObject Require(GameObject go, string path)
         {
             if (go == null) throw new InvalidOperationException("no active object " + path + "; scene " + Scene + ", open: " + string.Join(", ", OpenScreens()));
