@@ -28,7 +28,9 @@ namespace Game.Tests
             return game;
         }
 
-        // Job 5: the new character goes from character creation into the battle tutorial (scene Pvp, in-process battle).
+        // Job 5: the new character goes from character creation into the battle tutorial (scene Pvp, in-process battle) and
+        // plays every lesson as a user does (taps, the device's tilt, draws of the bow) to the lobby; the server holds the
+        // account's tutorial finished.
         [Fact]
         public void NewCharacterPlaysTheBattleTutorial()
         {
@@ -37,10 +39,87 @@ namespace Game.Tests
                 game.RunUntil(() => game.Scene == "Arena00" || game.Scene == "Pvp", 30000, "the tutorial's battle scene");
                 game.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleTutorialPanel>() != null, 30000, "the tutorial panel");
                 Assert.True(Singleton<BattleTutorial>.I.TutorialStart);
-                game.RunUntil(() => Singleton<BattleTutorial>.I.TutorialPhase > BattleTutorial.BattleTutorialPhase.StartEffect, 30000, "the first lesson");
+                BattleTutorialPanel panel = UnityEngine.Object.FindObjectOfType<BattleTutorialPanel>();
+                Input.Tilt(Level);
+
+                // Aiming: the crosshair put on each of the three targets in turn by tilting the device.
+                Speech(game, BattleTutorial.BattleTutorialPhase.MoveText);
+                game.RunUntil(() => game.Find(panel, "MovePopup") != null, 30000, "the lesson Move");
+                game.Click(panel, "MovePopup");
+                Assert.Equal(BattleTutorial.BattleTutorialPhase.UserMove, Singleton<BattleTutorial>.I.TutorialPhase);
+                var targets = UnitySingleton<BattleField>.Instance.TutorialTarget;
+                Vector3[] aims = { new Vector3(-0.540f, -0.458f, 0.707f), new Vector3(0.462f, -0.536f, 0.707f), new Vector3(-0.047f, -0.776f, -0.629f) };
+                for (int i = 0; i < aims.Length; i++)
+                {
+                    Input.Tilt(aims[i]);
+                    game.RunUntil(() => targets[i].layer != 31, 300, "target " + i + " hit");
+                }
+
+                // The bow: a full draw, then three shots.
+                Speech(game, BattleTutorial.BattleTutorialPhase.FullShotText);
+                game.RunUntil(() => game.Find(panel, "BowFullShotPopup") != null, 30000, "the lesson FullShot");
+                game.Click(panel, "BowFullShotPopup");
+                Draw(game);
+                Speech(game, BattleTutorial.BattleTutorialPhase.ThreeShotText);
+                for (int i = 0; i < 3; i++) Draw(game);
+
+                // The head: aimed at by tilting, then shot with a full draw.
+                Speech(game, BattleTutorial.BattleTutorialPhase.HeadShotMoveText);
+                Assert.False(Singleton<BattleTutorial>.I.DidTargetHead);
+                Input.Tilt(Level);
+                game.RunUntil(() => Singleton<BattleTutorial>.I.DidTargetHead, 300, "the head aimed at");
+                Speech(game, BattleTutorial.BattleTutorialPhase.HeadShotPullText);
+                Draw(game);
+                Speech(game, BattleTutorial.BattleTutorialPhase.HeadShotSecondText);
+
+                // The last tips, then the lobby.
+                game.RunUntil(() => game.Find(panel, "PartsDamagePopup") != null, 30000, "the lesson TargetExplain");
+                game.Click(panel, "PartsDamagePopup");
+                game.RunUntil(() => game.Find(panel, "BattleEnd") != null, 30000, "the lesson FirstTutoLastTip");
+                game.Click(panel, "BattleEnd");
+                game.RunUntil(() => game.Scene == "LobbyNew", 30000, "scene LobbyNew");
+                game.ToLobby();
+                Assert.False(Singleton<BattleTutorial>.I.TutorialStart);
+                GameServer.Lobby.Account account = game.Server.Lobby.FindAccount(Cache.Me.Account.AccountId);
+                game.RunUntil(() => account.Row.IsFinishedTutorial, 30000, "the tutorial finished on the server");
             }
         }
-    
+
+        /// <summary>The device held as for level aim (the game's aim balance): the crosshair rests straight ahead.</summary>
+        static readonly Vector3 Level = new Vector3(-0.047f, -0.706f, 0.707f);
+
+        /// <summary>The tutorial's speech of the phase: each line tapped on once it is written out, until it closes.</summary>
+        static void Speech(LobbyFixture game, BattleTutorial.BattleTutorialPhase phase)
+        {
+            game.RunUntil(() => Singleton<BattleTutorial>.I.TutorialPhase == phase && game.Open<Tutorial_Popup_Dialogue>() != null, 30000, "the speech of " + phase);
+            while (game.Open<Tutorial_Popup_Dialogue>() != null)
+            {
+                Tutorial_Popup_Dialogue speech = game.Open<Tutorial_Popup_Dialogue>();
+                game.RunUntil(() => game.Find(speech, "Cursor") != null || game.Open<Tutorial_Popup_Dialogue>() == null, 30000, "a line written out");
+                if (game.Open<Tutorial_Popup_Dialogue>() != null) game.Click(speech.gameObject);
+            }
+            Assert.NotEqual(phase, Singleton<BattleTutorial>.I.TutorialPhase);
+        }
+
+        /// <summary>
+        /// The bow drawn all the way (a drag on its loader's slider, held past the draw's time) and let go: the shot's
+        /// release is heard and the loader goes down until the bow is loaded again.
+        /// </summary>
+        static void Draw(LobbyFixture game)
+        {
+            int released = 0;
+            Action onRelease = () => released++;
+            game.RunUntil(() => game.Open<UIArrowLoaderBow>() != null, 30000, "the bow's loader");
+            Singleton<BattleUIManager>.I.OnReleaseBowTrigger += onRelease;
+            try
+            {
+                game.Drag(game.Open<UIArrowLoaderBow>().frameSlider.gameObject, 300, 0, 40);
+                game.RunUntil(() => released > 0, 300, "the bow let go");
+            }
+            finally { Singleton<BattleUIManager>.I.OnReleaseBowTrigger -= onRelease; }
+            game.RunUntil(() => game.Open<UIArrowLoaderBow>() == null, 300, "the shot");
+        }
+
         // Job 18: from the lobby's adventure to the campaign's chapter 1, its first stage chosen and started: the server
         // starts the stage's battle (the player and the stage's monster) and the game goes to scene Pve.
         [Fact]
