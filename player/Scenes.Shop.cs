@@ -71,6 +71,42 @@ namespace Player
                 typeof(ShopGatchyaPopup).GetField("FxPrefabs", ShopFlags).SetValue(c, fx);
             });
             Buttons(typeof(ShopGatchyaPopup), "OkButtonObj", "OnCustomClose", "RetryButtonObj", "OnReBuy", "SkipBtnObj", "OnSkip");
+            // Its card reveal (a tap on it shows the next card: the card's place, the red and white
+            // effects, the "next" label; the card itself is made from the pool) and its two result
+            // layouts (up to 5 cards in one row, more in two rows), whose rows are prize cards.
+            EngineLoop.RegisterPrefab(typeof(ShopGatchyaPopup), c =>
+            {
+                var effectField = typeof(ShopGatchyaPopup).GetField("CardEffect", ShopFlags);
+                object effect = effectField.GetValue(c);
+                Transform reveal = EngineLoop.PlaceholderChild(c.transform, "CardEffect");
+                ShopAnimation(reveal.gameObject, "Fx_GachaCard", 0.5f);
+                effect.GetType().GetField("animation").SetValue(effect, reveal.GetComponent<Animation>());
+                foreach (string part in new[] { "pos", "redFx", "whiteFx" })
+                {
+                    Transform t = EngineLoop.PlaceholderChild(reveal, part);
+                    effect.GetType().GetField(part).SetValue(effect, part == "pos" ? (object)t : t.gameObject);
+                }
+                effect.GetType().GetField("nextLabel").SetValue(effect, Child<UILabel>(reveal, "nextLabel"));
+                effectField.SetValue(c, effect);
+                // The retry button's goods icon has an alpha map (a GameUITexture).
+                var iconField = typeof(ShopGatchyaPopup).GetField("RetryIconTexture", ShopFlags);
+                GameObject icon = ((UITexture)iconField.GetValue(c)).gameObject;
+                UnityEngine.Object.DestroyImmediate(icon.GetComponent<UITexture>(), true);
+                iconField.SetValue(c, EngineLoop.PlaceholderComponent(icon, typeof(GameUITexture)));
+                EventDelegate.Add(reveal.gameObject.AddComponent<UIButton>().onClick, new EventDelegate((MonoBehaviour)c, "OnNext"));
+                foreach (var layout in new[] { ("SingleResult", 1), ("ManyResult", 2) })
+                {
+                    object contents = ShopField<object>(c, layout.Item1);
+                    Transform parent = EngineLoop.PlaceholderChild(c.transform, layout.Item1);
+                    contents.GetType().GetField("Parent").SetValue(contents, parent.gameObject);
+                    for (int row = 1; row <= layout.Item2; row++)
+                    {
+                        var list = (UIDraggablePanel2)EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(parent, "CardScroll0" + row).gameObject, typeof(UIDraggablePanel2));
+                        ShopRows(list, typeof(ShopGatchyaListItem));
+                        contents.GetType().GetField("CardScroll0" + row).SetValue(contents, list);
+                    }
+                }
+            });
 
             // The month attendance board: 28 day cells (a place and a day label each), its day card
             // prefab (its stamp animations), its close button.

@@ -164,7 +164,10 @@ public class UIDraggablePanel2 : UIScrollView
 	{
 		float content = TotalLines * Step;
 		mCenterShift = content < ViewLength ? (ViewLength - content) * 0.5f : 0f;
-		Relayout(true, false);
+		// Only the rows move: their entries stay bound.
+		for (int i = 0; i < mSlots.Length; ++i)
+			if (mSlots[i].Target != null && mSlots[i].Index >= 0)
+				mSlots[i].Target.transform.localPosition = CellCenter(mSlots[i].Index);
 	}
 
 	/// <summary>Moves the view one cell towards the first entry.</summary>

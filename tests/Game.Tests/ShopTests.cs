@@ -87,6 +87,18 @@ namespace Game.Tests
                 Assert.Equal(70, Cache.Me.Account.Cash);
                 vt_PlayerItem drawn = Me(f).Items.Last();
                 Assert.Contains(drawn.ItemId, new[] { 31002, 32002, 33002, 34002 });
+                // The result: after its cut scene the drawn card, a tap on it the summary (one card) with the
+                // buy-again button at the box's next price; the back key closes it.
+                ShopGatchyaPopup result = f.Open<ShopGatchyaPopup>();
+                string name = new[] { "Leather Helmet", "Leather Armor", "Leather Vambrace", "Leather Boots" }[drawn.ItemId / 1000 - 31];
+                f.RunUntil(() => f.Find(result, "CardEffect/pos/ItemCardBig") != null, 2000, "the drawn card");
+                Assert.Equal(name, f.Find(result, "CardEffect/pos/ItemCardBig/Big/NameLabel").GetComponent<UILabel>().text);
+                f.Click(result, "CardEffect");
+                f.RunUntil(() => f.Find(result, "RetryButtonObj") != null, 2000, "the summary's buy-again button");
+                Assert.Equal(new[] { name }, result.GetComponentsInChildren<ShopGatchyaListItem>().Select(r => r.GetComponentInChildren<ItemCard>().transform.Find("Big/NameLabel").GetComponent<UILabel>().text));
+                Assert.Equal("30", Text(result, "RetryButtonLabel"));
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Open<ShopGatchyaPopup>() == null, 100, "the result closed");
                 Assert.Equal(1, Row(f, ArmorBox).ShopItem.Sales);
                 Assert.Equal("40", Text(BuyPopup(f, 1, ArmorBox), "PriceLabel"));
             }
