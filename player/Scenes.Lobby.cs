@@ -108,7 +108,6 @@ namespace Player
                 EngineLoop.PlaceholderList(form._CharacterDetail, "NoEquip", 7);
                 // The icons of the two equipped skills.
                 EngineLoop.PlaceholderList(form._CharacterDetail, "SkillIconList", 2);
-                EngineLoop.PlaceholderChild(form._CharacterDetail.transform, "RenameButton");
             });
             Buttons(typeof(CharDetailInfo), "DetailTab", "OnCharacterDetail", "StatisticsTab", "OnCharacterStatistics",
                 "RecordTab", "OnCharacterBattleRecord");
