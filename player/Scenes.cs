@@ -119,6 +119,16 @@ namespace Player
                     EngineLoop.PlaceholderChild(make, "RandomNameButton");
                 }
             });
+            // A toast's animation plays while it shows; the toast closes when its time is up (or the animation ends,
+            // here later than the default time).
+            EngineLoop.RegisterPrefab(typeof(SimpleToastPopup), c =>
+            {
+                var clip = new AnimationClip { name = "Fx_ToastPopup" };
+                clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(3f, 1f)));
+                var animation = (Animation)typeof(SimpleToastPopup).GetField("PopupAni", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+                animation.AddClip(clip, clip.name);
+                animation.clip = clip;
+            });
             // The buttons of the prefabs and the handlers they call.
             Buttons(typeof(Popup_LabelOnlyPopup), "OkButton", "Click_ButtonOK", "CloseButton", "Click_CloseButton");
             Buttons(typeof(LoginAgreement), "Button", "AgreementButton");

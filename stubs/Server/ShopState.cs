@@ -332,7 +332,10 @@ namespace GameServer
             player.QuestCounts[current.QuestId] = Math.Min(current.GoalCount, current.CurrentCount + count);
         }
 
-        /// <summary>The reward of a reached, completed quest, given once.</summary>
+        /// <summary>
+        /// The reward of a reached, completed quest, given once: sent to the player's mail box as gifts, kept
+        /// QuestRewardExpireTime days (the special reward QuestSpecialRewardExpireTime days).
+        /// </summary>
         public void QuestCompensate(Account account, Player player, int questId)
         {
             vv_Quest quest = Quests(player).FirstOrDefault(q => q.QuestId == questId);
@@ -342,11 +345,13 @@ namespace GameServer
                 throw Error(ContentsErrorCode.InvalidTaskId, "quest " + questId + " already rewarded");
             var row = QuestRows().First(r => Cell(r, "Id") == questId);
             if (Cell(row, "RewardItem") != 0)
-                GiveGoods(account, player, Cell(row, "RewardItem"), Cell(row, "RewardCount"));
+                AddGift(null, player, QuestGiftTitle, "", Cell(row, "RewardItem"), Cell(row, "RewardCount"), SystemValueOr(SystemVariable.QuestRewardExpireTime, 7), GiftType.PlayerGift);
             if (Cell(row, "SpecialRewardItem") != 0)
-                GiveGoods(account, player, Cell(row, "SpecialRewardItem"), Cell(row, "SpecialRewardCount"));
+                AddGift(null, player, QuestGiftTitle, "", Cell(row, "SpecialRewardItem"), Cell(row, "SpecialRewardCount"), SystemValueOr(SystemVariable.QuestSpecialRewardExpireTime, 7), GiftType.PlayerGift);
             player.QuestsRewarded.Add(questId);
         }
+
+        public const string QuestGiftTitle = "Quest reward";
 
         // ---- achievements: chains (l_Achievement BeforetId) of accrued and of daily ones (counted again each day)
 

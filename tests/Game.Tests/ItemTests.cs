@@ -138,7 +138,7 @@ namespace Game.Tests
                 f.Click(sell, "ConfirmButton");
                 Wait(f, () => ServerItem(f, bows[1].ItemUiid) == null, "the sale");
                 Assert.Equal(gold + 10, Me(f).Row.Gold);
-                Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1, "the list without the sold bow");
+                Wait(f, () => f.Open<ItemDetailInfoPopup>() == null && Cards(inventory, "_BigScrollView").Count == 1 && f.Open<SimpleToastPopup>() == null, "the list without the sold bow (its toast gone)");
 
                 // The locked bow worn in place of the starting one.
                 Tap(f, Cards(inventory, "_BigScrollView").Single());
@@ -321,9 +321,10 @@ namespace Game.Tests
                 InventoryForm inventory = OpenInventory(f);
                 ItemEnchantForm enchant = OpenEnchant(f, inventory, bows[0].ItemUiid);
 
-                // At once: not past the player's level (1); nothing is asked, nothing sent.
+                // At once: not past the player's level (1); nothing is asked, nothing sent; a toast says why.
                 f.Click(enchant, "_ImmediatelyEnchantBtn");
                 Assert.Null(f.Open<Popup_LabelOnlyPopup>());
+                Assert.Equal(LocalSwitch.GetLocalUIString(1681), Field<UILabel>(f.Open<SimpleToastPopup>(), "MessageLabel").text);
                 Assert.Equal(1, ServerItem(f, bows[0].ItemUiid).Elv);
 
                 // The gold was spent elsewhere: the server refuses and the game shows its error.
@@ -349,7 +350,7 @@ namespace Game.Tests
             ShopTests.OpenShop(f);
             f.Click(ShopTests.BuyPopup(f, 1, 2005), "PriceButton");
             f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 2000, "the bought toast");
-            f.RunUntil(() => f.Open<FadeView>() == null && f.Open<LoadingView>() == null, 1000, "the shop still");
+            f.RunUntil(() => f.Open<FadeView>() == null && f.Open<LoadingView>() == null && f.Open<SimpleToastPopup>() == null, 1000, "the shop still");
             Input.PressKey(KeyCode.Escape);
             f.RunUntil(() => f.Lobby != null && UIManager.BaseScene.currentForm == f.Lobby, 3000, "the lobby again");
             lock (f.Server.Lobby) return Me(f).Items.Single(i => i.ItemId == 21001 && !held.Contains(i.ItemUiid));

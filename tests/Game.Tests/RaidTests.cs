@@ -407,10 +407,10 @@ namespace Game.Tests
             return f.Open<SurvivalForm>();
         }
 
-        /// <summary>The back key, once the screens are still (no fade running).</summary>
+        /// <summary>The back key, once the screens are still (no fade running, no toast shown).</summary>
         static void Back(LobbyFixture f)
         {
-            f.RunUntil(() => f.Open<FadeView>() == null, 1000, "the fade's end");
+            f.RunUntil(() => f.Open<FadeView>() == null && f.Open<SimpleToastPopup>() == null, 1000, "the fade's and toast's end");
             Input.PressKey(KeyCode.Escape);
             f.Frames(1);
         }

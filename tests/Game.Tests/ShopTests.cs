@@ -361,7 +361,9 @@ namespace Game.Tests
                 Input.PressKey(KeyCode.Escape);
                 f.RunUntil(() => f.Open<Popup_TitleIconTipPopup>() != null, 3000, "the quest reward");
 
-                Assert.Equal(1200, f.Account.Players.Single().Row.Gold);
+                // The reward waits in the mail box (the game's quest rewards are mailed: QuestRewardExpireTime).
+                Assert.Equal(1000, f.Account.Players.Single().Row.Gold);
+                Assert.Equal(new[] { 200 }, f.Account.Players.Single().Gifts.Where(g => g.ItemId == GameServer.Lobby.GoldItem).Select(g => g.Count).ToArray());
                 Assert.Contains(1, f.Account.Players.Single().QuestsRewarded);
                 Assert.Equal(QUEST_STATE.START, QuestHelper.GetCurrentQuestState());
                 Assert.Equal(2, f.Server.Lobby.Quests(f.Account.Players.Single()).Last().QuestId);
@@ -370,6 +372,8 @@ namespace Game.Tests
                 Assert.True(LobbyPopupController.isPlaying);
                 f.Click(reward, "OkButton");
                 f.RunUntil(() => !LobbyPopupController.isPlaying, 3000, "the lobby's greetings done");
+                // The lobby learns of it by its mail box's mark (taken there, it shows in the purse as any gift: job 38).
+                f.RunUntil(() => Cache.Me.newPostFlag, 2000, "the mail box's mark");
             }
         }
 
