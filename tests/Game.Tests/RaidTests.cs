@@ -75,6 +75,14 @@ namespace Game.Tests
                     .Where(i => i.gameObject.activeInHierarchy && i.StatData != null && i.StatData.StatType == StatOption.Health)
                     .Select(i => i.transform.Find("Sp").GetComponent<UILabel>().text));
 
+                // Two levels more with one point left: not saved, a toast says why, the detail stays.
+                Learn(f, StatOption.Health, 2);
+                Assert.Equal(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.NotEnoghtLearnSkillCondition),
+                    f.Open<SimpleToastPopup>().transform.Find("MessageLabel").GetComponent<UILabel>().text);
+                Assert.Equal(1, me.SkillBook.Pages[0].Skills.Single(s => s.StatType == StatOption.Health).StatOptionLevel);
+                f.Click(f.Open<SkillDetailPopup>(), "CloseButton");
+                f.RunUntil(() => f.Open<SkillDetailPopup>() == null && f.Open<SimpleToastPopup>() == null && Label(f, "PointLabel") == "1/2", 1000, "the detail and toast closed");
+
                 // Reset gives the point back.
                 f.Click(f.Open<SkillStatForm>(), "ResetButton");
                 f.RunUntil(() => f.Open<SkillPointResetPopup>() != null, 100, "the reset question");
