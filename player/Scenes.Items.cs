@@ -269,6 +269,13 @@ namespace Player
             });
             EngineLoop.RegisterPrefab(typeof(ArenaChestTime), c =>
                 EventDelegate.Add((c.GetComponent<UIButton>() ?? c.gameObject.AddComponent<UIButton>()).onClick, new EventDelegate((MonoBehaviour)c, "ClickTimeBox")));
+            // A chest's box animates in four states (jump, low jump, open, idle).
+            EngineLoop.RegisterPrefab(typeof(ChestAnimation), c =>
+            {
+                GameObject box = GetField<AnimationWrapper>(c, "_boxAnimation").gameObject;
+                foreach (string state in new[] { "Box Animation2", "Box AnimationButton", "Box AnimationOpen", "Box AnimationIdle" })
+                    ShopAnimation(box, state, 0.5f);
+            });
             EngineLoop.RegisterPrefab(typeof(ArenaChestOpenPopup), c => EngineLoop.PlaceholderChild(c.transform, "ShowAdButton"));
             Buttons(typeof(ArenaChestOpenPopup), "StartOpenButton", "OnStartOpen", "OpenNowButton", "OnOpenNow", "ShowAdButton", "OnShowAd");
         }

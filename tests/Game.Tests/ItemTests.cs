@@ -596,6 +596,16 @@ namespace Game.Tests
                 Assert.InRange(cash - f.Account.Row.Cash, 55, 60);
                 Assert.Equal(gold + 50, Me(f).Row.Gold);
                 Assert.Equal(3, Held(f, 61001));
+
+                // What it held is shown card by card (a tap for the next), then all together; OK closes it.
+                ShopGatchyaPopup result = null;
+                Wait(f, () => (result = f.Open<ShopGatchyaPopup>()) != null && f.Find(result, "CardEffect") != null, "the chest's first card");
+                while (f.Find(result, "CardEffect") != null) f.Click(result, "CardEffect");
+                Wait(f, () => f.Find(result, "OkButtonObj") != null, "the chest's content");
+                Assert.Equal(new[] { "Gold 50", "Bow Stone 3" }, result.GetComponentsInChildren<ShopGatchyaListItem>().Select(r => r.GetComponentInChildren<ItemCard>().transform)
+                    .Select(card => card.Find("Big/GradeLabel").GetComponent<UILabel>().text + " " + card.Find("Big/NameLabel").GetComponent<UILabel>().text));
+                f.Click(result, "OkButtonObj");
+                Wait(f, () => f.Open<ShopGatchyaPopup>() == null, "the content closed");
             }
         }
 
