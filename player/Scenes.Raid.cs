@@ -174,6 +174,40 @@ namespace Player
                 RaidParts.Button(c, "StartButton", "EntryBattle");
                 RaidParts.Button(c, "CancleButton", "Exit");
             });
+            // The raids' bosses (l_Monster of l_Raid): monsters as the stage's (Scenes.Battle.cs).
+            foreach (string boss in new[] { "goblin_king", "stone_giant", "fire_drake" })
+                EngineLoop.RegisterPrefab(boss, typeof(TheMonster));
+            // The raid's field (BattleField_PvE_D): the boss stands (no mover); the players ride in four slots before it.
+            EngineLoop.RegisterPrefab(typeof(BattleField), c =>
+            {
+                if (c.name != "BattleField_PvE_D") return;
+                var field = (BattleField)c;
+                foreach (EnemyMove mover in field.EnemyAgent.GetComponents<EnemyMove>())
+                    UnityEngine.Object.DestroyImmediate(mover, true);
+                field.MultiSlotHolder = EngineLoop.PlaceholderChild(c.transform, "MultiSlotHolder").gameObject;
+                field.DefaultSlotPosition = Enumerable.Range(0, 4).Select(i => new Vector3((i - 1.5f) * 3f, 0f, 0f)).ToArray();
+            });
+            // The raid's opening (character.assetbundle PvE_Boss_BattleStart): a cut scene without animations of its own.
+            EngineLoop.RegisterPrefab("PvE_Boss_BattleStart", typeof(CutSceneSystem));
+            // The raid's result: a row for each of the four players, the lobby and replay buttons; its won and lost tabs.
+            EngineLoop.RegisterPrefab(typeof(PVEBossResultForm), c =>
+            {
+                EngineLoop.PlaceholderList(c, "playerList", 4);
+                // The list's entrance animation (art not shipped: a blank clip).
+                GameObject list = ((PVEBossResultForm)c).listAnimation.gameObject;
+                (list.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(list, typeof(Animation))).clip = new AnimationClip { name = list.name };
+                RaidParts.Button(c, "LobbyButton", "OnBattleLobbyButton");
+                RaidParts.Button(c, "ReplayButton", "OnReplayButton");
+            });
+            EngineLoop.RegisterPrefab("RaidWin2", typeof(WinResultInfoTabForRaid));
+            EngineLoop.RegisterPrefab("RaidLose2", typeof(UserResultInfoTab));
+            // The battle clock's last-minute label pulses (its alpha and scale tweens); a raid's clock starts in its last minute.
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                GameObject caution = ((BattleSceneUI)c).BattleTimer.m_CautionTimerText.gameObject;
+                foreach (Type tween in new[] { typeof(TweenAlpha), typeof(TweenScale) })
+                    if (caution.GetComponent(tween) == null) caution.AddComponent(tween);
+            });
             EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { RaidParts.Button(c, "BuyButton", "OnBuy"); RaidParts.Button(c, "CloseButton", "OnClose"); });
             EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { RaidParts.Button(c, "ResetButton", "OnReset"); RaidParts.Button(c, "CloseButton", "OnClose"); });
         }

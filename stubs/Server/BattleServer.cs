@@ -192,7 +192,7 @@ namespace GameServer
     /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd);
     /// practice and friendly rooms change nothing.
     /// </summary>
-    public class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
+    public partial class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {
         const string RoomNotiService = "BattleRoomNotiRpc";
         const string BattleNotiService = "BattleNotiRpc";
@@ -237,7 +237,7 @@ namespace GameServer
                 throw Lobby.Error(ContentsErrorCode.CantFindBattleRoom, "room " + roomnm + " for player " + userId);
             Session.PlayerId = userId;
             Session.Room = room;
-            return JoinResult(room, userId);
+            return room is Lobby.RaidBattle ? RaidJoinResult(lobby, (Lobby.RaidBattle)room) : JoinResult(room, userId);
         }
 
         /// <summary>
@@ -331,6 +331,8 @@ namespace GameServer
 
         int BattleSeconds(Lobby.MatchRoom room)
         {
+            if (room is Lobby.RaidBattle)
+                return lobby.RaidSeconds((Lobby.RaidBattle)room);
             string rank = room.Users[0].player.ArenaRank.ToString();
             var row = lobby.Rows("l_ArenaPvpResult").FirstOrDefault(r => r["ArenaRank"] == rank);
             int seconds;
@@ -342,8 +344,11 @@ namespace GameServer
             return DateTime.Now;
         }
 
+        /// <summary>A raid's end is the server's (its clock, its boss); the request changes nothing.</summary>
         public void PvEBattleEnd(PvEBattleEndRequest endRequest)
         {
+            if (Room() is Lobby.RaidBattle)
+                return;
             throw Lobby.Error(ContentsErrorCode.InvalidRequest, "not a PvE room");
         }
 
@@ -362,6 +367,11 @@ namespace GameServer
             Lobby.MatchRoom room = Room();
             if (room.Ended)
                 return;
+            if (room is Lobby.RaidBattle)
+            {
+                RaidGiveUp((Lobby.RaidBattle)room, Session.PlayerId);
+                return;
+            }
             MatchUserInfo winner = room.Users.FirstOrDefault(u => u.player.PlayerId != Session.PlayerId);
             End(room, winner == null ? 0 : winner.player.PlayerId, false);
         }
@@ -406,6 +416,12 @@ namespace GameServer
         /// </summary>
         public void End(Lobby.MatchRoom room, long? winnerPlayerId, bool timeOut)
         {
+            if (room is Lobby.RaidBattle)
+            {
+                // A raid is won when a player's side wins; on time it is lost.
+                EndRaid((Lobby.RaidBattle)room, winnerPlayerId != null && room.Humans.Contains(winnerPlayerId.Value), timeOut);
+                return;
+            }
             room.Ended = true;
             if (winnerPlayerId == null)
             {

@@ -181,7 +181,7 @@ namespace GameServer
             lobby.Schedule(wait < Lobby.AfterAnswer ? Lobby.AfterAnswer : wait, () => StartRaid(room));
         }
 
-        /// <summary>The room's players are told their battle room; each pays the raid's golden arrows.</summary>
+        /// <summary>The room's players are told their battle room (opened on the battle server); each pays the raid's golden arrows.</summary>
         void StartRaid(Lobby.RaidRoom room)
         {
             if (room.Started || room.Members.Count == 0 || !lobby.RaidRooms.ContainsKey(room.Key))
@@ -193,6 +193,7 @@ namespace GameServer
             int arrows = int.Parse(lobby.Raid(room.RaidId)["NeedGoldenArrow"]);
             List<MatchUserInfo> users = room.Members.Select(lobby.MatchUser).ToList();
             GameRoomConnectionInfo battle = lobby.GameRoom(room.Key);
+            lobby.OpenRaidBattle(room.Key, room.RaidId, room.Members);
             for (int i = 0; i < room.Members.Count; i++)
             {
                 Lobby.Player member = room.Members[i];
@@ -297,7 +298,8 @@ namespace GameServer
 
         /// <summary>
         /// Leaves a room that waits in the public match; false when it has started. A room whose wait
-        /// is over starts now with those in it (the client asks when its count down ends).
+        /// is over starts now with those in it (the client asks when its count down ends; it counts
+        /// whole seconds down from the expiry, so it asks up to a second early).
         /// </summary>
         public bool BattleBossRaidWaitExpire(long roomKey)
         {
@@ -305,7 +307,7 @@ namespace GameServer
             Lobby.RaidRoom room;
             if (!lobby.RaidRooms.TryGetValue(roomKey, out room) || room.Started || !room.Members.Contains(player))
                 return false;
-            if (room.Public && DateTime.Now >= room.WaitExpire)
+            if (room.Public && DateTime.Now >= room.WaitExpire - TimeSpan.FromSeconds(1))
             {
                 StartRaid(room);
                 return false;
@@ -414,6 +416,8 @@ namespace GameServer
             room.Started = true;
             lobby.PvERooms.Remove(room.Id);
             GameRoomConnectionInfo battle = lobby.GameRoom(room.Id);
+            if (room.Type == MatchType.PvERaidBoss)
+                lobby.OpenRaidBattle(room.Id, room.ModeId, room.Members);
             foreach (Lobby.Player member in room.Members)
             {
                 member.Row.GoldenArrow = Math.Max(0, member.Row.GoldenArrow - arrows);
