@@ -187,6 +187,12 @@ namespace Player
                 field.MultiSlotHolder = EngineLoop.PlaceholderChild(c.transform, "MultiSlotHolder").gameObject;
                 field.DefaultSlotPosition = Enumerable.Range(0, 4).Select(i => new Vector3((i - 1.5f) * 3f, 0f, 0f)).ToArray();
             });
+            // The raid's bar of the other players: three places (AllyPlayer01-03), each with its position.
+            EngineLoop.RegisterPrefab(typeof(UIAllyPlayerHPBarContainer), c =>
+            {
+                for (int i = 1; i <= 3; i++) EngineLoop.PlaceholderChild(c.transform, "AllyPlayer0" + i);
+                EngineLoop.PlaceholderList(c, "allyPlayerPos", 3);
+            });
             // The raid's opening (character.assetbundle PvE_Boss_BattleStart): a cut scene without animations of its own.
             EngineLoop.RegisterPrefab("PvE_Boss_BattleStart", typeof(CutSceneSystem));
             // The raid's result: a row for each of the four players, the lobby and replay buttons; its won and lost tabs.
@@ -201,6 +207,58 @@ namespace Player
             });
             EngineLoop.RegisterPrefab("RaidWin2", typeof(WinResultInfoTabForRaid));
             EngineLoop.RegisterPrefab("RaidLose2", typeof(UserResultInfoTab));
+            // The survival match's room: each side's panel (its labels, two skill slots, health and shield).
+            EngineLoop.RegisterPrefab(typeof(SurvivalMatchingRoomForm), c =>
+            {
+                foreach (string side in new[] { "myInfo", "enemyInfo" })
+                    RaidParts.Struct(c, side, 2);
+            });
+            // The survival loading screen shows the match's room too (its own copy).
+            EngineLoop.RegisterPrefab(typeof(LoadingViewer), c =>
+            {
+                var room = ((LoadingViewer)c).matchingRoomForm;
+                if (room == null) return;
+                foreach (string side in new[] { "myInfo", "enemyInfo" })
+                    RaidParts.Struct(room, side, 2);
+            });
+            // The survival battle's result: the player's panels, the end tab (its three medals), the exit, next and
+            // ranking buttons in its bottom; each kind of result's tab (won, lost, escaped, the rival escaped, time out,
+            // the match's time out) with its three choice places.
+            EngineLoop.RegisterPrefab(typeof(SurvivalResultForm), c =>
+            {
+                var form = (SurvivalResultForm)c;
+                RaidParts.Struct(c, "myInfo");
+                RaidParts.Struct(c, "mySurvivalInfo");
+                EngineLoop.PlaceholderList(form.survivalEndTab, "sprite_Medal", 3);
+                RaidParts.Button(c, "bottomObj/ExitButton", "OnExitButton");
+                RaidParts.Button(c, "bottomObj/NextButton", "OnNextButton");
+                RaidParts.Button(c, "bottomObj/RankingButton", "OnRankingPopupButton");
+            });
+            foreach (var tab in new[] { ("SurvivalPVPWin2", typeof(SurvivalWinResultInfoTab)), ("SurvivalPVPLose2", typeof(SurvivalLoseResultInfoTab)),
+                ("SurvivalPVPMyEscapeSuccess", typeof(SurvivalRunawayResultInfoTab)), ("SurvivalPVPEnemyEscape", typeof(SurvivalEnemyRunwayInfoTab)),
+                ("SurvivalPVPTimeOut", typeof(SurvivalTimeOutResultInfoTab)), ("SurvivalPVPMatchTimeOut", typeof(SurvivalMatchTimeoutInfoTab)) })
+                EngineLoop.RegisterPrefab(tab.Item1, tab.Item2);
+            EngineLoop.RegisterPrefab(typeof(SurvivalResultUserInfoTab), c => EngineLoop.PlaceholderList(c, "tran_Buttons", 3));
+            // The match's places (shown after a final result) close with their close button.
+            EngineLoop.RegisterPrefab(typeof(SurvivalRankPopup), c => RaidParts.Button(c, "CloseButton", "OnClose"));
+            // The survival battle scene's camera, as the arena's (the main camera with its letter box for the battle's end).
+            EngineLoop.RegisterPrefab(typeof(SurvivalSceneManager), c =>
+            {
+                Transform root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
+                EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
+                GameObject camera = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
+                camera.tag = "MainCamera";
+                foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
+                    EngineLoop.PlaceholderComponent(camera, part);
+            });
+            // A skeleton's animator states carry the game's MecanimBehaviour, which tells its AnimationSystem of each
+            // state's enter and end (the survival's matched view waits for the rider's "Ride" to end).
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                var animator = c.GetComponent<Animator>();
+                if (animator != null && animator.runtimeAnimatorController != null)
+                    EngineLoop.PlaceholderStateBehaviour(animator.runtimeAnimatorController, typeof(MecanimBehaviour));
+            });
             // The battle clock's last-minute label pulses (its alpha and scale tweens); a raid's clock starts in its last minute.
             EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
             {
@@ -231,6 +289,25 @@ namespace Player
             {
                 FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 f.SetValue(c, BlankStruct(c, f.FieldType, field));
+            }
+
+            /// <summary>A serialised struct whose arrays of objects hold `count` blank children each.</summary>
+            internal static void Struct(Component c, string field, int count)
+            {
+                Struct(c, field);
+                object value = Field(c, field);
+                Transform holder = c.transform.Find(field);
+                foreach (FieldInfo part in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(p => p.FieldType.IsArray))
+                {
+                    Type element = part.FieldType.GetElementType();
+                    Array items = Array.CreateInstance(element, count);
+                    for (int i = 0; i < count; i++)
+                    {
+                        GameObject child = EngineLoop.PlaceholderChild(holder, part.Name + i).gameObject;
+                        items.SetValue(element == typeof(GameObject) ? (object)child : EngineLoop.PlaceholderComponent(child, element), i);
+                    }
+                    part.SetValue(value, items);
+                }
             }
 
             /// <summary>A list of serialised structs of a prefab's component, count elements.</summary>

@@ -84,6 +84,7 @@ namespace GameServer
             processor.RegisterProcessor(typeof(BattleRoomRpc).Name, new BattleRoomRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRpc).Name, new BattleRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRevivalRpc).Name, new BattleRevivalRpc.Processor(Rooms));
+            processor.RegisterProcessor(typeof(SurvivalBattleRoomRPC).Name, new SurvivalBattleRoomRPC.Processor(Rooms));
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -422,6 +423,11 @@ namespace GameServer
                 EndRaid((Lobby.RaidBattle)room, winnerPlayerId != null && room.Humans.Contains(winnerPlayerId.Value), timeOut);
                 return;
             }
+            if (room is Lobby.SurvivalBattle)
+            {
+                EndSurvivalBattle((Lobby.SurvivalBattle)room, winnerPlayerId, timeOut);
+                return;
+            }
             room.Ended = true;
             if (winnerPlayerId == null)
             {
@@ -483,6 +489,9 @@ namespace GameServer
                     MatchStyle = room.Practice ? EMatchingStyle.Practice : room.Friendly ? EMatchingStyle.Friend : EMatchingStyle.Arena,
                     EnemyGuildCoin = 0,
                 };
+                // A won ranked match earns golden arrows.
+                if (win && !room.Practice && !room.Friendly)
+                    result.EarnedMoney.Add(lobby.EarnGoldenArrows(player));
                 foreach (BattleSession human in Humans(room).Where(s => s.PlayerId == user.player.PlayerId))
                 {
                     human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnPvPBattleEndEx01(win, 0));

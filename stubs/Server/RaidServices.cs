@@ -432,7 +432,8 @@ namespace GameServer
         /// takes. The match is made when it is full or its wait is over: each player is told its
         /// players and battle room and the count down to the start (SurvivalCountDownTotal seconds);
         /// players may still join it (those in it are told) or leave it until its last seconds
-        /// (SurvivalCountDownLast), when it closes and each player pays the arrows.
+        /// (SurvivalCountDownLast), when it closes, each player pays the arrows and the match goes
+        /// into play on the battle server (SurvivalBattle.cs).
         /// </summary>
         public new void MatchRequest(List<int> consumableItems)
         {
@@ -492,6 +493,7 @@ namespace GameServer
                 return;
             match.Completed = true;
             lobby.SurvivalMatches.Remove(match);
+            lobby.OpenSurvivalGame(match);
             int arrows = lobby.SystemValue(SystemVariable.SurvivalGoldenArrowCount);
             foreach (Lobby.Player member in match.Members)
             {

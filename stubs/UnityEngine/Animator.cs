@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: the Animator (Mecanim), its controller and state info.
 // Controllers are not shipped, so no state machine runs: the Animator keeps its parameters, layer
 // weights and the state last played on each layer, whose time runs on the engine's clock (a state
-// without a clip lasts 1 s, as in the engine) until it goes back to the layer's entry state.
+// without a clip lasts 1 s, as in the engine) until it goes back to the layer's entry state. The
+// state machine behaviours a (blank) controller's states carry are told of each state's enter,
+// update and exit, each Animator running its own copies, as in the engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +24,8 @@ namespace UnityEngine
     {
         protected RuntimeAnimatorController() { }
         public AnimationClip[] animationClips { get { return new AnimationClip[0]; } }
+        // The behaviours on the controller's states (EngineLoop.PlaceholderStateBehaviour).
+        internal readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
     }
 
     public struct AnimatorStateInfo
@@ -49,7 +53,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         sealed class Param { public string name; public AnimatorControllerParameterType type; public float f; public int i; public bool b; }
-        sealed class LayerState { public int hash; public float time; public float weight; }
+        sealed class LayerState { public int hash; public float time; public float weight; public int entered; }
 
         const float BlankStateLength = 1f;
         RuntimeAnimatorController m_Controller;
@@ -156,25 +160,70 @@ namespace UnityEngine
             var info = new AnimatorStateInfo();
             if (layerIndex < 0 || layerIndex >= Math.Max(1, layerCount)) return info;
             LayerState s = L(layerIndex);
+            return Info(s.hash, s.time);
+        }
+
+        AnimatorStateInfo Info(int hash, float time)
+        {
+            var info = new AnimatorStateInfo();
             string n;
-            info.m_Name = s.hash;
-            info.m_Path = names.TryGetValue(s.hash, out n) ? StringToHash("Base Layer." + n) : s.hash;
+            info.m_Name = hash;
+            info.m_Path = names.TryGetValue(hash, out n) ? StringToHash("Base Layer." + n) : hash;
             info.m_Length = BlankStateLength;
-            info.m_Normalized = s.time / BlankStateLength;
+            info.m_Normalized = time / BlankStateLength;
             return info;
         }
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new T[0]; }
+
+        List<StateMachineBehaviour> own;
+        RuntimeAnimatorController ownOf;
+        Animator ownBy;
+
+        // This Animator's copies of its controller's behaviours (their public fields as set on the controller).
+        List<StateMachineBehaviour> Behaviours()
+        {
+            if (m_Controller == null) return new List<StateMachineBehaviour>();
+            if (own == null || ownOf != m_Controller || ownBy != this)
+            {
+                own = m_Controller.behaviours.Select(b =>
+                {
+                    var copy = ScriptableObject.CreateInstance(b.GetType());
+                    foreach (var f in b.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)) f.SetValue(copy, f.GetValue(b));
+                    return (StateMachineBehaviour)copy;
+                }).ToList();
+                ownOf = m_Controller;
+                ownBy = this;
+            }
+            return own;
+        }
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return Behaviours().OfType<T>().ToArray(); }
+
+        // A layer's state changed since the behaviours last heard: the one left exits, the new one enters
+        // (a behaviour may play another state meanwhile; that one is told on the next change).
+        void Sync(LayerState s, int layer)
+        {
+            if (s.entered == s.hash) return;
+            int left = s.entered;
+            s.entered = s.hash;
+            if (left != 0)
+                foreach (StateMachineBehaviour b in Behaviours()) b.OnStateExit(this, Info(left, BlankStateLength), layer);
+            if (s.entered != 0 && s.entered == s.hash)
+                foreach (StateMachineBehaviour b in Behaviours()) b.OnStateEnter(this, Info(s.hash, s.time), layer);
+        }
 
         public void Stop() { }
 
         // The engine moves the states on once a frame; a played state that has run its length goes
-        // back to the layer's entry state.
+        // back to the layer's entry state. The behaviours hear each state's enter, update and exit.
         void LateUpdate()
         {
-            foreach (LayerState s in layers.Values)
+            foreach (KeyValuePair<int, LayerState> layer in layers.ToList())
             {
+                LayerState s = layer.Value;
+                Sync(s, layer.Key);
                 s.time += Time.deltaTime * speed;
-                if (s.hash != 0 && s.time >= BlankStateLength) { s.hash = 0; s.time -= BlankStateLength; }
+                if (s.hash != 0 && s.entered == s.hash)
+                    foreach (StateMachineBehaviour b in Behaviours()) b.OnStateUpdate(this, Info(s.hash, s.time), layer.Key);
+                if (s.hash != 0 && s.time >= BlankStateLength) { s.hash = 0; s.time -= BlankStateLength; Sync(s, layer.Key); }
             }
         }
     }

@@ -91,6 +91,13 @@ namespace UnityEngine
         // Prefab content: one more component on a placeholder, its serialised fields filled as a placeholder's are.
         public static Component PlaceholderComponent(GameObject g, Type componentType) { return Assets.AddFilled(g, componentType); }
 
+        // Prefab content: each state of an (blank) animator controller carries a state machine behaviour of the type (the game's own).
+        public static void PlaceholderStateBehaviour(RuntimeAnimatorController controller, Type behaviourType)
+        {
+            if (!controller.behaviours.Any(b => b.GetType() == behaviourType))
+                controller.behaviours.Add(ScriptableObject.CreateInstance(behaviourType) as StateMachineBehaviour);
+        }
+
         // Prefab content: the list or array `field` of a placeholder's component holds `count` blank elements (children for references).
         public static void PlaceholderList(Component owner, string field, int count) { Assets.FillList(owner, field, count); }
 

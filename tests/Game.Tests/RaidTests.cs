@@ -169,12 +169,17 @@ namespace Game.Tests
         }
 
         // Job 27: from the lobby's raid button, the first boss, the battle settings' start, the search
-        // popup until the match is made; the game goes to the battle scene with the room the server gave.
+        // popup until the match is made; the game goes to the battle scene with the room the server gave,
+        // joins it (the player and the raid's boss), and the raid's clock ends the battle, lost: the raid's
+        // result (nothing won), and its lobby button goes back to the lobby's raids.
         [Fact]
         public void WorldRaidPublicMatchFromTheLobby()
         {
             using (var f = new LobbyFixture())
             {
+                GameServer.Lobby.Player me = f.Account.Players[0];
+                long gold = me.Row.Gold;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
                 WorldRaidReadyForm raids = OpenRaids(f);
                 f.Click(raids, "_BattleStart");
                 f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
@@ -185,6 +190,17 @@ namespace Game.Tests
                 Assert.Equal(f.Account.Players[0].Row.PlayerId, Cache.Status.ListBossRoommUserInfo.Single().player.PlayerId);
                 Assert.Equal(1, Cache.Status.modeId);
                 f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+                f.RunUntil(() => Singleton<PlayerManager>.I.MyPlayerCharacter != null && Singleton<PlayerManager>.I.GetEnemyList().Count == 1, 6000, "the player and the boss");
+                Assert.Equal(1, Cache.Room.raidId);
+                Assert.Equal("Goblin_King", Cache.Room.Enemy.Monster.Name);
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
+                PVEBossResultForm result = null;
+                f.RunUntil(() => (result = BattleUIManager.BaseScene.currentForm as PVEBossResultForm) != null && result.battleResult != null, 6000, "the raid's result");
+                Assert.False(Cache.Room.isWin);
+                Assert.Equal(0, result.battleResult.EarnedCharacterExp);
+                Assert.Equal(gold, me.Row.Gold);
+                f.Click(result, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Open<WorldRaidReadyForm>() != null, 6000, "the lobby's raids again");
             }
         }
 
@@ -246,7 +262,8 @@ namespace Game.Tests
 
         // Job 28: a code made from the code raid popup and entered, a friend coming with the code, the
         // room opened to the public match by its first player; the match is made for both and the game
-        // goes to the battle scene.
+        // goes to the battle scene; both join the raid's battle and, the boss down, the raid is won: each
+        // is paid the raid's gold and experience, and the result goes back to the lobby's raids.
         [Fact]
         public void PrivateRaidWithACode()
         {
@@ -291,8 +308,38 @@ namespace Game.Tests
                     var made = new BattleBossRaidNotiRPC.BattleBossRaidMatchComplete_args();
                     made.Read(wire.Noti("BattleBossRaidMatchComplete"));
                     Assert.Equal(room.Key, made.ConnectionInfo.RoomNo);
+                    f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
+
+                    // The friend joins the raid's battle too (the two players, the boss); once both are
+                    // ready the raid starts. The boss falls: the raid is won, each is paid the raid's
+                    // gold and experience and told so.
+                    using (var battle = new LobbyWire(made.ConnectionInfo.Port, true))
+                    {
+                        BattleJoinResult joined = battle.Room.Join(friend.Row.PlayerId, room.Key);
+                        Assert.Equal(3, joined.BattlePlayerList.Count);
+                        Assert.Equal(1, joined.ModeId);
+                        Assert.Single(joined.BattleBreakablePartsList);
+                        battle.Room.Ready(friend.Row.PlayerId);
+                        GameServer.Lobby.MatchRoom raid = f.Server.Lobby.FindRoom(room.Key);
+                        f.RunUntil(() => { lock (f.Server.Lobby) return raid.StartedAt != null; }, 6000, "the raid's start");
+                        battle.Noti("OnAllReady");
+                        GameServer.Lobby.Player me = f.Account.Players[0];
+                        long myGold = me.Row.Gold, friendGold = friend.Row.Gold;
+                        lock (f.Server.Lobby)
+                            f.Server.Battle.Rooms.End(raid, me.Row.PlayerId, false);
+                        var won = new BattleRoomNotiRpc.OnPvEBattleResult_args();
+                        won.Read(battle.Noti("OnPvEBattleResult"));
+                        Assert.Equal(GameServer.Lobby.RaidTeam, won.Result.WinnerTeamId);
+                        Assert.Equal(100, won.Result.EarnedCharacterExp);
+                        Assert.Equal(friendGold + 100, friend.Row.Gold);
+                        PVEBossResultForm result = null;
+                        f.RunUntil(() => (result = BattleUIManager.BaseScene.currentForm as PVEBossResultForm) != null && result.battleResult != null, 6000, "the raid's result");
+                        Assert.True(Cache.Room.isWin);
+                        Assert.Equal(myGold + 100, me.Row.Gold);
+                        f.Click(result, "LobbyButton");
+                        f.RunUntil(() => f.Scene == "LobbyNew" && f.Open<WorldRaidReadyForm>() != null, 6000, "the lobby's raids again");
+                    }
                 }
-                f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
             }
         }
 
@@ -487,27 +534,52 @@ namespace Game.Tests
         }
 
         // Job 30: the survival match from the survival form: the player waits in the match, the match
-        // is made (the battle room given) and counted down into the survival battle.
+        // is made (the battle room given) and counted down into the survival battle; the battle server
+        // pairs the player with a bot (no other player waits), the battle plays until its clock ends
+        // it, after the match's time: the result shows the player's final place, and its exit goes
+        // back to the lobby.
         [Fact]
         public void SurvivalMatchFromTheLobby()
         {
             using (var f = new LobbyFixture())
             {
+                GameServer.Lobby lobby = f.Server.Lobby;
                 GameServer.Lobby.Player me = f.Account.Players[0];
-                lock (f.Server.Lobby) me.Row.GoldenArrow = 10;
+                lock (lobby) me.Row.GoldenArrow = lobby.SystemValue(SystemVariable.SurvivalGoldenArrowCount);
                 OpenSurvival(f);
-                f.Server.Lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+                lobby.MatchWait = TimeSpan.FromMilliseconds(300);
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
                 StartSurvival(f);
-                f.RunUntil(() => f.Server.Lobby.SurvivalMatches.Count == 1, 1000, "the player waiting");
-                long matchNo = f.Server.Lobby.SurvivalMatches[0].No;
+                GameServer.Lobby.SurvivalMatch match = null;
+                f.RunUntil(() => { lock (lobby) match = lobby.SurvivalMatches.FirstOrDefault(); return match != null; }, 1000, "the player waiting");
                 // In the match's room: its players and battle room; then the count down, the room
                 // closed (the golden arrows paid), and the game connects to the survival battle (the
                 // battle server is the battle stand-in's).
                 var battle = PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config;
-                f.RunUntil(() => battle.matchNum == matchNo && UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 2000, "the match's room");
+                f.RunUntil(() => battle.matchNum == match.No && UnitySingleton<SurvivalManager>.I.DicMatchUser.ContainsKey(me.Row.PlayerId), 2000, "the match's room");
                 Assert.Equal("127.0.0.1", battle.ip);
                 f.RunUntil(() => me.Row.GoldenArrow == 0, 2000, "the room closed");
                 f.RunUntil(() => SurvivalUtil.eSurvivalState >= SurvivalUtil.SURVIVAL_STATE.BATTLE_MATCH, 3000, "the survival battle's connection");
+
+                // The rival: a bot (no other player waits); the match's time is over before the battle's.
+                GameServer.Lobby.SurvivalBattle room = null;
+                f.RunUntil(() => { lock (lobby) room = lobby.SurvivalBattles.FirstOrDefault(); return room != null; }, 3000, "the survival battle's pair");
+                lock (lobby) room.Game.Limit = DateTime.Now;
+                Assert.True(room.Users[1].player.PlayerId < 0);
+                f.RunUntil(() => SurvivalUtil.SurvivalEnemyInfo != null, 3000, "the rival told");
+                Assert.Equal(room.Users[1].player.PlayerId, SurvivalUtil.SurvivalEnemyInfo.player.PlayerId);
+                f.RunUntil(() => f.Scene == "Survival", 12000, "the survival battle's scene");
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
+                SurvivalResultForm shown = null;
+                f.RunUntil(() => (shown = BattleUIManager.BaseScene.currentForm as SurvivalResultForm) != null && shown.survivalResult != null, 6000, "the result");
+                Assert.Equal(ESurvivialResultType.MatchTimeout, shown.survivalResult.ResultType);
+                Assert.Equal(1, shown.survivalResult.Rank);
+                // The match's places show; closed, the exit goes back to the lobby.
+                f.RunUntil(() => f.Open<SurvivalRankPopup>() != null, 3000, "the match's places");
+                f.Click(f.Open<SurvivalRankPopup>(), "CloseButton");
+                f.Click(shown, "bottomObj/ExitButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                Assert.Equal(1, room.Game.Ranks[me.Row.PlayerId]);
             }
         }
 
