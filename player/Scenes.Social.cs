@@ -167,6 +167,22 @@ namespace Player
                 form.ChatInput.label = Child<UILabel>(form.ChatInput, "Label");
                 Button(c, "SendButton", "OnSend");
             });
+
+            // A friendly match asked from a friend's row, a suggested player's row, a guild member's row (its mark),
+            // and from a ranked match's result (its rival).
+            EngineLoop.RegisterPrefab(typeof(FriendListTab), c =>
+                Button(((FriendListTab)c).scrollContent.TemplatePrefab.GetComponent<Friend_ListItem>(), "FriendlyMatchButton", "OnClickFriendlyMatch"));
+            EngineLoop.RegisterPrefab(typeof(FriendSuggestTab), c =>
+                Button(((FriendSuggestTab)c).scrollContent.TemplatePrefab.GetComponent<Friend_SuggestItem>(), "FriendlyMatchButton", "OnClickFriendlyMatch"));
+            EngineLoop.RegisterPrefab(typeof(GuildInfoTab), c => FriendlyMatchMark(((GuildInfoTab)c).scrollContent));
+            EngineLoop.RegisterPrefab(typeof(GuildEditTab), c => FriendlyMatchMark(((GuildEditTab)c).scrollContent));
+            EngineLoop.RegisterPrefab(typeof(PVPResultForm), c => Button(c, "FriendlyMatchRequestButton", "OnFriendlyMatchRequestButton"));
+        }
+
+        static void FriendlyMatchMark(UIDraggablePanel2 members)
+        {
+            var row = members.TemplatePrefab.GetComponent<GuildListItem_MemberList>();
+            Button(row, row.FriendlyMatchObj.name, "OnClickFriendlyMatch");
         }
 
         /// <summary>A tab form's tab prefabs and its toggles, the first on, each switching the tab.</summary>

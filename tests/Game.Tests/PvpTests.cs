@@ -215,6 +215,58 @@ namespace Game.Tests
             }
         }
 
+        // Job 23: the player asks a friend for a friendly match from the friend list's row; the friend accepts,
+        // both join the battle, the clock ends it (no hits: the asker's side), the result shows the friendly
+        // match's end (no points, no arrows) and its lobby button goes back to the lobby.
+        [Fact]
+        public void FriendlyMatchAskedFromAFriendRowIsPlayedToItsResult()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                {
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                    f.Server.Lobby.ProposeFriends(john, robin.Row.AccountId, robin.Row.PlayerId);
+                    f.Server.Lobby.AnswerFriend(robin, john.Row.AccountId, john.Row.PlayerId, true);
+                }
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                using (var friend = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "FriendButton");
+                    f.RunUntil(() => f.Open<FriendForm>() != null, 3000, "the friends");
+                    Friend_ListItem row = null;
+                    f.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType<Friend_ListItem>().FirstOrDefault(r => r.gameObject.activeInHierarchy && r.GnameLabel != null && r.GnameLabel.text == "John")) != null, 3000, "John's row");
+                    f.Click(row, "FriendlyMatchButton");
+                    f.RunUntil(() => { lock (f.Server.Lobby) return f.Server.Lobby.FriendlyRequests.Count == 1; }, 3000, "the request");
+                    var asked = new FriendlyMatchNotiRpc.FriendlyMatchRequestNoti_args();
+                    asked.Read(friend.Noti("FriendlyMatchRequestNoti"));
+                    Assert.Equal(robin.Row.PlayerId, asked.AccountIdRequester.player.PlayerId);
+                    friend.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
+                    f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(friend.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(john.Row.PlayerId);
+                        PVPResultForm result = null;
+                        f.RunUntil(() => BattleUIManager.BaseScene != null && (result = BattleUIManager.BaseScene.currentForm as PVPResultForm) != null && Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the result");
+                        Assert.True(Cache.Room.isWin);
+                        Assert.Equal(EMatchingStyle.Friend, Cache.Room.BattleArenaResult.MatchStyle);
+                        var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        johnEnd.Read(battle.Noti("OnBattleArenaResult"));
+                        Assert.False(johnEnd.Result.IsWin);
+                        Assert.Equal(0, robin.ArenaPoint);
+                        Assert.Equal(0, robin.Row.GoldenArrow);
+                        f.Click(result, "LobbyButton");
+                        f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                    }
+                }
+            }
+        }
+
         // ---- the server's rules
 
         // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
@@ -373,7 +425,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: two players asking meet each other; on time the side that hit more wins; a second request while matching is refused.
+        // Job 21: two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused.
         [Fact]
         public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
         {
@@ -410,6 +462,11 @@ namespace Game.Tests
                         Assert.True(johnEnd.Result.IsWin && johnEnd.Result.IsTimeOut && !johnEnd.Result.Bot);
                         Assert.False(robinEnd.Result.IsWin);
                         Assert.Equal(20, john.ArenaPoint);
+                        // The winner earns a golden arrow (what survival and the raids take); the loser none.
+                        Assert.Equal(1, johnEnd.Result.EarnedMoney.Single(m => m.MoneyCategory == ItemSubCategory.GoldenArrow).MoneyAmount);
+                        Assert.Equal(1, johnEnd.Result.Me.GoldenArrow);
+                        Assert.Empty(robinEnd.Result.EarnedMoney);
+                        Assert.Equal(0, robin.Row.GoldenArrow);
                     }
                 }
             }
