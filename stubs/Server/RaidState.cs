@@ -608,7 +608,7 @@ namespace GameServer
         }
 
         public readonly List<SurvivalMatch> SurvivalMatches = new List<SurvivalMatch>();
-        /// <summary>The made match each player plays (its number), until the player asks for another.</summary>
+        /// <summary>The made match each player plays (its number), until its end for the player (SurvivalBattle.cs) or the player asks for another.</summary>
         public readonly Dictionary<long, long> SurvivalPlaying = new Dictionary<long, long>();
 
         public SurvivalMatch SurvivalMatchOf(Player player)

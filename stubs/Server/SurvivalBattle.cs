@@ -142,10 +142,13 @@ namespace GameServer
             return 1 + game.Alive.Count(m => game.KillsOf(m.Row.PlayerId) > kills);
         }
 
-        /// <summary>A player's end of the match: its place kept; its best kills of the season.</summary>
+        /// <summary>A player's end of the match: its place kept; its best kills of the season; it plays the match no more.</summary>
         public void SurvivalOut(SurvivalGame game, Player player, int place)
         {
             game.Ranks[player.Row.PlayerId] = place;
+            long playing;
+            if (SurvivalPlaying.TryGetValue(player.Row.PlayerId, out playing) && playing == game.No)
+                SurvivalPlaying.Remove(player.Row.PlayerId);
             player.SurvivalKills = Math.Max(player.SurvivalKills, game.KillsOf(player.Row.PlayerId));
         }
     }

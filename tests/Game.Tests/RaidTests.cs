@@ -583,7 +583,12 @@ namespace Game.Tests
                 f.Click(f.Open<SurvivalRankPopup>(), "CloseButton");
                 f.Click(shown, "bottomObj/ExitButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
-                Assert.Equal(1, room.Game.Ranks[me.Row.PlayerId]);
+                // The match is over for the player: it may ask for another (it plays this one no more).
+                lock (lobby)
+                {
+                    Assert.Equal(1, room.Game.Ranks[me.Row.PlayerId]);
+                    Assert.False(lobby.SurvivalPlaying.ContainsKey(me.Row.PlayerId));
+                }
             }
         }
 
