@@ -539,9 +539,10 @@ namespace Game.Tests
 
         // Job 30: the survival match from the survival form: the player waits in the match, the match
         // is made (the battle room given) and counted down into the survival battle; the battle server
-        // pairs the player with a bot (no other player waits), the battle plays until its clock ends
-        // it, after the match's time: the result shows the player's final place, and its exit goes
-        // back to the lobby.
+        // pairs the player with a bot (no other player waits), the battle plays until its clock ends it
+        // (a time-out: the choice's count down goes back to the match's room), the next battle with a bot
+        // ends after the match's time: the result shows the player's final place, its exit goes back to
+        // the lobby.
         [Fact]
         public void SurvivalMatchFromTheLobby()
         {
@@ -565,10 +566,10 @@ namespace Game.Tests
                 f.RunUntil(() => me.Row.GoldenArrow == 0, 2000, "the room closed");
                 f.RunUntil(() => SurvivalUtil.eSurvivalState >= SurvivalUtil.SURVIVAL_STATE.BATTLE_MATCH, 3000, "the survival battle's connection");
 
-                // The rival: a bot (no other player waits); the match's time is over before the battle's.
+                // The rival: a bot (no other player waits); the match's time lasts beyond this battle.
                 GameServer.Lobby.SurvivalBattle room = null;
                 f.RunUntil(() => { lock (lobby) room = lobby.SurvivalBattles.FirstOrDefault(); return room != null; }, 3000, "the survival battle's pair");
-                lock (lobby) room.Game.Limit = DateTime.Now;
+                lock (lobby) room.Game.Limit = DateTime.Now.AddMinutes(5);
                 Assert.True(room.Users[1].player.PlayerId < 0);
                 f.RunUntil(() => SurvivalUtil.SurvivalEnemyInfo != null, 3000, "the rival told");
                 Assert.Equal(room.Users[1].player.PlayerId, SurvivalUtil.SurvivalEnemyInfo.player.PlayerId);
@@ -576,6 +577,14 @@ namespace Game.Tests
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
                 SurvivalResultForm shown = null;
                 f.RunUntil(() => (shown = BattleUIManager.BaseScene.currentForm as SurvivalResultForm) != null && shown.survivalResult != null, 6000, "the result");
+                Assert.Equal(ESurvivialResultType.TimeOut, shown.survivalResult.ResultType);
+                Assert.Equal(0, shown.survivalResult.Rank);
+                // The choice's count down ends; back in the match's room, the next rival; the match's time
+                // is over before this battle's.
+                f.RunUntil(() => { lock (lobby) return lobby.SurvivalBattles.Count() == 2; }, 20000, "the next battle's pair");
+                lock (lobby) room.Game.Limit = DateTime.Now;
+                f.RunUntil(() => f.Scene == "Survival", 12000, "the next battle's scene");
+                f.RunUntil(() => BattleUIManager.BaseScene != null && (shown = BattleUIManager.BaseScene.currentForm as SurvivalResultForm) != null && shown.survivalResult != null, 12000, "the final result");
                 Assert.Equal(ESurvivialResultType.MatchTimeout, shown.survivalResult.ResultType);
                 Assert.Equal(1, shown.survivalResult.Rank);
                 // The match's places show; closed, the exit goes back to the lobby.
