@@ -191,7 +191,9 @@ namespace GameServer
     /// gives up, or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
     /// player's rank, else DefaultBattleSeconds): then the side that hit more wins, a tie goes to the
     /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd) and
-    /// counts a win toward the arena chest (Lobby.ArenaBoxReward); practice and friendly rooms change nothing.
+    /// counts a win toward the arena chest (Lobby.ArenaBoxReward), and its winner earns golden arrows
+    /// (Lobby.EarnGoldenArrows); practice and friendly rooms change nothing. Raid rooms and survival
+    /// battles have their own clock and end (RaidBattle.cs, SurvivalBattle.cs).
     /// </summary>
     public partial class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {

@@ -302,7 +302,10 @@ namespace GameServer
             });
         }
 
-        /// <summary>After a battle the player's choice is taken; it is told the choosing is over.</summary>
+        /// <summary>
+        /// After a battle the player chooses (l_SurvivalBattleResult: health or shield back; both stay
+        /// full, as this server keeps no damage); it is told the choosing is over.
+        /// </summary>
         public void SurvivalResultChoice(int selectButtonIndex, int selectItemId)
         {
             BattleSession session = Session;
