@@ -84,6 +84,7 @@ namespace GameServer
             processor.RegisterProcessor(typeof(BattleRoomRpc).Name, new BattleRoomRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRpc).Name, new BattleRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRevivalRpc).Name, new BattleRevivalRpc.Processor(Rooms));
+            processor.RegisterProcessor(typeof(SurvivalBattleRoomRPC).Name, new SurvivalBattleRoomRPC.Processor(Rooms));
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -190,9 +191,11 @@ namespace GameServer
     /// gives up, or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
     /// player's rank, else DefaultBattleSeconds): then the side that hit more wins, a tie goes to the
     /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd) and
-    /// counts a win toward the arena chest (Lobby.ArenaBoxReward); practice and friendly rooms change nothing.
+    /// counts a win toward the arena chest (Lobby.ArenaBoxReward), and its winner earns golden arrows
+    /// (Lobby.EarnGoldenArrows); practice and friendly rooms change nothing. Raid rooms and survival
+    /// battles have their own clock and end (RaidBattle.cs, SurvivalBattle.cs).
     /// </summary>
-    public class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
+    public partial class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {
         const string RoomNotiService = "BattleRoomNotiRpc";
         const string BattleNotiService = "BattleNotiRpc";
@@ -237,7 +240,7 @@ namespace GameServer
                 throw Lobby.Error(ContentsErrorCode.CantFindBattleRoom, "room " + roomnm + " for player " + userId);
             Session.PlayerId = userId;
             Session.Room = room;
-            return JoinResult(room, userId);
+            return room is Lobby.RaidBattle ? RaidJoinResult(lobby, (Lobby.RaidBattle)room) : JoinResult(room, userId);
         }
 
         /// <summary>
@@ -331,6 +334,8 @@ namespace GameServer
 
         int BattleSeconds(Lobby.MatchRoom room)
         {
+            if (room is Lobby.RaidBattle)
+                return lobby.RaidSeconds((Lobby.RaidBattle)room);
             string rank = room.Users[0].player.ArenaRank.ToString();
             var row = lobby.Rows("l_ArenaPvpResult").FirstOrDefault(r => r["ArenaRank"] == rank);
             int seconds;
@@ -342,8 +347,11 @@ namespace GameServer
             return DateTime.Now;
         }
 
+        /// <summary>A raid's end is the server's (its clock, its boss); the request changes nothing.</summary>
         public void PvEBattleEnd(PvEBattleEndRequest endRequest)
         {
+            if (Room() is Lobby.RaidBattle)
+                return;
             throw Lobby.Error(ContentsErrorCode.InvalidRequest, "not a PvE room");
         }
 
@@ -362,6 +370,11 @@ namespace GameServer
             Lobby.MatchRoom room = Room();
             if (room.Ended)
                 return;
+            if (room is Lobby.RaidBattle)
+            {
+                RaidGiveUp((Lobby.RaidBattle)room, Session.PlayerId);
+                return;
+            }
             MatchUserInfo winner = room.Users.FirstOrDefault(u => u.player.PlayerId != Session.PlayerId);
             End(room, winner == null ? 0 : winner.player.PlayerId, false);
         }
@@ -406,6 +419,17 @@ namespace GameServer
         /// </summary>
         public void End(Lobby.MatchRoom room, long? winnerPlayerId, bool timeOut)
         {
+            if (room is Lobby.RaidBattle)
+            {
+                // A raid is won when a player's side wins; on time it is lost.
+                EndRaid((Lobby.RaidBattle)room, winnerPlayerId != null && room.Humans.Contains(winnerPlayerId.Value), timeOut);
+                return;
+            }
+            if (room is Lobby.SurvivalBattle)
+            {
+                EndSurvivalBattle((Lobby.SurvivalBattle)room, winnerPlayerId, timeOut);
+                return;
+            }
             room.Ended = true;
             if (winnerPlayerId == null)
             {
@@ -468,6 +492,9 @@ namespace GameServer
                     MatchStyle = room.Practice ? EMatchingStyle.Practice : room.Friendly ? EMatchingStyle.Friend : EMatchingStyle.Arena,
                     EnemyGuildCoin = 0,
                 };
+                // A won ranked match earns golden arrows.
+                if (win && !room.Practice && !room.Friendly)
+                    result.EarnedMoney.Add(lobby.EarnGoldenArrows(player));
                 foreach (BattleSession human in Humans(room).Where(s => s.PlayerId == user.player.PlayerId))
                 {
                     human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnPvPBattleEndEx01(win, 0));
