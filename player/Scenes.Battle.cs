@@ -240,6 +240,104 @@ namespace Player
                     BattlePlayerAccuracyList = new List<vv_Accuracy>(),
                 };
             });
+            RegisterTargets();
+        }
+
+        // What a shot can hit (the aim casts on the enemy layer, which the game puts its enemies on): the monster's body and
+        // head, its skill cancel point (hidden until it casts) and the parts the aim asks about (none breakable); a rider's
+        // body and head (named as the tutorial's head shot looks for them) and its mount's, about where it sits; the point
+        // on the mount the aim tracks.
+        static void RegisterTargets()
+        {
+            EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
+            {
+                GameObject boss = ((TheMonster)c).Boss;
+                var body = boss.GetComponent<PlayerCollider>();
+                if (body == null || body.colliders.Length > 0) return;
+                body.colliders = new[]
+                {
+                    HitBox(boss.transform, "Collider_Body", HitPoint.Body, new Vector3(0f, 1.5f, 0f), new Vector3(2.5f, 2.5f, 4f)),
+                    HitBox(boss.transform, "Collider_Head", HitPoint.Head, new Vector3(0f, 2.2f, 2.6f), new Vector3(1.2f, 1.2f, 1.2f)),
+                };
+                Transform cancel = EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(boss.transform, "SkillCancel"), "SkillCancelPoint");
+                boss.GetComponent<PlayerPveSkillCancelPoint>().SkillCancelPointData = HitBox(cancel, "Collider_SkillCancel", HitPoint.SkillCancelPoint, Vector3.zero, Vector3.one);
+                foreach (System.Type part in new[] { typeof(MonsterFragileSystem), typeof(PlayerShaderEffect) })
+                    if (boss.GetComponent(part) == null) EngineLoop.PlaceholderComponent(boss, part);
+            });
+            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
+            {
+                var body = c.GetComponent<PlayerCollider>();
+                if (body == null || body.colliders.Length > 0) return;
+                string bones = c.name.Substring(0, 2);
+                body.colliders = new[]
+                {
+                    HitBox(c.transform, "Collider_" + bones + " Spine", HitPoint.Body, new Vector3(0f, 2.1f, 0f), new Vector3(0.7f, 1f, 0.5f)),
+                    HitBox(c.transform, "Collider_" + bones + " Head", HitPoint.Head, new Vector3(0f, 2.8f, 0f), new Vector3(0.35f, 0.35f, 0.35f)),
+                };
+            });
+            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
+            {
+                var body = c.GetComponent<PlayerCollider>();
+                if (body == null || body.colliders.Length > 0) return;
+                body.colliders = new[]
+                {
+                    HitBox(c.transform, "Collider_Body", HitPoint.HorseBody, new Vector3(0f, 1.1f, 0f), new Vector3(0.9f, 1.2f, 2.4f)),
+                    HitBox(c.transform, "Collider_Head", HitPoint.HorseHead, new Vector3(0f, 1.8f, 1.4f), new Vector3(0.4f, 0.5f, 0.7f)),
+                };
+                var view = (PlayerViewPoint)(c.GetComponent<PlayerViewPoint>() ?? EngineLoop.PlaceholderComponent(c.gameObject, typeof(PlayerViewPoint)));
+                view.ViewPointTransform.localPosition = new Vector3(0f, 1.8f, 0f);
+            });
+            // The arrow and the bolt a player shoots (l_ArrowResource): flown by their arrow script, with the collider that is
+            // off while nocked and the trail drawn behind them.
+            foreach (string arrow in new[] { "Arrow_Normal", "Bolt_Normal" }) EngineLoop.RegisterPrefab(arrow, typeof(CommonArrow));
+            EngineLoop.RegisterPrefab(typeof(CommonArrow), c =>
+            {
+                if (c.GetComponent<Collider>() == null) c.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 1f);
+                ArrowTrail trail = ((CommonArrow)c).trailControl;
+                if (trail == null || trail.GetComponent<LineRenderer>() != null) return;
+                trail.gameObject.AddComponent<LineRenderer>();
+                trail.arrowObj = c.transform;
+                trail.MaxTrailPointCount = 20;
+            });
+            // The arrows' flight for each kind of shooter (BattleAttackerType): a flat path reaching the target at time 1,
+            // at the map's speed (l_BattleField) all the way.
+            EngineLoop.RegisterPrefab(typeof(ArrowSettings), c =>
+            {
+                foreach (FlyingPathInfo path in c.GetComponent<ArrowFlyingPathHoming>().flyingPathInfo)
+                {
+                    if (path.CvFlyingPath.length > 0) continue;
+                    path.CvFlyingPath = AnimationCurve.Linear(0f, 0f, 1f, 0f);
+                    path.CvFlyingSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+                }
+            });
+            // A map's view point (what the aim looks at first, the monster's way): the middle of the ring the enemy circles
+            // the player on (l_BattleField: 60 to 120 degrees, 15 to 25 away), at a body's height.
+            EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
+            {
+                Transform view = ((MapEngine)c).StartViewPoint;
+                if (view != null) view.localPosition = new Vector3(20f, 1.5f, 0f);
+            });
+            // A stage flag on the chapter map: its open mark, stars, number, light effect and touch area.
+            EngineLoop.RegisterPrefab(typeof(StageFlagItem), c =>
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                object info = typeof(StageFlagItem).GetField("StageInfo", flags).GetValue(c);
+                System.Type element = info.GetType();
+                element.GetField("StageEnable").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "StageEnable").gameObject);
+                element.GetField("Stars").SetValue(info, Enumerable.Range(0, 3).Select(i => EngineLoop.PlaceholderChild(c.transform, "Star" + i).gameObject).ToList());
+                element.GetField("StageNum").SetValue(info, Child<UILabel>(c, "StageNum"));
+                element.GetField("StageFxTrans").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "StageFx"));
+                element.GetField("Collider").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "Touch").gameObject.AddComponent<BoxCollider>());
+            });
+        }
+
+        /// <summary>A hit collider of a body: a box about `center` (its own child), and the part it is.</summary>
+        static MonsterColliderData HitBox(Transform body, string name, HitPoint part, Vector3 center, Vector3 size)
+        {
+            var box = EngineLoop.PlaceholderChild(body, name).gameObject.AddComponent<BoxCollider>();
+            box.center = center;
+            box.size = size;
+            return new MonsterColliderData { Collider = box, PartType = part, HitState = "" };
         }
 
         // The single-player stages' screens: the adventure's campaign button; the chapter map (each chapter's flag

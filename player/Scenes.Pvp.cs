@@ -169,6 +169,29 @@ namespace Player
                 foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
                     EngineLoop.PlaceholderComponent(camera, part);
             });
+            // A stage's camera is the arena's; both aim the same way: the camera's turn is the sum of its modifiers, the aim
+            // space (facing where the battle's field says the enemy circles, and up or down to the target's view point) and
+            // the device's tilt; its cross hairs cast on the enemy layer (19).
+            EngineLoop.RegisterPrefab(typeof(BattleSceneManager), c =>
+            {
+                if (!(c is PvpSceneManager) && !(c is PveSceneManager)) return;
+                Transform root = c.transform.Find("MainCameraRoot");
+                if (root == null)
+                {
+                    root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
+                    EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
+                    GameObject main = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
+                    main.tag = "MainCamera";
+                    foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
+                        EngineLoop.PlaceholderComponent(main, part);
+                }
+                GameObject camera = root.Find("MainCamera").gameObject;
+                var aim = EngineLoop.PlaceholderComponent(camera, typeof(AimSpace));
+                var tilt = EngineLoop.PlaceholderComponent(camera, typeof(AccelerometerCamera));
+                var turn = (CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera, typeof(CooperativeTransformModifier));
+                turn.Modifiers = new System.Collections.Generic.List<MonoBehaviour> { (MonoBehaviour)aim, (MonoBehaviour)tilt };
+                ((CrosshairsPosition)EngineLoop.PlaceholderComponent(camera, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << 19;
+            });
         }
 
         static System.Collections.Generic.List<T> PvpList<T>(this T[] items)

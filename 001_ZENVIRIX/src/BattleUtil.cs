@@ -294,6 +294,11 @@ public static class BattleUtil
 
 
         }
+        else
+        {
+            // A stage's or raid's enemies are listed for the battle UI's target direction as well.
+            BattleUIManager.BaseScene.EnemyListSetting();
+        }
     }
     
     #endregion

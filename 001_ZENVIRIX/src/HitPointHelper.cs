@@ -5,11 +5,11 @@
 public static class HitPointHelper
 {
 	/// <summary>
-	/// The four miss points; None is no hit, not a miss.
+	/// The four miss points, and None: the aim's result when its ray hit no collider (AimUtil.Aim).
 	/// </summary>
 	public static bool IsMissed(this HitPoint hitPoint)
 	{
-		return hitPoint >= HitPoint.MissTopLeft && hitPoint <= HitPoint.MissBottomRight;
+		return hitPoint == HitPoint.None || (hitPoint >= HitPoint.MissTopLeft && hitPoint <= HitPoint.MissBottomRight);
 	}
 
 	public static bool IsVehicleHit(this HitPoint hitPoint)

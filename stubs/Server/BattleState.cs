@@ -86,7 +86,7 @@ namespace GameServer
                 freezeDuration = vehicle.FreezeDuration,
             });
             // Slot 0: the plain arrow every weapon shoots (l_Skill DefaultArrowSkillId).
-            Skills.Add(new c_BattlePlayerSkill { playerId = player.PlayerId, skillId = DefaultArrowSkillId, slotId = 0, isArrow = true, skillCount = -1, skillCountForSurvival = -1 });
+            Skills.Add(new c_BattlePlayerSkill(l_Skill.List.First(s => s.Id == DefaultArrowSkillId), 0) { playerId = player.PlayerId });
             PvpWeakPoints.Add(new c_BattlePlayerPvpWeakPoint { PlayerId = player.PlayerId, Index = 1, HitPoint = HitPoint.PvpWeak, Status = PvpWeakPointStatus.Inactive });
             return battlePlayer;
         }

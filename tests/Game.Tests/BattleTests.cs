@@ -42,9 +42,11 @@ namespace Game.Tests
         }
     
         // Job 18: from the lobby's adventure to the campaign's chapter 1, its first stage chosen and started: the server
-        // starts the stage's battle (the player and the stage's monster) and the game goes to scene Pve.
+        // starts the stage's battle (the player and the stage's monster) and the game goes to scene Pve. The bow's shots
+        // that hit take the monster's health down through the game's own hit code until it falls; the stage is won, the
+        // result shows the win and the server counts the clear.
         [Fact]
-        public void StageChosenOnTheChapterMapStartsItsBattle()
+        public void StageChosenOnTheChapterMapIsWonByShotsThatHit()
         {
             using (var game = new LobbyFixture())
             {
@@ -59,14 +61,28 @@ namespace Game.Tests
                 // The stage's map loads, the opening plays and the fight starts.
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
                 Assert.Equal("Chapter01_Normal", game.Scene);
+                Assert.True(player.Battle.Ready);
 
-                // Paused and given up: the game ends the stage as lost and shows its result.
-                GiveUp(game);
+                Func<c_BattlePlayerStatus> monster = () => Cache.Room.BattlePlayerStatusList.Single(s => s.playerId != Cache.Room.MyPlayerId);
+                int shots = 0;
+                for (; shots < 200 && monster().health > 0; shots++)
+                    Archer.Shoot(game);
+                // Its health fell to nothing, hit by hit (the game's fired skills), the last one killing it.
+                Assert.Equal(0, monster().health);
+                List<c_BattleFiredSkill> hits = Cache.Room.BattleFiredSkillList.Where(f => f.sourceId == Cache.Room.MyPlayerId && f.damage > 0).ToList();
+                Assert.True(hits.Count > 1);
+                Assert.Equal(hits.Select(f => f.targetHealth).OrderByDescending(h => h), hits.Select(f => f.targetHealth));
+                Assert.True(hits.Last().isDead);
+                Assert.Equal(0, hits.Last().targetHealth);
+
+                game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
+                Assert.True(Cache.Room.isWin);
+                Assert.NotNull(game.Open<WinResultInfoTabForPVE>());
                 Assert.Null(player.Battle);
-                Assert.False(Cache.Room.isWin);
-                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
+                Assert.Equal(1, player.Stages[1].ClearCount);
 
                 // Back to the lobby, on the chapter map.
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
                 game.Click(game.Open<PVEResultForm>(), "LobbyButton");
                 game.RunUntil(() => game.Scene == "LobbyNew" && game.Open<PVEChapterForm>() != null, 30000, "the chapter map again");
             }
@@ -123,7 +139,8 @@ namespace Game.Tests
             game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
         }
 
-        // Job 19: the result's replay goes back through the lobby's chapter map straight into the same stage's battle.
+        // Job 19 (and job 18 lost): given up, the stage is lost; the result's replay goes back through the lobby's chapter
+        // map straight into the same stage's battle.
         [Fact]
         public void ReplayFromTheStageResultPlaysTheStageAgain()
         {
@@ -133,6 +150,9 @@ namespace Game.Tests
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
                 long first = Cache.Me.PVESingleStartInfo.BattleId;
                 GiveUp(game);
+                // Given up, the stage ends as lost.
+                Assert.Null(game.Account.Players.Last().Battle);
+                Assert.False(Cache.Room.isWin);
                 game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 30000, "the result state");
                 game.Click(game.Open<PVEResultForm>(), "ReplayButton");
                 game.RunUntil(() => game.Scene == "LobbyNew", 30000, "the lobby");
@@ -152,7 +172,7 @@ namespace Game.Tests
             game.RunUntil(() => game.Open<AdventureForm>() != null && game.Open<AdventureForm>().Root != null, 30000, "the adventure");
             game.Click(game.Open<AdventureForm>(), "CampaignButton");
             game.RunUntil(() => game.Open<PVEChapterForm>() != null && game.Open<PVEChapterForm>().Root != null && game.Open<StageFlagItem>() != null, 30000, "the chapter map");
-            game.Click(game.Open<StageFlagItem>(), "Flag");
+            game.Click(UnityEngine.Object.FindObjectsOfType<StageFlagItem>().Single(f => f.StageData.Id == 1), "Flag");
             game.Click(game.Open<PVEChapterForm>(), "ReadyButton");
             game.RunUntil(() => game.Open<BattleSettingPopup>() != null, 30000, "the battle setting");
             game.Click(game.Open<BattleSettingPopup>(), "StartButton");
