@@ -241,6 +241,7 @@ namespace Player
                 };
             });
             RegisterTargets();
+            RegisterBattleChat();
         }
 
         // What a shot can hit (the aim casts on the enemy layer, which the game puts its enemies on): the monster's body and
@@ -310,6 +311,13 @@ namespace Player
                     path.CvFlyingSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
                 }
             });
+            // The fields where the aim looks left of the way (BattleMode PvP, Survival and D: AimSpace base 270): the player
+            // rides them facing back, so the enemy, on the field's side of it (60 to 120 degrees), is on its left.
+            EngineLoop.RegisterPrefab(typeof(BattleField), c =>
+            {
+                if (c.name == "BattleField_PvP" || c.name == "BattleField_PvE_D")
+                    ((BattleField)c).Agent.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+            });
             // A map's view point (what the aim looks at first, the monster's way): the middle of the ring the enemy circles
             // the player on (l_BattleField: 60 to 120 degrees, 15 to 25 away), at a body's height.
             EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
@@ -329,6 +337,71 @@ namespace Player
                 element.GetField("StageFxTrans").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "StageFx"));
                 element.GetField("Collider").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "Touch").gameObject.AddComponent<BoxCollider>());
             });
+        }
+
+        // The battle's chat (a panel on each hand's side): its button opens the panel of emoticons and lines to send (each
+        // button sends its slot's number); the players' emoticon slots (the chat's own during cut scenes, each hit points
+        // bar's during the battle); the mission bar's line.
+        static void RegisterBattleChat()
+        {
+            EngineLoop.RegisterPrefab(typeof(BattleChatSingleton), c =>
+            {
+                var holder = (BattleChatSingleton)c;
+                foreach (BattleChat chat in new[] { holder.RightSight, holder.LeftSight })
+                {
+                    if (chat == null || chat.ChatButton.GetComponent<UIButton>() != null) continue;
+                    EventDelegate.Add(chat.ChatButton.AddComponent<UIButton>().onClick, new EventDelegate(chat, "OnChatButton"));
+                    for (int i = 0; i < chat.emoticonSprite.Length; i++)
+                    {
+                        Transform button = EngineLoop.PlaceholderChild(chat.ChatPanel.transform, "Emoticon" + i);
+                        chat.emoticonSprite[i] = button.gameObject.AddComponent<UISprite>();
+                        chat.emoticonNotify[i] = SlotButton(button, chat, "OnEmoticonButton");
+                    }
+                    for (int i = 0; i < chat.messageLabel.Length; i++)
+                    {
+                        Transform button = EngineLoop.PlaceholderChild(chat.ChatPanel.transform, "Message" + i);
+                        chat.messageLabel[i] = button.gameObject.AddComponent<UILabel>();
+                        chat.messageNotify[i] = SlotButton(button, chat, "OnMessageButton");
+                    }
+                    EmoticonSlot(chat.MyChat, chat.transform, "MyChat");
+                    EmoticonSlot(chat.EnemyChat, chat.transform, "EnemyChat");
+                }
+            });
+            EngineLoop.RegisterPrefab(typeof(UIHPBar), c => EmoticonSlot(((UIHPBar)c).EmoChat, c.transform, "EmoChat"));
+            EngineLoop.RegisterPrefab(typeof(UIInGameMission), c =>
+            {
+                var bar = (UIInGameMission)c;
+                if (bar.missionItem.Count > 0) return;
+                Transform panel = EngineLoop.PlaceholderChild(c.transform, "MissionPanel");
+                bar.missionItem.Add(new IngameMissionItem
+                {
+                    MissionPanel = panel.gameObject,
+                    MissionGoal = Child<UILabel>(panel, "MissionGoal"),
+                    MissionCount = Child<UILabel>(panel, "MissionCount"),
+                    MissionCompleteAni = Child<Animation>(panel, "MissionComplete"),
+                });
+            });
+        }
+
+        /// <summary>A slot's button: it calls the chat's handler with the slot's number (its NotifyNum).</summary>
+        static NotifyNum SlotButton(Transform button, BattleChat chat, string handler)
+        {
+            var number = button.gameObject.AddComponent<NotifyNum>();
+            var send = new EventDelegate(chat, handler);
+            send.parameters[0] = new EventDelegate.Parameter(number, "Number");
+            EventDelegate.Add(button.gameObject.AddComponent<UIButton>().onClick, send);
+            return number;
+        }
+
+        /// <summary>Where an emoticon or a line shows: its sprite and its label, each in its own part.</summary>
+        static void EmoticonSlot(EmoticonChat slot, Transform owner, string name)
+        {
+            if (slot == null || slot.Emoticon != null) return;
+            Transform root = EngineLoop.PlaceholderChild(owner, name);
+            slot.EmoticonSprite = Child<UISprite>(root, "Emoticon");
+            slot.Emoticon = slot.EmoticonSprite.gameObject;
+            slot.MessageLabel = Child<UILabel>(root, "Message");
+            slot.Message = slot.MessageLabel.gameObject;
         }
 
         /// <summary>A hit collider of a body: a box about `center` (its own child), and the part it is.</summary>

@@ -178,7 +178,7 @@ public class CommonBattleStateController : StateControllerCoroutineAdapter<Scene
 
             if (Cache.Room.BattleMode == BattleMode.PvP || Cache.Room.BattleMode == BattleMode.Survival) {
                 InGameMissionUtil.ShowMissionInfoWithTween();
-                InGameMissionUtil.UpdateMissionInfo();
+                InGameMissionUtil.GetInGameMissionList(e => { if (e == null) InGameMissionUtil.UpdateMissionInfo(); });
             }
             
             UnitySingleton<DamageUIRoot>.Instance.ShowUI(true);

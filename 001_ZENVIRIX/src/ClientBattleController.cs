@@ -1809,6 +1809,8 @@ public class ClientBattleController :
 		//singleton initialize
 		InitFields();
 
+		InitInGameMission();
+
 		initFinish = true;
 	}
 

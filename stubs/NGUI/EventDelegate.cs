@@ -1,4 +1,4 @@
-// Stand-in for the NGUI toolkit: EventDelegate, a callback given as a delegate or as a target behaviour plus a method name.
+// Stand-in for the NGUI toolkit: EventDelegate, a callback given as a delegate or as a target behaviour plus a method name (and its arguments).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,6 +17,47 @@ public class EventDelegate
 
     [NonSerialized] Callback mCachedCallback;
     [NonSerialized] bool mRawDelegate = false;
+    [SerializeField] Parameter[] mParameters;
+
+    /// <summary>An argument of the target's method: a field or property of an object, read when the delegate runs.</summary>
+    [Serializable]
+    public class Parameter
+    {
+        public UnityEngine.Object obj;
+        public string field;
+
+        public Parameter() { }
+        public Parameter(UnityEngine.Object obj, string field) { this.obj = obj; this.field = field; }
+
+        public object value
+        {
+            get
+            {
+                if (obj == null || string.IsNullOrEmpty(this.field)) return null;
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                FieldInfo f = obj.GetType().GetField(this.field, flags);
+                if (f != null) return f.GetValue(obj);
+                PropertyInfo p = obj.GetType().GetProperty(this.field, flags);
+                return p != null ? p.GetValue(obj, null) : null;
+            }
+        }
+    }
+
+    /// <summary>The method's arguments, one for each of its parameters (none for a delegate or a method without any).</summary>
+    public Parameter[] parameters
+    {
+        get
+        {
+            if (mParameters == null)
+            {
+                MethodInfo method = mRawDelegate || mTarget == null ? null : FindMethod(mTarget.GetType(), mMethodName, -1);
+                int count = method == null ? 0 : method.GetParameters().Length;
+                mParameters = new Parameter[count];
+                for (int i = 0; i < count; i++) mParameters[i] = new Parameter();
+            }
+            return mParameters;
+        }
+    }
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { Set(call); }
@@ -81,6 +122,21 @@ public class EventDelegate
             return true;
         }
         if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return false;
+        if (mParameters != null && mParameters.Length > 0)
+        {
+            MethodInfo withArguments = FindMethod(mTarget.GetType(), mMethodName, mParameters.Length);
+            if (withArguments == null)
+            {
+                Debug.LogError("Could not find method '" + mMethodName + "' on " + mTarget.GetType());
+                return false;
+            }
+            ParameterInfo[] types = withArguments.GetParameters();
+            var values = new object[types.Length];
+            for (int i = 0; i < types.Length; i++)
+                values[i] = mParameters[i].value == null ? null : Convert.ChangeType(mParameters[i].value, types[i].ParameterType);
+            withArguments.Invoke(mTarget, values);
+            return true;
+        }
         if (mCachedCallback == null)
         {
             MethodInfo method = FindMethod(mTarget.GetType(), mMethodName);
@@ -95,13 +151,13 @@ public class EventDelegate
         return true;
     }
 
-    static MethodInfo FindMethod(Type type, string name)
+    static MethodInfo FindMethod(Type type, string name, int parameterCount = 0)
     {
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         for (Type t = type; t != null; t = t.BaseType)
         {
             foreach (MethodInfo m in t.GetMethods(flags))
-                if (m.Name == name && m.GetParameters().Length == 0 && m.ReturnType == typeof(void) && !m.ContainsGenericParameters) return m;
+                if (m.Name == name && (parameterCount < 0 || m.GetParameters().Length == parameterCount) && m.ReturnType == typeof(void) && !m.ContainsGenericParameters) return m;
         }
         return null;
     }
@@ -182,6 +238,7 @@ public class EventDelegate
         copy.mMethodName = ev.mMethodName;
         copy.mCachedCallback = ev.mCachedCallback;
         copy.mRawDelegate = ev.mRawDelegate;
+        copy.mParameters = ev.mParameters;
         copy.oneShot = oneShot;
         list.Add(copy);
     }

@@ -84,6 +84,8 @@ namespace GameServer
             processor.RegisterProcessor(typeof(BattleRoomRpc).Name, new BattleRoomRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRpc).Name, new BattleRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRevivalRpc).Name, new BattleRevivalRpc.Processor(Rooms));
+            processor.RegisterProcessor(typeof(BattleEmoticonRPC).Name, new BattleEmoticonRPC.Processor(Rooms));
+            processor.RegisterProcessor(typeof(InGameMissionRpc).Name, new InGameMissionRpc.Processor(Rooms));
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -187,12 +189,12 @@ namespace GameServer
 {
     /// <summary>
     /// The battle rooms' calls. A room starts when its players are all ready; it ends when a side
-    /// gives up, or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
+    /// gives up or is killed (BattleFight.cs), or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
     /// player's rank, else DefaultBattleSeconds): then the side that hit more wins, a tie goes to the
     /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd);
     /// practice and friendly rooms change nothing.
     /// </summary>
-    public class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
+    public partial class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {
         const string RoomNotiService = "BattleRoomNotiRpc";
         const string BattleNotiService = "BattleNotiRpc";
@@ -313,6 +315,7 @@ namespace GameServer
             if (room.StartedAt != null || !room.Humans.All(room.Ready.Contains))
                 return;
             room.StartedAt = DateTime.Now;
+            StartFight(room);
             foreach (BattleSession human in Humans(room))
             {
                 human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnAllReady());
@@ -351,10 +354,11 @@ namespace GameServer
         {
         }
 
-        // ---- BattleRevivalRpc: no revival in the arena; giving up loses.
+        // ---- BattleRevivalRpc: a killed player is revived where its kill allows it (BattleFight.cs); giving up loses.
 
         public void RequestRevival(long sourceId, RevivalType revivalType)
         {
+            Revive(Room(), sourceId);
         }
 
         public void RequestGiveUp(long sourceId)
@@ -379,11 +383,13 @@ namespace GameServer
                 return;
             int hits;
             room.Hits.TryGetValue(sourceId, out hits);
-            room.Hits[sourceId] = hits + 1;
+            if (!hitPoint.IsMissed())
+                room.Hits[sourceId] = hits + 1;
+            Fire(room, sourceId, targetId, skillId, fireTime, hitPoint, colliderId, arrowCount, noGroggyShot);
         }
 
         public void LoadSkill(long sourceId, int skillId) { }
-        public void CastSkill(long sourceId, long targetId, int skillId, DateTime castTime, int castDuration) { }
+        public void CastSkill(long sourceId, long targetId, int skillId, DateTime castTime, int castDuration) { Cast(Room(), sourceId, targetId, skillId, castTime); }
         public void CastSkillAll(long sourceId, List<long> listTargetId, int skillId, DateTime castTime, int castDuration) { }
         public void FireSkillAll(long sourceId, List<long> listTargetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId) { }
         public void FireSkillOnCost(long sourceId, long targetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId, int arrowCount, bool noGroggyShot) { }
@@ -445,7 +451,7 @@ namespace GameServer
                     EarnedExperience = 0,
                     EarnedMoney = new List<DiffMoney>(),
                     ClearRank = 0,
-                    SkillInstanceId = 0,
+                    SkillInstanceId = KillingShot(room),
                     WinningStreakCount = player.Arena.Streak,
                     IsEnemyBlockWinningStreak = win && enemy.continuityWinCount > 1,
                     EnemyWinningStreakCount = enemy.continuityWinCount,

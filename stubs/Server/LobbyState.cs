@@ -51,6 +51,11 @@ namespace GameServer
             l_Vehicle.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_Vehicle.csv")));
             l_Character.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_Character.csv")));
             l_Equip.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_Equip.csv")));
+            l_Skill.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_Skill.csv")));
+            l_PvpMission.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_PvpMission.csv")));
+            l_StatType.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_StatType.csv")));
+            l_SkilledArrowDamageInc.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_SkilledArrowDamageInc.csv")));
+            l_SpecialOptionActive.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_SpecialOptionActive.csv")));
             l_Item.IntegrateData();
             l_Item.LoadDictionary();
             systemValues = Rows("l_SystemVariable").ToDictionary(r => int.Parse(r["Id"]), r => r["Data"]);

@@ -48,6 +48,7 @@ namespace Game.Tests
         public BattleRoomRpc.Client Room { get { return new BattleRoomRpc.Client(Service("BattleRoomRpc")); } }
         public BattleRpc.Client Battle { get { return new BattleRpc.Client(Service("BattleRpc")); } }
         public BattleRevivalRpc.Client Revival { get { return new BattleRevivalRpc.Client(Service("BattleRevivalRpc")); } }
+        public BattleEmoticonRPC.Client Emoticon { get { return new BattleEmoticonRPC.Client(Service("BattleEmoticonRPC")); } }
         public PvERoomRpc.Client PvERoom { get { return new PvERoomRpc.Client(Service("PvERoomRpc")); } }
         public BattleBossRaidRPC.Client Raid { get { return new BattleBossRaidRPC.Client(Service("BattleBossRaidRPC")); } }
         public SurvivalLobbyRpc.Client Survival { get { return new SurvivalLobbyRpc.Client(Service("SurvivalLobbyRpc")); } }

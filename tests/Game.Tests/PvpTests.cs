@@ -143,16 +143,18 @@ namespace Game.Tests
 
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
-        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle and
-        // its clock ends it, the result form shows and its lobby button goes back to the lobby.
+        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle, the
+        // player's shots that hit take the bot's shield and health down (the server's rules, told back to the game) until
+        // it is killed before the clock ends the battle; the result form shows the win and its lobby button goes back to
+        // the lobby.
         [Fact]
-        public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
+        public void RankedMatchFromTheLobbyMeetsABotAndIsWonByHits()
         {
             using (var f = InLobby())
             {
                 f.Server.Lobby.BotMatchDelayMs = 0;
                 f.Server.Lobby.MatchStartDelayMs = 0;
-                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
                 f.Click(f.Lobby, "ArenaButton");
                 f.Click(Opened<BattleSettingPopup>(f), "StartButton");
                 PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
@@ -171,14 +173,72 @@ namespace Game.Tests
                 Assert.True(Singleton<PlayerManager>.I.MyPlayerCharacter is TheHumanLocal);
                 Assert.Equal(GameStateManager.GameState.JOIN_COMPLETED, Singleton<GameStateManager>.Instance.NowState);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
-                // The stand-in's clock (shortened) ends the battle; with no hits on either side the bot wins.
+                Func<c_BattlePlayerStatus> rival = () => Cache.Room.BattlePlayerStatusList.Single(s => s.playerId == bot);
+                for (int shot = 0; shot < 100 && rival().health > 0; shot++)
+                    Archer.Shoot(f);
+                Assert.Equal(0, rival().health);
+                Assert.Equal(0, rival().shield);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 3000, "the result");
-                Assert.True(Cache.Room.isTimeOut);
-                Assert.False(Cache.Room.isWin);
-                Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
+                Assert.False(Cache.Room.isTimeOut);
+                Assert.True(Cache.Room.isWin);
+                Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is WinResultInfoTabForPVP);
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
-                Assert.Equal(1, f.Account.Players[0].Arena.Losses);
+                Assert.Equal(1, f.Account.Players[0].Arena.Wins);
+            }
+        }
+
+        // Job 49: in a ranked match between two players (the game, and another player's connection), the battle chat's
+        // button opens its panel; an emoticon the player sends shows on its own bar and reaches the other player, whose
+        // emoticon shows on the enemy's bar; the mission bar shows the player's first mission and its hits count it.
+        [Fact]
+        public void RankedMatchBetweenTwoPlayersShowsEmoticonsAndMissionProgress()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                f.Server.Lobby.BotMatchDelayMs = 60000;
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
+                using (var rival = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "ArenaButton");
+                    f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                    Opened<PVPMatchingRoomForm>(f, "the matching room");
+                    f.RunUntil(() => f.Server.Lobby.MatchQueue.Count == 1, 3000, "the player waiting for a match");
+                    rival.Match.PvPMatchRequest(new List<int>());
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(rival.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(john.Row.PlayerId);
+                        f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 12000, "the battle");
+                        Assert.Equal(john.Row.PlayerId, Cache.Room.Enemy.playerId);
+
+                        BattleChat chat = UnitySingleton<BattleChatSingleton>.Instance.NowBattleChat;
+                        f.Click(chat.ChatButton);
+                        Assert.True(chat.ChatPanel.activeSelf);
+                        f.Click(chat.ChatPanel.transform, "Emoticon0");
+                        var sent = new BattleEmoticonNotiRPC.BattleEmoticonBroadcast_args();
+                        sent.Read(battle.Noti("BattleEmoticonBroadcast"));
+                        Assert.Equal(new[] { robin.Row.PlayerId, 1L }, new[] { sent.Sender, (long)sent.EmoticonId });
+                        EmoticonChat mine = BattleUIManager.BaseScene.PlayerInfo.EmoChat, theirs = BattleUIManager.BaseScene.EnemyPlayerInfo.EmoChat;
+                        f.RunUntil(() => mine.Emoticon.activeInHierarchy, 600, "the player's emoticon");
+                        Assert.Equal("emoticon_hello", mine.EmoticonSprite.spriteName);
+                        battle.Emoticon.BattleEmoticonBroadcast(john.Row.PlayerId, 2);
+                        f.RunUntil(() => theirs.Emoticon.activeInHierarchy, 600, "the other player's emoticon");
+                        Assert.Equal("emoticon_laugh", theirs.EmoticonSprite.spriteName);
+
+                        UILabel mission = BattleUIManager.BaseScene.InGameMissionUI.missionItem[0].MissionGoal;
+                        f.RunUntil(() => mission.text == "Hit the rider 0/3", 600, "the first mission");
+                        for (int shot = 0; shot < 30 && mission.text == "Hit the rider 0/3"; shot++)
+                            Archer.Shoot(f);
+                        f.RunUntil(() => mission.text == "Hit the rider 1/3", 600, "the mission counted");
+                    }
+                }
             }
         }
 
@@ -396,13 +456,18 @@ namespace Game.Tests
                     using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     {
-                        robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        BattleJoinResult joined = robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
                         johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
                         robinBattle.Room.Ready(robin.Row.PlayerId);
                         johnBattle.Room.Ready(john.Row.PlayerId);
                         robinBattle.Noti("OnStart");
                         johnBattle.Noti("OnStart");
-                        johnBattle.Battle.FireSkill(john.Row.PlayerId, robin.Row.PlayerId, 1, DateTime.Now, 0, HitPoint.Body, 0, 1, false);
+                        Shoot(johnBattle, john, robin, HitPoint.Body);
+                        // The hit as the server's rules make it, told to the one hit: its shield is down by the shot.
+                        var hit = new BattleNotiRpc.OnFireSkillNonParts_args();
+                        hit.Read(robinBattle.Noti("OnFireSkillNonParts"));
+                        Assert.Equal(john.Row.PlayerId, hit.SourceId);
+                        Assert.True(hit.PlayerStatus.shield < joined.BattlePlayerStatusList.Single(p => p.playerId == robin.Row.PlayerId).shield);
                         var robinEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
                         robinEnd.Read(robinBattle.Noti("OnBattleArenaResult"));
                         var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
@@ -483,6 +548,83 @@ namespace Game.Tests
                     Assert.True(s.Server.Lobby.FindRoom(robinStart.ConnectionInfo.RoomNo).Friendly);
                 }
             }
+        }
+
+        // Job 48 (and 21): shots that take a player's health to nothing kill it: every player is told; in a ranked room the
+        // killer's side wins at once (the result waits for the killing arrow); where the kill is revivable (a raid's
+        // player) the room goes on and the killed player's revival brings it back with full health, once.
+        [Fact]
+        public void KilledPlayerEndsARankedRoomOrIsRevivedInARaid()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                s.Server.Lobby.BotMatchDelayMs = 60000;
+                s.Server.Battle.Rooms.BattleTimeOverrideMs = 60000;
+                foreach (bool raid in new[] { false, true })
+                    using (var robinWire = s.SignIn(robin))
+                    using (var johnWire = s.SignIn(john))
+                    {
+                        robinWire.Match.PvPMatchRequest(new List<int>());
+                        johnWire.Match.PvPMatchRequest(new List<int>());
+                        var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                        start.Read(robinWire.Noti("PvPMatchStartNoti"));
+                        johnWire.Noti("PvPMatchStartNoti");
+                        // A raid's room on the battle server: its kind, its players with their parts.
+                        Lobby.MatchRoom room = s.Server.Lobby.FindRoom(start.ConnectionInfo.RoomNo);
+                        if (raid)
+                        {
+                            room.Type = MatchType.PvERaidBoss;
+                            s.Server.Battle.Rooms.JoinResult = (r, id) => BattleRoomService.PlayersJoinResult(s.Server.Lobby, r);
+                        }
+                        using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                        using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                        {
+                            BattleJoinResult joined = robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                            johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                            robinBattle.Room.Ready(robin.Row.PlayerId);
+                            johnBattle.Room.Ready(john.Row.PlayerId);
+                            robinBattle.Noti("OnStart");
+                            johnBattle.Noti("OnStart");
+                            c_BattlePlayerStatus full = joined.BattlePlayerStatusList.Single(p => p.playerId == robin.Row.PlayerId);
+                            int shots = 0;
+                            var hit = new BattleNotiRpc.OnFireSkillNonParts_args();
+                            do
+                            {
+                                Shoot(johnBattle, john, robin, HitPoint.Body);
+                                hit.Read(robinBattle.Noti("OnFireSkillNonParts"));
+                            } while (hit.PlayerStatus.health > 0 && ++shots < 50);
+                            var killed = new BattleNotiRpc.OnBattlePlayerKilled_args();
+                            killed.Read(robinBattle.Noti("OnBattlePlayerKilled"));
+                            Assert.Equal(new[] { hit.FiredSkill.skillInstanceId, john.Row.PlayerId, robin.Row.PlayerId }, new[] { killed.SkillInstanceId, killed.SourceId, killed.TargetId });
+                            Assert.Equal(raid, killed.Revivable);
+                            if (!raid)
+                            {
+                                var end = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                                end.Read(robinBattle.Noti("OnBattleArenaResult"));
+                                Assert.False(end.Result.IsWin || end.Result.IsTimeOut);
+                                Assert.Equal(killed.SkillInstanceId, end.Result.SkillInstanceId);
+                                Assert.Equal(john.Row.PlayerId, room.WinnerPlayerId);
+                                continue;
+                            }
+                            robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold);
+                            var revived = new BattleRevivalNotiRpc.OnPlayerRevival_args();
+                            revived.Read(johnBattle.Noti("OnPlayerRevival"));
+                            Assert.Equal(robin.Row.PlayerId, revived.Result.SourceId);
+                            Assert.Equal(new[] { full.health, full.shield }, new[] { revived.Result.Status.health, revived.Result.Status.shield });
+                            Assert.False(room.Ended);
+                            Assert.Equal(ContentsErrorCode.InvalidRequest, Code(() => robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold)));
+                        }
+                    }
+            }
+        }
+
+        /// <summary>A fully drawn shot of the plain arrow (cast a second before) from a player's battle connection at another, landing where given.</summary>
+        static void Shoot(LobbyWire battle, Lobby.Player from, Lobby.Player at, HitPoint where)
+        {
+            DateTime now = DateTime.Now;
+            battle.Battle.CastSkill(from.Row.PlayerId, at.Row.PlayerId, BattleRoom.DefaultArrowSkillId, now.AddSeconds(-1), 0);
+            battle.Battle.FireSkill(from.Row.PlayerId, at.Row.PlayerId, BattleRoom.DefaultArrowSkillId, now, (int)where.ToHitType(), where, 0, 1, false);
         }
 
         static ContentsErrorCode Code(Action call)
