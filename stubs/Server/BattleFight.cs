@@ -20,6 +20,16 @@ namespace GameServer
             public readonly ClientRoomCache Cache = new ClientRoomCache();
             public BattleRuleRunner Rules;
             public long KillingShot;
+            /// <summary>Each player's revivals so far, by gold coins and by gold bars (RevivalType).</summary>
+            public readonly Dictionary<long, int[]> Revivals = new Dictionary<long, int[]>();
+
+            public int[] RevivalsOf(long playerId)
+            {
+                int[] used;
+                if (!Revivals.TryGetValue(playerId, out used))
+                    Revivals[playerId] = used = new int[2];
+                return used;
+            }
 
             public ClientRoomCache GetRoomCache() { return Cache; }
         }
@@ -100,16 +110,21 @@ namespace GameServer
             if (!fired.isDead)
                 return;
             bool revivable = room.Type == MatchType.PvERaidBoss && room.Humans.Contains(targetId);
+            int[] used = fight.RevivalsOf(targetId);
             foreach (BattleSession human in Humans(room))
-                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnBattlePlayerKilled(fired.skillInstanceId, sourceId, targetId, revivable, 0, 0));
+                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnBattlePlayerKilled(fired.skillInstanceId, sourceId, targetId, revivable,
+                    used[(int)RevivalType.Gold], used[(int)RevivalType.GoldBar]));
             if (revivable)
                 return;
             fight.KillingShot = fired.skillInstanceId;
             End(room, sourceId, false);
         }
 
-        /// <summary>A killed player comes back with full health and shield; every player of the room is told.</summary>
-        void Revive(Lobby.MatchRoom room, long playerId)
+        /// <summary>
+        /// A killed player comes back with full health and shield, for the price of its next revival in the coin it chose
+        /// (l_Mode.CalculateReviveMoney: each one of a kind costs more); every player of the room is told.
+        /// </summary>
+        void Revive(Lobby.MatchRoom room, long playerId, RevivalType type)
         {
             Fight fight = FightOf(room);
             if (fight == null || room.Ended)
@@ -117,6 +132,23 @@ namespace GameServer
             c_BattlePlayer player = fight.Cache.GetPlayer(playerId);
             if (player == null || player.Status.health > 0)
                 throw Lobby.Error(ContentsErrorCode.InvalidRequest, "player " + playerId + " is not dead");
+            Lobby.Player owner = lobby.FindAnyPlayer(playerId);
+            int[] used = fight.RevivalsOf(playerId);
+            long price = l_Mode.CalculateReviveMoney(owner.Row.Level, used[(int)type], type, room.MapId);
+            if (type == RevivalType.Gold)
+            {
+                if (owner.Row.Gold < price)
+                    throw Lobby.Error(ContentsErrorCode.NotEnoughGold);
+                owner.Row.Gold -= price;
+            }
+            else
+            {
+                Lobby.Account account = lobby.FindAccount(owner.Row.AccountId);
+                if (account.Row.Cash < price)
+                    throw Lobby.Error(ContentsErrorCode.NotEnoughCash);
+                account.Row.Cash -= price;
+            }
+            used[(int)type]++;
             player.Status.health = player.Ability.CalcHealth;
             player.Status.shield = player.Ability.CalcShield;
             var result = new BattleRevivalResult

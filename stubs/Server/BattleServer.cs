@@ -358,7 +358,7 @@ namespace GameServer
 
         public void RequestRevival(long sourceId, RevivalType revivalType)
         {
-            Revive(Room(), sourceId);
+            Revive(Room(), sourceId, revivalType);
         }
 
         public void RequestGiveUp(long sourceId)

@@ -607,12 +607,14 @@ namespace Game.Tests
                                 Assert.Equal(john.Row.PlayerId, room.WinnerPlayerId);
                                 continue;
                             }
+                            long gold = robin.Row.Gold;
                             robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold);
                             var revived = new BattleRevivalNotiRpc.OnPlayerRevival_args();
                             revived.Read(johnBattle.Noti("OnPlayerRevival"));
                             Assert.Equal(robin.Row.PlayerId, revived.Result.SourceId);
                             Assert.Equal(new[] { full.health, full.shield }, new[] { revived.Result.Status.health, revived.Result.Status.shield });
                             Assert.False(room.Ended);
+                            Assert.Equal(gold - l_SystemVariable.GetData<int>("RevivleGoldCoinDefaultMoney"), robin.Row.Gold);
                             Assert.Equal(ContentsErrorCode.InvalidRequest, Code(() => robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold)));
                         }
                     }
