@@ -117,12 +117,27 @@ namespace Player
                 PvpTemplate<PVPRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "RankingRow");
                 PvpTemplate<GuildRankingListItem_Big>(PvpField<UIDraggablePanel2>(c, "RankingGuildScroll"), "GuildRankingRow");
             });
+            // Its tabs choose when clicked, after the toggle has changed (the form turns its top tab back on
+            // itself, unnotified); a row's detail button shows that player.
+            EngineLoop.RegisterPrefab(typeof(RankingForm), c =>
+            {
+                foreach (string tabs in new[] { "LeftGlobalTabList", "TopTabList" })
+                    foreach (UIToggle tab in PvpField<System.Collections.Generic.List<UIToggle>>(c, tabs))
+                    {
+                        tab.gameObject.AddComponent<UIButton>().onClick.AddRange(tab.onChange);
+                        tab.onChange.Clear();
+                    }
+                var row = PvpField<UIDraggablePanel2>(c, "RankingScroll").TemplatePrefab.GetComponent<PVPRankingListItem>();
+                Wire(row, row.DetailButtonObj.transform, "OnDetailView");
+            });
 
             // The national ranking form: the ranking and reward tabs, its rows.
             EngineLoop.RegisterPrefab(typeof(NationalRankingForm), c =>
             {
                 PvpSetField(c, "TopTabList", PvpToggles(c, "TopTab", 2, (MonoBehaviour)c, "ChangeTabToggle").PvpList());
                 PvpTemplate<NationalRankingListItem>(PvpField<UIDraggablePanel2>(c, "RankingScroll"), "NationRow");
+                // A row's gold, silver and bronze medals (ranks 1 to 3).
+                EngineLoop.PlaceholderList(PvpField<UIDraggablePanel2>(c, "RankingScroll").TemplatePrefab.GetComponent<NationalRankingListItem>(), "Sprite_Medals", 3);
                 PvpRewardRow(EngineLoop.PlaceholderChild(PvpField<UIDraggablePanel2>(c, "BuffScroll").transform, "RewardRow").gameObject);
                 PvpField<UIDraggablePanel2>(c, "BuffScroll").TemplatePrefab = PvpField<UIDraggablePanel2>(c, "BuffScroll").transform.Find("RewardRow").gameObject;
             });
@@ -175,22 +190,17 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(BattleSceneManager), c =>
             {
                 if (!(c is PvpSceneManager) && !(c is PveSceneManager)) return;
-                Transform root = c.transform.Find("MainCameraRoot");
-                if (root == null)
+                Transform root = c.transform.Find("MainCameraRoot/MainCamera");
+                if (root == null) return;
+                GameObject camera = root.gameObject;
+                var turn = camera.GetComponent<CooperativeTransformModifier>() ?? (CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera, typeof(CooperativeTransformModifier));
+                foreach (Type modifier in new[] { typeof(AimSpace), typeof(AccelerometerCamera) })
                 {
-                    root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
-                    EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
-                    GameObject main = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
-                    main.tag = "MainCamera";
-                    foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
-                        EngineLoop.PlaceholderComponent(main, part);
+                    var part = (MonoBehaviour)(camera.GetComponent(modifier) ?? EngineLoop.PlaceholderComponent(camera, modifier));
+                    if (!turn.Modifiers.Contains(part)) turn.Modifiers.Add(part);
                 }
-                GameObject camera = root.Find("MainCamera").gameObject;
-                var aim = EngineLoop.PlaceholderComponent(camera, typeof(AimSpace));
-                var tilt = EngineLoop.PlaceholderComponent(camera, typeof(AccelerometerCamera));
-                var turn = (CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera, typeof(CooperativeTransformModifier));
-                turn.Modifiers = new System.Collections.Generic.List<MonoBehaviour> { (MonoBehaviour)aim, (MonoBehaviour)tilt };
-                ((CrosshairsPosition)EngineLoop.PlaceholderComponent(camera, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << 19;
+                if (c.GetComponentInChildren<CrosshairsPosition>(true) == null)
+                    ((CrosshairsPosition)EngineLoop.PlaceholderComponent(camera, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << 19;
             });
         }
 

@@ -6,9 +6,9 @@ using UnityEngine;
 namespace Game.Tests
 {
     /// <summary>
-    /// Shots as a player makes them: the bow loader's slider (UIArrowLoaderBow.frameSlider) dragged past its pull mark,
-    /// held at the device's pace until the bow is fully drawn (the game measures the draw on the clock), then, with the
-    /// cross hairs on the enemy (the aim follows the enemy as it circles), let go (the slider's drag ends).
+    /// Shots as a player makes them: the bow loader's slider (UIArrowLoaderBow.frameSlider) touched and dragged past its
+    /// pull mark, held at the device's pace until the bow is fully drawn (the game measures the draw on the clock), then,
+    /// with the cross hairs on the enemy (the player waits for the enemy circling it to come before them), let go.
     /// </summary>
     static class Archer
     {
@@ -21,7 +21,13 @@ namespace Game.Tests
             // Aiming first: the enemy circles the player, the cross hairs stay where the player holds the device.
             game.RunUntil(() => UnitySingleton<CrosshairsPosition>.Instance.IsEnemyTargeted, 600);
             c_BattleCastedSkill before = Cache.Room.BattleCastedSkillList.LastOrDefault();
-            loader.frameSlider.value = 0.6f;
+            // The touch on the slider, dragged past its pull mark and held.
+            UICamera.Press(loader.frameSlider.gameObject);
+            for (int i = 0; i < 8; i++)
+            {
+                UICamera.Drag(new Vector2(10f, 0f));
+                EngineLoop.Frame();
+            }
             Paced(game, () =>
             {
                 c_BattleCastedSkill cast = Cache.Room.BattleCastedSkillList.LastOrDefault();
@@ -30,7 +36,7 @@ namespace Game.Tests
             }, 300, "the bow drawn");
             // Still on the enemy (or back on it before the drawn bow starts to shake).
             bool aimed = game.RunUntil(() => UnitySingleton<CrosshairsPosition>.Instance.IsEnemyTargeted, 60);
-            loader.frameSlider.onDragFinished();
+            UICamera.Release();
             game.RunUntil(() => bow.GetCurState() != TheLocalBow.SkillState.MAX_ZOOM, 300, "the arrow away");
             return aimed;
         }

@@ -182,19 +182,12 @@ namespace Game.Tests
 
         /// <summary>
         /// In scene LobbyNew until the lobby's main form is open and its greeting popups have started
-        /// (LobbyPopupController), then until nothing new opens for a while. The device has no billing
-        /// service: the store's product query fails at each start and says so; that message is closed
-        /// (OK) as a user would.
+        /// (LobbyPopupController), then until nothing new opens for a while.
         /// </summary>
         public LobbyMainForm ToLobby()
         {
             RunUntil(() => Lobby != null, 30000, "the lobby's main form");
-            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone || BillingMessage() != null, 30000, "the lobby's popups");
-            if (BillingMessage() != null)
-            {
-                Click(BillingMessage(), "OkButton");
-                RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
-            }
+            RunUntil(() => LobbyPopupController.isPlaying || LobbyPopupController.HaveAlreadyDone, 30000, "the lobby's popups");
             Settle();
             return Lobby;
         }
@@ -310,6 +303,23 @@ namespace Game.Tests
             UIInput input = go.GetComponent<UIInput>();
             input.value = text;
             input.Submit();
+            Frames(1);
+        }
+
+        /// <summary>
+        /// A drag as the player gives it (UICamera.Press, Drag and Release): pressed, moved by (dx, dy) screen
+        /// pixels in steps, one a frame, let go, then one frame.
+        /// </summary>
+        public void Drag(GameObject go, float dx, float dy, int steps = 10)
+        {
+            UICamera.Press(go);
+            Frames(1);
+            for (int i = 0; i < steps; i++)
+            {
+                UICamera.Drag(new Vector2(dx, dy) / steps);
+                Frames(1);
+            }
+            UICamera.Release();
             Frames(1);
         }
 

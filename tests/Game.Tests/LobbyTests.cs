@@ -226,7 +226,8 @@ namespace Game.Tests
         }
 
         // Job 47: the account is deleted from the options (asked, then told); the game leaves the lobby server,
-        // forgets the guest's sign-in and the agreement to the terms, and starts again.
+        // forgets the guest's sign-in and the agreement to the terms, and starts again: its empty guest id signs
+        // in as a new guest, whose tap to start goes to the character select.
         [Fact]
         public void WithdrawsFromTheOptionsAndStartsAgain()
         {
@@ -243,6 +244,13 @@ namespace Game.Tests
                 Assert.False(LoginAgreement.GetAgreement());
                 Assert.Equal("", PlayerPrefs.GetString("platformpid"));
                 Assert.DoesNotContain(f.Server.LobbyConnections.Sessions, s => s.AccountId == f.Account.Row.AccountId);
+
+                f.RunStartUntil(f.TapToStartShown, "the tap to start");
+                f.TapToStart();
+                f.RunUntil(() => f.Open<CharSelectForm>() != null && f.Find(f.Open<CharSelectForm>(), "manNotMake") != null, 30000, "the character select");
+                GameServer.Lobby.Account guest = f.Server.Lobby.Accounts.Single(a => a.PlatformId == "");
+                Assert.Equal(guest.Row.AccountId, Cache.Me.Account.AccountId);
+                Assert.Empty(guest.Players);
             }
         }
 
@@ -293,8 +301,8 @@ namespace Game.Tests
             f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
         }
 
-        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items), then its battle
-        // statistics (a line for each kind of weapon it has).
+        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items, no skill equipped, its
+        // attack per second), then its battle statistics (a line for each kind of weapon it has).
         [Fact]
         public void ShowsTheCharactersDetailAndStatistics()
         {
@@ -305,6 +313,9 @@ namespace Game.Tests
                 CharDetailInfo form = f.Open<CharDetailInfo>();
                 Assert.Equal("Robin", form.DetailInfo.Player.PlayerName);
                 Assert.Equal(f.Account.Players[0].Costume.Weapon, form.DetailInfo.EquipItem.Single(i => l_Item.List.Find(t => t.Id == i.ItemId).MainCategory == ItemMainCategory.Weapon).ItemUiid);
+                CharacterDetail detail = f.Open<CharacterDetail>();
+                f.RunUntil(() => !string.IsNullOrEmpty(detail.AttackPerSecLabel.text), 600, "the attack per second");
+                Assert.False(detail.SkillIconList.Any(icon => icon.gameObject.activeSelf));
 
                 f.Click(form, "StatisticsTab");
                 f.RunUntil(() => f.Open<CharacterStatistics>() != null, 3000, "the statistics");
