@@ -256,9 +256,8 @@ namespace Player
         }
 
         // What a shot can hit (the aim casts on the enemy layer, which the game puts its enemies on): the monster's body and
-        // head, its skill cancel point (hidden until it casts) and the parts the aim asks about (none breakable); a rider's
-        // body and head (named as the tutorial's head shot looks for them) and its mount's, about where it sits; the point
-        // on the mount the aim tracks.
+        // head, its skill cancel point (hidden until it casts) and the parts the aim asks about (none breakable); a mount's
+        // body and head, below its rider (the rider's bones are the tutorial's, Scenes.Tutorial.cs).
         static void RegisterTargets()
         {
             EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
@@ -276,28 +275,15 @@ namespace Player
                 foreach (System.Type part in new[] { typeof(MonsterFragileSystem), typeof(PlayerShaderEffect) })
                     if (boss.GetComponent(part) == null) EngineLoop.PlaceholderComponent(boss, part);
             });
-            EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
-            {
-                var body = c.GetComponent<PlayerCollider>();
-                if (body == null || body.colliders.Length > 0) return;
-                string bones = c.name.Substring(0, 2);
-                body.colliders = new[]
-                {
-                    HitBox(c.transform, "Collider_" + bones + " Spine", HitPoint.Body, new Vector3(0f, 2.1f, 0f), new Vector3(0.7f, 1f, 0.5f)),
-                    HitBox(c.transform, "Collider_" + bones + " Head", HitPoint.Head, new Vector3(0f, 2.8f, 0f), new Vector3(0.35f, 0.35f, 0.35f)),
-                };
-            });
             EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
             {
                 var body = c.GetComponent<PlayerCollider>();
                 if (body == null || body.colliders.Length > 0) return;
                 body.colliders = new[]
                 {
-                    HitBox(c.transform, "Collider_Body", HitPoint.HorseBody, new Vector3(0f, 1.1f, 0f), new Vector3(0.9f, 1.2f, 2.4f)),
-                    HitBox(c.transform, "Collider_Head", HitPoint.HorseHead, new Vector3(0f, 1.8f, 1.4f), new Vector3(0.4f, 0.5f, 0.7f)),
+                    HitBox(c.transform, "Collider_Body", HitPoint.HorseBody, new Vector3(0f, 0.5f, 0f), new Vector3(0.8f, 0.9f, 2.2f)),
+                    HitBox(c.transform, "Collider_Head", HitPoint.HorseHead, new Vector3(0f, 0.9f, 1.3f), new Vector3(0.4f, 0.5f, 0.6f)),
                 };
-                var view = (PlayerViewPoint)(c.GetComponent<PlayerViewPoint>() ?? EngineLoop.PlaceholderComponent(c.gameObject, typeof(PlayerViewPoint)));
-                view.ViewPointTransform.localPosition = new Vector3(0f, 1.8f, 0f);
             });
             // The arrow and the bolt a player shoots (l_ArrowResource): flown by their arrow script, with the collider that is
             // off while nocked and the trail drawn behind them.
@@ -322,19 +308,15 @@ namespace Player
                     path.CvFlyingSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
                 }
             });
-            // The fields where the aim looks left of the way (BattleMode PvP, Survival and D: AimSpace base 270): the player
-            // rides them facing back, so the enemy, on the field's side of it (60 to 120 degrees), is on its left.
+            // The stages' and the arena's fields, as the tutorial's (Scenes.Tutorial.cs): the camera's agent rides at a rider's
+            // head height, turned toward the middle of the side its enemy circles on (l_BattleField, l_VehiclePattern: 60
+            // to 120 degrees).
             EngineLoop.RegisterPrefab(typeof(BattleField), c =>
             {
-                if (c.name == "BattleField_PvP" || c.name == "BattleField_PvE_D")
-                    ((BattleField)c).Agent.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-            });
-            // A map's view point (what the aim looks at first, the monster's way): the middle of the ring the enemy circles
-            // the player on (l_BattleField: 60 to 120 degrees, 15 to 25 away), at a body's height.
-            EngineLoop.RegisterPrefab(typeof(MapEngine), c =>
-            {
-                Transform view = ((MapEngine)c).StartViewPoint;
-                if (view != null) view.localPosition = new Vector3(20f, 1.5f, 0f);
+                if (c.name != "BattleField_PvP" && c.name != "BattleField_PvE_A" && c.name != "BattleField_PvE_B" && c.name != "BattleField_PvE_C") return;
+                Transform agent = ((BattleField)c).Agent.transform;
+                agent.localPosition = new Vector3(0f, 1.7f, 0f);
+                agent.localRotation = Quaternion.Euler(0f, 90f, 0f);
             });
             // A stage flag on the chapter map: its open mark, stars, number, light effect and touch area.
             EngineLoop.RegisterPrefab(typeof(StageFlagItem), c =>

@@ -184,23 +184,15 @@ namespace Player
                 foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
                     EngineLoop.PlaceholderComponent(camera, part);
             });
-            // A stage's camera is the arena's; both aim the same way: the camera's turn is the sum of its modifiers, the aim
-            // space (facing where the battle's field says the enemy circles, and up or down to the target's view point) and
-            // the device's tilt; its cross hairs cast on the enemy layer (19).
-            EngineLoop.RegisterPrefab(typeof(BattleSceneManager), c =>
+            // A stage's aim, as the arena's (Scenes.Tutorial.cs): the main camera turns with the device's tilt (its
+            // transform modifier takes the tilt camera's turn), and the cross hairs cast on the enemy's layer.
+            EngineLoop.RegisterPrefab(typeof(PveSceneManager), c =>
             {
-                if (!(c is PvpSceneManager) && !(c is PveSceneManager)) return;
-                Transform root = c.transform.Find("MainCameraRoot/MainCamera");
-                if (root == null) return;
-                GameObject camera = root.gameObject;
-                var turn = camera.GetComponent<CooperativeTransformModifier>() ?? (CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera, typeof(CooperativeTransformModifier));
-                foreach (Type modifier in new[] { typeof(AimSpace), typeof(AccelerometerCamera) })
-                {
-                    var part = (MonoBehaviour)(camera.GetComponent(modifier) ?? EngineLoop.PlaceholderComponent(camera, modifier));
-                    if (!turn.Modifiers.Contains(part)) turn.Modifiers.Add(part);
-                }
-                if (c.GetComponentInChildren<CrosshairsPosition>(true) == null)
-                    ((CrosshairsPosition)EngineLoop.PlaceholderComponent(camera, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << 19;
+                Transform camera = c.transform.Find("MainCameraRoot/MainCamera");
+                if (camera == null || camera.GetComponent<CooperativeTransformModifier>() != null) return;
+                Component tilt = EngineLoop.PlaceholderComponent(camera.gameObject, typeof(AccelerometerCamera));
+                ((CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera.gameObject, typeof(CooperativeTransformModifier))).Modifiers.Add((MonoBehaviour)tilt);
+                ((CrosshairsPosition)EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "CrosshairsPosition").gameObject, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << (int)Layers.Enemy;
             });
         }
 
