@@ -12,13 +12,17 @@ namespace Game.Tests
     /// </summary>
     static class Archer
     {
+        /// <summary>The device held level (its tilt as the accelerometer gives it), the aim at the camera's height.</summary>
+        public static readonly Vector3 Level = new Vector3(-0.047f, -0.706f, 0.707f);
+
         /// <summary>One shot; true when it was let go with the cross hairs on the enemy (an aimed shot).</summary>
         public static bool Shoot(LobbyFixture game)
         {
             var loader = BattleUIManager.BaseScene.GetComponentInChildren<UIArrowLoaderBow>(true);
             var bow = (TheLocalBow)Singleton<PlayerManager>.Instance.RepPlayer;
             game.RunUntil(() => bow.GetCurState() == TheLocalBow.SkillState.IDLE && loader.gameObject.activeInHierarchy, 3000, "the bow ready");
-            // Aiming first: the enemy circles the player, the cross hairs stay where the player holds the device.
+            // Aiming first: the device held level; the enemy circles the player, the cross hairs stay where the device points.
+            Input.Tilt(Level);
             game.RunUntil(() => UnitySingleton<CrosshairsPosition>.Instance.IsEnemyTargeted, 600);
             c_BattleCastedSkill before = Cache.Room.BattleCastedSkillList.LastOrDefault();
             // The touch on the slider, dragged past its pull mark and held.

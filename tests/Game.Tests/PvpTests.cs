@@ -245,10 +245,10 @@ namespace Game.Tests
                         Assert.Equal("emoticon_laugh", theirs.EmoticonSprite.spriteName);
 
                         UILabel mission = BattleUIManager.BaseScene.InGameMissionUI.missionItem[0].MissionGoal;
-                        f.RunUntil(() => mission.text == "Hit the rider 0/3", 600, "the first mission");
-                        for (int shot = 0; shot < 30 && mission.text == "Hit the rider 0/3"; shot++)
+                        f.RunUntil(() => mission.text == "Hit the rider's head 0/3", 600, "the first mission");
+                        for (int shot = 0; shot < 30 && mission.text == "Hit the rider's head 0/3"; shot++)
                             Archer.Shoot(f);
-                        f.RunUntil(() => mission.text == "Hit the rider 1/3", 600, "the mission counted");
+                        f.RunUntil(() => mission.text == "Hit the rider's head 1/3", 600, "the mission counted");
                     }
                 }
             }
