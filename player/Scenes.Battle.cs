@@ -251,6 +251,159 @@ namespace Player
                     BattlePlayerAccuracyList = new List<vv_Accuracy>(),
                 };
             });
+            RegisterTargets();
+            RegisterBattleChat();
+        }
+
+        // What a shot can hit (the aim casts on the enemy layer, which the game puts its enemies on): the monster's body and
+        // head, its skill cancel point (hidden until it casts) and the parts the aim asks about (none breakable); a mount's
+        // body and head, below its rider (the rider's bones are the tutorial's, Scenes.Tutorial.cs).
+        static void RegisterTargets()
+        {
+            EngineLoop.RegisterPrefab(typeof(TheMonster), c =>
+            {
+                GameObject boss = ((TheMonster)c).Boss;
+                var body = boss.GetComponent<PlayerCollider>();
+                if (body == null || body.colliders.Length > 0) return;
+                body.colliders = new[]
+                {
+                    HitBox(boss.transform, "Collider_Body", HitPoint.Body, new Vector3(0f, 1.5f, 0f), new Vector3(2.5f, 2.5f, 4f)),
+                    HitBox(boss.transform, "Collider_Head", HitPoint.Head, new Vector3(0f, 2.2f, 2.6f), new Vector3(1.2f, 1.2f, 1.2f)),
+                };
+                Transform cancel = EngineLoop.PlaceholderChild(EngineLoop.PlaceholderChild(boss.transform, "SkillCancel"), "SkillCancelPoint");
+                boss.GetComponent<PlayerPveSkillCancelPoint>().SkillCancelPointData = HitBox(cancel, "Collider_SkillCancel", HitPoint.SkillCancelPoint, Vector3.zero, Vector3.one);
+                foreach (System.Type part in new[] { typeof(MonsterFragileSystem), typeof(PlayerShaderEffect) })
+                    if (boss.GetComponent(part) == null) EngineLoop.PlaceholderComponent(boss, part);
+            });
+            EngineLoop.RegisterPrefab(typeof(VehicleCostume), c =>
+            {
+                var body = c.GetComponent<PlayerCollider>();
+                if (body == null || body.colliders.Length > 0) return;
+                body.colliders = new[]
+                {
+                    HitBox(c.transform, "Collider_Body", HitPoint.HorseBody, new Vector3(0f, 0.5f, 0f), new Vector3(0.8f, 0.9f, 2.2f)),
+                    HitBox(c.transform, "Collider_Head", HitPoint.HorseHead, new Vector3(0f, 0.9f, 1.3f), new Vector3(0.4f, 0.5f, 0.6f)),
+                };
+            });
+            // The arrow and the bolt a player shoots (l_ArrowResource): flown by their arrow script, with the collider that is
+            // off while nocked and the trail drawn behind them.
+            foreach (string arrow in new[] { "Arrow_Normal", "Bolt_Normal" }) EngineLoop.RegisterPrefab(arrow, typeof(CommonArrow));
+            EngineLoop.RegisterPrefab(typeof(CommonArrow), c =>
+            {
+                if (c.GetComponent<Collider>() == null) c.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.05f, 0.05f, 1f);
+                ArrowTrail trail = ((CommonArrow)c).trailControl;
+                if (trail == null || trail.GetComponent<LineRenderer>() != null) return;
+                trail.gameObject.AddComponent<LineRenderer>();
+                trail.arrowObj = c.transform;
+                trail.MaxTrailPointCount = 20;
+            });
+            // The arrows' flight for each kind of shooter (BattleAttackerType): a flat path reaching the target at time 1,
+            // at the map's speed (l_BattleField) all the way.
+            EngineLoop.RegisterPrefab(typeof(ArrowSettings), c =>
+            {
+                foreach (FlyingPathInfo path in c.GetComponent<ArrowFlyingPathHoming>().flyingPathInfo)
+                {
+                    if (path.CvFlyingPath.length > 0) continue;
+                    path.CvFlyingPath = AnimationCurve.Linear(0f, 0f, 1f, 0f);
+                    path.CvFlyingSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+                }
+            });
+            // The stages' and the arena's fields, as the tutorial's (Scenes.Tutorial.cs): the camera's agent rides at a rider's
+            // head height, turned toward the middle of the side its enemy circles on (l_BattleField, l_VehiclePattern: 60
+            // to 120 degrees).
+            EngineLoop.RegisterPrefab(typeof(BattleField), c =>
+            {
+                if (c.name != "BattleField_PvP" && c.name != "BattleField_PvE_A" && c.name != "BattleField_PvE_B" && c.name != "BattleField_PvE_C") return;
+                Transform agent = ((BattleField)c).Agent.transform;
+                agent.localPosition = new Vector3(0f, 1.7f, 0f);
+                agent.localRotation = Quaternion.Euler(0f, 90f, 0f);
+            });
+            // A stage flag on the chapter map: its open mark, stars, number, light effect and touch area.
+            EngineLoop.RegisterPrefab(typeof(StageFlagItem), c =>
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                object info = typeof(StageFlagItem).GetField("StageInfo", flags).GetValue(c);
+                System.Type element = info.GetType();
+                element.GetField("StageEnable").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "StageEnable").gameObject);
+                element.GetField("Stars").SetValue(info, Enumerable.Range(0, 3).Select(i => EngineLoop.PlaceholderChild(c.transform, "Star" + i).gameObject).ToList());
+                element.GetField("StageNum").SetValue(info, Child<UILabel>(c, "StageNum"));
+                element.GetField("StageFxTrans").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "StageFx"));
+                element.GetField("Collider").SetValue(info, EngineLoop.PlaceholderChild(c.transform, "Touch").gameObject.AddComponent<BoxCollider>());
+            });
+        }
+
+        // The battle's chat (a panel on each hand's side): its button opens the panel of emoticons and lines to send (each
+        // button sends its slot's number); the players' emoticon slots (the chat's own during cut scenes, each hit points
+        // bar's during the battle); the mission bar's line.
+        static void RegisterBattleChat()
+        {
+            EngineLoop.RegisterPrefab(typeof(BattleChatSingleton), c =>
+            {
+                var holder = (BattleChatSingleton)c;
+                foreach (BattleChat chat in new[] { holder.RightSight, holder.LeftSight })
+                {
+                    if (chat == null || chat.ChatButton.GetComponent<UIButton>() != null) continue;
+                    EventDelegate.Add(chat.ChatButton.AddComponent<UIButton>().onClick, new EventDelegate(chat, "OnChatButton"));
+                    for (int i = 0; i < chat.emoticonSprite.Length; i++)
+                    {
+                        Transform button = EngineLoop.PlaceholderChild(chat.ChatPanel.transform, "Emoticon" + i);
+                        chat.emoticonSprite[i] = button.gameObject.AddComponent<UISprite>();
+                        chat.emoticonNotify[i] = SlotButton(button, chat, "OnEmoticonButton");
+                    }
+                    for (int i = 0; i < chat.messageLabel.Length; i++)
+                    {
+                        Transform button = EngineLoop.PlaceholderChild(chat.ChatPanel.transform, "Message" + i);
+                        chat.messageLabel[i] = button.gameObject.AddComponent<UILabel>();
+                        chat.messageNotify[i] = SlotButton(button, chat, "OnMessageButton");
+                    }
+                    EmoticonSlot(chat.MyChat, chat.transform, "MyChat");
+                    EmoticonSlot(chat.EnemyChat, chat.transform, "EnemyChat");
+                }
+            });
+            EngineLoop.RegisterPrefab(typeof(UIHPBar), c => EmoticonSlot(((UIHPBar)c).EmoChat, c.transform, "EmoChat"));
+            EngineLoop.RegisterPrefab(typeof(UIInGameMission), c =>
+            {
+                var bar = (UIInGameMission)c;
+                if (bar.missionItem.Count > 0) return;
+                Transform panel = EngineLoop.PlaceholderChild(c.transform, "MissionPanel");
+                bar.missionItem.Add(new IngameMissionItem
+                {
+                    MissionPanel = panel.gameObject,
+                    MissionGoal = Child<UILabel>(panel, "MissionGoal"),
+                    MissionCount = Child<UILabel>(panel, "MissionCount"),
+                    MissionCompleteAni = Child<Animation>(panel, "MissionComplete"),
+                });
+            });
+        }
+
+        /// <summary>A slot's button: it calls the chat's handler with the slot's number (its NotifyNum).</summary>
+        static NotifyNum SlotButton(Transform button, BattleChat chat, string handler)
+        {
+            var number = button.gameObject.AddComponent<NotifyNum>();
+            var send = new EventDelegate(chat, handler);
+            send.parameters[0] = new EventDelegate.Parameter(number, "Number");
+            EventDelegate.Add(button.gameObject.AddComponent<UIButton>().onClick, send);
+            return number;
+        }
+
+        /// <summary>Where an emoticon or a line shows: its sprite and its label, each in its own part.</summary>
+        static void EmoticonSlot(EmoticonChat slot, Transform owner, string name)
+        {
+            if (slot == null || slot.Emoticon != null) return;
+            Transform root = EngineLoop.PlaceholderChild(owner, name);
+            slot.EmoticonSprite = Child<UISprite>(root, "Emoticon");
+            slot.Emoticon = slot.EmoticonSprite.gameObject;
+            slot.MessageLabel = Child<UILabel>(root, "Message");
+            slot.Message = slot.MessageLabel.gameObject;
+        }
+
+        /// <summary>A hit collider of a body: a box about `center` (its own child), and the part it is.</summary>
+        static MonsterColliderData HitBox(Transform body, string name, HitPoint part, Vector3 center, Vector3 size)
+        {
+            var box = EngineLoop.PlaceholderChild(body, name).gameObject.AddComponent<BoxCollider>();
+            box.center = center;
+            box.size = size;
+            return new MonsterColliderData { Collider = box, PartType = part, HitState = "" };
         }
 
         // The single-player stages' screens: the adventure's campaign button; the chapter map (each chapter's flag
