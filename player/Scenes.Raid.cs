@@ -183,7 +183,8 @@ namespace Player
             // The raids' bosses (l_Monster of l_Raid): monsters as the stage's (Scenes.Battle.cs).
             foreach (string boss in new[] { "goblin_king", "stone_giant", "fire_drake" })
                 EngineLoop.RegisterPrefab(boss, typeof(TheMonster));
-            // The raid's field (BattleField_PvE_D): the boss stands (no mover); the players ride in four slots before it.
+            // The raid's field (BattleField_PvE_D): the boss stands (no mover); the players ride in four slots before it, side
+            // by side at a rider's head height, each facing the boss's body.
             EngineLoop.RegisterPrefab(typeof(BattleField), c =>
             {
                 if (c.name != "BattleField_PvE_D") return;
@@ -191,7 +192,7 @@ namespace Player
                 foreach (EnemyMove mover in field.EnemyAgent.GetComponents<EnemyMove>())
                     UnityEngine.Object.DestroyImmediate(mover, true);
                 field.MultiSlotHolder = EngineLoop.PlaceholderChild(c.transform, "MultiSlotHolder").gameObject;
-                field.DefaultSlotPosition = Enumerable.Range(0, 4).Select(i => new Vector3((i - 1.5f) * 3f, 0f, 0f)).ToArray();
+                field.DefaultSlotPosition = Enumerable.Range(0, 4).Select(i => new Vector3((i - 1.5f) * 0.6f, 1.7f, -12f)).ToArray();
             });
             // The raid's bar of the other players: three places (AllyPlayer01-03), each with its position.
             EngineLoop.RegisterPrefab(typeof(UIAllyPlayerHPBarContainer), c =>
@@ -274,6 +275,7 @@ namespace Player
             });
             EngineLoop.RegisterPrefab(typeof(SkillPointBuyPopup), c => { RaidParts.Button(c, "BuyButton", "OnBuy"); RaidParts.Button(c, "CloseButton", "OnClose"); });
             EngineLoop.RegisterPrefab(typeof(SkillPointResetPopup), c => { RaidParts.Button(c, "ResetButton", "OnReset"); RaidParts.Button(c, "CloseButton", "OnClose"); });
+            RegisterRaidFight();
         }
 
         /// <summary>The helpers of this file's prefab content (in their own class, apart from the other areas').</summary>

@@ -45,7 +45,8 @@ namespace GameServer
         /// <summary>The battle starts: the room's fight, when its players come with their parts (else shots are only counted).</summary>
         void StartFight(Lobby.MatchRoom room)
         {
-            BattleJoinResult join = JoinResult(room, room.Humans.First());
+            var raid = room as Lobby.RaidBattle;
+            BattleJoinResult join = raid != null ? RaidJoinResult(lobby, raid) : JoinResult(room, room.Humans.First());
             if (join.BattlePlayerAbilityList.Count < join.BattlePlayerList.Count)
                 return;
             var fight = new Fight();
@@ -64,10 +65,14 @@ namespace GameServer
             cache.BattleSystemVariable = join.BattleSystemVariable;
             cache.BattlePlayerAccuracyList = join.BattlePlayerAccuracyList;
             cache.MyMatchType = room.Type;
+            if (raid != null)
+                cache.raidId = raid.RaidId;
             cache.UpdateContainer();
             fight.Rules = new BattleRuleRunner(cache, Mode(room));
             fight.Rules.BattleStart();
             fights[room] = fight;
+            if (raid != null)
+                StartBossAttacks(raid);
         }
 
         Fight FightOf(Lobby.MatchRoom room)
@@ -109,12 +114,14 @@ namespace GameServer
                     .FireSkill(sourceId, targetId, fired.skillId, fireTime, fired.hitType, hitPoint, colliderId, noGroggyShot));
             if (!fired.isDead)
                 return;
-            bool revivable = room.Type == MatchType.PvERaidBoss && room.Humans.Contains(targetId);
+            var raid = room as Lobby.RaidBattle;
             int[] used = fight.RevivalsOf(targetId);
+            bool revivable = raid != null && room.Humans.Contains(targetId) && used.Sum() < lobby.RaidRevivals(raid);
             foreach (BattleSession human in Humans(room))
                 human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnBattlePlayerKilled(fired.skillInstanceId, sourceId, targetId, revivable,
                     used[(int)RevivalType.Gold], used[(int)RevivalType.GoldBar]));
-            if (revivable)
+            // A raid's player stays in it (revived, or until it gives up or the clock ends it); the boss felled wins it.
+            if (raid != null && room.Humans.Contains(targetId))
                 return;
             fight.KillingShot = fired.skillInstanceId;
             End(room, sourceId, false);
@@ -134,6 +141,9 @@ namespace GameServer
                 throw Lobby.Error(ContentsErrorCode.InvalidRequest, "player " + playerId + " is not dead");
             Lobby.Player owner = lobby.FindAnyPlayer(playerId);
             int[] used = fight.RevivalsOf(playerId);
+            var raid = room as Lobby.RaidBattle;
+            if (raid == null || used.Sum() >= lobby.RaidRevivals(raid))
+                throw Lobby.Error(ContentsErrorCode.InvalidRequest, "player " + playerId + " may not be revived");
             long price = l_Mode.CalculateReviveMoney(owner.Row.Level, used[(int)type], type, room.MapId);
             if (type == RevivalType.Gold)
             {

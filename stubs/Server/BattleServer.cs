@@ -392,7 +392,7 @@ namespace GameServer
         public void FireSkill(long sourceId, long targetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId, int arrowCount, bool noGroggyShot)
         {
             Lobby.MatchRoom room = Room();
-            if (room.StartedAt == null || room.Ended || sourceId == targetId || room.Users.All(u => u.player.PlayerId != targetId))
+            if (room.StartedAt == null || room.Ended || sourceId == targetId || (room.Users.All(u => u.player.PlayerId != targetId) && !IsBoss(room, targetId)))
                 return;
             int hits;
             room.Hits.TryGetValue(sourceId, out hits);

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 
 namespace GameServer
 {
@@ -23,6 +24,9 @@ namespace GameServer
         public RaidBattle OpenRaidBattle(long roomNo, int raidId, IEnumerable<Player> members)
         {
             var room = new RaidBattle { RoomNo = roomNo, RaidId = raidId, Type = MatchType.PvERaidBoss, MapId = Int(Raid(raidId), "RaidMapId") };
+            // The battle's rules read the raid's row (l_Raid).
+            if (l_Raid.List == null || l_Raid.List.Count == 0)
+                l_Raid.LoadFromCSV(File.ReadAllText(Path.Combine(tablesFolder, "l_Raid.csv")));
             foreach (Player member in members)
             {
                 room.Users.Add(MatchUser(member));
@@ -47,6 +51,12 @@ namespace GameServer
         public int RaidSeconds(RaidBattle room)
         {
             return Int(Raid(room.RaidId), "TotalTime");
+        }
+
+        /// <summary>How many times a raid's player may be revived (l_Raid RevivalCount).</summary>
+        public int RaidRevivals(RaidBattle room)
+        {
+            return Int(Raid(room.RaidId), "RevivalCount");
         }
 
         /// <summary>
@@ -129,6 +139,10 @@ namespace GameServer
             }
             l_Monster boss = lobby.Monster(int.Parse(lobby.Raid(room.RaidId)["MonsterId"]));
             c_BattlePlayer monster = battle.AddMonster(boss);
+            // The boss's skills (l_Monster Skill1..4), in their slots.
+            for (int i = 0; i < boss.CancelParts.Count; i++)
+                if (boss.CancelParts[i].skill != 0)
+                    battle.Skills.Add(new c_BattlePlayerSkill(monster.playerId, boss.CancelParts[i].skill, i + 1));
             int[] inUse = { boss.PartWeakInUse1, boss.PartWeakInUse2, boss.PartWeakInUse3, boss.PartWeakInUse4, boss.PartWeakInUse5 };
             int[] hp = { boss.PartsHP1, boss.PartsHP2, boss.PartsHP3, boss.PartsHP4, boss.PartsHP5 };
             int[] add = { boss.AddDamage1, boss.AddDamage2, boss.AddDamage3, boss.AddDamage4, boss.AddDamage5 };
@@ -169,6 +183,64 @@ namespace GameServer
                 TellRaidEnd(room, lobby.FindAnyPlayer(id), won);
         }
 
+        /// <summary>A raid's boss: the monster of the room's fight.</summary>
+        bool IsBoss(Lobby.MatchRoom room, long playerId)
+        {
+            Fight fight = FightOf(room);
+            c_BattlePlayer player = fight == null ? null : fight.Cache.GetPlayer(playerId);
+            return player != null && player.isMonster;
+        }
+
+        /// <summary>The time between the boss's attacks in milliseconds when set (above 0), instead of its skill's casting and cool times.</summary>
+        public int BossAttackOverrideMs;
+
+        /// <summary>
+        /// The boss's attacks, which the battle server runs (the game runs a raid boss's AI only in its offline battles,
+        /// AIUtil.CreateMonsterAISystem): while the raid goes on and the boss lives, it casts its first skill (l_Monster
+        /// Skill1) at the living player who hit it most (the first of the room when none did), every player is told of
+        /// the cast, and when the skill's casting time (l_Skill CastingTime) is over it fires by the rules (Fire); it casts
+        /// again after the skill's cool time (CoolTime).
+        /// </summary>
+        void StartBossAttacks(Lobby.RaidBattle room)
+        {
+            Fight fight = FightOf(room);
+            c_BattlePlayer boss = fight == null ? null : fight.Cache.BattlePlayerList.FirstOrDefault(p => p.isMonster);
+            if (boss == null || boss.Monster.Skill1 == 0)
+                return;
+            l_Skill skill = l_Skill.List.First(s => s.Id == boss.Monster.Skill1);
+            int castMs = BossAttackOverrideMs > 0 ? BossAttackOverrideMs / 2 : skill.CastingTime * 1000;
+            int coolMs = BossAttackOverrideMs > 0 ? BossAttackOverrideMs / 2 : skill.CoolTime * 1000;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                while (true)
+                {
+                    long targetId;
+                    lock (lobby)
+                    {
+                        if (room.Ended || boss.Status.health <= 0)
+                            return;
+                        Func<long, int> hits = id => { int h; room.Hits.TryGetValue(id, out h); return h; };
+                        targetId = room.Humans.Where(id => !room.Out.Contains(id) && fight.Cache.GetPlayer(id).Status.health > 0)
+                            .OrderByDescending(hits).FirstOrDefault();
+                        if (targetId != 0)
+                        {
+                            DateTime castTime = DateTime.Now;
+                            fight.Rules.CastSkill(skill.Id, boss.playerId, targetId, castTime);
+                            foreach (BattleSession human in Humans(room))
+                                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnCastSkill(boss.playerId, targetId, skill.Id, castTime, skill.CastingTime));
+                        }
+                    }
+                    if (lobby.Stopped.WaitOne(castMs))
+                        return;
+                    lock (lobby)
+                        if (targetId != 0 && !room.Ended && boss.Status.health > 0 && fight.Cache.GetPlayer(targetId).Status.health > 0)
+                            Fire(room, boss.playerId, targetId, skill.Id, DateTime.Now, HitPoint.Body, 0, 0, false);
+                    if (lobby.Stopped.WaitOne(coolMs))
+                        return;
+                }
+            });
+        }
+
         void TellRaidEnd(Lobby.RaidBattle room, Lobby.Player player, bool won)
         {
             if (player == null)
@@ -176,6 +248,8 @@ namespace GameServer
             room.Out.Add(player.Row.PlayerId);
             long elapsedMs = room.StartedAt == null ? 0 : (long)(DateTime.Now - room.StartedAt.Value).TotalMilliseconds;
             PvEBattleResult result = lobby.RaidEnd(room, player, won, elapsedMs, RaidPlayers(lobby, room).Players);
+            // A won raid's result waits for the shot that felled the boss.
+            result.SkillInstanceId = won ? KillingShot(room) : 0;
             foreach (BattleSession human in Humans(room).Where(s => s.PlayerId == player.Row.PlayerId))
             {
                 human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnPvEBattleEndEx01(won, 0));

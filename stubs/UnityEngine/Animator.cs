@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the Animator (Mecanim), its controller and state info.
-// Controllers are not shipped, so no state machine runs: the Animator keeps its parameters, layer
+// Controllers are not shipped, so no state machine runs (but for the transitions from any state on a
+// trigger that a placeholder controller carries): the Animator keeps its parameters, layer
 // weights and the state last played on each layer, whose time runs on the engine's clock (a state
 // without a clip lasts 1 s, as in the engine) until it goes back to the layer's entry state. The
 // state machine behaviours a (blank) controller's states carry are told of each state's enter,
@@ -26,6 +27,8 @@ namespace UnityEngine
         public AnimationClip[] animationClips { get { return new AnimationClip[0]; } }
         // The behaviours on the controller's states (EngineLoop.PlaceholderStateBehaviour).
         internal readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+        // Its transitions from any state: a trigger's hash, the state it plays (EngineLoop.PlaceholderTransition).
+        internal readonly Dictionary<int, int> transitions = new Dictionary<int, int>();
     }
 
     public struct AnimatorStateInfo
@@ -216,6 +219,13 @@ namespace UnityEngine
         // back to the layer's entry state. The behaviours hear each state's enter, update and exit.
         void LateUpdate()
         {
+            // A set trigger that a transition of the controller waits for is used up and plays its state.
+            if (m_Controller != null)
+                foreach (KeyValuePair<int, int> t in m_Controller.transitions)
+                {
+                    Param p = P(t.Key, AnimatorControllerParameterType.Trigger, false);
+                    if (p != null && p.b) { p.b = false; Play(t.Value); }
+                }
             foreach (KeyValuePair<int, LayerState> layer in layers.ToList())
             {
                 LayerState s = layer.Value;

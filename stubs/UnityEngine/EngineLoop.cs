@@ -98,6 +98,12 @@ namespace UnityEngine
                 controller.behaviours.Add(ScriptableObject.CreateInstance(behaviourType) as StateMachineBehaviour);
         }
 
+        // Prefab content: an (blank) animator controller's transition from any state to the state `state` when the trigger `trigger` is set.
+        public static void PlaceholderTransition(RuntimeAnimatorController controller, string trigger, string state)
+        {
+            controller.transitions[Animator.StringToHash(trigger)] = Animator.StringToHash(state);
+        }
+
         // Prefab content: the list or array `field` of a placeholder's component holds `count` blank elements (children for references).
         public static void PlaceholderList(Component owner, string field, int count) { Assets.FillList(owner, field, count); }
 

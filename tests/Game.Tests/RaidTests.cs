@@ -323,8 +323,9 @@ namespace Game.Tests
                     f.RunUntil(() => f.Scene == "Pve", 1000, "the battle scene");
 
                     // The friend joins the raid's battle too (the two players, the boss); once both are
-                    // ready the raid starts. The boss falls: the raid is won, each is paid the raid's
-                    // gold and experience and told so.
+                    // ready the raid starts. The player's shots that hit take the boss's health down through
+                    // the game's own hit code until it falls: the raid is won, each is paid the raid's gold
+                    // and experience and told so.
                     using (var battle = new LobbyWire(made.ConnectionInfo.Port, true))
                     {
                         BattleJoinResult joined = battle.Room.Join(friend.Row.PlayerId, room.Key);
@@ -337,8 +338,14 @@ namespace Game.Tests
                         battle.Noti("OnAllReady");
                         GameServer.Lobby.Player me = f.Account.Players[0];
                         long myGold = me.Row.Gold, friendGold = friend.Row.Gold;
-                        lock (f.Server.Lobby)
-                            f.Server.Battle.Rooms.End(raid, me.Row.PlayerId, false);
+                        f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
+                        Func<c_BattlePlayerStatus> boss = () => Cache.Room.BattlePlayerStatusList.Single(s => s.playerId == Cache.Room.Enemy.playerId);
+                        for (int shots = 0; shots < 100 && boss().health > 0; shots++)
+                            Archer.Shoot(f);
+                        Assert.Equal(0, boss().health);
+                        List<c_BattleFiredSkill> hits = Cache.Room.BattleFiredSkillList.Where(h => h.sourceId == Cache.Room.MyPlayerId && h.damage > 0).ToList();
+                        Assert.True(hits.Count > 1);
+                        Assert.True(hits.Last().isDead);
                         var won = new BattleRoomNotiRpc.OnPvEBattleResult_args();
                         won.Read(battle.Noti("OnPvEBattleResult"));
                         Assert.Equal(GameServer.Lobby.RaidTeam, won.Result.WinnerTeamId);
