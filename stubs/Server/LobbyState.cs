@@ -77,12 +77,6 @@ namespace GameServer
         // ---- accounts
 
         /// <summary>
-        /// For job runs while the tutorial cannot be played to its end (the server program's setting
-        /// TUTORIALS_FINISHED=1, as the job runs' Prepared.cs does): new accounts have finished their tutorials.
-        /// </summary>
-        public bool NewAccountsFinishedTutorials;
-
-        /// <summary>
         /// The account of this platform id, made on its first sign-in; a new certificate token each time.
         /// An empty id (a guest after withdrawal: SocialGuest.Disconnect saves it) is an id like any other.
         /// </summary>
@@ -108,11 +102,6 @@ namespace GameServer
                 };
                 accounts.Add(account.Row.AccountId, account);
                 byPlatformId.Add(platform + ":" + platformId, account);
-                if (NewAccountsFinishedTutorials)
-                {
-                    account.Row.IsFinishedTutorial = true;
-                    account.Row.FinishedTutorial = Enum.GetValues(typeof(TutorialCode)).Cast<int>().Aggregate(0, (a, b) => a | b);
-                }
             }
             account.Token = Guid.NewGuid().ToString("N");
             return account;

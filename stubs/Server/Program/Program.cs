@@ -13,12 +13,9 @@ namespace GameServer
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("ko-KR");
             CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             Server server = Server.Start();
-            server.Lobby.NewAccountsFinishedTutorials = Environment.GetEnvironmentVariable("TUTORIALS_FINISHED") == "1";
             Console.WriteLine("http (service info, notice, logs, download; the client's proxy): " + server.ProxyAddress);
             Console.WriteLine("lobby: 127.0.0.1:" + server.LobbyPort);
             Console.WriteLine("battle: 127.0.0.1:" + server.Lobby.BattlePort);
-            if (server.Lobby.NewAccountsFinishedTutorials)
-                Console.WriteLine("new accounts have finished their tutorials");
             Console.WriteLine("players: GAME_SERVER=" + server.ProxyAddress);
             // The servers run on their own threads until the process is stopped (Ctrl-C, kill).
             Thread.Sleep(Timeout.Infinite);
