@@ -50,6 +50,12 @@ namespace Player
                 RaidParts.Button(c, "GiveUpButton", "OnGiveup");
             });
             EngineLoop.RegisterPrefab(typeof(BattleRevivalPopUp), c => RaidParts.Button(c, "GiveUpButton", "OnGiveUP"));
+            // The battle UI's camera (NGUI's UICamera sits on a Camera), whose depth the last give-up popup sets the damage camera under.
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                UICamera ui = ((BattleSceneUI)c).uiCamera;
+                if (ui != null && ui.GetComponent<Camera>() == null) ui.gameObject.AddComponent<Camera>();
+            });
         }
     }
 }

@@ -166,9 +166,9 @@ namespace GameServer
         /// <summary>A raid's player gives up: its battle is over, lost; when no player is left in it, the raid ends, lost.</summary>
         void RaidGiveUp(Lobby.RaidBattle room, long playerId)
         {
-            if (!room.Out.Add(playerId))
+            if (room.Out.Contains(playerId))
                 return;
-            if (room.Humans.All(room.Out.Contains))
+            if (room.Humans.All(h => h == playerId || room.Out.Contains(h)))
                 EndRaid(room, false, false);
             else
                 TellRaidEnd(room, lobby.FindAnyPlayer(playerId), false);
