@@ -56,6 +56,25 @@ namespace Player
                 UICamera ui = ((BattleSceneUI)c).uiCamera;
                 if (ui != null && ui.GetComponent<Camera>() == null) ui.gameObject.AddComponent<Camera>();
             });
+            // The aim's circle, shown while the bow is drawn, is a sprite (UIAimZoom.aimCircleSprite).
+            EngineLoop.RegisterPrefab(typeof(BattleSceneUI), c =>
+            {
+                var ui = (BattleSceneUI)c;
+                foreach (UIAimZoom aim in new[] { ui.AimZoom, ui.BowAim, ui.CrossBowAim })
+                    if (aim != null && aim.aimCircle != null && aim.aimCircle.GetComponent<UISprite>() == null) aim.aimCircle.AddComponent<UISprite>();
+            });
+            // The boss's breakable parts' icons on the battle UI (one for each part l_Monster may mark in use).
+            EngineLoop.RegisterPrefab(typeof(BattlePartBreakGroup), c =>
+            {
+                if (((BattlePartBreakGroup)c).partsList.Count == 0) RaidParts.StructList(c, "partsList", 5);
+            });
+            // The raid's won tab: the gold and experience buffs' lines (AniMessageLabel).
+            EngineLoop.RegisterPrefab(typeof(WinResultInfoTabForRaid), c =>
+            {
+                var tab = (WinResultInfoTabForRaid)c;
+                if (tab.GoldBuff == null || tab.GoldBuff.ParentsObj == null) RaidParts.Struct(c, "GoldBuff");
+                if (tab.ExpBuff == null || tab.ExpBuff.ParentsObj == null) RaidParts.Struct(c, "ExpBuff");
+            });
         }
     }
 }
