@@ -212,33 +212,39 @@ namespace GameServer
             int coolMs = BossAttackOverrideMs > 0 ? BossAttackOverrideMs / 2 : skill.CoolTime * 1000;
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                while (true)
-                {
-                    long targetId;
-                    lock (lobby)
-                    {
-                        if (room.Ended || boss.Status.health <= 0)
-                            return;
-                        Func<long, int> hits = id => { int h; room.Hits.TryGetValue(id, out h); return h; };
-                        targetId = room.Humans.Where(id => !room.Out.Contains(id) && fight.Cache.GetPlayer(id).Status.health > 0)
-                            .OrderByDescending(hits).FirstOrDefault();
-                        if (targetId != 0)
-                        {
-                            DateTime castTime = DateTime.Now;
-                            fight.Rules.CastSkill(skill.Id, boss.playerId, targetId, castTime);
-                            foreach (BattleSession human in Humans(room))
-                                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnCastSkill(boss.playerId, targetId, skill.Id, castTime, skill.CastingTime));
-                        }
-                    }
-                    if (lobby.Stopped.WaitOne(castMs))
-                        return;
-                    lock (lobby)
-                        if (targetId != 0 && !room.Ended && boss.Status.health > 0 && fight.Cache.GetPlayer(targetId).Status.health > 0)
-                            Fire(room, boss.playerId, targetId, skill.Id, DateTime.Now, HitPoint.Body, 0, 0, false);
-                    if (lobby.Stopped.WaitOne(coolMs))
-                        return;
-                }
+                try { BossAttacks(room, fight, boss, skill, castMs, coolMs); }
+                catch (Exception e) { Console.WriteLine("[Server] " + e); }
             });
+        }
+
+        void BossAttacks(Lobby.RaidBattle room, Fight fight, c_BattlePlayer boss, l_Skill skill, int castMs, int coolMs)
+        {
+            while (true)
+            {
+                long targetId;
+                lock (lobby)
+                {
+                    if (room.Ended || boss.Status.health <= 0)
+                        return;
+                    Func<long, int> hits = id => { int h; room.Hits.TryGetValue(id, out h); return h; };
+                    targetId = room.Humans.Where(id => !room.Out.Contains(id) && fight.Cache.GetPlayer(id).Status.health > 0)
+                        .OrderByDescending(hits).FirstOrDefault();
+                    if (targetId != 0)
+                    {
+                        DateTime castTime = DateTime.Now;
+                        fight.Rules.CastSkill(skill.Id, boss.playerId, targetId, castTime);
+                        foreach (BattleSession human in Humans(room))
+                            human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnCastSkill(boss.playerId, targetId, skill.Id, castTime, skill.CastingTime));
+                    }
+                }
+                if (lobby.Stopped.WaitOne(castMs))
+                    return;
+                lock (lobby)
+                    if (targetId != 0 && !room.Ended && boss.Status.health > 0 && fight.Cache.GetPlayer(targetId).Status.health > 0)
+                        Fire(room, boss.playerId, targetId, skill.Id, DateTime.Now, HitPoint.Body, 0, 0, false);
+                if (lobby.Stopped.WaitOne(coolMs))
+                    return;
+            }
         }
 
         void TellRaidEnd(Lobby.RaidBattle room, Lobby.Player player, bool won)

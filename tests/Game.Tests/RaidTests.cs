@@ -180,10 +180,11 @@ namespace Game.Tests
             return new GameRoomConnectionInfo { Ip = config.ip, Port = config.port, RoomNo = config.roomNum };
         }
 
-        // Job 27: from the lobby's raid button, the first boss, the battle settings' start, the search
+        // Jobs 27, 48: from the lobby's raid button, the first boss, the battle settings' start, the search
         // popup until the match is made; the game goes to the battle scene with the room the server gave,
-        // joins it (the player and the raid's boss), and the raid's clock ends the battle, lost: the raid's
-        // result (nothing won), and its lobby button goes back to the lobby's raids.
+        // joins it (the player and the raid's boss). The boss's strikes kill the player: the revival popup,
+        // revived for gold; killed again, no revival left: given up, the raid is lost: the raid's result
+        // (nothing won), and its lobby button goes back to the lobby's raids.
         [Fact]
         public void WorldRaidPublicMatchFromTheLobby()
         {
@@ -191,7 +192,7 @@ namespace Game.Tests
             {
                 GameServer.Lobby.Player me = f.Account.Players[0];
                 long gold = me.Row.Gold;
-                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                f.Server.Battle.Rooms.BossAttackOverrideMs = 200;
                 WorldRaidReadyForm raids = OpenRaids(f);
                 f.Click(raids, "_BattleStart");
                 f.RunUntil(() => f.Open<BattleSettingPopup>() != null, 100, "the battle settings");
@@ -206,11 +207,23 @@ namespace Game.Tests
                 Assert.Equal(1, Cache.Room.raidId);
                 Assert.Equal("Goblin_King", Cache.Room.Enemy.Monster.Name);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
+                BattleGiveUpPopUp killed = null;
+                f.RunUntil(() => (killed = f.Open<BattleGiveUpPopUp>()) != null, 6000, "the player killed");
+                Assert.True(Cache.Room.CurRevivalable);
+                long price = long.Parse(f.Find(killed, "goldCount").GetComponent<UILabel>().text, System.Globalization.NumberStyles.AllowThousands);
+                f.Click(killed, "goldRevival/GoldRevivalButton");
+                f.RunUntil(() => f.Open<BattleGiveUpPopUp>() == null && Cache.Room.Me.Status.health == Cache.Room.Me.Ability.CalcHealth, 1000, "the player revived");
+                Assert.Equal(gold - price, me.Row.Gold);
+                f.RunUntil(() => (killed = f.Open<BattleGiveUpPopUp>()) != null, 6000, "the player killed again");
+                Assert.False(Cache.Room.CurRevivalable);
+                f.Click(killed, "GiveUpButton");
+                f.RunUntil(() => f.Open<BattleRevivalPopUp>() != null, 100, "the last give-up popup");
+                f.Click(f.Open<BattleRevivalPopUp>(), "GiveUpButton");
                 PVEBossResultForm result = null;
                 f.RunUntil(() => (result = BattleUIManager.BaseScene.currentForm as PVEBossResultForm) != null && result.battleResult != null, 6000, "the raid's result");
                 Assert.False(Cache.Room.isWin);
                 Assert.Equal(0, result.battleResult.EarnedCharacterExp);
-                Assert.Equal(gold, me.Row.Gold);
+                Assert.Equal(gold - price, me.Row.Gold);
                 f.Click(result, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Open<WorldRaidReadyForm>() != null, 6000, "the lobby's raids again");
             }
@@ -312,6 +325,7 @@ namespace Game.Tests
 
                     // Nobody else comes: the public wait is over at once.
                     f.Server.Lobby.MatchWait = TimeSpan.Zero;
+                    f.Server.Battle.Rooms.BossAttackOverrideMs = 40000;
                     f.Click(search, "ContainerCancelOrStart/StartButton");
                     f.Click(f.Open<Popup_LabelOnlyPopup>(), "PermissionButton/LinkButton");
                     f.RunUntil(() => BattleRoom().RoomNo == room.Key, 2000, "the raid's battle room");
@@ -351,6 +365,7 @@ namespace Game.Tests
                         Assert.Equal(GameServer.Lobby.RaidTeam, won.Result.WinnerTeamId);
                         Assert.Equal(100, won.Result.EarnedCharacterExp);
                         Assert.Equal(friendGold + 100, friend.Row.Gold);
+                        Assert.Equal(61001, won.Result.RewardItemList.Single().ItemId);
                         PVEBossResultForm result = null;
                         f.RunUntil(() => (result = BattleUIManager.BaseScene.currentForm as PVEBossResultForm) != null && result.battleResult != null, 6000, "the raid's result");
                         Assert.True(Cache.Room.isWin);
