@@ -116,12 +116,13 @@ namespace GameServer
                 return;
             var raid = room as Lobby.RaidBattle;
             int[] used = fight.RevivalsOf(targetId);
-            bool revivable = raid != null && room.Humans.Contains(targetId) && used.Sum() < lobby.RaidRevivals(raid);
+            bool inRaid = room.Type == MatchType.PvERaidBoss && room.Humans.Contains(targetId);
+            bool revivable = inRaid && (raid == null || used.Sum() < lobby.RaidRevivals(raid));
             foreach (BattleSession human in Humans(room))
                 human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnBattlePlayerKilled(fired.skillInstanceId, sourceId, targetId, revivable,
                     used[(int)RevivalType.Gold], used[(int)RevivalType.GoldBar]));
             // A raid's player stays in it (revived, or until it gives up or the clock ends it); the boss felled wins it.
-            if (raid != null && room.Humans.Contains(targetId))
+            if (inRaid)
                 return;
             fight.KillingShot = fired.skillInstanceId;
             End(room, sourceId, false);
@@ -142,7 +143,7 @@ namespace GameServer
             Lobby.Player owner = lobby.FindAnyPlayer(playerId);
             int[] used = fight.RevivalsOf(playerId);
             var raid = room as Lobby.RaidBattle;
-            if (raid == null || used.Sum() >= lobby.RaidRevivals(raid))
+            if (raid != null && used.Sum() >= lobby.RaidRevivals(raid))
                 throw Lobby.Error(ContentsErrorCode.InvalidRequest, "player " + playerId + " may not be revived");
             long price = l_Mode.CalculateReviveMoney(owner.Row.Level, used[(int)type], type, room.MapId);
             if (type == RevivalType.Gold)
