@@ -330,8 +330,10 @@ namespace GameServer
                 if (lobby.Stopped.WaitOne(ms))
                     return;
                 lock (lobby)
-                    if (!room.Ended)
-                        End(room, null, true);
+                {
+                    try { if (!room.Ended) End(room, null, true); }
+                    catch (Exception e) { Console.WriteLine("[Server] " + e); }
+                }
             });
         }
 
