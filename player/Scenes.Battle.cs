@@ -216,6 +216,16 @@ namespace Player
             EngineLoop.RegisterPrefab("PVELose2", typeof(UserResultInfoTab));
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
+            // Its numbers and tags are placed by their parent's rectangle (a UI object's RectTransform).
+            EngineLoop.RegisterPrefab(typeof(Tracking3DPanel), c => c.gameObject.AddComponent<RectTransform>());
+            // The banners of a fired special option (the player's, left-handed, the enemy's): each plays its clip (art not shipped: blank clips).
+            foreach (string banner in new[] { "Battle_SpecialBuff", "Battle_SpecialBuff_Left", "Battle_SpecialBuff_Enemy" })
+                EngineLoop.RegisterPrefab(banner, typeof(BattleUISpecialBuff));
+            EngineLoop.RegisterPrefab(typeof(BattleUISpecialBuff), c =>
+            {
+                Animation shown = c.GetComponent<Animation>() ?? c.gameObject.AddComponent<Animation>();
+                if (shown.clip == null) shown.clip = new AnimationClip { name = c.name };
+            });
             // A rider in battle: its weak point, its colliders, its voice.
             EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
             {
