@@ -194,6 +194,14 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "_ItemPos", 2);
                 EngineLoop.PlaceholderChild(c.transform, "OkButton");
             });
+            // The result's animation: the card moves from its old stage to its new one (its event, AfterItemEvent) once shown.
+            EngineLoop.RegisterPrefab(typeof(ItemAdvanceResultForm), c =>
+            {
+                var clip = new AnimationClip { name = "ItemAdvanceResult" };
+                clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(1f, 1f)));
+                clip.AddEvent(new AnimationEvent { time = 1f, functionName = "AfterItemEvent" });
+                (c.GetComponent<Animation>() ?? c.gameObject.AddComponent<Animation>()).AddClip(clip, clip.name);
+            });
             Buttons(typeof(ItemAdvanceResultForm), "OkButton", "ClickButton");
 
             // Materials: the lists of material stacks, the tabs and buttons; the mix/break popup's rank slots and buttons.

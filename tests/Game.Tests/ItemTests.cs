@@ -382,6 +382,10 @@ namespace Game.Tests
                 Assert.Equal(gold - 300, Me(f).Row.Gold);
                 Wait(f, () => f.Open<ItemAdvanceResultForm>() != null, "the result");
                 Assert.Equal(21101, Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == bows[0].ItemUiid).ItemId);
+                // The result's card moves from the old stage to the new one.
+                GameObject after = Field<GameObject[]>(f.Open<ItemAdvanceResultForm>(), "_ItemPos")[1];
+                Wait(f, () => after.GetComponentInChildren<ItemCard>() != null, "the new stage shown");
+                Assert.Equal(21101, after.GetComponentInChildren<ItemCard>().PlayerItem.ItemId);
             }
         }
 

@@ -167,6 +167,10 @@ namespace Game.Tests
                 f.Server.Lobby.BotMatchDelayMs = 0;
                 f.Server.Lobby.MatchStartDelayMs = 0;
                 f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
+                // What the battle's parts throw (the battle UI's banners, the damage numbers, the result's tab) is logged.
+                var thrown = new List<string>();
+                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) thrown.Add(text + "\n" + stack); };
+                Application.logMessageReceived += log;
                 f.Click(f.Lobby, "ArenaButton");
                 f.Click(Opened<BattleSettingPopup>(f), "StartButton");
                 PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
@@ -197,6 +201,8 @@ namespace Game.Tests
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
                 Assert.Equal(1, f.Account.Players[0].Arena.Wins);
+                Application.logMessageReceived -= log;
+                Assert.Empty(thrown);
             }
         }
 
