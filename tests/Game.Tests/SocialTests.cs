@@ -282,7 +282,7 @@ namespace Game.Tests
         }
 
         // Job 35: a friend request accepted from the request tab, a suggested player asked (the notice says so, the player
-        // leaves the suggestions), a gift sent to the new friend from its row's buttons.
+        // leaves the suggestions), a gift sent to the new friend from its row's buttons, and a mail written from them (job 37).
         [Fact]
         public void MakeFriendsAndSendAGift()
         {
@@ -317,6 +317,23 @@ namespace Game.Tests
                 f.RunUntil(() => ann.Gifts.Count == 1, 3000, "the gift sent");
                 Assert.Equal(GameServer.Lobby.GoldItem, ann.Gifts[0].ItemId);
                 Assert.Equal("Robin", ann.Gifts[0].SenderName);
+
+                // Job 37: a mail written to the friend from the same buttons.
+                f.RunUntil(() => f.Open<FriendDetailButtonPopup>() == null, 3000, "the buttons closed");
+                f.Click(FriendRow<Friend_ListItem>(f, "Ann"), "detailBtnObj");
+                f.RunUntil(() => f.Open<FriendDetailButtonPopup>() != null, 3000, "the friend's buttons again");
+                f.Frames(2);
+                f.Click(f.Open<FriendDetailButtonPopup>(), "PostButton");
+                f.RunUntil(() => f.Open<PostSendPopUp>() != null, 3000, "the writing popup");
+                PostSendPopUp write = f.Open<PostSendPopUp>();
+                f.Frames(2);
+                Assert.Equal("Ann", write.CharacterNameLabel.text);
+                f.Type(write, "TitleInput", "Hello");
+                f.Type(write, "SubStanceInput", "See you in the arena");
+                f.Click(write, "SendButton");
+                f.RunUntil(() => ann.Mails.Count == 1, 3000, "the mail sent");
+                Assert.Equal("See you in the arena", ann.Mails[0].Contents);
+                Assert.Equal("Robin", ann.Mails[0].SenderName);
             }
         }
 
