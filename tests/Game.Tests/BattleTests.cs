@@ -138,9 +138,9 @@ namespace Game.Tests
                 Assert.Equal(new[] { false, true }, Cache.Me.PVESingleStartInfo.BattlePlayerList.Select(p => p.isMonster));
 
                 // The stage's map loads, the opening plays and the fight starts.
-                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 30000, "the battle state");
+                // The game tells the server it is ready as the fight starts (an asynchronous call): both are waited for.
+                game.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE && player.Battle.Ready, 30000, "the battle state");
                 Assert.Equal("Chapter01_Normal", game.Scene);
-                Assert.True(player.Battle.Ready);
 
                 Func<c_BattlePlayerStatus> monster = () => Cache.Room.BattlePlayerStatusList.Single(s => s.playerId != Cache.Room.MyPlayerId);
                 int shots = 0;

@@ -169,7 +169,7 @@ namespace Game.Tests
                 f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
                 // What the battle's parts throw (the battle UI's banners, the damage numbers, the result's tab) is logged.
                 var thrown = new List<string>();
-                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) thrown.Add(text + "\n" + stack); };
+                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) lock (thrown) thrown.Add(text + "\n" + stack); };
                 Application.logMessageReceived += log;
                 f.Click(f.Lobby, "ArenaButton");
                 f.Click(Opened<BattleSettingPopup>(f), "StartButton");
