@@ -85,6 +85,25 @@ namespace Player
             });
             Buttons(typeof(FriendlymatchSettingPopup), "AcceptButton", "OnAccept", "RejectButton", "OnReject");
 
+            // A character's battle record lists its recent battles; a row shows the rival with its weapon's card (the
+            // simple card prefab), and its steal button (under which the mark shows while no steal is allowed),
+            // replay and practice buttons.
+            EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c =>
+            {
+                UIDraggablePanel2 list = ((CharDetailInfo)c)._CharacterBattleRecord.ScrollContent;
+                if (list.TemplatePrefab != null) UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
+                list.TemplatePrefab = EngineLoop.Placeholder(typeof(BattleRecordListItem).Name, typeof(BattleRecordListItem));
+            });
+            EngineLoop.RegisterPrefab(typeof(BattleRecordListItem), c =>
+            {
+                var row = (BattleRecordListItem)c;
+                row.ItemCardPrefabName = typeof(ItemCardSimple).Name;
+                row.StealPrevent.transform.SetParent(EngineLoop.PlaceholderChild(c.transform, "StealButton"), false);
+                row.BtnPractice.gameObject.name = "PracticeButton";
+            });
+            EngineLoop.RegisterPrefab(typeof(ItemCardSimple), c => { if (c.GetComponent<UIWidget>() == null) c.gameObject.AddComponent<UIWidget>(); });
+            Buttons(typeof(BattleRecordListItem), "StealButton", "OnClick_Steal", "BtnReplay", "OnClick_Replay", "PracticeButton", "OnClick_Practice");
+
             // The arena's full forms show the top bar (with their title).
             foreach (Type form in new[] { typeof(ArenaInfoForm), typeof(RankingForm), typeof(NationalRankingForm), typeof(PVPBattleReadyForm) })
                 EngineLoop.RegisterPrefab(form, c => ((BaseForm)c).showTopBar = true);

@@ -250,7 +250,7 @@ namespace GameServer
             BattleJoinResult result = MinimalJoinResult(room, 0);
             foreach (MatchUserInfo u in room.Users)
             {
-                Lobby.Player owner = lobby.FindAnyPlayer(u.player.PlayerId) ?? lobby.FindAnyPlayer(room.Humans.First());
+                Lobby.Player owner = lobby.FindAnyPlayer(u.player.PlayerId) ?? lobby.FindAnyPlayer(u.originPlayer) ?? lobby.FindAnyPlayer(room.Humans.First());
                 c_BattlePlayer player = battle.AddHuman(u.player.AccountId, u.player, u.costume, owner.Items, room.Users.IndexOf(u) + 1);
                 player.areanRank = u.player.ArenaRank;
                 player.areanPoint = u.arenaPoint;
@@ -380,6 +380,7 @@ namespace GameServer
             int hits;
             room.Hits.TryGetValue(sourceId, out hits);
             room.Hits[sourceId] = hits + 1;
+            room.Logs.Add(new BattleLogInfo { SourceId = sourceId, TargetId = targetId, SkillId = skillId, HitPoint = hitPoint, HitType = HitType.Hit, IsNoGroggy = noGroggyShot });
         }
 
         public void LoadSkill(long sourceId, int skillId) { }
@@ -425,6 +426,7 @@ namespace GameServer
                 int before = player.ArenaPoint, rankBefore = player.Row.ArenaRank;
                 if (!room.Practice && !room.Friendly)
                     lobby.ArenaBattleEnd(player, win);
+                player.LastBattleLogs = room.Logs.ToList();
                 int hit;
                 room.Hits.TryGetValue(user.player.PlayerId, out hit);
                 var result = new BattleArenaResult

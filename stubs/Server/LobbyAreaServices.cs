@@ -42,7 +42,8 @@ namespace GameServer
         vCharacterDetailInfo CharacterDetail(long playerId, bool bot)
         {
             Joined();
-            Lobby.Player player = bot ? null : lobby.FindAnyPlayer(playerId);
+            vt_Player botRow = null;
+            Lobby.Player player = bot ? lobby.BotOwner(playerId, out botRow) : lobby.FindAnyPlayer(playerId);
             if (player == null)
                 throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
             var worn = new HashSet<long>(player.Costume.AllItemUiids.Where(uiid => uiid != 0));
@@ -50,7 +51,7 @@ namespace GameServer
             SkillBook book = player.SkillBook;
             return new vCharacterDetailInfo
             {
-                Player = player.Row,
+                Player = botRow ?? player.Row,
                 EquipItem = player.Items.Where(i => worn.Contains(i.ItemUiid)).ToList(),
                 CostumeItem = player.Costume,
                 SeasonArenaBattleInfo = record,

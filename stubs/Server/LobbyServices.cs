@@ -449,9 +449,10 @@ namespace GameServer
             Selected().ExtraActions[action] = value;
         }
 
+        /// <summary>The hits of the selected player's last match that ended.</summary>
         public LastBattleStatisticsInfo GetLastBattleDetailInfo()
         {
-            throw new NotSupportedException();
+            return new LastBattleStatisticsInfo { Logs = Selected().LastBattleLogs };
         }
 
         // ---- IapRpc: purchases are never confirmed (no store can be asked whether they were paid).

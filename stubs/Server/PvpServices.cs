@@ -114,7 +114,7 @@ namespace GameServer
             if (Busy(Session))
                 throw Lobby.Error(ContentsErrorCode.MatchAlreadyCompleted, "already matching");
             LobbySession session = Session;
-            Lobby.MatchRoom room = lobby.OpenRoom(new[] { lobby.MatchInfo(me), enemy }, true, false, random);
+            Lobby.MatchRoom room = lobby.OpenRoom(new[] { lobby.MatchInfo(me), lobby.PracticeRival(enemy) }, true, false, random);
             Later(0, () => StartRoom(room, session));
         }
 

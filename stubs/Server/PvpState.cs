@@ -29,6 +29,8 @@ namespace GameServer
         public partial class Player
         {
             public readonly ArenaRecord Arena = new ArenaRecord();
+            /// <summary>The hits of the player's last match that ended (LastBattleStatisticsInfo's logs).</summary>
+            public List<BattleLogInfo> LastBattleLogs = new List<BattleLogInfo>();
         }
 
         /// <summary>The game's arena tables the rules below read, loaded from the shipped files when not yet loaded.</summary>
@@ -312,6 +314,8 @@ namespace GameServer
             public readonly HashSet<long> Ready = new HashSet<long>();
             public DateTime? StartedAt;
             public readonly Dictionary<long, int> Hits = new Dictionary<long, int>();
+            /// <summary>Each hit as the battle's log has it (who hit whom, with what, where).</summary>
+            public readonly List<BattleLogInfo> Logs = new List<BattleLogInfo>();
             public long WinnerPlayerId;
             public bool Ended;
         }
@@ -364,6 +368,29 @@ namespace GameServer
             room.Users.AddRange(users);
             rooms.Add(room.RoomNo, room);
             return room;
+        }
+
+        /// <summary>The player a bot was made against (it wears that player's gear), and the bot's own row; null when no room has the bot.</summary>
+        public Player BotOwner(long botId, out vt_Player botRow)
+        {
+            MatchRoom room = rooms.Values.FirstOrDefault(r => r.Users.Any(u => u.player.PlayerId == botId) && !r.Humans.Contains(botId));
+            botRow = room == null ? null : room.Users.First(u => u.player.PlayerId == botId).player;
+            return room == null ? null : FindAnyPlayer(room.Humans.First());
+        }
+
+        /// <summary>The ids the practice AI plays a recorded rival under (the client makes the practice rival's model with them).</summary>
+        public const long PracticeAiId = -5;
+
+        /// <summary>A practice match's rival: the recorded rival under the practice AI's ids, its own player id kept as its origin.</summary>
+        public MatchUserInfo PracticeRival(MatchUserInfo recorded)
+        {
+            var clone = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var rival = (MatchUserInfo)clone.Invoke(recorded, null);
+            rival.player = (vt_Player)clone.Invoke(recorded.player, null);
+            rival.originPlayer = recorded.player.PlayerId;
+            rival.player.PlayerId = PracticeAiId;
+            rival.player.AccountId = PracticeAiId;
+            return rival;
         }
 
         /// <summary>How a player shows in a match: its rows, look, profile, arena standing.</summary>
