@@ -177,6 +177,8 @@ namespace Player
                 (wrapper.GetComponent<Animation>() ?? (Animation)EngineLoop.PlaceholderComponent(wrapper, typeof(Animation))).clip = new AnimationClip { name = c.name };
             });
             Buttons(typeof(PVPResultForm), "LobbyButton", "OnLobbyButton");
+            // The result's steal button (shown when the battle did not end on time) steals from the rival.
+            Buttons(typeof(PVPResultForm), "WinLoseObjs/StealButtonObj", "OnSteal");
 
             // The arena scene's camera (the main camera, with its letter box for the battle's end), under its root.
             EngineLoop.RegisterPrefab(typeof(PvpSceneManager), c =>
@@ -188,6 +190,9 @@ namespace Player
                 foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
                     EngineLoop.PlaceholderComponent(camera, part);
             });
+            // The arena camera's pose is put together by its transform modifier, which also records it for the battle's replay.
+            EngineLoop.RegisterPrefab(typeof(PvpSceneManager), c =>
+                EngineLoop.PlaceholderComponent(c.transform.Find("MainCameraRoot/MainCamera").gameObject, typeof(CooperativeTransformModifier)));
         }
 
         static System.Collections.Generic.List<T> PvpList<T>(this T[] items)

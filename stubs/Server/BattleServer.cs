@@ -23,6 +23,8 @@ namespace GameServer
 
         public long PlayerId;
         public Lobby.MatchRoom Room;
+        /// <summary>What the current call tells once its answer is sent (the notifications that follow an answer).</summary>
+        internal readonly List<Action> AfterAnswer = new List<Action>();
 
         internal BattleSession(Socket socket)
         {
@@ -175,10 +177,17 @@ namespace GameServer
             {
                 if (tid != 0)
                     session.Send((short)PID_G2C.ThriftUnhandledException, tid, Encoding.UTF8.GetBytes(e.GetType().Name + ": " + e.Message));
+                session.AfterAnswer.Clear();
                 return;
             }
             if (tid != 0 && answer.Length > 0)
                 session.Send((short)PID_G2C.ThriftAck, tid, answer.ToArray());
+            lock (lobby)
+            {
+                foreach (Action told in session.AfterAnswer)
+                    told();
+                session.AfterAnswer.Clear();
+            }
         }
     }
 }
@@ -305,7 +314,7 @@ namespace GameServer
             };
         }
 
-        /// <summary>When every player of the room is ready, all are told, the battle starts and its clock runs.</summary>
+        /// <summary>When every player of the room is ready, all are told (after the answer), the battle starts and its clock runs.</summary>
         public void Ready(long userId)
         {
             Lobby.MatchRoom room = Room();
@@ -313,11 +322,15 @@ namespace GameServer
             if (room.StartedAt != null || !room.Humans.All(room.Ready.Contains))
                 return;
             room.StartedAt = DateTime.Now;
-            foreach (BattleSession human in Humans(room))
+            // All are told after the last ready is answered.
+            Session.AfterAnswer.Add(() =>
             {
-                human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnAllReady());
-                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnStart());
-            }
+                foreach (BattleSession human in Humans(room))
+                {
+                    human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnAllReady());
+                    human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnStart());
+                }
+            });
             int ms = BattleTimeOverrideMs > 0 ? BattleTimeOverrideMs : BattleSeconds(room) * 1000;
             ThreadPool.QueueUserWorkItem(_ =>
             {

@@ -145,6 +145,9 @@ namespace Game.Tests
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
         // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle and
         // its clock ends it, the result form shows and its lobby button goes back to the lobby.
+        // Jobs 25, 24, 22: the battle (recorded as it was played) is saved to the character's battle record, which
+        // lists it; its row steals from the rival, replays the recording to its result without the server, and
+        // starts a practice match against the rival (a bot under the practice AI's ids) that changes no points.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
         {
@@ -176,10 +179,60 @@ namespace Game.Tests
                 Assert.True(Cache.Room.isTimeOut);
                 Assert.False(Cache.Room.isWin);
                 Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
+                string rival = Cache.Practice.EnemyMatch.player.PlayerName;
+                f.RunUntil(() => PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord") != null, 3000, "the battle's record saved");
+                Assert.True(PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord").HasReplay());
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
                 Assert.Equal(1, f.Account.Players[0].Arena.Losses);
+
+                // The record's steal: the server takes the cost and one of the day's steals, and the client follows.
+                Lobby.Player robin = f.Account.Players[0];
+                int steals = robin.Row.StealCount;
+                BattleRecordListItem row = RecordRow(f);
+                Assert.Equal(rival, row.DispLvNameGuild.NameLabel.text);
+                Assert.True(row.BtnReplay.activeSelf);
+                f.Click(row, "StealButton");
+                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 3000, "the steal's toast");
+                Assert.Equal(steals - 1, robin.Row.StealCount);
+                Assert.Equal(robin.Row.StealCount, Cache.Me.SelectedPlayer.StealCount);
+
+                // The replay plays the recorded battle through to its result, and goes back to the lobby.
+                f.Click(row, "BtnReplay");
+                f.RunUntil(() => f.Scene == "Pvp", 6000, "the replay's battle scene");
+                Assert.True(Hwal2.Replay.ReplayManager.I.IsReplayMode);
+                // The recorded play (frames and touches) is fed from the recording's start of input.
+                f.RunUntil(() => PvpField<bool>(Hwal2.Replay.ReplayManager.I, "m_onInput"), 6000, "the recorded play replayed");
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the replay's result");
+                Assert.Equal(EMatchingStyle.PvpReplay, Cache.Me.MatchingStyle);
+                Assert.Equal(1, robin.Arena.Losses);
+                f.RunUntil(() => BattleUIManager.BaseScene.currentForm is PVPResultForm, 3000, "the replay's result form");
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby after the replay");
+
+                // The practice match: the question, then the matching room; the server's practice room is played.
+                f.Click(RecordRow(f), "PracticeButton");
+                f.Click(Opened<FriendlymatchSettingPopup>(f), "AcceptButton");
+                Opened<PVPMatchingRoomForm>(f, "the practice's matching room");
+                // The rival is played under the practice AI's ids, which the game's practice model has.
+                f.RunUntil(() => Singleton<PlayerManager>.I.GetEnemyList().Any(e => e.PLAYERID == Lobby.PracticeAiId), 6000, "the practice battle's rival");
+                Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Practice);
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the practice's result");
+                Assert.Equal(EMatchingStyle.Practice, Cache.Me.MatchingStyle);
+                Assert.Equal(1, robin.Arena.Losses);
             }
+        }
+
+        /// <summary>The first row of the character's battle record (the profile's detail, its record tab).</summary>
+        static BattleRecordListItem RecordRow(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Find(f.Open<LobbyTopHud>(), "profile/DetailButton") != null, 3000, "the top bar's profile");
+            f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+            CharDetailInfo detail = Opened<CharDetailInfo>(f, "the character's detail");
+            f.Click(detail, "RecordTab");
+            BattleRecordListItem row = null;
+            f.RunUntil(() => (row = f.Open<BattleRecordListItem>()) != null, 3000, "the battle record's row");
+            return row;
         }
 
         // Job 23: a friend asks for a friendly match while the player looks at the rankings; the top bar shows
