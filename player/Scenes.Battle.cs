@@ -8,7 +8,7 @@ namespace Player
     public static partial class Scenes
     {
         // The tutorial's own characters (they are not the player's): account and player ids of the trainee and the trainer bot.
-        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerPlayerId = -1;
+        const long TutorialAccountId = 1, TutorialPlayerId = 1, TrainerAccountId = -5, TrainerPlayerId = -1;
 
         // The battle UI's prefabs (Resources Prefab/Battle) and the script each one carries.
         static readonly (string prefab, System.Type script)[] battlePrefabs =
@@ -50,6 +50,17 @@ namespace Player
                         aim.crossHairs[i].gameObject.AddComponent<TweenPosition>();
                     }
                 }
+            });
+            // A stage's camera, as the arena's: the main camera under its root (the bow's shot is aimed through it).
+            EngineLoop.RegisterPrefab(typeof(PveSceneManager), c =>
+            {
+                if (c.transform.Find("MainCameraRoot") != null) return;
+                Transform root = EngineLoop.PlaceholderChild(c.transform, "MainCameraRoot");
+                EngineLoop.PlaceholderComponent(root.gameObject, typeof(MainCameraRoot));
+                GameObject camera = EngineLoop.PlaceholderChild(root, "MainCamera").gameObject;
+                camera.tag = "MainCamera";
+                foreach (System.Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
+                    EngineLoop.PlaceholderComponent(camera, part);
             });
             // The battle maps (scenes loaded from their bundles beside the battle scene): the map engine and its map.
             var maps = new List<string> { "Arena00" };
@@ -222,7 +233,7 @@ namespace Player
                 var data = (Tutorial.TutorialData)c;
                 var room = new GameServer.BattleRoom();
                 data.Me = TutorialUser(TutorialAccountId, TutorialPlayerId, "Trainee", 0, room);
-                data.Enemy = TutorialUser(0, TrainerPlayerId, "Trainer", 1, room);
+                data.Enemy = TutorialUser(TrainerAccountId, TrainerPlayerId, "Trainer", 1, room);
                 data.Room = new ClientRoomCache
                 {
                     BattlePlayerList = room.Players,
