@@ -205,9 +205,6 @@ namespace Player
                 foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
                     EngineLoop.PlaceholderComponent(camera, part);
             });
-            // The arena camera's pose is put together by its transform modifier, which also records it for the battle's replay.
-            EngineLoop.RegisterPrefab(typeof(PvpSceneManager), c =>
-                EngineLoop.PlaceholderComponent(c.transform.Find("MainCameraRoot/MainCamera").gameObject, typeof(CooperativeTransformModifier)));
         }
 
         static System.Collections.Generic.List<T> PvpList<T>(this T[] items)
