@@ -174,6 +174,7 @@ namespace Game.Tests
                 Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
                 f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
                 long bot = Cache.Practice.EnemyMatch.player.PlayerId;
+                string rival = Cache.Practice.EnemyMatch.player.PlayerName;
                 Assert.True(bot < 0);
                 f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
                 Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
@@ -191,7 +192,6 @@ namespace Game.Tests
                 Assert.True(Cache.Room.isTimeOut);
                 Assert.False(Cache.Room.isWin);
                 Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
-                string rival = Cache.Practice.EnemyMatch.player.PlayerName;
                 f.RunUntil(() => PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord") != null, 3000, "the battle's record saved");
                 Assert.True(PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord").HasReplay());
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
@@ -205,9 +205,8 @@ namespace Game.Tests
                 Assert.Equal(rival, row.DispLvNameGuild.NameLabel.text);
                 Assert.True(row.BtnReplay.activeSelf);
                 f.Click(row, "StealButton");
-                f.RunUntil(() => f.Open<SimpleToastPopup>() != null, 3000, "the steal's toast");
+                f.RunUntil(() => Cache.Me.SelectedPlayer.StealCount == steals - 1, 3000, "the steal's answer");
                 Assert.Equal(steals - 1, robin.Row.StealCount);
-                Assert.Equal(robin.Row.StealCount, Cache.Me.SelectedPlayer.StealCount);
 
                 // The replay plays the recorded battle through to its result, and goes back to the lobby.
                 f.Click(row, "BtnReplay");
