@@ -549,6 +549,51 @@ namespace Game.Tests
             }
         }
 
+        // Job 24: a replay ends with its recording: once its last record (the End tag) is played, nothing more is
+        // read, though the reader's buffer still holds an earlier part of the recording.
+        [Fact]
+        public void ReplayReadsNothingPastTheRecordingsEnd()
+        {
+            string path = Path.GetTempFileName();
+            var recording = new MemoryStream();
+            var writer = new BinaryWriter(recording);
+            // A reader's buffer full (51,200 bytes) of tags, then the last two: Ready and End.
+            for (int i = 0; i < 51200 / 4; i++) ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.FirstUpdateEnd);
+            ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.Ready);
+            ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.End);
+            File.WriteAllBytes(path, recording.ToArray());
+            Hwal2.Replay.ReplayManager replay = Singleton<Hwal2.Replay.ReplayManager>.I;
+            try
+            {
+                replay.ReplayInit(path);
+                Assert.Equal(Hwal2.Replay.ReplayManager.ERecordTag.End, PlayedTag(replay, Hwal2.Replay.ReplayManager.ERecordTag.End).tag);
+                replay.EndExit("", "");
+                Assert.Null(PlayedTag(replay, Hwal2.Replay.ReplayManager.ERecordTag.FirstUpdateEnd));
+            }
+            finally
+            {
+                replay.Reset();
+                PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.isEmulMode = false;
+                File.Delete(path);
+            }
+        }
+
+        static void ReplayTag(BinaryWriter writer, Hwal2.Replay.ReplayManager.ERecordTag tag)
+        {
+            writer.Write((byte)Hwal2.Replay.ERecordKind.Tag);
+            writer.Write((ushort)0);
+            writer.Write((byte)tag);
+        }
+
+        /// <summary>The replay played on to the tag: the tag's record, or null when the replay ended first.</summary>
+        static Hwal2.Replay.ReplayManager.cRecordTag PlayedTag(Hwal2.Replay.ReplayManager replay, Hwal2.Replay.ReplayManager.ERecordTag tag)
+        {
+            Hwal2.Replay.ReplayManager.cRecordEntity found = null;
+            System.Collections.IEnumerator play = replay.ReplayTagTo(tag, re => { found = re; return true; });
+            while (play.MoveNext()) { }
+            return (Hwal2.Replay.ReplayManager.cRecordTag)found;
+        }
+
         static ContentsErrorCode Code(Action call)
         {
             return Assert.Throws<Hwal2Exception>(call).ErrorCode;

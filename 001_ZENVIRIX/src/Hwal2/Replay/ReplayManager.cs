@@ -1455,7 +1455,7 @@ namespace Hwal2.Replay
                     // 마지막에 읽고 남은 만큼 처음으로 복사 한다
                     if (pos > 0 && pos < m_recordBuffer.Length)
                     {
-                        length -= pos;
+                        length = rr.Length - pos;
                         byte[] tempBuffer = new byte[length];
                         Array.Copy(m_recordBuffer, pos, tempBuffer, 0, length);
                         Array.Copy(tempBuffer, m_recordBuffer, length);
