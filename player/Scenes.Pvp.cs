@@ -205,6 +205,16 @@ namespace Player
                 foreach (Type part in new[] { typeof(Camera), typeof(MainCamera), typeof(CutSceneCameraController) })
                     EngineLoop.PlaceholderComponent(camera, part);
             });
+            // A stage's aim, as the arena's (Scenes.Tutorial.cs): the main camera turns with the device's tilt (its
+            // transform modifier takes the tilt camera's turn), and the cross hairs cast on the enemy's layer.
+            EngineLoop.RegisterPrefab(typeof(PveSceneManager), c =>
+            {
+                Transform camera = c.transform.Find("MainCameraRoot/MainCamera");
+                if (camera == null || camera.GetComponent<CooperativeTransformModifier>() != null) return;
+                Component tilt = EngineLoop.PlaceholderComponent(camera.gameObject, typeof(AccelerometerCamera));
+                ((CooperativeTransformModifier)EngineLoop.PlaceholderComponent(camera.gameObject, typeof(CooperativeTransformModifier))).Modifiers.Add((MonoBehaviour)tilt);
+                ((CrosshairsPosition)EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(c.transform, "CrosshairsPosition").gameObject, typeof(CrosshairsPosition))).EnemyLayerMask = 1 << (int)Layers.Enemy;
+            });
         }
 
         static System.Collections.Generic.List<T> PvpList<T>(this T[] items)

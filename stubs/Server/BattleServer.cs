@@ -86,6 +86,9 @@ namespace GameServer
             processor.RegisterProcessor(typeof(BattleRoomRpc).Name, new BattleRoomRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRpc).Name, new BattleRpc.Processor(Rooms));
             processor.RegisterProcessor(typeof(BattleRevivalRpc).Name, new BattleRevivalRpc.Processor(Rooms));
+            processor.RegisterProcessor(typeof(SurvivalBattleRoomRPC).Name, new SurvivalBattleRoomRPC.Processor(Rooms));
+            processor.RegisterProcessor(typeof(BattleEmoticonRPC).Name, new BattleEmoticonRPC.Processor(Rooms));
+            processor.RegisterProcessor(typeof(InGameMissionRpc).Name, new InGameMissionRpc.Processor(Rooms));
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -196,12 +199,14 @@ namespace GameServer
 {
     /// <summary>
     /// The battle rooms' calls. A room starts when its players are all ready; it ends when a side
-    /// gives up, or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
+    /// gives up or is killed (BattleFight.cs), or when the arena's battle time runs out (l_ArenaPvpResult BattleTime of the first
     /// player's rank, else DefaultBattleSeconds): then the side that hit more wins, a tie goes to the
     /// bot's side. A ranked room's end moves its players' arena points (Lobby.ArenaBattleEnd) and
-    /// counts a win toward the arena chest (Lobby.ArenaBoxReward); practice and friendly rooms change nothing.
+    /// counts a win toward the arena chest (Lobby.ArenaBoxReward), and its winner earns golden arrows
+    /// (Lobby.EarnGoldenArrows); practice and friendly rooms change nothing. Raid rooms and survival
+    /// battles have their own clock and end (RaidBattle.cs, SurvivalBattle.cs).
     /// </summary>
-    public class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
+    public partial class BattleRoomService : BattleRoomRpc.Iface, BattleRpc.Iface, BattleRevivalRpc.Iface
     {
         const string RoomNotiService = "BattleRoomNotiRpc";
         const string BattleNotiService = "BattleNotiRpc";
@@ -246,7 +251,7 @@ namespace GameServer
                 throw Lobby.Error(ContentsErrorCode.CantFindBattleRoom, "room " + roomnm + " for player " + userId);
             Session.PlayerId = userId;
             Session.Room = room;
-            return JoinResult(room, userId);
+            return room is Lobby.RaidBattle ? RaidJoinResult(lobby, (Lobby.RaidBattle)room) : JoinResult(room, userId);
         }
 
         /// <summary>
@@ -322,6 +327,7 @@ namespace GameServer
             if (room.StartedAt != null || !room.Humans.All(room.Ready.Contains))
                 return;
             room.StartedAt = DateTime.Now;
+            StartFight(room);
             // All are told after the last ready is answered.
             Session.AfterAnswer.Add(() =>
             {
@@ -344,6 +350,8 @@ namespace GameServer
 
         int BattleSeconds(Lobby.MatchRoom room)
         {
+            if (room is Lobby.RaidBattle)
+                return lobby.RaidSeconds((Lobby.RaidBattle)room);
             string rank = room.Users[0].player.ArenaRank.ToString();
             var row = lobby.Rows("l_ArenaPvpResult").FirstOrDefault(r => r["ArenaRank"] == rank);
             int seconds;
@@ -355,8 +363,11 @@ namespace GameServer
             return DateTime.Now;
         }
 
+        /// <summary>A raid's end is the server's (its clock, its boss); the request changes nothing.</summary>
         public void PvEBattleEnd(PvEBattleEndRequest endRequest)
         {
+            if (Room() is Lobby.RaidBattle)
+                return;
             throw Lobby.Error(ContentsErrorCode.InvalidRequest, "not a PvE room");
         }
 
@@ -364,10 +375,11 @@ namespace GameServer
         {
         }
 
-        // ---- BattleRevivalRpc: no revival in the arena; giving up loses.
+        // ---- BattleRevivalRpc: a killed player is revived where its kill allows it (BattleFight.cs); giving up loses.
 
         public void RequestRevival(long sourceId, RevivalType revivalType)
         {
+            Revive(Room(), sourceId, revivalType);
         }
 
         public void RequestGiveUp(long sourceId)
@@ -375,6 +387,11 @@ namespace GameServer
             Lobby.MatchRoom room = Room();
             if (room.Ended)
                 return;
+            if (room is Lobby.RaidBattle)
+            {
+                RaidGiveUp((Lobby.RaidBattle)room, Session.PlayerId);
+                return;
+            }
             MatchUserInfo winner = room.Users.FirstOrDefault(u => u.player.PlayerId != Session.PlayerId);
             End(room, winner == null ? 0 : winner.player.PlayerId, false);
         }
@@ -392,12 +409,13 @@ namespace GameServer
                 return;
             int hits;
             room.Hits.TryGetValue(sourceId, out hits);
-            room.Hits[sourceId] = hits + 1;
-            room.Logs.Add(new BattleLogInfo { SourceId = sourceId, TargetId = targetId, SkillId = skillId, HitPoint = hitPoint, HitType = HitType.Hit, IsNoGroggy = noGroggyShot });
+            if (!hitPoint.IsMissed())
+                room.Hits[sourceId] = hits + 1;
+            Fire(room, sourceId, targetId, skillId, fireTime, hitPoint, colliderId, arrowCount, noGroggyShot);
         }
 
         public void LoadSkill(long sourceId, int skillId) { }
-        public void CastSkill(long sourceId, long targetId, int skillId, DateTime castTime, int castDuration) { }
+        public void CastSkill(long sourceId, long targetId, int skillId, DateTime castTime, int castDuration) { Cast(Room(), sourceId, targetId, skillId, castTime); }
         public void CastSkillAll(long sourceId, List<long> listTargetId, int skillId, DateTime castTime, int castDuration) { }
         public void FireSkillAll(long sourceId, List<long> listTargetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId) { }
         public void FireSkillOnCost(long sourceId, long targetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId, int arrowCount, bool noGroggyShot) { }
@@ -420,6 +438,17 @@ namespace GameServer
         /// </summary>
         public void End(Lobby.MatchRoom room, long? winnerPlayerId, bool timeOut)
         {
+            if (room is Lobby.RaidBattle)
+            {
+                // A raid is won when a player's side wins; on time it is lost.
+                EndRaid((Lobby.RaidBattle)room, winnerPlayerId != null && room.Humans.Contains(winnerPlayerId.Value), timeOut);
+                return;
+            }
+            if (room is Lobby.SurvivalBattle)
+            {
+                EndSurvivalBattle((Lobby.SurvivalBattle)room, winnerPlayerId, timeOut);
+                return;
+            }
             room.Ended = true;
             if (winnerPlayerId == null)
             {
@@ -461,7 +490,7 @@ namespace GameServer
                     EarnedExperience = 0,
                     EarnedMoney = new List<DiffMoney>(),
                     ClearRank = 0,
-                    SkillInstanceId = 0,
+                    SkillInstanceId = KillingShot(room),
                     WinningStreakCount = player.Arena.Streak,
                     IsEnemyBlockWinningStreak = win && enemy.continuityWinCount > 1,
                     EnemyWinningStreakCount = enemy.continuityWinCount,
@@ -483,6 +512,9 @@ namespace GameServer
                     MatchStyle = room.Practice ? EMatchingStyle.Practice : room.Friendly ? EMatchingStyle.Friend : EMatchingStyle.Arena,
                     EnemyGuildCoin = 0,
                 };
+                // A won ranked match earns golden arrows.
+                if (win && !room.Practice && !room.Friendly)
+                    result.EarnedMoney.Add(lobby.EarnGoldenArrows(player));
                 foreach (BattleSession human in Humans(room).Where(s => s.PlayerId == user.player.PlayerId))
                 {
                     human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnPvPBattleEndEx01(win, 0));

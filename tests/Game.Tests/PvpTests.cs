@@ -155,26 +155,29 @@ namespace Game.Tests
 
         // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
-        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle and
-        // its clock ends it, the result form shows and its lobby button goes back to the lobby.
-        // Jobs 25, 24, 22: the battle (recorded as it was played) is saved to the character's battle record, which
-        // lists it; its row steals from the rival, replays the recording to its result without the server, and
-        // starts a practice match against the rival (a bot under the practice AI's ids) that changes no points.
+        // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle, the
+        // player's shots that hit take the bot's shield and health down (the server's rules, told back to the game) until
+        // it is killed before the clock ends the battle; the result form shows the win and its lobby button goes back to
+        // the lobby.
+        // Jobs 25, 24, 22: the result (the battle did not end on time) steals from the rival; the battle, recorded as it
+        // was played, is saved to the character's battle record, which lists it; its row replays the recording to its
+        // result without the server, and starts a practice match against the rival (a bot under the practice AI's ids)
+        // that changes no points.
         [Fact]
-        public void RankedMatchFromTheLobbyMeetsABotAndGoesToBattle()
+        public void RankedMatchFromTheLobbyMeetsABotAndIsWonByHits()
         {
             using (var f = InLobby())
             {
                 f.Server.Lobby.BotMatchDelayMs = 0;
                 f.Server.Lobby.MatchStartDelayMs = 0;
-                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
                 f.Click(f.Lobby, "ArenaButton");
                 f.Click(Opened<BattleSettingPopup>(f), "StartButton");
                 PVPMatchingRoomForm room = Opened<PVPMatchingRoomForm>(f, "the matching room");
                 Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
                 f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
                 long bot = Cache.Practice.EnemyMatch.player.PlayerId;
-                string rival = Cache.Practice.EnemyMatch.player.PlayerName;
+                string rivalName = Cache.Practice.EnemyMatch.player.PlayerName;
                 Assert.True(bot < 0);
                 f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
                 Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
@@ -187,28 +190,31 @@ namespace Game.Tests
                 Assert.True(Singleton<PlayerManager>.I.MyPlayerCharacter is TheHumanLocal);
                 Assert.Equal(GameStateManager.GameState.JOIN_COMPLETED, Singleton<GameStateManager>.Instance.NowState);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 6000, "the battle");
-                // The stand-in's clock (shortened) ends the battle; with no hits on either side the bot wins.
+                Func<c_BattlePlayerStatus> rival = () => Cache.Room.BattlePlayerStatusList.Single(s => s.playerId == bot);
+                for (int shot = 0; shot < 100 && rival().health > 0; shot++)
+                    Archer.Shoot(f);
+                Assert.Equal(0, rival().health);
+                Assert.Equal(0, rival().shield);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 3000, "the result");
-                Assert.True(Cache.Room.isTimeOut);
-                Assert.False(Cache.Room.isWin);
-                Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is LoseResultInfoTabForPVP);
-                f.RunUntil(() => PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord") != null, 3000, "the battle's record saved");
-                Assert.True(PvpField<BattleRecord>(BattleUIManager.BaseScene.currentForm, "practiceRecord").HasReplay());
-                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
-                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
-                Assert.Equal(1, f.Account.Players[0].Arena.Losses);
-
-                // The record's steal: the server takes the cost and one of the day's steals, and the client follows.
+                Assert.False(Cache.Room.isTimeOut);
+                Assert.True(Cache.Room.isWin);
+                Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is WinResultInfoTabForPVP);
+                // The result's steal (the battle did not end on time): the server takes the cost and one of the day's steals.
                 Lobby.Player robin = f.Account.Players[0];
                 int steals = robin.Row.StealCount;
-                BattleRecordListItem row = RecordRow(f);
-                Assert.Equal(rival, row.DispLvNameGuild.NameLabel.text);
-                Assert.True(row.BtnReplay.activeSelf);
-                f.Click(row, "StealButton");
-                f.RunUntil(() => Cache.Me.SelectedPlayer.StealCount == steals - 1, 3000, "the steal's answer");
-                Assert.Equal(steals - 1, robin.Row.StealCount);
+                var result = (PVPResultForm)BattleUIManager.BaseScene.currentForm;
+                f.RunUntil(() => result.WinLoseObjs.StealButtonObj.activeInHierarchy, 600, "the result's steal button");
+                f.Click(result.WinLoseObjs.StealButtonObj);
+                f.RunUntil(() => robin.Row.StealCount == steals - 1 && Cache.Me.SelectedPlayer.StealCount == steals - 1, 3000, "the steal's answer");
+                f.RunUntil(() => PvpField<BattleRecord>(result, "practiceRecord") != null, 3000, "the battle's record saved");
+                Assert.True(PvpField<BattleRecord>(result, "practiceRecord").HasReplay());
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                Assert.Equal(1, f.Account.Players[0].Arena.Wins);
 
-                // The replay plays the recorded battle through to its result, and goes back to the lobby.
+                // The record lists the battle; its replay plays the recorded battle through to its result, and goes back to the lobby.
+                BattleRecordListItem row = RecordRow(f);
+                Assert.Equal(rivalName, row.DispLvNameGuild.NameLabel.text);
                 f.Click(row, "BtnReplay");
                 f.RunUntil(() => f.Scene == "Pvp", 6000, "the replay's battle scene");
                 Assert.True(Hwal2.Replay.ReplayManager.I.IsReplayMode);
@@ -216,12 +222,13 @@ namespace Game.Tests
                 f.RunUntil(() => PvpField<bool>(Hwal2.Replay.ReplayManager.I, "m_onInput"), 6000, "the recorded play replayed");
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the replay's result");
                 Assert.Equal(EMatchingStyle.PvpReplay, Cache.Me.MatchingStyle);
-                Assert.Equal(1, robin.Arena.Losses);
+                Assert.Equal(1, robin.Arena.Wins);
                 f.RunUntil(() => BattleUIManager.BaseScene.currentForm is PVPResultForm, 3000, "the replay's result form");
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby after the replay");
 
                 // The practice match: the question, then the matching room; the server's practice room is played.
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
                 f.Click(RecordRow(f), "PracticeButton");
                 f.Click(Opened<FriendlymatchSettingPopup>(f), "AcceptButton");
                 Opened<PVPMatchingRoomForm>(f, "the practice's matching room");
@@ -230,7 +237,61 @@ namespace Game.Tests
                 Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Practice);
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the practice's result");
                 Assert.Equal(EMatchingStyle.Practice, Cache.Me.MatchingStyle);
-                Assert.Equal(1, robin.Arena.Losses);
+                Assert.Equal(new[] { 1, 0 }, new[] { robin.Arena.Wins, robin.Arena.Losses });
+            }
+        }
+
+        // Job 49: in a ranked match between two players (the game, and another player's connection), the battle chat's
+        // button opens its panel; an emoticon the player sends shows on its own bar and reaches the other player, whose
+        // emoticon shows on the enemy's bar; the mission bar shows the player's first mission and its hits count it.
+        [Fact]
+        public void RankedMatchBetweenTwoPlayersShowsEmoticonsAndMissionProgress()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                f.Server.Lobby.BotMatchDelayMs = 60000;
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
+                using (var rival = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "ArenaButton");
+                    f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                    Opened<PVPMatchingRoomForm>(f, "the matching room");
+                    f.RunUntil(() => f.Server.Lobby.MatchQueue.Count == 1, 3000, "the player waiting for a match");
+                    rival.Match.PvPMatchRequest(new List<int>());
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(rival.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(john.Row.PlayerId);
+                        f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.BATTLE, 12000, "the battle");
+                        Assert.Equal(john.Row.PlayerId, Cache.Room.Enemy.playerId);
+
+                        BattleChat chat = UnitySingleton<BattleChatSingleton>.Instance.NowBattleChat;
+                        f.Click(chat.ChatButton);
+                        Assert.True(chat.ChatPanel.activeSelf);
+                        f.Click(chat.ChatPanel.transform, "Emoticon0");
+                        var sent = new BattleEmoticonNotiRPC.BattleEmoticonBroadcast_args();
+                        sent.Read(battle.Noti("BattleEmoticonBroadcast"));
+                        Assert.Equal(new[] { robin.Row.PlayerId, 1L }, new[] { sent.Sender, (long)sent.EmoticonId });
+                        EmoticonChat mine = BattleUIManager.BaseScene.PlayerInfo.EmoChat, theirs = BattleUIManager.BaseScene.EnemyPlayerInfo.EmoChat;
+                        f.RunUntil(() => mine.Emoticon.activeInHierarchy, 600, "the player's emoticon");
+                        Assert.Equal("emoticon_hello", mine.EmoticonSprite.spriteName);
+                        battle.Emoticon.BattleEmoticonBroadcast(john.Row.PlayerId, 2);
+                        f.RunUntil(() => theirs.Emoticon.activeInHierarchy, 600, "the other player's emoticon");
+                        Assert.Equal("emoticon_laugh", theirs.EmoticonSprite.spriteName);
+
+                        UILabel mission = BattleUIManager.BaseScene.InGameMissionUI.missionItem[0].MissionGoal;
+                        f.RunUntil(() => mission.text == "Hit the rider's head 0/3", 600, "the first mission");
+                        for (int shot = 0; shot < 30 && mission.text == "Hit the rider's head 0/3"; shot++)
+                            Archer.Shoot(f);
+                        f.RunUntil(() => mission.text == "Hit the rider's head 1/3", 600, "the mission counted");
+                    }
+                }
             }
         }
 
@@ -275,6 +336,58 @@ namespace Game.Tests
                     Assert.Equal(EMatchingStyle.Friend, Cache.Me.MatchingStyle);
                     f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
                     Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Friendly);
+                }
+            }
+        }
+
+        // Job 23: the player asks a friend for a friendly match from the friend list's row; the friend accepts,
+        // both join the battle, the clock ends it (no hits: the asker's side), the result shows the friendly
+        // match's end (no points, no arrows) and its lobby button goes back to the lobby.
+        [Fact]
+        public void FriendlyMatchAskedFromAFriendRowIsPlayedToItsResult()
+        {
+            using (var f = InLobby())
+            {
+                Lobby.Player john, robin = f.Account.Players[0];
+                lock (f.Server.Lobby)
+                {
+                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                    f.Server.Lobby.ProposeFriends(john, robin.Row.AccountId, robin.Row.PlayerId);
+                    f.Server.Lobby.AnswerFriend(robin, john.Row.AccountId, john.Row.PlayerId, true);
+                }
+                f.Server.Lobby.MatchStartDelayMs = 0;
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                using (var friend = SignIn(f.Server, john))
+                {
+                    f.Click(f.Lobby, "FriendButton");
+                    f.RunUntil(() => f.Open<FriendForm>() != null, 3000, "the friends");
+                    Friend_ListItem row = null;
+                    f.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType<Friend_ListItem>().FirstOrDefault(r => r.gameObject.activeInHierarchy && r.GnameLabel != null && r.GnameLabel.text == "John")) != null, 3000, "John's row");
+                    f.Click(row, "FriendlyMatchButton");
+                    f.RunUntil(() => { lock (f.Server.Lobby) return f.Server.Lobby.FriendlyRequests.Count == 1; }, 3000, "the request");
+                    var asked = new FriendlyMatchNotiRpc.FriendlyMatchRequestNoti_args();
+                    asked.Read(friend.Noti("FriendlyMatchRequestNoti"));
+                    Assert.Equal(robin.Row.PlayerId, asked.AccountIdRequester.player.PlayerId);
+                    friend.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
+                    f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
+                    var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                    start.Read(friend.Noti("PvPMatchStartNoti"));
+                    using (var battle = new LobbyWire(start.ConnectionInfo.Port, true))
+                    {
+                        battle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        battle.Room.Ready(john.Row.PlayerId);
+                        PVPResultForm result = null;
+                        f.RunUntil(() => BattleUIManager.BaseScene != null && (result = BattleUIManager.BaseScene.currentForm as PVPResultForm) != null && Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the result");
+                        Assert.True(Cache.Room.isWin);
+                        Assert.Equal(EMatchingStyle.Friend, Cache.Room.BattleArenaResult.MatchStyle);
+                        var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                        johnEnd.Read(battle.Noti("OnBattleArenaResult"));
+                        Assert.False(johnEnd.Result.IsWin);
+                        Assert.Equal(0, robin.ArenaPoint);
+                        Assert.Equal(0, robin.Row.GoldenArrow);
+                        f.Click(result, "LobbyButton");
+                        f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
+                    }
                 }
             }
         }
@@ -437,7 +550,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: two players asking meet each other; on time the side that hit more wins; a second request while matching is refused.
+        // Job 21: two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused.
         [Fact]
         public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
         {
@@ -460,13 +573,18 @@ namespace Game.Tests
                     using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     {
-                        robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                        BattleJoinResult joined = robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
                         johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
                         robinBattle.Room.Ready(robin.Row.PlayerId);
                         johnBattle.Room.Ready(john.Row.PlayerId);
                         robinBattle.Noti("OnStart");
                         johnBattle.Noti("OnStart");
-                        johnBattle.Battle.FireSkill(john.Row.PlayerId, robin.Row.PlayerId, 1, DateTime.Now, 0, HitPoint.Body, 0, 1, false);
+                        Shoot(johnBattle, john, robin, HitPoint.Body);
+                        // The hit as the server's rules make it, told to the one hit: its shield is down by the shot.
+                        var hit = new BattleNotiRpc.OnFireSkillNonParts_args();
+                        hit.Read(robinBattle.Noti("OnFireSkillNonParts"));
+                        Assert.Equal(john.Row.PlayerId, hit.SourceId);
+                        Assert.True(hit.PlayerStatus.shield < joined.BattlePlayerStatusList.Single(p => p.playerId == robin.Row.PlayerId).shield);
                         var robinEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
                         robinEnd.Read(robinBattle.Noti("OnBattleArenaResult"));
                         var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
@@ -474,6 +592,11 @@ namespace Game.Tests
                         Assert.True(johnEnd.Result.IsWin && johnEnd.Result.IsTimeOut && !johnEnd.Result.Bot);
                         Assert.False(robinEnd.Result.IsWin);
                         Assert.Equal(20, john.ArenaPoint);
+                        // The winner earns a golden arrow (what survival and the raids take); the loser none.
+                        Assert.Equal(1, johnEnd.Result.EarnedMoney.Single(m => m.MoneyCategory == ItemSubCategory.GoldenArrow).MoneyAmount);
+                        Assert.Equal(1, johnEnd.Result.Me.GoldenArrow);
+                        Assert.Empty(robinEnd.Result.EarnedMoney);
+                        Assert.Equal(0, robin.Row.GoldenArrow);
                     }
                 }
             }
@@ -592,6 +715,85 @@ namespace Game.Tests
             System.Collections.IEnumerator play = replay.ReplayTagTo(tag, re => { found = re; return true; });
             while (play.MoveNext()) { }
             return (Hwal2.Replay.ReplayManager.cRecordTag)found;
+        }
+
+        // Job 48 (and 21): shots that take a player's health to nothing kill it: every player is told; in a ranked room the
+        // killer's side wins at once (the result waits for the killing arrow); where the kill is revivable (a raid's
+        // player) the room goes on and the killed player's revival brings it back with full health, once.
+        [Fact]
+        public void KilledPlayerEndsARankedRoomOrIsRevivedInARaid()
+        {
+            using (var s = new ServerOnly())
+            {
+                Lobby.Player robin = s.NewPlayer("Robin", "KR"), john = s.NewPlayer("John", "KR");
+                s.Server.Lobby.BotMatchDelayMs = 60000;
+                s.Server.Battle.Rooms.BattleTimeOverrideMs = 60000;
+                foreach (bool raid in new[] { false, true })
+                    using (var robinWire = s.SignIn(robin))
+                    using (var johnWire = s.SignIn(john))
+                    {
+                        robinWire.Match.PvPMatchRequest(new List<int>());
+                        johnWire.Match.PvPMatchRequest(new List<int>());
+                        var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
+                        start.Read(robinWire.Noti("PvPMatchStartNoti"));
+                        johnWire.Noti("PvPMatchStartNoti");
+                        // A raid's room on the battle server: its kind, its players with their parts.
+                        Lobby.MatchRoom room = s.Server.Lobby.FindRoom(start.ConnectionInfo.RoomNo);
+                        if (raid)
+                        {
+                            room.Type = MatchType.PvERaidBoss;
+                            s.Server.Battle.Rooms.JoinResult = (r, id) => BattleRoomService.PlayersJoinResult(s.Server.Lobby, r);
+                        }
+                        using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                        using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
+                        {
+                            BattleJoinResult joined = robinBattle.Room.Join(robin.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                            johnBattle.Room.Join(john.Row.PlayerId, start.ConnectionInfo.RoomNo);
+                            robinBattle.Room.Ready(robin.Row.PlayerId);
+                            johnBattle.Room.Ready(john.Row.PlayerId);
+                            robinBattle.Noti("OnStart");
+                            johnBattle.Noti("OnStart");
+                            c_BattlePlayerStatus full = joined.BattlePlayerStatusList.Single(p => p.playerId == robin.Row.PlayerId);
+                            int shots = 0;
+                            var hit = new BattleNotiRpc.OnFireSkillNonParts_args();
+                            do
+                            {
+                                Shoot(johnBattle, john, robin, HitPoint.Body);
+                                hit.Read(robinBattle.Noti("OnFireSkillNonParts"));
+                            } while (hit.PlayerStatus.health > 0 && ++shots < 50);
+                            var killed = new BattleNotiRpc.OnBattlePlayerKilled_args();
+                            killed.Read(robinBattle.Noti("OnBattlePlayerKilled"));
+                            Assert.Equal(new[] { hit.FiredSkill.skillInstanceId, john.Row.PlayerId, robin.Row.PlayerId }, new[] { killed.SkillInstanceId, killed.SourceId, killed.TargetId });
+                            Assert.Equal(raid, killed.Revivable);
+                            if (!raid)
+                            {
+                                var end = new BattleRoomNotiRpc.OnBattleArenaResult_args();
+                                end.Read(robinBattle.Noti("OnBattleArenaResult"));
+                                Assert.False(end.Result.IsWin || end.Result.IsTimeOut);
+                                Assert.Equal(killed.SkillInstanceId, end.Result.SkillInstanceId);
+                                Assert.Equal(john.Row.PlayerId, room.WinnerPlayerId);
+                                continue;
+                            }
+                            long gold = robin.Row.Gold;
+                            robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold);
+                            var revived = new BattleRevivalNotiRpc.OnPlayerRevival_args();
+                            revived.Read(johnBattle.Noti("OnPlayerRevival"));
+                            Assert.Equal(robin.Row.PlayerId, revived.Result.SourceId);
+                            Assert.Equal(new[] { full.health, full.shield }, new[] { revived.Result.Status.health, revived.Result.Status.shield });
+                            Assert.False(room.Ended);
+                            Assert.Equal(gold - l_SystemVariable.GetData<int>("RevivleGoldCoinDefaultMoney"), robin.Row.Gold);
+                            Assert.Equal(ContentsErrorCode.InvalidRequest, Code(() => robinBattle.Revival.RequestRevival(robin.Row.PlayerId, RevivalType.Gold)));
+                        }
+                    }
+            }
+        }
+
+        /// <summary>A fully drawn shot of the plain arrow (cast a second before) from a player's battle connection at another, landing where given.</summary>
+        static void Shoot(LobbyWire battle, Lobby.Player from, Lobby.Player at, HitPoint where)
+        {
+            DateTime now = DateTime.Now;
+            battle.Battle.CastSkill(from.Row.PlayerId, at.Row.PlayerId, BattleRoom.DefaultArrowSkillId, now.AddSeconds(-1), 0);
+            battle.Battle.FireSkill(from.Row.PlayerId, at.Row.PlayerId, BattleRoom.DefaultArrowSkillId, now, (int)where.ToHitType(), where, 0, 1, false);
         }
 
         static ContentsErrorCode Code(Action call)
