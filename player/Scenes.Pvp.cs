@@ -186,6 +186,15 @@ namespace Player
             // The result's tab for a won or lost arena battle; its animation wrapper plays the tab's animation.
             EngineLoop.RegisterPrefab("PVPWin2", typeof(WinResultInfoTabForPVP));
             EngineLoop.RegisterPrefab("PVPLose2", typeof(LoseResultInfoTabForPVP));
+            // The won tab's bonus lines (streak, point, gold, exp): each its object and labels.
+            EngineLoop.RegisterPrefab(typeof(WinResultInfoTabForPVP), c =>
+            {
+                var tab = (WinResultInfoTabForPVP)c;
+                tab.StreakPiont = PvpFilled(c, new WinResultInfoTab.AniMessageLabel(), "StreakPiont");
+                tab.PointBuff = PvpFilled(c, new WinResultInfoTab.AniMessageLabel(), "PointBuff");
+                tab.GoldBuff = PvpFilled(c, new WinResultInfoTab.AniMessageLabel(), "GoldBuff");
+                tab.ExpBuff = PvpFilled(c, new WinResultInfoTab.AniMessageLabel(), "ExpBuff");
+            });
             EngineLoop.RegisterPrefab(typeof(UserResultInfoTab), c =>
             {
                 GameObject wrapper = ((UserResultInfoTab)c).animWrapper.gameObject;
