@@ -23,6 +23,8 @@ namespace GameServer
 
         public long PlayerId;
         public Lobby.MatchRoom Room;
+        /// <summary>What the current call tells once its answer is sent (the notifications that follow an answer).</summary>
+        internal readonly List<Action> AfterAnswer = new List<Action>();
 
         internal BattleSession(Socket socket)
         {
@@ -178,10 +180,17 @@ namespace GameServer
             {
                 if (tid != 0)
                     session.Send((short)PID_G2C.ThriftUnhandledException, tid, Encoding.UTF8.GetBytes(e.GetType().Name + ": " + e.Message));
+                session.AfterAnswer.Clear();
                 return;
             }
             if (tid != 0 && answer.Length > 0)
                 session.Send((short)PID_G2C.ThriftAck, tid, answer.ToArray());
+            lock (lobby)
+            {
+                foreach (Action told in session.AfterAnswer)
+                    told();
+                session.AfterAnswer.Clear();
+            }
         }
     }
 }
@@ -255,7 +264,7 @@ namespace GameServer
             BattleJoinResult result = MinimalJoinResult(room, 0);
             foreach (MatchUserInfo u in room.Users)
             {
-                Lobby.Player owner = lobby.FindAnyPlayer(u.player.PlayerId) ?? lobby.FindAnyPlayer(room.Humans.First());
+                Lobby.Player owner = lobby.FindAnyPlayer(u.player.PlayerId) ?? lobby.FindAnyPlayer(u.originPlayer) ?? lobby.FindAnyPlayer(room.Humans.First());
                 c_BattlePlayer player = battle.AddHuman(u.player.AccountId, u.player, u.costume, owner.Items, room.Users.IndexOf(u) + 1);
                 player.areanRank = u.player.ArenaRank;
                 player.areanPoint = u.arenaPoint;
@@ -310,7 +319,7 @@ namespace GameServer
             };
         }
 
-        /// <summary>When every player of the room is ready, all are told, the battle starts and its clock runs.</summary>
+        /// <summary>When every player of the room is ready, all are told (after the answer), the battle starts and its clock runs.</summary>
         public void Ready(long userId)
         {
             Lobby.MatchRoom room = Room();
@@ -319,11 +328,15 @@ namespace GameServer
                 return;
             room.StartedAt = DateTime.Now;
             StartFight(room);
-            foreach (BattleSession human in Humans(room))
+            // All are told after the last ready is answered.
+            Session.AfterAnswer.Add(() =>
             {
-                human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnAllReady());
-                human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnStart());
-            }
+                foreach (BattleSession human in Humans(room))
+                {
+                    human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnAllReady());
+                    human.Notify(BattleNotiService, p => new BattleNotiRpc.Client(p).OnStart());
+                }
+            });
             int ms = BattleTimeOverrideMs > 0 ? BattleTimeOverrideMs : BattleSeconds(room) * 1000;
             ThreadPool.QueueUserWorkItem(_ =>
             {
@@ -457,6 +470,7 @@ namespace GameServer
                 int before = player.ArenaPoint, rankBefore = player.Row.ArenaRank;
                 if (!room.Practice && !room.Friendly)
                     lobby.ArenaBattleEnd(player, win);
+                player.LastBattleLogs = room.Logs.ToList();
                 GetTimeBoxResult rewardBox = lobby.ArenaBoxReward(player, win && !room.Practice && !room.Friendly);
                 int hit;
                 room.Hits.TryGetValue(user.player.PlayerId, out hit);

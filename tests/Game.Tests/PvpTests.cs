@@ -159,6 +159,10 @@ namespace Game.Tests
         // player's shots that hit take the bot's shield and health down (the server's rules, told back to the game) until
         // it is killed before the clock ends the battle; the result form shows the win and its lobby button goes back to
         // the lobby.
+        // Jobs 25, 24, 22: the result (the battle did not end on time) steals from the rival; the battle, recorded as it
+        // was played, is saved to the character's battle record, which lists it; its row replays the recording to its
+        // result without the server, and starts a practice match against the rival (a bot under the practice AI's ids)
+        // that changes no points.
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndIsWonByHits()
         {
@@ -177,6 +181,7 @@ namespace Game.Tests
                 Assert.Equal(SceneStateId.PvpMatching, MainSceneManager.Instance.StateControl.GetCurrentStateId());
                 f.RunUntil(() => Cache.Practice.EnemyMatch != null, 3000, "the rival");
                 long bot = Cache.Practice.EnemyMatch.player.PlayerId;
+                string rivalName = Cache.Practice.EnemyMatch.player.PlayerName;
                 Assert.True(bot < 0);
                 f.RunUntil(() => room.enemyInfo.ID.text != "", 3000, "the rival shown");
                 Assert.Equal(Cache.Practice.EnemyMatch.player.PlayerName, room.enemyInfo.ID.text);
@@ -198,11 +203,47 @@ namespace Game.Tests
                 Assert.False(Cache.Room.isTimeOut);
                 Assert.True(Cache.Room.isWin);
                 Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is WinResultInfoTabForPVP);
+                // The result's steal (the battle did not end on time): the server takes the cost and one of the day's steals.
+                Lobby.Player robin = f.Account.Players[0];
+                int steals = robin.Row.StealCount;
+                var result = (PVPResultForm)BattleUIManager.BaseScene.currentForm;
+                f.RunUntil(() => result.WinLoseObjs.StealButtonObj.activeInHierarchy, 600, "the result's steal button");
+                f.Click(result.WinLoseObjs.StealButtonObj);
+                f.RunUntil(() => robin.Row.StealCount == steals - 1 && Cache.Me.SelectedPlayer.StealCount == steals - 1, 3000, "the steal's answer");
+                f.RunUntil(() => PvpField<BattleRecord>(result, "practiceRecord") != null, 3000, "the battle's record saved");
+                Assert.True(PvpField<BattleRecord>(result, "practiceRecord").HasReplay());
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
                 Assert.Equal(1, f.Account.Players[0].Arena.Wins);
                 Application.logMessageReceived -= log;
                 Assert.Empty(thrown);
+
+                // The record lists the battle; its replay plays the recorded battle through to its result, and goes back to the lobby.
+                BattleRecordListItem row = RecordRow(f);
+                Assert.Equal(rivalName, row.DispLvNameGuild.NameLabel.text);
+                f.Click(row, "BtnReplay");
+                f.RunUntil(() => f.Scene == "Pvp", 6000, "the replay's battle scene");
+                Assert.True(Hwal2.Replay.ReplayManager.I.IsReplayMode);
+                // The recorded play (frames and touches) is fed from the recording's start of input.
+                f.RunUntil(() => PvpField<bool>(Hwal2.Replay.ReplayManager.I, "m_onInput"), 6000, "the recorded play replayed");
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the replay's result");
+                Assert.Equal(EMatchingStyle.PvpReplay, Cache.Me.MatchingStyle);
+                Assert.Equal(1, robin.Arena.Wins);
+                f.RunUntil(() => BattleUIManager.BaseScene.currentForm is PVPResultForm, 3000, "the replay's result form");
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby after the replay");
+
+                // The practice match: the question, then the matching room; the server's practice room is played.
+                f.Server.Battle.Rooms.BattleTimeOverrideMs = 300;
+                f.Click(RecordRow(f), "PracticeButton");
+                f.Click(Opened<FriendlymatchSettingPopup>(f), "AcceptButton");
+                Opened<PVPMatchingRoomForm>(f, "the practice's matching room");
+                // The rival is played under the practice AI's ids, which the game's practice model has.
+                f.RunUntil(() => Singleton<PlayerManager>.I.GetEnemyList().Any(e => e.PLAYERID == Lobby.PracticeAiId), 6000, "the practice battle's rival");
+                Assert.True(f.Server.Lobby.FindRoom(PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.Config.roomNum).Practice);
+                f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the practice's result");
+                Assert.Equal(EMatchingStyle.Practice, Cache.Me.MatchingStyle);
+                Assert.Equal(new[] { 1, 0 }, new[] { robin.Arena.Wins, robin.Arena.Losses });
             }
         }
 
@@ -258,6 +299,18 @@ namespace Game.Tests
                     }
                 }
             }
+        }
+
+        /// <summary>The first row of the character's battle record (the profile's detail, its record tab).</summary>
+        static BattleRecordListItem RecordRow(LobbyFixture f)
+        {
+            f.RunUntil(() => f.Find(f.Open<LobbyTopHud>(), "profile/DetailButton") != null, 3000, "the top bar's profile");
+            f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
+            CharDetailInfo detail = Opened<CharDetailInfo>(f, "the character's detail");
+            f.Click(detail, "RecordTab");
+            BattleRecordListItem row = null;
+            f.RunUntil(() => (row = f.Open<BattleRecordListItem>()) != null, 3000, "the battle record's row");
+            return row;
         }
 
         // Job 23: a friend asks for a friendly match while the player looks at the rankings; the top bar shows
@@ -623,6 +676,51 @@ namespace Game.Tests
                     Assert.True(s.Server.Lobby.FindRoom(robinStart.ConnectionInfo.RoomNo).Friendly);
                 }
             }
+        }
+
+        // Job 24: a replay ends with its recording: once its last record (the End tag) is played, nothing more is
+        // read, though the reader's buffer still holds an earlier part of the recording.
+        [Fact]
+        public void ReplayReadsNothingPastTheRecordingsEnd()
+        {
+            string path = Path.GetTempFileName();
+            var recording = new MemoryStream();
+            var writer = new BinaryWriter(recording);
+            // A reader's buffer full (51,200 bytes) of tags, then the last two: Ready and End.
+            for (int i = 0; i < 51200 / 4; i++) ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.FirstUpdateEnd);
+            ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.Ready);
+            ReplayTag(writer, Hwal2.Replay.ReplayManager.ERecordTag.End);
+            File.WriteAllBytes(path, recording.ToArray());
+            Hwal2.Replay.ReplayManager replay = Singleton<Hwal2.Replay.ReplayManager>.I;
+            try
+            {
+                replay.ReplayInit(path);
+                Assert.Equal(Hwal2.Replay.ReplayManager.ERecordTag.End, PlayedTag(replay, Hwal2.Replay.ReplayManager.ERecordTag.End).tag);
+                replay.EndExit("", "");
+                Assert.Null(PlayedTag(replay, Hwal2.Replay.ReplayManager.ERecordTag.FirstUpdateEnd));
+            }
+            finally
+            {
+                replay.Reset();
+                PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.Battle.isEmulMode = false;
+                File.Delete(path);
+            }
+        }
+
+        static void ReplayTag(BinaryWriter writer, Hwal2.Replay.ReplayManager.ERecordTag tag)
+        {
+            writer.Write((byte)Hwal2.Replay.ERecordKind.Tag);
+            writer.Write((ushort)0);
+            writer.Write((byte)tag);
+        }
+
+        /// <summary>The replay played on to the tag: the tag's record, or null when the replay ended first.</summary>
+        static Hwal2.Replay.ReplayManager.cRecordTag PlayedTag(Hwal2.Replay.ReplayManager replay, Hwal2.Replay.ReplayManager.ERecordTag tag)
+        {
+            Hwal2.Replay.ReplayManager.cRecordEntity found = null;
+            System.Collections.IEnumerator play = replay.ReplayTagTo(tag, re => { found = re; return true; });
+            while (play.MoveNext()) { }
+            return (Hwal2.Replay.ReplayManager.cRecordTag)found;
         }
 
         // Job 48 (and 21): shots that take a player's health to nothing kill it: every player is told; in a ranked room the
