@@ -109,6 +109,9 @@ namespace GameServer
             c_BattleFiredSkill fired;
             c_BattleTriggeredBuff buff;
             fight.Rules.FireSkill(skillId, sourceId, targetId, fireTime, colliderId, hitPoint, out fired, out buff, noGroggyShot, false, arrowCount);
+            room.Logs.Add(new BattleLogInfo { SourceId = sourceId, TargetId = targetId, SkillId = fired.skillId, ShieldDamage = fired.shieldDamage, HealthDamage = fired.healthDamage,
+                TargetShield = fired.targetShield, TargetHealth = fired.targetHealth, IsShieldBreak = fired.isShieldBreak, HitType = fired.hitType, HitPoint = hitPoint,
+                IsDead = fired.isDead, IsNoGroggy = noGroggyShot });
             foreach (BattleSession human in Humans(room))
                 human.Notify(BattleNotiService, p => new InprocessSkillNotiHandler(fight, new BattleNotiRpc.Client(p))
                     .FireSkill(sourceId, targetId, fired.skillId, fireTime, fired.hitType, hitPoint, colliderId, noGroggyShot));
