@@ -216,6 +216,31 @@ namespace Player
             EngineLoop.RegisterPrefab("PVELose2", typeof(UserResultInfoTab));
             // A damage panel that follows a target in the world.
             EngineLoop.RegisterPrefab("DamagePanel", typeof(Tracking3DPanel));
+            // The special ability banners (scenebattle.assetbundle; the player's, left-handed and the enemy's): each plays
+            // its clip while it shows (art not shipped: a blank clip).
+            foreach (string banner in new[] { "Battle_SpecialBuff", "Battle_SpecialBuff_Left", "Battle_SpecialBuff_Enemy" })
+                EngineLoop.RegisterPrefab(banner, typeof(BattleUISpecialBuff));
+            EngineLoop.RegisterPrefab(typeof(BattleUISpecialBuff), c =>
+                ((Animation)EngineLoop.PlaceholderComponent(c.gameObject, typeof(Animation))).clip = new AnimationClip { name = c.name });
+            // An arena battle's won tab: its streak and buff lines, each a line object holding its text and points.
+            EngineLoop.RegisterPrefab(typeof(WinResultInfoTabForPVP), c =>
+            {
+                var tab = (WinResultInfoTabForPVP)c;
+                System.Func<string, WinResultInfoTab.AniMessageLabel> line = name =>
+                {
+                    Transform parent = EngineLoop.PlaceholderChild(c.transform, name);
+                    return new WinResultInfoTab.AniMessageLabel
+                    {
+                        ParentsObj = parent.gameObject,
+                        DescLabel = (UILabel)EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(parent, "DescLabel").gameObject, typeof(UILabel)),
+                        PointLabel = (UILabel)EngineLoop.PlaceholderComponent(EngineLoop.PlaceholderChild(parent, "PointLabel").gameObject, typeof(UILabel)),
+                    };
+                };
+                tab.StreakPiont = line("StreakPiont");
+                tab.PointBuff = line("PointBuff");
+                tab.GoldBuff = line("GoldBuff");
+                tab.ExpBuff = line("ExpBuff");
+            });
             // A rider in battle: its weak point, its colliders, its voice.
             EngineLoop.RegisterPrefab(typeof(PlayerCostume), c =>
             {

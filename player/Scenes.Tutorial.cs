@@ -34,6 +34,17 @@ namespace Player
             });
             // The damage numbers that follow a target: six of each ally's labels and tags, each playing a clip.
             EngineLoop.RegisterPrefab(typeof(Tracking3DPanel), c => TutorialClips(c, 6));
+            // Each of its numbers and tags sits in a holder of its own, a UI rectangle that follows the target on screen.
+            EngineLoop.RegisterPrefab(typeof(Tracking3DPanel), c =>
+            {
+                foreach (UnityEngine.UI.Graphic graphic in c.GetComponentsInChildren<UnityEngine.UI.Graphic>(true))
+                {
+                    if (graphic.transform.parent != c.transform) continue;
+                    Transform holder = EngineLoop.PlaceholderChild(c.transform, graphic.name + "Holder");
+                    holder.gameObject.AddComponent<RectTransform>();
+                    graphic.transform.SetParent(holder, false);
+                }
+            });
             // A battle field's camera path is its one spline (the path the field's content makes).
             EngineLoop.RegisterPrefab(typeof(BattleField), c =>
             {
