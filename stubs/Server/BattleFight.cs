@@ -20,6 +20,8 @@ namespace GameServer
             public readonly ClientRoomCache Cache = new ClientRoomCache();
             public BattleRuleRunner Rules;
             public long KillingShot;
+            /// <summary>Each shot as the rules ran it, in order (the log its players ask for after the battle).</summary>
+            public readonly List<BattleLogInfo> Logs = new List<BattleLogInfo>();
             /// <summary>Each player's revivals so far, by gold coins and by gold bars (RevivalType).</summary>
             public readonly Dictionary<long, int[]> Revivals = new Dictionary<long, int[]>();
 
@@ -68,6 +70,8 @@ namespace GameServer
             fight.Rules = new BattleRuleRunner(cache, Mode(room));
             fight.Rules.BattleStart();
             fights[room] = fight;
+            foreach (long human in room.Humans)
+                lobby.FindAnyPlayer(human).LastBattleLogs = fight.Logs;
         }
 
         Fight FightOf(Lobby.MatchRoom room)
@@ -104,6 +108,13 @@ namespace GameServer
             c_BattleFiredSkill fired;
             c_BattleTriggeredBuff buff;
             fight.Rules.FireSkill(skillId, sourceId, targetId, fireTime, colliderId, hitPoint, out fired, out buff, noGroggyShot, false, arrowCount);
+            fight.Logs.Add(new BattleLogInfo
+            {
+                SourceId = sourceId, TargetId = targetId, SkillId = fired.skillId, ShieldDamage = fired.shieldDamage, HealthDamage = fired.healthDamage,
+                TargetShield = fired.targetShield, TargetHealth = fired.targetHealth, IsShieldBreak = fired.isShieldBreak, HitType = fired.hitType,
+                HitPoint = hitPoint, IsFullShot = fired.isFullShot, IsPvpSkillCancel = fired.isPvpSkillCancel, NeedReload = fired.needReload,
+                IsDead = fired.isDead, IsNoGroggy = noGroggyShot,
+            });
             foreach (BattleSession human in Humans(room))
                 human.Notify(BattleNotiService, p => new InprocessSkillNotiHandler(fight, new BattleNotiRpc.Client(p))
                     .FireSkill(sourceId, targetId, fired.skillId, fireTime, fired.hitType, hitPoint, colliderId, noGroggyShot));

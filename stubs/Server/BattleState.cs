@@ -172,6 +172,8 @@ namespace GameServer
             public readonly Dictionary<int, StageRecord> Stages = new Dictionary<int, StageRecord>();
             public readonly Dictionary<int, ChapterRecord> Chapters = new Dictionary<int, ChapterRecord>();
             public PveBattle Battle;
+            /// <summary>The shots of the last arena or survival battle the player fought (its detail tab after the battle).</summary>
+            public List<BattleLogInfo> LastBattleLogs = new List<BattleLogInfo>();
         }
 
         long lastBattleId = 500000;

@@ -37,20 +37,22 @@ namespace GameServer
 
         /// <summary>
         /// The player's row, the items it wears, its look, its arena season (and all-time) record, its
-        /// selected skill page; no guild is kept here. A bot (a_bot) has no detail on this server.
+        /// selected skill page; no guild is kept here. A bot (a_bot; a survival rival is asked for without it) shows
+        /// its own row and arena points with the gear and skills of the player it was made against.
         /// </summary>
         vCharacterDetailInfo CharacterDetail(long playerId, bool bot)
         {
             Joined();
-            Lobby.Player player = bot ? null : lobby.FindAnyPlayer(playerId);
+            KeyValuePair<MatchUserInfo, Lobby.Player> made = lobby.FindBot(playerId);
+            Lobby.Player player = made.Value ?? (bot ? null : lobby.FindAnyPlayer(playerId));
             if (player == null)
                 throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
             var worn = new HashSet<long>(player.Costume.AllItemUiids.Where(uiid => uiid != 0));
-            var record = new ArenaBattleInfo { ArenaPoint = player.ArenaPoint, ArenaRank = player.Row.ArenaRank, TotalBattleCount = 0, WinCount = 0 };
+            var record = new ArenaBattleInfo { ArenaPoint = made.Key != null ? made.Key.arenaPoint : player.ArenaPoint, ArenaRank = player.Row.ArenaRank, TotalBattleCount = 0, WinCount = 0 };
             SkillBook book = player.SkillBook;
             return new vCharacterDetailInfo
             {
-                Player = player.Row,
+                Player = made.Key != null ? made.Key.player : player.Row,
                 EquipItem = player.Items.Where(i => worn.Contains(i.ItemUiid)).ToList(),
                 CostumeItem = player.Costume,
                 SeasonArenaBattleInfo = record,

@@ -213,6 +213,8 @@ namespace GameServer
         {
             Lobby.Account account = Joined();
             Lobby.Player player = lobby.CreatePlayer(account, bodyType, playerName);
+            // The new player is the account's last, and the session's until another is selected (the client counts its first level at once).
+            Session.PlayerId = player.Row.PlayerId;
             return new vPlayer { Player = player.Row, Costume = player.Costume, Items = player.Items.ToList() };
         }
 
@@ -453,7 +455,7 @@ namespace GameServer
 
         public LastBattleStatisticsInfo GetLastBattleDetailInfo()
         {
-            throw new NotSupportedException();
+            return new LastBattleStatisticsInfo { Logs = Selected().LastBattleLogs };
         }
 
         // ---- IapRpc: purchases are never confirmed (no store can be asked whether they were paid).

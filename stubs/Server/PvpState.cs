@@ -342,6 +342,14 @@ namespace GameServer
         public int BattlePort;
         long lastRoomNo = 700000;
         long lastBotId;
+        /// <summary>The bots made so far, by id: each one's row and arena points, and the player it was made against (whose gear it wears).</summary>
+        readonly Dictionary<long, KeyValuePair<MatchUserInfo, Player>> bots = new Dictionary<long, KeyValuePair<MatchUserInfo, Player>>();
+
+        public KeyValuePair<MatchUserInfo, Player> FindBot(long botId)
+        {
+            KeyValuePair<MatchUserInfo, Player> bot;
+            return bots.TryGetValue(botId, out bot) ? bot : default(KeyValuePair<MatchUserInfo, Player>);
+        }
 
         public MatchRoom FindRoom(long roomNo)
         {
@@ -405,6 +413,7 @@ namespace GameServer
             info.arenaPoint = Math.Max(0, against.ArenaPoint + random.Next(-20, 21));
             info.continuityWinCount = 0;
             info.originPlayer = id;
+            bots[id] = new KeyValuePair<MatchUserInfo, Player>(info, against);
             return info;
         }
     }

@@ -43,8 +43,9 @@ namespace Game.Tests
                 .Where(f => f.FieldType == typeof(System.Globalization.RegionInfo)))
                 cached.SetValue(null, null);
             EngineLoop.Reset();
-            ForgetGame();
+            // The device's folder first: the statics set again below (saved battle records' folder...) take it.
             EngineLoop.DataRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            ForgetGame();
             GuestId = "guest-" + Guid.NewGuid().ToString("N").Substring(0, 12);
             PlayerPrefs.SetString("platformpid", GuestId);
             Server = GameServer.Server.Start();

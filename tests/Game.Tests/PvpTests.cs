@@ -194,6 +194,11 @@ namespace Game.Tests
                 Assert.False(Cache.Room.isTimeOut);
                 Assert.True(Cache.Room.isWin);
                 Assert.True(((PVPResultForm)BattleUIManager.BaseScene.currentForm).UserResultInfo is WinResultInfoTabForPVP);
+                // The result keeps the battle in the recent records (the bot's detail and the shots' log from the lobby).
+                long roomNo = Cache.Room.roomNo;
+                BattleRecord record = null;
+                f.RunUntil(() => (record = Singleton<RecentBattleRecord>.I.GetListWithLoading().FirstOrDefault(r => r.BasicInfo.RoomNo == roomNo)) != null, 3000, "the battle's record");
+                Assert.Contains(record.BasicInfo.LogInfoList, l => l.TargetId == bot && l.IsDead);
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
                 Assert.Equal(1, f.Account.Players[0].Arena.Wins);
