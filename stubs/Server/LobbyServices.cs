@@ -453,6 +453,7 @@ namespace GameServer
             Selected().ExtraActions[action] = value;
         }
 
+        /// <summary>The hits of the selected player's last match that ended.</summary>
         public LastBattleStatisticsInfo GetLastBattleDetailInfo()
         {
             return new LastBattleStatisticsInfo { Logs = Selected().LastBattleLogs };

@@ -43,7 +43,7 @@ namespace Game.Tests
                 .Where(f => f.FieldType == typeof(System.Globalization.RegionInfo)))
                 cached.SetValue(null, null);
             EngineLoop.Reset();
-            // The device's folder first: the statics set again below (saved battle records' folder...) take it.
+            // The device's own folders first: the game's statics made again below take their paths from it.
             EngineLoop.DataRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             ForgetGame();
             GuestId = "guest-" + Guid.NewGuid().ToString("N").Substring(0, 12);
