@@ -37,13 +37,14 @@ namespace GameServer
 
         /// <summary>
         /// The player's row, the items it wears, its look, its arena season (and all-time) record, its
-        /// selected skill page; no guild is kept here. A bot (a_bot) has no detail on this server.
+        /// selected skill page; no guild is kept here. A bot (a_bot; a survival rival is asked for without it) shows its own row
+        /// with the gear and skills of the player it was made against.
         /// </summary>
         vCharacterDetailInfo CharacterDetail(long playerId, bool bot)
         {
             Joined();
             vt_Player botRow = null;
-            Lobby.Player player = bot ? lobby.BotOwner(playerId, out botRow) : lobby.FindAnyPlayer(playerId);
+            Lobby.Player player = lobby.BotOwner(playerId, out botRow) ?? (bot ? null : lobby.FindAnyPlayer(playerId));
             if (player == null)
                 throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
             var worn = new HashSet<long>(player.Costume.AllItemUiids.Where(uiid => uiid != 0));

@@ -213,6 +213,8 @@ namespace GameServer
         {
             Lobby.Account account = Joined();
             Lobby.Player player = lobby.CreatePlayer(account, bodyType, playerName);
+            // The new player is the account's last, and the session's until another is selected (the client counts its first level at once).
+            Session.PlayerId = player.Row.PlayerId;
             return new vPlayer { Player = player.Row, Costume = player.Costume, Items = player.Items.ToList() };
         }
 
