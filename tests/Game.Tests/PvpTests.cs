@@ -295,7 +295,8 @@ namespace Game.Tests
                         f.RunUntil(() => mission.text == "Hit the rider's head 0/3", 600, "the first mission");
                         for (int shot = 0; shot < 30 && mission.text == "Hit the rider's head 0/3"; shot++)
                             Archer.Shoot(f);
-                        f.RunUntil(() => mission.text == "Hit the rider's head 1/3", 600, "the mission counted");
+                        // Counted hits may come in together (the shots run ahead of the server's answers): any count past 0.
+                        f.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(mission.text, "^Hit the rider's head [1-3]/3$"), 600, "the mission counted");
                     }
                 }
             }
