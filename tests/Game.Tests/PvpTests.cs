@@ -34,6 +34,13 @@ namespace Game.Tests
             return f;
         }
 
+        /// <summary>A second player on the same server: the guest "pvp-john"'s character "John".</summary>
+        static Lobby.Player John(LobbyFixture f)
+        {
+            lock (f.Server.Lobby)
+                return f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+        }
+
         /// <summary>The form of the type, once it is shown (the scene's current form).</summary>
         static T Opened<T>(LobbyFixture f) where T : BaseDialog
         {
@@ -255,9 +262,7 @@ namespace Game.Tests
         {
             using (var f = InLobby())
             {
-                Lobby.Player john, robin = f.Account.Players[0];
-                lock (f.Server.Lobby)
-                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                Lobby.Player john = John(f), robin = f.Account.Players[0];
                 f.Server.Lobby.BotMatchDelayMs = 60000;
                 f.Server.Lobby.MatchStartDelayMs = 0;
                 f.Server.Battle.Rooms.BattleTimeOverrideMs = 120000;
@@ -321,9 +326,7 @@ namespace Game.Tests
         {
             using (var f = InLobby())
             {
-                Lobby.Player john, robin = f.Account.Players[0];
-                lock (f.Server.Lobby)
-                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
+                Lobby.Player john = John(f), robin = f.Account.Players[0];
                 f.Server.Lobby.MatchStartDelayMs = 0;
                 using (var friend = SignIn(f.Server, john))
                 {
@@ -355,10 +358,9 @@ namespace Game.Tests
         {
             using (var f = InLobby())
             {
-                Lobby.Player john, robin = f.Account.Players[0];
+                Lobby.Player john = John(f), robin = f.Account.Players[0];
                 lock (f.Server.Lobby)
                 {
-                    john = f.Server.Lobby.CreatePlayer(f.Server.Lobby.SignIn("Guest", "pvp-john", "EN", "KR"), BodyType.Normal, "John");
                     f.Server.Lobby.ProposeFriends(john, robin.Row.AccountId, robin.Row.PlayerId);
                     f.Server.Lobby.AnswerFriend(robin, john.Row.AccountId, john.Row.PlayerId, true);
                 }

@@ -324,13 +324,7 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<FriendDetailButtonPopup>() != null, 3000, "the friend's buttons again");
                 f.Frames(2);
                 f.Click(f.Open<FriendDetailButtonPopup>(), "PostButton");
-                f.RunUntil(() => f.Open<PostSendPopUp>() != null, 3000, "the writing popup");
-                PostSendPopUp write = f.Open<PostSendPopUp>();
-                f.Frames(2);
-                Assert.Equal("Ann", write.CharacterNameLabel.text);
-                f.Type(write, "TitleInput", "Hello");
-                f.Type(write, "SubStanceInput", "See you in the arena");
-                f.Click(write, "SendButton");
+                WriteToAnn(f, "Hello", "See you in the arena");
                 f.RunUntil(() => ann.Mails.Count == 1, 3000, "the mail sent");
                 Assert.Equal("See you in the arena", ann.Mails[0].Contents);
                 Assert.Equal("Robin", ann.Mails[0].SenderName);
@@ -423,13 +417,7 @@ namespace Game.Tests
                 lock (lobby) lobby.WriteMail(ann, Me(f), "Hello", "See you in the arena");
                 PostReceivePopUp mail = OpenMail(f, 1, "Hello");
                 f.Click(mail, "UserReceiveButton");
-                f.RunUntil(() => f.Open<PostSendPopUp>() != null, 3000, "the writing popup");
-                PostSendPopUp write = f.Open<PostSendPopUp>();
-                f.Frames(2);
-                Assert.Equal("Ann", write.CharacterNameLabel.text);
-                f.Type(write, "TitleInput", "Re: Hello");
-                f.Type(write, "SubStanceInput", "Tomorrow then");
-                f.Click(write, "SendButton");
+                WriteToAnn(f, "Re: Hello", "Tomorrow then");
                 f.RunUntil(() => ann.Mails.Count == 1 && f.Open<PostSendPopUp>() == null, 3000, "the answer sent");
                 Assert.Equal("Re: Hello", ann.Mails[0].Title);
                 Assert.Equal("Tomorrow then", ann.Mails[0].Contents);
@@ -526,6 +514,18 @@ namespace Game.Tests
         {
             return UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(r => r.gameObject.activeInHierarchy
                 && ((UILabel)typeof(T).GetField("GnameLabel").GetValue(r)).text == name);
+        }
+
+        /// <summary>The writing popup, once open, is addressed to Ann; the mail is written and sent.</summary>
+        static void WriteToAnn(LobbyFixture f, string title, string text)
+        {
+            f.RunUntil(() => f.Open<PostSendPopUp>() != null, 3000, "the writing popup");
+            PostSendPopUp write = f.Open<PostSendPopUp>();
+            f.Frames(2);
+            Assert.Equal("Ann", write.CharacterNameLabel.text);
+            f.Type(write, "TitleInput", title);
+            f.Type(write, "SubStanceInput", text);
+            f.Click(write, "SendButton");
         }
 
         /// <summary>The lobby's mail button, the received tab of that index, the mail of that title opened.</summary>
