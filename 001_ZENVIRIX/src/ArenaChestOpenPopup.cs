@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Arena chest popup: the chest's name and the time left to open it, with buttons to start
+/// Arena chest popup: the chest's name and the time left to open it (a locked chest, not yet
+/// started, its whole l_Item CoolTime), with the price to open it now and buttons to start
 /// opening a locked chest (when no other chest is opening), to open it at once for gold bars, and,
 /// in the ad variant, to open it by watching an ad.
 /// </summary>
@@ -42,7 +43,7 @@ public class ArenaChestOpenPopup : BaseDialog
 
 	private void RefreshTime()
 	{
-		int remain = boxInfo.RemainSecsToOpen();
+		int remain = Locked ? CoolTime : boxInfo.RemainSecsToOpen();
 		if (remain == lastRemainSecs)
 			return;
 		lastRemainSecs = remain;
@@ -56,9 +57,25 @@ public class ArenaChestOpenPopup : BaseDialog
 			PriceLabel.text = Price.ToString("n0");
 	}
 
+	private bool Locked
+	{
+		get { return boxInfo.State == TimeBox.cnst_iBoxStateLocked; }
+	}
+
+	private int CoolTime
+	{
+		get { return l_Item.DicTable.ContainsKey(boxInfo.ItemId) ? l_Item.DicTable[boxInfo.ItemId].CoolTime : 0; }
+	}
+
+	/// <summary>The gold bars for the time left; a locked chest is priced for its whole CoolTime.</summary>
 	private int Price
 	{
-		get { return Math.Max(0, boxInfo.calcChargeForChagne().MoneyAmount); }
+		get
+		{
+			DateTime now = LobbyArenaBoxUtil.GetNowServerTime();
+			DateTime openTime = Locked ? now.AddSeconds(CoolTime) : boxInfo.OpenTime;
+			return Math.Max(0, LobbyArenaBoxUtil.CalcChargeForChagne(openTime, ItemSubCategory.Goldbar).MoneyAmount);
+		}
 	}
 
 	public void OnStartOpen()

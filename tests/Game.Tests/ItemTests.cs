@@ -589,6 +589,9 @@ namespace Game.Tests
                 f.Click(Chest(f, chest.Itemuiid).gameObject);
                 ArenaChestOpenPopup popup = f.Open<ArenaChestOpenPopup>();
                 Assert.NotNull(popup);
+                // Not yet started: its whole CoolTime (a minute) and a gold bar a second, not counting down.
+                for (int i = 0; i < 2; i++, f.Frames(30))
+                    Assert.Equal(new[] { "00:01:00", "60" }, new[] { popup.TimeLabel.text, popup.PriceLabel.text });
                 f.Click(popup, "StartOpenButton");
                 Wait(f, () => Me(f).TimeBoxes.Single().State == TimeBox.cnst_iBoxStateOpening, "the chest opening");
                 Wait(f, () => Field<TimeBox>(Chest(f, chest.Itemuiid), "_boxInfo").State == TimeBox.cnst_iBoxStateOpening, "the lobby's chest opening");
