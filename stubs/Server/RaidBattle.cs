@@ -256,6 +256,9 @@ namespace GameServer
             PvEBattleResult result = lobby.RaidEnd(room, player, won, elapsedMs, RaidPlayers(lobby, room).Players);
             // A won raid's result waits for the shot that felled the boss.
             result.SkillInstanceId = won ? KillingShot(room) : 0;
+            // The boss's parts that the room's fight broke.
+            Fight fight = FightOf(room);
+            result.BrokenPartsCount = fight == null ? 0 : fight.Cache.BattleBreakablePartsList.Count(p => p.curPartsStatus == BreakablePartsStatus.Broken);
             foreach (BattleSession human in Humans(room).Where(s => s.PlayerId == player.Row.PlayerId))
             {
                 human.Notify(RoomNotiService, p => new BattleRoomNotiRpc.Client(p).OnPvEBattleEndEx01(won, 0));

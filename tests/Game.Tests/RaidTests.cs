@@ -370,6 +370,17 @@ namespace Game.Tests
                         f.RunUntil(() => (result = BattleUIManager.BaseScene.currentForm as PVEBossResultForm) != null && result.battleResult != null, 6000, "the raid's result");
                         Assert.True(Cache.Room.isWin);
                         Assert.Equal(myGold + 100, me.Row.Gold);
+                        // After the reward box's cut scene the reward item is shown; OK closes it. The boss's part, hit
+                        // first, broke in the fight: the result counts it.
+                        ShopGatchyaPopup reward = null;
+                        f.RunUntil(() => (reward = f.Open<ShopGatchyaPopup>()) != null && f.Find(reward, "CardEffect/pos/ItemCardBig") != null, 2000, "the reward");
+                        Assert.Equal(1, Cache.Room.BattleBreakablePartsList.Count(p => p.curPartsStatus == BreakablePartsStatus.Broken));
+                        Assert.Equal("x1", f.Find(result, "resultObj/RaidWin2/PartsBreakNumLabel").GetComponent<UILabel>().text);
+                        Assert.Equal("Bow Stone", f.Find(reward, "CardEffect/pos/ItemCardBig/Big/GradeLabel").GetComponent<UILabel>().text);
+                        f.Click(reward, "CardEffect");
+                        f.RunUntil(() => f.Find(reward, "OkButtonObj") != null, 2000, "the reward's OK button");
+                        f.Click(reward, "OkButtonObj");
+                        f.RunUntil(() => f.Open<ShopGatchyaPopup>() == null, 100, "the reward closed");
                         f.Click(result, "LobbyButton");
                         f.RunUntil(() => f.Scene == "LobbyNew" && f.Open<WorldRaidReadyForm>() != null, 6000, "the lobby's raids again");
                     }
