@@ -1,4 +1,4 @@
-// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
+// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the rival ranking popup, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
 using System;
 using UnityEngine;
 
@@ -159,6 +159,14 @@ namespace Player
                 EngineLoop.PlaceholderList(PvpField<UIDraggablePanel2>(c, "RankingScroll").TemplatePrefab.GetComponent<NationalRankingListItem>(), "Sprite_Medals", 3);
                 PvpRewardRow(EngineLoop.PlaceholderChild(PvpField<UIDraggablePanel2>(c, "BuffScroll").transform, "RewardRow").gameObject);
                 PvpField<UIDraggablePanel2>(c, "BuffScroll").TemplatePrefab = PvpField<UIDraggablePanel2>(c, "BuffScroll").transform.Find("RewardRow").gameObject;
+            });
+
+            // The rival ranking popup: its opening tween, when done, asks for the ranking; its rows.
+            EngineLoop.RegisterPrefab(typeof(RivalRankingViewPopup), c =>
+            {
+                var popup = (RivalRankingViewPopup)c;
+                EventDelegate.Add(popup.TweenAnimObj.AddComponent<TweenScale>().onFinished, new EventDelegate(popup, "OnFinishTweenPopup"));
+                PvpTemplate<PVPRankingListItem>(popup.RankingScroll, "RankingRow");
             });
 
             // The damage root's health panel: its numbers play a clip; the gain-over-time numbers are pooled copies of the panel's labels.

@@ -33,7 +33,7 @@ namespace GameServer
         /// <summary>Fills the game's tables that the lobby's rules read (LobbyState.cs).</summary>
         partial void LoadTables();
 
-        /// <summary>Runs the hot times and event gachas that the stand-in ships (ShopState.cs).</summary>
+        /// <summary>Runs the hot times, event gachas and rival ranking that the stand-in ships (ShopState.cs).</summary>
         partial void ScheduleShippedEvents();
     }
 }

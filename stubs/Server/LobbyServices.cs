@@ -335,7 +335,7 @@ namespace GameServer
 
         /// <summary>
         /// No arena battles are kept: every player has 0 points and ranks among all players (and
-        /// those of the same country) by them. No rival ranking season runs.
+        /// those of the same country) by them. The rival ranking's state as GetRivalRankingInfo gives it.
         /// </summary>
         public new vArenaInfo GetArenaInfo()
         {
@@ -348,7 +348,7 @@ namespace GameServer
                 GlobalRanking = Rank(false),
                 LocalRanking = Rank(true),
                 MyNationScore = 0,
-                RivalRankingInfo = NoRivalRanking(),
+                RivalRankingInfo = RivalState(player, RivalRanked()),
                 PreSeason = false,
                 PreSeasonRemainTime = DateTime.Now,
             };
@@ -369,15 +369,32 @@ namespace GameServer
             };
         }
 
+        /// <summary>
+        /// While the server's rival ranking runs (PvpState.cs): all its players by arena points, with their
+        /// place, and the caller's place and points until its end; otherwise none runs and no one is listed.
+        /// </summary>
         public new vRivalRankingInfo GetRivalRankingInfo()
         {
-            Selected();
-            return new vRivalRankingInfo { StateInfo = NoRivalRanking(), RivalRankings = new List<vRivalRanking>() };
+            Lobby.Player player = Selected();
+            List<KeyValuePair<Lobby.Player, int>> ranked = RivalRanked();
+            return new vRivalRankingInfo
+            {
+                StateInfo = RivalState(player, ranked),
+                RivalRankings = ranked.Select(r => new vRivalRanking { Profile = lobby.Profile(r.Key), Rank = r.Value, TotalArenaPoint = r.Key.ArenaPoint }).ToList(),
+            };
         }
 
-        vRivalRankingStateInfo NoRivalRanking()
+        List<KeyValuePair<Lobby.Player, int>> RivalRanked()
         {
-            return new vRivalRankingStateInfo { State = RivalRankingState.None, CurMyRank = 0, BeforeMyRank = 0, CurMyPoint = 0, RemainTime = DateTime.Now };
+            return lobby.RivalRankingRuns ? lobby.Ranked(lobby.AllPlayers, p => p.ArenaPoint) : new List<KeyValuePair<Lobby.Player, int>>();
+        }
+
+        vRivalRankingStateInfo RivalState(Lobby.Player player, List<KeyValuePair<Lobby.Player, int>> ranked)
+        {
+            if (!lobby.RivalRankingRuns)
+                return new vRivalRankingStateInfo { State = RivalRankingState.None, CurMyRank = 0, BeforeMyRank = 0, CurMyPoint = 0, RemainTime = DateTime.Now };
+            int mine = ranked.Where(r => r.Key == player).Select(r => r.Value).FirstOrDefault();
+            return new vRivalRankingStateInfo { State = RivalRankingState.Start, CurMyRank = mine, BeforeMyRank = 0, CurMyPoint = player.ArenaPoint, RemainTime = lobby.RivalRankingEnd };
         }
 
         int Rank(bool sameCountry)

@@ -1,4 +1,4 @@
-// Stands in for the game's lobby server: the arena (points, ranks, streaks, daily joins and their rewards, season achievements), the rankings made from it, and stealing from a rival.
+// Stands in for the game's lobby server: the arena (points, ranks, streaks, daily joins and their rewards, season achievements), the rankings made from it (the rival ranking while it runs), and stealing from a rival.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,6 +52,14 @@ namespace GameServer
         public DateTime SeasonEnd
         {
             get { return SeasonStart.AddDays(SystemValueOr(SystemVariable.ArenaSeasonDay, 14)); }
+        }
+
+        /// <summary>The end of the rival ranking that runs on this server (Data/RivalRankings.csv); none runs once it has passed.</summary>
+        public DateTime RivalRankingEnd;
+
+        public bool RivalRankingRuns
+        {
+            get { return RivalRankingEnd > DateTime.Now; }
         }
 
         public int SystemValueOr(SystemVariable id, int fallback)

@@ -526,11 +526,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// From the server's start, the hot times of Data/HotTimes.csv and the event gachas of
-        /// Data/EventGachas.csv run, each for its Hours.
+        /// From the server's start, the hot times of Data/HotTimes.csv, the event gachas of
+        /// Data/EventGachas.csv and the rival ranking of Data/RivalRankings.csv run, each for its Hours.
         /// </summary>
         partial void ScheduleShippedEvents()
         {
+            foreach (var r in ShippedRows("RivalRankings.csv"))
+                RivalRankingEnd = DateTime.Now.AddHours(Cell(r, "Hours"));
             foreach (var r in ShippedRows("HotTimes.csv"))
                 ScheduleHotTime(long.Parse(r["EventId"]), DateTime.Now.AddHours(Cell(r, "Hours")), Cell(r, "TitleId"), Cell(r, "TitleInfoId"), r["Icon"]);
             foreach (var r in ShippedRows("EventGachas.csv"))

@@ -121,7 +121,8 @@ namespace Game.Tests
         }
 
 
-        // Job 42: the national ranking lists the nations by points; the ranking form from the lobby lists the national team (the
+        // Job 42: the national ranking lists the nations by points; the rival ranking that the server runs lists all players by
+        // points, the player's own row marked, and tells its end; the ranking form from the lobby lists the national team (the
         // players of the country by points), then the world ranking, whose row shows that player's detail.
         [Fact]
         public void RankingsListThePlayersByPoints()
@@ -142,6 +143,18 @@ namespace Game.Tests
                 var nationRows = PvpField<UIDraggablePanel2>(nations, "RankingScroll");
                 f.RunUntil(() => Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")).Length == 2, 600, "the nations");
                 Assert.Equal(new[] { "US", "KR" }, Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")));
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => UIManager.BaseScene.currentForm is LobbyMainForm, 600, "the lobby again");
+
+                f.Click(f.Lobby, "RivalRankingButton");
+                RivalRankingViewPopup rival = Opened<RivalRankingViewPopup>(f, "the rival ranking");
+                f.RunUntil(() => Texts<PVPRankingListItem>(rival.RankingScroll, r => r.NameLabel).Length == 3, 600, "the rivals");
+                Assert.Equal(new[] { "John", "Marian", "Robin" }, Texts<PVPRankingListItem>(rival.RankingScroll, r => r.NameLabel));
+                Assert.Equal(new[] { "1", "2", "3" }, Texts<PVPRankingListItem>(rival.RankingScroll, r => r.RankLabel));
+                Assert.Equal(new[] { "60", "20", "0" }, Texts<PVPRankingListItem>(rival.RankingScroll, r => r.PointLabel));
+                PVPRankingListItem mine = rival.RankingScroll.GetComponentsInChildren<PVPRankingListItem>().Single(r => r.MyItemObj.activeSelf);
+                Assert.Equal(new[] { "Robin", "3", "0" }, new[] { mine.NameLabel.text, mine.RankLabel.text, mine.PointLabel.text });
+                Assert.StartsWith("The rival ranking ends in 23:", rival.TopDescLabel.text);
                 Input.PressKey(KeyCode.Escape);
                 f.RunUntil(() => UIManager.BaseScene.currentForm is LobbyMainForm, 600, "the lobby again");
 
@@ -456,7 +469,8 @@ namespace Game.Tests
             }
         }
 
-        // Job 42: rankings by points, of all players or the caller's country, by weapon and by nation.
+        // Job 42: rankings by points, of all players or the caller's country, by weapon and by nation; the rival ranking's own
+        // place, and none after its end.
         [Fact]
         public void RankingsOrderPlayersAndNationsByPoints()
         {
@@ -479,6 +493,12 @@ namespace Game.Tests
                     vWeaponRankingInfo bows = wire.Arena.GetWeaponRankings(0, 100, false, false, ItemSubCategory.LongBow);
                     Assert.Empty(bows.Rankings);
                     Assert.Equal(0, bows.MyRank.Ranking);
+                    Assert.Equal(3, wire.Arena.GetRivalRankingInfo().StateInfo.CurMyRank);
+                    lock (s.Server.Lobby)
+                        s.Server.Lobby.RivalRankingEnd = DateTime.Now;
+                    vRivalRankingInfo ended = wire.Arena.GetRivalRankingInfo();
+                    Assert.Equal(RivalRankingState.None, ended.StateInfo.State);
+                    Assert.Empty(ended.RivalRankings);
                 }
             }
         }
