@@ -334,8 +334,8 @@ namespace GameServer
         // ---- ArenaRPC
 
         /// <summary>
-        /// No arena battles are kept: every player has 0 points and ranks among all players (and
-        /// those of the same country) by them. The rival ranking's state as GetRivalRankingInfo gives it.
+        /// The player's arena points and rank among all players (and those of the same country)
+        /// by them. The rival ranking's state as GetRivalRankingInfo gives it.
         /// </summary>
         public new vArenaInfo GetArenaInfo()
         {
