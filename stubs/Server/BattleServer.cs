@@ -402,14 +402,16 @@ namespace GameServer
         {
         }
 
-        // ---- BattleRpc: shots are counted; the rest is the client's own show.
+        // ---- BattleRpc: shots and hits are counted; the rest is the client's own show.
 
         public void FireSkill(long sourceId, long targetId, int skillId, DateTime fireTime, int extraPullTime, HitPoint hitPoint, int colliderId, int arrowCount, bool noGroggyShot)
         {
             Lobby.MatchRoom room = Room();
             if (room.StartedAt == null || room.Ended || sourceId == targetId || (room.Users.All(u => u.player.PlayerId != targetId) && !IsBoss(room, targetId)))
                 return;
-            int hits;
+            int shots, hits;
+            room.Shots.TryGetValue(sourceId, out shots);
+            room.Shots[sourceId] = shots + 1;
             room.Hits.TryGetValue(sourceId, out hits);
             if (!hitPoint.IsMissed())
                 room.Hits[sourceId] = hits + 1;
@@ -468,12 +470,16 @@ namespace GameServer
                 MatchUserInfo enemy = room.Users.First(u => u != user);
                 bool win = user.player.PlayerId == room.WinnerPlayerId;
                 int before = player.ArenaPoint, rankBefore = player.Row.ArenaRank;
+                int shot, hit;
+                room.Shots.TryGetValue(user.player.PlayerId, out shot);
+                room.Hits.TryGetValue(user.player.PlayerId, out hit);
                 if (!room.Practice && !room.Friendly)
+                {
                     lobby.ArenaBattleEnd(player, win);
+                    lobby.RecordStatistics(player, user.costume, win, shot, hit);
+                }
                 player.LastBattleLogs = room.Logs.ToList();
                 GetTimeBoxResult rewardBox = lobby.ArenaBoxReward(player, win && !room.Practice && !room.Friendly);
-                int hit;
-                room.Hits.TryGetValue(user.player.PlayerId, out hit);
                 var result = new BattleArenaResult
                 {
                     Me = player.Row,

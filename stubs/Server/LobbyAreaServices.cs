@@ -62,7 +62,7 @@ namespace GameServer
             };
         }
 
-        /// <summary>A line for each kind of weapon the player has; no shots are recorded on this server.</summary>
+        /// <summary>A line for each kind of weapon the player has or wore in a ranked match: its battles, wins, shots and hits there (BattleServer.End).</summary>
         List<BattleStatisticsInfo> BattleStatistics(long playerId)
         {
             Joined();
@@ -70,8 +70,13 @@ namespace GameServer
             if (player == null)
                 throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
             return player.Items.Select(i => l_Item.List.Find(e => e.Id == i.ItemId))
-                .Where(t => t != null && t.MainCategory == ItemMainCategory.Weapon).Select(t => t.SubCategory).Distinct()
-                .Select(kind => new BattleStatisticsInfo { WeaponType = kind, BattleCount = 0, WinCount = 0, ShotCount = 0, HitCount = 0 }).ToList();
+                .Where(t => t != null && t.MainCategory == ItemMainCategory.Weapon).Select(t => t.SubCategory).Union(player.Statistics.Keys)
+                .Select(kind =>
+                {
+                    BattleStatisticsInfo recorded;
+                    return player.Statistics.TryGetValue(kind, out recorded) ? recorded
+                        : new BattleStatisticsInfo { WeaponType = kind, BattleCount = 0, WinCount = 0, ShotCount = 0, HitCount = 0 };
+                }).ToList();
         }
     }
 }

@@ -31,6 +31,8 @@ namespace GameServer
             public readonly ArenaRecord Arena = new ArenaRecord();
             /// <summary>The hits of the player's last match that ended (LastBattleStatisticsInfo's logs).</summary>
             public List<BattleLogInfo> LastBattleLogs = new List<BattleLogInfo>();
+            /// <summary>Its ranked matches' battles, wins, shots and hits, by the kind of bow it wore in them.</summary>
+            public readonly Dictionary<ItemSubCategory, BattleStatisticsInfo> Statistics = new Dictionary<ItemSubCategory, BattleStatisticsInfo>();
         }
 
         /// <summary>The game's arena tables the rules below read, loaded from the shipped files when not yet loaded.</summary>
@@ -144,6 +146,21 @@ namespace GameServer
                 player.Row.ArenaRank--;
             player.Row.TopArenaRank = Math.Max(player.Row.TopArenaRank, player.Row.ArenaRank);
             return change;
+        }
+
+        /// <summary>A ranked battle's end in the player's statistics, under the kind of the bow it wore: a battle, a win, its shots and hits.</summary>
+        public void RecordStatistics(Player player, vt_PlayerCostume worn, bool win, int shots, int hits)
+        {
+            vt_PlayerItem bow = player.Items.FirstOrDefault(i => i.ItemUiid == worn.Weapon);
+            if (bow == null)
+                return;
+            BattleStatisticsInfo kind;
+            if (!player.Statistics.TryGetValue(bow.Item.SubCategory, out kind))
+                player.Statistics[bow.Item.SubCategory] = kind = new BattleStatisticsInfo { WeaponType = bow.Item.SubCategory, BattleCount = 0, WinCount = 0, ShotCount = 0, HitCount = 0 };
+            kind.BattleCount++;
+            kind.WinCount += win ? 1 : 0;
+            kind.ShotCount += shots;
+            kind.HitCount += hits;
         }
 
         public l_ArenaRank ArenaRankRow(int rankId)
@@ -310,9 +327,10 @@ namespace GameServer
             public readonly List<MatchUserInfo> Users = new List<MatchUserInfo>();
             /// <summary>The players who play the room from a connection (the others are bots).</summary>
             public readonly HashSet<long> Humans = new HashSet<long>();
-            /// <summary>Who is ready, when the battle started, each side's hits, and at the end the winner's player id.</summary>
+            /// <summary>Who is ready, when the battle started, each side's shots and hits, and at the end the winner's player id.</summary>
             public readonly HashSet<long> Ready = new HashSet<long>();
             public DateTime? StartedAt;
+            public readonly Dictionary<long, int> Shots = new Dictionary<long, int>();
             public readonly Dictionary<long, int> Hits = new Dictionary<long, int>();
             /// <summary>Each hit as the battle's log has it (who hit whom, with what, where).</summary>
             public readonly List<BattleLogInfo> Logs = new List<BattleLogInfo>();

@@ -42,6 +42,7 @@ namespace Game.Tests
 
         public AuthRPC.Client Auth { get { return new AuthRPC.Client(Service("AuthRPC")); } }
         public ArenaRPC.Client Arena { get { return new ArenaRPC.Client(Service("ArenaRPC")); } }
+        public CharacterRpc.Client Character { get { return new CharacterRpc.Client(Service("CharacterRpc")); } }
         public ThiefRpc.Client Thief { get { return new ThiefRpc.Client(Service("ThiefRpc")); } }
         public PvPMatchRpc.Client Match { get { return new PvPMatchRpc.Client(Service("PvPMatchRpc")); } }
         public FriendlyMatchRpc.Client Friendly { get { return new FriendlyMatchRpc.Client(Service("FriendlyMatchRpc")); } }

@@ -169,7 +169,7 @@ namespace Game.Tests
         // Jobs 25, 24, 22: the result (the battle did not end on time) steals from the rival; the battle, recorded as it
         // was played, is saved to the character's battle record, which lists it; its row replays the recording to its
         // result without the server, and starts a practice match against the rival (a bot under the practice AI's ids)
-        // that changes no points.
+        // that changes no points. Job 43: the detail's statistics tab shows the ranked battle (not the practice).
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndIsWonByHits()
         {
@@ -251,6 +251,19 @@ namespace Game.Tests
                 f.RunUntil(() => Singleton<GameStateManager>.Instance.NowState == GameStateManager.GameState.RESULT, 6000, "the practice's result");
                 Assert.Equal(EMatchingStyle.Practice, Cache.Me.MatchingStyle);
                 Assert.Equal(new[] { 1, 0 }, new[] { robin.Arena.Wins, robin.Arena.Losses });
+
+                // The detail's statistics tab: the ranked battle (not the practice), won, under the bow worn, with the
+                // shots and hits the battle server saw.
+                f.RunUntil(() => BattleUIManager.BaseScene.currentForm is PVPResultForm, 3000, "the practice's result form");
+                f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
+                f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby after the practice");
+                f.Click(Detail(f), "StatisticsTab");
+                CharacterStatistics_ListItem stats = null;
+                f.RunUntil(() => (stats = f.Open<CharacterStatistics_ListItem>()) != null, 3000, "the statistics' row");
+                BattleStatisticsInfo bow = robin.Statistics[ItemSubCategory.ShortBow];
+                Assert.Equal(new[] { 1, 1 }, new[] { bow.BattleCount, bow.WinCount });
+                Assert.InRange(bow.HitCount, 1, bow.ShotCount);
+                Assert.Equal(new[] { "100%", string.Format("{0:0.#}%", bow.HitCount * 100f / bow.ShotCount) }, new[] { stats.WinRateLabel.text, stats.AccuracyLabel.text });
             }
         }
 
@@ -307,13 +320,18 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The first row of the character's battle record (the profile's detail, its record tab).</summary>
-        static BattleRecordListItem RecordRow(LobbyFixture f)
+        /// <summary>The character's detail, from the top bar's profile.</summary>
+        static CharDetailInfo Detail(LobbyFixture f)
         {
             f.RunUntil(() => f.Find(f.Open<LobbyTopHud>(), "profile/DetailButton") != null, 3000, "the top bar's profile");
             f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
-            CharDetailInfo detail = Opened<CharDetailInfo>(f, "the character's detail");
-            f.Click(detail, "RecordTab");
+            return Opened<CharDetailInfo>(f, "the character's detail");
+        }
+
+        /// <summary>The first row of the character's battle record (the profile's detail, its record tab).</summary>
+        static BattleRecordListItem RecordRow(LobbyFixture f)
+        {
+            f.Click(Detail(f), "RecordTab");
             BattleRecordListItem row = null;
             f.RunUntil(() => (row = f.Open<BattleRecordListItem>()) != null, 3000, "the battle record's row");
             return row;
@@ -559,7 +577,8 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused.
+        // Job 21: two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused;
+        // each one's statistics count its battle, win, shots and hits (job 43).
         [Fact]
         public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
         {
@@ -578,7 +597,7 @@ namespace Game.Tests
                     johnWire.Noti("PvPMatchStartNoti");
                     Assert.False(robinWire.Match.PvPMatchRequestCancel());
 
-                    s.Server.Battle.Rooms.BattleTimeOverrideMs = 100;
+                    s.Server.Battle.Rooms.BattleTimeOverrideMs = 1000;
                     using (var robinBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     using (var johnBattle = new LobbyWire(start.ConnectionInfo.Port, true))
                     {
@@ -594,6 +613,7 @@ namespace Game.Tests
                         hit.Read(robinBattle.Noti("OnFireSkillNonParts"));
                         Assert.Equal(john.Row.PlayerId, hit.SourceId);
                         Assert.True(hit.PlayerStatus.shield < joined.BattlePlayerStatusList.Single(p => p.playerId == robin.Row.PlayerId).shield);
+                        Shoot(johnBattle, john, robin, HitPoint.MissTopLeft);
                         var robinEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
                         robinEnd.Read(robinBattle.Noti("OnBattleArenaResult"));
                         var johnEnd = new BattleRoomNotiRpc.OnBattleArenaResult_args();
@@ -606,6 +626,12 @@ namespace Game.Tests
                         Assert.Equal(1, johnEnd.Result.Me.GoldenArrow);
                         Assert.Empty(robinEnd.Result.EarnedMoney);
                         Assert.Equal(0, robin.Row.GoldenArrow);
+                        // Each one's battles, wins, shots and hits under its bow, as any player's detail asks for them.
+                        BattleStatisticsInfo johns = robinWire.Character.GetBattleStatisticsInfo(john.Row.PlayerId).Single(),
+                            robins = robinWire.Character.GetBattleStatisticsInfo(robin.Row.PlayerId).Single();
+                        Assert.Equal(ItemSubCategory.ShortBow, johns.WeaponType);
+                        Assert.Equal(new[] { 1, 1, 2, 1 }, new[] { johns.BattleCount, johns.WinCount, johns.ShotCount, johns.HitCount });
+                        Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { robins.BattleCount, robins.WinCount, robins.ShotCount, robins.HitCount });
                     }
                 }
             }
