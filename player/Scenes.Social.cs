@@ -151,6 +151,29 @@ namespace Player
                 Button(c, "DetailButton", "OnDetailView");
                 Button(c, "PostButton", "OnShowPost");
             });
+            // Another player's detail from a friend's or a request's row: the marks of the seven empty slots, the four
+            // costume buttons and views; the model set it shows the character in, with its rider's and mount's places.
+            EngineLoop.RegisterPrefab(typeof(CharacterStatInfoDetailFriendPopup), c =>
+            {
+                EngineLoop.PlaceholderList(c, "_NoEquip", 7);
+                EngineLoop.PlaceholderList(c, "_CosBtns", 4);
+                EngineLoop.PlaceholderList(c, "_CosView", 4);
+            });
+            // Its stats (StatInfoItem, a character's stat info too): a row for each stat.
+            EngineLoop.RegisterPrefab(typeof(StatInfoItem), c =>
+            {
+                UIDraggablePanel2 list = ((StatInfoItem)c).statInfosScrollView;
+                if (list.TemplatePrefab != null) UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
+                list.TemplatePrefab = EngineLoop.Placeholder(typeof(StatInfoListItem).Name, typeof(StatInfoListItem));
+            });
+            EngineLoop.RegisterPrefab("Friend", typeof(Camera));
+            EngineLoop.RegisterPrefab(typeof(Camera), c =>
+            {
+                if (c.name != "Friend") return;
+                Transform model = EngineLoop.PlaceholderChild(c.transform, "Model");
+                EngineLoop.PlaceholderChild(model, "Dummy_Character");
+                EngineLoop.PlaceholderChild(model, "Dummy_Vehicle");
+            });
 
             // Mail: the gift rows and take-all, the opened mail's buttons, the writing popup's inputs and send.
             EngineLoop.RegisterPrefab(typeof(PostGiftTab), c =>

@@ -333,7 +333,7 @@ namespace GameServer
             return new FriendInfo
             {
                 Player = p.Row,
-                PlayerArena = new vt_PlayerArena { PlayerId = p.Row.PlayerId, ArenaPoint = p.ArenaPoint },
+                PlayerArena = new vt_PlayerArena { PlayerId = p.Row.PlayerId, ArenaPoint = p.ArenaPoint, SeasonWinCount = p.Arena.Wins },
                 CostumeItem = p.Costume,
                 EquipItem = p.Items.Where(i => l_Item.GetEquipSlotType(l_Item.List.Find(e => e.Id == i.ItemId)) != EquipSlotType.None).ToList(),
             };

@@ -281,8 +281,9 @@ namespace Game.Tests
             }
         }
 
-        // Job 35: a friend request accepted from the request tab, a suggested player asked (the notice says so, the player
-        // leaves the suggestions), a gift sent to the new friend from its row's buttons, and a mail written from them (job 37).
+        // Job 35: a friend request (its detail seen first, job 43) accepted from the request tab, a suggested player asked (the
+        // notice says so, the player leaves the suggestions), a gift sent to the new friend from its row's buttons, and a mail
+        // written from them (job 37).
         [Fact]
         public void MakeFriendsAndSendAGift()
         {
@@ -296,6 +297,15 @@ namespace Game.Tests
                 f.Frames(2);
                 f.Click(f.Open<FriendForm>().toggles[1].gameObject);
                 f.RunUntil(() => FriendRow<Friend_RequestItem>(f, "Ann") != null, 3000, "Ann's request");
+                // Job 43: the request row's detail shows Ann's character, gear and stats.
+                f.Click(FriendRow<Friend_RequestItem>(f, "Ann"), "DetailButton");
+                CharacterStatInfoDetailFriendPopup detail = null;
+                f.RunUntil(() => (detail = f.Open<CharacterStatInfoDetailFriendPopup>()) != null && detail.TitleLabel.text == "Ann", 3000, "Ann's detail");
+                Assert.Equal(1, f.Find("Friend/Model/Dummy_Character").transform.childCount);
+                Assert.Equal("Short Bow", f.Find(detail, "_Weapon/ItemCardSmall/Small/NameLabel").GetComponent<UILabel>().text);
+                Assert.NotEmpty(detail.GetComponentsInChildren<StatInfoListItem>());
+                Input.PressKey(KeyCode.Escape);
+                f.RunUntil(() => f.Open<CharacterStatInfoDetailFriendPopup>() == null, 600, "Ann's detail closed");
                 f.Click(FriendRow<Friend_RequestItem>(f, "Ann"), "AgreeButton");
                 f.RunUntil(() => me.Friends.ContainsKey(ann.Row.PlayerId) && FriendRow<Friend_RequestItem>(f, "Ann") == null, 3000, "Ann a friend");
 
