@@ -48,7 +48,7 @@ namespace GameServer
             if (player == null)
                 throw Lobby.Error(ContentsErrorCode.MyPlayerInfoUnInitialized, "no player " + playerId);
             var worn = new HashSet<long>(player.Costume.AllItemUiids.Where(uiid => uiid != 0));
-            var record = new ArenaBattleInfo { ArenaPoint = player.ArenaPoint, ArenaRank = player.Row.ArenaRank, TotalBattleCount = 0, WinCount = 0 };
+            var record = new ArenaBattleInfo { ArenaPoint = player.ArenaPoint, ArenaRank = player.Row.ArenaRank, TotalBattleCount = player.Arena.Wins + player.Arena.Losses, WinCount = player.Arena.Wins };
             SkillBook book = player.SkillBook;
             return new vCharacterDetailInfo
             {
@@ -56,7 +56,7 @@ namespace GameServer
                 EquipItem = player.Items.Where(i => worn.Contains(i.ItemUiid)).ToList(),
                 CostumeItem = player.Costume,
                 SeasonArenaBattleInfo = record,
-                AccureArenaBattleInfo = new ArenaBattleInfo { ArenaPoint = record.ArenaPoint, ArenaRank = player.Row.TopArenaRank, TotalBattleCount = 0, WinCount = 0 },
+                AccureArenaBattleInfo = new ArenaBattleInfo { ArenaPoint = record.ArenaPoint, ArenaRank = player.Row.TopArenaRank, TotalBattleCount = record.TotalBattleCount, WinCount = record.WinCount },
                 SkillPageInfo = book != null && book.Pages.Count > book.SelectedPage ? book.Pages[book.SelectedPage] : new SkillPage { Skills = new List<vt_StatOption>() },
                 GuildName = "",
             };

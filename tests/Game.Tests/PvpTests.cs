@@ -265,12 +265,14 @@ namespace Game.Tests
                 Assert.Equal(EMatchingStyle.Practice, Cache.Me.MatchingStyle);
                 Assert.Equal(new[] { 1, 0 }, new[] { robin.Arena.Wins, robin.Arena.Losses });
 
-                // The detail's statistics tab: the ranked battle (not the practice), won, under the bow worn, with the
+                // The detail's arena record (one win) and its statistics tab: the ranked battle (not the practice), won, under the bow worn, with the
                 // shots and hits the battle server saw.
                 f.RunUntil(() => BattleUIManager.BaseScene.currentForm is PVPResultForm, 3000, "the practice's result form");
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby after the practice");
-                f.Click(Detail(f), "StatisticsTab");
+                CharDetailInfo detail = Detail(f);
+                f.RunUntil(() => detail._CharacterDetail.ArenaWinCountLabel.text == "1", 3000, "the detail's arena wins");
+                f.Click(detail, "StatisticsTab");
                 CharacterStatistics_ListItem stats = null;
                 f.RunUntil(() => (stats = f.Open<CharacterStatistics_ListItem>()) != null, 3000, "the statistics' row");
                 BattleStatisticsInfo bow = robin.Statistics[ItemSubCategory.ShortBow];
