@@ -142,7 +142,7 @@ namespace Game.Tests
                 NationalRankingForm nations = Opened<NationalRankingForm>(f, "the national ranking");
                 var nationRows = PvpField<UIDraggablePanel2>(nations, "RankingScroll");
                 f.RunUntil(() => Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")).Length == 2, 600, "the nations");
-                Assert.Equal(new[] { "US", "KR" }, Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")));
+                Assert.Equal(new[] { "United States", "South Korea" }, Texts<NationalRankingListItem>(nationRows, r => PvpField<UILabel>(r, "Label_NationName")));
                 Input.PressKey(KeyCode.Escape);
                 f.RunUntil(() => UIManager.BaseScene.currentForm is LobbyMainForm, 600, "the lobby again");
 
