@@ -213,16 +213,7 @@ namespace Player
                 RaidParts.Button(c, "ReplayButton", "OnReplayButton");
                 // The won raid's reward box: its cut scene is an effect prefab (the box and its name) whose animation
                 // plays on its own and ends by closing it (its event, OnClose).
-                GameObject fx = EngineLoop.Placeholder("Fx_GetArenaBoxCutScene", typeof(GetArenaBoxCutSceen));
-                var clip = new AnimationClip { name = fx.name };
-                clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(1f, 1f)));
-                clip.AddEvent(new AnimationEvent { time = 1f, functionName = "OnClose" });
-                Animation animation = fx.AddComponent<Animation>();
-                animation.AddClip(clip, clip.name);
-                animation.clip = clip;
-                fx.GetComponent<GetArenaBoxCutSceen>().CutSceenAni = animation;
-                EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
-                ((PVEBossResultForm)c).FxPrefabs = fx;
+                ((PVEBossResultForm)c).FxPrefabs = CutScene("Fx_GetArenaBoxCutScene", typeof(GetArenaBoxCutSceen), 1f, "OnClose");
             });
             EngineLoop.RegisterPrefab("RaidWin2", typeof(WinResultInfoTabForRaid));
             EngineLoop.RegisterPrefab("RaidLose2", typeof(UserResultInfoTab));

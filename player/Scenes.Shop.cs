@@ -65,10 +65,7 @@ namespace Player
             // The gacha result: its cut scene is an effect prefab with the box and its animation.
             EngineLoop.RegisterPrefab(typeof(ShopGatchyaPopup), c =>
             {
-                GameObject fx = EngineLoop.Placeholder("Fx_GachaCutScene", typeof(ShopGachaCutSceen));
-                ShopAnimation(fx, "Fx_GachaCutScene", 1f);
-                EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
-                typeof(ShopGatchyaPopup).GetField("FxPrefabs", ShopFlags).SetValue(c, fx);
+                typeof(ShopGatchyaPopup).GetField("FxPrefabs", ShopFlags).SetValue(c, CutScene("Fx_GachaCutScene", typeof(ShopGachaCutSceen), 1f));
             });
             Buttons(typeof(ShopGatchyaPopup), "OkButtonObj", "OnCustomClose", "RetryButtonObj", "OnReBuy", "SkipBtnObj", "OnSkip");
             // Its card reveal (a tap on it shows the next card: the card's place, the red and white

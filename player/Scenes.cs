@@ -192,6 +192,24 @@ namespace Player
             return EngineLoop.PlaceholderChild(parent.transform, name).gameObject.AddComponent<T>();
         }
 
+        // An effect prefab's cut scene (its art not shipped): a blank object carrying the scene's script, the
+        // animation it names CutSceenAni (a clip of `seconds`) and the AnimationWrapper over it. With `close` the clip
+        // plays on its own and ends by calling that handler of the script (the art's event); without, its caller plays it.
+        static GameObject CutScene(string name, Type scene, float seconds, string close = null)
+        {
+            GameObject fx = EngineLoop.Placeholder(name, scene);
+            var clip = new AnimationClip { name = name };
+            clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(seconds, 1f)));
+            if (close != null) clip.AddEvent(new AnimationEvent { time = seconds, functionName = close });
+            Animation animation = fx.AddComponent<Animation>();
+            animation.AddClip(clip, name);
+            animation.clip = clip;
+            animation.playAutomatically = close != null;
+            scene.GetField("CutSceenAni").SetValue(fx.GetComponent(scene), animation);
+            EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
+            return fx;
+        }
+
         static GameObject Root(string name, Type type)
         {
             return Root(EngineLoop.Placeholder(name, type), name);
