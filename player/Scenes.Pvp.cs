@@ -182,6 +182,10 @@ namespace Player
                 form.WinLoseObjs = PvpFilled(c, new PVPResultForm.WinLoseObjColl(), "WinLoseObjs");
                 form.BottomObjs = PvpFilled(c, new PVPResultForm.BottomColl(), "BottomObjs");
                 EngineLoop.PlaceholderChild(c.transform, "LobbyButton");
+                // A won match's cut scenes, the arena box won and the golden arrows earned: each plays on its own and
+                // ends by closing itself (its event, OnClose).
+                form.FxArenaChestPrefabs = CutScene("Fx_GetArenaBoxCutScene", typeof(GetArenaBoxCutSceen), 1f, "OnClose");
+                form.FxGoldenArrowPrefabs = CutScene("Fx_GetGoldenArrowCutScene", typeof(PVPResultForm).Assembly.GetType("GetGoldenArrowCutScene"), 1f, "OnClose");
             });
             // The result's tab for a won or lost arena battle; its animation wrapper plays the tab's animation.
             EngineLoop.RegisterPrefab("PVPWin2", typeof(WinResultInfoTabForPVP));

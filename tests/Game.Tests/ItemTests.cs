@@ -558,8 +558,8 @@ namespace Game.Tests
         }
 
         // Job 16: a ranked match won (the user's side hit more when the server's clock ends it) gives the arena's chest:
-        // the result names it and the lobby's slot holds it; started, then opened at once for gold bars, its gold and
-        // stones reach the purse and the bag.
+        // the result's cut scene shows it, then the result names it (and goes on to its buttons) and the lobby's slot
+        // holds it; started, then opened at once for gold bars, its gold and stones reach the purse and the bag.
         [Fact]
         public void ArenaChestWonInARankedMatchIsStartedThenOpenedAtOnceForGoldBars()
         {
@@ -580,6 +580,14 @@ namespace Game.Tests
                 TimeBox chest = Cache.Room.BattleArenaResult.RewardBox.Boxes.Single();
                 Assert.Equal(107001, chest.ItemId);
                 Assert.Equal(chest.Itemuiid, Me(f).TimeBoxes.Single().Itemuiid);
+                // The box's cut scene names it, then closes: the won tab shows the box, and the result goes on to its buttons.
+                GetArenaBoxCutSceen cut = null;
+                f.RunUntil(() => (cut = UnityEngine.Object.FindObjectOfType<GetArenaBoxCutSceen>()) != null, 3000, "the box's cut scene");
+                Assert.Equal("Arena Chest", cut.BoxNameLabel.text);
+                var won = (PVPResultForm)BattleUIManager.BaseScene.currentForm;
+                f.RunUntil(() => ((WinResultInfoTabForPVP)won.UserResultInfo).ArenaBoxObj.activeInHierarchy && won.bottomObj.activeInHierarchy,
+                    3000, "the box on the won tab, then the result's buttons");
+                Assert.Null(UnityEngine.Object.FindObjectOfType<GetArenaBoxCutSceen>());
                 f.RunUntil(() => f.Find(BattleUIManager.BaseScene.currentForm, "LobbyButton") != null, 3000, "the result's lobby button");
                 f.Click(BattleUIManager.BaseScene.currentForm, "LobbyButton");
                 f.RunUntil(() => f.Scene == "LobbyNew" && f.Lobby != null, 6000, "the lobby again");
