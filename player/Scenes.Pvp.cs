@@ -1,4 +1,4 @@
-// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the rival ranking popup, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
+// The arena's prefab content: the lobby's arena buttons, the arena info form, the season reward popup, the ranking forms, the rival ranking popup and the lobby's rival display, the matching and battle record lists, the arena's loading screen, a skeleton's animator controller.
 using System;
 using UnityEngine;
 
@@ -167,6 +167,20 @@ namespace Player
                 var popup = (RivalRankingViewPopup)c;
                 EventDelegate.Add(popup.TweenAnimObj.AddComponent<TweenScale>().onFinished, new EventDelegate(popup, "OnFinishTweenPopup"));
                 PvpTemplate<PVPRankingListItem>(popup.RankingScroll, "RankingRow");
+            });
+
+            // The lobby's rival ranking display: each message on a display item (its art not shipped) whose animation
+            // plays the message for a few seconds, by the locale's side.
+            EngineLoop.RegisterPrefab(typeof(LobbyMainForm), c => PvpSetField(PvpField<ElectronicDisplayContoller>(c, "_RivalRankingDisplayCtl"),
+                "DisplayItem", EngineLoop.Placeholder("ElectronicDisplayItem", typeof(ElectronicDisplayHud))));
+            EngineLoop.RegisterPrefab(typeof(ElectronicDisplayHud), c =>
+            {
+                foreach (string name in new[] { "Animation_ElectronicDisPlay1", "Animation_ElectronicDisPlay2" })
+                {
+                    var clip = new AnimationClip { name = name };
+                    clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(4f, 1f)));
+                    PvpField<Animation>(c, "Anim").AddClip(clip, name);
+                }
             });
 
             // The damage root's health panel: its numbers play a clip; the gain-over-time numbers are pooled copies of the panel's labels.

@@ -157,6 +157,8 @@ namespace Game.Tests
                 Assert.StartsWith("The rival ranking ends in 23:", rival.TopDescLabel.text);
                 Input.PressKey(KeyCode.Escape);
                 f.RunUntil(() => UIManager.BaseScene.currentForm is LobbyMainForm, 600, "the lobby again");
+                // The lobby's rival display plays its messages while the ranking runs.
+                f.RunUntil(() => f.Lobby.GetComponentsInChildren<ElectronicDisplayHud>().Any(d => d.IsPlaying), 600, "the lobby's rival display");
 
                 f.Click(f.Lobby, "RankingButton");
                 RankingForm ranking = Opened<RankingForm>(f, "the rankings");
