@@ -85,14 +85,19 @@ namespace Player
                 Button(c, "DonationBtnObj", "OnGuildContributionPopup");
                 Button(c, "BuffButton", "ShowBuffManagementPopup");
             });
-            // The managing tab: the join type toggles (by join type), the member rows, the request, invite, level and
-            // notice buttons. Its asset waits inactive: it finds its form when first shown (Awake), after the form set it.
+            // The managing tab: the join type toggles (by join type) and the private toggle, each sending its change when
+            // tapped (the tab sets them from the guild's info), the member rows, the request, invite, level and notice
+            // buttons. Its asset waits inactive: it finds its form when first shown (Awake), after the form set it.
             EngineLoop.RegisterPrefab(typeof(GuildEditTab), c =>
             {
                 var tab = (GuildEditTab)c;
                 c.gameObject.SetActive(false);
                 EngineLoop.PlaceholderList(tab, "JoinTypeToggles", 3);
-                Toggles(tab, tab.JoinTypeToggles, null, "OnChangeJoinTypeToCantJoin", "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin");
+                Toggles(tab, tab.JoinTypeToggles, null);
+                string[] joinTypes = { "OnChangeJoinTypeToCantJoin", "OnChangeJoinTypeToFreeJoin", "OnChangeJoinTypeToRequestJoin" };
+                for (int i = 0; i < joinTypes.Length; i++)
+                    Wire(tab, tab.JoinTypeToggles[i].transform, joinTypes[i]);
+                Wire(tab, tab.IsPrivateGuildToggle.transform, "OnChangePrivateGuild");
                 Rows(tab.scrollContent, typeof(GuildListItem_MemberList), "ManageButton", "OnManageMember", "InfoButton", "OnMemberInfo", "PostButton", "OnPostShow");
                 Button(c, "RequestButton", "OnRequest");
                 Button(c, "InviteButton", "OnInvite");

@@ -170,8 +170,8 @@ namespace Game.Tests
         }
 
         // Job 34, the master's side: the managing tab's requests (one accepted), invitations (a player found by name
-        // and invited: the invitation reaches that player's mail box), the guild's level (raised for its experience and fund)
-        // and its buffs (a row for each level of each).
+        // and invited: the invitation reaches that player's mail box), its join type and privacy (sent when tapped, not when
+        // the tab opens), the guild's level (raised for its experience and fund) and its buffs (a row for each level of each).
         [Fact]
         public void ManageAGuild()
         {
@@ -190,11 +190,13 @@ namespace Game.Tests
                 GuildForm_AfterJoin guild = Joined(f);
                 f.Frames(2);
                 f.Click(guild.toggles[2].gameObject);
-                f.RunUntil(() => f.Open<GuildEditTab>() != null && Joined(f).MyGuildMember != null, 3000, "the managing tab");
+                f.RunUntil(() => f.Open<GuildEditTab>() != null && f.Open<GuildEditTab>().GuildNameLabel.text == "Mine", 3000, "the managing tab");
                 GuildEditTab manage = f.Open<GuildEditTab>();
                 f.Frames(2);
                 f.Click(manage, "RequestButton");
                 f.RunUntil(() => InviteRow(f, "Ann") != null, 3000, "Ann's request");
+                // The tab set its toggles from the guild and sent nothing: no join type's popup came before the requests.
+                Assert.Null(f.Open<Popup_LabelOnlyPopup>());
                 f.Click(InviteRow(f, "Ann"), "AcceptBtnObj");
                 f.RunUntil(() => ann.GuildId == mine.Row.GuildId, 3000, "Ann accepted");
                 ClickOk(f);
@@ -214,6 +216,16 @@ namespace Game.Tests
                 Assert.Equal(new[] { mine.Row.GuildId }, bob.GuildInvites);
                 ClickOk(f);
                 f.Click(invite, "CloseButton");
+
+                // The join type and the private toggles send their change when tapped.
+                f.Click(manage.JoinTypeToggles[GameServer.Lobby.JoinFree].gameObject);
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildPopupAutoJoin), 3000, "free to join");
+                ClickOk(f);
+                f.Click(manage.IsPrivateGuildToggle.gameObject);
+                f.RunUntil(() => Label(f) == Text(UI_MESSAGE.GuildMemberOpen_Off_Desc), 3000, "private");
+                ClickOk(f);
+                Assert.Equal(GameServer.Lobby.JoinFree, mine.Row.JoinType);
+                Assert.True(mine.Row.IsPrivateGuild);
 
                 f.Click(manage, "LevelButton");
                 f.RunUntil(() => f.Open<GuildLevelManagementPopup>() != null, 3000, "the guild's level");
