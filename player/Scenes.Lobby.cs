@@ -48,6 +48,11 @@ namespace Player
                 Wire(profile, EngineLoop.PlaceholderChild(profile.transform, "CharSelectButton"), "GotoCharCreateSelect");
                 Wire(c, EngineLoop.PlaceholderChild(c.transform, "OptionButton"), "OnShowOption");
             });
+            // The other full forms the top bar names with its title (LobbyTopHud.UpdateTitle) show it too.
+            foreach (Type form in new[] { typeof(InventoryForm), typeof(ShopForm2), typeof(PVEChapterForm), typeof(WorldRaidReadyForm),
+                typeof(SkillStatForm), typeof(GuildForm), typeof(GuildForm_AfterJoin), typeof(ItemAdvancementForm), typeof(ItemEnchantForm),
+                typeof(MaterialEditForm), typeof(CharDetailInfo), typeof(AdventureForm), typeof(SurvivalForm) })
+                EngineLoop.RegisterPrefab(form, c => ((BaseForm)c).showTopBar = true);
             // The options: the game, play and account tabs (made under the tab root when first chosen), chosen by
             // the toggles at the top.
             EngineLoop.RegisterPrefab(typeof(OptionForm), c =>

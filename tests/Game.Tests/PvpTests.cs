@@ -313,6 +313,8 @@ namespace Game.Tests
             f.RunUntil(() => f.Find(f.Open<LobbyTopHud>(), "profile/DetailButton") != null, 3000, "the top bar's profile");
             f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
             CharDetailInfo detail = Opened<CharDetailInfo>(f, "the character's detail");
+            // The form shows its detail tab first (once its model is in); the record tab is tapped after.
+            f.RunUntil(() => detail._CharacterDetail.gameObject.activeSelf, 3000, "the detail tab");
             f.Click(detail, "RecordTab");
             BattleRecordListItem row = null;
             f.RunUntil(() => (row = f.Open<BattleRecordListItem>()) != null, 3000, "the battle record's row");

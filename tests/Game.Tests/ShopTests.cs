@@ -66,6 +66,10 @@ namespace Game.Tests
 
                 Assert.Equal(500, Me(f).Row.Gold);
                 Assert.Equal(500, Cache.Me.SelectedPlayer.Gold);
+                // The shop shows the top bar: the price has left the purse shown there.
+                LobbyTopHud top = UIManager.BaseScene.topHud;
+                f.RunUntil(() => top.lblValues[0].text == "500", 2000, "the top bar's gold");
+                Assert.True(top.gameObject.activeInHierarchy);
                 Assert.Contains(Me(f).Items, i => i.ItemId == 31002 && i.IsNew);
                 Assert.Contains(Cache.Me.ListPlayerItem, i => i.ItemId == 31002);
             }
