@@ -342,7 +342,10 @@ namespace Game.Tests
         {
             f.RunUntil(() => f.Find(f.Open<LobbyTopHud>(), "profile/DetailButton") != null, 3000, "the top bar's profile");
             f.Click(f.Open<LobbyTopHud>(), "profile/DetailButton");
-            return Opened<CharDetailInfo>(f, "the character's detail");
+            CharDetailInfo detail = Opened<CharDetailInfo>(f, "the character's detail");
+            // The form shows its detail tab first (once its model is in); its other tabs are tapped after.
+            f.RunUntil(() => detail._CharacterDetail.gameObject.activeSelf, 3000, "the detail tab");
+            return detail;
         }
 
         /// <summary>The first row of the character's battle record (the profile's detail, its record tab).</summary>
