@@ -210,7 +210,7 @@ namespace Game.Tests
                 f.Click(invite, "SearchButton");
                 f.RunUntil(() => InviteRow(f, "Bob") != null, 3000, "Bob found");
                 f.Click(InviteRow(f, "Bob"), "InviteBtnObj");
-                f.RunUntil(() => bob.Mails.Count == 1, 3000, "Bob invited");
+                f.RunUntil(() => { lock (f.Server.Lobby) return bob.Mails.Count == 1; }, 3000, "Bob invited");
                 Assert.Equal(UI_MESSAGE.GuildInviteTitle.ToString(), bob.Mails[0].Title);
                 Assert.Equal(mine.Row.GuildId.ToString(), bob.Mails[0].Contents);
                 Assert.Equal(new[] { mine.Row.GuildId }, bob.GuildInvites);
@@ -336,7 +336,7 @@ namespace Game.Tests
                 f.RunUntil(() => f.Open<FriendDetailButtonPopup>() != null, 3000, "the friend's buttons");
                 f.Frames(2);
                 f.Click(f.Open<FriendDetailButtonPopup>(), "giftBtnObj");
-                f.RunUntil(() => ann.Gifts.Count == 1, 3000, "the gift sent");
+                f.RunUntil(() => { lock (f.Server.Lobby) return ann.Gifts.Count == 1; }, 3000, "the gift sent");
                 Assert.Equal(GameServer.Lobby.GoldItem, ann.Gifts[0].ItemId);
                 Assert.Equal("Robin", ann.Gifts[0].SenderName);
 
@@ -347,7 +347,7 @@ namespace Game.Tests
                 f.Frames(2);
                 f.Click(f.Open<FriendDetailButtonPopup>(), "PostButton");
                 WriteToAnn(f, "Hello", "See you in the arena");
-                f.RunUntil(() => ann.Mails.Count == 1, 3000, "the mail sent");
+                f.RunUntil(() => { lock (f.Server.Lobby) return ann.Mails.Count == 1; }, 3000, "the mail sent");
                 Assert.Equal("See you in the arena", ann.Mails[0].Contents);
                 Assert.Equal("Robin", ann.Mails[0].SenderName);
             }
