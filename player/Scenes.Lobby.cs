@@ -118,11 +118,7 @@ namespace Player
                 "RecordTab", "OnCharacterBattleRecord");
             // The statistics tab's row: a weapon kind's name, win rate and accuracy, the mark of the chosen kind.
             EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c =>
-            {
-                UIDraggablePanel2 list = ((CharDetailInfo)c)._CharacterStatistics.ScrollContent;
-                if (list.TemplatePrefab != null) UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
-                list.TemplatePrefab = EngineLoop.Placeholder(typeof(CharacterStatistics_ListItem).Name, typeof(CharacterStatistics_ListItem));
-            });
+                ShopRows(((CharDetailInfo)c)._CharacterStatistics.ScrollContent, typeof(CharacterStatistics_ListItem)));
             EngineLoop.RegisterPrefab(typeof(CharDetailInfo), c => Wire(((CharDetailInfo)c)._CharacterDetail,
                 c.transform.Find("_CharacterDetail/RenameButton"), "ClickRename"));
             // The reward popup (a quest's): the place of a single reward's card, the two places of a pair's; its OK

@@ -176,11 +176,7 @@ namespace Player
             EngineLoop.RegisterPrefab(typeof(ElectronicDisplayHud), c =>
             {
                 foreach (string name in new[] { "Animation_ElectronicDisPlay1", "Animation_ElectronicDisPlay2" })
-                {
-                    var clip = new AnimationClip { name = name };
-                    clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(4f, 1f)));
-                    PvpField<Animation>(c, "Anim").AddClip(clip, name);
-                }
+                    ShopAnimation(PvpField<Animation>(c, "Anim").gameObject, name, 4f);
             });
 
             // The damage root's health panel: its numbers play a clip; the gain-over-time numbers are pooled copies of the panel's labels.

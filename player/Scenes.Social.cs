@@ -165,12 +165,7 @@ namespace Player
                 EngineLoop.PlaceholderList(c, "_CosView", 4);
             });
             // Its stats (StatInfoItem, a character's stat info too): a row for each stat.
-            EngineLoop.RegisterPrefab(typeof(StatInfoItem), c =>
-            {
-                UIDraggablePanel2 list = ((StatInfoItem)c).statInfosScrollView;
-                if (list.TemplatePrefab != null) UnityEngine.Object.DestroyImmediate(list.TemplatePrefab, true);
-                list.TemplatePrefab = EngineLoop.Placeholder(typeof(StatInfoListItem).Name, typeof(StatInfoListItem));
-            });
+            EngineLoop.RegisterPrefab(typeof(StatInfoItem), c => ShopRows(((StatInfoItem)c).statInfosScrollView, typeof(StatInfoListItem)));
             EngineLoop.RegisterPrefab("Friend", typeof(Camera));
             EngineLoop.RegisterPrefab(typeof(Camera), c =>
             {

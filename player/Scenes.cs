@@ -198,13 +198,13 @@ namespace Player
         static GameObject CutScene(string name, Type scene, float seconds, string close = null)
         {
             GameObject fx = EngineLoop.Placeholder(name, scene);
-            var clip = new AnimationClip { name = name };
-            clip.SetCurve("", typeof(Transform), "localScale.x", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(seconds, 1f)));
-            if (close != null) clip.AddEvent(new AnimationEvent { time = seconds, functionName = close });
-            Animation animation = fx.AddComponent<Animation>();
-            animation.AddClip(clip, name);
-            animation.clip = clip;
-            animation.playAutomatically = close != null;
+            ShopAnimation(fx, name, seconds);
+            Animation animation = fx.GetComponent<Animation>();
+            if (close != null)
+            {
+                animation.clip.AddEvent(new AnimationEvent { time = seconds, functionName = close });
+                animation.playAutomatically = true;
+            }
             scene.GetField("CutSceenAni").SetValue(fx.GetComponent(scene), animation);
             EngineLoop.PlaceholderComponent(fx, typeof(AnimationWrapper));
             return fx;
