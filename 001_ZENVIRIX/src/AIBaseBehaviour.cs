@@ -150,6 +150,7 @@ public class AIBaseBehaviour
                 Singleton<TimeScheduler>.Instance.RemoveSchedule(scheduleData);
             }
         }
+        Array.Clear(startTimerState, 0, startTimerState.Length);
     }
 
      // 몬스터와 유저 둘다 사용. 
@@ -168,6 +169,7 @@ public class AIBaseBehaviour
         int diffShield = DiffAmountByPlayerStatus(DiffWhat.shield, playerStatus);
         // Heal aggro is credited to targetId, while the fire and buff callbacks credit sourceId.
         AISystemCEORef.CollectAggroPoint(targetId, AggroSystem.AggroType.Heal, diffHp, diffShield);
+        AiListPlayerStatus.UpdateSurely(playerStatus, (x) => x.playerId == playerStatus.playerId);
 
         // Matches on both player and slot, so each slot of a player keeps its own entry.
         AiListPlayerSkill.UpdateSurely(playerItem, (x) => x.playerId == playerItem.playerId && x.slotId == playerItem.slotId);
