@@ -102,7 +102,7 @@ public class AIMonsterBehavoiur :AIBaseBehaviour
 
         // Select target
         var multiSlot = AiListMultiSlot.FirstOrDefault(x => x.slotId == slotId);
-        var playerStatus = AiListPlayerStatus.FirstOrDefault(x => x.playerId == multiSlot.playerId && x.isDead == false);
+        var playerStatus = multiSlot == null ? null : AiListPlayerStatus.FirstOrDefault(x => x.playerId == multiSlot.playerId && x.isDead == false);
 
         // target not living?
         if (playerStatus == null) {
