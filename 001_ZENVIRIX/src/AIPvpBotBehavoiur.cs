@@ -553,7 +553,7 @@ public class AIPvpBotBehavoiur : AIBaseBehaviour
         }
 
         // Sanity check: Search my(bot) player id
-        c_BattlePlayer bot = AiListBattlePlayer.FirstOrDefault(e => e.IsPvpBot == true);
+        c_BattlePlayer bot = AiListBattlePlayer.FirstOrDefault(e => e.playerId == AIPlayerId && e.IsPvpBot == true);
         if (bot == null)
         {
             // Don't ask
