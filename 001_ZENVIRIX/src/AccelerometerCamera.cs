@@ -238,9 +238,9 @@ public class AccelerometerCamera : UnitySingleton<AccelerometerCamera>,
         while (true)
         {
             // t rises by twice the frame time, so the blend takes about half a second.
-            t += Time.deltaTime * 2;
-            if (t > 1f)
+            if (t >= 1f)
                 yield break;
+            t = Mathf.Min(t + Time.deltaTime * 2, 1f);
 
             minZoomX = Mathf.Lerp(originMinZoomX, gyroSensMinZoomX, t);
             minZoomY = Mathf.Lerp(originMinZoomY, gyroSensMinZoomY, t);
