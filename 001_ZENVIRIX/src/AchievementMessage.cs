@@ -58,6 +58,8 @@ public struct AchievementMessage
         // CodeDesc always comes from the Ko table, whatever the current language, so every
         // language shares the same code description for a given id.
         l_AchievementMessageKo codeDescSource = l_AchievementMessageKo.List.Find(x => x.Id == id);
+        if (codeDescSource == null)
+            return GetDefaultMessage(id);
 
         switch (LocalSwitch.CurLocal)
         {
