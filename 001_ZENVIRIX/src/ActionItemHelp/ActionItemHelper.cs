@@ -75,15 +75,14 @@ namespace ActionItemHelp
         {
             BodyType bodyType = Cache.Me.SelectedPlayer.BodyType;
             string key = string.Format("{0}PVEUseItemID{1}{2}", Cache.Me.Account.AccountId, bodyType, index);
-            // On the first write to a slot only 0 is stored and itemID is dropped; the given id is
-            // saved only when the key already exists.
+            // The given id is saved whether or not the key already exists.
             if (PlayerPrefs.HasKey(key))
             {
                 PlayerPrefs.SetInt(key, itemID);
             }
             else
             {
-                PlayerPrefs.SetInt(key, False);
+                PlayerPrefs.SetInt(key, itemID);
             }
         }
 
