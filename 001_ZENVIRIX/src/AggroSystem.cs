@@ -103,7 +103,7 @@ public class AggroSystem
         aUserPoint.Point = InitAggroPoint;
         listAggroPoint.Upsert(aUserPoint, x => x.UserId == aUserPoint.UserId);
 
-        targetAggroUserId = aUserPoint.UserId;
+        ChangeTargetAggroUser(aUserPoint.UserId, aUserPoint.Point);
     }
 
     /// <summary>
@@ -291,8 +291,10 @@ public class AggroSystem
     {
         AggroUserPoint userAggroPoint = listAggroPoint.Find(e => e.UserId == result.SourceId);
 
-        if (userAggroPoint != null)
-            userAggroPoint.Applicable = true;
+        if (userAggroPoint == null)
+            return;
+
+        userAggroPoint.Applicable = true;
 
         listAggroPoint.Upsert(userAggroPoint, x => x.UserId == userAggroPoint.UserId);
 
