@@ -28,10 +28,10 @@ public class AllyPanel : MonoBehaviour
 	{
 		int slotIndex = 0;
 		
-		if(dictPlayerSlot.TryGetValue(playerid, out slotIndex))
+		if(dictPlayerSlot.TryGetValue(playerid, out slotIndex) && slotIndex < Slots.Length)
 		{
 			ActiveSlot(slotIndex, true);
-			// This is not bounds-checked, so a slot index at or past Slots.Length throws here.
+			// Slot indices at or past Slots.Length are skipped by the check above.
 			Slots[slotIndex].SetSlotText(type, damageOrhp);
 		}
 	}
