@@ -26,6 +26,7 @@ public class AnimationClipMaker
 		if (source == null)
 		{
 			source = new AnimationClip();
+			source.legacy = true;
 		}
 
 		string damageTextObjName = "Damage";
@@ -73,6 +74,7 @@ public class AnimationClipMaker
 		if (source == null)
 		{
 			source = new AnimationClip();
+			source.legacy = true;
 		}
 
 		string damageTextObjName = "DamageText";

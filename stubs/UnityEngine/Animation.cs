@@ -27,6 +27,7 @@ namespace UnityEngine
         public AnimationClip() { name = ""; }
 
         public float frameRate { get; set; } = 60f;
+        public bool legacy { get; set; }
         public WrapMode wrapMode { get; set; }
         public float length
         {
