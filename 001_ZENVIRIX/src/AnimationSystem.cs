@@ -244,7 +244,7 @@ public class AnimationSystem : UnityEngine.MonoBehaviour
 		// A change in the integer part means the loop wrapped, so every event is re-armed. This is
 		// done here and not in LateUpdate, so that two monsters sharing state hashes don't block
 		// each other's effects.
-		if (info.prevNormalizedIntTime != 0 && info.prevNormalizedIntTime != normalizedIntTime)
+		if (info.prevNormalizedIntTime != normalizedIntTime)
 			foreach (var e in info.events) e.isRun = false; // LateUpdate에서 isRun를 False 처리 해주면 두마리 돌때 해당 이펙트가 이미 실행되서 다시 실행 안됨.
 
 		for (int i = 0; i < info.events.Count; i++)
