@@ -63,7 +63,10 @@ public class AnimationWrapper : MonoBehaviour {
                 oriAnimation.enabled = value;
                 // Play after OnEnable
                 if(oriAnimation.playAutomatically) {
-                    Play(oriAnimation.wrapMode);
+                    if (value)
+                        Play(oriAnimation.wrapMode);
+                    else
+                        Stop();
                 }
             }
         }
@@ -279,9 +282,8 @@ public class AnimationWrapper : MonoBehaviour {
                 clip.clip.events = evtObs.ToArray();
             }
             var evt = new AnimationEvent();
-            // The frame is turned into seconds using the current frame's deltaTime. For example,
-            // frame 30 at 0.016s gives 0.48s, which changes with the frame rate.
-            evt.time = Time.deltaTime * frame;
+            // The frame is turned into seconds using the clip's frame rate.
+            evt.time = frame / clip.clip.frameRate;
             evt.functionName = "OnEventCallBack";
             // FoldOut을 위해서 초기화
             clip.clip.events = null;
