@@ -86,8 +86,8 @@ public class ArenaInfoListItem : MonoBehaviour
         }
         else
         {
-            // Gear shows one row per entry, so count must not exceed RowGearObjs.Count.
-            for (int i = 0; i < count; i++)
+            // Gear shows one row per entry, up to RowGearObjs.Count rows.
+            for (int i = 0; i < count && i < RowGearObjs.Count; i++)
             {
                 RowGearObjs[i].SetActive(true);
             }
