@@ -55,7 +55,7 @@ public sealed class AssetDownloadManager : UnitySingletonPersistent<AssetDownloa
         // never invoked.
         SceneManager scene = UnitySingletonPersistent<GameManager>.Instance.GetSceneManager();
         if (scene is LoadingSceneManager)
-            ((LoadingSceneManager)scene).ShowPopup(title, contents);
+            CreatePopup(title, contents, onClick);
         yield break;
     }
 
