@@ -30,10 +30,10 @@ public class AsyncBaseTabForm : BaseForm
             BaseForm.TweenPlay(gameObject);
         }
 
-        if (TabPrefabs.Length > 0)
+        if (TabPrefabs.Length > 0 && TabControls == null)
         {
-            // The tab cache is rebuilt on every Show, so tabs made earlier are dropped from the
-            // array and created again when selected.
+            // The tab cache is built on the first Show and kept, so tabs made earlier are
+            // reused when selected again.
             TabControls = new BaseTab[TabPrefabs.Length];
             for (int i = 0; i < TabPrefabs.Length; i++)
             {
