@@ -111,6 +111,7 @@ public class AttendancePopup_CBT : BaseAttendancePopup
 		else
 		{
 			ShowAttendanceDayLabel(rewardAccu);
+			rewardFinish = true;
 		}
 	}
 
