@@ -267,8 +267,8 @@ public static class AuthRpcHelper {
             if (e == null) {
                 Cache.Status.IsCreatePlayer = false;
                 // The new player and costume are appended. The item list is replaced as a whole.
-                Cache.Me.ListPlayer.Add(result.Player);
-                Cache.Me.ListPlayerCostume.Add(result.Costume);
+                Cache.Me.ListPlayer = AddToList(Cache.Me.ListPlayer, result.Player);
+                Cache.Me.ListPlayerCostume = AddToList(Cache.Me.ListPlayerCostume, result.Costume);
                 Cache.Me.ListPlayerItem = result.Items;
                 Cache.Me.Account.LastPlayerId = result.Player.PlayerId;
                 Cache.Status.IsCreatePlayer = false;
@@ -371,6 +371,14 @@ public static class AuthRpcHelper {
 
     static void ClearData() {
         Cache.Me.ChapterInfoList = new Dictionary<int, BattlePVESingleChapter>();
+    }
+
+    private static List<T> AddToList<T>(List<T> list, T item) {
+        if (list == null) {
+            list = new List<T>();
+        }
+        list.Add(item);
+        return list;
     }
 
     public static void PushSetting()
