@@ -53,13 +53,13 @@ public class BaseDataFormContainer_InfinityVer<T>
 
         if (scrollView.movement == UIScrollView.Movement.Horizontal)
         {
-            itemW = (int)scrollView.panel.baseClipRegion.w / maxPerLine;
-            itemH = (int)scrollView.panel.baseClipRegion.z / (maxslotNum / maxPerLine);
+            itemH = (int)scrollView.panel.baseClipRegion.w / maxPerLine;
+            itemW = (int)scrollView.panel.baseClipRegion.z / (maxslotNum / maxPerLine);
         }
         else
         {
-            itemH = (int)scrollView.panel.baseClipRegion.z / maxPerLine;
-            itemW = (int)scrollView.panel.baseClipRegion.w / (maxslotNum / maxPerLine);
+            itemW = (int)scrollView.panel.baseClipRegion.z / maxPerLine;
+            itemH = (int)scrollView.panel.baseClipRegion.w / (maxslotNum / maxPerLine);
         }
 
 
@@ -139,7 +139,6 @@ public class BaseDataFormContainer_InfinityVer<T>
                     {
                         //기존 리스트에서 잘라줌
                         itemList.RemoveRange(tempMaxItemNum, itemList.Count - tempMaxItemNum);
-                        idxOffset -= tempMaxItemNum;
                     }
                 }
             }
