@@ -79,7 +79,7 @@ public class BaseDataFormContainer_PageListVer<T>
         }
         else
         {
-            SelectPage(nowPageNum);
+            SelectPage(Mathf.Min(nowPageNum, maxPageNum - 1));
         }
 
         int idx = startIdx;

@@ -105,7 +105,7 @@ public class ItemIconContainer<T>
         }
         else
         {
-            SelectPage(nowPageNum);
+            SelectPage(Mathf.Min(nowPageNum, maxPageNum - 1));
         }
 
         int idx = startIdx;
