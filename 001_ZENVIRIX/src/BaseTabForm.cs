@@ -24,6 +24,14 @@ public class BaseTabForm : BaseForm
         // instantiated again on its first selection.
         if( TabPrefabs.Length > 0 )
         {
+            if (TabControls != null)
+            {
+                foreach (BaseTab old in TabControls)
+                {
+                    if (old != null)
+                        NGUITools.Destroy(old.gameObject);
+                }
+            }
             TabControls = new BaseTab[TabPrefabs.Length];
             for (int i = 0; i < TabPrefabs.Length; ++i )
             {
