@@ -143,6 +143,7 @@ public class BattleEmoticonRPC {
             // End_BattleEmoticonBroadcast threw.
             if (returnHooker_ != null)
               returnHooker_.OnRecvResponseHooked(typeof( BattleEmoticonRPC.BattleEmoticonBroadcast_result ) , result, true, resultException);
+            callbacked = true;
             resultCallback( resultException );
           } ,
           null,
@@ -156,7 +157,7 @@ public class BattleEmoticonRPC {
         resultException = e;
       }
       // This covers exceptions thrown by the send itself, which happen before the completion
-      // lambda runs. callbacked is set only after a successful End_BattleEmoticonBroadcast.
+      // lambda runs. callbacked is set once the completion lambda has reached resultCallback.
       if (resultException != null && !callbacked)
         resultCallback(resultException);
     }
