@@ -253,6 +253,10 @@ public class BattleEndCutSceneManager : Singleton<BattleEndCutSceneManager>
                 for (int i = 0; i < enemies.Length; i++)
                 {
                     enemies[i].OnBattleEndCutSceneStart();
+                    if (i != enemies.Length - 1)
+                    {
+                        continue;
+                    }
                     StartCutScene(enemies[i], CutSceneAniTrigger.WinPve, () =>
                     {
                         playEndingCallback();
@@ -397,7 +401,10 @@ public class BattleEndCutSceneManager : Singleton<BattleEndCutSceneManager>
     /// </summary>
     private void OnFinishBattleEndCutScene()
     {
-        Singleton<PlayerManager>.I.MyPlayerCharacter.UnLinkPlayerOnSaddle();
+        if (Singleton<PlayerManager>.I.MyPlayerCharacter != null)
+        {
+            Singleton<PlayerManager>.I.MyPlayerCharacter.UnLinkPlayerOnSaddle();
+        }
 
         SceneType currentScene = GameManager.Instance.GetCurrentScene();
         if (currentScene == SceneType.Pvp || currentScene == SceneType.Survival)
