@@ -268,7 +268,8 @@ public class BattleField : UnitySingleton<BattleField>, IReplayable
 		// group on spawn.
 		enemyTr.GetComponent<FlockingBehaviour>().FGroup = fg; // 생성 시 addToList 에서 스르륵 하지 못한다.
 
-		fg.InitialArrangeMonster();
+		if (fg != null)
+			fg.InitialArrangeMonster();
 	}
 
 	public void RemoveFromEnemyGroup(Transform enemy)
