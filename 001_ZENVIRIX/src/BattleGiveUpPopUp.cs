@@ -71,10 +71,10 @@ public class BattleGiveUpPopUp : BaseDialog
             cashOriginalDiscount.text = string.Format("{0:N0}", rCashCount);
             goldOriginalDiscount.text = string.Format("{0:N0}", rGoldCount);
 			
-            // The discount is added to the price, so 1,000 with 0.2 shows 1,200. OnCashRevival
+            // The discount is taken off the price, so 1,000 with 0.2 shows 800. OnCashRevival
             // charges the same figure.
-            cashDiscount.text = string.Format("{0:N0}", rCashCount + (rCashCount * discount));
-            goldDiscount.text = string.Format("{0:N0}", rGoldCount + (rGoldCount * discount));
+            cashDiscount.text = string.Format("{0:N0}", rCashCount - (rCashCount * discount));
+            goldDiscount.text = string.Format("{0:N0}", rGoldCount - (rGoldCount * discount));
         }
 	}
 
@@ -150,7 +150,7 @@ public class BattleGiveUpPopUp : BaseDialog
         // This must match the price shown in Show. It is truncated to int before sending.
         long rCashCount = l_Mode.CalculateReviveMoney(Cache.Me.SelectedPlayer.Level, Cache.Room.CurRevivalUseCountByGoldBar, RevivalType.GoldBar, Cache.Room.stageId);
 		//할인된 수치로.
-        Singleton<BattleUIManager>.Instance.RevivalCash((int)(rCashCount + (rCashCount * discount)));
+        Singleton<BattleUIManager>.Instance.RevivalCash((int)(rCashCount - (rCashCount * discount)));
 	}
 
 
