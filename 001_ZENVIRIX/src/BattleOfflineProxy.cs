@@ -526,6 +526,10 @@ public class BattleOfflineProxy : IBattleOfflineProxyTool, IAINotifyHandlerAcces
                 return;
             }
 
+            buffRunner.Clear();
+            specialoption.Clear();
+            aiNotifyHandler.Clear();
+
             // Running out of time always counts as a loss for the local player.
             bool isWin = false;
             SendResult(isWin, 0);
