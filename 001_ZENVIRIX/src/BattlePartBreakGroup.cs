@@ -91,7 +91,8 @@ public class BattlePartBreakGroup : MonoBehaviour
 
         // Picks the first visible icon not yet broken; if none is left, target is null.
         PartImage target = partsList.Find(x => !x.IsBreak && x.IsActive == true);
-        StartCoroutine( target.BreakParts(PartsBroken.spriteName) );
+        if (target != null)
+            StartCoroutine( target.BreakParts(PartsBroken.spriteName) );
     }
 
     public void ShowBrokenPartStatus(bool show)
