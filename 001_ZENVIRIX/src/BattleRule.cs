@@ -452,7 +452,7 @@ public class BattleRule
             gearDamage = BattleRule.CalcGearDamage_2(skillFunction, functionValue, functionValue, casterAbility.GetStatValueNotMultiplied(StatOption.HeadshotAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.SkillAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.MobAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.WeakAttackPer), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), hitPoint, isMonsterSource, isMonsterTarget, 0, listTriggeredBuff, ItemSubCategory.LongBow, targetStatus.playerId);
         }
 		float actualDamage = BattleRule.CalcActualDamage_2(gearDamage, hitPoint, monToChaHeadDmgIncPercent, isMonsterSource);
-		float defenceDamage = BattleRule.CalcDefenceDamage_2(gearDamage, targetAbility.GetStatValueNotMultiplied(StatOption.DefencePer), targetAbility.GetStatValueNotMultiplied(StatOption.Defence), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), isMonsterSource, isMonsterTarget);
+		float defenceDamage = BattleRule.CalcDefenceDamage_2(actualDamage, targetAbility.GetStatValueNotMultiplied(StatOption.DefencePer), targetAbility.GetStatValueNotMultiplied(StatOption.Defence), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), isMonsterSource, isMonsterTarget);
 		return new BattleRule.CalcDamageResult
 		{
 			ActualDamage = (HitPointHelper.IsMissed(hitPoint) ? 0 : ((int)defenceDamage)),
@@ -889,10 +889,10 @@ public class BattleRule
 	{
 		int health = targetStatus.health;
 		BattleRule.ApplyDamageResult result = BattleRule.ApplyDamageImpl(damage, healthOnlyDamage, shieldOnlyDamage, targetStatus, targetAbility);
-		// A damage-over-time tick never kills. If this tick took health from above zero to zero,
-		// health is restored to 1 and the death flags are cleared, and the reported health damage
-		// drops by one to match. The thisBuffcanCauseDead argument is not read here.
-		if (targetStatus.health == 0 && health > 0)
+		// A damage-over-time tick never kills unless thisBuffcanCauseDead is set. Otherwise, if this
+		// tick took health from above zero to zero, health is restored to 1 and the death flags are
+		// cleared, and the reported health damage drops by one to match.
+		if (!thisBuffcanCauseDead && targetStatus.health == 0 && health > 0)
 		{
 			targetStatus.health = 1;
 			targetStatus.isDead = false;
