@@ -71,7 +71,7 @@ public class BattleRuleRunner
             throw new Exception($"Invalid SourceId({sourceId})");
         }
 
-        var battlePlayerSkill = this.roomCache.BattlePlayerSkillList.FirstOrDefault(x => x.skillId == skillId);
+        var battlePlayerSkill = this.roomCache.BattlePlayerSkillList.FirstOrDefault(x => x.skillId == skillId && x.playerId == sourceId);
         if (battlePlayerSkill == null)
         {
             throw new Exception($"c_BattlePlayerSkill({skillId}) Not Found.");
