@@ -400,10 +400,10 @@ public class BattleSceneUI : BaseFormScene
         foreach (long tid in listTargetUserId)
         {
             idx++;
-            // FirstOrDefault returns null for an id missing from the room list, and the next line
-            // then dereferences it.
+            // FirstOrDefault returns null for an id missing from the room list, and that id then
+            // adds no name.
             c_BattlePlayer player = Cache.Room.BattlePlayerList.FirstOrDefault(x => x.playerId == tid);
-            sb.Append(player.playerName);
+            if (player != null) sb.Append(player.playerName);
             // Names are joined with newlines, and none follows the last name.
             if (listTargetUserId.Count > idx)
             {
@@ -681,9 +681,9 @@ public class BattleSceneUI : BaseFormScene
             else
             {
                 _HPBar = EnemyMonsterInfo;
-                // Unlike OnEnemyHitted, EnemyMonsterInfo is used here without a null check, so a
-                // monster bar must exist before any buff reaches an enemy in PvE.
-                EnemyMonsterInfo.ActiveHP(targetId);
+                // As in OnEnemyHitted, the monster bar is only activated once it exists.
+                if (EnemyMonsterInfo != null)
+                    EnemyMonsterInfo.ActiveHP(targetId);
             }
 
             if (_HPBar != null)
