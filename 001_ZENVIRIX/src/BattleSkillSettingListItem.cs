@@ -60,7 +60,7 @@ public class BattleSkillSettingListItem : UIScrollListBase
 
 
 		vt_StatOption vt_Stat = PresetDataHelper.GetSelectPageInfo(SurvivalUtil.bInnerSurvival).GetStatOption(_StatOption);
-		if (vt_Stat.StatOptionLevel == 0)
+		if (vt_Stat == null || vt_Stat.StatOptionLevel == 0)
 		{
 			SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.NonlearnedSkill), null, 2300);
 			return;
