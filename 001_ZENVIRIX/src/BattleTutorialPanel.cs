@@ -178,7 +178,7 @@ public class BattleTutorialPanel : MonoBehaviour {
 		}
 		if(nowPlayCoroutine != null)
 		{
-			StopCoroutine(nowPlayCoroutine);
+			GameManager.Instance.StopCoroutine(nowPlayCoroutine);
 		}
 		TutorialCheck();
 		yield return null;
@@ -611,7 +611,7 @@ public class BattleTutorialPanel : MonoBehaviour {
 			{
 				if(nowPlayCoroutine != null)
 				{
-					StopCoroutine(nowPlayCoroutine);
+					GameManager.Instance.StopCoroutine(nowPlayCoroutine);
 				}
 
 				// A full-draw release replaces the phase coroutine with the arrival wait, which
