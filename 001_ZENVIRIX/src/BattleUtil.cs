@@ -112,11 +112,18 @@ public static class BattleUtil
                 // The 30-second ping limit is set only once the connection succeeds; on failure
                 // the handler returns first.
                 NetHwal2.LeptonController.Battle.TooLongNoSendPingSecs = 30;
+                sendJoin(barrier, onCompleted);
             });
+            return;
 
             
         }
 
+        sendJoin(barrier, onCompleted);
+    }
+
+    private static void sendJoin(RpcExceptionBarrier<BattleJoinResult> barrier, Action<Exception> onCompleted)
+    {
         var roomNumberForJoin = NetHwal2.LeptonController.Battle.Config.roomNum;
         // Survival inner battles join through the survival RPC; every other mode uses the battle
         // room RPC.
