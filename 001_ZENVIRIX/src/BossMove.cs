@@ -82,9 +82,9 @@ public class BossMove : MonoBehaviour
             
             var compareAngle = 360 - AngleToTurn;
 
-            // Only left-side angles can pass this test. With AngleToTurn 47 the window is 180 to
-            // 313, so 300 ends the check, while 330 (30° left) keeps waiting.
-            if (angle < compareAngle && angle > 180) {
+            // Left-side angles pass in the window 180 to 313 with AngleToTurn 47, so 300 ends the
+            // check, while 330 (30° left) keeps waiting. Right-side angles pass above AngleToTurn.
+            if ((angle < compareAngle && angle > 180) || (angle > AngleToTurn && angle <= 180)) {
                 onDone?.Invoke(idleLookType);
                 yield break;
             }
