@@ -249,6 +249,7 @@ public class CameraShakeController : MonoBehaviour, CooperativeTransformModifier
         for (int i = 0; i < m_shakeDict[shakeType].shakeInfoIndexList.Count; i++)
         {
             infoIndex = m_shakeDict[shakeType].shakeInfoIndexList[i];
+            ShakeInfo info = _shakeCurves[infoIndex];
 
             if (_shakeCurves[infoIndex].Type == ShakeStyle.KnockBack)
             {
@@ -256,27 +257,26 @@ public class CameraShakeController : MonoBehaviour, CooperativeTransformModifier
 
                 if (_shakeCurves[infoIndex].Direction == Direction.XAngle)
                 {
-                    // Unlike Shake, these overrides are written into the array itself. They
-                    // persist for later Shake, ShakeEx and GetShakeDuration calls, and maxDuration
-                    // is not recomputed.
-                    _shakeCurves[infoIndex].Power = -aimCancelAngle;
-                    _shakeCurves[infoIndex].Duration = aimCancelTime * 0.001f;
+                    // As in Shake, these overrides change a local copy, leaving the inspector
+                    // values as set.
+                    info.Power = -aimCancelAngle;
+                    info.Duration = aimCancelTime * 0.001f;
                 }
                 else if (_shakeCurves[infoIndex].Direction == Direction.YAngle && aimCancelTime == 0) // 패킷에 좌우흔들림(초)가 없는 표실
                 {
-                    _shakeCurves[infoIndex].Power = 0;
-                    _shakeCurves[infoIndex].Duration = 0;
+                    info.Power = 0;
+                    info.Duration = 0;
                 }
             }
             
             if (_shakeCurves[infoIndex].Type == ShakeStyle.UnstableAim)
             {
                 if (UnstableCo != null) StopCoroutine(UnstableCo);
-                UnstableCo = StartCoroutine(ShakeCurveRoutine(_shakeCurves[infoIndex], 1, 1, 1, timeLimit));
+                UnstableCo = StartCoroutine(ShakeCurveRoutine(info, 1, 1, 1, timeLimit));
             }
             else
             {
-                StartCoroutine(ShakeCurveRoutine(_shakeCurves[infoIndex], 1, 1, 1, timeLimit));
+                StartCoroutine(ShakeCurveRoutine(info, 1, 1, 1, timeLimit));
             }
         }
         
@@ -305,17 +305,21 @@ public class CameraShakeController : MonoBehaviour, CooperativeTransformModifier
     public void CancelUnstable()
     {
         if (UnstableCo != null) StopCoroutine(UnstableCo);
+        this.resultLocalPosition = Vector3.zero;
+        this.resultLocalRotation = Vector3.zero;
         canShake = true;
     }
 
     /// <summary>
     /// Stops every running routine, including knockback waits and the unstable shake, then plays
-    /// the Attack shake. Offsets keep the last values the stopped routines wrote.
+    /// the Attack shake. Offsets are cleared before the Attack shake starts.
     /// </summary>
     public void ShakeRecorver()
     {
         canShake = true;
         StopAllCoroutines();
+        this.resultLocalPosition = Vector3.zero;
+        this.resultLocalRotation = Vector3.zero;
         Shake(ShakeStyle.Attack, 1, 1, 1, 0, 0, 0, 0);
     }
     
@@ -347,9 +351,12 @@ public class CameraShakeController : MonoBehaviour, CooperativeTransformModifier
         {
             // elapse starts at one frame's time, so the first sample is already one frame in.
             // elapse restarts each loop while totalElapsed keeps counting. A looping shake
-            // therefore ends only at the time limit or when the routine is stopped.
+            // therefore ends only at the time limit or when the routine is stopped, unless it
+            // never samples at all.
+            bool sampled = false;
             for (float elapse = Time.deltaTime; elapse < duration; elapse += Time.deltaTime)
             {
+                sampled = true;
                 totalElapsed += Time.deltaTime;
 
                 if (timeLimit != 0.0f && totalElapsed >= timeLimit)
@@ -386,12 +393,19 @@ public class CameraShakeController : MonoBehaviour, CooperativeTransformModifier
 
                 yield return null;
             }
+
+            if (!sampled)
+            {
+                if (totalElapsed == 0.0f)
+                    yield break;
+                yield return null;
+            }
         } while ( info.Loop );
     }
 
     /// <summary>
     /// Returns the longest Duration over enabled entries of the type across all sub-indices, or 0
-    /// if there are none. It reads the current array, so ShakeEx overrides count.
+    /// if there are none. It reads the inspector values in the array.
     /// </summary>
     public float GetShakeDuration(ShakeStyle shakeType)
     {
