@@ -21,7 +21,7 @@ public class CharacterDetailInfo : MonoBehaviour
 
         float infoGroupHeight = 0f;
 
-        int lastUpdatedSubLabelIndex = 0;
+        int lastUpdatedSubLabelIndex = -1;
 
         Color textColor = new Color();
 
@@ -101,8 +101,8 @@ public class CharacterDetailInfo : MonoBehaviour
             infoGroupHeight = 0;
 
 
-            // Index 0 is never removed, so a group that got no text this pass still keeps its
-            // first sub-label showing the old text.
+            // Sub-labels past the highest index used this pass are removed, so a group that got
+            // no text this pass loses all of its sub-labels.
             for (int i = subLabels.Count - 1; i > lastUpdatedSubLabelIndex; --i)
             {
                 UILabel deleteLabel = subLabels[i];
@@ -123,7 +123,7 @@ public class CharacterDetailInfo : MonoBehaviour
             }
 
             // Reset so the next pass counts the indices it uses from scratch.
-            lastUpdatedSubLabelIndex = 0;
+            lastUpdatedSubLabelIndex = -1;
         }
 
         public void UpdatePositionY(float posY)
