@@ -101,6 +101,7 @@ public class AchievementRpc {
         
         Begin_Action(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Action(ar);
@@ -200,6 +201,7 @@ public class AchievementRpc {
         
         Begin_ActionList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ActionList(ar);
@@ -299,6 +301,7 @@ public class AchievementRpc {
         
         Begin_GetAccrueAchievements(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetAccrueAchievements(ar);
@@ -396,6 +399,7 @@ public class AchievementRpc {
         
         Begin_GetDailyAchievements(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetDailyAchievements(ar);
@@ -493,6 +497,7 @@ public class AchievementRpc {
         
         Begin_Compensate(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Compensate(ar);
@@ -591,6 +596,7 @@ public class AchievementRpc {
         
         Begin_CompletedCount(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_CompletedCount(ar);

@@ -110,6 +110,7 @@ public class ArenaRPC {
         
         Begin_EnterArena(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_EnterArena(ar);
@@ -207,6 +208,7 @@ public class ArenaRPC {
         
         Begin_RequestDailyReward(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RequestDailyReward(ar);
@@ -305,6 +307,7 @@ public class ArenaRPC {
         
         Begin_GetRewardArenaStreak(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetRewardArenaStreak(ar);
@@ -402,6 +405,7 @@ public class ArenaRPC {
         
         Begin_GetRewardArenaAccure(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetRewardArenaAccure(ar);
@@ -499,6 +503,7 @@ public class ArenaRPC {
         
         Begin_GetRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetRankings(ar);
@@ -601,6 +606,7 @@ public class ArenaRPC {
         
         Begin_RequestRankReward(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RequestRankReward(ar);
@@ -698,6 +704,7 @@ public class ArenaRPC {
         
         Begin_GetRivalRankingInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetRivalRankingInfo(ar);
@@ -795,6 +802,7 @@ public class ArenaRPC {
         
         Begin_GetArenaInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetArenaInfo(ar);
@@ -892,6 +900,7 @@ public class ArenaRPC {
         
         Begin_GetArenaRankingInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetArenaRankingInfo(ar);
@@ -989,6 +998,7 @@ public class ArenaRPC {
         
         Begin_GetWeaponRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetWeaponRankings(ar);
@@ -1091,6 +1101,7 @@ public class ArenaRPC {
         
         Begin_GetNationalRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetNationalRankings(ar);
@@ -1190,6 +1201,7 @@ public class ArenaRPC {
         
         Begin_GetNationalWeaponRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetNationalWeaponRankings(ar);
@@ -1290,6 +1302,7 @@ public class ArenaRPC {
         
         Begin_GetNationRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetNationRankings(ar);
@@ -1389,6 +1402,7 @@ public class ArenaRPC {
         
         Begin_GetSurvivalRankings(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetSurvivalRankings(ar);
@@ -1488,6 +1502,7 @@ public class ArenaRPC {
         
         Begin_GetSurviveRanking(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetSurviveRanking(ar);

@@ -99,6 +99,7 @@ public class AttendanceRpc {
         
         Begin_CheckTime(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_CheckTime(ar);
@@ -196,6 +197,7 @@ public class AttendanceRpc {
         
         Begin_GetAttendanceList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetAttendanceList(ar);
@@ -293,6 +295,7 @@ public class AttendanceRpc {
         
         Begin_GetAttendanceReward(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetAttendanceReward(ar);
@@ -390,6 +393,7 @@ public class AttendanceRpc {
         
         Begin_ClaimAttendanceReward(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ClaimAttendanceReward(ar);

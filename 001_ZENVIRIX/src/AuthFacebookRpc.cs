@@ -95,6 +95,7 @@ public class AuthFacebookRpc {
       {
         Begin_FacebookAuthenticate(ar=>
           {
+            callbacked = true;
             try
             {
               End_FacebookAuthenticate(ar);

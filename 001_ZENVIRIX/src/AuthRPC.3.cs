@@ -76,6 +76,7 @@ public partial class AuthRPC {
         }
         Begin_CacelWithdrawal(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_CacelWithdrawal(ar);
             callbacked = true;
@@ -161,6 +162,7 @@ public partial class AuthRPC {
         }
         Begin_Coupon(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_Coupon(ar);
             callbacked = true;
@@ -249,6 +251,7 @@ public partial class AuthRPC {
         }
         Begin_SetPushAlarm(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_SetPushAlarm(ar);
             callbacked = true;
@@ -356,6 +359,7 @@ public partial class AuthRPC {
         }
         Begin_SetFriendlyMatchReject(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_SetFriendlyMatchReject(ar);
             callbacked = true;
@@ -441,6 +445,7 @@ public partial class AuthRPC {
         }
         Begin_RestoreEx(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_RestoreEx(ar);
             callbacked = true;
@@ -535,6 +540,7 @@ public partial class AuthRPC {
         }
         Begin_Rename(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_Rename(ar);
             callbacked = true;
@@ -623,6 +629,7 @@ public partial class AuthRPC {
         }
         Begin_ChinaAuthenticate(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_ChinaAuthenticate(ar);
             callbacked = true;
@@ -765,6 +772,7 @@ public partial class AuthRPC {
         }
         Begin_GetLobbyEventControl(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_GetLobbyEventControl(ar);
             callbacked = true;
@@ -852,6 +860,7 @@ public partial class AuthRPC {
         }
         Begin_ChinaAuthenticateEx(new AsyncCallback(ar =>
         {
+          callbacked = true;
           try {
             result = End_ChinaAuthenticateEx(ar);
             callbacked = true;

@@ -117,8 +117,8 @@ public partial class AuthRPC {
     /// </summary>
     public void GuestAuthenticate(string uid, string country, string pushToken, string language, OSType osType, MarketType market, string osVer, string deviceModel, string a_ver, Action<vCertificate, Exception> resultCallback)
     {
-      // Set only once End_GuestAuthenticate returns, so the check after the try block can tell a
-      // reply that was read from a request that failed.
+      // Set once the completion runs, so the check after the try block reports only a request
+      // that failed before it.
       bool callbacked = false;
       GuestAuthenticate_result result = null;
       Exception resultException = null;
@@ -132,6 +132,7 @@ public partial class AuthRPC {
         // This lambda runs when the transport finishes the flush. It reads the reply there, so the
         // result is delivered from inside the flush callback.
         Begin_GuestAuthenticate((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_GuestAuthenticate(ar);
@@ -258,9 +259,9 @@ public partial class AuthRPC {
         if (replayer_ != null) {
             replayer_.RegisterReplayHandler(resultCallback, typeof(AuthRPC.FacebookAuthenticate_result));
         }
-        // The reply is read inside the flush-completion callback. callbacked marks a successful
-        // read.
+        // The reply is read inside the flush-completion callback. callbacked marks that it ran.
         Begin_FacebookAuthenticate((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_FacebookAuthenticate(ar);
@@ -373,6 +374,7 @@ public partial class AuthRPC {
         // The reply is read when the flush completes, and the recorder is told before
         // resultCallback runs.
         Begin_GooglePlayAuthenticate((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_GooglePlayAuthenticate(ar);
@@ -484,6 +486,7 @@ public partial class AuthRPC {
         // The reply is read in the flush callback. A read failure reaches resultCallback with a
         // null certificate.
         Begin_IOSGameCenterAuthenticate((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_IOSGameCenterAuthenticate(ar);
@@ -598,6 +601,7 @@ public partial class AuthRPC {
             replayer_.RegisterReplayHandler(resultCallback, typeof(AuthRPC.KakaoAuthenticate_result));
         }
         Begin_KakaoAuthenticate((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_KakaoAuthenticate(ar);
@@ -708,6 +712,7 @@ public partial class AuthRPC {
             replayer_.RegisterReplayHandler(resultCallback, typeof(AuthRPC.IdpAuthenticateWithKakao_result));
         }
         Begin_IdpAuthenticateWithKakao((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_IdpAuthenticateWithKakao(ar);
@@ -825,6 +830,7 @@ public partial class AuthRPC {
             replayer_.RegisterReplayHandler(resultCallback, typeof(AuthRPC.IsBan_result));
         }
         Begin_IsBan((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_IsBan(ar);
@@ -930,6 +936,7 @@ public partial class AuthRPC {
             replayer_.RegisterReplayHandler(resultCallback, typeof(AuthRPC.Join_result));
         }
         Begin_Join((IAsyncResult ar) => {
+          callbacked = true;
           try
           {
             result = End_Join(ar);

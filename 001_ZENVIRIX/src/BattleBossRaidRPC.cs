@@ -104,6 +104,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidMatchRequest(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidMatchRequest(ar);
@@ -199,6 +200,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidMatchRequestCancel(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidMatchRequestCancel(ar);
@@ -296,6 +298,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidEnterEx(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidEnterEx(ar);
@@ -393,6 +396,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidQueryPrivateCode(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidQueryPrivateCode(ar);
@@ -492,6 +496,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidCreatePrivateKey(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidCreatePrivateKey(ar);
@@ -590,6 +595,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidEnterPrivateRequest(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidEnterPrivateRequest(ar);
@@ -689,6 +695,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidPrivateStart(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidPrivateStart(ar);
@@ -788,6 +795,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidCancelPrivateRequest(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidCancelPrivateRequest(ar);
@@ -887,6 +895,7 @@ public class BattleBossRaidRPC {
         
         Begin_BattleBossRaidWaitExpire(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleBossRaidWaitExpire(ar);

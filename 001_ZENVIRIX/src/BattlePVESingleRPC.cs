@@ -103,6 +103,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleGetLastClearStage(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleGetLastClearStage(ar);
@@ -200,6 +201,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleGetChapter(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleGetChapter(ar);
@@ -298,6 +300,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleStart(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleStart(ar);
@@ -399,6 +402,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleReady(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleReady(ar);
@@ -493,6 +497,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleEnd(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleEnd(ar);
@@ -597,6 +602,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleImmediateEnd(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleImmediateEnd(ar);
@@ -698,6 +704,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleGetRewardChapter(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleGetRewardChapter(ar);
@@ -796,6 +803,7 @@ public class BattlePVESingleRPC {
         
         Begin_BattlePVESingleGetRewardPlayStage(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattlePVESingleGetRewardPlayStage(ar);

@@ -98,6 +98,7 @@ public class BattleRevivalRpc {
         
         Begin_RequestRevival(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RequestRevival(ar);
@@ -193,6 +194,7 @@ public class BattleRevivalRpc {
         
         Begin_RequestGiveUp(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RequestGiveUp(ar);
@@ -287,6 +289,7 @@ public class BattleRevivalRpc {
         
         Begin_RequestObserver(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RequestObserver(ar);

@@ -100,6 +100,7 @@ public class BattleRoomRpc {
         
         Begin_Join(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Join(ar);
@@ -199,6 +200,7 @@ public class BattleRoomRpc {
         
         Begin_Ready(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Ready(ar);
@@ -293,6 +295,7 @@ public class BattleRoomRpc {
         
         Begin_Ping(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Ping(ar);
@@ -391,6 +394,7 @@ public class BattleRoomRpc {
         
         Begin_PvEBattleEnd(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEBattleEnd(ar);
@@ -485,6 +489,7 @@ public class BattleRoomRpc {
         
         Begin_LoadingKeepAlive(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_LoadingKeepAlive(ar);

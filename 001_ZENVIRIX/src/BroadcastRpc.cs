@@ -97,6 +97,7 @@ public class BroadcastRpc {
         
         Begin_TransferBegin(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_TransferBegin(ar);

@@ -128,10 +128,11 @@ public class CharacterRpc {
         
         Begin_SetCharacterCustomizing(
           (ar) => {
+            callbacked = true;
             try
             {
-              // callbacked is set only after End_SetCharacterCustomizing returns. A throw from
-              // End_ or recv_ therefore leaves it false.
+              // callbacked is set as soon as the completion runs, so a throw from End_ or recv_
+              // is reported only by this lambda.
               result = End_SetCharacterCustomizing(ar);
               callbacked = true;
             }
@@ -161,7 +162,7 @@ public class CharacterRpc {
       }
 
       // resultException and callbacked are shared with the lambda. This check reports, through
-      // resultCallback with a null value, an exception recorded while End_ had not returned, such
+      // resultCallback with a null value, an exception recorded before the completion ran, such
       // as one thrown by RegisterReplayHandler or Begin_.
       if (resultException != null && !callbacked)
       {
@@ -255,6 +256,7 @@ public class CharacterRpc {
         
         Begin_GetUINew(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetUINew(ar);
@@ -358,6 +360,7 @@ public class CharacterRpc {
         
         Begin_GetCharacterDetailInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetCharacterDetailInfo(ar);
@@ -465,6 +468,7 @@ public class CharacterRpc {
         
         Begin_GetBattleStatisticsInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetBattleStatisticsInfo(ar);
@@ -571,6 +575,7 @@ public class CharacterRpc {
         
         Begin_SetExtraAction(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SetExtraAction(ar);
@@ -678,6 +683,7 @@ public class CharacterRpc {
         
         Begin_GetLastBattleDetailInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetLastBattleDetailInfo(ar);
@@ -782,6 +788,7 @@ public class CharacterRpc {
         
         Begin_GetUINewEx(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetUINewEx(ar);

@@ -102,6 +102,7 @@ public class ChatRpc {
         
         Begin_ChatLogin(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ChatLogin(ar);
@@ -199,6 +200,7 @@ public class ChatRpc {
         
         Begin_TestSystemMessage(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_TestSystemMessage(ar);
@@ -292,6 +294,7 @@ public class ChatRpc {
         
         Begin_EnterChatChannel(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_EnterChatChannel(ar);
@@ -390,6 +393,7 @@ public class ChatRpc {
         
         Begin_LeaveChatChannel(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_LeaveChatChannel(ar);
@@ -483,6 +487,7 @@ public class ChatRpc {
         
         Begin_SendChatMessage(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendChatMessage(ar);
@@ -577,6 +582,7 @@ public class ChatRpc {
         
         Begin_SendGuildMessage(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendGuildMessage(ar);
@@ -671,6 +677,7 @@ public class ChatRpc {
         
         Begin_GetGuildBoard(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetGuildBoard(ar);

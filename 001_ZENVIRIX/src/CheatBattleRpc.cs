@@ -100,6 +100,7 @@ public class CheatBattleRpc {
         
         Begin_SendCheatBattleImmortal(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendCheatBattleImmortal(ar);
@@ -195,6 +196,7 @@ public class CheatBattleRpc {
         
         Begin_SendCheatBattleEnd(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendCheatBattleEnd(ar);
@@ -289,6 +291,7 @@ public class CheatBattleRpc {
         
         Begin_SendCheatBattleUseSkillResource(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendCheatBattleUseSkillResource(ar);
@@ -384,6 +387,7 @@ public class CheatBattleRpc {
         
         Begin_SendCheatBattleWithOutTimeOut(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendCheatBattleWithOutTimeOut(ar);
@@ -477,6 +481,7 @@ public class CheatBattleRpc {
         
         Begin_SendCheatBattleSetUserGauge(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendCheatBattleSetUserGauge(ar);

@@ -133,11 +133,9 @@ using Thrift.Transport;
         }
         Begin_SendCheatItem(ar =>
         {
+          callbacked = true;
           try
           {
-            // callbacked is set only after the reply has been read without an exception. The check
-            // after the try block relies on it to decide whether the failure still has to be
-            // reported.
             result = End_SendCheatItem(ar);
             callbacked = true;
           }
@@ -253,6 +251,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatGoods(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatGoods(ar);
@@ -357,6 +356,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatArenaPoint(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatArenaPoint(ar);
@@ -456,6 +456,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatChangeLevel(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatChangeLevel(ar);
@@ -555,6 +556,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatOpenStage(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatOpenStage(ar);
@@ -654,6 +656,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatCloseStage(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatCloseStage(ar);
@@ -754,6 +757,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatResetAccount(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatResetAccount(ar);
@@ -852,6 +856,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatTestMatching(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatTestMatching(ar);
@@ -952,6 +957,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatClearStage(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatClearStage(ar);
@@ -1053,6 +1059,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatGuildExp(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatGuildExp(ar);
@@ -1154,6 +1161,7 @@ using Thrift.Transport;
         }
         Begin_SendCheatGuildMoney(ar =>
         {
+          callbacked = true;
           try
           {
             result = End_SendCheatGuildMoney(ar);

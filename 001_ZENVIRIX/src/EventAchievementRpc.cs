@@ -101,6 +101,7 @@ public class EventAchievementRpc {
         
         Begin_GetAchieveEventList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetAchieveEventList(ar);
@@ -199,6 +200,7 @@ public class EventAchievementRpc {
         
         Begin_CompensateAchieveEvent(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_CompensateAchieveEvent(ar);
@@ -298,6 +300,7 @@ public class EventAchievementRpc {
         
         Begin_GetEventList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetEventList(ar);
@@ -395,6 +398,7 @@ public class EventAchievementRpc {
         
         Begin_ActionEvent(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ActionEvent(ar);
@@ -494,6 +498,7 @@ public class EventAchievementRpc {
         
         Begin_GetEventProductDisplays(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetEventProductDisplays(ar);
@@ -592,6 +597,7 @@ public class EventAchievementRpc {
         
         Begin_GetEventBuffList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetEventBuffList(ar);

@@ -107,6 +107,7 @@ public class FriendRpc {
         
         Begin_GetFriendState(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFriendState(ar);
@@ -204,6 +205,7 @@ public class FriendRpc {
         
         Begin_GetFriendList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFriendList(ar);
@@ -303,6 +305,7 @@ public class FriendRpc {
         
         Begin_GetFriendCandidateList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFriendCandidateList(ar);
@@ -401,6 +404,7 @@ public class FriendRpc {
         
         Begin_GetFriendInviteList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFriendInviteList(ar);
@@ -500,6 +504,7 @@ public class FriendRpc {
         
         Begin_GetFriendInfo(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFriendInfo(ar);
@@ -599,6 +604,7 @@ public class FriendRpc {
         
         Begin_ProposeFriends(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ProposeFriends(ar);
@@ -694,6 +700,7 @@ public class FriendRpc {
         
         Begin_DimissFriends(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_DimissFriends(ar);
@@ -789,6 +796,7 @@ public class FriendRpc {
         
         Begin_AcceptFriend(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_AcceptFriend(ar);
@@ -884,6 +892,7 @@ public class FriendRpc {
         
         Begin_RejectFriend(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_RejectFriend(ar);
@@ -979,6 +988,7 @@ public class FriendRpc {
         
         Begin_SendGift(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendGift(ar);
@@ -1078,6 +1088,7 @@ public class FriendRpc {
         
         Begin_SendAllGift(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SendAllGift(ar);
@@ -1175,6 +1186,7 @@ public class FriendRpc {
         
         Begin_SearchFriendCandidateList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SearchFriendCandidateList(ar);

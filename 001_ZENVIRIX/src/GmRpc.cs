@@ -124,10 +124,9 @@ public class GmRpc {
         // thread.
         Begin_GmGetAccountId(
         (ar) => {
+          callbacked = true;
           try {
             result = End_GmGetAccountId(ar);
-            // callbacked is set only after End_ returns without throwing. It tells the check after
-            // the try block that the lambda has already reported this call.
             callbacked = true;
           }
           catch (System.Exception ex) {
@@ -221,6 +220,7 @@ public class GmRpc {
 
         Begin_GmSetBotMatchingData(
         (ar) => {
+          callbacked = true;
           try {
             result = End_GmSetBotMatchingData(ar);
             callbacked = true;
@@ -307,6 +307,7 @@ public class GmRpc {
 
         Begin_GmClearPresence(
         (ar) => {
+          callbacked = true;
           try {
             result = End_GmClearPresence(ar);
             callbacked = true;
@@ -385,6 +386,7 @@ public class GmRpc {
 
         Begin_GmFinishedTutorial(
         (ar) => {
+          callbacked = true;
           try {
             result = End_GmFinishedTutorial(ar);
             callbacked = true;

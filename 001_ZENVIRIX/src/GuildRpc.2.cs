@@ -25,10 +25,9 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(UpdateGuildNotice_result));
         }
         Begin_UpdateGuildNotice(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_UpdateGuildNotice(ar);
-            // Set only after End returns without throwing. The check after the outer try uses it
-            // to tell a completed call from a failed one.
             callbacked = true;
           } catch(Exception e) {
             resultException = e;
@@ -49,8 +48,8 @@ public partial class GuildRpc {
         // the request.
         resultException = e;
       }
-      // Reports a failure caught on the outer path through the same callback. A call whose End
-      // succeeded is skipped here.
+      // Reports a failure caught on the outer path through the same callback. A call whose
+      // completion ran is skipped here.
       if (resultException != null && callbacked == false) {
         resultCallback(resultException);
       }
@@ -136,9 +135,9 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(UpdateGuildIntroduce_result));
         }
         Begin_UpdateGuildIntroduce(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_UpdateGuildIntroduce(ar);
-            // Set only on success. The outer check depends on it.
             callbacked = true;
           } catch(Exception e) {
             resultException = e;
@@ -229,6 +228,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(ChangeGuildJoinType_result));
         }
         Begin_ChangeGuildJoinType(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_ChangeGuildJoinType(ar);
             // Marks a completed call so the outer path does not treat it as a failure.
@@ -316,9 +316,9 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(BanishGuildMember_result));
         }
         Begin_BanishGuildMember(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_BanishGuildMember(ar);
-            // Set only when End returned normally.
             callbacked = true;
           } catch(Exception e) {
             resultException = e;
@@ -403,6 +403,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(ChangeMemberGrade_result));
         }
         Begin_ChangeMemberGrade(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_ChangeMemberGrade(ar);
             callbacked = true;
@@ -492,6 +493,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GetRequestedMembers_result));
         }
         Begin_GetRequestedMembers(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_GetRequestedMembers(ar);
             callbacked = true;
@@ -588,6 +590,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(AcceptGuildMember_result));
         }
         Begin_AcceptGuildMember(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_AcceptGuildMember(ar);
             callbacked = true;
@@ -674,6 +677,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(RejectGuildMember_result));
         }
         Begin_RejectGuildMember(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_RejectGuildMember(ar);
             callbacked = true;
@@ -761,6 +765,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SearchGuildMember_result));
         }
         Begin_SearchGuildMember(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_SearchGuildMember(ar);
             callbacked = true;
@@ -853,6 +858,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(InviteGuildMember_result));
         }
         Begin_InviteGuildMember(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_InviteGuildMember(ar);
             callbacked = true;
@@ -939,6 +945,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(AcceptInvitedGuild_result));
         }
         Begin_AcceptInvitedGuild(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_AcceptInvitedGuild(ar);
             callbacked = true;

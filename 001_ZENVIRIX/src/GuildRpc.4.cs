@@ -65,6 +65,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GuildinPastLife_result));
 
         Begin_GuildinPastLife(ar => {
+          callbacked = true;
           try
           {
             result = End_GuildinPastLife(ar);
@@ -158,6 +159,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GuildContribution_result));
 
         Begin_GuildContribution(ar => {
+          callbacked = true;
           try
           {
             result = End_GuildContribution(ar);
@@ -252,6 +254,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GuildContributionCoin_result));
 
         Begin_GuildContributionCoin(ar => {
+          callbacked = true;
           try
           {
             result = End_GuildContributionCoin(ar);
@@ -341,6 +344,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.SetPrivateGuild_result));
 
         Begin_SetPrivateGuild(ar => {
+          callbacked = true;
           try
           {
             result = End_SetPrivateGuild(ar);
@@ -435,6 +439,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuildRankings_result));
 
         Begin_GetGuildRankings(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuildRankings(ar);
@@ -531,6 +536,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuildRankingInfo_result));
 
         Begin_GetGuildRankingInfo(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuildRankingInfo(ar);
@@ -624,6 +630,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GuildRename_result));
 
         Begin_GuildRename(ar => {
+          callbacked = true;
           try
           {
             result = End_GuildRename(ar);

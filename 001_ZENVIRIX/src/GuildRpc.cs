@@ -70,6 +70,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.EnterGuild_result));
         }
         Begin_EnterGuild(ar => {
+          callbacked = true;
           try
           {
             result = End_EnterGuild(ar);
@@ -154,6 +155,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuildList_result));
         }
         Begin_GetGuildList(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuildList(ar);
@@ -240,6 +242,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.SubmitGuildMember_result));
         }
         Begin_SubmitGuildMember(ar => {
+          callbacked = true;
           try
           {
             result = End_SubmitGuildMember(ar);
@@ -325,6 +328,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.SubmitGuildList_result));
         }
         Begin_SubmitGuildList(ar => {
+          callbacked = true;
           try
           {
             result = End_SubmitGuildList(ar);
@@ -409,6 +413,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.CancelGuildMember_result));
         }
         Begin_CancelGuildMember(ar => {
+          callbacked = true;
           try
           {
             result = End_CancelGuildMember(ar);
@@ -491,6 +496,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.FindGuildList_result));
         }
         Begin_FindGuildList(ar => {
+          callbacked = true;
           try
           {
             result = End_FindGuildList(ar);
@@ -576,6 +582,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.BuildGuild_result));
         }
         Begin_BuildGuild(ar => {
+          callbacked = true;
           try
           {
             result = End_BuildGuild(ar);
@@ -663,6 +670,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuild_result));
         }
         Begin_GetGuild(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuild(ar);
@@ -748,6 +756,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuildMembers_result));
         }
         Begin_GetGuildMembers(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuildMembers(ar);
@@ -835,6 +844,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetGuildMember_result));
         }
         Begin_GetGuildMember(ar => {
+          callbacked = true;
           try
           {
             result = End_GetGuildMember(ar);

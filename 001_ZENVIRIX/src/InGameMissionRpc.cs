@@ -97,6 +97,7 @@ public class InGameMissionRpc {
         
         Begin_GetMissions(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetMissions(ar);
@@ -195,6 +196,7 @@ public class InGameMissionRpc {
         
         Begin_Action(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Action(ar);

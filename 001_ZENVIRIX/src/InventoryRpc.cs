@@ -186,6 +186,7 @@ public partial class InventoryRpc {
         Begin_GetInventoryItem(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_GetInventoryItem(ar);
@@ -270,6 +271,7 @@ public partial class InventoryRpc {
         Begin_GetInventoryAccountItems(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_GetInventoryAccountItems(ar);
@@ -357,6 +359,7 @@ public partial class InventoryRpc {
         Begin_SellItem(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_SellItem(ar);
@@ -445,6 +448,7 @@ public partial class InventoryRpc {
         Begin_SellMaterialItem(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_SellMaterialItem(ar);
@@ -533,6 +537,7 @@ public partial class InventoryRpc {
         Begin_Equip(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_Equip(ar);
@@ -621,6 +626,7 @@ public partial class InventoryRpc {
         Begin_UnEquip(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_UnEquip(ar);
@@ -709,6 +715,7 @@ public partial class InventoryRpc {
         Begin_IncreaseInventorySlot(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_IncreaseInventorySlot(ar);
@@ -794,6 +801,7 @@ public partial class InventoryRpc {
         Begin_GetStartChargeTime(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_GetStartChargeTime(ar);
@@ -875,6 +883,7 @@ public partial class InventoryRpc {
         Begin_SellItemList(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_SellItemList(ar);
@@ -957,6 +966,7 @@ public partial class InventoryRpc {
         Begin_SetItemLock(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_SetItemLock(ar);
@@ -1040,6 +1050,7 @@ public partial class InventoryRpc {
         Begin_SetCostumeLook(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_SetCostumeLook(ar);
@@ -1125,6 +1136,7 @@ public partial class InventoryRpc {
         Begin_HideNewMark(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_HideNewMark(ar);
@@ -1204,6 +1216,7 @@ public partial class InventoryRpc {
         Begin_GetTutorialItems(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_GetTutorialItems(ar);
@@ -1289,6 +1302,7 @@ public partial class InventoryRpc {
         Begin_BuyInventory(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_BuyInventory(ar);
@@ -1373,6 +1387,7 @@ public partial class InventoryRpc {
         Begin_GetTimeBoxes(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_GetTimeBoxes(ar);
@@ -1454,6 +1469,7 @@ public partial class InventoryRpc {
         Begin_OpenTimeBox(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_OpenTimeBox(ar);
@@ -1539,6 +1555,7 @@ public partial class InventoryRpc {
         Begin_StartTimeBox(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_StartTimeBox(ar);
@@ -1621,6 +1638,7 @@ public partial class InventoryRpc {
         Begin_ChangeTimeBox(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_ChangeTimeBox(ar);
@@ -1706,6 +1724,7 @@ public partial class InventoryRpc {
         Begin_ShowAdTimeBox(
           delegate(IAsyncResult ar)
           {
+            callbacked = true;
             try
             {
               retResult = End_ShowAdTimeBox(ar);

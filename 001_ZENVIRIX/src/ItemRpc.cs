@@ -100,6 +100,7 @@ public class ItemRpc {
         
         Begin_Enchant(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Enchant(ar);
@@ -199,6 +200,7 @@ public class ItemRpc {
         
         Begin_EnchantImmediately(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_EnchantImmediately(ar);
@@ -297,6 +299,7 @@ public class ItemRpc {
         
         Begin_Evolution(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Evolution(ar);
@@ -396,6 +399,7 @@ public class ItemRpc {
         
         Begin_Mix(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Mix(ar);
@@ -495,6 +499,7 @@ public class ItemRpc {
         
         Begin_Break(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Break(ar);

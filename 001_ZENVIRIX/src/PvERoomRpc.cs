@@ -102,6 +102,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchCreate(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchCreate(ar);
@@ -204,6 +205,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchJoin(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchJoin(ar);
@@ -303,6 +305,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchRoomList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchRoomList(ar);
@@ -401,6 +404,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchQuit(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchQuit(ar);
@@ -494,6 +498,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchReady(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchReady(ar);
@@ -587,6 +592,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchReadyCancel(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchReadyCancel(ar);
@@ -680,6 +686,7 @@ public class PvERoomRpc {
         
         Begin_PvEMatchStart(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvEMatchStart(ar);

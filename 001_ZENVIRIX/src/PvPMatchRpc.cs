@@ -98,6 +98,7 @@ public class PvPMatchRpc {
         
         Begin_PvPMatchRequest(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvPMatchRequest(ar);
@@ -192,6 +193,7 @@ public class PvPMatchRpc {
         
         Begin_PvPMatchRequestCancel(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvPMatchRequestCancel(ar);
@@ -289,6 +291,7 @@ public class PvPMatchRpc {
         
         Begin_PvPMatchPracticeRequest(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_PvPMatchPracticeRequest(ar);

@@ -98,6 +98,7 @@ public class QuestRpc {
         
         Begin_QuestAction(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_QuestAction(ar);
@@ -193,6 +194,7 @@ public class QuestRpc {
         
         Begin_GetQuests(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetQuests(ar);
@@ -290,6 +292,7 @@ public class QuestRpc {
         
         Begin_QuestCompensate(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_QuestCompensate(ar);

@@ -101,6 +101,7 @@ public class ShopRpc {
         
         Begin_Buy(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Buy(ar);
@@ -199,6 +200,7 @@ public class ShopRpc {
         
         Begin_GetFreeGachaList(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetFreeGachaList(ar);
@@ -296,6 +298,7 @@ public class ShopRpc {
         
         Begin_ProductDisplays(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_ProductDisplays(ar);
@@ -393,6 +396,7 @@ public class ShopRpc {
         
         Begin_TableApproach(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_TableApproach(ar);
@@ -487,6 +491,7 @@ public class ShopRpc {
         
         Begin_TableRefresh(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_TableRefresh(ar);
@@ -585,6 +590,7 @@ public class ShopRpc {
         
         Begin_HaveNotBought(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_HaveNotBought(ar);

@@ -155,6 +155,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SaveSkillStatPage_result));
 
         Begin_SaveSkillStatPage((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_SaveSkillStatPage(asyncResult_);
               callbacked = true;
@@ -177,7 +178,7 @@ public class SkillStatRpc {
 
       // Covers failures that happen before the completion callback has delivered anything, such as
       // an exception thrown while writing or flushing the request. The caller is then told through
-      // the same callback instead of by a throw. callbacked is only set after End_ succeeds.
+      // the same callback instead of by a throw. callbacked is set once the completion runs.
       if (resultException != null && callbacked == false)
         resultCallback(result == null ? null : result.Success, resultException);
     }
@@ -262,6 +263,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(BuySkillStatPage_result));
 
         Begin_BuySkillStatPage((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_BuySkillStatPage(asyncResult_);
               callbacked = true;
@@ -351,6 +353,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SelectSkillStatPage_result));
 
         Begin_SelectSkillStatPage((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_SelectSkillStatPage(asyncResult_);
               callbacked = true;
@@ -440,6 +443,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(EnterSkillStatPage_result));
 
         Begin_EnterSkillStatPage((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_EnterSkillStatPage(asyncResult_);
               callbacked = true;
@@ -528,6 +532,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SaveSkillStat_result));
 
         Begin_SaveSkillStat((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_SaveSkillStat(asyncResult_);
               callbacked = true;
@@ -616,6 +621,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SetUsableSkillStat_result));
 
         Begin_SetUsableSkillStat((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_SetUsableSkillStat(asyncResult_);
               callbacked = true;
@@ -703,6 +709,7 @@ public class SkillStatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(ClearSkillStatPage_result));
 
         Begin_ClearSkillStatPage((asyncResult_) => {
+            callbacked = true;
             try {
               result = End_ClearSkillStatPage(asyncResult_);
               callbacked = true;

@@ -93,6 +93,7 @@ public class SocialRpc {
       Begin_ConnectIOSGameCenterToAccount(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_ConnectIOSGameCenterToAccount(ar);
           callbacked = true;
@@ -178,6 +179,7 @@ public class SocialRpc {
       Begin_FindIOSGameCenterId(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_FindIOSGameCenterId(ar);
           callbacked = true;
@@ -260,6 +262,7 @@ public class SocialRpc {
       Begin_IsExistFacebookLinking(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_IsExistFacebookLinking(ar);
           callbacked = true;
@@ -342,6 +345,7 @@ public class SocialRpc {
       Begin_CreateFacebookLinking(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_CreateFacebookLinking(ar);
           callbacked = true;
@@ -423,6 +427,7 @@ public class SocialRpc {
       Begin_GetOtpLinking(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_GetOtpLinking(ar);
           callbacked = true;
@@ -504,6 +509,7 @@ public class SocialRpc {
       Begin_LinkWithFacebook(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_LinkWithFacebook(ar);
           callbacked = true;
@@ -586,6 +592,7 @@ public class SocialRpc {
       Begin_LinkWithOtp(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_LinkWithOtp(ar);
           callbacked = true;
@@ -670,6 +677,7 @@ public class SocialRpc {
       Begin_ConnectChinaToAccount(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_ConnectChinaToAccount(ar);
           callbacked = true;
@@ -750,6 +758,7 @@ public class SocialRpc {
       Begin_IsExistChinaId(
       delegate(IAsyncResult ar)
       {
+        callbacked = true;
         try {
           result = End_IsExistChinaId(ar);
           callbacked = true;

@@ -100,6 +100,7 @@ public class SurvivalBattleRoomRPC {
         
         Begin_BattleStartRequset(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_BattleStartRequset(ar);
@@ -199,6 +200,7 @@ public class SurvivalBattleRoomRPC {
         
         Begin_SurvivalBattleJoin(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SurvivalBattleJoin(ar);
@@ -298,6 +300,7 @@ public class SurvivalBattleRoomRPC {
         
         Begin_SurvivalBattleReady(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SurvivalBattleReady(ar);
@@ -392,6 +395,7 @@ public class SurvivalBattleRoomRPC {
         
         Begin_SurvivalBattleRunaway(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SurvivalBattleRunaway(ar);
@@ -485,6 +489,7 @@ public class SurvivalBattleRoomRPC {
         
         Begin_SurvivalResultChoice(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_SurvivalResultChoice(ar);

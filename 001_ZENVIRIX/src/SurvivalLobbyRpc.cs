@@ -102,6 +102,7 @@ public class SurvivalLobbyRpc
         Begin_GetDetailPage(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_GetDetailPage(ar);
@@ -196,6 +197,7 @@ public class SurvivalLobbyRpc
         Begin_GetRentGearInfo(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_GetRentGearInfo(ar);
@@ -290,6 +292,7 @@ public class SurvivalLobbyRpc
         Begin_SetCurRentGearSet(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_SetCurRentGearSet(ar);
@@ -386,6 +389,7 @@ public class SurvivalLobbyRpc
         Begin_BuyRentGearSet(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_BuyRentGearSet(ar);
@@ -482,6 +486,7 @@ public class SurvivalLobbyRpc
         Begin_BuySurvivalAlterReweardOpen(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_BuySurvivalAlterReweardOpen(ar);
@@ -578,6 +583,7 @@ public class SurvivalLobbyRpc
         Begin_GetSkillPage(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_GetSkillPage(ar);
@@ -672,6 +678,7 @@ public class SurvivalLobbyRpc
         Begin_SaveSkillStat(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_SaveSkillStat(ar);
@@ -765,6 +772,7 @@ public class SurvivalLobbyRpc
         Begin_SaveSkillStatPage(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_SaveSkillStatPage(ar);
@@ -861,6 +869,7 @@ public class SurvivalLobbyRpc
         Begin_SetUsableSkillStat(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_SetUsableSkillStat(ar);
@@ -954,6 +963,7 @@ public class SurvivalLobbyRpc
         Begin_ClearSkillStatPage(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_ClearSkillStatPage(ar);
@@ -1045,6 +1055,7 @@ public class SurvivalLobbyRpc
         Begin_RecvReward(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_RecvReward(ar);
@@ -1140,6 +1151,7 @@ public class SurvivalLobbyRpc
         Begin_MatchRequest(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_MatchRequest(ar);
@@ -1233,6 +1245,7 @@ public class SurvivalLobbyRpc
         Begin_MatchRequestCancel(
           (ar) =>
           {
+            callbacked = true;
             try
             {
               result = End_MatchRequestCancel(ar);

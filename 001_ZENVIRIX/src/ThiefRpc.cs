@@ -96,6 +96,7 @@ public class ThiefRpc {
         
         Begin_Steal(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_Steal(ar);

@@ -97,6 +97,7 @@ public class XignCodeRpc {
         
         Begin_GetXigncodeCookieEncSeed(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_GetXigncodeCookieEncSeed(ar);
@@ -194,6 +195,7 @@ public class XignCodeRpc {
         
         Begin_IsValidXigncodeCookieFastWithDecSeed(
           (ar) => {
+            callbacked = true;
             try
             {
               result = End_IsValidXigncodeCookieFastWithDecSeed(ar);
