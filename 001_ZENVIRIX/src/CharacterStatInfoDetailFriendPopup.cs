@@ -326,7 +326,8 @@ public class CharacterStatInfoDetailFriendPopup : BaseDialog
         if (modelId > 0)
         {
             vt_PlayerItem item = FriendDetailInfo.EquipItem.FirstOrDefault(x => x.Item.MainCategory == ItemMainCategory.Weapon);
-            weapon = l_Weapon.List.FirstOrDefault(x => x.Id == item.ItemId);
+            if (item != null)
+                weapon = l_Weapon.List.FirstOrDefault(x => x.Id == item.ItemId);
         }
         else
         {
