@@ -92,10 +92,11 @@ public partial class CheatRpc {
         // This lambda runs when the flush completes. End_ both finishes the flush and reads the
         // reply, so reaching the next line means the server's answer was fully decoded.
         Begin_SendCheatItemEnchant((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatItemEnchant(ar);
-            // This is set only after End_ returned without throwing. The outer check reads it to
-            // decide whether the error still has to be reported from there.
+            // This is set as soon as this lambda runs. The outer check reads it to decide whether
+            // the error still has to be reported from there.
             callbacked = true;
           }
           catch (Exception e) {
@@ -116,7 +117,7 @@ public partial class CheatRpc {
         // flush, before any completion callback has delivered a result.
         resultException = e;
       }
-      // An error is reported from this path only when no successful End_ call has been recorded.
+      // An error is reported from this path only when the completion callback has not run.
       if (resultException != null && !callbacked) {
         resultCallback(resultException);
       }
@@ -206,6 +207,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatSpecialItem_result));
         }
         Begin_SendCheatSpecialItem((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatSpecialItem(ar);
             callbacked = true;
@@ -302,6 +304,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatClearStat_result));
         }
         Begin_SendCheatClearStat((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatClearStat(ar);
             callbacked = true;
@@ -394,6 +397,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatArenaWinninStreak_result));
         }
         Begin_SendCheatArenaWinninStreak((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatArenaWinninStreak(ar);
             callbacked = true;
@@ -487,6 +491,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatArenaWinCount_result));
         }
         Begin_SendCheatArenaWinCount((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatArenaWinCount(ar);
             callbacked = true;
@@ -580,6 +585,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatCharacterExp_result));
         }
         Begin_SendCheatCharacterExp((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatCharacterExp(ar);
             callbacked = true;
@@ -673,6 +679,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatArenaToken_result));
         }
         Begin_SendCheatArenaToken((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatArenaToken(ar);
             callbacked = true;
@@ -766,6 +773,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatArenaTotalPoint_result));
         }
         Begin_SendCheatArenaTotalPoint((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatArenaTotalPoint(ar);
             callbacked = true;
@@ -859,6 +867,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatRivalRankingResult_result));
         }
         Begin_SendCheatRivalRankingResult((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatRivalRankingResult(ar);
             callbacked = true;
@@ -952,6 +961,7 @@ public partial class CheatRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(SendCheatTimeBoxCount_result));
         }
         Begin_SendCheatTimeBoxCount((ar) => {
+          callbacked = true;
           try {
             result = End_SendCheatTimeBoxCount(ar);
             callbacked = true;
