@@ -15,11 +15,12 @@ public partial class CheatRpc {
     public void SendCheatClearTutorial(System.Action<System.Exception> resultCallback)
     {
       // callbacked turns true only after End_ has returned a result inside the completion lambda.
-      // The check after the try uses it together with resultException to decide whether a failure
+      // The check after the try uses it together with beginException to decide whether a failure
       // still has to be reported here.
       bool callbacked = false;
       CheatRpc.SendCheatClearTutorial_result result = null;
       System.Exception resultException = null;
+      System.Exception beginException = null;
       try {
         if (replayer_ != null) {
           // Registered before the request goes out, so the replayer already holds the handler when
@@ -56,12 +57,12 @@ public partial class CheatRpc {
       catch (System.Exception e) {
         // Reached when Begin_ throws before the completion lambda is scheduled, for example when
         // writing the request in send_ fails.
-        resultException = e;
+        beginException = e;
       }
 
       // Reports failures raised synchronously by Begin_, which the completion lambda never saw.
-      if (resultException != null && !callbacked) {
-        resultCallback.Invoke(resultException);
+      if (beginException != null && !callbacked) {
+        resultCallback.Invoke(beginException);
       }
     }
 
@@ -147,6 +148,7 @@ public partial class CheatRpc {
         }
 
         Begin_SendCheatBotMatching((asyncResult) => {
+          callbacked = true;
           try {
             result = End_SendCheatBotMatching(asyncResult);
             callbacked = true;
@@ -244,6 +246,7 @@ public partial class CheatRpc {
         }
 
         Begin_SendCheatOptionPoint((asyncResult) => {
+          callbacked = true;
           try {
             result = End_SendCheatOptionPoint(asyncResult);
             callbacked = true;
@@ -336,6 +339,7 @@ public partial class CheatRpc {
         }
 
         Begin_SendCheatClearInven((asyncResult) => {
+          callbacked = true;
           try {
             result = End_SendCheatClearInven(asyncResult);
             callbacked = true;
@@ -428,6 +432,7 @@ public partial class CheatRpc {
         }
 
         Begin_SendCheatAggroPoint((asyncResult) => {
+          callbacked = true;
           try {
             result = End_SendCheatAggroPoint(asyncResult);
             callbacked = true;
