@@ -71,9 +71,10 @@ public class ClickController : MonoBehaviour
 
 	void OnLongClick()
 	{
-		// Time keeps accumulating every frame. Only the check below, made while pressed, decides
-		// when the long press fires.
-		_Time					+= Time.deltaTime;
+		// Time keeps accumulating every frame unless it has been cleared. Only the check below,
+		// made while pressed, decides when the long press fires.
+		if ( 0 <= _Time )
+			_Time				+= Time.deltaTime;
 
 		if ( 0 <= _Time && _Press )
 		{
