@@ -3249,7 +3249,7 @@ public class ClientBattleController :
 			List<c_BattleFiredSkill> listfiredskill = roomCache.BattleFiredSkillList.FindAll(
 				delegate (c_BattleFiredSkill x) { return (x.sourceId == myId && x.hitPoint == HitPoint.HitItem); }); 
 
-			List<int> listUsedItemId = new List<int>();
+			List<int> listUsedItemId = listfiredskill.ConvertAll(x => roomCache.BattlePlayerItemList.Find(i => i.playerId == myId && i.skillId == x.skillId).itemId);
 
 			NetworkExceptionPolicyUtil.FireByCommonRpcException((bool restoreSucc, Exception ne) =>
 			{
