@@ -116,8 +116,8 @@ public class CodeGenPopup : BaseDialog {
                             // after the raid begins.
                             Cache.RaidCodeExpire = r.UtcExpire;
                             this.CallbackRaidStart(r.Code, r.RaidId);
-                            // clickLock is still true on this path, so this OnClose returns early
-                            // and the popup stays.
+                            // clickLock is cleared on this path, so this OnClose closes the popup.
+                            clickLock = false;
                             OnClose();
                         }
                     }
