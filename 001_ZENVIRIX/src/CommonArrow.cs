@@ -219,7 +219,10 @@ public class CommonArrow : MonoBehaviour
 		while (timer < movedelay)
 		{
 			//아로우 위치 갱신
-			this.transform.position = ShooterInfo.ShooterObject.transform.position;
+			if (ShooterInfo.ShooterObject != null)
+			{
+				this.transform.position = ShooterInfo.ShooterObject.transform.position;
+			}
 			yield return null;
 
 			timer += Time.deltaTime;
