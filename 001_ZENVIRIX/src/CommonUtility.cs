@@ -174,7 +174,7 @@ public class CommonUtility
         double len = size;
 
         order = 0;
-        while (size / 1024 > 0)
+        while (size / 1024 > 0 && order < sizes.Length - 1)
         {
             len = size / 1024.0;
             order++;
