@@ -127,6 +127,9 @@ public class CrosshairsPosition : UnitySingleton<CrosshairsPosition> {
                 if (monsterCol.partType == HitPoint.Head) {
                     aimTargetType = RaycastHitType.WeakPoint;
                 }
+                else {
+                    aimTargetType = RaycastHitType.Body;
+                }
             }
             else {
 
