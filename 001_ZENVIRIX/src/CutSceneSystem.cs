@@ -261,6 +261,7 @@ public class CutSceneSystem : MonoBehaviour
 		GameObject go = tr.gameObject;
 		// The parent, local pose and active state are saved before moving, so DetachAll can put
 		// them back.
+		if (!attachedTransform.Any(x => x.tr == tr))
 		attachedTransform.Add (new DetachInfo() 
 		{
 			tr = tr,
