@@ -114,11 +114,10 @@ public class DamageUIRoot : UnitySingleton< DamageUIRoot >
         if (Vignette.enabled == false)
             return;
 
-        // The fade runs from the previous call's target color toward the current vignette color,
-        // and the given color is stored as the start of the next call.
-        newColor = Vignette.color;
+        // The fade runs from the current vignette color toward the given color.
+        oldColor = Vignette.color;
         Vignette.color = oldColor;
-        oldColor = color;
+        newColor = color;
 
         isTransient = true;
         periodTime = duration;
