@@ -100,9 +100,10 @@ public class EffectOne : EffectBase {
             if (null == particles[i])
                 continue;
 
-            // Records each child's own active flag before hiding it, so StartEffect later
-            // reactivates only the children that began active.
-            particlesActiveState[i] = particles[i].gameObject.activeSelf;
+            // Records each child's own active flag once, during initialization, before hiding it,
+            // so StartEffect later reactivates only the children that began active.
+            if (false == initialized)
+                particlesActiveState[i] = particles[i].gameObject.activeSelf;
             particles[i].gameObject.SetActive(false);
             particles[i].Stop();
             particles[i].Clear();
