@@ -118,7 +118,11 @@ public class EffectPlayer : UnitySingleton<EffectPlayer>
 				{
 					if (obj.ShouldBeManaged())
 					{
-						activeEffects.Remove(keyName);
+						EffectBase current;
+						if (activeEffects.TryGetValue(keyName, out current) && current == obj)
+						{
+							activeEffects.Remove(keyName);
+						}
 					}
 					else
 					{
