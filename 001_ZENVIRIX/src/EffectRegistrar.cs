@@ -42,7 +42,7 @@ public class EffectRegistrar : UnitySingleton<EffectRegistrar>
 
 	/// <summary>
 	/// Throws if the event is unmapped. A non-empty RandomPrefabName takes precedence over
-	/// PrefabName. Only PrefabName is filled, so Delay is always 0.
+	/// PrefabName. Delay is copied from the mapping entry.
 	/// </summary>
 	public EffectInfo FindEffect(EFFECT_EVENT evt)
 	{
@@ -51,6 +51,7 @@ public class EffectRegistrar : UnitySingleton<EffectRegistrar>
 			throw new Exception(YYY.With("Effect Event Not Found ({0})", evt));
 
 		EffectInfo returnInfo = new EffectInfo();
+		returnInfo.Delay = info.Delay;
 
 		if (info.RandomPrefabName != null && info.RandomPrefabName.Length > 0)
 		{
