@@ -237,9 +237,8 @@ public static class EffectUtil
 
         if (show)
         {
-            // This is a world-space point 0.7 above the root. Whether StartEffect reads it as
-            // local or world depends on EffectPlayer.
-            Vector3 effectPos = rootTr.position + new Vector3(0f, 0.7f, 0f);
+            // This is an offset 0.7 above the root, relative to the root as in ShowStunEffect.
+            Vector3 effectPos = new Vector3(0f, 0.7f, 0f);
             Transform effectTr = UnitySingleton<EffectPlayer>.Instance.StartEffect(effectName, rootTr, string.Empty, effectPos, instanceId: 0);
         }
         else
@@ -840,15 +839,19 @@ public static class EffectUtil
         var enemyPlayerId = Cache.Room.Enemy.playerId;
 
         // from skill
-        var skillIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId == enemyPlayerId).SelectMany(x => new[] { x.skillId }).Where(x => x != 0);
+        var skillIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId == enemyPlayerId).SelectMany(x => new[] { x.skillId }).Where(x => x != 0).ToList();
 
         // from buff
         var buffIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId == enemyPlayerId).SelectMany(x => new[] { x.buffId }).Where(x => x != 0);
         foreach (var buff in buffIdList)
         {
-            // ToList() builds a new list each time, so the added EffectId is never seen by
-            // skillIdList. The foreach below only walks skill ids, never buff effect ids.
-            skillIdList.ToList().Add(l_Buff.List.Find(x => x.Id == buff).EffectId);
+            // The buff's EffectId is added to skillIdList, so the foreach below also walks buff
+            // effect ids. A buff with no table row is skipped.
+            var buffData = l_Buff.List.Find(x => x.Id == buff);
+            if (buffData != null)
+            {
+                skillIdList.Add(buffData.EffectId);
+            }
         }
 
 
@@ -884,15 +887,19 @@ public static class EffectUtil
         var enemyPlayerId = Cache.Room.Enemy.playerId;
 
         // from skill
-        var skillIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId != enemyPlayerId).SelectMany(x => new[] { x.skillId }).Where(x => x != 0);
+        var skillIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId != enemyPlayerId).SelectMany(x => new[] { x.skillId }).Where(x => x != 0).ToList();
 
         // from buff
         var buffIdList = Cache.Room.BattlePlayerSkillList.Where(x => x.playerId != enemyPlayerId).SelectMany(x => new[] { x.buffId }).Where(x => x != 0);
         foreach (var buff in buffIdList)
         {
-            // As above, the buff's EffectId goes into a temporary list and never reaches the loop
-            // below.
-            skillIdList.ToList().Add(l_Buff.List.Find(x => x.Id == buff).EffectId);
+            // As above, the buff's EffectId is added to skillIdList and reaches the loop below. A
+            // buff with no table row is skipped.
+            var buffData = l_Buff.List.Find(x => x.Id == buff);
+            if (buffData != null)
+            {
+                skillIdList.Add(buffData.EffectId);
+            }
         }
         var monsterPlayerType = MonsterPlayerType(Cache.Room.BattleMode);
 
