@@ -114,7 +114,7 @@ public class EnemyMove_PvE : EnemyMove
 				float factor = AccelerationGraph.Evaluate(1f-(Time.time- decelStartTime)/AccelerationDuration);
 				float v = factor*moveVelocity;
 				CurrentMoveSpeed.Value = v;
-				moveAngle = RelativeAngle + moveVelocity * Time.fixedDeltaTime;
+				moveAngle = RelativeAngle + v * Time.fixedDeltaTime;
 				RelativeAngle.Value = CheckBoundaryLimit(moveAngle);
 				AwayDistance.Value = Mathf.Lerp(AwayDistance,changedDist,Time.fixedDeltaTime * AwayMoveSpeed*factor);
 				ApplyRelativeAngle(true);
