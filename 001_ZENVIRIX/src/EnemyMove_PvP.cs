@@ -497,6 +497,7 @@ public class EnemyMove_PvP : EnemyMove
 		// WaitForSeconds runs on scaled time, so a lower time scale lengthens the stun.
 		yield return new WaitForSeconds(stunTime);
 		DoMoveCoroutine(true);
+		stun = null;
 
 		if (null != onDone)
 		{
