@@ -45,22 +45,23 @@ public class Equip_BowItem : UIScrollListBase
         }
 
         /// <summary>
-        /// A null itemTableData skips only the icon texture; the tier, rank and background lines
-        /// still read its fields.
+        /// A null itemTableData skips the icon texture, tier, rank and background lines; only the
+        /// selected mark is still updated.
         /// </summary>
         private void CommonUpdate(l_Item itemTableData, BowIconType iconType)
         {
             if (itemTableData != null)
             {
                 itemIcon.mainTexture = ResourceLoader.LoadType<UnityEngine.Texture2D>(itemTableData.AssetName, "image.assetbundle");
+                tierNumberSprite.spriteName = ItemInfoParser.GetItemTierIcon((ItemTier)itemTableData.Tier);
             }
-            tierNumberSprite.spriteName = ItemInfoParser.GetItemTierIcon((ItemTier)itemTableData.Tier);
-            if (rankLabel != null)
+            if (rankLabel != null && itemTableData != null)
             {
                 rankLabel.text = UIHelp.UIHelper.GetGradeText(itemTableData.Rank);
             }
             selectedMarkSprite.gameObject.SetActive(isSelected);
-            legendBackgroundTexture.mainTexture = ResourceLoader.LoadType<UnityEngine.Texture2D>(ItemInfoParser.GetWeaponRankTextureName(itemTableData.Rank, iconType), "image.assetbundle");
+            if (itemTableData != null)
+                legendBackgroundTexture.mainTexture = ResourceLoader.LoadType<UnityEngine.Texture2D>(ItemInfoParser.GetWeaponRankTextureName(itemTableData.Rank, iconType), "image.assetbundle");
         }
 
         public void Update(vt_PlayerItem item, BowIconType iconType)
