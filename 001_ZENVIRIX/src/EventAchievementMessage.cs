@@ -58,6 +58,8 @@ public struct EventAchievementMessage
         // The code description is shared across languages and always taken from the Ko event
         // table. Only the title and text vary with the current language.
         l_AchievementEventMessageKo codeDescSource = l_AchievementEventMessageKo.List.Find(x => x.Id == id);
+        if (codeDescSource == null)
+            return GetDefaultMessage(id);
 
         switch (LocalSwitch.CurLocal)
         {
