@@ -199,6 +199,8 @@ public class EventModulePopup : EventPopupBase
             this._dicEventPopup[this.selectModule].Hide();
             GameObject.Destroy(this._dicEventPopup[this.selectModule].gameObject);
             this._dicEventPopup.Remove(selectModule);
+            selectModule = -1;
+            selectIndex = -1;
         }
 
         EventModuleBase popup = null;
@@ -210,7 +212,7 @@ public class EventModulePopup : EventPopupBase
         {
             var prefab = ResourceLoader.Load(element.PrefabName.Trim(), "newui.assetbundle");
 
-            // A missing prefab or component leaves the selection unchanged, though the old module
+            // A missing prefab or component leaves no module selected, since the old module
             // may already be destroyed.
             if (prefab == null)
             {
