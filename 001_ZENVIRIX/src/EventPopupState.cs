@@ -35,6 +35,7 @@ public class EventPopupState : LobbyPopupState {
                 {
                     RpcExceptionHandling.ShowCommonPopup(e, () => { End(); });
                 }
+                return;
             }
 
             if (string.IsNullOrEmpty(result))
