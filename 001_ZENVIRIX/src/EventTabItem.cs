@@ -36,8 +36,9 @@ public class EventTabItem : UIScrollListBase
         label_EventName.text = eventElement.TitleId == 0 ? string.Empty : LocalSwitch.GetLocalEventUIString(eventElement.TitleId);
         label_EventInfo.text = eventElement.TitleInfoId == 0 ? string.Empty : LocalSwitch.GetLocalEventUIString(eventElement.TitleInfoId);
         parentsPopup = parents;
-        // Adds the handler again on each call, so a reused tab calls Click_Button once per
-        // SetData.
+        // Removes any earlier handler before adding, so a reused tab calls Click_Button once per
+        // tap.
+        listener.onClick -= Click_Button;
         listener.onClick += Click_Button;
 
         // The new badge is optional and set only when its state differs.
