@@ -49,6 +49,8 @@ public class FPSCheck : UnitySingleton<FPSCheck>
         m_addFPS             = 0.0f;
         m_fpsCount           = 0.0f;
         m_checkCount         = count;
+        m_FpsAccumulator     = 0;
+        m_FpsNextPeriod      = Time.realtimeSinceStartup + fpsMeasurePeriod;
     }
 
     public void Stop()
@@ -72,7 +74,7 @@ public class FPSCheck : UnitySingleton<FPSCheck>
     }
 
 
-    void OnDestory()
+    void OnDestroy()
     {
         Singleton<OptionInfo>.I.Save(false, false);
     }
@@ -94,9 +96,8 @@ public class FPSCheck : UnitySingleton<FPSCheck>
 		{
 			m_CurrentFps = m_FpsAccumulator / fpsMeasurePeriod;
 			m_FpsAccumulator = 0;
-			// Advancing from the previous deadline rather than from now keeps the periods aligned
-			// even after a long frame.
-			m_FpsNextPeriod += fpsMeasurePeriod;
+			// Advancing from now keeps the deadline from staying in the past after a long frame.
+			m_FpsNextPeriod = Time.realtimeSinceStartup + fpsMeasurePeriod;
 
 			if( m_minFPS > m_CurrentFps )
 				m_minFPS = m_CurrentFps;
