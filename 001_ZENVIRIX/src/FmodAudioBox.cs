@@ -91,7 +91,7 @@ public class FmodAudioBox : MonoBehaviour {
 
         FMOD.Studio.PLAYBACK_STATE state;
         evt.getPlaybackState(out state);
-        if (state == FMOD.Studio.PLAYBACK_STATE.PLAYING || state == FMOD.Studio.PLAYBACK_STATE.STARTING) {
+        if (state == FMOD.Studio.PLAYBACK_STATE.PLAYING || state == FMOD.Studio.PLAYBACK_STATE.STARTING || state == FMOD.Studio.PLAYBACK_STATE.SUSTAINING) {
             evt.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
         }
 
