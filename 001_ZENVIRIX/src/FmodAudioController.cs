@@ -412,7 +412,6 @@ public class FmodAudioController : MonoBehaviour {
 
 				for (int insCnt = 0; insCnt < instanceCount; insCnt++) {
 					eventList[insCnt].setVolume(volume);
-					eventList[insCnt].release();
 				}
 			}
 		}
