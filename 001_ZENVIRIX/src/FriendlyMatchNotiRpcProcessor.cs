@@ -80,11 +80,11 @@ public class FriendlyMatchNotiRpcProcessor : FriendlyMatchNotiRpc.Iface
 	
 	void FriendlyMatchNotiRpc.Iface.FriendlyMatchRequestNoti( MatchUserInfo accountIdRequester )
 	{
-		// Invitations that must be refused are rejected right away; because the requester is never
-		// stored, the reject call's null guard returns without contacting the server.
+		// Invitations that must be refused are rejected right away for this inviter; the stored
+		// requester and the lobby state are left as they are.
 		if(Cache.Me.MustRejectMatchInvite)
 		{
-			FriendlyMatcRpcHelper.FriendlyMatchReject();
+			Singleton<Rpc>.I.FriendlyMatchRpc.FriendlyMatchReject( accountIdRequester.player.PlayerId, (Exception e) => { } );
 			return;
 		}
 
