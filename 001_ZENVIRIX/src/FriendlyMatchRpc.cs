@@ -112,10 +112,11 @@ public class FriendlyMatchRpc {
         }
         Begin_FriendlyMatchRequest((asyncResult) =>
         {
+          callbacked = true;
           try {
             // End_ both finishes the send and reads the reply, so a server-declared Hwal2Exception
-            // or a TApplicationException lands in resultException here. callbacked is set only
-            // when no exception was thrown.
+            // or a TApplicationException lands in resultException here. callbacked is already set,
+            // so the outer check does not report it again.
             result = End_FriendlyMatchRequest(asyncResult);
             callbacked = true;
           } catch (Exception ex) {
@@ -218,6 +219,7 @@ public class FriendlyMatchRpc {
         }
         Begin_FriendlyMatchCancel((asyncResult) =>
         {
+          callbacked = true;
           try {
             result = End_FriendlyMatchCancel(asyncResult);
             callbacked = true;
@@ -301,6 +303,7 @@ public class FriendlyMatchRpc {
         }
         Begin_FriendlyMatchAccept((asyncResult) =>
         {
+          callbacked = true;
           try {
             result = End_FriendlyMatchAccept(asyncResult);
             callbacked = true;
@@ -386,6 +389,7 @@ public class FriendlyMatchRpc {
         }
         Begin_FriendlyMatchReject((asyncResult) =>
         {
+          callbacked = true;
           try {
             result = End_FriendlyMatchReject(asyncResult);
             callbacked = true;
