@@ -84,6 +84,9 @@ namespace Player
                 EngineLoop.PlaceholderChild(c.transform, "RejectButton");
             });
             Buttons(typeof(FriendlymatchSettingPopup), "AcceptButton", "OnAccept", "RejectButton", "OnReject");
+            // The asker's wait popup: its cancel button takes the request back.
+            EngineLoop.RegisterPrefab(typeof(FriendlyMatchWaitPopup), c => EngineLoop.PlaceholderChild(c.transform, "CancelButton"));
+            Buttons(typeof(FriendlyMatchWaitPopup), "CancelButton", "ClickCancel");
 
             // A character's battle record lists its recent battles; a row shows the rival with its weapon's card (the
             // simple card prefab), and its steal button (under which the mark shows while no steal is allowed),

@@ -197,7 +197,7 @@ public static class FriendlyMatcRpcHelper
 					Form.ShowFriendlyMatchButton(false);
 				
 				if( null != _waitPopup )
-					_waitPopup.ClickCancel();
+					_waitPopup.CloseWait();
 			}
 			else
 			{

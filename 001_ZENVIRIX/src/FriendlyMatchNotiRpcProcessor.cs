@@ -23,7 +23,7 @@ public class FriendlyMatchNotiRpcProcessor : FriendlyMatchNotiRpc.Iface
 		Singleton<UIManager>.I.HideLoadingView();
 		
 		if( null != FriendlyMatcRpcHelper._waitPopup )
-			FriendlyMatcRpcHelper._waitPopup.ClickCancel();
+			FriendlyMatcRpcHelper._waitPopup.CloseWait();
 		
 		Cache.Me.friendlyMatchRequester = null;
 		Cache.Me.MatchingStyle = EMatchingStyle.Friend;		
@@ -75,7 +75,7 @@ public class FriendlyMatchNotiRpcProcessor : FriendlyMatchNotiRpc.Iface
 		}
 		
 		if( null != FriendlyMatcRpcHelper._waitPopup )
-			FriendlyMatcRpcHelper._waitPopup.ClickCancel();
+			FriendlyMatcRpcHelper._waitPopup.CloseWait();
 	}
 	
 	void FriendlyMatchNotiRpc.Iface.FriendlyMatchRequestNoti( MatchUserInfo accountIdRequester )

@@ -62,7 +62,16 @@ public class FriendlyMatchWaitPopup : BaseDialog
     // 버튼 이벤트
     public void ClickCancel()
     {
-        // The cancel button closes the popup without sending FriendlyMatchCancel, unlike OnClose.
+        // The cancel button closes the popup and sends FriendlyMatchCancel, like OnClose.
+        FriendlyMatcRpcHelper.FriendlyMatchCancel();
+        CloseWait();
+    }
+
+    /// <summary>
+    /// Closes the popup without sending FriendlyMatchCancel, for a request already answered.
+    /// </summary>
+    public void CloseWait()
+    {
         StopCoroutine(timerLoop);
         base.OnClose();
         FriendlyMatcRpcHelper._waitPopup = null;
