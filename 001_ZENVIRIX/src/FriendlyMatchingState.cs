@@ -370,6 +370,7 @@ public class FriendlyMatchingState : StateControllerCoroutineAdapter<SceneStateI
                             // are rehooked and the matching timeout restarts at full length.
                             retry = 0;
 
+                            setRpcEvent(false);
                             setRpcEvent(true);
                             if (coroutine_TimeOut != null)
                             {
