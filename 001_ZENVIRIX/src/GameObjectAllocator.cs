@@ -49,8 +49,10 @@ public class GameObjectAllocator
 
     public static GameObject Allocate(string prefabName, string url, GameObject rootObj)
     {
-        // If the prefab is not found, Allocate returns null and the next line throws.
+        // If the prefab is not found, Allocate returns null and so does this method.
         GameObject go = Allocate(prefabName, url);
+        if (go == null)
+            return null;
         go.name = prefabName;
         if (rootObj != null)
         {
