@@ -119,7 +119,7 @@ public class HPGaugeControl : GaugeControl
 			return;
 		}
 
-		if (delayTime <= 0f)
+		if (checkTime <= 0f)
 		{
 			curSlider.value = curGauge / maxGauge;
 			damageSlider.gameObject.SetActive(false);
@@ -321,7 +321,7 @@ public class MultiHPGaugeControl : GaugeControl
                 {
                     curGaugeCount++;
 
-                    if(curGaugeCount < hpList.Count)
+                    if(curGaugeCount <= hpList.Count)
                       maxGauge   = hpList[curGaugeCount - 1];
 
                     curGauge  -= maxGauge;
