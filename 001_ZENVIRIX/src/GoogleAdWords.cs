@@ -32,11 +32,11 @@ public class GoogleAdWords : MarketingBase {
 	{
 		Debug.Log("Google AdWords UserAction");
 
-		AndroidJavaObject conversionReporter = this.UnityPlayer.Call<AndroidJavaObject>("com.google.ads.conversiontracking.AdWordsConversionReporter");
-		AndroidJavaObject remarketingReporter = this.UnityPlayer.Call<AndroidJavaObject>("com.google.ads.conversiontracking.AdWordsRemarketingReporter");
+		AndroidJavaObject conversionReporter = new AndroidJavaClass("com.google.ads.conversiontracking.AdWordsConversionReporter");
+		AndroidJavaObject remarketingReporter = new AndroidJavaClass("com.google.ads.conversiontracking.AdWordsRemarketingReporter");
 
-		Dictionary<string, string> remarketingParamList = new Dictionary<string, string>();
-		remarketingParamList.Add(RemarketingKey, actionName.ToString());
+		AndroidJavaObject remarketingParamList = new AndroidJavaObject("java.util.HashMap");
+		remarketingParamList.Call<AndroidJavaObject>("put", RemarketingKey, actionName.ToString());
 
 		// Purchase sends neither a conversion nor a remarketing event from this method.
 		if (actionName == ActionName.Purchase)
