@@ -492,7 +492,7 @@ public class GuildBuffManagementPopup : BasePopupForm
     public void SelecteItem(int index, int buffType, int level)
     {
         // Clicking the already selected tier does nothing, which avoids a redundant panel rebuild.
-        if (SelectedBuffType == buffType && SelectedLevel == level)
+        if (SelectedIdx == index && SelectedBuffType == buffType && SelectedLevel == level)
             return;
 
         SelectedIdx = index;
