@@ -111,7 +111,7 @@ public class GuildContributionPopup : BaseDialog
             return;
 
         // This flag blocks the plus, minus and confirm buttons until OnCompleteSync clears it
-        // after the energy sync.
+        // after the energy sync, or until the request fails.
         Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.START_CHARGE_TIME, true);
 
         GuildRpcHelper.GuildContribution((int)CurGold, (r, e) =>
@@ -132,7 +132,10 @@ public class GuildContributionPopup : BaseDialog
                 SimpleToastPopup.CreateSimpleToastPopup(UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildCoinBuy_Toast), null, 2300);
             }
             else
+            {
+                Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.START_CHARGE_TIME, false);
                 RpcExceptionHandling.ShowCommonPopup(e);
+            }
         });
     }
 
