@@ -19,6 +19,7 @@ public partial class GuildRpc {
       bool callbacked = false;
       GuildRpc.RejectInvitedGuild_result result = null;
       Exception resultException = null;
+      bool sendFailed = false;
 
       try {
         // The replay handler is registered inside the try and before anything is sent. A throw
@@ -53,10 +54,11 @@ public partial class GuildRpc {
         // This catch covers throws from the request path itself, for instance while writing the
         // message or starting the flush.
         resultException = ex;
+        sendFailed = true;
       }
       // This is the only place outside the delegate that reports. A call whose End completed is
       // reported solely from the delegate.
-      if (resultException != null && !callbacked) {
+      if (sendFailed && !callbacked) {
         resultCallback(resultException);
       }
     }
@@ -148,6 +150,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.ChangeGuildFlag_result));
         }
         Begin_ChangeGuildFlag(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_ChangeGuildFlag(ar);
             callbacked = true;
@@ -240,6 +243,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.DropOutGuild_result));
         }
         Begin_DropOutGuild(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_DropOutGuild(ar);
             callbacked = true;
@@ -329,6 +333,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.DeactivateGuild_result));
         }
         Begin_DeactivateGuild(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_DeactivateGuild(ar);
             callbacked = true;
@@ -422,6 +427,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetAttedanceReward_result));
         }
         Begin_GetAttedanceReward(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_GetAttedanceReward(ar);
             callbacked = true;
@@ -521,6 +527,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.GetAttendanceRewardInfo_result));
         }
         Begin_GetAttendanceRewardInfo(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_GetAttendanceRewardInfo(ar);
             callbacked = true;
@@ -621,6 +628,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.SelectGuildBuff_result));
         }
         Begin_SelectGuildBuff(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_SelectGuildBuff(ar);
             callbacked = true;
@@ -722,6 +730,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.EnableGuildBuff_result));
         }
         Begin_EnableGuildBuff(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_EnableGuildBuff(ar);
             callbacked = true;
@@ -824,6 +833,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.EnchantGuildBuff_result));
         }
         Begin_EnchantGuildBuff(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_EnchantGuildBuff(ar);
             callbacked = true;
@@ -923,6 +933,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.LevelUpGuildAttendance_result));
         }
         Begin_LevelUpGuildAttendance(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_LevelUpGuildAttendance(ar);
             callbacked = true;
@@ -1020,6 +1031,7 @@ public partial class GuildRpc {
           replayer_.RegisterReplayHandler(resultCallback, typeof(GuildRpc.LevelUpGuild_result));
         }
         Begin_LevelUpGuild(delegate(IAsyncResult ar) {
+          callbacked = true;
           try {
             result = End_LevelUpGuild(ar);
             callbacked = true;
