@@ -221,9 +221,8 @@ public static class GuildRpcHelper
             (r, e) =>
             {
                 // A null member reply is treated as "no longer in a guild", and all cached guild
-                // data for that player id is removed. This happens even when the call failed and r
-                // is null for that reason.
-                if (r == null)
+                // data for that player id is removed. This happens only when the call succeeded.
+                if (r == null && e == null)
                     Cache.Me.RemoveGuildAllInfo(playerId);
 
                 if (resultCallback != null)
@@ -505,9 +504,10 @@ public static class GuildRpcHelper
         Rpc.I.GuildRpc.GetAttedanceReward(
             (r, e) =>
             {
-                // Writes the state into the cached entrance whether or not the call failed, and
-                // assumes EnterGuild has already filled that cache.
-                Cache.Me.CachedGuildEnterance.State = r;
+                // Writes the state into the cached entrance only when the call succeeded and
+                // EnterGuild has already filled that cache.
+                if (e == null && Cache.Me.CachedGuildEnterance != null)
+                    Cache.Me.CachedGuildEnterance.State = r;
                 if (resultCallback != null)
                     resultCallback(r, e);
             });
@@ -822,7 +822,7 @@ public static class GuildRpcHelper
     {
         step = false;
 
-        if (e == null)
+        if (e == null && member != null)
         {
             Cache.Me.AddOrUpdateMyGuildMemberInfo(member.Profile.PlayerId, member);
         }
