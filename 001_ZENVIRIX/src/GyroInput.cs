@@ -101,6 +101,7 @@ public class CameraRotate : MonoBehaviour
 
     Vector3 rotOffset = Vector3.zero;
     Vector3 prevRotOffeset = Vector3.zero;
+    Vector3 addedRotOffset = Vector3.zero;
 
     public float sensitive = 15f;
 
@@ -147,9 +148,10 @@ public class CameraRotate : MonoBehaviour
         
         cam.transform.localEulerAngles += distRot;
 
-        // prevRotOffeset accumulates everything this script added, which ResetRotation subtracts
-        // back out.
+        // prevRotOffeset tracks the last gyro rotation; addedRotOffset accumulates everything this
+        // script added, which ResetRotation subtracts back out.
         prevRotOffeset += distRot;
+        addedRotOffset += distRot;
     }
 
     /// <summary>
@@ -157,8 +159,8 @@ public class CameraRotate : MonoBehaviour
     /// </summary>
     public void ResetRotation()
     {
-        cam.transform.localEulerAngles -= prevRotOffeset;
-        prevRotOffeset = Vector3.zero;
+        cam.transform.localEulerAngles -= addedRotOffset;
+        addedRotOffset = Vector3.zero;
     }
 
     public void InputEnable(bool enable)
