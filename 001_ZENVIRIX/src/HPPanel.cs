@@ -128,15 +128,17 @@ public class HPPanel : MonoBehaviour {
 			TxtEnemyHp.gameObject.SetActive(false);
 			TxtEnemyHp.gameObject.SetActive(true);
 
-			// Raised before the old timer is stopped: the stopped coroutine never decrements, so
-			// the count stays above zero and the label stays visible until Release clears the
-			// dictionary.
+			// Raised before the old timer is stopped; a still-pending timer's share is taken back
+			// when it is stopped, so the count drops to zero when the new timer ends.
 			IncRefCount(TxtEnemyHp);
 
 			// Only one end timer per fixed label runs at a time; a new gain restarts the wait from
 			// zero.
 			if (nowPlayEnemyHpCoroutine != null) {
 				StopCoroutine(nowPlayEnemyHpCoroutine);
+				if (GetRefCount(TxtEnemyHp) > 1) {
+					DecRefCount(TxtEnemyHp);
+				}
 			}
 			
 			nowPlayEnemyHpCoroutine = StartCoroutine(StartTimerToEndAnimation(TxtEnemyHp));
@@ -150,6 +152,9 @@ public class HPPanel : MonoBehaviour {
 
 			if (nowPlayEnemyShieldCoroutine != null) {
 				StopCoroutine(nowPlayEnemyShieldCoroutine);
+				if (GetRefCount(TxtEnemyShield) > 1) {
+					DecRefCount(TxtEnemyShield);
+				}
 			}
 			nowPlayEnemyShieldCoroutine = StartCoroutine(StartTimerToEndAnimation(TxtEnemyShield));
 			break;
@@ -218,6 +223,9 @@ public class HPPanel : MonoBehaviour {
 
 			if (nowPlayMyHpCoroutine != null) {
 				StopCoroutine(nowPlayMyHpCoroutine);
+				if (GetRefCount(TxtMyHp) > 1) {
+					DecRefCount(TxtMyHp);
+				}
 			}
 
 			nowPlayMyHpCoroutine = StartCoroutine(StartTimerToEndAnimation(TxtMyHp));
@@ -231,6 +239,9 @@ public class HPPanel : MonoBehaviour {
 
 			if (nowPlayMyShieldCoroutine != null) {
 				StopCoroutine(nowPlayMyShieldCoroutine);
+				if (GetRefCount(TxtMyShield) > 1) {
+					DecRefCount(TxtMyShield);
+				}
 			}
 			nowPlayMyShieldCoroutine = StartCoroutine(StartTimerToEndAnimation(TxtMyShield));
 			break;
