@@ -70,6 +70,7 @@ public class HelpPopup : BaseLeftListDialog
         // Keeps the start index no later than nine items from the end, e.g. 20 topics and
         // selectNum 15 starts at 11.
         if (tableDataStartIndex >= msgList.Count - 9) { tableDataStartIndex = msgList.Count - 9; }
+        if (tableDataStartIndex < 0) { tableDataStartIndex = 0; }
         scrollView.StartSetPosition((uint)tableDataStartIndex);
     }
 
