@@ -22,6 +22,8 @@ public class HotTimeListItem : UIScrollListBase
 
     private Texture2D mainTex;
 
+    private Coroutine timerRoutine;
+
     public void SetData(Buff buff)
     {
         _data = buff;
@@ -73,8 +75,12 @@ public class HotTimeListItem : UIScrollListBase
             label_Info.text = LocalSwitch.GetLocalEventUIString(_eventData.TitleInfoId);
         }        
 
-        // A new timer coroutine starts on every SetData; earlier ones are not stopped here.
-        StartCoroutine(StartTimer());
+        // A new timer coroutine starts on every SetData; the earlier one is stopped first.
+        if (timerRoutine != null)
+        {
+            StopCoroutine(timerRoutine);
+        }
+        timerRoutine = StartCoroutine(StartTimer());
     }
 	
     private IEnumerator StartTimer()
