@@ -804,6 +804,12 @@ namespace Hwal2.Replay
                         yield break;
                     }
 
+                    if (re_tag.tag == ERecordTag.End)
+                    {
+                        processRecordEntity(re);
+                        break;
+                    }
+
                 }
                 else
                     ReplayStream.stepReplay();
