@@ -115,8 +115,8 @@ public class IapRpc {
     /// </summary>
     public void IssueTransactionID(long accountId, long playerId, string marketCode, int productId, string marketProductId, Action<long, Exception> resultCallback)
     {
-      // callbacked turns true only after End_ has returned a result inside the flush callback. The
-      // check after the try block uses it to tell whether a result was already delivered.
+      // callbacked turns true once the flush callback is about to deliver, on success or failure.
+      // The check after the try block uses it to tell whether a result was already delivered.
       var callbacked = false;
       global::IapRpc.IssueTransactionID_result result = null;
       Exception resultException = null;
@@ -152,6 +152,7 @@ public class IapRpc {
             // On failure the callback receives default(long), which is 0, together with the
             // exception. Callers must check the exception rather than the value, since 0 can also
             // be a genuine reply.
+            callbacked = true;
             resultCallback(result == null ? default(long) : result.Success, resultException);
           }, null, accountId, playerId, marketCode, productId, marketProductId);
       }
@@ -266,6 +267,7 @@ public class IapRpc {
                 result, false, resultException);
             }
 
+            callbacked = true;
             resultCallback(result == null ? default(ShopResult) : result.Success, resultException);
           }, null, receipt);
       }
@@ -357,6 +359,7 @@ public class IapRpc {
                 result, false, resultException);
             }
 
+            callbacked = true;
             resultCallback(result == null ? default(string) : result.Success, resultException);
           }, null, key, sig);
       }
@@ -449,6 +452,7 @@ public class IapRpc {
                 result, false, resultException);
             }
 
+            callbacked = true;
             resultCallback(result == null ? default(ShopResult) : result.Success, resultException);
           }, null, tid);
       }
@@ -540,6 +544,7 @@ public class IapRpc {
                 result, false, resultException);
             }
 
+            callbacked = true;
             resultCallback(result == null ? default(IapMaterial) : result.Success, resultException);
           }, null, marketCode, productId, marketProductId);
       }
@@ -633,6 +638,7 @@ public class IapRpc {
                 result, false, resultException);
             }
 
+            callbacked = true;
             resultCallback(result == null ? default(IapMaterial) : result.Success, resultException);
           }, null, marketCode, productId, marketProductId, authToken);
       }
