@@ -55,8 +55,8 @@ public class InprocessAINotifyHandler : IAINotifyHandler
 		// missing.
 		battleRuleRunner.FireSkill(skillId, sourceId, targetId, fireTime, colliderId, hitPoint, out firedSkill, out triggeredBuff, false, false, arrowCount);
 
-		// The NoGroggyShot argument is not passed on here; false is always sent.
-		var skillNotiResult = skillNotiHandler.FireSkill(sourceId, targetId, skillId, fireTime, hitType, hitPoint, colliderId, false);
+		// The NoGroggyShot argument is passed on to the notification handler.
+		var skillNotiResult = skillNotiHandler.FireSkill(sourceId, targetId, skillId, fireTime, hitType, hitPoint, colliderId, NoGroggyShot);
 		if (triggeredBuff != null)
 		{
 			buffRunner.StartBuff(triggeredBuff);
