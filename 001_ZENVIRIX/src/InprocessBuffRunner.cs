@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 
@@ -8,6 +9,7 @@ public class InprocessBuffRunner
     private BattleRuleRunner battleRuleRunner;
     private RoomCache roomCache;
 	TimeScheduler scheduler;
+	private readonly HashSet<c_BattleTriggeredBuff> forceEndCheckedBuffs = new HashSet<c_BattleTriggeredBuff>();
     public Action<c_BattleTriggeredBuff, c_BattleFiredBuff, c_BattlePlayerStatus> OnBuffTick;
 
     public InprocessBuffRunner(IRoomCacheAccessor roomCacheAccessor, TimeScheduler scheduler)
@@ -52,7 +54,8 @@ public class InprocessBuffRunner
 			{
 				// buffTick is in milliseconds; 500 ms becomes a 0.5 s delay.
 				scheduler.AddSchedule(triggeredBuff.buffTick * 0.001f, new Action<c_BattleTriggeredBuff>(OnBuff), triggeredBuff);
-				scheduler.AddSchedule(1.00f, new Action<c_BattleTriggeredBuff>(OnBuffUpdate), triggeredBuff);
+				if (forceEndCheckedBuffs.Add(triggeredBuff))
+					scheduler.AddSchedule(1.00f, new Action<c_BattleTriggeredBuff>(OnBuffUpdate), triggeredBuff);
 			}
 			else
 			{
@@ -74,11 +77,13 @@ public class InprocessBuffRunner
             return;
         }
 
+		forceEndCheckedBuffs.Remove(triggeredBuff);
 		OnBuff(triggeredBuff);
     }
 
 	public void Clear()
     {
 		scheduler.ClearSchedule();
+		forceEndCheckedBuffs.Clear();
     }
 }
