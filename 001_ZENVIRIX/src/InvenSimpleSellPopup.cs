@@ -46,12 +46,12 @@ public class InvenSimpleSellPopup : BaseDialog
 	}
 
     /// <summary>
-    /// Indexes _sendSellList[0], so an empty list throws here; nothing in this class fills the
+    /// Indexes _sendSellList[0] only when the list is not empty; nothing in this class fills the
     /// list.
     /// </summary>
     public void SellItemList()
     {
-        var item = Cache.Me.ListPlayerItem.Find(xx => xx.ItemUiid == _sendSellList[0]);     
+        var item = Cache.Me.ListPlayerItem.Find(xx => _sendSellList.Count > 0 && xx.ItemUiid == _sendSellList[0]);     
         InventoryRpcHelper.SellItemList(_sendSellList, (e1) =>
         {
             if (e1 == null)
