@@ -200,7 +200,14 @@ public class InventoryForm : BaseModelForm
             {
                 this.CalcDPS();
             }
-            InvenItemSort();
+            if (_SelectCategory == ItemMainCategory.WeaponMaterial)
+            {
+                InvenItemMaterial();
+            }
+            else
+            {
+                InvenItemSort();
+            }
             RefreshScrollView();
 
             // The saved offset is an item index. It is reapplied only when the view is visible and
