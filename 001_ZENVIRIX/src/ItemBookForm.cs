@@ -385,7 +385,7 @@ public class ItemBookForm : BaseModelForm
             // Padding cells are null; they get an empty card and no highlight handling.
             if (this.itemList[index] != null)
             {
-                if (this.curCostume.IsSelectItem(tempBook.Type, tempBook.Item.ItemId))
+                if (tempBook.Type != ITEMBOOK_TYPE.END && this.curCostume.IsSelectItem(tempBook.Type, tempBook.Item.ItemId))
                 {
                     this.curCostume.SetItem(tempBook.Type, tempBook.Item.ItemId, temp);
                 }
