@@ -639,8 +639,8 @@ public class ItemDetailInfoPopup : BasePopupForm
     vt_PlayerItem _leftMaxItem;
     bool _leftMaxFlag;
     /// <summary>
-    /// Only armor, weapon and vehicle get a clone. For other categories _leftMaxItem keeps whatever
-    /// it held before.
+    /// Only armor, weapon and vehicle get a clone. For other categories _leftMaxItem is the real
+    /// left item.
     /// </summary>
     private void SetMaxItem()
     {         
@@ -657,7 +657,11 @@ public class ItemDetailInfoPopup : BasePopupForm
             // The stats are written into a clone so the real equipped item is never changed by the
             // preview.
             vt_PlayerItemCalc.GetMaxItemInfo(_leftMaxItem, _leftItem);
-        }            
+        }
+        else
+        {
+            _leftMaxItem = _leftItem;
+        }
     }
     
     /// <summary>
