@@ -195,6 +195,7 @@ public class ItemEnchantForm : BaseForm
     public void SetEnchantItem(vt_PlayerItem playerItem)
     {
         _enchantItem = playerItem;
+        _enchantMaterial.Clear();
         UIManager.I.SetLastInvenTab(_enchantItem.Item.MainCategory);
         _showAddLevel = 0;
         _showAddExp = 0;
@@ -672,7 +673,7 @@ public class ItemEnchantForm : BaseForm
                                                      x.Enchant == _enchantItem.Elv && 
                                                      x.Rank == _enchantItem.Rank);
         bool isEnchantBtnEnable = _enchantItem.Elv < maxLevel && !Singleton<TutorialManager>.Instance.IsPlaying;
-        int cost = findTable.OnlyCoinCount;
+        int cost = findTable == null ? 0 : findTable.OnlyCoinCount;
         if (isEnchantBtnEnable && cost > 0)
         {
             _ImmediatelyEnchantBtn.isEnabled = true;
@@ -1295,6 +1296,8 @@ public class ItemEnchantForm : BaseForm
                                                  x.Enchant == _enchantItem.Elv &&
                                                  x.Rank == _enchantItem.Rank);
         bool isEnchantBtnEnable = _enchantItem.Elv < maxLevel && !Singleton<TutorialManager>.Instance.IsPlaying;
+        if (findTable == null)
+            return;
         int cost = findTable.OnlyCoinCount;
         if (isEnchantBtnEnable && cost > 0 && Cache.Me.SelectedPlayer.Gold >= findTable.OnlyCoinCount)
         {
@@ -1590,8 +1593,8 @@ public class ItemEnchantForm : BaseForm
             }
         }
 
-        // This list comes straight from the inventory cache, without the equipped, locked and
-        // preset filtering of selectGradeList.
+        // This list comes from the inventory cache and then gets the equipped, locked, preset and
+        // target filtering of selectGradeList.
         if (_sortSubCatgory != ItemSubCategory.None)
         {
             _listItems = Cache.Me.GetOnlyInventorySubCategory(_sortSubCatgory);
@@ -1600,6 +1603,10 @@ public class ItemEnchantForm : BaseForm
         {
             _listItems = Cache.Me.GetOnlyInventoryMainCategory(_SelectCategory);
         }
+        _listItems = _listItems.FindAll(x => Cache.Me.SelectedPlayerEquipItem.Find(y => y.ItemUiid == x.ItemUiid) == null &&
+                                            x.ItemUiid != _enchantItem.ItemUiid &&
+                                            !x.IsLocked &&
+                                            PresetDataHelp.PresetDataHelper.GetPresetPageNum(x.ItemUiid) == -1);
         RefreshScrollView();
     }
 }
