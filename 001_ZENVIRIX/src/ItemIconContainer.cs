@@ -206,7 +206,7 @@ public class ItemIconContainer<T>
             return;
 
         // 페이지 스크롤 값 변경
-        maxPageNum = ((maxSlotNum - 1) / emptyCount) + 1;
+        maxPageNum = ((maxSlotNum - 1) / (rowNum * colNum)) + 1;
 
         //gridSetting
         UIWidget rootWidget = rootObj.GetComponent<UIWidget>();
