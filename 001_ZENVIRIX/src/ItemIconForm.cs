@@ -448,6 +448,10 @@ public class ItemIconForm : MonoBehaviour
 		{
 			EnchantLvLabel.text = string.Empty;
 		}
+		else if ( EnchantLvActive )
+		{
+			EnchantLvLabel.text = itemData.itemInfo.Elv.ToString();
+		}
 		
 		OnUpdateItem();
 	}
