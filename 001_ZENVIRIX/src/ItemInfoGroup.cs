@@ -232,8 +232,8 @@ internal class ItemInfoGroup
 
         public void SetActive(bool isActive)
         {
-            valueNameLabel.gameObject.SetActive(false);
-            baseValueLabel.gameObject.SetActive(false);
+            valueNameLabel.gameObject.SetActive(isActive);
+            baseValueLabel.gameObject.SetActive(isActive);
             compareValueLabel.gameObject.SetActive(false);
             increaseSprite.gameObject.SetActive(false);
             decreaseSprite.gameObject.SetActive(false);
@@ -1181,7 +1181,7 @@ internal class ItemInfoGroup
             bool isCompare = (compareItem == null) ? false : true;
 
             //비교대상 아이템 정보 테이블
-            l_Vehicle compareItemInfo = null;
+            l_Vehicle compareItemInfo = isCompare ? l_Vehicle.List.Find(x => x.Id == compareItem.ItemId) : null;
 
             //나의 아이템 정보 테이블
             l_Vehicle itemInfoData = l_Vehicle.List.Find(x => x.Id == itemInfo.ItemId);
