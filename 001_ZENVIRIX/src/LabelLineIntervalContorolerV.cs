@@ -50,9 +50,9 @@ public class LabelLineIntervalContorolerV {
         {
             int offset = useGlobalInterval ? lineToLineInterval : line.GetLineOffset();
             line.SetLocalPosition(new Vector3(line.GetLocalPosition().x, yPos, line.GetLocalPosition().z));
-            // Adds the row's y, just set to yPos, plus the offset, so positions add up: offsets
-            // 20, 20 give y = 0, 20, 60.
-            yPos += (int)(line.GetLocalPosition().y + offset);
+            // Adds the offset to the running total, so rows are spaced by their offsets: offsets
+            // 20, 20 give y = 0, 20, 40.
+            yPos += offset;
         }
     }
 }
