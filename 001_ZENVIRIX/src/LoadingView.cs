@@ -11,6 +11,7 @@ public class LoadingView : BaseDialog
     private float checkTime;
     private float fWattingTime = 0.2f;
     private bool isWatting;
+    private readonly System.Collections.Generic.List<GameObject> hiddenChildren = new System.Collections.Generic.List<GameObject>();
 
     public override EPopUpType Type { get { return EPopUpType.LoadingView; } }
 
@@ -51,8 +52,20 @@ public class LoadingView : BaseDialog
     {
         checkTime = 0;
         fWattingTime = time;
+        if (!isWatting)
+        {
+            hiddenChildren.Clear();
+            foreach (Transform child in transform)
+            {
+                if (child.gameObject.activeSelf)
+                {
+                    hiddenChildren.Add(child.gameObject);
+                    child.gameObject.SetActive(false);
+                }
+            }
+        }
         isWatting = true;
-        NGUITools.SetActive(gameObject, false);
+        gameObject.SetActive(true);
     }
 
     void FixedUpdate()
@@ -63,7 +76,12 @@ public class LoadingView : BaseDialog
             {
                 isWatting = false;
                 checkTime = 0;
-                NGUITools.SetActive(gameObject, true);
+                foreach (GameObject child in hiddenChildren)
+                {
+                    if (child != null)
+                        child.SetActive(true);
+                }
+                hiddenChildren.Clear();
             }
             // The counter only runs while waiting and is reset when the overlay is shown.
             checkTime += Time.deltaTime;
