@@ -199,6 +199,7 @@ public class LobbyStarBox : MonoBehaviour
 		//상자 개수 5개, 인벤 0개일때.
 		if (rewardCount == _starBoxStackCount && UIManager.BaseScene.CheckInventoryFull())
 		{
+			_waitRewardRpcException = true;
 			openStarBoxEnding();
 			yield break;
 		}
@@ -330,7 +331,10 @@ public class LobbyStarBox : MonoBehaviour
 		}
 
 		//아이템은 별개로 요청 후 연출 처리함.
-		LobbyArenaBoxUtil.RewardTimeBoxItem(tempBox.ItemId, _listRewardStarBox, openStarBoxEnding);
+		if (last)
+		{
+			LobbyArenaBoxUtil.RewardTimeBoxItem(tempBox.ItemId, _listRewardStarBox, openStarBoxEnding);
+		}
 	}
 
 	//마지막 보상 별상자 5번째가 골드가 아니라 인벤에 들어가는 관계로, 인벤가능여부에 체크 후 실행여부 체크 필요..
