@@ -276,7 +276,8 @@ public class LobbyTopHud : MonoBehaviour
 	{
         TopObject[2].SetActive(false);
 	    MysteryBarActive(false);
-        if (UIManager.BaseScene.currentForm.Type == EFormType.WorldRaidReadyForm2 || UIManager.BaseScene.currentForm.Type == EFormType.SurvivalForm)
+        BaseForm curForm = UIManager.BaseScene.currentForm;
+        if (curForm != null && (curForm.Type == EFormType.WorldRaidReadyForm2 || curForm.Type == EFormType.SurvivalForm))
         {
             if (TopObject[5].activeSelf == false)
             {
