@@ -105,6 +105,10 @@ public class LocaleConvert : MonoBehaviour
 		}
 		else
 		{
+			if (uiLabel != null)
+			{
+				uiLabel.isUyghur = LocalSwitch.CurLocal == LocalLanguage.UG;
+			}
 			// Tutorial labels take their text from the tutorial message table instead of the UI
 			// message enum.
 			if (isUseTutorial)
