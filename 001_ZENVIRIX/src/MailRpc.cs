@@ -128,8 +128,8 @@ public class Client : System.IDisposable, MailRpc.Iface {
           try
           {
             result = End_GetMails(ar);
-            // Set only after End_GetMails returns without throwing. A receive error leaves it
-            // false and lands in resultException instead.
+            // Set once End_GetMails returns without throwing. A receive error lands in
+            // resultException, and the flag is set below before resultCallback runs.
             callbacked = true;
           }        
           catch(Exception e)
@@ -140,6 +140,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // GetMails returns a value, and any exception.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(GetMails_result), result, false, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(result == null ? null : result.Success, resultException);
         }), null, offset, count);
@@ -150,8 +151,8 @@ public class Client : System.IDisposable, MailRpc.Iface {
       }
 
       // Catches failures thrown before or during Begin_GetMails, such as a write or flush error in
-      // send_GetMails. callbacked turns true only after End_GetMails returns, so a completed round
-      // trip never reaches this branch.
+      // send_GetMails. callbacked turns true before the lambda calls resultCallback, so a callback
+      // already made never reaches this branch.
       if(resultException != null && callbacked == false)
       {
         // Call resultCallback only if it was not called.
@@ -251,6 +252,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           }
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(GetGifts_result), result, false, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(result == null ? null : result.Success, resultException);
         }), null, offset, count);
@@ -260,8 +262,8 @@ public class Client : System.IDisposable, MailRpc.Iface {
         resultException = e;
       }
 
-      // Same rule as in GetMails: reached only when the request failed before End_GetGifts
-      // returned.
+      // Same rule as in GetMails: reached only when the request failed before the lambda called
+      // resultCallback.
       if(resultException != null && callbacked == false)
       {
         // Call resultCallback only if it was not called.
@@ -357,6 +359,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // calls pass false.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(ReadMail_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, mailId);
@@ -366,7 +369,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
         resultException = e;
       }
 
-      // Reached when sending fails or End_ReadMail throws before callbacked is set.
+      // Reached when sending fails before the lambda has called resultCallback.
       if(resultException != null && callbacked == false)
       {
         // Call resultCallback only if it was not called.
@@ -458,6 +461,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // true: WriteMail has no return value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(WriteMail_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, accountId, playerId, title, contents);
@@ -556,6 +560,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // true: WriteMail2 has no return value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(WriteMail2_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, name, title, contents);
@@ -653,6 +658,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // true: DeleteMail has no return value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(DeleteMail_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, mailId);
@@ -748,6 +754,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // true: SendGift has no return value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(SendGift_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, accountId, playerId, title, contents, itemId, itemCount, giftType);
@@ -851,6 +858,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // false: ReceiveGift returns a value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(ReceiveGift_result), result, false, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(result == null ? null : result.Success, resultException);
         }), null, giftId);
@@ -950,6 +958,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           // true: DeleteMultiMails has no return value.
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(DeleteMultiMails_result), result, true, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(resultException);
         }), null, tabKind, onlyRead);
@@ -1043,6 +1052,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           }
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(ReceiveAllGifts_result), result, false, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(result == null ? null : result.Success, resultException);
         }), null);
@@ -1144,6 +1154,7 @@ public class Client : System.IDisposable, MailRpc.Iface {
           }
           if(returnHooker_ != null)
             returnHooker_.OnRecvResponseHooked(typeof(CheckUser_result), result, false, resultException);
+          callbacked = true;
           // Call 'resultCallback' here even when exception occurred.
           resultCallback(result == null ? null : result.Success, resultException);
         }), null, nickName);
