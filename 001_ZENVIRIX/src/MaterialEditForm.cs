@@ -251,8 +251,8 @@ public class MaterialEditForm : BaseForm
         ItemMessage itemMessage = ItemMessage.GetItemMessage(this._targetItem.ItemId);
         this._itemName.text = UIHelper.GetRankColorStr(itemMessage.Name, this._targetItem.Item.Rank);
         this._itemTip.text = itemMessage.Desc;
-        // The "{0:,}" format is passed through to string.Format as given.
-        this._itemCount.text = string.Format("{0:,}", _targetItem.Count);
+        // The "{0:#,0}" format prints the count with group separators.
+        this._itemCount.text = string.Format("{0:#,0}", _targetItem.Count);
     }
 
     private void RefreshItem()
