@@ -499,6 +499,15 @@ public class MaterialEditPopup : BaseDialog
                 {
                     if (e1 == null)
                     {
+                        vt_PlayerItem refreshed = Cache.Me.ListPlayerItem.Find(x => x.ItemId == _targetItem.ItemId);
+                        if (refreshed != null)
+                        {
+                            _targetItem = refreshed;
+                        }
+                        else
+                        {
+                            _targetItem.Count = 0;
+                        }
                         RefreshMaterials();
                         RefreshTargetItem();
                     }
