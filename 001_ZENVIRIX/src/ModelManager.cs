@@ -118,6 +118,7 @@ public class ModelManager : Singleton<ModelManager>
         Instance.MyVechicle = null;
 		Instance.MyArrow = null;
         Instance.EnemyArrow = null;
+        Instance.ClearListHumanModel();
 
         // The values are copied to a list first because FreeModel removes entries from
         // modelContainer, which would invalidate a live enumeration.
@@ -126,7 +127,6 @@ public class ModelManager : Singleton<ModelManager>
         {
             Instance.FreeModel(target);
         }
-        Instance.ClearListHumanModel();
 
         // Fields are cleared and models despawned before the singleton instance itself is
         // released.
@@ -224,12 +224,12 @@ public class ModelManager : Singleton<ModelManager>
         // the loop.
         List<SkeletalModel> remove = new List<SkeletalModel>(Instance.modelContainer.Values);
 
-        // Vehicle models are despawned but listVehicleModel is never cleared here, so the same
-        // entries stay in the list after this call.
+        // Vehicle models are despawned and listVehicleModel is then cleared.
         for (int i = 0; i < listVehicleModel.Count; i++)
         {
             Instance.FreeModel(listVehicleModel[i]);
         }
+        listVehicleModel.Clear();
 
         foreach (SkeletalModel target in remove)
         {
@@ -436,7 +436,8 @@ public class ModelManager : Singleton<ModelManager>
         }
 
 
-        // The face part is not despawned here, unlike in the synchronous overload.
+        // All part prefabs are returned to the pool once attached, as in the synchronous overload.
+        Pools.Despawn(facePart_.transform);
         Pools.Despawn(helmetPart_.transform);
         Pools.Despawn(bodyPart_.transform);
         Pools.Despawn(armsPart_.transform);
@@ -552,6 +553,7 @@ public class ModelManager : Singleton<ModelManager>
             Pools.Despawn(weaponPart_.transform);
         }
 
+        Pools.Despawn(facePart_.transform);
         Pools.Despawn(helmetPart_.transform);
         Pools.Despawn(bodyPart_.transform);
         Pools.Despawn(armsPart_.transform);
@@ -670,8 +672,7 @@ public class ModelManager : Singleton<ModelManager>
     /// <summary>
     /// Rebuilds the model on a new skeleton, then copies over the old transform, parent and
     /// camera-facing flag. The old model is freed after the new one is created, so its transform
-    /// values are read first. With the default BodyType.None, CreateHumanModel is passed None as
-    /// the body type.
+    /// values are read first. With the default BodyType.None, the costume's body type is used.
     /// </summary>
     public SkeletalModel ChangeSkeleton(SkeletalModel srcModel_, NetLookInfo costume_, BodyType dstType = BodyType.None)
     {
@@ -683,7 +684,7 @@ public class ModelManager : Singleton<ModelManager>
 
         bool isFacingCamera_ = srcModel_.IsFacingCameraEnable;
 
-        model_ = CreateHumanModel(costume_, dstType);
+        model_ = CreateHumanModel(costume_, dstType == BodyType.None ? (BodyType)costume_.bodyType : dstType);
         FreeModel(srcModel_);
         model_.SkeletalGameObject.transform.position = position_;
         model_.SkeletalGameObject.transform.rotation = rotation_;
@@ -708,6 +709,7 @@ public class ModelManager : Singleton<ModelManager>
         Transform parent_ = srcModel_.SkeletalGameObject.transform.parent;
         model_ = CreateVechicleModel(owner_, costume_.vehicle);
         FreeModel(srcModel_);
+        listVehicleModel.Remove(srcModel_);
         model_.SkeletalGameObject.transform.position = position_;
         model_.SkeletalGameObject.transform.rotation = rotation_;
         model_.SkeletalGameObject.transform.localScale = scale_;
