@@ -203,7 +203,10 @@ public static class ModelManagerUtil
         // Passing false keeps the local position, rotation and scale values rather than the world
         // pose.
         humanModel.SkeletalGameObject.transform.SetParent(null, false);
-        vehicleModel.SkeletalGameObject.transform.SetParent(null, false);
+        if (vehicleModel != null && vehicleModel.SkeletalGameObject != null)
+        {
+            vehicleModel.SkeletalGameObject.transform.SetParent(null, false);
+        }
 
         PlayerAnimationFacial facial = humanModel.SkeletalGameObject.GetComponent<PlayerAnimationFacial>();
         if (facial != null)
