@@ -48,9 +48,11 @@ public class ModelView : MonoBehaviour
 	{
 		if (this.mPressed)
 		{
-			// Velocity is the horizontal offset from the press point, e.g. pressed at 0.6 and now
-			// at 0.5 gives 0.1, or 2 degrees per step at slideAngle 20.
-			float num = this.mousePos.x - Mathf.Clamp01(Input.mousePosition.x / (float)Screen.width);
+			// Velocity is the horizontal offset from the previous step's pointer position, e.g. 0.6
+			// then 0.5 gives 0.1, or 2 degrees per step at slideAngle 20.
+			float cur = Mathf.Clamp01(Input.mousePosition.x / (float)Screen.width);
+			float num = this.mousePos.x - cur;
+			this.mousePos.x = cur;
 			this.velocity = num;
 		}
 		else if (this.velocity > 0f)
