@@ -30,6 +30,7 @@ public class Mon00020 : AIMonsterBehavoiur
         this.CSetDelayTimeAfterCancelSkill(9.0f);
 		this.MActionAngryAnimation(3.0f);
 		this.CActionTimer(1, 1500);
+		this.CActionTimer(2, 15000);
 	}
 
 
