@@ -101,7 +101,7 @@ public class MonHeroic00002 : AIMonsterBehavoiur
                 MActionSkillTargetAll(MGetSkillIdByIndex1to4(1),MGetCastingTime(1),2.5f);
                 break;
             case 9:
-                MActionSkillTargetAll(MGetSkillIdByIndex1to4(2),MGetCastingTime(1),3.5f);
+                MActionSkillTargetAll(MGetSkillIdByIndex1to4(2),MGetCastingTime(2),3.5f);
                 break;
         }
         // Every code is consumed, including a skipped code 7.
