@@ -88,13 +88,13 @@ public class MonsterFragileSystem : MonoBehaviour {
 			}
 		}
 		
-		// Above quality 1, the blob shadow object is hidden and body meshes only cast shadows.
+		// Above quality 1, the blob shadow object is hidden and body meshes cast shadows.
 		if (Singleton<OptionInfo>.I.Quality > 1) {
 			if(shadowObj != null)
 				shadowObj.SetActive(false);
 			
 			for(int i=0; i<bodyRenders.Length; ++i)
-				bodyRenders[i].shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.ShadowsOnly;
+				bodyRenders[i].shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 		}
 
 		burnMat = ResourceLoader.Load<Material>("Shaders/MonsterBurn");
