@@ -88,8 +88,8 @@ public class NationalRankingForm : BaseForm
                 RpcExceptionHandling.ShowCommonPopup(e, null);
                 return;
             }
-            // tabSetting_Ranking reads nationRankingInfo without a null check, so the ranking tab
-            // must not be built before this callback arrives.
+            // tabSetting_Ranking skips building the ranking tab until this callback has stored
+            // the result.
             nationRankingInfo = result;
             tabSetting();
         });
@@ -118,6 +118,8 @@ public class NationalRankingForm : BaseForm
     NationalRankingListItem myNationItem;
     private void tabSetting_Ranking()
     {
+        if (nationRankingInfo == null)
+            return;
         NGUITools.SetActive(Obj_NationalListOn, nationRankingInfo.Rankings.Count != 0);
         NGUITools.SetActive(Obj_NationalListOff, nationRankingInfo.Rankings.Count == 0);
         myItemSetting();
