@@ -112,9 +112,9 @@ public class NoResourcesPopup : BaseDialog
 
         if (OnOk != null)
         {
-            // These are appended to the existing delegate rather than assigned, so a callback left
-            // from an earlier setup on the same instance still runs first.
-            OkCallback += OnOk;
+            // OnOk is assigned, replacing any callback left from an earlier setup on the same
+            // instance, and OnClose is appended so it runs after OnOk.
+            OkCallback = OnOk;
             OkCallback += OnClose;
         }
         else
