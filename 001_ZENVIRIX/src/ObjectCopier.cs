@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-#if !UNITY_IOS
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-#endif
 
 /// <summary>
 /// 기본적인 Serializable 객체 복제기능을 제공한다..
