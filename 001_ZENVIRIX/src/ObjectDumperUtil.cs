@@ -11,5 +11,6 @@ public static class ObjectDumperUtil
         StringBuilder sb = new StringBuilder();
         StringWriter sw = new StringWriter(sb);
         ObjectDumper.Write(obj, depth, sw);
+        UnityEngine.Debug.Log(sb.ToString());
     }
 }
