@@ -294,7 +294,7 @@ public class GyroInput : Singleton<GyroInput> {
     {
         // Acos needs input in -1..1, or it returns NaN. It maps 1 to 1, 0 to 0 and -1 to -1,
         // linear in angle.
-        var radian = Mathf.Acos(accel);
+        var radian = Mathf.Acos(Mathf.Clamp(accel, -1.0f, 1.0f));
         return Mathf.Lerp(1, -1, radian / Mathf.PI);
     }
 }
