@@ -262,7 +262,7 @@ public class OfflineProxyBattleLoader : UnitySingletonPersistent<OfflineProxyBat
     }
 
 	/// <summary>
-	/// Any exception here is swallowed, so a failing step silently skips the rest, including
+	/// Any exception here is logged and not rethrown, so a failing step skips the rest, including
 	/// building the enemy cache.
 	/// </summary>
 	IEnumerator IOfflineProxyBattleLoader.OnMatchCompleted()
@@ -272,7 +272,7 @@ public class OfflineProxyBattleLoader : UnitySingletonPersistent<OfflineProxyBat
             BattleMode mode = OfflineProxyBattleLoaderHelper.ModeIdToBattleMode(StageId);
             if (mode == BattleMode.PvP)
             {
-
+                FillEnemyCache();
             }
             else if (mode == BattleMode.DType || mode == BattleMode.CType)
             {
@@ -294,7 +294,7 @@ public class OfflineProxyBattleLoader : UnitySingletonPersistent<OfflineProxyBat
         }
         catch (Exception e)
         {
-        	
+            BattleLog.LogError(e.ToString());
         }
 
 		yield break;
@@ -314,7 +314,14 @@ public class OfflineProxyBattleLoader : UnitySingletonPersistent<OfflineProxyBat
             return;
         }
 
-        BattleLog.LogError("You cannot run this scene without an enabled offline proxy.");
+        OfflineProxyConfig proxyConfig = UnitySingletonPersistent<OfflineProxyConfig>.I;
+        if (proxyConfig == null || !proxyConfig.Enable)
+        {
+            BattleLog.LogError("You cannot run this scene without an enabled offline proxy.");
+            return;
+        }
+
+        StartCoroutine(Init());
 	}
 
     /// <summary>
