@@ -273,14 +273,14 @@ public class PVEBossResultForm : BaseResultForm
             damagePers[0] += lossDamage;
         }
         
-        // Rows past the last player are hidden; the loop stops at the first unused row.
+        // Rows past the last player are hidden.
         for (int i = 0; i < playerList.Length; ++i)
         {
             PVEBossResultPlayerListItem item = playerList[i];
             if (i >= battlePlayers.Count)
             {
                 item.gameObject.SetActive(false);
-                break;
+                continue;
             }
         
             c_BattlePlayer battlePlayer = battlePlayers[i];
