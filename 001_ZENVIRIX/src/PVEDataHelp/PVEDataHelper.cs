@@ -315,7 +315,7 @@ namespace PVEDataHelp
         public static bool SetLastClearStageID(int chapterId, int stageId)
         {
             bool isOutOfRange = IsStageIdOutOfRange(chapterId, stageId);
-            if (!isOutOfRange) {
+            if (!isOutOfRange && Cache.Me.SelectedPlayer != null) {
                 var key = GetKey(_LastClearStageKey);
                 PlayerPrefs.SetInt(key, stageId);
             }
@@ -351,7 +351,7 @@ namespace PVEDataHelp
         public static bool SetLastClearChapterID(int chapterId)
         {
             bool isOutOfRange = IsChapterIdOutOfRange(chapterId);
-            if (!isOutOfRange) {
+            if (!isOutOfRange && Cache.Me.SelectedPlayer != null) {
                 var key = GetKey(_LastClearChapterKey);
                 PlayerPrefs.SetInt(key, chapterId);
             }
