@@ -36,8 +36,7 @@ public class PVEMatchingRoom : BaseModelForm
     {
         base.Show();
 
-        // Subscribes to join, quit and start notifications; Exit is the only place in this form
-        // that unsubscribes them.
+        // Subscribes to join, quit and start notifications; Exit and BattleStart unsubscribe them.
         NotiProcessorLink();
 
         for (int i = 0; i < PlayerName.Count; i++)
@@ -235,6 +234,7 @@ public class PVEMatchingRoom : BaseModelForm
     #region Private Method
     private void NotiProcessorLink()
     {
+        NotiProcessorUnLink();
         Rpc.I.pvERoomNotiRpcProcessor.OnPvEMatchUserJoinNoti += UserEnter;
         Rpc.I.pvERoomNotiRpcProcessor.OnPvEMatchUserQuitNoti += LeavePlayer;
         Rpc.I.pvERoomNotiRpcProcessor.OnPvEMatchStartNoti += BattleStart;
@@ -250,7 +250,7 @@ public class PVEMatchingRoom : BaseModelForm
     {
         // Inserts or updates the joined user in the shared room list, then redraws the whole room
         // from that list.
-        Cache.Status.ListBossRoommUserInfo.Upsert<MatchUserInfo>(userInfo, (MatchUserInfo x) => x == null);
+        Cache.Status.ListBossRoommUserInfo.Upsert<MatchUserInfo>(userInfo, (MatchUserInfo x) => x != null && x.player.AccountId == userInfo.player.AccountId);
         UpdatePlayerData(Cache.Status.ListBossRoommUserInfo);
     }
 
@@ -266,8 +266,8 @@ public class PVEMatchingRoom : BaseModelForm
     }
 
     /// <summary>
-    /// Only hides the leaver's labels; the shared user list and the slot models are left as they
-    /// are.
+    /// Hides the leaver's labels and removes the leaver from the shared user list; the slot models
+    /// are left as they are.
     /// </summary>
     public void LeavePlayer(long accIdx)
     {
@@ -277,9 +277,10 @@ public class PVEMatchingRoom : BaseModelForm
             {
                 PlayerName[i].gameObject.SetActive(false);
                 PlayerLv[i].gameObject.SetActive(false);
-                return;
+                break;
             }
         }
+        UserQuit(accIdx);
     }
 
     #endregion
@@ -287,6 +288,7 @@ public class PVEMatchingRoom : BaseModelForm
     #region RPC call
     private void BattleStart(GameRoomConnectionInfo roomConnectInfo)
     {
+        NotiProcessorUnLink();
         MainSceneManager.Instance.GotoBattle(roomConnectInfo);
     }
     #endregion
