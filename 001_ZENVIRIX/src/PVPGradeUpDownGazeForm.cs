@@ -618,6 +618,7 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
         {
             UISoundPlayer.StopProgressSound();
             base.StopCoroutine(this.SliderCoroutine);
+            this.OnChangedSlider(this.MinArenaPoints.Length - 1);
             this.OnFinishSlider();
         }
     }
