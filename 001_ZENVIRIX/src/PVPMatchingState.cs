@@ -141,12 +141,8 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 								AnteroomAndMatchingLogic.SetRefer(this);
 								RpcExceptionHandling.ShowCommonPopup(e, delegate
 								{
-									// Only Hwal2Exception errors cancel the match after the popup,
-									// and other errors leave it as it is.
-									if (e is Hwal2Exception)
-									{
-										AnteroomAndMatchingLogic.MatchCancel();
-									}
+									// Every error cancels the match after the popup.
+									AnteroomAndMatchingLogic.MatchCancel();
 								});
 							}
 						}
@@ -224,6 +220,10 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 						Cache.Practice.EnemyMatch = mui;
 					}
 					mui = Cache.Practice.EnemyMatch;
+				}
+				if (mui == null)
+				{
+					throw new BattleSceneStateControllerException("Invalid MatchUserInfo");
 				}
 			}
 			else
