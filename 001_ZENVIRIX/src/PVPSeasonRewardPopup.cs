@@ -54,7 +54,7 @@ public class PVPSeasonRewardPopup : BaseTabForm {
 		SetRewardArenaStreak();
 		SetRewardArenaAccure();
 
-		// The loading view is hidden only after both RPCs succeed.
+		// The loading view is hidden once both RPCs have replied.
 		StartCoroutine (CheckRPC ());
 		
 	}
@@ -81,10 +81,11 @@ public class PVPSeasonRewardPopup : BaseTabForm {
 				MyStreakCount = UIHelper.GetLocalSwitchUI(UI_MESSAGE.NoImpactWin, r.ContinuityWinCount);
 				SetRemainTime(r.SeasonRemainTime);
 				streakList = r.Achievements;
-				// Each successful reply sets its own bit; CheckComp needs both.
+				// Each reply, success or failure, sets its own bit; CheckComp needs both.
 				RPCCheck = RPCCheck | PVPSeasonRewardRPCWait.StreakCheck;
 			} else {
 				RpcExceptionHandling.ShowCommonPopup(e);
+				RPCCheck = RPCCheck | PVPSeasonRewardRPCWait.StreakCheck;
 			}
 		});
 	}
@@ -103,14 +104,14 @@ public class PVPSeasonRewardPopup : BaseTabForm {
 				RPCCheck = RPCCheck | PVPSeasonRewardRPCWait.AccureCheck;
 			} else {
 				RpcExceptionHandling.ShowCommonPopup(e);
+				RPCCheck = RPCCheck | PVPSeasonRewardRPCWait.AccureCheck;
 			}
 		});
 	}
 
 	IEnumerator CheckRPC()
 	{
-		// Polls once per frame; if either RPC fails the loop never ends and the loading view
-		// stays.
+		// Polls once per frame until both RPCs have replied.
 		while (RPCCheck != PVPSeasonRewardRPCWait.CheckComp) {
 			yield return null;
 		}
