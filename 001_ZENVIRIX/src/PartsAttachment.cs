@@ -77,7 +77,7 @@ public class PartsAttachment : MonoBehaviour
         CharacterPartsData charparts = parts.GetComponentInChildren<CharacterPartsData>();       
         // When the source has both a SkinnedMeshRenderer and CharacterPartsData, its renderer is
         // reused only for FACE parts, by moving that object under the new child.
-        if (skinMesh != null && charparts != null)
+        if (skinMesh != null && charparts != null && charparts.PartsType == CharacterPartsType.FACE)
         {
             if (charparts.PartsType == CharacterPartsType.FACE)
             {
