@@ -299,16 +299,17 @@ public class PatchManager : UnitySingletonPersistent<PatchManager>
 	{
 		if (manifestOperation == null)
 		{
-			// Fails when the server list has no entry for this platform. The base URL below still
-			// uses the fixed "Android" folder.
+			// Fails when the server list has no entry for this platform. The base URL below uses
+			// the current platform's folder.
 			PatchData.DownloadInfo info = serverPatchData.Find(AssetBundleUtil.GetPlatformName());
 			if (info == null)
 			{
+				ShowRetryPopup();
 				patchState = PatchState.Error;
 				return;
 			}
 
-			AssetBundleManager.Instance.BaseDownloadingURL = string.Format("{0}/{1}", AppConfig.GetBundleAddress(), "Android");
+			AssetBundleManager.Instance.BaseDownloadingURL = string.Format("{0}/{1}", AppConfig.GetBundleAddress(), AssetBundleUtil.GetPlatformName());
 
 			// 매니페스트 파일 다운로드 시작
 			manifestOperation = AssetBundleManager.Instance.Initialize(serverPatchData);
