@@ -101,8 +101,12 @@ public class PermissionPopup : BaseDialog
             AndroidHelper.RequestPermission();
         }
 
-        // A short wait before checking again. The user's answer may not have arrived by then.
+        // A short wait, then wait until focus returns from the system request before checking again.
         yield return new WaitForSeconds(0.3f);
+        while (!Application.isFocused)
+        {
+            yield return null;
+        }
 
         // Still not granted: the follow-up popup offers only the link or quitting.
         if (!AndroidHelper.CheckEnablePermission())

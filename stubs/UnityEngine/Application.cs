@@ -26,6 +26,7 @@ namespace UnityEngine
         }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
+        public static bool isFocused { get { return true; } }
         public static int targetFrameRate { get; set; } = -1;
         public static string version { get { return Env("UNITY_APP_VERSION", "1.0.0"); } }
         [Obsolete] public static string bundleIdentifier { get { return Env("UNITY_BUNDLE_ID", "com.standin.player"); } }
