@@ -243,7 +243,10 @@ public class PingCheck : UnitySingleton<PingCheck>
 			return;
 
 		if (gameObject.activeSelf == false)
+		{
+			_doLobbypingCheck = true;
 			return;
+		}
 
 		try
 		{
