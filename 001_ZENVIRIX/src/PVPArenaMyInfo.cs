@@ -44,7 +44,7 @@ public class PVPArenaMyInfo : MonoBehaviour
 		InitData();
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		if (ArenaFlagObj != null)
 		{

@@ -21,14 +21,15 @@ public class PlayerAnimationBow : MonoBehaviour, IWeaponAnimation
 		this.anim = this.GetComponent<Animator>();
 		lobbyAnim = GetComponent<PlayerAnimationLobby>();
 
-		// Unsubscribing happens in OnDestory, which Unity does not call as a message, so this
-		// handler stays registered after the component is destroyed.
+		// Unsubscribing happens in OnDestroy, so this handler is removed when the component is
+		// destroyed.
 		UnitySingletonPersistent<GameManager>.Instance.EvtChangeSceneState += OnChangeGameState;
 	}
 
-	private void OnDestory()
+	private void OnDestroy()
 	{
-		UnitySingletonPersistent<GameManager>.Instance.EvtChangeSceneState -= OnChangeGameState;
+		if (UnitySingletonPersistent<GameManager>.ExistInstance())
+			UnitySingletonPersistent<GameManager>.Instance.EvtChangeSceneState -= OnChangeGameState;
 	}
 
 	void OnEnable()
