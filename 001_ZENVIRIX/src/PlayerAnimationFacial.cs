@@ -52,7 +52,7 @@ public class PlayerAnimationFacial : MonoBehaviour
     /// </summary>
     public void SetBaseAnimationByName(string name)
     {
-        if(FaceAnimationComp.GetClip(name) != null)
+        if(FaceAnimationComp != null && FaceAnimationComp.GetClip(name) != null)
         {
             baseAnimName = name;
         }
