@@ -56,9 +56,10 @@ public class PlayerFragileParts : MonoBehaviour
 		if(FragileMeshObject != null)
 			FragileMeshObject.SetActive(true);
 		
-		// FragileAnimation is set in Start only when AnimationMeshObject is assigned, so this call
-		// needs that object present.
-		FragileAnimation.Play();
+		// FragileAnimation is set in Start only when AnimationMeshObject is assigned, so it is
+		// played only when present.
+		if(FragileAnimation != null)
+			FragileAnimation.Play();
 		
 		for (int i = 0; i< SubFragileParts.Length; ++i)
         {
@@ -70,9 +71,9 @@ public class PlayerFragileParts : MonoBehaviour
 
     void Update()
     {
-		// Reads the Animation on this object, not FragileAnimation; once it stops, the part and
+		// Reads FragileAnimation; once it stops (or if there is none), the part and
 		// all its sub parts are hidden.
-		if(!GetComponent<Animation>().isPlaying)
+		if(FragileAnimation == null || !FragileAnimation.isPlaying)
 		{
 	        for (int i = 0; i < SubFragileParts.Length; ++i)
 	        {
