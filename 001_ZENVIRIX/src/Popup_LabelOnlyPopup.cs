@@ -370,6 +370,7 @@ public class Popup_LabelOnlyPopup : BaseDialog
 		this._LableType1.SetActive(true);
 		this._LableType2.SetActive(false);
 		this._LableType3.SetActive(false);
+		this._LableType4.SetActive(false);
 
 		this.PriceButton.gameObject.SetActive(false);
 		this.QuestButton.gameObject.SetActive(false);
