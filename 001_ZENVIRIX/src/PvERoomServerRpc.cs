@@ -114,6 +114,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchRoomList_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -127,8 +128,7 @@ public class PvERoomServerRpc {
           try
           {
             result = End_PvEMatchRoomList(ar);
-            // This is set only after End_ succeeds. It marks that a response was decoded, and the
-            // check after the try block relies on it.
+            // This is set only after End_ succeeds. It marks that a response was decoded.
             callbacked = true;
           }
           catch (Exception except)
@@ -150,14 +150,14 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
       // This runs after Begin returns. It reports an exception raised while registering the replay
-      // handler or sending the request, when no response was read. callbacked turns true only once
-      // End_ has returned a result, so a failed read also leaves it false.
-      if (resultException != null && !callbacked)
+      // handler or sending the request, when no response was read. Exceptions caught inside the
+      // completion lambda are kept apart and are already reported there.
+      if (beginException != null)
       {
-        resultCallback(result == null ? null : result.Success, resultException);
+        resultCallback(null, beginException);
       }
     }
 
@@ -233,6 +233,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchCreate_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -260,11 +261,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(result == null ? null : result.Success, resultException);
+        resultCallback(null, beginException);
       }
     }
 
@@ -334,6 +335,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchJoin_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -361,11 +363,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(result == null ? null : result.Success, resultException);
+        resultCallback(null, beginException);
       }
     }
 
@@ -431,6 +433,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchQuit_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -461,11 +464,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(resultException);
+        resultCallback(beginException);
       }
     }
 
@@ -525,6 +528,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchReady_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -551,11 +555,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(resultException);
+        resultCallback(beginException);
       }
     }
 
@@ -612,6 +616,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchReadyCancel_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -638,11 +643,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(resultException);
+        resultCallback(beginException);
       }
     }
 
@@ -699,6 +704,7 @@ public class PvERoomServerRpc {
       bool callbacked = false;
       PvEMatchStart_result result = null;
       Exception resultException = null;
+      Exception beginException = null;
       try
       {
         if (replayer_ != null)
@@ -725,11 +731,11 @@ public class PvERoomServerRpc {
       }
       catch (Exception ex)
       {
-        resultException = ex;
+        beginException = ex;
       }
-      if (resultException != null && !callbacked)
+      if (beginException != null)
       {
-        resultCallback(resultException);
+        resultCallback(beginException);
       }
     }
 
