@@ -301,10 +301,14 @@ public class QuestPopup : BasePopupForm
         int resultIndex = selectRightNum;
         // The scroll target is clamped so that a full page of 7 rows stays visible. For example,
         // with 10 quests and the selected row at 8, it scrolls to row 3. When there are fewer than
-        // 7 quests, or no row is selected, the cast to uint wraps a negative value.
+        // 7 quests, or no row is selected, it scrolls to row 0.
         if (resultIndex > questTable.Count - 7)
         {
             resultIndex = questTable.Count - 7;
+        }
+        if (resultIndex < 0)
+        {
+            resultIndex = 0;
         }
         RightScrollView.ResetPosition();
         RightScrollView.StartSetPosition((uint)resultIndex);
