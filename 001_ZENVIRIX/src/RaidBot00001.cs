@@ -388,8 +388,8 @@ public class RaidBot00001 : AIRaidBotBehaviour
 
                     RActionRevival(0.1f, RTime);        // 부활 함수
                     isAlive = true;
-                    // Shooting stays blocked until something schedules timer 0.
-                    AttackSwitch = true;
+                    // Shooting is allowed again on the next RunLoop.
+                    AttackSwitch = false;
                 }
                 break;
 

@@ -379,7 +379,7 @@ public class RaidBot00002 : AIRaidBotBehaviour
 
                     RActionRevival(0.1f, RTime);        // 부활 함수
                     isAlive = true;
-                    AttackSwitch = true;
+                    AttackSwitch = false;
                 }
                 break;
 
