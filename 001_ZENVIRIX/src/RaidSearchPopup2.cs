@@ -78,6 +78,8 @@ public class RaidSearchPopup2 : RaidSearchPopup
 		// A zero code time keeps Update from counting down until ShowFinalize gives the real
 		// expiry.
 		CodeExpireSec = 0L;
+		openedToPublic = false;
+		publicTimeout = false;
 		_showSec = 0;
 		_LabelTime.gameObject.SetActive(false);
 		CodeExpireLabel.gameObject.SetActive(false);
@@ -90,6 +92,13 @@ public class RaidSearchPopup2 : RaidSearchPopup
 		// Slot 0 is claimed for the local player before any join list arrives, so GetSlot puts the
 		// local player first.
 		PartyUserInfos[0].PlayerId = Cache.Me.SelectedPlayer.PlayerId;
+		for (int i = 1; i < PartyUserInfos.Count; i++)
+		{
+			PartyUserInfos[i].PlayerId = 0L;
+			PartyUserInfos[i].PlayerNameLabel.text = string.Empty;
+			PartyUserInfos[i].PlayerLvLabel.text = string.Empty;
+			PartyUserInfos[i].PlayerGuildLabel.text = string.Empty;
+		}
 		// Show can run again on a reused popup, so the old detector is stopped rather than left to
 		// run next to a new one.
 		if (coroutine_DisconnectDetector != null)
