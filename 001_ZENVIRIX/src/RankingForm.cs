@@ -89,7 +89,7 @@ public class RankingForm : BaseForm
     /// </summary>
     public static void CreateRankingForm(TAB_ID tapId) {
         startleftTabSelectNum = tapId;
-        GameManager.I.StartCoroutine(UIManager.BaseScene.FadeShowFormHistory(EFormType.SurvivalRankingForm, false, true));
+        GameManager.I.StartCoroutine(UIManager.BaseScene.FadeShowFormHistory(SurvivalUtil.SurvivalOpen() ? EFormType.SurvivalRankingForm : EFormType.RankingForm, false, true));
     }
     public override void Show() {
         base.Show();
