@@ -126,8 +126,9 @@ public class Ranking_GlobalTab : Ranking_BaseTab
 					rankingDic.Add(index, result.Rankings);
 				}
 			}
-			// Same alignment rule as the overall slot, but this entry comes from the server reply.
-			myRankingList.Add( result.MyRank );
+			// Same alignment rule as the overall slot, but this entry comes from the server reply,
+			// or is an empty entry when there is no reply.
+			myRankingList.Add( result != null ? result.MyRank : new vArenaRanking() );
 			requestRpc( ++index);
 		});
 	}
