@@ -90,9 +90,20 @@ public class Ranking_GuildTab : Ranking_BaseTab
 			{
 				GuildRpcHelper.GetGuildRankingInfo( guild.GuildId, delegate(vGuildRankingInfo guildRankInfo, Exception e1)
 				{
-					// This runs whether or not e1 is set. The entry is built from the cache, not
-					// from guildRankInfo.
-					MyGuildRankingData = makeMyGuildRanking();
+					// This runs whether or not e1 is set. The entry is built from guildRankInfo,
+					// not from the cache.
+					if (e1 != null)
+					{
+						RpcExceptionHandling.ShowCommonPopup(e1);
+					}
+					else if (guildRankInfo != null)
+					{
+						vGuildRanking myRanking = new vGuildRanking();
+						myRanking.Guild		= guild;
+						myRanking.Ranking	= guildRankInfo.GlobalRanking;
+						myRanking.Point		= guildRankInfo.Point;
+						MyGuildRankingData = myRanking;
+					}
 					requestRpc( ++index);
 				});
 			}
