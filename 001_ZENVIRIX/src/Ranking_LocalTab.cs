@@ -127,8 +127,8 @@ public class Ranking_LocalTab : Ranking_BaseTab
 					}
 				}
 				// Same alignment rule as the overall slot, but this entry comes from the server
-				// reply.
-				myRankingList.Add(result.MyRank);
+				// reply when there is one.
+				myRankingList.Add(result != null ? result.MyRank : new vArenaRanking());
 				requestRpc( ++index);
 			});
 	}
