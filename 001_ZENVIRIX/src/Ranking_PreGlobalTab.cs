@@ -126,7 +126,7 @@ public class Ranking_PreGlobalTab : Ranking_BaseTab
 					rankingDic.Add(index, result.Rankings);
 				}
 			}
-			myRankingList.Add( result.MyRank );
+			myRankingList.Add( result != null ? result.MyRank : new vArenaRanking() );
 			requestRpc( ++index);
 		});
 	}
