@@ -129,7 +129,7 @@ public class RecoilWeapon : UnitySingleton<RecoilWeapon>,
 		{
 			float now = Time.time;
 
-			if (endTime < now)
+			if (endTime < now || recoilId != this.currentRecoilId)
 			{
 				break;
 			}
@@ -155,6 +155,10 @@ public class RecoilWeapon : UnitySingleton<RecoilWeapon>,
 			yield break;
 		}
 		if (this.RecoverTime <= 0)
+		{
+			yield break;
+		}
+		if (recoilId != this.currentRecoilId)
 		{
 			yield break;
 		}
@@ -188,7 +192,7 @@ public class RecoilWeapon : UnitySingleton<RecoilWeapon>,
 			{
 				float now = Time.time;
 
-				if (recoverCoroutineExit)
+				if (recoverCoroutineExit || recoilId != this.currentRecoilId)
 				{
 					yield break;
 				}
