@@ -71,7 +71,7 @@ public class ResultStar : MonoBehaviour
         {
             if (i < starFXList.Count)
             {
-                starObjList[i].SetActive(true);
+                starObjList[i].SetActive(false);
             }
         }
     }
