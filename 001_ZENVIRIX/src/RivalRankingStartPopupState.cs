@@ -124,6 +124,14 @@ public class RivalRankingStartPopupState : LobbyPopupState
 
             updateRivalRankingUi(beforeMyState, r);
 
+            // When the start popup was opened, its close callback moves the state on.
+            if (beforeMyState != RivalRankingState.End
+                && beforeMyState != RivalRankingState.Start
+                && r.StateInfo.State == RivalRankingState.Start)
+            {
+                return;
+            }
+
             End();
         });
     }
