@@ -71,7 +71,7 @@ public class RivalRankingStartPopup : BasePopupForm
 
 			RemainTimeLabel.text = StringUtilEx.Replace(StartTimeStr
 				, new MKeyValue<string, string, string>(hour, minute, second));
-		}else
+		}else if(diffTimeSpan.TotalSeconds <= 0)
 		{
 			// Once the target time has passed, zero stops further updates; the label keeps its
 			// last text.

@@ -373,7 +373,7 @@ public class RivalRankingViewPopup : BasePopupForm
 						
 			if(diffTimeSpan.Minutes < 10)	Minutes = '0' + Minutes;	
 			if(diffTimeSpan.Seconds < 10)	Seconds = '0' + Seconds;			
-		}else
+		}else if(diffTimeSpan.TotalSeconds <= 0)
 		{
 			RefreshRemainTime = false;
 		}
