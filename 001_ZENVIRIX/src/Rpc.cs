@@ -1762,6 +1762,7 @@ public class Rpc : Singleton<Rpc>
         leptonHwal2RemoteController.Processor = remoteProcessor;
 
         lobbyLocalTransport = new Hwal2Transport(SendToLobbyLocalServer);
+        lobbyOfflineProxyTransport = new Hwal2Transport(SendToLobbyOfflineProxyServer);
         lobbyNotificationTransport = new Hwal2Transport(SendToLobbyNotificationServer);
     }
 
@@ -1791,16 +1792,20 @@ public class Rpc : Singleton<Rpc>
         }
         // The notification transport is rebuilt in every mode, including Replay.
         gameNotificationTransport = new Hwal2Transport(SendToGameNotificationServer);
+        gameOfflineProxyTransport = new Hwal2Transport(SendToGameOfflineProxyServer);
     }
 
     void InitLobbyLocalServers()
     {
-        // Both lobby servers use the compact protocol, matching TCompactProtocol in GetProtocol.
+        // All lobby servers use the compact protocol, matching TCompactProtocol in GetProtocol.
         var lobbyLocalServer = new TFreeLoadingServer(new TCompactProtocol.Factory());
         this.lobbyLocalServer = lobbyLocalServer;
 
         var lobbyNotificationServer = new TFreeLoadingServer(new TCompactProtocol.Factory());
         this.lobbyNotificationServer = lobbyNotificationServer;
+
+        var lobbyOfflineProxyServer = new TFreeLoadingServer(new TCompactProtocol.Factory());
+        this.lobbyOfflineProxyServer = lobbyOfflineProxyServer;
     }
      
     void InitGameLocalServers(RpcRemoteType rrt)
@@ -1810,6 +1815,9 @@ public class Rpc : Singleton<Rpc>
 
         var gameNotificationServer = new TFreeLoadingServer(new TCompactProtocol.Factory());
         this.gameNotificationServer = gameNotificationServer;
+
+        var gameOfflineProxyServer = new TFreeLoadingServer(new TCompactProtocol.Factory());
+        this.gameOfflineProxyServer = gameOfflineProxyServer;
 
         // The replay server is created only in replay mode. Otherwise gameReplayServer keeps its
         // previous value.
@@ -2069,6 +2077,16 @@ public class Rpc : Singleton<Rpc>
     void SendToGameLocalServer(int tid, MemoryStream stream)
     {
         SendToLocal(tid, stream, gameLocalServer, gameLocalTransport);
+    }
+
+    private void SendToLobbyOfflineProxyServer(int tid, MemoryStream stream)
+    {
+        SendToLocal(tid, stream, lobbyOfflineProxyServer, lobbyOfflineProxyTransport);
+    }
+
+    private void SendToGameOfflineProxyServer(int tid, MemoryStream stream)
+    {
+        SendToLocal(tid, stream, gameOfflineProxyServer, gameOfflineProxyTransport);
     }
 
     void SendToNull(int tid, MemoryStream stream)
