@@ -52,9 +52,10 @@ public class ShopPackageListItem : UIScrollListBase
 
     private void _SetProductList()
     {
+        _ProductList = new System.Collections.Generic.List<l_Product>();
         for (int idx = 0; idx < _TabviewList.Count; ++idx)
         {
-            // The list is appended to and never cleared, so calling SetData again repeats the
+            // The list is rebuilt on each call, so calling SetData again does not repeat the
             // products.
             _ProductList.Add(_TabviewList[idx].Product);
         }
