@@ -30,6 +30,7 @@ public class SimpleToastPopup : BaseDialog
 
     private int m_stayMillis;
     private float m_timeStamp;
+    private bool m_closed;
 
 
     public override EPopUpType Type
@@ -118,12 +119,17 @@ public class SimpleToastPopup : BaseDialog
         // Real time is used, so the timer keeps running when Time.timeScale is 0.
         m_timeStamp = Time.realtimeSinceStartup;
         m_stayMillis = a_stayMillis;
+        m_closed = false;
     }
 
     void Update()
     {
+        if (m_closed)
+            return;
+
         if (PopupAni != null && !PopupAni.isPlaying)
         {
+               m_closed = true;
                OnClose();
                return;
         }
@@ -132,6 +138,7 @@ public class SimpleToastPopup : BaseDialog
         // again, on later frames. A value of 0 or less turns the timer off.
         if (m_stayMillis > 0 && m_stayMillis < (int)((Time.realtimeSinceStartup - m_timeStamp) * 1000f))
         {
+            m_closed = true;
             OnClose();
             m_stayMillis = 0;
         }
