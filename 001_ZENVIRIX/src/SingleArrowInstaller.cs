@@ -92,13 +92,11 @@ public class SingleArrowInstaller {
     }
 
     /// <summary>
-    /// If the linked arrow is gone, it is spawned again from the last loaded asset name;
-    /// LoadSkillArrow's same-name check means this only respawns when that name differs from the
-    /// stored one.
+    /// If the linked arrow is gone, it is spawned again from the last loaded asset name.
     /// </summary>
     void TryRecoverArrow() {
         if (arrowLinkPoint.LinkedObject == null) {
-            LoadSkillArrow(LoadedArrowAssetName);
+            ChangeArrow(LoadedArrowAssetName);
         }
     }
 
@@ -114,7 +112,7 @@ public class SingleArrowInstaller {
     }
 
     static bool TryShowMyAndChildsMeshRenderer(bool show, Transform arrowTr) {
-        MeshRenderer mr = arrowTr.GetComponentInChildren<MeshRenderer>();
+        MeshRenderer mr = arrowTr.GetComponentInChildren<MeshRenderer>(true);
         if (mr != null) {
             mr.enabled = show;
             // Toggles the GameObject as well as the renderer, so child objects under it follow
