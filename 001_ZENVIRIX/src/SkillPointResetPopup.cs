@@ -10,7 +10,7 @@ public class SkillPointResetPopup : BaseDialog
     public static SkillPointResetPopup Instance = null;
     #endregion
 
-    public virtual EPopUpType Type
+    public override EPopUpType Type
     {
         get
         {
