@@ -118,9 +118,10 @@ public static class SkillStatRpcRpcHelper
 	/// <summary>스킬북 진입한다.</summary>
 	public static void EnterSkillStatPage( Action<SkillBook, Exception> callback )
 	{
-		// This call checks the flag but never sets it, so it does not block other SKILLSTAT calls
-		// while it is pending, yet it still clears the flag when done.
+		// This call sets the flag while it is pending, so it blocks other SKILLSTAT calls,
+		// and clears the flag when done.
 		if(Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT)) return;
+		Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT, true);
 
 		Singleton<UIManager>.I.ShowLoadingView();
 
@@ -154,8 +155,9 @@ public static class SkillStatRpcRpcHelper
 
 	public static void SaveSkillStat( int pageIndex, vt_StatOption skill, Action<Exception> callback )
 	{
-		// The flag is checked and cleared here but not set, the same as in EnterSkillStatPage.
+		// The flag is checked, set and cleared here, the same as in EnterSkillStatPage.
 		if(Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT)) return;
+		Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT, true);
 
 		Singleton<UIManager>.I.ShowLoadingView();
 		NetHwal2.UiNewDirty();
@@ -186,6 +188,7 @@ public static class SkillStatRpcRpcHelper
 	public static void SetUsableSkillStat( int pageIndex, vt_StatOption skill, Action<Exception> callback )
 	{
 		if(Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT)) return;
+		Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT, true);
 
 		Singleton<UIManager>.I.ShowLoadingView();
 
@@ -217,6 +220,7 @@ public static class SkillStatRpcRpcHelper
 	public static void ClearSkillStatPage( int pageIndex, Action<Exception> callback )
 	{
 		if(Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT)) return;
+		Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILLSTAT, true);
 
 		Singleton<UIManager>.I.ShowLoadingView();
 
