@@ -58,6 +58,13 @@ public class SliderAnimation : MonoBehaviour {
             else
             {
                 slidermove = false;
+                float endValue = startVal + valueLen;
+                while (endValue > 1.0f)
+                {
+                    endValue -= 1.0f;
+                    if (eventFunc != null)
+                        eventFunc();
+                }
                 // The final value shown is wrapped into 0..1, so 2.3 ends at 0.3.
                 while (targetVal > 1.0f)
                     targetVal -= 1.0f;
@@ -85,9 +92,11 @@ public class SliderAnimation : MonoBehaviour {
         {
             valueLen = 1.0f + valueLen;
         }
+        while (startVal > 1.0f)
+            startVal -= 1.0f;
         if (slider != null)
         {
-            // Only the value shown is wrapped here, and startVal keeps the raw value used by the
+            // The value shown is wrapped into 0..1 here, matching the wrapped startVal used by the
             // interpolation.
             for (; _before > 1.0f; _before -= 1.0f) ;
             slider.value = _before;
