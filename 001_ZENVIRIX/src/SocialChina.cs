@@ -93,6 +93,8 @@ public class SocialChina : SocialBase
 	private void LoginResult(U8LoginResult data)
 	{
 		loginData = data;
+		idToken = null;
+		id = null;
 		// A success event whose isSuc is false still counts as a failed login.
 		if (data.isSuc)
 		{
