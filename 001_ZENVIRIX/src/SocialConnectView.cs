@@ -325,6 +325,14 @@ public class SocialConnectView : BaseDialog
             {
                 SetButtonActive(LoginCode.Kakao, LoginCode.KakaoGuest);
             }
+            else
+            {
+                SetButtonActive(LoginCode.Facebook, LoginCode.Guest);
+                if (Application.platform == RuntimePlatform.IPhonePlayer)
+                {
+                    SetButtonActive(LoginCode.GameCenter);
+                }
+            }
         }
     }
 
