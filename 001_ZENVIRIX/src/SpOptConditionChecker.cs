@@ -120,7 +120,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 int count = 0;
@@ -147,7 +147,7 @@ public class SpOptConditionChecker
                 {
                     if(!removelist.Exists(x=>x == index))
                         removelist.Add(index);
-                    break;
+                    continue;
                 }
             }
             if (SpecialOptionList[index].Condition.ConditionInvokePercent < CRandom100()
@@ -185,7 +185,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 int count = 0;
@@ -205,8 +205,9 @@ public class SpOptConditionChecker
                 }
                 if (count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
-                    removelist.Add(index);
-                    break;
+                    if(!removelist.Exists(x=>x == index))
+                        removelist.Add(index);
+                    continue;
                 }
             }
 
@@ -264,7 +265,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < caster.Weapon.MaxMag - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
                 int count = 0;
                 for (var i = roomCache.BattleFiredSkillList.Count - 1; i >= 0; i--)
@@ -285,7 +286,7 @@ public class SpOptConditionChecker
                 {
                     if(!removelist.Exists(x=>x == index))
                         removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 if (SpecialOptionList[index].Condition.ConditionInvokePercent < CRandom100()
@@ -322,7 +323,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 int count = 0;
@@ -346,7 +347,7 @@ public class SpOptConditionChecker
                 {
                     if(!removelist.Exists(x=>x == index))
                         removelist.Add(index);
-                    break;
+                    continue;
                 }
             }
             if (SpecialOptionList[index].Condition.ConditionInvokePercent < CRandom100()
@@ -426,7 +427,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 int count = 0;
@@ -448,7 +449,7 @@ public class SpOptConditionChecker
                 {
                     if(!removelist.Exists(x=>x==index))
                         removelist.Add(index);
-                    break;
+                    continue;
                 }
             }
 
@@ -520,7 +521,7 @@ public class SpOptConditionChecker
                 if (roomCache.BattleFiredSkillList.Count < SpecialOptionList[index].Condition.ContinuosCount - 1)
                 {
                     removelist.Add(index);
-                    break;
+                    continue;
                 }
 
                 int count = 0;
@@ -542,7 +543,7 @@ public class SpOptConditionChecker
                 {
                     if(!removelist.Exists(x=>x==index))
                         removelist.Add(index);
-                    break;
+                    continue;
                 }
             }
 
