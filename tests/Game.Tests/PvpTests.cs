@@ -388,9 +388,10 @@ namespace Game.Tests
             }
         }
 
-        // Job 23: the player asks a friend for a friendly match from the friend list's row; the friend accepts,
-        // both join the battle, the clock ends it (no hits: the asker's side), the result shows the friendly
-        // match's end (no points, no arrows) and its lobby button goes back to the lobby.
+        // Job 23: the player asks a friend for a friendly match from the friend list's row, takes it back with the
+        // wait popup's cancel button and asks again; the friend accepts, both join the battle, the clock ends it
+        // (no hits: the asker's side), the result shows the friendly match's end (no points, no arrows) and its
+        // lobby button goes back to the lobby.
         [Fact]
         public void FriendlyMatchAskedFromAFriendRowIsPlayedToItsResult()
         {
@@ -415,6 +416,11 @@ namespace Game.Tests
                     var asked = new FriendlyMatchNotiRpc.FriendlyMatchRequestNoti_args();
                     asked.Read(friend.Noti("FriendlyMatchRequestNoti"));
                     Assert.Equal(robin.Row.PlayerId, asked.AccountIdRequester.player.PlayerId);
+                    // The wait popup's cancel button takes the request back on the server; the row asks again.
+                    f.Click(Opened<FriendlyMatchWaitPopup>(f), "CancelButton");
+                    f.RunUntil(() => { lock (f.Server.Lobby) return f.Server.Lobby.FriendlyRequests.Count == 0; }, 3000, "the request taken back");
+                    f.Click(row, "FriendlyMatchButton");
+                    f.RunUntil(() => { lock (f.Server.Lobby) return f.Server.Lobby.FriendlyRequests.Count == 1; }, 3000, "the request again");
                     friend.Friendly.FriendlyMatchAccept(robin.Row.PlayerId, new List<int>());
                     f.RunUntil(() => f.Scene == "Pvp", 6000, "the battle scene");
                     var start = new PvPMatchNotiRpc.PvPMatchStartNoti_args();
