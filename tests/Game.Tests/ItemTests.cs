@@ -453,6 +453,7 @@ namespace Game.Tests
 
                 // Two of the next rank from six (three each), 10 gold each.
                 MaterialEditPopup popup = EditStack(f, form, 61001);
+                Assert.Equal("7", Field<UILabel>(form, "_itemCount").text);
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "PlusButton");
                 f.Click(popup, "_Fusion_ButtonOn");
