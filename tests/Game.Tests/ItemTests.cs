@@ -122,6 +122,10 @@ namespace Game.Tests
                 // Each card names its item (l_ItemMessageEn).
                 Assert.All(cards, c => Assert.Equal("Short Bow", c.transform.Find("Big/NameLabel").GetComponent<UILabel>().text));
 
+                // A bow held still for two seconds and let go: a long press (no tooltip in the bag), not a tap, so no detail opens.
+                f.Drag(cards[0].gameObject, 0, 0, 60);
+                Assert.Null(f.Open<ItemDetailInfoPopup>());
+
                 // The first bow: its detail, locked.
                 Tap(f, cards.First(c => c.PlayerItem.ItemUiid == bows[0].ItemUiid));
                 ItemDetailInfoPopup detail = f.Open<ItemDetailInfoPopup>();
