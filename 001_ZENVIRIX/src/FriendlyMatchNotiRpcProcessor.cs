@@ -23,7 +23,7 @@ public class FriendlyMatchNotiRpcProcessor : FriendlyMatchNotiRpc.Iface
 		Singleton<UIManager>.I.HideLoadingView();
 		
 		if( null != FriendlyMatcRpcHelper._waitPopup )
-			FriendlyMatcRpcHelper._waitPopup.ClickCancel();
+			FriendlyMatcRpcHelper._waitPopup.CloseWait();
 		
 		Cache.Me.friendlyMatchRequester = null;
 		Cache.Me.MatchingStyle = EMatchingStyle.Friend;		
@@ -75,16 +75,16 @@ public class FriendlyMatchNotiRpcProcessor : FriendlyMatchNotiRpc.Iface
 		}
 		
 		if( null != FriendlyMatcRpcHelper._waitPopup )
-			FriendlyMatcRpcHelper._waitPopup.ClickCancel();
+			FriendlyMatcRpcHelper._waitPopup.CloseWait();
 	}
 	
 	void FriendlyMatchNotiRpc.Iface.FriendlyMatchRequestNoti( MatchUserInfo accountIdRequester )
 	{
-		// Invitations that must be refused are rejected right away; because the requester is never
-		// stored, the reject call's null guard returns without contacting the server.
+		// Invitations that must be refused are rejected right away for this inviter; the stored
+		// requester and the lobby state are left as they are.
 		if(Cache.Me.MustRejectMatchInvite)
 		{
-			FriendlyMatcRpcHelper.FriendlyMatchReject();
+			Singleton<Rpc>.I.FriendlyMatchRpc.FriendlyMatchReject( accountIdRequester.player.PlayerId, (Exception e) => { } );
 			return;
 		}
 
