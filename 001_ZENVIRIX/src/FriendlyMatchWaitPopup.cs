@@ -62,9 +62,8 @@ public class FriendlyMatchWaitPopup : BaseDialog
     // 버튼 이벤트
     public void ClickCancel()
     {
-        // The cancel button closes the popup and sends FriendlyMatchCancel, like OnClose.
-        FriendlyMatcRpcHelper.FriendlyMatchCancel();
-        CloseWait();
+        // The cancel button closes the popup and sends FriendlyMatchCancel, as OnClose does.
+        OnClose();
     }
 
     /// <summary>

@@ -90,8 +90,8 @@ public class Ranking_GuildTab : Ranking_BaseTab
 			{
 				GuildRpcHelper.GetGuildRankingInfo( guild.GuildId, delegate(vGuildRankingInfo guildRankInfo, Exception e1)
 				{
-					// This runs whether or not e1 is set. The entry is built from guildRankInfo,
-					// not from the cache.
+					// An error is shown; otherwise the entry is built from guildRankInfo, not from
+					// the cache. The chain goes on either way.
 					if (e1 != null)
 					{
 						RpcExceptionHandling.ShowCommonPopup(e1);
