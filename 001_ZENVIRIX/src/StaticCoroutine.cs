@@ -3,6 +3,7 @@ using System.Collections;
 
 public class StaticCoroutine : MonoBehaviour {
     static private StaticCoroutine mInstance = null;
+    private int mRunning = 0;
 
     static private StaticCoroutine instance {
         get {
@@ -27,11 +28,15 @@ public class StaticCoroutine : MonoBehaviour {
     }
     
     IEnumerator Perform(IEnumerator coroutine) {
+        mRunning++;
         yield return StartCoroutine(coroutine);
+        mRunning--;
         
-        // Runs once the wrapped routine finishes, destroying the shared runner even if other
+        // Runs once the wrapped routine finishes, destroying the shared runner only when no other
         // routines started through it are still in flight.
-        Die();
+        if(mRunning == 0) {
+            Die();
+        }
     }
     
     static public void DoCoroutine(IEnumerator coroutine) {
