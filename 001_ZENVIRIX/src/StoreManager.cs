@@ -360,7 +360,7 @@ public class StoreManager : MonoBehaviour
                 receipt.ProductId       = productId;
                 // double.Parse throws on a price string it cannot read. The catch below then ends
                 // progress and shows the common popup without confirming.
-                receipt.Price           = double.Parse(a_param.price);
+                receipt.Price           = double.Parse(a_param.price, System.Globalization.CultureInfo.InvariantCulture);
                 receipt.Currency        = a_param.currencyCode;
                 receipt.Receipt_        = a_param.receipt;
                 receipt.Signature       = a_param.signature;
@@ -422,7 +422,7 @@ public class StoreManager : MonoBehaviour
                     ShopForm2.Instance.RefreshData(result.Table);
                 }
 
-                UnitySingletonPersistent<SocialManager>.I.FacebookPurchase(float.Parse(a_param.price), a_param.currencyCode, a_param.marketProductId);
+                UnitySingletonPersistent<SocialManager>.I.FacebookPurchase(float.Parse(a_param.price, System.Globalization.CultureInfo.InvariantCulture), a_param.currencyCode, a_param.marketProductId);
             }
         });
     }
@@ -500,6 +500,8 @@ public class StoreManager : MonoBehaviour
                     if (isRestoreMode)
                     {
                         // 복구모드 일때는 일단 끝남.
+                        _alreadyProcessedTransactions.Remove(param.marketProductId);
+                        FinishProgress(error.ToString());
                     }
                     else
                     {

@@ -121,7 +121,7 @@ public class TalkingDataUtil
                     try
                     {
                         // An unparsable price is sent as 0, not as an error.
-                        price = double.Parse(ps.DefaultPrice);
+                        price = double.Parse(ps.DefaultPrice, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch (Exception)
                     {
