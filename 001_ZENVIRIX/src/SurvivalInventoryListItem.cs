@@ -206,9 +206,9 @@ public class SurvivalInventoryListItem : UIScrollListBase
 				init();
 				yield break;
 			}
-			// Uses the hours component, so 1 day 0 h 30 m shows minutes only. When hours show, the
+			// Uses the total hours, so 1 day 0 h 30 m shows 24 and 30. When hours show, the
 			// total is used, e.g. 25 h 10 m shows 25 and 10.
-			if (sp.Hours > 0)
+			if (sp.TotalHours >= 1)
 			{
 				label_RemainTime.text = strHour.Replace("{HH}", ((int)sp.TotalHours).ToString()).Replace("{MM}", sp.Minutes.ToString());
 			}
