@@ -123,6 +123,8 @@ public class SurvivalMatchController : SurvivalBaseController
         UnitySingleton<SurvivalManager>.I.Show_CommonPopup(LocalSwitch.GetLocalUIString(1837));
 
         UnitySingleton<SurvivalManager>.I.StopCountDown();
+        set_RpcEvent(false);
+        SurvivalUtil.Set_MatchRequestedFlag(false);
         UnitySingleton<SurvivalManager>.I.LeaveSurvival();
     }
 
