@@ -213,9 +213,9 @@ public class SurvivalResultUserInfoTab : MonoBehaviour
         while(true)
         {
             TimeSpan ts = choiceFinishTime - UIHelper.GetNowServerTime();
-            // Uses ts.Seconds, which wraps at a minute: 75 seconds remaining shows 15. Negative
+            // Uses the whole remaining seconds from ts.TotalSeconds. Negative
             // values are clamped to 0.
-            count = ts.Seconds;
+            count = (int)ts.TotalSeconds;
             if(count < 0)
                 count = 0;
 
