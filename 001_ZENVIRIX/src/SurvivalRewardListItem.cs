@@ -39,7 +39,10 @@ public class SurvivalRewardListItem : UIScrollListBase
 			{
 				setActive(i , true);
 
-				list_ItemCard.Add(makeItemCard(rewardItem.RewardItems[i] , arr_ItemCardObjs[i].transform));
+				if (i < list_ItemCard.Count)
+					list_ItemCard[i].UpdateItem(ItemCard.ItemCardSize.Big, rewardItem.RewardItems[i], false, BodyType.None, 0);
+				else
+					list_ItemCard.Add(makeItemCard(rewardItem.RewardItems[i] , arr_ItemCardObjs[i].transform));
 
 				list_ItemCard[i].MultiCheckActive(rewardItem.Rewards[i]); 
 
