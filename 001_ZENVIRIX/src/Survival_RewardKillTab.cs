@@ -102,10 +102,11 @@ public class Survival_RewardKillTab : MonoBehaviour
         {
             //여기서 가져오기
             rewardList = l_SurvivalReward.List.FindAll(x => x.RewardType == 2);
-            // Sorts descending by Id. The comparer never returns 0, which is acceptable only
-            // because Ids are distinct.
+            // Sorts descending by Id. The comparer returns 0 only for equal Ids.
             rewardList.Sort((x, y) =>
             {
+                if (x.Id == y.Id)
+                    return 0;
                 if (x.Id < y.Id)
                     return 1;
                 return -1;
