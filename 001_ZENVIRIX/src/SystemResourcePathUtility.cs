@@ -8,9 +8,9 @@ public class SystemResourcePathUtility {
     /// </summary>
     public static string AssetToResourcePath(string assetPath) {
         string resourePath = assetPath.Replace(SystemResourcePath.assetRoot, string.Empty);
-        // ChangeExtension with an empty string removes the extension but keeps the dot, so
-        // "x.prefab" becomes "x.".
-        resourePath = Path.ChangeExtension(resourePath, string.Empty);
+        // ChangeExtension with null removes the extension together with its dot, so
+        // "x.prefab" becomes "x".
+        resourePath = Path.ChangeExtension(resourePath, null);
 
         return resourePath;
     }
