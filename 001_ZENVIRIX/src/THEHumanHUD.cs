@@ -56,7 +56,7 @@ public abstract class TheHumanHud : TheBasePlayer
 
         PartsAttachment[] partsAttachments = hudObj.GetComponentsInChildren<PartsAttachment>();
 
-        // Stays empty for any other body type; the bone rename below then replaces nothing useful.
+        // Stays empty for any other body type; the bone rename below is then skipped.
         string bonePrefix = string.Empty;
         if (ModelManager.Instance.MyCharacter.ModelBodyType == BodyType.Small)
         {
@@ -92,7 +92,8 @@ public abstract class TheHumanHud : TheBasePlayer
                 // before Attach. If no prefab is found, parts is null and this line throws.
                 for (int i = 0; i < parts.bones.Length; i++ )
                 {
-                    parts.bones[i] = parts.bones[i].Replace(bonePrefix, "HUD_");
+                    if (bonePrefix.Length > 0)
+                        parts.bones[i] = parts.bones[i].Replace(bonePrefix, "HUD_");
                 }
                 
                 partsAttachment.Attach(parts);
@@ -235,7 +236,7 @@ public abstract class TheHumanHud : TheBasePlayer
         // Only a positive net loss is shown as damage-over-time; a net of zero shows nothing.
         if (healthDamage + shieldDamage > 0)
         {
-            DamageUIRoot.Instance.ShowMyDamageByType(MyDamagePanel.GotHitType.Dot, -healthDamage - shieldDamage);
+            DamageUIRoot.Instance.ShowMyDamageByType(MyDamagePanel.GotHitType.Dot, healthDamage + shieldDamage);
 		}		
 	}
 
