@@ -70,6 +70,7 @@ public class TheCharacter : TheCreature
         vehicleRunEffect = vehicle.GetComponent<VehicleRunEffect>();
         if (vehicleRunEffect == null)
         {
+            return;
         }
 
 		// At quality levels above 1, the mount's shadow effect object is turned off.
