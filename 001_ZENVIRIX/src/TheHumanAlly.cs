@@ -15,6 +15,7 @@ public class TheHumanAlly : TheBasePlayer
     private TransformCache weaponTr;
     private AnimationWeaponType weaponType;
     private ArrowInstaller arrowInstaller;
+    private Coroutine deadRoutine;
 
     // Use this for initialization
     public TheHumanAlly(TheCharacter character, c_BattlePlayer battlePlayer)
@@ -201,7 +202,7 @@ public class TheHumanAlly : TheBasePlayer
 
         // Runs on GameManager because this class is not a MonoBehaviour and cannot start
         // coroutines itself.
-        GameManager.I.StartCoroutine(PlayerDead());
+        deadRoutine = GameManager.I.StartCoroutine(PlayerDead());
     }
 
     System.Collections.IEnumerator PlayerDead()
@@ -230,6 +231,12 @@ public class TheHumanAlly : TheBasePlayer
     {
         NowHP = curHealth;
         Shield = curShield;
+
+        if (deadRoutine != null)
+        {
+            GameManager.I.StopCoroutine(deadRoutine);
+            deadRoutine = null;
+        }
 
         // This undoes PlayerDead: it shows the rider and vehicle, re-seats the rider, then puts
         // the vehicle back under the character.
