@@ -237,8 +237,10 @@ public class TheLocalBow : TheHumanHud {
 
 	public void TutorialFsmStateSetting(SkillState type)
 	{
-		if(Singleton<BattleTutorial>.Instance.TutorialStart)
+		if(Singleton<BattleTutorial>.Instance.TutorialStart) {
+			StateNow = type;
 			skillFsm.SetState(type);
+		}
 	}
 
 	public override void OnBattleStart() {
