@@ -35,6 +35,7 @@ public class TheLocalCrossbow : TheHumanHud
 	private c_BattleFiredSkill lastFiredSkill;
 	private float shootAnimationTime;
 	private ArrowInstaller arrowInstaller;
+	private SingleArrowInstaller singleArrowInstaller;
 	/// <summary>
 	/// A negative value means "not yet computed"; the first read of calcReloadTime fills it from
 	/// the ability, and ChangedReloadtimeOrPullingTime overwrites it later in the battle.
@@ -111,6 +112,7 @@ public class TheLocalCrossbow : TheHumanHud
 		{
 			var sai = new SingleArrowInstaller(baseArrowFactory);
 			sai.SetLinkPoint(charHud.linkPointCbArrowL);
+			this.singleArrowInstaller = sai;
 			this.arrowInstaller = new SingleArrowInstallerAdaptor(sai);
 		}
 		else
@@ -168,7 +170,10 @@ public class TheLocalCrossbow : TheHumanHud
 	public void TutorialFsmStateSetting(SkillState type)
 	{
 		if( Singleton< BattleTutorial >.Instance.TutorialStart )
+		{
+			StateNow = type;
 			skillFsm.SetState( type );
+		}
 	}
 
 	public void InitUserData(c_BattlePlayer battlePlayer)
@@ -285,10 +290,10 @@ public class TheLocalCrossbow : TheHumanHud
 	{
 		base.ResetHud();
 
-		// The cast assumes a SingleArrowInstaller, but the installer built for Crossbow is an
-		// adaptor and a HandCrossbow gets an alternating installer.
-		if (Singleton<BattleTutorial>.Instance.TutorialStart)
-			((SingleArrowInstaller)arrowInstaller).TryUnloadArrow();
+		// Only the single installer behind the Crossbow adaptor is unloaded; an alternating
+		// installer has no such instance.
+		if (Singleton<BattleTutorial>.Instance.TutorialStart && singleArrowInstaller != null)
+			singleArrowInstaller.TryUnloadArrow();
 	}
 
 	public override void OnBattleEnd()
