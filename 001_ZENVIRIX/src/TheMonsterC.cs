@@ -243,12 +243,12 @@ public class TheMonsterC : TheBasePlayer
             else
             {
                 ArrowShooterInfo arrowShooterInfo = ProjectileUtil.CreateShooterInfoFromProjectile(projectile, ShooterType.Monster);
-                // If no shooter info can be built, that skill lands at once and the skills after
-                // it in the list are skipped.
+                // If no shooter info can be built, that skill lands at once and the loop goes on
+                // to the next skill in the list.
                 if (arrowShooterInfo == null)
                 {
                     lastTargetInfo.OnArrowArrived(lastFiredSkill[i], lastTargetInfo, lastTargetInfo.CharAnimationColliderTransform.position, 0, null, Vector3.zero, ShooterType.Monster);
-                    return;
+                    continue;
                 }
                 Singleton<ArrowManager>.Instance.CreateMonsterShootObject(arrowShooterInfo, lastTargetInfo, lastFiredSkill[i], projectile);
             }

@@ -272,9 +272,9 @@ public class TheMonsterD : TheBasePlayer
                 if (shooterInfo == null)
                 {
                     lastTargetInfo.OnArrowArrived(lastFiredSkill[i], lastTargetInfo, lastTargetInfo.CharAnimationColliderTransform.position, 0, null, Vector3.zero, ShooterType.Monster);
-                    // This returns from the whole loop, so any later fired skills in the same
-                    // batch are not delivered.
-                    return;
+                    // The loop goes on, so any later fired skills in the same batch are still
+                    // delivered.
+                    continue;
                 }
 
                 Singleton<ArrowManager>.Instance.CreateMonsterShootObject(shooterInfo, lastTargetInfo, lastFiredSkill[i], projectile);
