@@ -652,7 +652,7 @@ public class Tracking3DPanel : MonoBehaviour
                     if (!Img_WeakTagAlly[i].enabled)
                     {
                         Txt_AllyWeakPoint[i].text = damage.ToString();
-                        Img_WeakTagAlly[i].enabled = false;
+                        Img_WeakTagAlly[i].enabled = true;
                         Txt_WeakComboAlly[i].enabled = false;
 
                         // The combo is looked up by the attacking ally's sourceId, not by the
@@ -682,7 +682,7 @@ public class Tracking3DPanel : MonoBehaviour
                     if (!Img_PartsTagAlly[i].enabled)
                     {
                         Txt_AllyPartsPoint[i].text = damage.ToString();
-                        Img_PartsTagAlly[i].enabled = false;
+                        Img_PartsTagAlly[i].enabled = true;
 
                         Vector3 addPos5 = new Vector3(localPos.x, localPos.y + 1.0f, localPos.z);
 
@@ -707,7 +707,7 @@ public class Tracking3DPanel : MonoBehaviour
                     if (!Img_SkillCancelTagAlly[i].enabled)
                     {
                         Txt_AllySkillCancelPoint[i].text = damage.ToString();
-                        Img_SkillCancelTagAlly[i].enabled = false;
+                        Img_SkillCancelTagAlly[i].enabled = true;
 
                         Vector3 addPos6 = new Vector3(localPos.x, localPos.y + 1.0f, localPos.z);
 
