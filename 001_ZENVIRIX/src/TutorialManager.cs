@@ -108,6 +108,7 @@ using PELVEDEX.Hwal2.Net;using UnityEngine;using System.Collections;using  Syste
      CurStep=0;
      IsPlaying=false;
      TutorialPopupSystemObj=null;
+     if(CurrentTutorialUIBase!=null)
      CurrentTutorialUIBase.OnStopCallback();
    }
 
