@@ -27,6 +27,7 @@ public class TutorialMask : MonoBehaviour
     /// it back in DestoryMask.
     /// </summary>
     private List<Transform> targetButtonParents = new List<Transform>();
+    private List<UIDraggablePanel2> disabledItemPanels = new List<UIDraggablePanel2>();
 
     public static TutorialMask CreateMask(UIButton button, bool isButtonBlock = false, bool isMask = false)
     {
@@ -142,6 +143,7 @@ public class TutorialMask : MonoBehaviour
                     // For a scroll item, the mask targets the listed item, not the panel;
                     // ScrollItemIndex must be within ItemList.
                     targetGameObject = panel.ItemList[current.ScrollItemIndex].Target;
+                    disabledItemPanels.Add(panel);
                 }
                 else
                 {
@@ -296,6 +298,12 @@ public class TutorialMask : MonoBehaviour
                 CachedDepth = 0;
             }
         }
+
+        for (int i = 0; i < disabledItemPanels.Count; ++i)
+        {
+            disabledItemPanels[i].enabled = true;
+        }
+        disabledItemPanels.Clear();
 
         UIManager.BaseScene.RelieveButtonBlock<UIToggle>();
         UIManager.BaseScene.RelieveButtonBlock<UIButton>();
