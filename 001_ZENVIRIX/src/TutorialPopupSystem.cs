@@ -749,7 +749,7 @@ public class TutorialPopupSystem : MonoBehaviour
 
         if ( CurStepIsScrollView) {
 			CurStepIsScrollView = false;
-			UIDraggablePanel2 scroll = TargetObject.transform.parent.GetComponent<UIDraggablePanel2>();
+			UIDraggablePanel2 scroll = TargetObject.GetComponentInParent<UIDraggablePanel2>();
 			if ( scroll != null ) {
 				scroll.enabled = true;
 			}
