@@ -6,6 +6,7 @@ public class TutorialUIEnchant : TutorialUIBase
 	ItemEnchantForm ParentInventoryForm;
 
 	long CachedGold = 0;
+	bool IsGoldCached = false;
 
     vt_PlayerItem CachedMaterialItem = null;
 
@@ -38,7 +39,11 @@ public class TutorialUIEnchant : TutorialUIBase
         base.OnStopCallback();
 		
         // Restores the real gold that was replaced during the tutorial at step 4.
-        Cache.Me.SelectedPlayer.Gold = CachedGold;
+        if (IsGoldCached)
+        {
+            Cache.Me.SelectedPlayer.Gold = CachedGold;
+            IsGoldCached = false;
+        }
         RefreshGold();
 
         UIManager.BaseScene.OnBack();
@@ -78,6 +83,7 @@ public class TutorialUIEnchant : TutorialUIBase
             // Step 4 caches the real gold and then sets it to exactly the level-1 enchant price of
             // the tutorial weapon, so that only the scripted enchant can be afforded.
             CachedGold = Cache.Me.SelectedPlayer.Gold;
+            IsGoldCached = true;
             int weaponItemId = l_SystemVariable.GetData<int>(SystemVariable.EnchantTutorialWeapon);
             l_Weapon wp = l_Weapon.List.Find(x => x.Id == weaponItemId);
             if (wp != null)
