@@ -11,6 +11,8 @@ public class TutorialUIEvolve : TutorialUIBase
 
 	private long CachedGold;
 
+	private bool HasCachedGold;
+
 	private void Start()
 	{
 	}
@@ -39,7 +41,11 @@ public class TutorialUIEvolve : TutorialUIBase
 		}
 		// Step 3 replaced the player's gold with the evolution price. Restoring the value saved
 		// there puts the real balance back before the HUD is refreshed.
-		Cache.Me.SelectedPlayer.Gold = CachedGold;
+		if (HasCachedGold)
+		{
+			Cache.Me.SelectedPlayer.Gold = CachedGold;
+			HasCachedGold = false;
+		}
 		RefreshGold();
 		SimpleToastPopup.CreateSimpleToastPopup(LocalSwitch.GetLocalTutorialMessage(118).Text, null, 2300);
 	}
@@ -82,6 +88,7 @@ public class TutorialUIEvolve : TutorialUIBase
 		{
 			// Saved so OnStopCallback can restore the real balance.
 			CachedGold = Cache.Me.SelectedPlayer.Gold;
+			HasCachedGold = true;
 			int weaponItemId = l_SystemVariable.GetData<int>("TutorialMaterial");
 			l_Weapon l_Weapon = l_Weapon.List.Find((l_Weapon x) => x.Id == weaponItemId);
 			if (l_Weapon != null)
