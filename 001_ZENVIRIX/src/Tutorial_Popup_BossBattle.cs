@@ -45,6 +45,8 @@ public class Tutorial_Popup_BossBattle : BaseDialog
 
 	private BossTutorialPhase NowPhase;
 
+	private bool isReportingFinish;
+
 	public void SetFirst(Action onFinished)
 	{
 		FinishedAction = onFinished;
@@ -128,8 +130,14 @@ public class Tutorial_Popup_BossBattle : BaseDialog
 			// End and any later value report completion. Only on success does the popup close and
 			// onFinished run. Otherwise an error popup is shown, and the next Next click sends the
 			// report again.
+			if (isReportingFinish)
+			{
+				break;
+			}
+			isReportingFinish = true;
 			AuthRpcHelper.FinishedTutorials(TutorialCode.SkillCancel, delegate(Exception e)
 			{
+				isReportingFinish = false;
 				if (e == null)
 				{
 					Singleton<TutorialManager>.Instance.ClearTutorial(TutorialCode.SkillCancel);
