@@ -129,8 +129,10 @@ public class UIAimZoom : MonoBehaviour
 			case  ItemSubCategory.HandCrossbow:
 				RemainBulletCount.SetActive(true);
 			
-				// Cache.Room.arrowCount must not exceed the bolt lists. Slots are appended on
-				// every call, so a second battle start adds duplicates of the same objects.
+				// Cache.Room.arrowCount must not exceed the bolt lists. Slots are rebuilt on
+				// every call, so a second battle start does not add duplicates of the same objects.
+				RemainBulletCountSlot.Clear();
+				EmptyBulletCountSlot.Clear();
 				for(int i = 0 ; i < Cache.Room.arrowCount ; i++ )
 				{
 					RemainBulletCountSlot.Add(CrossbowBullets[i]);
