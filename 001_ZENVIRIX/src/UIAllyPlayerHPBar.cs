@@ -143,7 +143,7 @@ public class UIAllyPlayerHPBar: UIHPBar
 		}
 		if (firedBuff.healthDamage != 0)
 		{
-			hpGauge.curGauge = firedBuff.targetHealth - firedBuff.healthDamage;
+			hpGauge.curGauge = firedBuff.targetHealth + firedBuff.healthDamage;
 			AddHP(-firedBuff.healthDamage, 0);
 		}
 		if (firedBuff.isShieldBreak == true)
