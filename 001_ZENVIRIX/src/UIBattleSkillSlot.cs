@@ -289,9 +289,9 @@ public class UIBattleSkillSlot : MonoBehaviour
             }
         }
 
-        // For an item slot this uses the item the same way a click does; for an arrow slot the
-        // collider is normally enabled too, so this branch also runs after the selection toggle.
-        if (skillSlotBoxColliders[slot].enabled == true)
+        // For an item slot this uses the item the same way a click does; arrow slots only toggle
+        // their selection above.
+        if (skillSlot[slot].Type == SkillSlotType.Item && skillSlotBoxColliders[slot].enabled == true)
         {
             skillSlotBoxColliders[slot].enabled = false;
 
@@ -725,6 +725,7 @@ public class UIBattleSkillSlot : MonoBehaviour
                 if (!string.IsNullOrEmpty(icon))
                 {
                     skillSlot[i2].Icon.mainTexture = ResourceLoader.LoadType<Texture2D>(icon, "image.assetbundle");
+                    skillSlot[i2].Icon.gameObject.SetActive(true);
                 }
                 else
                 {
