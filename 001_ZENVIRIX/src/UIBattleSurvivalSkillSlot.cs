@@ -79,7 +79,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			}
 			// Skill 20007 is enabled only while health is above zero and differs from its computed
 			// value, and is dimmed otherwise.
-			if (skillSlot[i].SkillId == 20007 && c_BattlePlayerSkill.skillCount > 0)
+			if (skillSlot[i].SkillId == 20007 && c_BattlePlayerSkill != null && c_BattlePlayerSkill.skillCount > 0)
 			{
 				if (ability.CalcHealth != status.health && status.health > 0)
 				{
@@ -92,7 +92,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 					skillSlotBoxColliders[i].enabled = false;
 				}
 			}
-			else if (skillSlot[i].SkillId == 20008 && c_BattlePlayerSkill.skillCount > 0)
+			else if (skillSlot[i].SkillId == 20008 && c_BattlePlayerSkill != null && c_BattlePlayerSkill.skillCount > 0)
 			{
 				if (ability.CalcShield != status.shield && status.shield > 0)
 				{
