@@ -10,7 +10,7 @@ public class UIDepthControl : MonoBehaviour
 
 	void Awake()
 	{
-		widgets = gameObject.GetComponentsInChildren<UIWidget>();
+		widgets = gameObject.GetComponentsInChildren<UIWidget>( true );
 	}
 
 	public int Depth
