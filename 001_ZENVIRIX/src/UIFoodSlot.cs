@@ -121,6 +121,11 @@ public class UIFoodSlot : MonoBehaviour {
                     itemSlots[i].icon.color = new Color(50.0f / 255.0f, 50.0f / 255.0f, 50.0f / 255.0f);
                     itemSlots[i].slotObejct.GetComponent<BoxCollider>().enabled = false;
                 }
+                else
+                {
+                    itemSlots[i].icon.color = new Color(1, 1, 1);
+                    itemSlots[i].slotObejct.GetComponent<BoxCollider>().enabled = true;
+                }
             } else {
                 itemSlots[i].icon.gameObject.SetActive(false);
                 itemSlots[i].counLabel.text = string.Empty;
