@@ -175,6 +175,10 @@ public class UIHPBar : MonoBehaviour {
 					buffList.Add( new BuffData() { BuffGroup = buffTable.BuffGroup, Icon= buffTable.Icon, instanceID=firedBuff.skillInstanceId, endTime = time});
 				}
 			}
+			else
+			{
+				buffList.Add( new BuffData() { BuffGroup = buffTable.BuffGroup, Icon= buffTable.Icon, instanceID=firedBuff.skillInstanceId, endTime = time});
+			}
 		}
 		BuffSort();
 	}
@@ -205,6 +209,10 @@ public class UIHPBar : MonoBehaviour {
                     buffList.Add(new BuffData() { BuffGroup = buffTable.BuffGroup, Icon = buffTable.Icon, instanceID = firedBuff.skillInstanceId, endTime = endtime, isAutoEnd = true});
                 }
             }
+            else
+            {
+                buffList.Add(new BuffData() { BuffGroup = buffTable.BuffGroup, Icon = buffTable.Icon, instanceID = firedBuff.skillInstanceId, endTime = endtime, isAutoEnd = true});
+            }
         }
         BuffSort();
     }
@@ -231,7 +239,7 @@ public class UIHPBar : MonoBehaviour {
 			buffAtlas = buffAtlasObject.GetComponent<UIAtlas>();
 		}
 
-		int c = buffList.Count;
+		int c = Math.Min(buffList.Count, BuffViewList.Count);
 		// Slot i always shows entry i, so the icons stay in list order.
 		for (int i = 0; i < c; ++i)
 		{
