@@ -14,6 +14,18 @@ public class UIInGameMission : MonoBehaviour {
 		AllOffFirst();
 	}
 	
+	private void OnDisable()
+	{
+		if(waitForAnimationEnd == true)
+		{
+			waitForAnimationEnd = false;
+			for (int i = 0; i < missionItem.Count; i++)
+			{
+				missionItem[i].MissionCount.color = new Color(1f, 1f, 1f);
+			}
+		}
+	}
+	
 	public void AllOffFirst()
 	{
 		beUsed = false;
