@@ -65,8 +65,11 @@ public class UIManager : Singleton<UIManager>
 
 	public void LanguageChangeStart()
 	{
-		// This throws if nothing has subscribed.
-		LanguageChangeCallback();
+		// Does nothing if nothing has subscribed.
+		if (LanguageChangeCallback != null)
+		{
+			LanguageChangeCallback();
+		}
 	}
 
 	public void AddLanguageChangeList(LocalChange callback)
