@@ -137,9 +137,9 @@ public class UISurvivalHPBar : UIHPBar
         }
         if (firedBuff.healthDamage != 0)
         {
-            // Sets the gauge to the target health minus the damage before AddHP applies the
-            // negative damage.
-            hpGauge.curGauge = firedBuff.targetHealth - firedBuff.healthDamage;
+            // Starts the gauge at the value before the hit, then AddHP subtracts the damage so the
+            // gauge can animate the drop.
+            hpGauge.curGauge = firedBuff.targetHealth + firedBuff.healthDamage;
             AddHP(-firedBuff.healthDamage, 0);
         }
 
