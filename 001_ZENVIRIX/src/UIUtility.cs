@@ -64,13 +64,13 @@ public class UIUtility
 							break;
 						case ItemSubCategory.Chest:
 							info.chest = item.Id;
-							return;
+							break;
 						case ItemSubCategory.Arm:
 							info.arms = item.Id;
-							return;
+							break;
 						case ItemSubCategory.Boots:
 							info.boots = item.Id;
-							return;
+							break;
 					}
 					break;
 				case ItemMainCategory.Vehicle:
@@ -96,19 +96,19 @@ public class UIUtility
 							{
 								info.chest = item.Id;
 							}
-							return;
+							break;
 						case ItemSubCategory.Arm:
 							if (costume.CostumeArms == 0L)
 							{
 								info.arms = item.Id;
 							}
-							return;
+							break;
 						case ItemSubCategory.Boots:
 							if (costume.CostumeBoots == 0L)
 							{
 								info.boots = item.Id;
 							}
-							return;
+							break;
 					}
 					break;
 			}
