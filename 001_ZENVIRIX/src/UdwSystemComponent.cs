@@ -97,7 +97,7 @@ public class UdwSystemComponent : MonoBehaviour
         yield return StartCoroutine(UdwHelper.RequestWWW(AppConfig.GetUDWCheckURL(), UDWRetriableResult));
         if (_needRetry)
         {
-            yield return StartCoroutine(UdwHelper.RequestWWW(AppConfig.GetUDWAltURL(), UDWRetriableResult));
+            yield return StartCoroutine(UdwHelper.RequestWWW(AppConfig.GetUDWAltURL(), UDWResult));
         }
     }
 
@@ -155,9 +155,8 @@ public class UdwSystemComponent : MonoBehaviour
 
     void UDWRetriableResult(int bytesDownloaded, string data, string error)
     {
-        // A failed request is retried only when an alternate URL exists. The failure from the
-        // alternate URL reaches this method again, so it sets _needRetry and is dropped instead of
-        // showing an error, unless UDWHasAltURL() is false by then.
+        // A failed request is retried only when an alternate URL exists. The result from the
+        // alternate URL goes straight to UDWResult, so its failure shows an error.
         if (!string.IsNullOrEmpty(error) && AppConfig.UDWHasAltURL())
         {
             _needRetry = true;
@@ -376,11 +375,10 @@ public class UdwSystemComponent : MonoBehaviour
                 }
                 else
                 {
-                    // A single entry is stored whole under "ver", with no splitting on ':'. An ext
-                    // of "ver:1.0.2" therefore gives GetPatchVersion() the value "ver:1.0.2", not
-                    // "1.0.2".
+                    // A single entry is stored under "ver". A leading "ver:" is removed, so an ext
+                    // of "ver:1.0.2" gives GetPatchVersion() the value "1.0.2".
                     _extMessage = new Newtonsoft.Json.Linq.JObject();
-                    _extMessage.Add("ver", list[0]);
+                    _extMessage.Add("ver", list[0].StartsWith("ver:") ? list[0].Substring(4) : list[0]);
                 }
             }
             else
