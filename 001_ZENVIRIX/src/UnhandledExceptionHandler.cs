@@ -17,7 +17,7 @@ public class UnhandledExceptionHandler : UnitySingletonPersistent<UnhandledExcep
 	private string prevLogMsg;
 	private int prevLogLength;
 	private System.Action<string, string, System.Action> customNguiPopupMethod;
-	private bool showScreenLog;
+	private bool showScreenLog = true;
 
 	void Awake()
 	{
