@@ -615,8 +615,9 @@ public class UserCache
 		bool isEnchantBuff = false;
 
 		vt_Guild guildInfo_Selected = Cache.Me.GetSelectedGuildInfo();
-		// Throws when the selected player has no guild info.
-		if (guildBuffType == guildInfo_Selected.EnchantBuffType
+		// Returns false when the selected player has no guild info.
+		if (guildInfo_Selected != null
+			&& guildBuffType == guildInfo_Selected.EnchantBuffType
 			&& level == guildInfo_Selected.EnchantBuffLevel)
 		{
 			System.TimeSpan timeGap = guildInfo_Selected.EnchantBuffExpirationTime.Subtract(UIHelp.UIHelper.GetNowServerTime());
