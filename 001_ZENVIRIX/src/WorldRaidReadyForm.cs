@@ -483,11 +483,13 @@ public class WorldRaidReadyForm : BaseForm
         
 		if(_raidCount == null)
 			return;
-		// Monsters is indexed by the filtered list position, which assumes both lists are in the
-		// same order.
-		if(_raidCount.Monsters.Count <= _nSelectIndex)
+		// The boss entry is looked up by the id of the selected raid in the filtered list.
+		if(_selectRaidList == null || _selectRaidList.Count <= _nSelectIndex)
 			return;
-		if(0 == _raidCount.Monsters[_nSelectIndex].Count)
+		vBossRaidMonster selMonster = _raidCount.Monsters.Find(x => x.RaidId == _selectRaidList[_nSelectIndex].Id);
+		if(selMonster == null)
+			return;
+		if(0 == selMonster.Count)
 		{
 		    _raidMonsterTime.text = LocalSwitch.GetLocalUIString(748);
 		    return;
