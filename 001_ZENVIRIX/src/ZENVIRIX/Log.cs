@@ -127,7 +127,7 @@ namespace ZENVIRIX
 
         public static void WriteDEBUG(DBGLogType logType, string strLog, params object[] args)
         {
-            if (dbgEnableMap[logType])
+            if (IsEnabledDebugLog(logType))
             {
                 Write(LogLevel.Debug, string.Format(strLog, args));
             }
@@ -135,7 +135,7 @@ namespace ZENVIRIX
 
         public static void WriteDEBUG(DBGLogType logType, string strLog)
         {
-            if (dbgEnableMap[logType])
+            if (IsEnabledDebugLog(logType))
             {
                 Write(LogLevel.Debug, strLog);
             }
@@ -143,7 +143,7 @@ namespace ZENVIRIX
 
         public static void WriteDEBUG(string strLog)
         {
-            if (dbgEnableMap[DBGLogType.CUSTOM])
+            if (IsEnabledDebugLog(DBGLogType.CUSTOM))
             {
                 Write(LogLevel.Debug, strLog);
             }
