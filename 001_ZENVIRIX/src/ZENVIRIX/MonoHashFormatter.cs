@@ -59,6 +59,7 @@ namespace ZENVIRIX
             ValueSerializerUInt64Delegate = new Serializer(ValueSerializerUInt64);
             ValueSerializerDatetimeDelegate = new Serializer(ValueSerializerDatetime);
             ValueSerializerIpDelegate = new Serializer(ValueSerializerIp);
+            ValueSerializerTimeSpanDelegate = new Serializer(ValueSerializerTimeSpan);
             IListSerializerDelegate = new Serializer(IListSerializer);
             IDictionarySerializerDelegate = new Serializer(IDictionarySerializer);
             MemoryStreamSerializerDelegate = new Serializer(MemoryStreamSerializer);
@@ -276,6 +277,12 @@ namespace ZENVIRIX
         }
 
         private uint ValueSerializerIp(uint crc, Object obj, ValueInfo valueInfo)
+        {
+            crc ^= (uint)obj.GetHashCode();
+            return crc;
+        }
+
+        private uint ValueSerializerTimeSpan(uint crc, Object obj, ValueInfo valueInfo)
         {
             crc ^= (uint)obj.GetHashCode();
             return crc;
