@@ -15,7 +15,7 @@ namespace ZENVIRIX
 
         public PacketNonCopyValueAttribute(Type type)
         {
-            identifier = type.Name;
+            identifier = type.ToString();
         }
 
         public PacketNonCopyValueAttribute(string identifier)
