@@ -66,7 +66,7 @@ namespace Zenrobex.Console
         private bool lastFocus = false;
         private bool hasFocus = false;
         private string strCommand = string.Empty;
-        private string lastStrCommand;
+        private string lastStrCommand = string.Empty;
         private Command root = new Command(null);
         private Rect TxtFieldRect = new Rect(0f, 0f, Screen.width, textfieldHeight);
         private Rect ScrollRect = new Rect(0f, 30f, Screen.width, Screen.height - textfieldHeight*2);
@@ -106,6 +106,7 @@ namespace Zenrobex.Console
 
         private void OnDestroy()
         {
+            UnityLogger.LogMessageReceived -= HandleLogMessage;
             if (msgs != null)
             {
                 msgs.Clear();
