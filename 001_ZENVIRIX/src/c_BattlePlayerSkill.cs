@@ -78,13 +78,14 @@ public class c_BattlePlayerSkill
         var buffdata = l_Buff.List.Find(x => (x.Id == skillData.BuffId));
 
         // Takes the raw bonus from the first stat option whose group row names both this skill and
-        // its function. A later match is ignored. A stat type with no group row throws, because
-        // statinfo is dereferenced without a null check.
+        // its function. A later match is ignored. A stat type with no group row is skipped.
         if (skillId != 0)
         {
             for (int i = 0; i < listvStatOption.Count(); i++)
             {
                 var statinfo = l_StatOptionGroup.List.Where(x => x.StatType == (int)listvStatOption[i].StatType).FirstOrDefault();
+                if (statinfo == null)
+                    continue;
 
                 if (skillId != (statinfo.SkillId))
                     continue;
