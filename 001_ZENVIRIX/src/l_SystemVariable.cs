@@ -65,7 +65,7 @@ public class l_SystemVariable
 		// are not cached. The code and the id are checked separately, so a duplicate of either
 		// keeps only its first row.
 		List.ForEach(x => {
-			var v = System.Convert.ChangeType(x.Data, System.Type.GetType(x.Type));
+			var v = System.Convert.ChangeType(x.Data, System.Type.GetType(x.Type), System.Globalization.CultureInfo.InvariantCulture);
 
 			if (!a_cache.ContainsKey(x.Code))
 				a_cache.Add (x.Code, v);		
@@ -102,7 +102,7 @@ public class l_SystemVariable
 		}
 	
 		var type = System.Type.GetType(line.Type);
-		val = System.Convert.ChangeType(line.Data, type);
+		val = System.Convert.ChangeType(line.Data, type, System.Globalization.CultureInfo.InvariantCulture);
 
 		// Add rather than an indexer write: this line is reached only after a cache miss, so the
 		// key cannot already be present.
@@ -130,7 +130,7 @@ public class l_SystemVariable
 		}
 
 		var type = System.Type.GetType(line.Type);
-		val = System.Convert.ChangeType(line.Data, type);
+		val = System.Convert.ChangeType(line.Data, type, System.Globalization.CultureInfo.InvariantCulture);
 
 		idcache.Add(idNum, val);
 
