@@ -289,6 +289,9 @@ public class l_TableLoader
             string assetBundleName = AssetBundleMappingDic[tableName];
             int version = AssetBundleVersionDic[assetBundleName];
 
+            // Several tables can share one bundle, and it is downloaded only once.
+            if (DownloadedAssetBundleList.ContainsKey(assetBundleName)) continue;
+
             yield return listener.StartCoroutine(WWWTableDatabaseBundle(assetBundleName, version));
         }
     }
