@@ -93,9 +93,10 @@ public class vt_FriendState	{
 
             allowedRefreshHour = int.Parse(data.Data);
 
-			// Today at the refresh hour. For example, with hour 5 and a last gift at 23:00
-			// yesterday, today's 05:00 is later, so the count resets.
+			// The latest refresh time already reached. For example, with hour 5 and a last gift at 23:00
+			// yesterday, after 05:00 today that refresh time is later, so the count resets.
 			var currentDateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, allowedRefreshHour, 0, 0);
+			if (currentDateTime > DateTime.Now) currentDateTime = currentDateTime.AddDays(-1);
 
 			if (DateTime.Compare(currentDateTime, friendState.LastGiftDateTime) >= 0)
 			{
