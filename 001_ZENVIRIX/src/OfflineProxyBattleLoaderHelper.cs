@@ -295,11 +295,11 @@ public static class OfflineProxyBattleLoaderHelper
     // スロットに設定
     if (slotId == 1)
     {
-      user.SelectedPlayerCostume.ActionItem1 = playerItem.ItemId;
+      user.SelectedPlayerCostume.ActionItem1 = playerItem.ItemUiid;
     }
     else if (slotId == 2)
     {
-      user.SelectedPlayerCostume.ActionItem2 = playerItem.ItemId;
+      user.SelectedPlayerCostume.ActionItem2 = playerItem.ItemUiid;
     }
     else
     {

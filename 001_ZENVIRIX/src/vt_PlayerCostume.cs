@@ -782,11 +782,11 @@ public class vt_PlayerCostume
 			playerLook.VehicleLook = l_Equip.GetBaseLookItemId( player.BodyType, EquipSlotType.Vehicle );
 		}
 
-		// Action items are matched on ItemId here, not on ItemUiid as in the other slots, and stay
+		// Action items are matched on ItemUiid as in the other slots, and stay
 		// 0 in the look when the slot is empty.
 		if ( costume.ActionItem1 != 0 )
 		{
-			tPlayerItem = playerItems.Find( e => e.ItemId == costume.ActionItem1 );
+			tPlayerItem = playerItems.Find( e => e.ItemUiid == costume.ActionItem1 );
             if (tPlayerItem == null)
             {
                 throw new Hwal2Exception { ErrorCode = ContentsErrorCode.UnKnownError, Why = string.Format("Can't Find t_PlayerItem by ActionItem1 : {0}", costume.ActionItem1) };
@@ -796,7 +796,7 @@ public class vt_PlayerCostume
 
 		if ( costume.ActionItem2 != 0 )
 		{
-			tPlayerItem = playerItems.Find( e => e.ItemId == costume.ActionItem2 );
+			tPlayerItem = playerItems.Find( e => e.ItemUiid == costume.ActionItem2 );
             if (tPlayerItem == null)
             {
                 throw new Hwal2Exception { ErrorCode = ContentsErrorCode.UnKnownError, Why = string.Format("Can't Find t_PlayerItem by ActionItem2 : {0}", costume.ActionItem2) };
@@ -975,7 +975,7 @@ public class vt_PlayerCostume
 		// ActionItem
 		if ( costume.ActionItem1 != 0 )
 		{
-			tPlayerItem = playerItems.Find( e => e.ItemId == costume.ActionItem1 );
+			tPlayerItem = playerItems.Find( e => e.ItemUiid == costume.ActionItem1 );
 			if ( tPlayerItem == null )
 			{
 				throw new Hwal2Exception { ErrorCode = ContentsErrorCode.UnKnownError, Why = string.Format("Can't Find t_PlayerItem by ItemUiid : {0}", costume.ActionItem1) };
@@ -985,7 +985,7 @@ public class vt_PlayerCostume
 
 		if ( costume.ActionItem2 != 0 )
 		{
-			tPlayerItem = playerItems.Find( e => e.ItemId == costume.ActionItem2 );
+			tPlayerItem = playerItems.Find( e => e.ItemUiid == costume.ActionItem2 );
 			if ( tPlayerItem == null )
 			{
 				throw new Hwal2Exception { ErrorCode = ContentsErrorCode.UnKnownError, Why = string.Format("Can't Find t_PlayerItem by ItemUiid : {0}", costume.ActionItem2) };
