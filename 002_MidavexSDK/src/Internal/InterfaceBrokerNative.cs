@@ -155,7 +155,7 @@ namespace Midavex.SDK.Internal {
                     // last one in reflection order is kept.
                     if (methods.Count() > 1) {
                         foreach (MethodInfo m in methods) {
-                            if (m.GetParameters().Last().Name == "callback") {
+                            if (m.GetParameters().Length > 0 && m.GetParameters().Last().Name == "callback") {
                                 if (m.GetParameters().Length - 1 == req.content.Count())
                                     methodInfo = m;
                             }
@@ -296,7 +296,7 @@ namespace Midavex.SDK.Internal {
                     }
                     else if (methodInfo.DeclaringType.IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                         KGDebug.Verbose(KGJson.ObjectToJson(req.content));
-                        if (req.content.Keys.Count == 0) {
+                        if (req.content.Keys.Count == 1 && req.content[req.content.Keys.First()] is Dictionary<string, object>) {
                             req.content = (Dictionary<string, object>)req.content[req.content.Keys.First()];
                         }
                         // Instance methods on wrapper types run on a fresh instance built from the
@@ -312,6 +312,8 @@ namespace Midavex.SDK.Internal {
                     else {
                         object instance = Activator.CreateInstance(methodInfo.DeclaringType);
                         KGDebug.Verbose(instance.ToString());
+                        methodInfo.Invoke(instance, param);
+                        return;
                     }
                 }
                 else {
@@ -451,6 +453,9 @@ namespace Midavex.SDK.Internal {
                 }
                 catch (Exception e) {
                     KGDebug.Exception(e);
+                    KGApplication.asyncManager.QueueOnMainThread(() => {
+                        callback(KGRawResult.CreateFromException(e));
+                    });
                 }
             });
         }
@@ -527,6 +532,9 @@ namespace Midavex.SDK.Internal {
                 }
                 catch (Exception e) {
                     KGDebug.Exception(e);
+                    KGApplication.asyncManager.QueueOnMainThread(() => {
+                        callback(KGRawResult.CreateFromException(e));
+                    });
                 }
             });
         }
