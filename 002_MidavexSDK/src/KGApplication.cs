@@ -32,6 +32,7 @@ namespace Midavex.SDK {
         /// </summary>
         internal static KGAsyncManager asyncManager;
         private static KGApplication instance;
+        private static bool logFuncAdded;
 
         private static string sdkVersion {
           get {
@@ -71,10 +72,10 @@ namespace Midavex.SDK {
             };
 
             KGSharedData.LoadSharedData(true);
-            // Only logs when the instance is null; the next line still dereferences it and throws.
+            // Only logs when the instance is null; the level switch below is then skipped.
             if (KGSharedData.instance == null) KGDebug.Error("KGSharedData -> null");
             // A debugLevel outside these four cases leaves KGDebug.logLevel unchanged.
-            switch (KGSharedData.instance.configuration.debugLevel) {
+            if (KGSharedData.instance != null) switch (KGSharedData.instance.configuration.debugLevel) {
               case KGConfiguration.KGDebugLevel.Verbose:
                 KGDebug.logLevel = KGDebug.LogLevel.Verbose;
                 break;
@@ -135,14 +136,17 @@ namespace Midavex.SDK {
 
         /// <summary>
         /// Safe to call repeatedly: returns early if a KGApplication already exists, but the log
-        /// setup, the logFunc handler and the optional listener reset still run each time.
+        /// setup and the optional listener reset still run each time.
         /// </summary>
         internal static void CreateSdkObject (bool resetHandlers) {
           KGDebug.Setup(Application.isEditor);
 
-          // Adds a new handler on every call, so repeated calls make each message reach the Unity
-          // console once per call.
-          KGDebug.logFunc += (level, message) => { if (level == KGDebug.LogLevel.Error) Debug.LogError(message); else Debug.Log(message); };
+          // Adds the handler only on the first call, so each message reaches the Unity console
+          // once.
+          if (!logFuncAdded) {
+            logFuncAdded = true;
+            KGDebug.logFunc += (level, message) => { if (level == KGDebug.LogLevel.Error) Debug.LogError(message); else Debug.Log(message); };
+          }
 
           if (resetHandlers) {
             // Clears registered push listeners before any object check, so this happens even when
