@@ -45,7 +45,7 @@ namespace Midavex.SDK
                 // CreateProfile, which throws if idpCode is absent or unknown. A new profile
                 // object is built on every read.
                 var val = GetValueOrDefault(keyIdpProfile, new Dictionary<string, object>());
-                if (val.Count == 0) return null;
+                if (val == null || val.Count == 0) return null;
                 return KGIdpProfile.CreateProfile(val);
             }
         }
