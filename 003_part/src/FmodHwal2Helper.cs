@@ -74,7 +74,7 @@ public static class FmodHwal2Helper
 				}
 				
 				// A copy of equal length is kept as is. Only a size difference triggers a rewrite.
-				if (size != www.bytes.Length)
+				if (string.IsNullOrEmpty(www.error) && size != www.bytes.Length)
 					File.WriteAllBytes(targetPath, www.bytes);
  
 				bankPath = targetPath;
