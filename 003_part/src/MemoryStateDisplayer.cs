@@ -43,7 +43,7 @@ public class MemoryStateDisplayer : MonoBehaviour
 
     private void Awake( ) 
     {
-
+        Init();
     }
     private void Start ()
     {
