@@ -252,6 +252,33 @@ namespace Game.Tests
             }
             finally { Billing.AndroidMarket.Paid = null; }
         }
+
+        // A device set to a comma-decimal language (French) reads the market's price "0.99" all the
+        // same: the receipt goes to the server, which refuses it (not the common error).
+        [Fact]
+        public void ReceiptIsSentFromACommaDecimalDevice()
+        {
+            var device = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                using (var f = WithMarket((pid, payload) => new Billing.AndroidMarket.Receipt
+                {
+                    ProductId = pid, Price = "0.99", Currency = "USD", OrderId = "GPA.0001-test",
+                    PurchaseData = "{\"orderId\":\"GPA.0001-test\",\"developerPayload\":\"" + payload + "\"}", Signature = "unsigned",
+                }))
+                {
+                    System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+                    BuyGoldbarsAsGuest(f);
+                    string refused = RpcExceptionHandling.GetErrorString(ContentsErrorCode.IapNotVerifiedReceipt) + "\ntransaction Null or Empty";
+                    f.RunUntil(() => PopupSaying(f, refused) != null, 2000, "the refusal");
+                }
+            }
+            finally
+            {
+                Billing.AndroidMarket.Paid = null;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = device;
+            }
+        }
     }
 
     /// <summary>Job 38: the month attendance board from the lobby; one stamp a day, its reward sent to the mail box.</summary>
