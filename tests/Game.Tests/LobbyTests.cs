@@ -36,6 +36,20 @@ namespace Game.Tests
             }
         }
 
+        // Job 1, its rule: with the service-info server out of reach at both its addresses (no network), the boot
+        // says so (its error popup, OK quits) instead of waiting on the loading screen for ever.
+        [Fact]
+        public void BootWithoutTheServiceInfoSaysSo()
+        {
+            using (var f = LobbyFixture.Boot())
+            {
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+                f.Load();
+                string code = "(" + (int)Hwal2ClientErrorCode.UdwWWWRequestException + ")";
+                f.RunUntil(() => f.OpenScreens().Any(s => s.Contains(code)), 3000, "the service-info error");
+            }
+        }
+
         // Job 2: the guest's tap to start joins, selects the last character and opens the lobby.
         [Fact]
         public void GuestTapsToStartAndReachesTheLobby()
