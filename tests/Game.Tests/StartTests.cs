@@ -44,5 +44,30 @@ namespace Game.Tests
                 if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
             }
         }
+
+        // Job 1, its rule: the device keeps its copy of the core sound bank from an earlier start; the boot's read of the bank
+        // from the package fails (as every read inside the package does here), and the copy stays as it was.
+        [Fact]
+        public void FailedPackageReadKeepsTheSoundBankCopy()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "starttests-" + System.Guid.NewGuid().ToString("N"));
+            EngineLoop.Reset();
+            EngineLoop.DataRoot = root;
+            Player.Scenes.Register();
+            try
+            {
+                string bank = Application.persistentDataPath + "/Master_bank.bank";
+                System.IO.File.WriteAllBytes(bank, new byte[] { 1, 2, 3 });
+                UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
+                for (int i = 0; i < 600 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "LoginNetTest"; i++) EngineLoop.Frame();
+                Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(bank));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+                EngineLoop.DataRoot = null;
+                if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
+            }
+        }
     }
 }
