@@ -105,7 +105,6 @@ public class AchievementRpc {
             try
             {
               result = End_Action(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -205,7 +204,6 @@ public class AchievementRpc {
             try
             {
               result = End_ActionList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -305,7 +303,6 @@ public class AchievementRpc {
             try
             {
               result = End_GetAccrueAchievements(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -403,7 +400,6 @@ public class AchievementRpc {
             try
             {
               result = End_GetDailyAchievements(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -501,7 +497,6 @@ public class AchievementRpc {
             try
             {
               result = End_Compensate(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -600,7 +595,6 @@ public class AchievementRpc {
             try
             {
               result = End_CompletedCount(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -114,7 +114,6 @@ public class ArenaRPC {
             try
             {
               result = End_EnterArena(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -212,7 +211,6 @@ public class ArenaRPC {
             try
             {
               result = End_RequestDailyReward(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -311,7 +309,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetRewardArenaStreak(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -409,7 +406,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetRewardArenaAccure(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -507,7 +503,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -610,7 +605,6 @@ public class ArenaRPC {
             try
             {
               result = End_RequestRankReward(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -708,7 +702,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetRivalRankingInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -806,7 +799,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetArenaInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -904,7 +896,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetArenaRankingInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1002,7 +993,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetWeaponRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1105,7 +1095,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetNationalRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1205,7 +1194,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetNationalWeaponRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1306,7 +1294,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetNationRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1406,7 +1393,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetSurvivalRankings(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1506,7 +1492,6 @@ public class ArenaRPC {
             try
             {
               result = End_GetSurviveRanking(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

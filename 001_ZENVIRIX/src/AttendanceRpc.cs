@@ -103,7 +103,6 @@ public class AttendanceRpc {
             try
             {
               result = End_CheckTime(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -201,7 +200,6 @@ public class AttendanceRpc {
             try
             {
               result = End_GetAttendanceList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -299,7 +297,6 @@ public class AttendanceRpc {
             try
             {
               result = End_GetAttendanceReward(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -397,7 +394,6 @@ public class AttendanceRpc {
             try
             {
               result = End_ClaimAttendanceReward(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

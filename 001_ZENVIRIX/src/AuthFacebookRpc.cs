@@ -99,7 +99,6 @@ public class AuthFacebookRpc {
             try
             {
               End_FacebookAuthenticate(ar);
-              callbacked = true;
             }
             catch(System.Exception e)
             {

@@ -79,7 +79,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_CacelWithdrawal(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -165,7 +164,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_Coupon(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -254,7 +252,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_SetPushAlarm(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -362,7 +359,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_SetFriendlyMatchReject(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -448,7 +444,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_RestoreEx(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -543,7 +538,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_Rename(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -632,7 +626,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_ChinaAuthenticate(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -775,7 +768,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_GetLobbyEventControl(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;
@@ -863,7 +855,6 @@ public partial class AuthRPC {
           callbacked = true;
           try {
             result = End_ChinaAuthenticateEx(ar);
-            callbacked = true;
           }
           catch(Exception e) {
             resultException = e;

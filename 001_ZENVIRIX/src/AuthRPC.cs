@@ -136,7 +136,6 @@ public partial class AuthRPC {
           try
           {
             result = End_GuestAuthenticate(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -265,7 +264,6 @@ public partial class AuthRPC {
           try
           {
             result = End_FacebookAuthenticate(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -378,7 +376,6 @@ public partial class AuthRPC {
           try
           {
             result = End_GooglePlayAuthenticate(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -490,7 +487,6 @@ public partial class AuthRPC {
           try
           {
             result = End_IOSGameCenterAuthenticate(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -605,7 +601,6 @@ public partial class AuthRPC {
           try
           {
             result = End_KakaoAuthenticate(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -716,7 +711,6 @@ public partial class AuthRPC {
           try
           {
             result = End_IdpAuthenticateWithKakao(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -834,7 +828,6 @@ public partial class AuthRPC {
           try
           {
             result = End_IsBan(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {
@@ -940,7 +933,6 @@ public partial class AuthRPC {
           try
           {
             result = End_Join(ar);
-            callbacked = true;
           }
           catch (Exception ex)
           {

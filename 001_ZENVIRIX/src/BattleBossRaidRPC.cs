@@ -108,7 +108,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidMatchRequest(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidMatchRequestCancel(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -302,7 +300,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidEnterEx(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -400,7 +397,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidQueryPrivateCode(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -500,7 +496,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidCreatePrivateKey(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -599,7 +594,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidEnterPrivateRequest(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -699,7 +693,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidPrivateStart(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -799,7 +792,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidCancelPrivateRequest(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -899,7 +891,6 @@ public class BattleBossRaidRPC {
             try
             {
               result = End_BattleBossRaidWaitExpire(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

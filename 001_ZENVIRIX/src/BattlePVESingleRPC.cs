@@ -107,7 +107,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleGetLastClearStage(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -205,7 +204,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleGetChapter(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -304,7 +302,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleStart(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -406,7 +403,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleReady(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -501,7 +497,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleEnd(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -606,7 +601,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleImmediateEnd(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -708,7 +702,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleGetRewardChapter(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -807,7 +800,6 @@ public class BattlePVESingleRPC {
             try
             {
               result = End_BattlePVESingleGetRewardPlayStage(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -102,7 +102,6 @@ public class BattleRevivalRpc {
             try
             {
               result = End_RequestRevival(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -198,7 +197,6 @@ public class BattleRevivalRpc {
             try
             {
               result = End_RequestGiveUp(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -293,7 +291,6 @@ public class BattleRevivalRpc {
             try
             {
               result = End_RequestObserver(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -104,7 +104,6 @@ public class BattleRoomRpc {
             try
             {
               result = End_Join(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class BattleRoomRpc {
             try
             {
               result = End_Ready(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -299,7 +297,6 @@ public class BattleRoomRpc {
             try
             {
               result = End_Ping(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -398,7 +395,6 @@ public class BattleRoomRpc {
             try
             {
               result = End_PvEBattleEnd(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -493,7 +489,6 @@ public class BattleRoomRpc {
             try
             {
               result = End_LoadingKeepAlive(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -101,7 +101,6 @@ public class BroadcastRpc {
             try
             {
               result = End_TransferBegin(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -134,7 +134,6 @@ public class CharacterRpc {
               // callbacked is set as soon as the completion runs, so a throw from End_ or recv_
               // is reported only by this lambda.
               result = End_SetCharacterCustomizing(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -260,7 +259,6 @@ public class CharacterRpc {
             try
             {
               result = End_GetUINew(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -364,7 +362,6 @@ public class CharacterRpc {
             try
             {
               result = End_GetCharacterDetailInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -472,7 +469,6 @@ public class CharacterRpc {
             try
             {
               result = End_GetBattleStatisticsInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -579,7 +575,6 @@ public class CharacterRpc {
             try
             {
               result = End_SetExtraAction(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -687,7 +682,6 @@ public class CharacterRpc {
             try
             {
               result = End_GetLastBattleDetailInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -792,7 +786,6 @@ public class CharacterRpc {
             try
             {
               result = End_GetUINewEx(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -106,7 +106,6 @@ public class ChatRpc {
             try
             {
               result = End_ChatLogin(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class ChatRpc {
             try
             {
               result = End_TestSystemMessage(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -298,7 +296,6 @@ public class ChatRpc {
             try
             {
               result = End_EnterChatChannel(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -397,7 +394,6 @@ public class ChatRpc {
             try
             {
               result = End_LeaveChatChannel(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -491,7 +487,6 @@ public class ChatRpc {
             try
             {
               result = End_SendChatMessage(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -586,7 +581,6 @@ public class ChatRpc {
             try
             {
               result = End_SendGuildMessage(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -681,7 +675,6 @@ public class ChatRpc {
             try
             {
               result = End_GetGuildBoard(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -104,7 +104,6 @@ public class CheatBattleRpc {
             try
             {
               result = End_SendCheatBattleImmortal(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -200,7 +199,6 @@ public class CheatBattleRpc {
             try
             {
               result = End_SendCheatBattleEnd(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -295,7 +293,6 @@ public class CheatBattleRpc {
             try
             {
               result = End_SendCheatBattleUseSkillResource(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -391,7 +388,6 @@ public class CheatBattleRpc {
             try
             {
               result = End_SendCheatBattleWithOutTimeOut(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -485,7 +481,6 @@ public class CheatBattleRpc {
             try
             {
               result = End_SendCheatBattleSetUserGauge(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

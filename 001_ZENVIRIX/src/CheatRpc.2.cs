@@ -95,9 +95,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatItemEnchant(ar);
-            // This is set as soon as this lambda runs. The outer check reads it to decide whether
-            // the error still has to be reported from there.
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -210,7 +207,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatSpecialItem(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -307,7 +303,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatClearStat(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -400,7 +395,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatArenaWinninStreak(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -494,7 +488,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatArenaWinCount(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -588,7 +581,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatCharacterExp(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -682,7 +674,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatArenaToken(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -776,7 +767,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatArenaTotalPoint(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -870,7 +860,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatRivalRankingResult(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;
@@ -964,7 +953,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatTimeBoxCount(ar);
-            callbacked = true;
           }
           catch (Exception e) {
             resultException = e;

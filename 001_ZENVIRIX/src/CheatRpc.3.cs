@@ -151,7 +151,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatBotMatching(asyncResult);
-            callbacked = true;
           }
           catch (System.Exception e) {
             resultException = e;
@@ -249,7 +248,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatOptionPoint(asyncResult);
-            callbacked = true;
           }
           catch (System.Exception e) {
             resultException = e;
@@ -342,7 +340,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatClearInven(asyncResult);
-            callbacked = true;
           }
           catch (System.Exception e) {
             resultException = e;
@@ -435,7 +432,6 @@ public partial class CheatRpc {
           callbacked = true;
           try {
             result = End_SendCheatAggroPoint(asyncResult);
-            callbacked = true;
           }
           catch (System.Exception e) {
             resultException = e;

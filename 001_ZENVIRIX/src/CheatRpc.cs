@@ -137,7 +137,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatItem(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -255,7 +254,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatGoods(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -360,7 +358,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatArenaPoint(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -460,7 +457,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatChangeLevel(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -560,7 +556,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatOpenStage(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -660,7 +655,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatCloseStage(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -761,7 +755,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatResetAccount(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -860,7 +853,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatTestMatching(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -961,7 +953,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatClearStage(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -1063,7 +1054,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatGuildExp(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {
@@ -1165,7 +1155,6 @@ using Thrift.Transport;
           try
           {
             result = End_SendCheatGuildMoney(ar);
-            callbacked = true;
           }
           catch (Exception exception)
           {

@@ -105,7 +105,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_GetAchieveEventList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_CompensateAchieveEvent(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -304,7 +302,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_GetEventList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -402,7 +399,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_ActionEvent(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -502,7 +498,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_GetEventProductDisplays(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -601,7 +596,6 @@ public class EventAchievementRpc {
             try
             {
               result = End_GetEventBuffList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -111,7 +111,6 @@ public class FriendRpc {
             try
             {
               result = End_GetFriendState(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -209,7 +208,6 @@ public class FriendRpc {
             try
             {
               result = End_GetFriendList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -309,7 +307,6 @@ public class FriendRpc {
             try
             {
               result = End_GetFriendCandidateList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -408,7 +405,6 @@ public class FriendRpc {
             try
             {
               result = End_GetFriendInviteList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -508,7 +504,6 @@ public class FriendRpc {
             try
             {
               result = End_GetFriendInfo(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -608,7 +603,6 @@ public class FriendRpc {
             try
             {
               result = End_ProposeFriends(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -704,7 +698,6 @@ public class FriendRpc {
             try
             {
               result = End_DimissFriends(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -800,7 +793,6 @@ public class FriendRpc {
             try
             {
               result = End_AcceptFriend(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -896,7 +888,6 @@ public class FriendRpc {
             try
             {
               result = End_RejectFriend(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -992,7 +983,6 @@ public class FriendRpc {
             try
             {
               result = End_SendGift(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1092,7 +1082,6 @@ public class FriendRpc {
             try
             {
               result = End_SendAllGift(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -1190,7 +1179,6 @@ public class FriendRpc {
             try
             {
               result = End_SearchFriendCandidateList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -118,7 +118,6 @@ public class FriendlyMatchRpc {
             // or a TApplicationException lands in resultException here. callbacked is already set,
             // so the outer check does not report it again.
             result = End_FriendlyMatchRequest(asyncResult);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -222,7 +221,6 @@ public class FriendlyMatchRpc {
           callbacked = true;
           try {
             result = End_FriendlyMatchCancel(asyncResult);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -306,7 +304,6 @@ public class FriendlyMatchRpc {
           callbacked = true;
           try {
             result = End_FriendlyMatchAccept(asyncResult);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -392,7 +389,6 @@ public class FriendlyMatchRpc {
           callbacked = true;
           try {
             result = End_FriendlyMatchReject(asyncResult);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }

@@ -127,7 +127,6 @@ public class GmRpc {
           callbacked = true;
           try {
             result = End_GmGetAccountId(ar);
-            callbacked = true;
           }
           catch (System.Exception ex) {
             resultException = ex;
@@ -223,7 +222,6 @@ public class GmRpc {
           callbacked = true;
           try {
             result = End_GmSetBotMatchingData(ar);
-            callbacked = true;
           }
           catch (System.Exception ex) {
             resultException = ex;
@@ -310,7 +308,6 @@ public class GmRpc {
           callbacked = true;
           try {
             result = End_GmClearPresence(ar);
-            callbacked = true;
           }
           catch (System.Exception ex) {
             resultException = ex;
@@ -389,7 +386,6 @@ public class GmRpc {
           callbacked = true;
           try {
             result = End_GmFinishedTutorial(ar);
-            callbacked = true;
           }
           catch (System.Exception ex) {
             resultException = ex;

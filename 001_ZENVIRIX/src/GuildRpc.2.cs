@@ -28,7 +28,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_UpdateGuildNotice(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -138,7 +137,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_UpdateGuildIntroduce(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -231,8 +229,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_ChangeGuildJoinType(ar);
-            // Marks a completed call so the outer path does not treat it as a failure.
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -319,7 +315,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_BanishGuildMember(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -406,7 +401,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_ChangeMemberGrade(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -496,7 +490,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_GetRequestedMembers(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -593,7 +586,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_AcceptGuildMember(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -680,7 +672,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_RejectGuildMember(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -768,7 +759,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_SearchGuildMember(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -861,7 +851,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_InviteGuildMember(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }
@@ -948,7 +937,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_AcceptInvitedGuild(ar);
-            callbacked = true;
           } catch(Exception e) {
             resultException = e;
           }

@@ -153,7 +153,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_ChangeGuildFlag(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -246,7 +245,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_DropOutGuild(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -336,7 +334,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_DeactivateGuild(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -430,7 +427,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_GetAttedanceReward(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -530,7 +526,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_GetAttendanceRewardInfo(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -631,7 +626,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_SelectGuildBuff(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -733,7 +727,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_EnableGuildBuff(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -836,7 +829,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_EnchantGuildBuff(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -936,7 +928,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_LevelUpGuildAttendance(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }
@@ -1034,7 +1025,6 @@ public partial class GuildRpc {
           callbacked = true;
           try {
             result = End_LevelUpGuild(ar);
-            callbacked = true;
           } catch (Exception ex) {
             resultException = ex;
           }

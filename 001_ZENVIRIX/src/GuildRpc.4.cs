@@ -69,7 +69,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GuildinPastLife(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -163,7 +162,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GuildContribution(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -258,7 +256,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GuildContributionCoin(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -348,7 +345,6 @@ public partial class GuildRpc {
           try
           {
             result = End_SetPrivateGuild(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -443,7 +439,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuildRankings(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -540,7 +535,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuildRankingInfo(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {
@@ -634,7 +628,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GuildRename(ar);
-            callbacked = true;
           }
           catch (Exception e)
           {

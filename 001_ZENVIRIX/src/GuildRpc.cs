@@ -74,7 +74,6 @@ public partial class GuildRpc {
           try
           {
             result = End_EnterGuild(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -159,7 +158,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuildList(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -246,7 +244,6 @@ public partial class GuildRpc {
           try
           {
             result = End_SubmitGuildMember(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -332,7 +329,6 @@ public partial class GuildRpc {
           try
           {
             result = End_SubmitGuildList(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -417,7 +413,6 @@ public partial class GuildRpc {
           try
           {
             result = End_CancelGuildMember(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -500,7 +495,6 @@ public partial class GuildRpc {
           try
           {
             result = End_FindGuildList(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -586,7 +580,6 @@ public partial class GuildRpc {
           try
           {
             result = End_BuildGuild(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -674,7 +667,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuild(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -760,7 +752,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuildMembers(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {
@@ -848,7 +839,6 @@ public partial class GuildRpc {
           try
           {
             result = End_GetGuildMember(ar);
-            callbacked = true;
           }
           catch(Exception ex)
           {

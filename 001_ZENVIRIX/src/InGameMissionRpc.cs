@@ -101,7 +101,6 @@ public class InGameMissionRpc {
             try
             {
               result = End_GetMissions(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -200,7 +199,6 @@ public class InGameMissionRpc {
             try
             {
               result = End_Action(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -190,7 +190,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_GetInventoryItem(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -275,7 +274,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_GetInventoryAccountItems(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -363,7 +361,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_SellItem(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -452,7 +449,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_SellMaterialItem(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -541,7 +537,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_Equip(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -630,7 +625,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_UnEquip(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -719,7 +713,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_IncreaseInventorySlot(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -805,7 +798,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_GetStartChargeTime(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -887,7 +879,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_SellItemList(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -970,7 +961,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_SetItemLock(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1054,7 +1044,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_SetCostumeLook(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1140,7 +1129,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_HideNewMark(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1220,7 +1208,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_GetTutorialItems(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1306,7 +1293,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_BuyInventory(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1391,7 +1377,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_GetTimeBoxes(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1473,7 +1458,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_OpenTimeBox(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1559,7 +1543,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_StartTimeBox(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1642,7 +1625,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_ChangeTimeBox(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1728,7 +1710,6 @@ public partial class InventoryRpc {
             try
             {
               retResult = End_ShowAdTimeBox(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {

@@ -104,7 +104,6 @@ public class ItemRpc {
             try
             {
               result = End_Enchant(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class ItemRpc {
             try
             {
               result = End_EnchantImmediately(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -303,7 +301,6 @@ public class ItemRpc {
             try
             {
               result = End_Evolution(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -403,7 +400,6 @@ public class ItemRpc {
             try
             {
               result = End_Mix(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -503,7 +499,6 @@ public class ItemRpc {
             try
             {
               result = End_Break(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

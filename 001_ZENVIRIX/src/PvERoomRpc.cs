@@ -106,7 +106,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchCreate(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -209,7 +208,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchJoin(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -309,7 +307,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchRoomList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -408,7 +405,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchQuit(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -502,7 +498,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchReady(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -596,7 +591,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchReadyCancel(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -690,7 +684,6 @@ public class PvERoomRpc {
             try
             {
               result = End_PvEMatchStart(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -102,7 +102,6 @@ public class PvPMatchRpc {
             try
             {
               result = End_PvPMatchRequest(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -197,7 +196,6 @@ public class PvPMatchRpc {
             try
             {
               result = End_PvPMatchRequestCancel(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -295,7 +293,6 @@ public class PvPMatchRpc {
             try
             {
               result = End_PvPMatchPracticeRequest(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

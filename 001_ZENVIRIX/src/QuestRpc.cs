@@ -102,7 +102,6 @@ public class QuestRpc {
             try
             {
               result = End_QuestAction(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -198,7 +197,6 @@ public class QuestRpc {
             try
             {
               result = End_GetQuests(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -296,7 +294,6 @@ public class QuestRpc {
             try
             {
               result = End_QuestCompensate(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -105,7 +105,6 @@ public class ShopRpc {
             try
             {
               result = End_Buy(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class ShopRpc {
             try
             {
               result = End_GetFreeGachaList(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -302,7 +300,6 @@ public class ShopRpc {
             try
             {
               result = End_ProductDisplays(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -400,7 +397,6 @@ public class ShopRpc {
             try
             {
               result = End_TableApproach(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -495,7 +491,6 @@ public class ShopRpc {
             try
             {
               result = End_TableRefresh(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -594,7 +589,6 @@ public class ShopRpc {
             try
             {
               result = End_HaveNotBought(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

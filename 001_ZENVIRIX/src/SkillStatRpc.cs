@@ -158,7 +158,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_SaveSkillStatPage(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -266,7 +265,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_BuySkillStatPage(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -356,7 +354,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_SelectSkillStatPage(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -446,7 +443,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_EnterSkillStatPage(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -535,7 +531,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_SaveSkillStat(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -624,7 +619,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_SetUsableSkillStat(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }
@@ -712,7 +706,6 @@ public class SkillStatRpc {
             callbacked = true;
             try {
               result = End_ClearSkillStatPage(asyncResult_);
-              callbacked = true;
             } catch (Exception ex) {
               resultException = ex;
             }

@@ -96,7 +96,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_ConnectIOSGameCenterToAccount(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -182,7 +181,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_FindIOSGameCenterId(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -265,7 +263,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_IsExistFacebookLinking(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -348,7 +345,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_CreateFacebookLinking(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -430,7 +426,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_GetOtpLinking(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -512,7 +507,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_LinkWithFacebook(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -595,7 +589,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_LinkWithOtp(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -680,7 +673,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_ConnectChinaToAccount(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;
@@ -761,7 +753,6 @@ public class SocialRpc {
         callbacked = true;
         try {
           result = End_IsExistChinaId(ar);
-          callbacked = true;
         }
         catch (Exception e) {
           resultException = e;

@@ -104,7 +104,6 @@ public class SurvivalBattleRoomRPC {
             try
             {
               result = End_BattleStartRequset(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -204,7 +203,6 @@ public class SurvivalBattleRoomRPC {
             try
             {
               result = End_SurvivalBattleJoin(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -304,7 +302,6 @@ public class SurvivalBattleRoomRPC {
             try
             {
               result = End_SurvivalBattleReady(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -399,7 +396,6 @@ public class SurvivalBattleRoomRPC {
             try
             {
               result = End_SurvivalBattleRunaway(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -493,7 +489,6 @@ public class SurvivalBattleRoomRPC {
             try
             {
               result = End_SurvivalResultChoice(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

@@ -106,7 +106,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_GetDetailPage(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -201,7 +200,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_GetRentGearInfo(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -296,7 +294,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_SetCurRentGearSet(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -393,7 +390,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_BuyRentGearSet(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -490,7 +486,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_BuySurvivalAlterReweardOpen(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -587,7 +582,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_GetSkillPage(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -682,7 +676,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_SaveSkillStat(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -776,7 +769,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_SaveSkillStatPage(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -873,7 +865,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_SetUsableSkillStat(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -967,7 +958,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_ClearSkillStatPage(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1059,7 +1049,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_RecvReward(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1155,7 +1144,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_MatchRequest(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {
@@ -1249,7 +1237,6 @@ public class SurvivalLobbyRpc
             try
             {
               result = End_MatchRequestCancel(ar);
-              callbacked = true;
             }
             catch (Exception ex)
             {

@@ -100,7 +100,6 @@ public class ThiefRpc {
             try
             {
               result = End_Steal(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {

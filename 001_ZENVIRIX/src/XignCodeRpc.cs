@@ -101,7 +101,6 @@ public class XignCodeRpc {
             try
             {
               result = End_GetXigncodeCookieEncSeed(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
@@ -199,7 +198,6 @@ public class XignCodeRpc {
             try
             {
               result = End_IsValidXigncodeCookieFastWithDecSeed(ar);
-              callbacked = true;
             }
             catch (Exception e)
             {
