@@ -654,9 +654,9 @@ public class AIBaseBehaviour
             return false;
         // Only one pending timer per idx. While it waits, another request for the same idx returns
         // false and schedules nothing.
-        if (startTimerState[idx] == (int)1)
+        if (startTimerState[idx] == 1)
             return false;
-        startTimerState[idx] = (int)1;
+        startTimerState[idx] = 1;
         // Dividing by 1000f keeps the fraction, so 1500 ms gives 1.5 s. An integer division would
         // turn 500 ms into 0.
         AddScheduler(

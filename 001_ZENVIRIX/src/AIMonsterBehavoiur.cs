@@ -335,7 +335,7 @@ public class AIMonsterBehavoiur :AIBaseBehaviour
         // The float division avoids integer truncation to 0, and the result is then truncated to a
         // whole percent. For example, 2345 of 10000 gives 23. Both the status and the table entry
         // are expected to exist.
-        int nHp = (int)(((float)c.health/(float)(n.MaxHP)) * 100f);
+        int nHp = (int)((c.health / (float)(n.MaxHP)) * 100f);
         return nHp;
     }
 

@@ -194,7 +194,7 @@ public class AIPvpBotBehavoiur : AIBaseBehaviour
 
         // The percentage is truncated, not rounded. For example, 37 shield of 120 gives 30.83,
         // which becomes 30. It exceeds 100 if shield is above the computed maximum.
-        return (int)((float)vigor / (float)maxVigor * 100f);
+        return (int)(vigor / (float)maxVigor * 100f);
     }
 
 
@@ -234,7 +234,7 @@ public class AIPvpBotBehavoiur : AIBaseBehaviour
         }
 
         // The same truncation applies here. For example, 199 of 200 health gives 99.
-        return (int)((float)hp / (float)maxhp * 100f);
+        return (int)(hp / (float)maxhp * 100f);
     }
 
     /// <summary>

@@ -166,7 +166,7 @@ public class AIRaidBotBehaviour : AIBaseBehaviour
         }
 
         // The result truncates. For example, 45 of 60 gives 75, and 59 of 60 gives 98.
-        return (int)(((float)vigor / (float)maxVigor) * 100);
+        return (int)((vigor / (float)maxVigor) * 100);
     }
 
     public int RGetHP()
@@ -192,7 +192,7 @@ public class AIRaidBotBehaviour : AIBaseBehaviour
         }
 
         // For example, 300 of 400 gives 75.
-        return (int)(((float)hp / (float)maxHP) * 100);
+        return (int)((hp / (float)maxHP) * 100);
     }
 
     public int RGetMaxMagazine()

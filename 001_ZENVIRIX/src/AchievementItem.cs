@@ -107,7 +107,7 @@ public class AchievementItem : UIScrollListBase
         {
             // Only reached when the current count is above 0, though a maximum of 0 would still
             // give a division by zero.
-            ProgressSlider.value = (float)accuAchiIndex / (float)maxAchiIndex;
+            ProgressSlider.value = accuAchiIndex / (float)maxAchiIndex;
         }
         else
         {

@@ -56,7 +56,7 @@ public class ArenaInfoRightItem : UIScrollListBase
             float pos = (ArenaInfoListItems[i].RowOptionObjs.Count - rowNum[i]) * oneRowHeight;
             int pos2 = (int)pos / 2;
 
-            ArenaInfoListTransforms[i].localPosition = new Vector3(ArenaInfoListTransforms[i].localPosition.x, ArenaInfoListTransforms[i].localPosition.y - (int)(pos2), ArenaInfoListTransforms[i].localPosition.z);
+            ArenaInfoListTransforms[i].localPosition = new Vector3(ArenaInfoListTransforms[i].localPosition.x, ArenaInfoListTransforms[i].localPosition.y - pos2, ArenaInfoListTransforms[i].localPosition.z);
 
             if (i == 0)
             {

@@ -278,7 +278,7 @@ public class ArmorAccDetailInfo : MonoBehaviour
         // treats the option value as a StatOption.
         if (setItemInfo.SetEffectType3 == 2)
         {
-            _setSpecials.SetSpecialOption((int)setItemInfo.SetEffectOption3);
+            _setSpecials.SetSpecialOption(setItemInfo.SetEffectOption3);
         }
         else
         {

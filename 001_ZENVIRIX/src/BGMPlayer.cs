@@ -233,9 +233,9 @@ public class BGMPlayer {
             return;
         }
 
-        perPlayerEnergy = (float)battlePlayer.Status.shield / (float)battlePlayerAbility.CalcShield;
-        perPlayerHp = (float)battlePlayer.Status.health / (float)battlePlayerAbility.CalcHealth;
-        perEnemyHp = (float)battleEnemy.Status.health / (float)battleEnemyAbility.CalcHealth;
+        perPlayerEnergy = battlePlayer.Status.shield / (float)battlePlayerAbility.CalcShield;
+        perPlayerHp = battlePlayer.Status.health / (float)battlePlayerAbility.CalcHealth;
+        perEnemyHp = battleEnemy.Status.health / (float)battleEnemyAbility.CalcHealth;
 
         // When either side is at zero health, all three are sent as 0, the same as full health.
         if (perEnemyHp == 0 || perPlayerHp == 0) {

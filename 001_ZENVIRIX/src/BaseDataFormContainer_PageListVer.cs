@@ -189,8 +189,8 @@ public class BaseDataFormContainer_PageListVer<T>
             gridAreaHeight = rootWidget.height;
         }
 
-        float gridWidth = gridAreaWidth / (float)colNum;
-        float gridHeight = gridAreaHeight / (float)rowNum;
+        float gridWidth = gridAreaWidth / colNum;
+        float gridHeight = gridAreaHeight / rowNum;
 
         // Offset from the root's centre to the centre of the top-left cell; for example 100 wide
         // with 5 columns gives 40.

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public abstract class BaseDialog : MonoBehaviour
 {
-	public virtual EPopUpType Type { get { return (EPopUpType)EPopUpType.MAX; } }
+	public virtual EPopUpType Type { get { return EPopUpType.MAX; } }
 	protected  BaseFormScene rootMain;
 	public BaseFormScene Root { get { return rootMain;} }
 	protected bool  mIsShow;

@@ -901,7 +901,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "me";
       field.Type = TType.Struct;
-      field.ID = (short) 1;
+      field.ID = 1;
       oprot.WriteFieldBegin(field);
       oprot.WriteBinary(ThriftSerialization.Serializer.Serialize(this.Me));
       oprot.WriteFieldEnd();
@@ -912,7 +912,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "accrueWinCount";
       field.Type = TType.I32;
-      field.ID = (short) 2;
+      field.ID = 2;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.AccrueWinCount);
       oprot.WriteFieldEnd();
@@ -921,7 +921,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isWin";
       field.Type = TType.Bool;
-      field.ID = (short) 3;
+      field.ID = 3;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsWin);
       oprot.WriteFieldEnd();
@@ -930,7 +930,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isTimeOut";
       field.Type = TType.Bool;
-      field.ID = (short) 4;
+      field.ID = 4;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsTimeOut);
       oprot.WriteFieldEnd();
@@ -939,7 +939,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "elapsed";
       field.Type = TType.I64;
-      field.ID = (short) 5;
+      field.ID = 5;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.Elapsed);
       oprot.WriteFieldEnd();
@@ -948,7 +948,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "currentArenaPoint";
       field.Type = TType.I32;
-      field.ID = (short) 6;
+      field.ID = 6;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.CurrentArenaPoint);
       oprot.WriteFieldEnd();
@@ -957,7 +957,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "beforeArenaPoint";
       field.Type = TType.I32;
-      field.ID = (short) 7;
+      field.ID = 7;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.BeforeArenaPoint);
       oprot.WriteFieldEnd();
@@ -966,7 +966,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "bonusArenaPoint";
       field.Type = TType.I32;
-      field.ID = (short) 8;
+      field.ID = 8;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.BonusArenaPoint);
       oprot.WriteFieldEnd();
@@ -975,7 +975,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isPromotion";
       field.Type = TType.Bool;
-      field.ID = (short) 9;
+      field.ID = 9;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsPromotion);
       oprot.WriteFieldEnd();
@@ -984,7 +984,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isRePromotion";
       field.Type = TType.Bool;
-      field.ID = (short) 10;
+      field.ID = 10;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsRePromotion);
       oprot.WriteFieldEnd();
@@ -993,7 +993,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isLevelUp";
       field.Type = TType.Bool;
-      field.ID = (short) 11;
+      field.ID = 11;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsLevelUp);
       oprot.WriteFieldEnd();
@@ -1002,7 +1002,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "seasonRewardIds";
       field.Type = TType.List;
-      field.ID = (short) 12;
+      field.ID = 12;
       oprot.WriteFieldBegin(field);
       // The list header count is taken from Count before iterating; changing the list during the
       // write would make the header disagree with the element count.
@@ -1016,7 +1016,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "rewards";
       field.Type = TType.List;
-      field.ID = (short) 13;
+      field.ID = 13;
       oprot.WriteFieldBegin(field);
       // The header declares Struct elements, yet each element is written as a binary blob. The
       // reader in case 13 expects exactly this.
@@ -1030,7 +1030,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "earnedExperience";
       field.Type = TType.I32;
-      field.ID = (short) 14;
+      field.ID = 14;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.EarnedExperience);
       oprot.WriteFieldEnd();
@@ -1039,7 +1039,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "earnedMoney";
       field.Type = TType.List;
-      field.ID = (short) 15;
+      field.ID = 15;
       oprot.WriteFieldBegin(field);
       oprot.WriteListBegin(new TList(TType.Struct, this.EarnedMoney.Count));
       foreach (DiffMoney diffMoney in this.EarnedMoney)
@@ -1051,7 +1051,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "clearRank";
       field.Type = TType.I32;
-      field.ID = (short) 16;
+      field.ID = 16;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.ClearRank);
       oprot.WriteFieldEnd();
@@ -1060,7 +1060,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "skillInstanceId";
       field.Type = TType.I64;
-      field.ID = (short) 17;
+      field.ID = 17;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.SkillInstanceId);
       oprot.WriteFieldEnd();
@@ -1069,7 +1069,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "winningStreakCount";
       field.Type = TType.I32;
-      field.ID = (short) 18;
+      field.ID = 18;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.WinningStreakCount);
       oprot.WriteFieldEnd();
@@ -1078,7 +1078,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "isEnemyBlockWinningStreak";
       field.Type = TType.Bool;
-      field.ID = (short) 19;
+      field.ID = 19;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.IsEnemyBlockWinningStreak);
       oprot.WriteFieldEnd();
@@ -1087,7 +1087,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "enemyWinningStreakCount";
       field.Type = TType.I32;
-      field.ID = (short) 20;
+      field.ID = 20;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.EnemyWinningStreakCount);
       oprot.WriteFieldEnd();
@@ -1096,7 +1096,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "rivalRankingStateInfo";
       field.Type = TType.Struct;
-      field.ID = (short) 21;
+      field.ID = 21;
       oprot.WriteFieldBegin(field);
       this.RivalRankingStateInfo.Write(oprot);
       oprot.WriteFieldEnd();
@@ -1105,7 +1105,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "RewardBox";
       field.Type = TType.Struct;
-      field.ID = (short) 22;
+      field.ID = 22;
       oprot.WriteFieldBegin(field);
       this.RewardBox.Write(oprot);
       oprot.WriteFieldEnd();
@@ -1114,7 +1114,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "preSeason";
       field.Type = TType.Bool;
-      field.ID = (short) 23;
+      field.ID = 23;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.PreSeason);
       oprot.WriteFieldEnd();
@@ -1126,7 +1126,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "preSeasonRemainTime";
       field.Type = TType.Struct;
-      field.ID = (short) 24;
+      field.ID = 24;
       oprot.WriteFieldBegin(field);
       // The DateTime is boxed to object before serializing; the reader decodes it with
       // Deserialize<DateTime>, so the two must match.
@@ -1137,7 +1137,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "buffs";
       field.Type = TType.List;
-      field.ID = (short) 25;
+      field.ID = 25;
       oprot.WriteFieldBegin(field);
       oprot.WriteListBegin(new TList(TType.Struct, this.Buffs.Count));
       foreach (Buff buff in this.Buffs)
@@ -1149,7 +1149,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "Extras";
       field.Type = TType.List;
-      field.ID = (short) 26;
+      field.ID = 26;
       oprot.WriteFieldBegin(field);
       oprot.WriteListBegin(new TList(TType.Struct, this.Extras.Count));
       foreach (Extra extra in this.Extras)
@@ -1161,7 +1161,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "enemy";
       field.Type = TType.Struct;
-      field.ID = (short) 27;
+      field.ID = 27;
       oprot.WriteFieldBegin(field);
       oprot.WriteBinary(ThriftSerialization.Serializer.Serialize(this.Enemy));
       oprot.WriteFieldEnd();
@@ -1170,7 +1170,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "bot";
       field.Type = TType.Bool;
-      field.ID = (short) 28;
+      field.ID = 28;
       oprot.WriteFieldBegin(field);
       oprot.WriteBool(this.Bot);
       oprot.WriteFieldEnd();
@@ -1179,7 +1179,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "enemyArenaPoint";
       field.Type = TType.I32;
-      field.ID = (short) 29;
+      field.ID = 29;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.EnemyArenaPoint);
       oprot.WriteFieldEnd();
@@ -1191,7 +1191,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "enemyWeaponType";
       field.Type = TType.Struct;
-      field.ID = (short) 30;
+      field.ID = 30;
       oprot.WriteFieldBegin(field);
       oprot.WriteBinary(ThriftSerialization.Serializer.Serialize((object) this.EnemyWeaponType));
       oprot.WriteFieldEnd();
@@ -1200,7 +1200,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "nationalWinCount";
       field.Type = TType.I32;
-      field.ID = (short) 31;
+      field.ID = 31;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.NationalWinCount);
       oprot.WriteFieldEnd();
@@ -1209,7 +1209,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "totalCount";
       field.Type = TType.I32;
-      field.ID = (short) 32;
+      field.ID = 32;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.TotalCount);
       oprot.WriteFieldEnd();
@@ -1218,7 +1218,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "hitCount";
       field.Type = TType.I32;
-      field.ID = (short) 33;
+      field.ID = 33;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.HitCount);
       oprot.WriteFieldEnd();
@@ -1227,7 +1227,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "BuffedCharacterExp";
       field.Type = TType.I32;
-      field.ID = (short) 34;
+      field.ID = 34;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.BuffedCharacterExp);
       oprot.WriteFieldEnd();
@@ -1236,7 +1236,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "BuffedMoney";
       field.Type = TType.List;
-      field.ID = (short) 35;
+      field.ID = 35;
       oprot.WriteFieldBegin(field);
       oprot.WriteListBegin(new TList(TType.Struct, this.BuffedMoney.Count));
       foreach (DiffMoney diffMoney in this.BuffedMoney)
@@ -1250,7 +1250,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "matchStyle";
       field.Type = TType.Struct;
-      field.ID = (short) 36;
+      field.ID = 36;
       oprot.WriteFieldBegin(field);
       oprot.WriteBinary(ThriftSerialization.Serializer.Serialize((object) this.MatchStyle));
       oprot.WriteFieldEnd();
@@ -1259,7 +1259,7 @@ public class BattleArenaResult : TBase
     {
       field.Name = "enemyGuildCoin";
       field.Type = TType.I32;
-      field.ID = (short) 37;
+      field.ID = 37;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.EnemyGuildCoin);
       oprot.WriteFieldEnd();

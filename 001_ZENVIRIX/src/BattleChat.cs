@@ -217,7 +217,7 @@ public class BattleChat : MonoBehaviour {
 							}
 							else
 							{
-								PVPResultForm pvpResultForm = (PVPResultForm)BattleUIManager.BaseScene.GetActiveForm<PVPResultForm>();
+								PVPResultForm pvpResultForm = BattleUIManager.BaseScene.GetActiveForm<PVPResultForm>();
 								pvpResultForm.myEmotionChat.SetEmoticon(_Emoticon);
 							}
 						}
@@ -229,7 +229,7 @@ public class BattleChat : MonoBehaviour {
 							}
 							else
 							{
-								SurvivalResultForm survivalResultForm = (SurvivalResultForm)BattleUIManager.BaseScene.GetActiveForm<SurvivalResultForm>();
+								SurvivalResultForm survivalResultForm = BattleUIManager.BaseScene.GetActiveForm<SurvivalResultForm>();
 								survivalResultForm.myEmotionChat.SetEmoticon(_Emoticon);
 							}
 						}
@@ -237,7 +237,7 @@ public class BattleChat : MonoBehaviour {
                         {
                             if (BossResult == null)
                             {
-                                PVEBossResultForm form = (PVEBossResultForm)BattleUIManager.BaseScene.GetActiveForm<PVEBossResultForm>();
+                                PVEBossResultForm form = BattleUIManager.BaseScene.GetActiveForm<PVEBossResultForm>();
                                 var emoticonChat = form.GetPlayerListItem(_targetId);
                                 if (emoticonChat != null)
                                 {
@@ -260,7 +260,7 @@ public class BattleChat : MonoBehaviour {
 						{
 							if (PvpResult == null)
 							{
-								PVPResultForm pvpResultForm = (PVPResultForm)BattleUIManager.BaseScene.GetActiveForm<PVPResultForm>();
+								PVPResultForm pvpResultForm = BattleUIManager.BaseScene.GetActiveForm<PVPResultForm>();
 								pvpResultForm.enemyEmotionChat.SetEmoticon(_Emoticon);
 							}
 							else
@@ -272,7 +272,7 @@ public class BattleChat : MonoBehaviour {
 						{
 							if (SurvivalResult == null)
 							{
-								SurvivalResultForm survivalResultForm = (SurvivalResultForm)BattleUIManager.BaseScene.GetActiveForm<SurvivalResultForm>();
+								SurvivalResultForm survivalResultForm = BattleUIManager.BaseScene.GetActiveForm<SurvivalResultForm>();
 								survivalResultForm.enemyEmotionChat.SetEmoticon(_Emoticon);
 							}
 							else
@@ -285,7 +285,7 @@ public class BattleChat : MonoBehaviour {
                     {
                         if (BossResult == null)
                         {
-                            PVEBossResultForm form = (PVEBossResultForm)BattleUIManager.BaseScene.GetActiveForm<PVEBossResultForm>();
+                            PVEBossResultForm form = BattleUIManager.BaseScene.GetActiveForm<PVEBossResultForm>();
                             var emoticonChat = form.GetPlayerListItem(_targetId);
                             if (emoticonChat != null)
                             {

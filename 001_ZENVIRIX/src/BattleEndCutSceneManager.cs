@@ -342,7 +342,7 @@ public class BattleEndCutSceneManager : Singleton<BattleEndCutSceneManager>
                         {
                             // A CalcHealth of zero makes the ratio infinite or NaN; NaN fails the
                             // > 0.25 test and falls to A.
-                            float remainHpRatio = (float)battlePlayerStat.health / (float)(battlePlayerAbility.CalcHealth);
+                            float remainHpRatio = battlePlayerStat.health / (float)(battlePlayerAbility.CalcHealth);
 
                             if (remainHpRatio > 0.25f)
                             {

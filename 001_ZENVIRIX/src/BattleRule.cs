@@ -167,7 +167,7 @@ public class BattleRule
 		{
 			// While the target has a Spur buff active, damage from monsters is halved and
 			// truncated. Example: 7 becomes 3.
-			return (int)((float)finalDamage * 0.5f);
+			return (int)(finalDamage * 0.5f);
 		}
 		return finalDamage;
 	}
@@ -378,7 +378,7 @@ public class BattleRule
 		{
 			// Skill values are stored scaled by 100000, so 0.00001f turns 10000 into 0.1, meaning
 			// 10% of max health plus the HealPerDumpling stat.
-			int heal = (int)((float)casterAbility.CalcHealth * (castedSkill.value * 0.00001f + casterAbility.GetStatValueNotMultiplied(StatOption.HealPerDumpling)));
+			int heal = (int)(casterAbility.CalcHealth * (castedSkill.value * 0.00001f + casterAbility.GetStatValueNotMultiplied(StatOption.HealPerDumpling)));
 			return new BattleRule.CalcDamageResult
 			{
 				ActualDamage = -heal
@@ -386,7 +386,7 @@ public class BattleRule
 		}
 		case SkillFunction.ShieldRecoveryPer:
 		{
-			int shieldRecovery = (int)((float)casterAbility.CalcShield * (castedSkill.value * 0.00001f + casterAbility.GetStatValueNotMultiplied(StatOption.ShieldRecoveryPerRiceBall)));
+			int shieldRecovery = (int)(casterAbility.CalcShield * (castedSkill.value * 0.00001f + casterAbility.GetStatValueNotMultiplied(StatOption.ShieldRecoveryPerRiceBall)));
 			return new BattleRule.CalcDamageResult
 			{
 				ActualDamage = -shieldRecovery
@@ -407,11 +407,11 @@ public class BattleRule
 		int baseOptionValueMax = casterWeapon.BaseOptionValueMax;
 		FLRandom random = FLRandom.Instance;
 		float healthOnlyDamage = 0f;
-		float randomDmgRate = (float)casterWeapon.RandomDmgRate * 0.01f;
+		float randomDmgRate = casterWeapon.RandomDmgRate * 0.01f;
 		// Random spread is a percentage of the weapon's maximum base value. Example: max 200 at
 		// 10% gives a range of 20, and Next(-20, 21) yields -20 to 20 inclusive. This draws from
 		// FLRandom, not from damageRand.
-		int randomRange = (int)((float)baseOptionValueMax * randomDmgRate);
+		int randomRange = (int)(baseOptionValueMax * randomDmgRate);
 		int randomDamage = random.Next(-randomRange, randomRange + 1);
 		float gearDamage = BattleRule.CalcGearDamage(castedSkill, casterAbility.CalcAttack, casterAbility.GetStatValueNotMultiplied(StatOption.HeadshotAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.SkillAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.MobAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.WeakAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.ShortBowAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.CompositeBowAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.LongBowAttackper), casterAbility.GetStatValueNotMultiplied(StatOption.CrossbowAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.RepeatCrossbowAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.HandCrossbowAttackPer), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), hitPoint, isMonsterSource, isMonsterTarget, randomDamage, listTriggeredBuff, casterWeapon.weaponCategory);
 		float endDamage = BattleRule.CalcEndDamage(gearDamage, casterWeapon.weaponCategory, casterWeapon.PullingTime, casterStatus.pullingSpOptPercent, casterStatus.shield, castTime, fireTime, out result.isFullShot, out result.castingRate);
@@ -492,7 +492,7 @@ public class BattleRule
 		}
 		case SkillFunction.HealPer:
 		{
-			int heal = (int)((float)casterAbility.CalcHealth * functionValue);
+			int heal = (int)(casterAbility.CalcHealth * functionValue);
 			return new BattleRule.CalcDamageResult
 			{
 				ActualDamage = -heal
@@ -529,49 +529,49 @@ public class BattleRule
 			{
 				// Against monsters, both head and body use the PvE normal rate. The truncation to
 				// int happens before the castingRate scaling below.
-				hitDamage = (float)((int)(damage * ((float)damageInc.PvENormal * 0.01f)));
+				hitDamage = (int)(damage * (damageInc.PvENormal * 0.01f));
 			}
 			else
 			{
-				hitDamage = (float)((int)(damage * ((float)damageInc.Head * 0.01f)));
+				hitDamage = (int)(damage * (damageInc.Head * 0.01f));
 			}
 			break;
 		case HitPoint.Body:
 			if (isMonsterTarget)
 			{
-				hitDamage = (float)((int)(damage * ((float)damageInc.PvENormal * 0.01f)));
+				hitDamage = (int)(damage * (damageInc.PvENormal * 0.01f));
 			}
 			else
 			{
-				hitDamage = (float)((int)(damage * ((float)damageInc.Body * 0.01f)));
+				hitDamage = (int)(damage * (damageInc.Body * 0.01f));
 			}
 			break;
 		case HitPoint.HorseHead:
-			hitDamage = (float)((int)(damage * ((float)damageInc.HorseHead * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.HorseHead * 0.01f));
 			break;
 		case HitPoint.HorseBody:
-			hitDamage = (float)((int)(damage * ((float)damageInc.HorseBody * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.HorseBody * 0.01f));
 			break;
 		case HitPoint.PvpWeak:
-			hitDamage = (float)((int)(damage * ((float)damageInc.Weak * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.Weak * 0.01f));
 			break;
 		case HitPoint.SkillCancelPoint:
-			hitDamage = (float)((int)(damage * ((float)damageInc.PVESkill * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.PVESkill * 0.01f));
 			break;
 		case HitPoint.WeakPoint:
-			hitDamage = (float)((int)(damage * ((float)damageInc.PVEWeak * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.PVEWeak * 0.01f));
 			break;
 		case HitPoint.DestroyParts1:
 		case HitPoint.DestroyParts2:
 		case HitPoint.DestroyParts3:
 		case HitPoint.DestroyParts4:
 		case HitPoint.DestroyParts5:
-			hitDamage = (float)((int)(damage * ((float)damageInc.PvEParts * 0.01f)));
+			hitDamage = (int)(damage * (damageInc.PvEParts * 0.01f));
 			break;
 		}
 		// DOT strength scales with how far the bow was drawn when the buff was applied. Example:
 		// 40 at castingRate 50 becomes 20.
-		return hitDamage * ((float)castingRate * 0.01f);
+		return hitDamage * (castingRate * 0.01f);
 	}
 
 	private static float CalcGearDamage(c_BattleCastedSkill castedSkill, int attack, float headshotAttackPer, float skillAttackPer, float mobAttackPer, float pvpWeakAttackPer, float shortBowAttackPer, float compositeBowAttackPer, float longBowAttackper, float crossbowAttackPer, float repeatCrossbowAttackPer, float handCrossbowAttackPer, float mobDefencePer, HitPoint hitPoint, bool isMonsterSource, bool isMonsterTarget, int addedRandomDamage, List<c_BattleTriggeredBuff> listTriggeredBuff, ItemSubCategory casterWeaponCtg)
@@ -693,7 +693,7 @@ public class BattleRule
 		switch (function)
 		{
 		case SkillFunction.TakeDamageVal:
-			result += (float)functionValue;
+			result += functionValue;
 			if (hitPoint == HitPoint.Head)
 			{
 				result += attack * headshotAttackPer;
@@ -729,7 +729,7 @@ public class BattleRule
 		{
 		case SkillFunction.TakeDotWpnPer:
 		case SkillFunction.TakeDotWpnPerToHealth:
-			result = (float)weaponAttack * functionValue * 0.00001f;
+			result = weaponAttack * functionValue * 0.00001f;
 			result += result * skillAttackPer;
 			if (isMonsterTarget)
 			{
@@ -784,7 +784,7 @@ public class BattleRule
 	private static float CalcEndDamage(float gearDamage, ItemSubCategory casterWeaponType, float casterWeaponPullingTimeMilliSec, int casterPullingBuffPercent, int casterShield, DateTime castTime, DateTime fireTime, out bool isFullShot, out int castingRate)
 	{
 		float elapsedMilliSec = (float)fireTime.Subtract(castTime).TotalMilliseconds;
-		float pullingTime = casterWeaponPullingTimeMilliSec + casterWeaponPullingTimeMilliSec * ((float)casterPullingBuffPercent * 0.01f);
+		float pullingTime = casterWeaponPullingTimeMilliSec + casterWeaponPullingTimeMilliSec * (casterPullingBuffPercent * 0.01f);
 		int rate = 100;
 		// Crossbows always deal full damage, while bows scale with draw time. Example: an 800 ms
 		// pull with a +25% buff becomes 1000 ms, and firing after 600 ms gives rate 60. An instant
@@ -806,12 +806,12 @@ public class BattleRule
 				rate = (int)(value * 100f);
 			}
 		}
-		float endDamage = gearDamage * (float)rate / 100f;
+		float endDamage = gearDamage * rate / 100f;
 		// The bonus depends on the caster's own shield being up, not the target's.
 		// ShieldAttackRate uses the same 100000 scale.
 		if (casterShield > 0)
 		{
-			float shieldAttackRate = (float)l_SystemVariable.GetData<int>(SystemVariable.ShieldAttackRate) * 0.00001f;
+			float shieldAttackRate = l_SystemVariable.GetData<int>(SystemVariable.ShieldAttackRate) * 0.00001f;
 			float multiplier = 1f + shieldAttackRate;
 			endDamage *= multiplier;
 		}
@@ -824,10 +824,10 @@ public class BattleRule
 		int damageRate = BattleRule.GetDamageRate(hitPoint, HeadDmgIncPercent, BodyDmgIncPercent, HorseHeadDmgIncPercent, HorseBodyDmgIncPercent);
 		// The hit-point rate is a percentage. Misses and clone hits map to 0, which zeroes the
 		// damage; unlisted points default to 100.
-		float actualDamage = endDamage * (float)damageRate / 100f;
+		float actualDamage = endDamage * damageRate / 100f;
 		if (isMonsterSource && hitPoint == HitPoint.Head)
 		{
-			actualDamage = actualDamage * (float)monToCharHeadDmgIncPercent / 100f;
+			actualDamage = actualDamage * monToCharHeadDmgIncPercent / 100f;
 		}
 		return actualDamage;
 	}
@@ -836,7 +836,7 @@ public class BattleRule
 		float actualDamage = endDamage;
 		if (isMonsterSource && hitPoint == HitPoint.Head)
 		{
-			actualDamage = endDamage * (float)monToCharHeadDmgIncPercent / 100f;
+			actualDamage = endDamage * monToCharHeadDmgIncPercent / 100f;
 		}
 		return actualDamage;
 	}
@@ -975,7 +975,7 @@ public class BattleRule
 		// above caps it at 5, so the weapon's array needs at least five entries. A count of 0 or
 		// below would index out of range. Example: combo 3 with WeakDmgIncPercent[2] = 50 gives
 		// value 0.5, so 200 damage becomes 300.
-		float value = (float)casterWeapon.WeakDmgIncPercent[comboCount - 1] / 100f;
+		float value = casterWeapon.WeakDmgIncPercent[comboCount - 1] / 100f;
 		float addedDamage = calc.ActualDamage * value;
 		float addedHealthOnlyDamage = calc.HealthOnlyDamage * value;
 		int preCalcDamage = (int)(calc.ActualDamage + addedDamage);
@@ -1007,7 +1007,7 @@ public class BattleRule
 		}
 		// Same one-based combo lookup as the PvP weak point: ComboCount must be at least 1, and
 		// values above 5 are clamped, so WeakDmgIncPercent needs five entries.
-		float value = (float)casterWeapon.WeakDmgIncPercent[comboCount - 1] / 100f;
+		float value = casterWeapon.WeakDmgIncPercent[comboCount - 1] / 100f;
 		float addedDamage = calc.ActualDamage * value;
 		float addedHealthOnlyDamage = calc.HealthOnlyDamage * value;
 		int damage = (int)(calc.ActualDamage + addedDamage);
@@ -1043,7 +1043,7 @@ public class BattleRule
 		// Damaged means below 30% and above 0. A part at 0 is reported broken only once, because
 		// the Broken status guard stops it being reported again. iniPartsHP must be nonzero to
 		// avoid a NaN ratio.
-		float hpRatio = (float)playerParts.curPartsHP / (float)playerParts.iniPartsHP;
+		float hpRatio = playerParts.curPartsHP / (float)playerParts.iniPartsHP;
 		bool isPartsDamaged = false;
 		bool isPartsBroken = false;
 		if (hpRatio < 0.3f && hpRatio > 0f)
@@ -1170,7 +1170,7 @@ public class BattleRule
 		int aimCancelDefRate = targetWeapon.AimCancelDefRate;
 		// Next(1, 100) likely yields 1 to 99, so a defence rate of 99 or more blocks every cancel.
 		// Bows additionally need a full draw; crossbows need only a head hit.
-		int defenceRoll = (int)damageRand.Next(1, 100);
+		int defenceRoll = damageRand.Next(1, 100);
 		if (aimCancelDefRate < defenceRoll)
 		{
 			switch (casterWeapon.weaponCategory)
@@ -1180,7 +1180,7 @@ public class BattleRule
 			case ItemSubCategory.LongBow:
 				if (hitPoint == HitPoint.Head && isFullShot)
 				{
-					int cancelRoll = (int)damageRand.Next(1, 100);
+					int cancelRoll = damageRand.Next(1, 100);
 					if (cancelRoll <= aimCancelRate)
 					{
 						return true;
@@ -1192,7 +1192,7 @@ public class BattleRule
 			case ItemSubCategory.HandCrossbow:
 				if (hitPoint == HitPoint.Head)
 				{
-					int cancelRoll2 = (int)damageRand.Next(1, 100);
+					int cancelRoll2 = damageRand.Next(1, 100);
 					if (cancelRoll2 <= aimCancelRate)
 					{
 						return true;
@@ -1228,7 +1228,7 @@ public class BattleRule
 		// collision the id steps to one past the existing id, for at most 100 retries, after which
 		// the last candidate is returned even if it is still taken.
 		long baseId = sourceId << 8;
-		long generateId = baseId + (long)castCount;
+		long generateId = baseId + castCount;
 		int retryCount = 0;
 		while (true)
 		{
@@ -1285,12 +1285,12 @@ public class BattleRule
 		triggeredBuff.buffId = buff.buffId;
 		triggeredBuff.skillInstanceId = skillInstanceId;
 		triggeredBuff.status = SkillStatus.Start;
-		float buffTime = (float)buff.buffTime;
+		float buffTime = buff.buffTime;
 		// Caster duration bonuses and target reductions are both percentages of the unmodified
 		// buffTime, so they add together rather than compound. Example: 1000 with +0.2 and -0.5
 		// gives 700. The result is floored at 0.
-		buffTime += (float)buff.buffTime * casterAbility.GetStatValueNotMultiplied(StatOption.BuffTimePer);
-		buffTime -= (float)buff.buffTime * targetAbility.GetStatValueNotMultiplied(StatOption.DecBuffTimePer);
+		buffTime += buff.buffTime * casterAbility.GetStatValueNotMultiplied(StatOption.BuffTimePer);
+		buffTime -= buff.buffTime * targetAbility.GetStatValueNotMultiplied(StatOption.DecBuffTimePer);
 		if (buffTime < 0f)
 		{
 			buffTime = 0f;

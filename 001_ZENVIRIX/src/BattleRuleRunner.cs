@@ -382,7 +382,7 @@ public class BattleRuleRunner
             // The in-parts weak point is chosen lazily on the first destroy-parts hit by picking
             // the element at RandomPveWeakPoint. The byte cast treats 0 as "not chosen yet";
             // ElementAtOrDefault yields the default when the index is out of range.
-            if ((byte)roomCache.RandomPveWeakInpartsPoint == 0)
+            if (roomCache.RandomPveWeakInpartsPoint == 0)
             {
                 if (target.Monster != null)
                 {

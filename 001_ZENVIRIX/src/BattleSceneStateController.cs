@@ -72,7 +72,7 @@ public class CommonBattleStateController : StateControllerCoroutineAdapter<Scene
             // rpcBarrier handler receives its exceptions.
             BattleUtil.NetworkJoin(rpcBarrier.Wrap(() => {
                 mono.StartCoroutine(OnNetworkJoin());
-            }, (Action)null));
+            }, null));
         }, null);
         // BattleRoomRpc.Join_result 에서 다시 시작...
         if ( Hwal2.Replay.ReplayManager.Instance.IsReplayMode ) {

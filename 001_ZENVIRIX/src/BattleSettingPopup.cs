@@ -202,7 +202,7 @@ public class BattleSettingPopup : BaseDialog
         var limit = l_SystemVariable.GetData<int>("ConditionWinCountGetArenaBox");
         // Fill is the box battle count over the configured limit. For example, 3 with a limit of 5
         // gives 0.6.
-        WinSlider.value = (float)((float)Cache.Me.ArenaBoxRewardBattleCount / (float)limit);
+        WinSlider.value = (float)(Cache.Me.ArenaBoxRewardBattleCount / (float)limit);
     }
 
     private void PageSetting()

@@ -313,7 +313,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
       field.Type = Thrift.Protocol.TType.I64;
       // Field IDs and wire types here must match the cases in Read, or values are skipped on the
       // other side.
-      field.ID = (short) 1;
+      field.ID = 1;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.PlayerId);
       oprot.WriteFieldEnd();
@@ -322,7 +322,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "killCount";
       field.Type = Thrift.Protocol.TType.I32;
-      field.ID = (short) 2;
+      field.ID = 2;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.KillCount);
       oprot.WriteFieldEnd();
@@ -331,7 +331,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "rank";
       field.Type = Thrift.Protocol.TType.I32;
-      field.ID = (short) 3;
+      field.ID = 3;
       oprot.WriteFieldBegin(field);
       oprot.WriteI32(this.Rank);
       oprot.WriteFieldEnd();
@@ -340,7 +340,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "skillInstanceId";
       field.Type = Thrift.Protocol.TType.I64;
-      field.ID = (short) 4;
+      field.ID = 4;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.SkillInstanceId);
       oprot.WriteFieldEnd();
@@ -349,7 +349,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "enemyPlayerId";
       field.Type = Thrift.Protocol.TType.I64;
-      field.ID = (short) 5;
+      field.ID = 5;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.EnemyPlayerId);
       oprot.WriteFieldEnd();
@@ -360,7 +360,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "rewardItemList";
       field.Type = Thrift.Protocol.TType.List;
-      field.ID = (short) 6;
+      field.ID = 6;
       oprot.WriteFieldBegin(field);
       // The list header declares Struct elements, yet each element goes out as a binary blob of
       // the serialized vt_PlayerItem. Read depends on exactly this shape, reading each element
@@ -381,7 +381,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "rootableItemList";
       field.Type = Thrift.Protocol.TType.List;
-      field.ID = (short) 7;
+      field.ID = 7;
       oprot.WriteFieldBegin(field);
       oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, this.RootableItemList.Count));
       using (System.Collections.Generic.List<vt_PlayerItem>.Enumerator enumerator = this.RootableItemList.GetEnumerator())
@@ -399,7 +399,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "battleDuration";
       field.Type = Thrift.Protocol.TType.I64;
-      field.ID = (short) 8;
+      field.ID = 8;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.BattleDuration);
       oprot.WriteFieldEnd();
@@ -408,7 +408,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "surviveAccureTime";
       field.Type = Thrift.Protocol.TType.I64;
-      field.ID = (short) 9;
+      field.ID = 9;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.SurviveAccureTime);
       oprot.WriteFieldEnd();
@@ -416,11 +416,11 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     // ResultType is written only when it is both flagged and non-zero, so assigning the zero value
     // through the setter still sends nothing, and the receiver keeps its own default and unset
     // flag.
-    if (this.ResultType != (ESurvivialResultType) 0 && this.__isset.ResultType)
+    if (this.ResultType != 0 && this.__isset.ResultType)
     {
       field.Name = "ResultType";
       field.Type = Thrift.Protocol.TType.Struct;
-      field.ID = (short) 10;
+      field.ID = 10;
       oprot.WriteFieldBegin(field);
       // Field 10 is tagged Struct but its payload is the byte blob from Serializer, so Read must
       // keep matching this with ReadBinary and Deserialize.
@@ -431,7 +431,7 @@ public class BattleSurvivalResult : Thrift.Protocol.TBase, Thrift.Protocol.TAbst
     {
       field.Name = "getPoints";
       field.Type = Thrift.Protocol.TType.I64;
-      field.ID = (short) 11;
+      field.ID = 11;
       oprot.WriteFieldBegin(field);
       oprot.WriteI64(this.GetPoints);
       oprot.WriteFieldEnd();

@@ -54,10 +54,10 @@ public static class CameraUtil
 		c_BattlePlayerWeapon weapon = battlePlayer.Weapon;
 		// The percent term is multiplied before the division, so the integer division drops only
 		// the final remainder.
-		UnitySingleton<CameraEffect>.Instance.Initialize(50f, (float)weapon.MaxAimFOV, (float)(battlePlayer.Ability.CalcPullingTime + battlePlayer.Ability.CalcPullingTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.PullingTime, battlePlayer.playerId, Cache.Room) / 100) * 0.001f, weapon.ZoomOutSpeed * 0.001f);
-		UnitySingleton<RecoilWeapon>.Instance.RecoilAngle = (float)weapon.RecoilAngle;
-		UnitySingleton<RecoilWeapon>.Instance.RecoilTime = (float)weapon.RecoilTimeMSec * 0.001f;
-		UnitySingleton<RecoilWeapon>.Instance.RecoverTime = (float)weapon.RecoverTimeMSec * 0.001f;
+		UnitySingleton<CameraEffect>.Instance.Initialize(50f, weapon.MaxAimFOV, (battlePlayer.Ability.CalcPullingTime + battlePlayer.Ability.CalcPullingTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.PullingTime, battlePlayer.playerId, Cache.Room) / 100) * 0.001f, weapon.ZoomOutSpeed * 0.001f);
+		UnitySingleton<RecoilWeapon>.Instance.RecoilAngle = weapon.RecoilAngle;
+		UnitySingleton<RecoilWeapon>.Instance.RecoilTime = weapon.RecoilTimeMSec * 0.001f;
+		UnitySingleton<RecoilWeapon>.Instance.RecoverTime = weapon.RecoverTimeMSec * 0.001f;
 		UnitySingleton<RecoilWeapon>.Instance.RecoilDirection = (RecoilWeapon.Direction)weapon.RecoilDirect;
 		// Recoil stability is reset to zero for every weapon, whatever the weapon data holds.
 		UnitySingleton<RecoilWeapon>.Instance.RecoilStability = 0f;

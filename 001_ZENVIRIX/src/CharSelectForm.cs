@@ -313,7 +313,7 @@ public class CharSelectForm : BaseModelForm
 			return;
 		}
 
-		nSelectReady = (int)(-1);
+		nSelectReady = -1;
 		titleMenu.SetActive(false);
         dummyMan.PlayAnimation("StandUp");
 
@@ -337,7 +337,7 @@ public class CharSelectForm : BaseModelForm
 			return;
 		}
 		
-		nSelectReady = (int)1;
+		nSelectReady = 1;
 		titleMenu.SetActive(false);
         dummyWoman.PlayAnimation("StandUp");
 
@@ -433,7 +433,7 @@ public class CharSelectForm : BaseModelForm
 			return;
 		}
 		
-		nSelectReady = (int)(-1);
+		nSelectReady = -1;
 		titleMenu.SetActive(false);
 		modeMan.PlayAnimation("StandUp");
 		
@@ -475,7 +475,7 @@ public class CharSelectForm : BaseModelForm
 			return;
 		}
 
-		nSelectReady = (int)1;
+		nSelectReady = 1;
 		titleMenu.SetActive(false);
 		modelWoman.PlayAnimation("StandUp");
 		

@@ -220,7 +220,7 @@ public class CharacterDetail : MonoBehaviour
         l_Character levelData = l_Character.List.Find((l_Character x) => x.Level == DetailInfo.Player.Level);
         // Exp toward the next level over the level requirement, e.g. 450 / 1200 = 0.375, which the
         // slider shows and the label prints as "37.50%".
-        float expRate = (float)DetailInfo.Player.Exp / ((float)levelData.NeedExp * 1f);
+        float expRate = DetailInfo.Player.Exp / (levelData.NeedExp * 1f);
         CharExpSli.value = expRate;
         CharExpPer.text = string.Format("{0:00.00}%", expRate * 100f);
         SetBaseStat();
@@ -249,7 +249,7 @@ public class CharacterDetail : MonoBehaviour
         // 7 wins of 9 gives 77.7..., shown as "77%".
         if (DetailInfo.SeasonArenaBattleInfo.TotalBattleCount > 0)
         {
-            winRate = (float)DetailInfo.SeasonArenaBattleInfo.WinCount / (float)DetailInfo.SeasonArenaBattleInfo.TotalBattleCount * 100f;
+            winRate = DetailInfo.SeasonArenaBattleInfo.WinCount / (float)DetailInfo.SeasonArenaBattleInfo.TotalBattleCount * 100f;
         }
         ArenaWinPerLabel.text = string.Format("{0}%", (int)winRate);
         // The page number is stored from 0 and shown from 1.

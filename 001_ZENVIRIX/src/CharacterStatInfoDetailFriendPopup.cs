@@ -142,7 +142,7 @@ public class CharacterStatInfoDetailFriendPopup : BaseDialog
             {
                 cameraFieldOfView = _Camera.fieldOfView;
 
-                float screenRatio = ((float)Screen.width /(float)Screen.height);
+                float screenRatio = (Screen.width / (float)Screen.height);
                 if (screenRatio.Equals(1.77777779f) || (float)screenRatio >= 1.77777779f)
                 {
                     cameraFieldOfView = 18.4f;

@@ -810,7 +810,7 @@ public class ChattingManager : Singleton<ChattingManager>
 	public string GetLastChatMessage()
 	{
 		string returnStr = string.Empty;
-		if ((int)_MessageType == (int)MessageType.Chat)
+		if (_MessageType == (int)MessageType.Chat)
 		{
 			if (ChatMessageList.Count > 0)
 			{

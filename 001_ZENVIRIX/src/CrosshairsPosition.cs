@@ -47,7 +47,7 @@ public class CrosshairsPosition : UnitySingleton<CrosshairsPosition> {
 			// The offset is in viewport units. For example, a curve value of 1 with
 			// BounceOffsetPercent 10 gives 1 × 10 × 0.005 = 0.05, which is 5% of the screen width.
 			float bounceOffset = bounceOffsetRatio * BounceOffsetPercent * 0.005f;
-			float bounceDirection = ((int)BounceDirection == (int)Direction.Left) ? -1 : 1;
+			float bounceDirection = (BounceDirection == (int)Direction.Left) ? -1 : 1;
 			viewportPosition.x = defaultViewportPosition.x + (bounceOffset * bounceDirection);
 
 			yield return null;

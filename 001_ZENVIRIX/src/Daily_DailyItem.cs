@@ -58,7 +58,7 @@ public class Daily_DailyItem : UIScrollListBase
 		// state. Example: 3 of 5 gives 0.6 and hides the claim button; 5 of 5 gives 1 and shows
 		// it.
 		if((float)form.Data > 0)
-			progressSlider.value = (float)data.CurrentCount / (float)form.Data;
+			progressSlider.value = data.CurrentCount / (float)form.Data;
 		else
 			progressSlider.value = 0;
 

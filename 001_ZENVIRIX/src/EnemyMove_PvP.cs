@@ -50,7 +50,7 @@ public class EnemyMove_PvP : EnemyMove
 	private TheCharacter enemyCharacterProperty {
 		get {
 			if (null == enemyCharacter) {
-				enemyCharacter = (TheCharacter)GetComponentInChildren<TheCharacter>();
+				enemyCharacter = GetComponentInChildren<TheCharacter>();
 			}
 			
 			return enemyCharacter;

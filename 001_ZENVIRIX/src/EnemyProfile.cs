@@ -11,7 +11,7 @@ public class EnemyProfile : LobbyProfile
 		// 100.00%. An example of the format is 0.4567 giving "45.67%".
 		if (l_Character2 != null && l_Character2.NeedExp > 0)
 		{
-			value = (float)matchUserInfo.player.Exp / (float)l_Character2.NeedExp;
+			value = matchUserInfo.player.Exp / (float)l_Character2.NeedExp;
 		}
 		profileExpSlider.value = value;
 		LobbyExpLabel.text = string.Format("{0:00.00}%", value * 100f);
@@ -26,6 +26,6 @@ public class EnemyProfile : LobbyProfile
 		profileGuildLabel.text = string.Empty;
 		profileLevelLabel.text = level.ToString();
 		// Zero exp gives an empty bar without touching needExp.
-		profileExpSlider.value = ((exp != 0) ? ((float)exp / (float)needExp) : 0f);
+		profileExpSlider.value = ((exp != 0) ? (exp / (float)needExp) : 0f);
 	}
 }

@@ -178,8 +178,8 @@ public class EnvironmentUtil : MonoBehaviour
         RenderSettings.fog = true;
         RenderSettings.fogMode = FogMode.Linear;
         RenderSettings.fogColor = MapUtil.ConvertToColor( envData.FogRGB, '.' );
-        RenderSettings.fogStartDistance = (float)envData.FogDistanceMin;
-        RenderSettings.fogEndDistance = (float)envData.FogDistanceMax;
+        RenderSettings.fogStartDistance = envData.FogDistanceMin;
+        RenderSettings.fogEndDistance = envData.FogDistanceMax;
 
         RenderSettings.ambientMode = UnityEngine.Rendering.AmbientMode.Trilight;
         RenderSettings.ambientIntensity = 0.4f;

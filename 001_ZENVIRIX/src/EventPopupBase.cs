@@ -29,7 +29,7 @@ public abstract class EventPopupBase : BaseDialog
 
     public static void CreatePopup(EPopUpType pt, System.Action _CloseCallback, System.Action _LobbyPopupEndCallback)
     {
-        BaseForm baseForm = UIManager.BaseScene.currentForm as BaseForm;
+        BaseForm baseForm = UIManager.BaseScene.currentForm;
         // Popups open only over the lobby; otherwise the end callback runs at once so the lobby
         // chain continues.
         if (baseForm is LobbyMainForm)

@@ -58,7 +58,7 @@ public static class FontSettingUtil
             Texture2D alphaTex = ResourceLoader.LoadType<Texture2D>(getImageName(fontName, RESOURCE_TYPE.AlphaTexture), "imagefont.assetbundle");
             Material mat = ResourceLoader.LoadType<Material>(getImageName(fontName, RESOURCE_TYPE.Material), "imagefont.assetbundle");
             TextAsset textAsset = ResourceLoader.LoadType<TextAsset>(getImageName(fontName, RESOURCE_TYPE.TextAsset), "imagefont.assetbundle");
-            font.material = mat as Material;
+            font.material = mat;
             font.material.SetTexture(ShaderPropertyIDs._MainTex, mainTex);
             font.material.SetTexture(ShaderPropertyIDs._AlphaMap, alphaTex);
             bmFontLoad(font.bmFont, NGUITools.GetHierarchy(font.gameObject), textAsset.bytes);

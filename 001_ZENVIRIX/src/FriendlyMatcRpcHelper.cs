@@ -87,7 +87,7 @@ public static class FriendlyMatcRpcHelper
 		Cache.Me.LockMatchInvite = true;
 		Singleton<UIManager>.I.ShowLoadingView(false);
 
-		Singleton<Rpc>.I.PvPMatchRpc.PvPMatchPracticeRequest(rec.BasicInfo.RoomNo, (int)rec.BasicInfo.Version, rec.EnemyInfo.MatchInfo,
+		Singleton<Rpc>.I.PvPMatchRpc.PvPMatchPracticeRequest(rec.BasicInfo.RoomNo, rec.BasicInfo.Version, rec.EnemyInfo.MatchInfo,
 			(Exception e) =>
 			{
 				Singleton<UIManager>.I.HideLoadingView();

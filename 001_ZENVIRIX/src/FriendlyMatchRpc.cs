@@ -79,7 +79,7 @@ public class FriendlyMatchRpc {
       // a request that has not fully left the client.
       oprot_.Transport.EndFlush(asyncResult);
   if ( asyncResult == null ) {
-    return ( FriendlyMatchRpc.FriendlyMatchRequest_result )null;
+    return null;
   }
       return recv_FriendlyMatchRequest();
     }
@@ -195,7 +195,7 @@ public class FriendlyMatchRpc {
     public FriendlyMatchRpc.FriendlyMatchCancel_result End_FriendlyMatchCancel(IAsyncResult asyncResult) {
       oprot_.Transport.EndFlush(asyncResult);
   if ( asyncResult == null ) {
-    return ( FriendlyMatchRpc.FriendlyMatchCancel_result )null;
+    return null;
   }
       return recv_FriendlyMatchCancel();
     }
@@ -278,7 +278,7 @@ public class FriendlyMatchRpc {
     public FriendlyMatchRpc.FriendlyMatchAccept_result End_FriendlyMatchAccept(IAsyncResult asyncResult) {
       oprot_.Transport.EndFlush(asyncResult);
   if ( asyncResult == null ) {
-    return ( FriendlyMatchRpc.FriendlyMatchAccept_result )null;
+    return null;
   }
       return recv_FriendlyMatchAccept();
     }
@@ -363,7 +363,7 @@ public class FriendlyMatchRpc {
     public FriendlyMatchRpc.FriendlyMatchReject_result End_FriendlyMatchReject(IAsyncResult asyncResult) {
       oprot_.Transport.EndFlush(asyncResult);
   if ( asyncResult == null ) {
-    return ( FriendlyMatchRpc.FriendlyMatchReject_result )null;
+    return null;
   }
       return recv_FriendlyMatchReject();
     }

@@ -122,7 +122,7 @@ public class GuildAttendancePopup : BasePopupForm
             YesterdayAttCountLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildAttendencePopupYesterdayCount, new System.Object[] { RewardInfo.YesterdayAttendanceCount });
 			// Slider fill is today's count over the highest tier (Condition3), e.g. 6 of 12 gives
 			// 0.5; there is no clamp here, and a Condition3 of 0 gives a non-finite value.
-			YesterdaySlider.value = ((float)RewardInfo.YesterdayAttendanceCount / (float)rewardInfo.Condition3);
+			YesterdaySlider.value = (RewardInfo.YesterdayAttendanceCount / (float)rewardInfo.Condition3);
 
 		    for (int i = 0; i < YesterdayRewardItemPositions.Length; ++i)
 		    {
@@ -164,7 +164,7 @@ public class GuildAttendancePopup : BasePopupForm
             TodayStep2CountLabel.text = rewardInfo.Condition2.ToString();
             TodayStep3CountLabel.text = rewardInfo.Condition3.ToString();
 			TodayAttCountLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildAttendencePopupTodayCount, new System.Object[] { RewardInfo.AttendanceCount });
-			TodaySlider.value = ((float)RewardInfo.AttendanceCount / (float)rewardInfo.Condition3);
+			TodaySlider.value = (RewardInfo.AttendanceCount / (float)rewardInfo.Condition3);
 
 		    for (int i = 0; i < TodayRewardItemPositions.Length; ++i)
 		    {

@@ -83,7 +83,7 @@ public class GuildCommonInfo : MonoBehaviour {
 		if (nextLevelInfo!= null) {
 			// Example: Exp 450 with NeedExp 600 gives 0.75. Exp above NeedExp is capped at 1.0 so
 			// the bar never overflows.
-			float expPercent = (float)guildInfo.Exp/(float)nextLevelInfo.NeedExp;
+			float expPercent = guildInfo.Exp / (float)nextLevelInfo.NeedExp;
 			if (expPercent > 1.0f) {
 				expPercent = 1.0f;
 			}

@@ -70,7 +70,7 @@ public class GuildEditTab : BaseTab
 		{
 			// Example: Exp 450 toward NeedExp 600 gives 0.75, shown as "75.00%"; a surplus over
 			// NeedExp is clamped to 1 so the bar never overflows.
-			float value = (float)guildInfo.Exp / (float)l_Guild.NeedExp;
+			float value = guildInfo.Exp / (float)l_Guild.NeedExp;
 			if (value > 1f)
 			{
 				value = 1f;

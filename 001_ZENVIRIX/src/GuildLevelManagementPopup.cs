@@ -117,7 +117,7 @@ public class GuildLevelManagementPopup : BasePopupForm
 			OffFundLabel.text = obj.NeedGuildGold.ToString();
 			// Progress ratio, e.g. 450 exp toward a NeedExp of 600 gives 0.75 and shows "75.00%".
 			// It can exceed 1 before the other conditions are met.
-			float num = (float)selectedGuildInfo.Exp / (float)obj.NeedExp;
+			float num = selectedGuildInfo.Exp / (float)obj.NeedExp;
 			// Level-up is offered only when grade is 3 (Master in the member popup's numbering),
 			// the exp ratio is at least 1 and the fund covers NeedGuildGold; the bar is then
 			// capped at full.

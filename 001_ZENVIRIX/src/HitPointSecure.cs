@@ -8,7 +8,7 @@ using UnityEngine;
 [Serializable]
 public class HitPointSecure : Zenrobex.FLSecureIntEnum {
     public HitPointSecure(string a_fieldName = "") {
-        this.secure = new Zenrobex.FLSecureInt((int)0, a_fieldName);
+        this.secure = new Zenrobex.FLSecureInt(0, a_fieldName);
     }
 
     public HitPoint Value {

@@ -86,7 +86,7 @@ public class HorseDetailInfo : MonoBehaviour
             {
                 float fExp = 0f;
                 // Progress as a fraction. Example: 30 of 120 exp gives 0.25, shown as "25%".
-                fExp = (float)item.Exp / (float)enchantTable.NeedExp;
+                fExp = item.Exp / (float)enchantTable.NeedExp;
                 _EnchantLevel.text = string.Format("{0:0.##}%", fExp * 100);
                 _EnchantExp.value = fExp;
             }

@@ -301,10 +301,10 @@ public class InventoryForm : BaseModelForm
             InvenSortMap[ItemMainCategory.Costume] = InvenFilter.New(1, 1, 0, _sortSubCatgory, _SortType4Index);
             InvenSortMap[ItemMainCategory.WeaponMaterial] = InvenFilter.New(1, 1, 0, _sortSubCatgory, _SortType4Index);
         }
-        _invenCountDefault = (Int32)l_SystemVariable.GetData<Int32>("InventoryCount");
-        _invenAddCount = (Int32)l_SystemVariable.GetData<Int32>("InventoryAddCount");
-        _invenAddPrice = (Int32)l_SystemVariable.GetData<Int32>("InventoryAddPrice");
-        _invenAddLimit = (Int32)l_SystemVariable.GetData<Int32>("InventoryAddLimited");
+        _invenCountDefault = l_SystemVariable.GetData<Int32>("InventoryCount");
+        _invenAddCount = l_SystemVariable.GetData<Int32>("InventoryAddCount");
+        _invenAddPrice = l_SystemVariable.GetData<Int32>("InventoryAddPrice");
+        _invenAddLimit = l_SystemVariable.GetData<Int32>("InventoryAddLimited");
     }
 
     public void Init(BaseFormScene scene)
@@ -631,7 +631,7 @@ public class InventoryForm : BaseModelForm
 
         // The bar shows experience relative to the current level's NeedExp. For example, 450 /
         // 1000 gives 0.45 and the label "45.0%".
-        Single displayValue = (Single)Cache.Me.SelectedPlayer.Exp / (Single)selectCharacter.NeedExp;
+        Single displayValue = Cache.Me.SelectedPlayer.Exp / (Single)selectCharacter.NeedExp;
 
         _CharExpSli.value = displayValue;
         _CharExpPer.text = string.Format("{0:0.0}%", displayValue * 100f);
@@ -1887,7 +1887,7 @@ public class InventoryForm : BaseModelForm
             {
                 if (e == null)
                 {
-                    TalkingDataUtil.OnTDPurchase("Extend Inventory", 1, (double)_invenAddPrice);
+                    TalkingDataUtil.OnTDPurchase("Extend Inventory", 1, _invenAddPrice);
                     SimpleToastPopup.CreateSimpleToastPopup(string.Format(LocalSwitch.GetLocalUIString(1287), _invenAddCount), null);
                     RefreshInvenLimitCount();
                     UIManager.BaseScene.topHud.UpdateEnergyInfo();

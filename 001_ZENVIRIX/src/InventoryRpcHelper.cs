@@ -169,7 +169,7 @@ public static class InventoryRpcHelper
         // ListPlayerItem.
         Cache.Me.ListPlayerItem = r.ItemList;
 
-        DotNetExtensions.Upsert<vt_PlayerCostume>(Cache.Me.ListPlayerCostume, (IEnumerable<vt_PlayerCostume>)r.PlayerCostume, (vt_PlayerCostume x) => x.PlayerId == sp.PlayerId);
+        DotNetExtensions.Upsert<vt_PlayerCostume>(Cache.Me.ListPlayerCostume, r.PlayerCostume, (vt_PlayerCostume x) => x.PlayerId == sp.PlayerId);
 
         if (sc != null)
         {

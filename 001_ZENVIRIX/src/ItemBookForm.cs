@@ -719,6 +719,6 @@ public class ItemBookForm : BaseModelForm
 
     public void ClickItem(object item, ItemCard card)
     {
-        clickEvent(item as vt_PlayerItem, card as ItemCard);
+        clickEvent(item as vt_PlayerItem, card);
     }
 }

@@ -101,9 +101,9 @@ public class ItemCardSimple : MonoBehaviour
 		this.BgTexture.SetDimensions(a_itemSize, a_itemSize);
 		// The icon is 95% of the card, e.g. a size of 100 gives a 95x95 icon inside a 100x100
 		// background.
-		this.IconTexture.SetDimensions((int)((float)a_itemSize * 0.95f), (int)((float)a_itemSize * 0.95f));
+		this.IconTexture.SetDimensions((int)(a_itemSize * 0.95f), (int)(a_itemSize * 0.95f));
 		// Integer halving: a size of 75 shifts the card by 37, not 37.5, on each axis from orgPos.
-		base.transform.localPosition = new Vector3(this.orgPos.x + (float)(a_itemSize / 2), this.orgPos.y + (float)(a_itemSize / 2), 0f);
+		base.transform.localPosition = new Vector3(this.orgPos.x + a_itemSize / 2, this.orgPos.y + a_itemSize / 2, 0f);
 	}
 
 	private void ObjectConnecting(l_Item item)

@@ -285,9 +285,9 @@ public class ItemEnchantForm : BaseForm
             // quality first when it is 1.
             if (_sortClass != 0)
             {
-                if ((int)left.Quality > (int)right.Quality)
+                if (left.Quality > right.Quality)
                     return -_sortClass;
-                else if ((int)left.Quality < (int)right.Quality)
+                else if (left.Quality < right.Quality)
                     return _sortClass;
             }
             if (_sortRank != 0)

@@ -232,8 +232,8 @@ public class ItemIconContainer<T>
 
         }
 
-        float gridWidth = gridAreaWidth / (float)colNum;
-        float gridHeight = gridAreaHeight / (float)rowNum;
+        float gridWidth = gridAreaWidth / colNum;
+        float gridHeight = gridAreaHeight / rowNum;
 
         gridAreaWidth = (gridAreaWidth - gridWidth) * 0.5f;
         gridAreaHeight = (gridAreaHeight - gridHeight) * 0.5f;

@@ -14,14 +14,14 @@ internal class ItemInfoGroup
         if (baseData > compareData)
         {
             positiveSlider.gameObject.SetActive(true);
-            positiveSlider.value = baseData == 0 ? 0 : (float)baseData / (float)maxData;
-            baseSlider.value = compareData == 0 ? 0 : (float)compareData / (float)maxData;
+            positiveSlider.value = baseData == 0 ? 0 : baseData / (float)maxData;
+            baseSlider.value = compareData == 0 ? 0 : compareData / (float)maxData;
         }
         else
         {
             negativeSlider.gameObject.SetActive(true);
-            baseSlider.value = baseData == 0 ? 0 : (float)baseData / (float)maxData;
-            negativeSlider.value = compareData == 0 ? 0 : (float)compareData / (float)maxData;
+            baseSlider.value = baseData == 0 ? 0 : baseData / (float)maxData;
+            negativeSlider.value = compareData == 0 ? 0 : compareData / (float)maxData;
         }
     }
 
@@ -1004,7 +1004,7 @@ internal class ItemInfoGroup
             //나의 아이템 정보 테이블
             l_Vehicle itemInfoData = l_Vehicle.List.Find(x => x.Id == itemInfo.ItemId);
 
-            intimacyExpSlider.value = itemInfo.Exp == 0 ? 0 : (float)itemInfo.Exp / (float)itemInfoData.Exp;
+            intimacyExpSlider.value = itemInfo.Exp == 0 ? 0 : itemInfo.Exp / (float)itemInfoData.Exp;
         }
 
 

@@ -1811,7 +1811,7 @@ public class LobbyOfflineProxy : AchievementRpc.Iface, ArenaRPC.Iface, Attendanc
     /// </summary>
     void SendPvPMatchCompleteNoti()
     {
-        Singleton<Rpc>.I.PvPMatchNotiRpc.PvPMatchCompleteNoti(CreateMatchUserListForJoin(), 1, 1, 1, null, (int)FLRandom.Instance.Next());
+        Singleton<Rpc>.I.PvPMatchNotiRpc.PvPMatchCompleteNoti(CreateMatchUserListForJoin(), 1, 1, 1, null, FLRandom.Instance.Next());
 
         timerData = Singleton<TimeScheduler>.I.AddSchedule(3, new System.Action(() =>
         {

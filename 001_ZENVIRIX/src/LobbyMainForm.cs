@@ -429,7 +429,7 @@ public class LobbyMainForm : BaseModelForm
         // Worked example with a maximum of 5: a count of 4 fills the bar to 0.8. The "one win
         // left" marker shows only at 4, and only when IsBlankTimeBox returns false.
         int maxBarCount = l_SystemVariable.GetData<int>("ConditionWinCountGetArenaBox");
-        _ArenaBoxRewardBattleCount.value = (float)Cache.Me.ArenaBoxRewardBattleCount / (float)maxBarCount;
+        _ArenaBoxRewardBattleCount.value = Cache.Me.ArenaBoxRewardBattleCount / (float)maxBarCount;
         if (Cache.Me.ArenaBoxRewardBattleCount == maxBarCount - 1)
         {
             _winCountMax.SetActive(!isBlank);

@@ -55,7 +55,7 @@ public class LobbyProfile : MonoBehaviour
         // A level whose required experience is 0 shows a full bar rather than dividing by zero.
         if (requireExp != 0)
         {
-            fExpSliderRatio = (float)chaInfo.Exp / (float)requireExp;
+            fExpSliderRatio = chaInfo.Exp / (float)requireExp;
         }
 
             profileExpSlider.value = fExpSliderRatio;

@@ -97,8 +97,8 @@ public class LobbyStarBox : MonoBehaviour
 		_isAcquisition = false;
 		// Star cost per box and the stack size come from system variables; the count and cooldown
 		// come from the player cache.
-		_starBoxMax = (int)l_SystemVariable.GetData<int>("ConditionCountGetStarBox");
-		_starBoxStackCount = (int)l_SystemVariable.GetData<int>("StarBoxRewardStackCount");
+		_starBoxMax = l_SystemVariable.GetData<int>("ConditionCountGetStarBox");
+		_starBoxStackCount = l_SystemVariable.GetData<int>("StarBoxRewardStackCount");
 		_starBoxCount = Cache.Me.StarBoxRewardStarCount;
 		_coolTime = Cache.Me.StarBoxRewardCoolTimeStamp;
 		_timeText = LocalSwitch.GetLocalUIString(1429);
@@ -485,7 +485,7 @@ public class LobbyStarBox : MonoBehaviour
 		if (slider != null)
 		{
 			// Count is clamped to a full bar; a zero _starBoxMax would divide by zero here.
-			slider.value = count > _starBoxMax ? 1 : (float)count / (float)_starBoxMax;
+			slider.value = count > _starBoxMax ? 1 : count / (float)_starBoxMax;
 		}
 	}
 

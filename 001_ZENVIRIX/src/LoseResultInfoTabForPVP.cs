@@ -77,7 +77,7 @@ public class LoseResultInfoTabForPVP : UserResultInfoTab
         else
         {
             ArenaPointObj.SetActive(true);
-            ArenaPointLabelCounting.OriginValue = (float)0;
+            ArenaPointLabelCounting.OriginValue = 0;
             ArenaPointLabelCounting.ChangeValue = arenaPoint;
         }
 

@@ -72,7 +72,7 @@ public static class MailRpcHelper
 		UIManager.I.ShowLoadingView(false);
 		NetHwal2.UiNewDirty();
 		// Ids are widened to long to match the request signature; no value is lost.
-		Singleton<Rpc>.I.MailRpc.SendGift((long)accountId, (long)playerId, title, contents, itemId, itemCount, giftType, delegate(Exception e)
+		Singleton<Rpc>.I.MailRpc.SendGift(accountId, playerId, title, contents, itemId, itemCount, giftType, delegate(Exception e)
 		{
 			UIManager.I.HideLoadingView();
 			if (callback != null)

@@ -77,8 +77,8 @@ public class MaterialCard : UIScrollListBase
 		}
 
 		// 뒷배경		
-		Texture2D TextureBG = (Texture2D)ResourceLoader.LoadType<Texture2D>(ItemInfoParser.GetWeaponRankTextureName(_playerItem.Item.Rank, Equip_BowItem.BowIconType.Small), 
-				"image.assetbundle");
+		Texture2D TextureBG = ResourceLoader.LoadType<Texture2D>(ItemInfoParser.GetWeaponRankTextureName(_playerItem.Item.Rank, Equip_BowItem.BowIconType.Small),
+                "image.assetbundle");
 		// The rank background is set only when the icon loaded, so a card with no icon keeps its
 		// previous background.
 		if( iconTexture != null) _bgTexture.mainTexture = TextureBG;

@@ -353,7 +353,7 @@ public class MaterialEditPopup : BaseDialog
 
         // The break maximum is the count of this one stack, while the label above uses the summed
         // count of every stack of the same rank.
-        this._maxItemBreakValue = (int)(_targetItem.Count);  // 분해시 최대로 보낼수 있는 값
+        this._maxItemBreakValue = _targetItem.Count;  // 분해시 최대로 보낼수 있는 값
         this._changeItemBreakValue = results.ResultItemCount;
 
         _sliderObject.isEnabled = true;
@@ -583,7 +583,7 @@ public class MaterialEditPopup : BaseDialog
 
             // The slider is driven by a ratio, not by the count itself. Example: count 2 of max 4
             // sets value 3 / 4 = 0.75, and ClickSliderChange then turns it back into 3.
-            this._sliderObject.value = (float)(this._sendChangeCount + 1) / (float)this._maxItemBreakValue;
+            this._sliderObject.value = (this._sendChangeCount + 1) / (float)this._maxItemBreakValue;
         }
         else
         {
@@ -592,7 +592,7 @@ public class MaterialEditPopup : BaseDialog
                 return;
             }
 
-            this._sliderObject.value = (float)(this._sendChangeCount + 1) / (float)this._maxItemFusionValue;
+            this._sliderObject.value = (this._sendChangeCount + 1) / (float)this._maxItemFusionValue;
         }
     }
 

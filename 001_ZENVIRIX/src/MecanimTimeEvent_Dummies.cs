@@ -165,7 +165,7 @@ class MecanimPlayVib : MecanimTimeEvent
 
 	public override void Run(AnimationSystem _this, bool isLoop)
 	{
-		VibrationUtil.Vibrate((long)vib.length);
+		VibrationUtil.Vibrate(vib.length);
 	}
 }
 public class MecaParticleInfo

@@ -13,11 +13,11 @@ public static class ModeUtil
             // PvP
             if (Cache.Room.MyMatchType == MatchType.Survival)
             {
-                return (int)l_SystemVariable.GetData<int>("SurvivalBattleTime");
+                return l_SystemVariable.GetData<int>("SurvivalBattleTime");
             }
             else
             {
-                return (int)l_SystemVariable.GetData<int>("LeaguePlayTime");
+                return l_SystemVariable.GetData<int>("LeaguePlayTime");
             }
         }
 		else if (Cache.Room.MyMatchType == MatchType.PvERaidBoss)
@@ -28,7 +28,7 @@ public static class ModeUtil
                 BattleLog.LogError("l_Laid({0}) Not Found", stageID);
                 return 0;
             }
-			return (int)model.TotalTime;
+			return model.TotalTime;
 		}
         else
         {
@@ -39,7 +39,7 @@ public static class ModeUtil
                 BattleLog.LogError("l_Mode({0}) Not Found", stageID);
                 return 0;
             }
-            return (int)model.TotalTime;
+            return model.TotalTime;
         }
     }
 }

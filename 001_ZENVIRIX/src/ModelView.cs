@@ -38,8 +38,8 @@ public class ModelView : MonoBehaviour
 		{
 			// Stores the press position as a 0..1 fraction of screen size so the speed does not
 			// depend on resolution.
-			this.mousePos.x = Mathf.Clamp01(Input.mousePosition.x / (float)Screen.width);
-			this.mousePos.y = Mathf.Clamp01(Input.mousePosition.y / (float)Screen.height);
+			this.mousePos.x = Mathf.Clamp01(Input.mousePosition.x / Screen.width);
+			this.mousePos.y = Mathf.Clamp01(Input.mousePosition.y / Screen.height);
 		}
 		this.mPressed = isPressed;
 	}
@@ -50,7 +50,7 @@ public class ModelView : MonoBehaviour
 		{
 			// Velocity is the horizontal offset from the previous step's pointer position, e.g. 0.6
 			// then 0.5 gives 0.1, or 2 degrees per step at slideAngle 20.
-			float cur = Mathf.Clamp01(Input.mousePosition.x / (float)Screen.width);
+			float cur = Mathf.Clamp01(Input.mousePosition.x / Screen.width);
 			float num = this.mousePos.x - cur;
 			this.mousePos.x = cur;
 			this.velocity = num;

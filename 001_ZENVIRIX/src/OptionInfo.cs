@@ -397,7 +397,7 @@ public class OptionInfo : Singleton<OptionInfo>, IAwakable
 	{
 		Load();
 		IsLowRender = false;
-		aspect = ( float )Screen.height / ( float )Screen.width;
+		aspect = Screen.height / ( float )Screen.width;
 
 		LocalSwitch.Initialize( Language, mData.ConfirmLang );
 		// Replaces the stored code with the locale LocalSwitch settled on. This marks the data

@@ -70,13 +70,13 @@ public class PVPDetailResultListItem : UIScrollListBase
             // dividing by zero.
             if(info.MyInfo.TotalCount > 0)
             {
-                value = (float)info.MyInfo.Count / (float)info.MyInfo.TotalCount;
+                value = info.MyInfo.Count / (float)info.MyInfo.TotalCount;
             }
             Type1MySlider.value = value;
             value = 0;
             if (info.EnemyInfo.TotalCount > 0)
             {
-                value = (float)info.EnemyInfo.Count / (float)info.EnemyInfo.TotalCount;
+                value = info.EnemyInfo.Count / (float)info.EnemyInfo.TotalCount;
             }
             Type1EnemySlider.value = value;
         }
@@ -97,12 +97,12 @@ public class PVPDetailResultListItem : UIScrollListBase
             float enemyvalue = 0;
             if (info.MyInfo.TotalCount > 0)
             {
-                value = (float)info.MyInfo.Count / (float)info.MyInfo.TotalCount;
+                value = info.MyInfo.Count / (float)info.MyInfo.TotalCount;
             }
             Type2MyBottomSlider.value = value;
             if (info.EnemyInfo.TotalCount > 0)
             {
-                enemyvalue = (float)info.EnemyInfo.Count / (float)info.EnemyInfo.TotalCount;
+                enemyvalue = info.EnemyInfo.Count / (float)info.EnemyInfo.TotalCount;
             }
             Type2EnemyBottomSlider.value = enemyvalue;
             // Top bars start empty so categories with no scale below (Whip-like items never reach
@@ -129,8 +129,8 @@ public class PVPDetailResultListItem : UIScrollListBase
             {
                 if (maxDmg > 0)
                 {
-                    Type2MyTopSlider.value = (float)info.MyInfo.NValue / (float)maxDmg;
-                    Type2EnemyTopSlider.value = (float)info.EnemyInfo.NValue / (float)maxDmg;
+                    Type2MyTopSlider.value = info.MyInfo.NValue / (float)maxDmg;
+                    Type2EnemyTopSlider.value = info.EnemyInfo.NValue / (float)maxDmg;
                 }
                 Type2MyTopSpr.color = NGUIText.ParseColor32("E6B100FF");
                 Type2EnemyTopSpr.color = NGUIText.ParseColor32("E6B100FF");
@@ -155,8 +155,8 @@ public class PVPDetailResultListItem : UIScrollListBase
                 // Dumpling bars scale against the larger healing total of the two fighters.
                 if(maxHealth > 0)
                 {
-                    Type2MyTopSlider.value = (float)info.MyInfo.NValue / (float)maxHealth;
-                    Type2EnemyTopSlider.value = (float)info.EnemyInfo.NValue / (float)maxHealth;
+                    Type2MyTopSlider.value = info.MyInfo.NValue / (float)maxHealth;
+                    Type2EnemyTopSlider.value = info.EnemyInfo.NValue / (float)maxHealth;
                 }
             }
             else if (info.Category == PVPDetailResultLog.BattleDetailCategory.Rice)
@@ -164,8 +164,8 @@ public class PVPDetailResultListItem : UIScrollListBase
                 // Rice bars scale against the larger shield total of the two fighters.
                 if (maxShield > 0)
                 {
-                    Type2MyTopSlider.value = (float)info.MyInfo.NValue / (float)maxShield;
-                    Type2EnemyTopSlider.value = (float)info.EnemyInfo.NValue / (float)maxShield;
+                    Type2MyTopSlider.value = info.MyInfo.NValue / (float)maxShield;
+                    Type2EnemyTopSlider.value = info.EnemyInfo.NValue / (float)maxShield;
                 }
             }
         }

@@ -371,8 +371,8 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
     {
         if (this.MinArenaPoints.Length > 0 && this.MaxArenaPoints.Length > 0)
         {
-            float num = (float)(this.MaxArenaPoints[index] - this.MinArenaPoints[index]);
-            float num2 = (float)(arenaPoint - this.MinArenaPoints[index]);
+            float num = this.MaxArenaPoints[index] - this.MinArenaPoints[index];
+            float num2 = arenaPoint - this.MinArenaPoints[index];
             float num3 = num2 / num;
             this.CurAPSlider.value = num3;
             this.PlusAPSlider.value = num3;

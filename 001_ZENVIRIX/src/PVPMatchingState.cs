@@ -239,7 +239,7 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 			}
 			AnteroomAndMatchingLogic.ShowMatchedPaper(mui);
 			UIManager.BaseScene.GetActiveForm<PVPMatchingRoomForm>().DisableCancelButton();
-			((MonoBehaviour)UnitySingletonPersistent<GameManager>.Instance).StartCoroutine(MatchDirectWait(mui, aflist));
+            UnitySingletonPersistent<GameManager>.Instance.StartCoroutine(MatchDirectWait(mui, aflist));
 		});
 	}
 

@@ -425,7 +425,7 @@ public class PVPRewardResultForm : BasePopupForm
     public void OnStarRunEffectCallback()
     {
         StarAniCount += 1;
-        StartChestSlider.value = (float)(Cache.Me.StarBoxRewardStarCount + StarAniCount) / (float)StarBoxMax;
+        StartChestSlider.value = (Cache.Me.StarBoxRewardStarCount + StarAniCount) / (float)StarBoxMax;
         
         // The cached star count is raised once, after the last star lands, so the slider formula
         // above doesn't count them twice.
@@ -721,7 +721,7 @@ public class PVPRewardResultForm : BasePopupForm
     private void SetStarBoxTimeLabel(TimeSpan coolSpan)
     {
         // Hours wrap past 24 because this uses Hours, not TotalHours.
-        StarCoolTimeLabel.text = string.Format(TimeText, ((int)coolSpan.Hours).ToString("D2"), coolSpan.Minutes.ToString("D2"), coolSpan.Seconds.ToString("D2"));
+        StarCoolTimeLabel.text = string.Format(TimeText, coolSpan.Hours.ToString("D2"), coolSpan.Minutes.ToString("D2"), coolSpan.Seconds.ToString("D2"));
     }
 
     private IEnumerator StarBoxCoolTimeLoop()

@@ -39,17 +39,17 @@ public class Panel3DDamageDisplay : MonoBehaviour
         int num;
         // Each target cycles through the patterns one step per hit, so rapid hits on the same
         // target spread out instead of stacking.
-        if (!this.damagePatternDic.TryGetValue((long)firedSkill.targetId, out num))
+        if (!this.damagePatternDic.TryGetValue(firedSkill.targetId, out num))
         {
             num = 0;
-            this.damagePatternDic.Add((long)firedSkill.targetId, num);
+            this.damagePatternDic.Add(firedSkill.targetId, num);
         }
         int value = firedSkill.damage;
         this.damageUI.cachObject.SetActive(true);
         this.damageUI.ChangePatternIndex(num);
         // The index is stored unwrapped. ChangePatternIndex wraps it with a modulo on the next
         // hit.
-        this.damagePatternDic[(long)firedSkill.targetId] = this.damageUI.patternIdx + 1;
+        this.damagePatternDic[firedSkill.targetId] = this.damageUI.patternIdx + 1;
         this.damageUI.SetDamageType(firedSkill);
         this.damageUI.SetPosition(pos + this.Offset);
         this.damageUI.SetText(value.ToString());

@@ -203,7 +203,7 @@ public class PlayerAnimationBow : MonoBehaviour, IWeaponAnimation
 	{
 		// Crossbow types attach the same prefab to both hands, and SetVisibleBow then decides
 		// which hand is shown.
-		switch ((CharacterPartsType)prefab.PartsType)
+		switch (prefab.PartsType)
 		 {
 			 case CharacterPartsType.BOW:
 				Bow.Attach(prefab);
@@ -220,8 +220,8 @@ public class PlayerAnimationBow : MonoBehaviour, IWeaponAnimation
 		 }
 
 		// Visibility is set before SetWeaponType, which forces the lobby StandBranch pose.
-		SetVisibleBow(CharacterConstants.ToAnimationWeaponType((CharacterPartsType)prefab.PartsType) , isLobby, Bow, CrossbowL, CrossbowR);
-		SetWeaponType(CharacterConstants.ToAnimationWeaponType((CharacterPartsType)prefab.PartsType), false);
+		SetVisibleBow(CharacterConstants.ToAnimationWeaponType(prefab.PartsType) , isLobby, Bow, CrossbowL, CrossbowR);
+		SetWeaponType(CharacterConstants.ToAnimationWeaponType(prefab.PartsType), false);
 	}
 
 	public void SetVisibleBow(AnimationWeaponType partsType, bool isLobby, PartsAttachment Bow, PartsAttachment CrossbowL, PartsAttachment CrossbowR)

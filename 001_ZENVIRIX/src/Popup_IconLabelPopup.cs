@@ -93,7 +93,7 @@ public class Popup_IconLabelPopup : BaseDialog
 		// The "#,0" format groups thousands and still prints zero, for example 12345 becomes
 		// "12,345" and 0 becomes "0".
 		string differenceStr = string.Format("{0:#,0}", differenceValue);
-		string differenceType = GetItemName((int)coinType);
+		string differenceType = GetItemName(coinType);
 		_CaptionLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.IconLabelPopup_Caption, differenceStr, differenceType);
 
 		_CoinType = coinType;

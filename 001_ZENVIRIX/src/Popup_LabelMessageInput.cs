@@ -164,7 +164,7 @@ public class Popup_LabelMessageInput : BaseDialog
 			var difference = price - Cache.Me.TotalCash();
             // Closes this popup when the shop finishes.
             ShopDataHelp.ShopDataHelper.ShopCallback = this.OnClose;
-			ShopDataHelp.ShopDataHelper.ShowGoodsCharge((long)difference, ItemSubCategory.Goldbar);
+			ShopDataHelp.ShopDataHelper.ShowGoodsCharge(difference, ItemSubCategory.Goldbar);
 		}
 		else
 		{

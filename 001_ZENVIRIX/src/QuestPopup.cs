@@ -351,11 +351,11 @@ public class QuestPopup : BasePopupForm
         // capped at the goal, so 15 of 10 is shown as 10/10.
         if (selectQuest.Id < currentQuest.QuestId)
         {
-            clearInt = (int)selectQuest.Data;
+            clearInt = selectQuest.Data;
         }
         else if (selectQuest.Id == currentQuest.QuestId)
         {
-            clearInt = currentQuest.CurrentCount < (int)(selectQuest.Data) ? currentQuest.CurrentCount : (int)(selectQuest.Data);
+            clearInt = currentQuest.CurrentCount < selectQuest.Data ? currentQuest.CurrentCount : selectQuest.Data;
         }
         
         string rewordString = LocalSwitch.GetLocalItemMessage(selectQuest.RewardItem).Name + " " + LocalSwitch.GetLocalUIString(583);
@@ -373,7 +373,7 @@ public class QuestPopup : BasePopupForm
         }
 
         // With a goal of 0 this gives NaN, because 0/0 is computed in floating point.
-        ProgressBar.value = (float)clearInt / (float)goalInt;
+        ProgressBar.value = clearInt / (float)goalInt;
 
         SetItemCard(selectQuest.RewardItem, selectQuest.RewardCount, ItemCard.ItemCardSize.Small, ref smallItemCard, ref ItemCardSmallPosition);
         SetButtonType(selectQuest.Id);

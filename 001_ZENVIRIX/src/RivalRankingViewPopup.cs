@@ -429,7 +429,7 @@ public class RivalRankingViewPopup : BasePopupForm
 			if(RankingInfo.RivalRankings[i].Profile.PlayerId == Cache.Me.SelectedPlayer.PlayerId)
 			{
 				MyRankingInfo = RankingInfo.RivalRankings[i];				
-				MyRankPosition = (int)i;
+				MyRankPosition = i;
 				break;
 			}
 		}

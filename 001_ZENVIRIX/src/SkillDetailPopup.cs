@@ -515,7 +515,7 @@ public class SkillDetailPopup : BaseDialog
             {
                 SurvivalLobbyRpcHelper.SaveSkillStat(
                     VTOption,
-                    (Action<Exception>)((Exception e) =>
+                    (Exception e) =>
                     {
                         if (e == null)
                         {
@@ -525,14 +525,14 @@ public class SkillDetailPopup : BaseDialog
                         {
                             PresetDataHelp.PresetDataHelper.SetLevelData(_StatOption, _FirstLevel, SurvivalUtil.bInnerSurvival);
                         }
-                    }));
+                    });
             }
             else
             {
                 SkillStatRpcRpcHelper.SaveSkillStat(
                    Cache.Me.SelectPresetPage,
                    VTOption,
-                   (Action<Exception>)((Exception except) =>
+                   (Exception except) =>
                    {
                        if (except == null)
                        {
@@ -542,7 +542,7 @@ public class SkillDetailPopup : BaseDialog
                        {
                            PresetDataHelp.PresetDataHelper.SetLevelData(_StatOption, _FirstLevel, SurvivalUtil.bInnerSurvival);
                        }
-                   }));
+                   });
             }
         }
 

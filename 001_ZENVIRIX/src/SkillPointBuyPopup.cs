@@ -59,9 +59,9 @@ public class SkillPointBuyPopup : BaseDialog
         else
         {
             SkillStatRpcRpcHelper.BuySkillStatPage(
-                _BuyPageNum, 
-                (Action<BuySkillPageResult, Exception>)
-                (
+                _BuyPageNum,
+
+
                     (BuySkillPageResult result, Exception e) =>
                     {
                         // Only a successful purchase is reported to analytics. The refresh below
@@ -87,7 +87,7 @@ public class SkillPointBuyPopup : BaseDialog
                             }
                         }
                     }
-                )
+
             );
            
         }

@@ -55,11 +55,11 @@ public class SkillPointResetPopup : BaseDialog
         {
             SkillStatRpcRpcHelper.ClearSkillStatPage(
                 Cache.Me.SelectPresetPage,
-                (Action<Exception>)((Exception except) =>
+                (Exception except) =>
                 {
                     // This callback shows the success toast whatever exception it is given.
                     PresetDataHelp.PresetDataHelper.RefreshToast(UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ResetSuccess));
-                }));
+                });
         }
 
         OnClose();

@@ -184,8 +184,8 @@ public class SkillTab_PassiveEnchant : MonoBehaviour
         int maxLevel = SkillTab_Passive.instance.GetStatOptionMaxLevel(_StatData.StatType);
 
         // For example, 3 equipped points with a max level of 10 gives 0.3.
-        float equipValue = (float)_EquipSp / (float)maxLevel;
-        float buyValue = (float)_StatData.StatOptionLevel / (float)maxLevel;
+        float equipValue = _EquipSp / (float)maxLevel;
+        float buyValue = _StatData.StatOptionLevel / (float)maxLevel;
 
         EquipStatSlider.value = equipValue;
         BuyStatSlider.value = buyValue;

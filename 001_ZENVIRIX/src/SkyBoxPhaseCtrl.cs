@@ -46,7 +46,7 @@ private UnityEngine.Material instMat;
 		// The fade starts from the current tint, so a new phase set mid-fade continues from the
 		// partly blended colour.
 		oldColor = skyMat.GetColor(ShaderPropertyIDs._Tint);
-		newColor = (UnityEngine.Color32)(PhaseColors[phaseInd]);
+		newColor = PhaseColors[phaseInd];
 		isTransient = true;
         BgmUtil.PlayBattlePhaseBgm(phaseInd);
 	}

@@ -122,7 +122,7 @@ public static class SocialAchievementUtil
         // Progress as a percentage capped at 100, for example 3 of 5 is 60 and 7 of 5 is 100. A
         // limitCount of 0 divides by zero in float and gives infinity, capped to 100, for a
         // positive count.
-        float cur = (float)count / (float)limitCount * 100f;
+        float cur = count / (float)limitCount * 100f;
 
         if (cur >= 100)
             return 100f;

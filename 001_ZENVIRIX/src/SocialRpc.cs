@@ -72,7 +72,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (ConnectIOSGameCenterToAccount_result)recv_ConnectIOSGameCenterToAccount();
+      return recv_ConnectIOSGameCenterToAccount();
     }
 
     public void ConnectIOSGameCenterToAccount(string gameCenterId, string publicKeyUrl, string bundleId, string signature, string salt, string timestamp, bool isOverwrite) {
@@ -157,7 +157,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (FindIOSGameCenterId_result)recv_FindIOSGameCenterId();
+      return recv_FindIOSGameCenterId();
     }
 
     public bool FindIOSGameCenterId(string gameCenterId) {
@@ -239,7 +239,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (IsExistFacebookLinking_result)recv_IsExistFacebookLinking();
+      return recv_IsExistFacebookLinking();
     }
 
     public bool IsExistFacebookLinking(string facebookId) {
@@ -321,7 +321,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (CreateFacebookLinking_result)recv_CreateFacebookLinking();
+      return recv_CreateFacebookLinking();
     }
 
     public void CreateFacebookLinking(string facebookId, string facebookToken, long accountId) {
@@ -402,7 +402,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (GetOtpLinking_result)recv_GetOtpLinking();
+      return recv_GetOtpLinking();
     }
 
     public OtpInfo GetOtpLinking() {
@@ -483,7 +483,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (LinkWithFacebook_result)recv_LinkWithFacebook();
+      return recv_LinkWithFacebook();
     }
 
     public void LinkWithFacebook(string idpId, PlatformType platformType, string facebookId, string facebookToken) {
@@ -565,7 +565,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (LinkWithOtp_result)recv_LinkWithOtp();
+      return recv_LinkWithOtp();
     }
 
     public bool LinkWithOtp(string idpId, PlatformType platformType, string Otp) {
@@ -649,7 +649,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (ConnectChinaToAccount_result)recv_ConnectChinaToAccount();
+      return recv_ConnectChinaToAccount();
     }
 
     public void ConnectChinaToAccount(string authCode, bool isOverwrite) {
@@ -729,7 +729,7 @@ public class SocialRpc {
       if (asyncResult == null) {
         return null;
       }
-      return (IsExistChinaId_result)recv_IsExistChinaId();
+      return recv_IsExistChinaId();
     }
 
     public bool IsExistChinaId(string authCode) {

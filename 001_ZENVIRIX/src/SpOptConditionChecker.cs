@@ -996,7 +996,7 @@ public class SpOptConditionChecker
 
 
                             int total0= SpOptUtility.GetTotalRealDamage(firedskill);
-                            float tick0 = ((float)total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
+                            float tick0 = (total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
 
                             optionItem.TickValue = (int)tick0;
                             optionItem.CycleType = SpOptCycleType.BeHitedDamage;
@@ -1056,7 +1056,7 @@ public class SpOptConditionChecker
                             }
                             else
                             {
-                                float val2 = (float)((float)ability.CalcHealth * ((float)optionItem.Effect.Value / 100f));
+                                float val2 = (float)(ability.CalcHealth * (optionItem.Effect.Value / 100f));
 
                                 val = (int)val2;
                             }
@@ -1084,7 +1084,7 @@ public class SpOptConditionChecker
                             }
                             else
                             {
-                                float val2 = (float)((float)ability.CalcShield * ((float)optionItem.Effect.Value / 100f));
+                                float val2 = (float)(ability.CalcShield * (optionItem.Effect.Value / 100f));
                                 val = (int)val2;
                             }
                             optionItem.TickValue = val;
@@ -1136,15 +1136,15 @@ public class SpOptConditionChecker
                             if (optionItem.EndTime > DateTime.Now.Ticks)
                             {
                                 var span = new DateTime(optionItem.EndTime - DateTime.Now.Ticks);
-                                float dotDamage = ((float)total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
-                                float val1 = ((float)optionItem.TickValue * ((float)span.Ticks / 10000.0f / optionItem.Effect.CycleMS));
+                                float dotDamage = (total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
+                                float val1 = (optionItem.TickValue * (span.Ticks / 10000.0f / optionItem.Effect.CycleMS));
                                 float val2 = ((float)val1 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
                                 tick0 = dotDamage + val2;
                                 optionItem.TickValue = (int)tick0;
                             }
                             else
                             {
-                                tick0 = ((float)total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
+                                tick0 = (total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
                                 optionItem.TickValue = (int)tick0;
                             }
 

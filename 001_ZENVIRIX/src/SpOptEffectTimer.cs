@@ -68,7 +68,7 @@ public class SpOptEffectTimer
                 // Ticks that came due since the last check are caught up in one pass. Example: a
                 // 500 ms cycle is 5,000,000 ticks, so cycle n+1 is due once StartTime + 500 * (n +
                 // 1) * 10000 has passed.
-                while (checkItem.StartTime + ((long)checkItem.EffectCycleMS * (long)(checkItem.CycleCount + 1) * 10000L) < ticks)
+                while (checkItem.StartTime + (checkItem.EffectCycleMS * (long)(checkItem.CycleCount + 1) * 10000L) < ticks)
                 {
                     // Caps catch-up at 100 ticks per option per call, so a long stall or a
                     // StartTime far in the past cannot loop without bound.

@@ -252,7 +252,7 @@ public class SurvivalCostume
         vt_PlayerItem tempItem = new vt_PlayerItem();
         // CreateItem still runs when userItem is given, so its failure throws even though its
         // result is then replaced.
-        vt_PlayerItem item = vt_PlayerItem.CreateItem(playerId, (int)itemId, 1, false);
+        vt_PlayerItem item = vt_PlayerItem.CreateItem(playerId, itemId, 1, false);
 
         if (item == null)
         {

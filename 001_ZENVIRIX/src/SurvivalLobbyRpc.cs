@@ -2426,7 +2426,7 @@ public class SurvivalLobbyRpc
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("BuySurvivalAlterReweardOpen_args");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
-      if ((int)_rType != 0) {
+      if (_rType != 0) {
         if (__isset._rType) {
           field.Name = "_rType";
           field.Type = Thrift.Protocol.TType.Struct;

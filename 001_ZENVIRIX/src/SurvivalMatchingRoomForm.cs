@@ -288,8 +288,8 @@ public class SurvivalMatchingRoomForm : BaseForm
 		// Both bars divide by the computed maximum, so a zero maximum gives NaN or infinity rather
 		// than a thrown error.
 		Info.obj_Shield.SetActive( userInfo.status.shield > 0 );
-		Info.slider_Shield.value = (float) userInfo.status.shield / (float) userInfo.ability.CalcShield;
-		Info.slider_HP.value = (float) userInfo.status.health / (float) userInfo.ability.CalcHealth;
+		Info.slider_Shield.value = userInfo.status.shield / (float) userInfo.ability.CalcShield;
+		Info.slider_HP.value = userInfo.status.health / (float) userInfo.ability.CalcHealth;
 	}
 	
 	void setting_MatchingType()

@@ -219,8 +219,8 @@ public class SurvivalResultForm : BaseResultForm
         mySurvivalInfo.obj_Shield.SetActive(Cache.Room.Me.Status.shield > 0);
         // Both bars divide current by max. A max of 0 gives NaN or infinity as a float instead of
         // an exception.
-        mySurvivalInfo.slider_HP.value = (float)Cache.Room.Me.Status.health / (float)Cache.Room.Me.Ability.CalcHealth;
-        mySurvivalInfo.slider_Shield.value = (float)Cache.Room.Me.Status.shield / (float)Cache.Room.Me.Ability.CalcShield;
+        mySurvivalInfo.slider_HP.value = Cache.Room.Me.Status.health / (float)Cache.Room.Me.Ability.CalcHealth;
+        mySurvivalInfo.slider_Shield.value = Cache.Room.Me.Status.shield / (float)Cache.Room.Me.Ability.CalcShield;
     }
 
     /// <summary>

@@ -283,9 +283,9 @@ public class SurvivalRunaway : MonoBehaviour
 			}
 			// Slide fills from 0 to 1 over the casting time, e.g. a 5 s cast with 2 s left shows
 			// 0.6.
-			float ongoingTime = (float)castTimer - (float)ts.TotalSeconds;
+			float ongoingTime = castTimer - (float)ts.TotalSeconds;
 			this.setting_TimeLabel(ts);
-			this.setting_Slide(ongoingTime / (float)castTimer);
+			this.setting_Slide(ongoingTime / castTimer);
 			yield return null;
 		}
 		this.setting_TimeLabel(default(TimeSpan));

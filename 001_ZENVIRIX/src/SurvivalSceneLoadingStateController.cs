@@ -77,7 +77,7 @@ public class SurvivalSceneLoadingStateController : FSM2.StateControllerCoroutine
 		}
 
 		LoadingViewerUtil.ShowLoadingGroup(found.PvpLoadingGroup);
-		((MonoBehaviour)UnitySingleton<SurvivalManager>.I).StartCoroutine(ResourceLoader.LoadLevelAssetAsync(mono, found.MapAssetName));
+        UnitySingleton<SurvivalManager>.I.StartCoroutine(ResourceLoader.LoadLevelAssetAsync(mono, found.MapAssetName));
 	}
 
 	protected override IEnumerator OnExit()

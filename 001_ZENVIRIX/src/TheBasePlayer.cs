@@ -290,7 +290,7 @@ public abstract class TheBasePlayer
         {
             // Danger means no shield and HP under 20%, e.g. 199 of 1000; the MaxHP check avoids
             // dividing by zero. Reading this also updates the isdanger field.
-            isdanger = (Shield == 0 && MaxHP > 0 && (float)NowHP / (float)MaxHP < 0.2f);
+            isdanger = (Shield == 0 && MaxHP > 0 && NowHP / (float)MaxHP < 0.2f);
             return isdanger;
         }
     }

@@ -236,13 +236,13 @@ public class TheLocalCrossbow : TheHumanHud
 		// gives (2000 + 500) × 0.001 = 2.5 s. The same value drives the animations, the camera
 		// pulling time and m_calcReloadTime.
 		var adjustResult = taper.AdjustLength(weaponSubCategory
-			, (float)(BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f);
+			, (BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f);
 
-		UnitySingleton<CameraEffect>.Instance.ChangedPullingTime((float)(BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f);
+		UnitySingleton<CameraEffect>.Instance.ChangedPullingTime((BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f);
 
 		// This overwrites the cached value, so RELOAD_OnDo uses the new time from its next check
 		// onward, including during a reload already in progress.
-		m_calcReloadTime = (float)(BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f;
+		m_calcReloadTime = (BattlePlayer.Ability.CalcReloadTime + BattlePlayer.Ability.CalcReloadTime * SpOptUtility.GetAllPercent(SpOptEffectFunc.ReloadTime, BattlePlayer.playerId, Cache.Room) / 100) * 0.001f;
 
 		if (adjustResult.DownAnimationLength == 0)
 		{

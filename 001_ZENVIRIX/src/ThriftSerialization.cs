@@ -112,7 +112,7 @@ public class ThriftSerialization
             byte ID = br.ReadByte();
             byte type = br.ReadByte();
 
-            return new TField(string.Empty, (TType)type, (short)ID);
+            return new TField(string.Empty, (TType)type, ID);
         }
 
         public override void ReadFieldEnd()
@@ -137,9 +137,9 @@ public class ThriftSerialization
         public override TList ReadListBegin()
         {
             byte elementType = br.ReadByte();
-            int count = (int)br.ReadUInt16();
+            int count = br.ReadUInt16();
 
-            return new TList((TType)elementType, (int)count);
+            return new TList((TType)elementType, count);
         }
 
         public override void ReadListEnd() { }
@@ -148,9 +148,9 @@ public class ThriftSerialization
         {
             byte keyType = br.ReadByte();
             byte valType = br.ReadByte();
-            int count = (int)br.ReadUInt16();
+            int count = br.ReadUInt16();
 
-            return new TMap((TType)keyType, (TType)valType, (int)count);
+            return new TMap((TType)keyType, (TType)valType, count);
         }
 
         public override void ReadMapEnd() { }
@@ -167,9 +167,9 @@ public class ThriftSerialization
         public override TSet ReadSetBegin()
         {
             byte elementType = br.ReadByte();
-            int count = (int)br.ReadUInt16();
+            int count = br.ReadUInt16();
 
-            return new TSet((TType)elementType, (int)count);
+            return new TSet((TType)elementType, count);
         }
 
         public override void ReadSetEnd() { }

@@ -256,13 +256,13 @@ public class ToolTipController : MonoBehaviour
 		vector2.y += this._Offset.y / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
 		// Puts the tooltip on the half opposite the target: a target right of centre puts it 100
 		// px from the left edge, otherwise 100 px from the right edge.
-		if (vector2.x > (float)(Screen.width / 2))
+		if (vector2.x > Screen.width / 2)
 		{
 			vector2.x = 100f;
 		}
 		else
 		{
-			vector2.x = (float)Screen.width - vector.x - 100f;
+			vector2.x = Screen.width - vector.x - 100f;
 		}
 		// The tooltip hangs below its position; if its bottom falls below the screen it is raised
 		// to fit with 10 px margin. E.g. y 50 with height 80 gives num -30, so y becomes 90.
@@ -273,9 +273,9 @@ public class ToolTipController : MonoBehaviour
 			vector2.y += 10f;
 		}
 		// Then the top is held 10 px inside the screen height.
-		if (vector2.y > (float)Screen.height)
+		if (vector2.y > Screen.height)
 		{
-			vector2.y = (float)Screen.height - 10f;
+			vector2.y = Screen.height - 10f;
 		}
 		this._TypeTrans.position = this._UiCamera.ScreenToWorldPoint(vector2);
 	}

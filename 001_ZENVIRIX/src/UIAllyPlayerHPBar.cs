@@ -106,7 +106,7 @@ public class UIAllyPlayerHPBar: UIHPBar
 		
 		// A total of 0 divides by zero here. The container only guards the reposition against a
 		// zero total, not this call.
-		attackDamageMeter.value = (float)damage / (float)total;
+		attackDamageMeter.value = damage / (float)total;
 		if (totalK != 0f)
 		{
 			attackDamageLabel.text = totalK.ToString("#,#.##") + " K";

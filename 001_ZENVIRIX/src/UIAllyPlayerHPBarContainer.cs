@@ -96,7 +96,7 @@ public class UIAllyPlayerHPBarContainer : MonoBehaviour
 	{
 		if (!mAllyPlayerHpBar.ContainsKey(id)) return;
 
-		mAllyPlayerHpBar[id].OnHitPoint((HitPoint)firedSkill.hitPoint, firedSkill.damage);
+		mAllyPlayerHpBar[id].OnHitPoint(firedSkill.hitPoint, firedSkill.damage);
 	}
 
 	public void OnSpecialOption(long id, int targetHelath, int healthDamage, int targetShield, int shieldDamage, bool shieldBreak, c_BattleFiredSpecialOption pption, SpOptState optionState)

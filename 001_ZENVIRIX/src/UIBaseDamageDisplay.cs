@@ -122,7 +122,7 @@ public class UIBaseDamageDisplay : MonoBehaviour
 
     protected TweenAlpha AddAlphaAnimation(GameObject obj)
     {
-        TweenAlpha tween = (TweenAlpha)obj.AddComponent<TweenAlpha>();
+        TweenAlpha tween = obj.AddComponent<TweenAlpha>();
         tween.animationCurve = alphaAniCurv;
         tween.duration = m_fDamageAnimationTime;
         tween.from = 0f;

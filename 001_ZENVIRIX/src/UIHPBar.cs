@@ -87,7 +87,7 @@ public class UIHPBar : MonoBehaviour {
         }
 
         // TimeMS is in milliseconds, so 2500 gives an end time of Time.time + 2.5 seconds.
-        float time = Time.time + (float)firedSpOpt.Effect.TimeMS * 0.001f;
+        float time = Time.time + firedSpOpt.Effect.TimeMS * 0.001f;
 
         // Each special option keeps one entry, keyed by SpecialID. A repeat firing only adds its
         // cycle type and resets the end time.
@@ -153,7 +153,7 @@ public class UIHPBar : MonoBehaviour {
 		l_Buff buffTable = l_Buff.List.Find(x => x.Id == firedBuff.buffId);
 		if (buffTable == null) return;
 
-		float time = Time.time + (float)buffTable.ActionTime * 0.001f;
+		float time = Time.time + buffTable.ActionTime * 0.001f;
 
 		// Group 0 means ungrouped, so every firing adds its own entry, even for the same buff.
 		if (buffTable.BuffGroup == 0)

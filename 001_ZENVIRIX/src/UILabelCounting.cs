@@ -70,13 +70,13 @@ public class UILabelCounting : MonoBehaviour
 
 		float _Duration = Duration;
 		float _Offset = 0.0f;
-		if (OriginValue < (float)ChangeValue)
+		if (OriginValue < ChangeValue)
 		{
 			// The step rate makes the count take about Duration seconds: 0 to 400 over 0.8 s is
 			// 500 per second, roughly 8 per frame at 60 fps.
-			_Offset = ((float)ChangeValue - OriginValue) / _Duration;
+			_Offset = (ChangeValue - OriginValue) / _Duration;
 
-			while (OriginValue < (float)ChangeValue)
+			while (OriginValue < ChangeValue)
 			{
 				OriginValue += _Offset * Time.deltaTime;
 				// The (int) cast truncates, and the last step can overshoot the target.
@@ -87,9 +87,9 @@ public class UILabelCounting : MonoBehaviour
 		}
 		else
 		{
-			_Offset = (OriginValue - (float)ChangeValue) / _Duration;
+			_Offset = (OriginValue - ChangeValue) / _Duration;
 
-			while (OriginValue > (float)ChangeValue)
+			while (OriginValue > ChangeValue)
 			{
 				OriginValue -= _Offset * Time.deltaTime;
 				SetLabel((int)OriginValue);

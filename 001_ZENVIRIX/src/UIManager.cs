@@ -356,7 +356,7 @@ public class UIManager : Singleton<UIManager>
 	{
 		if(loadingBox == null) { return false; }
 
-		return (bool)loadingBox.gameObject.active;
+		return loadingBox.gameObject.active;
 	}
 
 	public static void ErrorCodePopup(Exception ex)

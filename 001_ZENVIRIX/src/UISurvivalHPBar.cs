@@ -96,7 +96,7 @@ public class UISurvivalHPBar : UIHPBar
         }
 
         // A total of 0 makes this a float division by zero, not an exception.
-        attackDamageMeter.value = (float)damage / (float)total;
+        attackDamageMeter.value = damage / (float)total;
 
         if (temp != 0)
         {

@@ -301,10 +301,10 @@ public class UIUtility
 		float height = vertices[0].y - vertices[1].y;
 		// The longer side keeps a length of 1. Example: a 50x100 sprite gives x of +-0.25, y of
 		// +-0.5.
-		float scaledValue = (float)uvData.height / (float)uvData.width;
+		float scaledValue = uvData.height / (float)uvData.width;
 		if (scaledValue > 1)
 		{
-			scaledValue = (float)uvData.width / (float)uvData.height;
+			scaledValue = uvData.width / (float)uvData.height;
 			scaledValue *= 0.5f;
 			
 			float centerX = vertices[1].x + (width * 0.5f);

@@ -14,7 +14,7 @@ public static class UdwHelper
 	{
 		bool isDone = false;
 		float timeOut = 0f;
-		float timeOutLimit = (a_timeout == 0) ? 20f : ((float)a_timeout);
+		float timeOutLimit = (a_timeout == 0) ? 20f : a_timeout;
 		WWW www = new WWW(_url);
 		while (!isDone)
 		{

@@ -23,13 +23,13 @@ public class UiDisplayProfileLvNameGuild : MonoBehaviour
 		 
 		if(a_on)
 		{
-			LevelLabel.transform.localPosition = new Vector3( vLevel.x , (float)namePosGuildOn , vLevel.z );
-			NameLabel.transform.localPosition = new Vector3( vName.x , (float)namePosGuildOn , vName.z );
+			LevelLabel.transform.localPosition = new Vector3( vLevel.x , namePosGuildOn, vLevel.z );
+			NameLabel.transform.localPosition = new Vector3( vName.x , namePosGuildOn, vName.z );
 		}
 		else
 		{
-			LevelLabel.transform.localPosition = new Vector3( vLevel.x , (float)namePosGuildOff , vLevel.z );
-			NameLabel.transform.localPosition = new Vector3( vName.x , (float)namePosGuildOff , vName.z );		
+			LevelLabel.transform.localPosition = new Vector3( vLevel.x , namePosGuildOff, vLevel.z );
+			NameLabel.transform.localPosition = new Vector3( vName.x , namePosGuildOff, vName.z );		
 		}
 	}
 

@@ -691,7 +691,7 @@ public class c_PlayerStatus
         {
             // The option number is cast straight to the stat enum, so it must match an enum value
             // that has a Temp field, or the bonus is dropped.
-            SumUpNormalValueByType(_c_PlayerStatus, (StatOption)OptionOption, (int)OptionValue);
+            SumUpNormalValueByType(_c_PlayerStatus, (StatOption)OptionOption, OptionValue);
 
         }
     }

@@ -147,13 +147,13 @@ public class l_ArenaSeasonReward {
         // calcSecureHashedRow. Example: type 1, value 100, item 5, count 2 XOR to 98, so the
         // checksum becomes seed ^ 98. Negative values fold in as their two's-complement bits.
         row.Id = Convert.ToInt32(values[posDic["Id"]]);
-        row.RewardType = (int)(Convert.ToInt32(values[posDic["RewardType"]]));
+        row.RewardType = Convert.ToInt32(values[posDic["RewardType"]]);
         secureHashedValue^=((uint)row.RewardType);
-        row.RewardValue = (int)(Convert.ToInt32(values[posDic["RewardValue"]]));
+        row.RewardValue = Convert.ToInt32(values[posDic["RewardValue"]]);
         secureHashedValue^=((uint)row.RewardValue);
-        row.RewardItemId = (int)(Convert.ToInt32(values[posDic["RewardItemId"]]));
+        row.RewardItemId = Convert.ToInt32(values[posDic["RewardItemId"]]);
         secureHashedValue^=((uint)row.RewardItemId);
-        row.RewardItemCount = (int)(Convert.ToInt32(values[posDic["RewardItemCount"]]));
+        row.RewardItemCount = Convert.ToInt32(values[posDic["RewardItemCount"]]);
         secureHashedValue^=((uint)row.RewardItemCount);
         // "{comma}" restores literal commas, because lines are split on commas with no quoting.
         row.Desc = values[posDic["Desc"]].Replace("{comma}", ",");

@@ -50,7 +50,7 @@ public class l_ArenaSeasonRewardMessageJa
     {
         // The new row is folded into the running value before it is appended, matching the order
         // calcSecureHashed walks the list.
-        secureHashedValue = calcSecureHashedRow((l_ArenaSeasonRewardMessageJa)a_item, secureHashedValue);
+        secureHashedValue = calcSecureHashedRow(a_item, secureHashedValue);
         List.Add(a_item);
     }
 

@@ -50,7 +50,7 @@ public class l_ArenaSeasonRewardMessageKo
     {
         // The new row is folded into the running value before it is appended, matching the order
         // calcSecureHashed walks the list.
-        secureHashedValue = calcSecureHashedRow((l_ArenaSeasonRewardMessageKo)a_item, secureHashedValue);
+        secureHashedValue = calcSecureHashedRow(a_item, secureHashedValue);
         List.Add(a_item);
     }
 

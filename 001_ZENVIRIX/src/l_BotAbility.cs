@@ -302,32 +302,32 @@ public class l_BotAbility
     {
         l_BotAbility.List.ForEach(row =>
         {
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Bid));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Head));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Chest));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Arms));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Boots));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Bow));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Vehicle));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.MinTime));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.MaxTime));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HuHead));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HuBody));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HuHeart));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HrHead));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HrBody));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Miss));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeFace));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeHelmet));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeChest));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeArms));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeWeapon));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeVehicle));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeSaddle));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeFlag));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeHat));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeEpaulet));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.CostumeBoots));
+            a_hashValue = a_hashValue ^ (uint)(row.Bid);
+            a_hashValue = a_hashValue ^ (uint)(row.Head);
+            a_hashValue = a_hashValue ^ (uint)(row.Chest);
+            a_hashValue = a_hashValue ^ (uint)(row.Arms);
+            a_hashValue = a_hashValue ^ (uint)(row.Boots);
+            a_hashValue = a_hashValue ^ (uint)(row.Bow);
+            a_hashValue = a_hashValue ^ (uint)(row.Vehicle);
+            a_hashValue = a_hashValue ^ (uint)(row.MinTime);
+            a_hashValue = a_hashValue ^ (uint)(row.MaxTime);
+            a_hashValue = a_hashValue ^ (uint)(row.HuHead);
+            a_hashValue = a_hashValue ^ (uint)(row.HuBody);
+            a_hashValue = a_hashValue ^ (uint)(row.HuHeart);
+            a_hashValue = a_hashValue ^ (uint)(row.HrHead);
+            a_hashValue = a_hashValue ^ (uint)(row.HrBody);
+            a_hashValue = a_hashValue ^ (uint)(row.Miss);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeFace);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeHelmet);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeChest);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeArms);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeWeapon);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeVehicle);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeSaddle);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeFlag);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeHat);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeEpaulet);
+            a_hashValue = a_hashValue ^ (uint)(row.CostumeBoots);
         });
         return a_hashValue;
     }

@@ -98,7 +98,7 @@ public class l_BotAiScript
     {
         l_BotAiScript.List.ForEach(row =>
         {
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Type));
+            a_hashValue = a_hashValue ^ (uint)(row.Type);
         });
         return a_hashValue;
     }

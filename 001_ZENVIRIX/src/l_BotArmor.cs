@@ -124,11 +124,11 @@ public class l_BotArmor
     {
         l_BotArmor.List.ForEach(row =>
         {
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Enchant));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.HelmetId));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.ChestId));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.VambraceId));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.BootsId));
+            a_hashValue = a_hashValue ^ (uint)(row.Enchant);
+            a_hashValue = a_hashValue ^ (uint)(row.HelmetId);
+            a_hashValue = a_hashValue ^ (uint)(row.ChestId);
+            a_hashValue = a_hashValue ^ (uint)(row.VambraceId);
+            a_hashValue = a_hashValue ^ (uint)(row.BootsId);
         });
         return a_hashValue;
     }

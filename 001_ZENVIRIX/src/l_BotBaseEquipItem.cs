@@ -108,9 +108,9 @@ public class l_BotBaseEquipItem
     {
         l_BotBaseEquipItem.List.ForEach(row =>
         {
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.Level));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.BotWeaponId));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.BotArmorId));
+            a_hashValue = a_hashValue ^ (uint)(row.Level);
+            a_hashValue = a_hashValue ^ (uint)(row.BotWeaponId);
+            a_hashValue = a_hashValue ^ (uint)(row.BotArmorId);
         });
         return a_hashValue;
     }

@@ -136,18 +136,18 @@ public class l_BotChance
     {
         l_BotChance.List.ForEach(row =>
         {
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.ArenaRank));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance1));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance2));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance3));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance4));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance5));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance6));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance7));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance8));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance9));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.WinChance10));
-            a_hashValue = (uint)(a_hashValue ^ (uint)(row.LoseChance));
+            a_hashValue = a_hashValue ^ (uint)(row.ArenaRank);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance1);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance2);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance3);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance4);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance5);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance6);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance7);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance8);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance9);
+            a_hashValue = a_hashValue ^ (uint)(row.WinChance10);
+            a_hashValue = a_hashValue ^ (uint)(row.LoseChance);
         });
         return a_hashValue;
     }

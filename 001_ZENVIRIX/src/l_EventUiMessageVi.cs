@@ -116,7 +116,7 @@ public class l_EventUiMessageVi
                 // blank line are never read.
                 if (string.IsNullOrEmpty(line)) break;
                 var row = new l_EventUiMessageVi();
-                SetFieldValues(row, posDic, (string[])line.Split(','));
+                SetFieldValues(row, posDic, line.Split(','));
                 list.Add(row);
             }
         }

@@ -200,7 +200,7 @@ public partial class l_Raid
 
 	/// <summary> RewardRank   = 1 </summary>
 	[SerializeField]
-	public List<int> RewardRank = Enumerable.Select( Enumerable.Range(0, 4), e => (System.Int32)(0) ).ToList() ;
+	public List<int> RewardRank = Enumerable.Select( Enumerable.Range(0, 4), e => 0).ToList() ;
 	public int RewardRank1
 	{ 
 		// RewardRank1 to RewardRank4 read and write slots 0 to 3 of RewardRank, which starts with
@@ -298,7 +298,7 @@ public partial class l_Raid
 
 	private static uint  secureHashedValue = 0;
 
-	private static Func<int, int> fpf = e => (int)(0) ;
+	private static Func<int, int> fpf = e => 0;
 	//장시간 동작 시 List 변수 변경 여부 검사를 위한 hash값
 	public static bool verifySecure()
 	{

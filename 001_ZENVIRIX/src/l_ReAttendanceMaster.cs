@@ -139,7 +139,7 @@ public class l_ReAttendanceMaster
     {
         // The seed is the type-name hash XORed with a fixed constant. It has to match the seed
         // used in LoadFromCSV and RemoveAt, or verification fails even on unchanged data.
-        uint sum = (uint)((int)typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
+        uint sum = (uint)(typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
         return secureHashedValue == calcSecureHashed(sum);
     }
 
@@ -165,7 +165,7 @@ public class l_ReAttendanceMaster
         List.RemoveAt(idx);
 
         //ハッシュ値の再計算
-        secureHashedValue = (uint)((int)typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
+        secureHashedValue = (uint)(typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
         secureHashedValue = calcSecureHashed(secureHashedValue);
     }
 
@@ -191,7 +191,7 @@ public class l_ReAttendanceMaster
 
 			// The checksum is reset to the seed before any row is parsed, so loading again does
 			// not mix with the old total.
-			secureHashedValue = (uint)((int)typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
+			secureHashedValue = (uint)(typeof(l_ReAttendanceMaster).Name.GetHashCode() ^ -306674912);
 
 			// Load a line
 			while(true)

@@ -106,7 +106,7 @@ public class l_ResponseSpeed
     /// </summary>
     public static bool verifySecure()
     {
-        uint sum = (uint)((int)typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
+        uint sum = (uint)(typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
         return secureHashedValue == calcSecureHashed(sum);
     }
 
@@ -131,7 +131,7 @@ public class l_ResponseSpeed
         List.RemoveAt(idx);
 
         //ハッシュ値の再計算
-        secureHashedValue = (uint)((int)typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
+        secureHashedValue = (uint)(typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
         secureHashedValue = calcSecureHashed(secureHashedValue);
     }
 
@@ -154,7 +154,7 @@ public class l_ResponseSpeed
 
 			// The checksum is reset to the seed before parsing, so earlier loads are not carried
 			// over.
-			secureHashedValue = (uint)((int)typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
+			secureHashedValue = (uint)(typeof(l_ResponseSpeed).Name.GetHashCode() ^ -306674912);
 
 			// Load a line
 			while(true)

@@ -103,7 +103,7 @@ public class l_RewardUI
     /// </summary>
     public static bool verifySecure()
     {
-        uint sum = (uint)((int)typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
+        uint sum = (uint)(typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
         return secureHashedValue == calcSecureHashed(sum);
     }
 
@@ -128,7 +128,7 @@ public class l_RewardUI
         List.RemoveAt(idx);
 
         //ハッシュ値の再計算
-        secureHashedValue = (uint)((int)typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
+        secureHashedValue = (uint)(typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
         secureHashedValue = calcSecureHashed(secureHashedValue);
     }
 
@@ -150,7 +150,7 @@ public class l_RewardUI
 			header.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
 			// The checksum starts over from the seed on every load.
-			secureHashedValue = (uint)((int)typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
+			secureHashedValue = (uint)(typeof(l_RewardUI).Name.GetHashCode() ^ -306674912);
 
 			// Load a line
 			while(true)

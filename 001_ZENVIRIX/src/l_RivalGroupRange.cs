@@ -76,7 +76,7 @@ public class l_RivalGroupRange
     /// </summary>
     public static bool verifySecure()
     {
-        uint sum = (uint)((int)typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
+        uint sum = (uint)(typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
         return secureHashedValue == calcSecureHashed(sum);
     }
 
@@ -100,7 +100,7 @@ public class l_RivalGroupRange
         List.RemoveAt(idx);
 
         //ハッシュ値の再計算
-        secureHashedValue = (uint)((int)typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
+        secureHashedValue = (uint)(typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
         secureHashedValue = calcSecureHashed(secureHashedValue);
     }
 
@@ -122,7 +122,7 @@ public class l_RivalGroupRange
 			header.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
 			// The checksum is reset so that a reload does not accumulate onto the previous total.
-			secureHashedValue = (uint)((int)typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
+			secureHashedValue = (uint)(typeof(l_RivalGroupRange).Name.GetHashCode() ^ -306674912);
 
 			// Load a line
 			while(true)

@@ -75,7 +75,7 @@ public class l_RivalRankingReward
     /// </summary>
     public static bool verifySecure()
     {
-        uint sum = (uint)((int)typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
+        uint sum = (uint)(typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
         return secureHashedValue == calcSecureHashed(sum);
     }
 
@@ -99,7 +99,7 @@ public class l_RivalRankingReward
         List.RemoveAt(idx);
 
         //ハッシュ値の再計算
-        secureHashedValue = (uint)((int)typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
+        secureHashedValue = (uint)(typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
         secureHashedValue = calcSecureHashed(secureHashedValue);
     }
 
@@ -121,7 +121,7 @@ public class l_RivalRankingReward
 			header.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
 			// The checksum is reset to the seed for each load.
-			secureHashedValue = (uint)((int)typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
+			secureHashedValue = (uint)(typeof(l_RivalRankingReward).Name.GetHashCode() ^ -306674912);
 
 			// Load a line
 			while(true)

@@ -65,7 +65,7 @@ public class l_ShopMessageTh {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageTh)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageTh).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -90,7 +90,7 @@ public class l_ShopMessageTh {
 
 		// A plain XOR cannot undo one row without knowing its values, so the checksum is rebuilt
 		// from the seed over the rows that remain.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageTh)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageTh).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -116,7 +116,7 @@ public class l_ShopMessageTh {
 
 			// The seed is reset before parsing, and each row's ProductId is then XORed in by
 			// SetFieldValues. The result equals what calcSecureHashed gives for the same rows.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageTh)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageTh).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

@@ -65,7 +65,7 @@ public class l_ShopMessageUG {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageUG)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageUG).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -89,7 +89,7 @@ public class l_ShopMessageUG {
 
 		// The checksum is rebuilt from the seed over the remaining rows rather than XORing out the
 		// removed row.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageUG)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageUG).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -115,7 +115,7 @@ public class l_ShopMessageUG {
 
 			// The seed is reset here, and each parsed ProductId is XORed in, matching
 			// calcSecureHashed over the same rows.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageUG)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageUG).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

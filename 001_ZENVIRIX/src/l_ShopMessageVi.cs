@@ -65,7 +65,7 @@ public class l_ShopMessageVi {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageVi)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageVi).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -89,7 +89,7 @@ public class l_ShopMessageVi {
 
 		// The checksum is rebuilt from the seed over the remaining rows rather than XORing out the
 		// removed row.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageVi)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageVi).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -115,7 +115,7 @@ public class l_ShopMessageVi {
 
 			// The seed is reset here, and each parsed ProductId is XORed in, matching
 			// calcSecureHashed over the same rows.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_ShopMessageVi)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_ShopMessageVi).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

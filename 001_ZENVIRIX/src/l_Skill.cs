@@ -149,7 +149,7 @@ public class l_Skill {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_Skill)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_Skill).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -172,7 +172,7 @@ public class l_Skill {
 		List.RemoveAt(idx);
 
 		// The checksum is rebuilt from the seed over the remaining rows.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_Skill)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_Skill).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -199,7 +199,7 @@ public class l_Skill {
 			// The seed is reset here. SetFieldValues XORs in the same columns that
 			// calcSecureHashedRow uses, so the two must list the same fields or verifySecure
 			// fails.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_Skill)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_Skill).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

@@ -57,7 +57,7 @@ public class l_SkillFunction {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillFunction)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_SkillFunction).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -80,7 +80,7 @@ public class l_SkillFunction {
 		List.RemoveAt(idx);
 
 		// The checksum is rebuilt from the seed over the remaining rows.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillFunction)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_SkillFunction).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -104,7 +104,7 @@ public class l_SkillFunction {
 			}
 
 			// The seed is reset, and each parsed SkillFunction is XORed in.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillFunction)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_SkillFunction).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

@@ -47,7 +47,7 @@ public class l_SkillTabMessageCN {
 	/// </summary>
 	public static bool verifySecure()
 	{
-		uint hashValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillTabMessageCN)).Name.GetHashCode());
+		uint hashValue = (uint)(0xEDB88320 ^ typeof(l_SkillTabMessageCN).Name.GetHashCode());
 		return secureHashedValue == calcSecureHashed(hashValue);
 	}
 
@@ -70,7 +70,7 @@ public class l_SkillTabMessageCN {
 		List.RemoveAt(idx);
 
 		// The checksum is rebuilt from the seed over the remaining rows.
-		secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillTabMessageCN)).Name.GetHashCode());
+		secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_SkillTabMessageCN).Name.GetHashCode());
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -95,7 +95,7 @@ public class l_SkillTabMessageCN {
 
 			// The seed is reset, and each parsed TabId is XORed in. Two rows with the same TabId
 			// cancel each other out.
-			secureHashedValue = (uint)(0xEDB88320 ^ ((MemberInfo)typeof(l_SkillTabMessageCN)).Name.GetHashCode());
+			secureHashedValue = (uint)(0xEDB88320 ^ typeof(l_SkillTabMessageCN).Name.GetHashCode());
 			while(true)
 			{
 				string heder2 = reader.ReadLine();

@@ -55,7 +55,7 @@ public class l_SpecialOptionMessageTW
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
         return l_SpecialOptionMessageTW.secureHashedValue == l_SpecialOptionMessageTW.calcSecureHashed(hashValue);
     }   
 
@@ -79,7 +79,7 @@ public class l_SpecialOptionMessageTW
         l_SpecialOptionMessageTW.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed over
         // the remaining rows.
-        l_SpecialOptionMessageTW.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
+        l_SpecialOptionMessageTW.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
         l_SpecialOptionMessageTW.secureHashedValue = l_SpecialOptionMessageTW.calcSecureHashed(l_SpecialOptionMessageTW.secureHashedValue);
     }
 
@@ -97,7 +97,7 @@ public class l_SpecialOptionMessageTW
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
 			// An empty or null csv leaves header null, and the Split above throws first.
-			l_SpecialOptionMessageTW.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
+			l_SpecialOptionMessageTW.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTW).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

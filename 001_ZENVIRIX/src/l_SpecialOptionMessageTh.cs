@@ -53,7 +53,7 @@ public class l_SpecialOptionMessageTh
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
         return l_SpecialOptionMessageTh.secureHashedValue == l_SpecialOptionMessageTh.calcSecureHashed(hashValue);
     }   
 
@@ -77,7 +77,7 @@ public class l_SpecialOptionMessageTh
         l_SpecialOptionMessageTh.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed over
         // the remaining rows.
-        l_SpecialOptionMessageTh.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
+        l_SpecialOptionMessageTh.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
         l_SpecialOptionMessageTh.secureHashedValue = l_SpecialOptionMessageTh.calcSecureHashed(l_SpecialOptionMessageTh.secureHashedValue);
     }
 
@@ -95,7 +95,7 @@ public class l_SpecialOptionMessageTh
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
 			// An empty or null csv leaves header null, and the Split above throws first.
-			l_SpecialOptionMessageTh.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
+			l_SpecialOptionMessageTh.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageTh).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

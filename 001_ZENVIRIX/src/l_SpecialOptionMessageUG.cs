@@ -53,7 +53,7 @@ public class l_SpecialOptionMessageUG
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
         return l_SpecialOptionMessageUG.secureHashedValue == l_SpecialOptionMessageUG.calcSecureHashed(hashValue);
     }   
 
@@ -77,7 +77,7 @@ public class l_SpecialOptionMessageUG
         l_SpecialOptionMessageUG.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed over
         // the remaining rows.
-        l_SpecialOptionMessageUG.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
+        l_SpecialOptionMessageUG.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
         l_SpecialOptionMessageUG.secureHashedValue = l_SpecialOptionMessageUG.calcSecureHashed(l_SpecialOptionMessageUG.secureHashedValue);
     }
 
@@ -95,7 +95,7 @@ public class l_SpecialOptionMessageUG
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
 			// An empty or null csv leaves header null, and the Split above throws first.
-			l_SpecialOptionMessageUG.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
+			l_SpecialOptionMessageUG.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageUG).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

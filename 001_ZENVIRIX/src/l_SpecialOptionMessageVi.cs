@@ -53,7 +53,7 @@ public class l_SpecialOptionMessageVi
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
         return l_SpecialOptionMessageVi.secureHashedValue == l_SpecialOptionMessageVi.calcSecureHashed(hashValue);
     }   
 
@@ -77,7 +77,7 @@ public class l_SpecialOptionMessageVi
         l_SpecialOptionMessageVi.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed over
         // the remaining rows.
-        l_SpecialOptionMessageVi.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
+        l_SpecialOptionMessageVi.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
         l_SpecialOptionMessageVi.secureHashedValue = l_SpecialOptionMessageVi.calcSecureHashed(l_SpecialOptionMessageVi.secureHashedValue);
     }
 
@@ -95,7 +95,7 @@ public class l_SpecialOptionMessageVi
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
 			// An empty or null csv leaves header null, and the Split above throws first.
-			l_SpecialOptionMessageVi.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
+			l_SpecialOptionMessageVi.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpecialOptionMessageVi).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

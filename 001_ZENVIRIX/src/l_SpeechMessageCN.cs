@@ -47,7 +47,7 @@ public class l_SpeechMessageCN
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
         return l_SpeechMessageCN.secureHashedValue == l_SpeechMessageCN.calcSecureHashed(hashValue);
     }   
 
@@ -70,7 +70,7 @@ public class l_SpeechMessageCN
         }
         l_SpeechMessageCN.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed.
-        l_SpeechMessageCN.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
+        l_SpeechMessageCN.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
         l_SpeechMessageCN.secureHashedValue = l_SpeechMessageCN.calcSecureHashed(l_SpeechMessageCN.secureHashedValue);
     }
 
@@ -87,7 +87,7 @@ public class l_SpeechMessageCN
             // last position.
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
-			l_SpeechMessageCN.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
+			l_SpeechMessageCN.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageCN).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

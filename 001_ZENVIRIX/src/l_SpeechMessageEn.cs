@@ -45,7 +45,7 @@ public class l_SpeechMessageEn
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
         return l_SpeechMessageEn.secureHashedValue == l_SpeechMessageEn.calcSecureHashed(hashValue);
     }   
 
@@ -68,7 +68,7 @@ public class l_SpeechMessageEn
         }
         l_SpeechMessageEn.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed.
-        l_SpeechMessageEn.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
+        l_SpeechMessageEn.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
         l_SpeechMessageEn.secureHashedValue = l_SpeechMessageEn.calcSecureHashed(l_SpeechMessageEn.secureHashedValue);
     }
 
@@ -85,7 +85,7 @@ public class l_SpeechMessageEn
             // last position.
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
-			l_SpeechMessageEn.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
+			l_SpeechMessageEn.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageEn).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

@@ -45,7 +45,7 @@ public class l_SpeechMessageJa
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
         return l_SpeechMessageJa.secureHashedValue == l_SpeechMessageJa.calcSecureHashed(hashValue);
     }   
 
@@ -68,7 +68,7 @@ public class l_SpeechMessageJa
         }
         l_SpeechMessageJa.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed.
-        l_SpeechMessageJa.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
+        l_SpeechMessageJa.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
         l_SpeechMessageJa.secureHashedValue = l_SpeechMessageJa.calcSecureHashed(l_SpeechMessageJa.secureHashedValue);
     }
 
@@ -85,7 +85,7 @@ public class l_SpeechMessageJa
             // last position.
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
-			l_SpeechMessageJa.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
+			l_SpeechMessageJa.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageJa).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

@@ -47,7 +47,7 @@ public class l_SpeechMessageKo
     /// </summary>
     public static bool verifySecure()
     {
-        var hashValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
+        var hashValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
         return l_SpeechMessageKo.secureHashedValue == l_SpeechMessageKo.calcSecureHashed(hashValue);
     }   
 
@@ -70,7 +70,7 @@ public class l_SpeechMessageKo
         }
         l_SpeechMessageKo.List.RemoveAt(idx);
         // A running fold cannot take a row back out, so the value is rebuilt from the seed.
-        l_SpeechMessageKo.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
+        l_SpeechMessageKo.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
         l_SpeechMessageKo.secureHashedValue = l_SpeechMessageKo.calcSecureHashed(l_SpeechMessageKo.secureHashedValue);
     }
 
@@ -87,7 +87,7 @@ public class l_SpeechMessageKo
             // last position.
             header.Split(',').ToList().ForEach(s => posDic[s] = index++);
 			
-			l_SpeechMessageKo.secureHashedValue = (uint)0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
+			l_SpeechMessageKo.secureHashedValue = 0xedb88320 ^ (uint)typeof(l_SpeechMessageKo).Name.GetHashCode();
             while (true)
             {
                 var line = reader.ReadLine();

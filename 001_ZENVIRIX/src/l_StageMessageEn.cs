@@ -41,7 +41,7 @@ public class l_StageMessageEn
 	{
     	// The seed is the type name's hash XORed with a fixed constant, the same seed that
     	// LoadFromCSV and RemoveAt start from, so the values can be compared.
-    	uint hash = (uint)(((MemberInfo)typeof(l_StageMessageEn)).Name.GetHashCode() ^ unchecked((int)0xedb88320));
+    	uint hash = (uint)(typeof(l_StageMessageEn).Name.GetHashCode() ^ unchecked((int)0xedb88320));
         // Folds every current row into the seed and compares the result with the stored value kept
         // up by load, add and remove.
         return l_StageMessageEn.secureHashedValue == calcSecureHashed(hash);
@@ -65,7 +65,7 @@ public class l_StageMessageEn
         l_StageMessageEn.List.RemoveAt(idx);
     	// After a removal the value is rebuilt from the seed over the remaining rows rather than
     	// undone for one row.
-    	uint hash = (uint)(((MemberInfo)typeof(l_StageMessageEn)).Name.GetHashCode() ^ unchecked((int)0xedb88320));
+    	uint hash = (uint)(typeof(l_StageMessageEn).Name.GetHashCode() ^ unchecked((int)0xedb88320));
 		l_StageMessageEn.secureHashedValue = hash;
 	l_StageMessageEn.secureHashedValue = calcSecureHashed(l_StageMessageEn.secureHashedValue);
     }
@@ -83,7 +83,7 @@ public class l_StageMessageEn
             headerItems.Split(',').ToList().ForEach(s => posDic[s] = pos++);
             // The stored value is reset to the bare seed here, while the new rows are only
             // assigned to List after the loop.
-            secureHashedValue = (uint)(((MemberInfo)typeof(l_StageMessageEn)).Name.GetHashCode() ^ unchecked((int)0xedb88320));
+            secureHashedValue = (uint)(typeof(l_StageMessageEn).Name.GetHashCode() ^ unchecked((int)0xedb88320));
             // Reading stops at the first empty line or at end of text, so rows after a blank line
             // are never loaded.
             for (var line = reader.ReadLine();

@@ -141,7 +141,7 @@ public class l_SurvivalReward
 	/// RemoveAt use. List must not be null.
 	/// </summary>
 	static public bool verifySecure() {
-		uint oghash = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		uint oghash = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		return secureHashedValue == calcSecureHashed(oghash);
 	}
 
@@ -162,7 +162,7 @@ public class l_SurvivalReward
 		if (List.Count <= idx)
 			return;
 		List.RemoveAt(idx);
-		secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -188,7 +188,7 @@ public class l_SurvivalReward
 			header.Split(',').ToList().ForEach(delegate(string s) { posDic[s] = posIdx++; });                   
 
 			// 아래에서 부터 Contents 입니다.
-			secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+			secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 
 			while(true)
 			{

@@ -177,7 +177,7 @@ public class l_SurvivalTimedRentGearSet
 	/// RemoveAt use. List must not be null.
 	/// </summary>
 	static public bool verifySecure() {
-		uint oghash = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		uint oghash = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		return secureHashedValue == calcSecureHashed(oghash);
 	}
 
@@ -198,7 +198,7 @@ public class l_SurvivalTimedRentGearSet
 		if (List.Count <= idx)
 			return;
 		List.RemoveAt(idx);
-		secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -224,7 +224,7 @@ public class l_SurvivalTimedRentGearSet
 			header.Split(',').ToList().ForEach(delegate(string s) { posDic[s] = posIdx++; });                   
 
 			// 아래에서 부터 Contents 입니다.
-			secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+			secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 
 			while(true)
 			{

@@ -91,7 +91,7 @@ public class l_SurvivalWeekLimit
 	/// the same class-name-based value used in LoadFromCSV. List must not be null.
 	/// </summary>
 	static public bool verifySecure() {
-		uint oghash = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		uint oghash = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		return secureHashedValue == calcSecureHashed(oghash);
 	}
 
@@ -111,7 +111,7 @@ public class l_SurvivalWeekLimit
 		if (List.Count <= idx)
 			return;
 		List.RemoveAt(idx);
-		secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -135,7 +135,7 @@ public class l_SurvivalWeekLimit
 			header.Split(',').ToList().ForEach(delegate(string s) { posDic[s] = posIdx++; });                   
 
 			// 아래에서 부터 Contents 입니다.
-			secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+			secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 
 			while(true)
 			{

@@ -53,7 +53,7 @@ public class l_SystemMessageJa
 	/// Passes whenever the stored value equals the class-name-based seed. List must not be null.
 	/// </summary>
 	static public bool verifySecure() {
-		uint oghash = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		uint oghash = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		return secureHashedValue == calcSecureHashed(oghash);
 	}
 
@@ -72,7 +72,7 @@ public class l_SystemMessageJa
 		if (List.Count <= idx)
 			return;
 		List.RemoveAt(idx);
-		secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+		secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 		secureHashedValue = calcSecureHashed(secureHashedValue);
 	}
 
@@ -96,7 +96,7 @@ public class l_SystemMessageJa
 			header.Split(',').ToList().ForEach(delegate(string s) { posDic[s] = posIdx++; });                   
 
 			// 아래에서 부터 Contents 입니다.
-			secureHashedValue = (uint)(unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode());
+			secureHashedValue = unchecked((uint)(-306674912)) ^ (uint)System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.GetHashCode();
 
 			while(true)
 			{

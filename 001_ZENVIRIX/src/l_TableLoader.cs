@@ -421,7 +421,7 @@ public class l_TableLoader
 
 			// Progress is i/Count, so the last value reported is (Count-1)/Count, e.g. 0.9 for 10
 			// tables.
-			fProgress = (float)i / (float)TableList.Count;
+			fProgress = i / (float)TableList.Count;
 			LoadingViewerUtil.SetProgress(fProgress);
 			LoadingViewerUtil.SetLoadingPercent(fProgress);
 

@@ -366,7 +366,7 @@ public partial class vt_PlayerItem
 
             tmpList = filterList.FindAll(x => x.Maincategory == lookItem.MainCategory);
             // A filter Subcategory of 0 accepts every subcategory of its main category.
-            if (tmpList.Find(x => (int)x.Subcategory == 0 || x.Subcategory == lookItem.SubCategory) != null)
+            if (tmpList.Find(x => x.Subcategory == 0 || x.Subcategory == lookItem.SubCategory) != null)
             {
                 retInven.Add(itemLsit[i]);
             }

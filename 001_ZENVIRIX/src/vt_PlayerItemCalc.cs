@@ -49,7 +49,7 @@ public class vt_PlayerItemCalc
         if (afterItem.NormalOptionValueMax > afterItem.NormalOptionValueMin)
         {
             iResult = (int)(
-                    ((float)(afterItem.NormalOptionValueMax - afterItem.NormalOptionValueMin) *
+                    ((afterItem.NormalOptionValueMax - afterItem.NormalOptionValueMin) *
                     targetItem.NormalOptionQuality) + afterItem.NormalOptionValueMin);
         }
         else
@@ -72,7 +72,7 @@ public class vt_PlayerItemCalc
             // Only the scaled span is truncated before min is added. For example, min 100, max 150
             // and quality 0.37 give 18.5, which becomes 18, so the result is 118.
             iResult = (int)(
-                    ((float)(afterItem.BaseOptionValueMax -
+                    ((afterItem.BaseOptionValueMax -
                     afterItem.BaseOptionValueMin) *
                     targetItem.BaseStatQuality)) +
                     afterItem.BaseOptionValueMin;

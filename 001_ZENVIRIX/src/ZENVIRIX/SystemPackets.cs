@@ -1,6 +1,6 @@
 namespace ZENVIRIX
 {
-    [Packet((short)(-307), PacketLogType.Always)]
+    [Packet(-307, PacketLogType.Always)]
     public class PacketDisconnect
     {
         public Hwal2ErrorCode error_code;
@@ -13,32 +13,32 @@ namespace ZENVIRIX
         }
     }
 
-    [Packet((short)(-302), PacketLogType.Always)]
+    [Packet(-302, PacketLogType.Always)]
     public class PacketVerify
     {
         public string verify_string;
         public short protocol_version;
     }
 
-    [Packet((short)(-303), PacketLogType.Always)]
+    [Packet(-303, PacketLogType.Always)]
     public class PassedPacketVerify : PacketVerify
     {
         public long connection_key;
     }
 
-    [Packet((short)(-304), PacketLogType.Always)]
+    [Packet(-304, PacketLogType.Always)]
     public class RelayPacketVerify : PassedPacketVerify
     {
         public short relay_protocol_version;
     }
 
-    [Packet((short)(-310), PacketLogType.Always)]
+    [Packet(-310, PacketLogType.Always)]
     public class ReconnectRelayPacketVerify : RelayPacketVerify
     {
         public int userIndex;
     }
 
-    [Packet((short)(-309), PacketLogType.Always)]
+    [Packet(-309, PacketLogType.Always)]
     public class VersionedPacketVerify : PacketVerify
     {
         public string version;
@@ -46,19 +46,19 @@ namespace ZENVIRIX
         public string language;
     }
 
-    [Packet((short)(-308), PacketLogType.Always)]
+    [Packet(-308, PacketLogType.Always)]
     public class ReconnectVersionedPacketVerify : VersionedPacketVerify
     {
         public long connection_key;
     }
 
-    [Packet((short)(-376), PacketLogType.Always)]
+    [Packet(-376, PacketLogType.Always)]
     public class PacketHeartbeat
     {
         public long heartbeat_key;
     }
 
-    [Packet((short)(-392), PacketLogType.Always)]
+    [Packet(-392, PacketLogType.Always)]
     public class PacketHeartbeatAck
     {
         public long heartbeat_key;

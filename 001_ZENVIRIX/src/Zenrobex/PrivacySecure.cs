@@ -156,7 +156,7 @@ namespace Zenrobex
             {
                 throw new ArgumentOutOfRangeException("minValue");
             }
-            long num = (long)maxValue - (long)minValue;
+            long num = maxValue - (long)minValue;
             // The span is computed in long so that, e.g., (int.MinValue, int.MaxValue) does not
             // overflow.
             if (num <= 2147483647L)

@@ -400,7 +400,7 @@ namespace Midavex.SDK.Internal {
         private object RefineObject(object value) {
             if (value is Impl.NZObject<string, object>) {
                 Impl.NZObject<string, object> obj = (Impl.NZObject<string, object>)value;
-                return RefineResponse((Dictionary<string, object>)obj.GetDictionary());
+                return RefineResponse(obj.GetDictionary());
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> anyList = (List<object>)value;
@@ -472,17 +472,17 @@ namespace Midavex.SDK.Internal {
             }
             else if (value.GetType().IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)value;
-                KGDebug.Verbose(KGJson.ObjectToJson((Dictionary<string, object>)v.GetDictionary()));
+                KGDebug.Verbose(KGJson.ObjectToJson(v.GetDictionary()));
                 if (!string.IsNullOrEmpty(key))
                     content.Add(key, v);
                 else
-                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson((Dictionary<string, object>)v.GetDictionary()));
+                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary()));
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> list = new List<object>();
                 foreach (object o in (IEnumerable)value) {
                     Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)o;
-                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson((Dictionary<string, object>)v.GetDictionary())));
+                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary())));
                 }
                 // A list of wrappers under an empty key is dropped, since a list has no field
                 // names to merge.
@@ -628,7 +628,7 @@ namespace Midavex.SDK.Internal {
                 Impl.NZGameServer.RegisterGameServerConnectionListener((state, result) => {
                     // The connection result is expected to be a wrapper object, and its dictionary
                     // is sent as-is.
-                    callback(KGRawResult.CreateFromRawData(KGResultCode.Success, "", new Dictionary<string, object>() { { "connectionState", state.ToString() }, { "connectionResult", (Dictionary<string, object>)((Impl.NZObject<string, object>)result).GetDictionary() } }, null));
+                    callback(KGRawResult.CreateFromRawData(KGResultCode.Success, "", new Dictionary<string, object>() { { "connectionState", state.ToString() }, { "connectionResult", ((Impl.NZObject<string, object>)result).GetDictionary() } }, null));
                 });
             }
         }

@@ -1183,8 +1183,8 @@ namespace Hwal2.Replay
                 newWriter.Write(cnst_Version);
                 for (int i = 0; i < cnst_MaxChunks; ++i)
                 {
-                    newWriter.Write((Int32)0);
-                    newWriter.Write((Int32)0);
+                    newWriter.Write(0);
+                    newWriter.Write(0);
                 }
 
                 return newWriter;
@@ -2132,7 +2132,7 @@ namespace Hwal2.Replay
 
                     int spaceLen = Length + nameBytes.Length + sBytesLen + exInfoLen;
                     rp.nameLen = (byte)nameBytes.Length;
-                    rp.Len = (ushort)0;
+                    rp.Len = 0;
                     rp.typeName = t.FullName;
 
                     rp.rpcName = rp.typeName;

@@ -103,7 +103,7 @@ public class l_Achievement
         DicSocialTable = temp;
     }
 
-	[Column(Order = (int)(0))]
+	[Column(Order = 0)]
 	[Key]
 	[DatabaseGenerated(DatabaseGeneratedOption.None)]
 	public int Id

@@ -81,7 +81,7 @@ public class l_ArrowResource
         }
 
 
-	[Column(Order = (int)(0))]
+	[Column(Order = 0)]
 	[Key]
 	[DatabaseGenerated(DatabaseGeneratedOption.None)]
 	public int SkillId

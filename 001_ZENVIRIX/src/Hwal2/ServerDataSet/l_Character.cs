@@ -101,7 +101,7 @@ public class l_Character
         }
 
 
-	[Column(Order = (int)(0))]
+	[Column(Order = 0)]
 	[Key]
 	[DatabaseGenerated(DatabaseGeneratedOption.None)]
 	public int Level

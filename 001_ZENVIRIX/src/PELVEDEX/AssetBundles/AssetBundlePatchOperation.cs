@@ -121,7 +121,7 @@ namespace PELVEDEX.AssetBundles
                 if (totalBytes <= 0)
                     return (CompletedDownloadCount + current) / TotalCount;
                 long currentSize = CompletedDownloadCount < TotalCount ? Size(bundleNames[CompletedDownloadCount]) : 0;
-                return (completedBytes + current * currentSize) / (float)totalBytes;
+                return (completedBytes + current * currentSize) / totalBytes;
             }
         }
 
