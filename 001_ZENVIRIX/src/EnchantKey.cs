@@ -22,10 +22,10 @@ public class EnchantKey
 	private int rank;
 	private int enchant;
 
-	public EnchantKey(int category, int arg3)
+	public EnchantKey(int category, int enchant)
 	{
 		subCategory = category;
-		enchant = arg3;
+		this.enchant = enchant;
 	}
 	public int EnchantCategory{ get { return subCategory; } set { subCategory = value; } }
 	public int Enchant { get { return enchant; } set { enchant = value; } }

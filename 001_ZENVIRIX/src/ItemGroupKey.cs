@@ -7,10 +7,10 @@ public class ItemGroupKey
 	private int rewardgroup;
 	private int arena;
 
-	public ItemGroupKey(int arg1 , int arg2)
+	public ItemGroupKey(int rewardGroup , int arena)
 	{
-		rewardgroup = arg1;
-		arena = arg2;
+		rewardgroup = rewardGroup;
+		this.arena = arena;
 	}
 
 	public int RewardGroup
