@@ -151,7 +151,7 @@ public class BattleSettingPopup : BaseDialog
             // Only hours and minutes are shown. TimeSpan.Hours excludes whole days, so 1 day 2 h 5
             // min displays 2 and 5.
             TimeSpan ts = Cache.Me.ArenaInfo.PreSeasonRemainTime.Subtract(UIHelp.UIHelper.GetNowServerTime());
-            FreeSeasonTimeLabel.text = StringUtilEx.Replace(UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaFreeSeasonTimeCount2), new amh<string, string>(ts.Hours.ToString(), ts.Minutes.ToString()));
+            FreeSeasonTimeLabel.text = StringUtilEx.Replace(UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaFreeSeasonTimeCount2), new HoursMinutesParams<string, string>(ts.Hours.ToString(), ts.Minutes.ToString()));
         }
     }
 

@@ -1,26 +1,27 @@
 // Value holders for StringUtilEx.Replace, which fills each {Name} of a text with the property Name:
-// each type names the placeholders of the texts it is used with (e.g. UI_MESSAGE.HHMM takes
-// {Param1} and {Param2}, the rival ranking times {hour} {minute} {second}).
+// each type's properties name the placeholders of the texts it is used with (e.g. UI_MESSAGE.HHMM
+// takes {Param1} and {Param2}, the rival ranking times {hour} {minute} {second}). HoursMinutesParams,
+// DaysHoursParams and MinutesSecondsParams are named by the two values they carry in Param1 and Param2.
 
-public class amh<T1, T2>
+public class HoursMinutesParams<T1, T2>
 {
 	public T1 Param1 { get; private set; }
 	public T2 Param2 { get; private set; }
-	public amh(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
+	public HoursMinutesParams(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
 }
 
-public class ast<T1, T2>
+public class DaysHoursParams<T1, T2>
 {
 	public T1 Param1 { get; private set; }
 	public T2 Param2 { get; private set; }
-	public ast(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
+	public DaysHoursParams(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
 }
 
-public class anm<T1, T2>
+public class MinutesSecondsParams<T1, T2>
 {
 	public T1 Param1 { get; private set; }
 	public T2 Param2 { get; private set; }
-	public anm(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
+	public MinutesSecondsParams(T1 param1, T2 param2) { Param1 = param1; Param2 = param2; }
 }
 
 public class TrioObject<T1, T2, T3>

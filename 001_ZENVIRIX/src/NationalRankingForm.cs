@@ -231,7 +231,7 @@ public class NationalRankingForm : BaseForm
         // Remaining season time is PreSeasonRemainTime minus the current server time. Only whole
         // days and hours are shown, and the value is negative once that time has passed.
         TimeSpan ts = Cache.Me.ArenaInfo.PreSeasonRemainTime.Subtract(UIHelp.UIHelper.GetNowServerTime());
-        return UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaFreeSeasonTimeCount2).Replace(new ast<string, string>(ts.Days.ToString(), ts.Hours.ToString()));
+        return UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaFreeSeasonTimeCount2).Replace(new DaysHoursParams<string, string>(ts.Days.ToString(), ts.Hours.ToString()));
     }
 
     #region Method

@@ -117,7 +117,7 @@ public class SurvivalEndTab : MonoBehaviour
         TimeSpan playTimeSpan = new TimeSpan(result.SurviveAccureTime);
         string resultPlayTimeText = UIHelper.GetLocalSwitchUI(UI_MESSAGE.SurvivalBattleResultTime);
         
-        resultPlayTimeText = resultPlayTimeText.Replace(new anm<string,string>(((int)playTimeSpan.TotalMinutes).ToString("D2"), playTimeSpan.Seconds.ToString("D2")));
+        resultPlayTimeText = resultPlayTimeText.Replace(new MinutesSecondsParams<string,string>(((int)playTimeSpan.TotalMinutes).ToString("D2"), playTimeSpan.Seconds.ToString("D2")));
 
         if (bRanker)
             label_RankerPlayTime.text = resultPlayTimeText;

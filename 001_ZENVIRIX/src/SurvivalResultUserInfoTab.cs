@@ -132,7 +132,7 @@ public class SurvivalResultUserInfoTab : MonoBehaviour
         int playTime = (int)playTimeSpan.TotalMinutes;
         int playTime2 = playTimeSpan.Seconds;
 
-        playTimeText = playTimeText.Replace(new anm<string, string>(playTime.ToString("D2"), playTime2.ToString("D2")));
+        playTimeText = playTimeText.Replace(new MinutesSecondsParams<string, string>(playTime.ToString("D2"), playTime2.ToString("D2")));
         label_BattleTime.text = playTimeText;
     }
 

@@ -124,7 +124,7 @@ public class SurvivalRunaway : MonoBehaviour
 		{
 			return string.Empty;
 		}
-		return StringUtilEx.Replace(this.mTimeMsg, new anm<string, string>(minute.ToString("D2"), second.ToString("D2")));
+		return StringUtilEx.Replace(this.mTimeMsg, new MinutesSecondsParams<string, string>(minute.ToString("D2"), second.ToString("D2")));
 	}
 
 	private void state_End()

@@ -71,7 +71,7 @@ public class SurvivalRunawayAlarm : MonoBehaviour
 
 	private string get_TimeString(int minute, int second)
 	{
-		return StringUtilEx.Replace(this.mTimeMsg, new anm<string, string>(minute.ToString("D2"), second.ToString("D2")));
+		return StringUtilEx.Replace(this.mTimeMsg, new MinutesSecondsParams<string, string>(minute.ToString("D2"), second.ToString("D2")));
 	}
 
 	private IEnumerator StartRunaway()

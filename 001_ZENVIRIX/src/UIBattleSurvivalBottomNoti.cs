@@ -201,7 +201,7 @@ public class UIBattleSurvivalBottomNoti : MonoBehaviour
 		if (minute < 0)
 			minute = 0;
 
-		label_SurvivalTimer.text = timerMsg.Replace(new anm<string,string>(minute.ToString("D2"),second.ToString("D2")));
+		label_SurvivalTimer.text = timerMsg.Replace(new MinutesSecondsParams<string,string>(minute.ToString("D2"),second.ToString("D2")));
 	}
 	
 	private void onNotiMessage(BattleSurvivalMessage message)

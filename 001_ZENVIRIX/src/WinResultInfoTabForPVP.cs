@@ -98,7 +98,7 @@ public class WinResultInfoTabForPVP : WinResultInfoTab
 				min = '0' + min;
 			}
 			
-			PreseasonRemainTimeLabel.text = StringUtilEx.Replace(UIHelper.GetLocalSwitchUI(UI_MESSAGE.HHMM), new amh<string, string>(hour, min));
+			PreseasonRemainTimeLabel.text = StringUtilEx.Replace(UIHelper.GetLocalSwitchUI(UI_MESSAGE.HHMM), new HoursMinutesParams<string, string>(hour, min));
 		}
 		else
 		{
