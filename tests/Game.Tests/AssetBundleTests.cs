@@ -8,7 +8,7 @@ namespace Game.Tests
 {
     public class AssetBundleTests
     {
-        // Issue 8: on the sign-in scene the patch manager loads the server's manifest and asks to download the
+        // On the sign-in scene the patch manager loads the server's manifest and asks to download the
         // bundles it lacks; after its download (the question's OK) its record and the files on disk are up to date,
         // so the manifest check asks for nothing; then it asks for exactly the bundle recorded with another version
         // and the bundle whose file is gone.

@@ -28,7 +28,7 @@ namespace Game.Tests
             return game;
         }
 
-        // Job 5: the new character goes from character creation into the battle tutorial (scene Pvp, in-process battle) and
+        // The new character goes from character creation into the battle tutorial (scene Pvp, in-process battle) and
         // plays every lesson as a user does (taps, the device's tilt, draws of the bow) to the lobby; the server holds the
         // account's tutorial finished.
         [Fact]
@@ -120,7 +120,7 @@ namespace Game.Tests
             game.RunUntil(() => game.Open<UIArrowLoaderBow>() == null, 300, "the shot");
         }
 
-        // Job 18: from the lobby's adventure to the campaign's chapter 1, its first stage chosen and started: the server
+        // From the lobby's adventure to the campaign's chapter 1, its first stage chosen and started: the server
         // starts the stage's battle (the player and the stage's monster) and the game goes to scene Pve. The bow's shots
         // that hit take the monster's health down through the game's own hit code until it falls; the stage is won, the
         // result shows the win and the server counts the clear.
@@ -167,7 +167,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 18's rules at the battle's end (BattlePVESingleRPCHelper.BattlePVESingleEnd, as the battle controller calls it):
+        // A stage's rules at the battle's end (BattlePVESingleRPCHelper.BattlePVESingleEnd, as the battle controller calls it):
         // a won stage is recorded with the rank its time earns and pays its gold and experience; the battle ends once; the
         // next stage opens only after it, a stage not yet open is refused.
         [Fact]
@@ -218,7 +218,7 @@ namespace Game.Tests
             game.RunUntil(() => game.Open<PVEResultForm>() != null, 30000, "the stage's result");
         }
 
-        // Job 19 (and job 18 lost): given up, the stage is lost; the result's replay goes back through the lobby's chapter
+        // Given up, the stage is lost; the result's replay goes back through the lobby's chapter
         // map straight into the same stage's battle.
         [Fact]
         public void ReplayFromTheStageResultPlaysTheStageAgain()
@@ -307,7 +307,7 @@ namespace Game.Tests
             return answer;
         }
 
-        // Job 20: a sweep of a stage cleared with the top rank (BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd, no UI calls it):
+        // A sweep of a stage cleared with the top rank (BattlePVESingleRPCHelper.BattlePVESingleImmediateEnd, no UI calls it):
         // two runs cost two crystals and pay the stage's gold and experience twice; the chapter's star reward is then due once.
         [Fact]
         public void SweepOfAClearedStagePaysEachRunAndTheChapterRewardIsDueOnce()
@@ -340,7 +340,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 20, refusals: a sweep of a stage cleared below the top rank, or without the crystals it costs, is refused and
+        // Refusals: a sweep of a stage cleared below the top rank, or without the crystals it costs, is refused and
         // changes nothing; the play reward is due only after the chapter's number of wins.
         [Fact]
         public void SweepNeedsTheTopRankAndTheCrystalsAndThePlayRewardItsWins()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The items' jobs from the lobby: inventory, slots, costume look, enchant, evolve, materials, item book, arena chests.</summary>
+    /// <summary>The items' features from the lobby: inventory, slots, costume look, enchant, evolve, materials, item book, arena chests.</summary>
     public class ItemTests
     {
         // ---- helpers
@@ -107,7 +107,7 @@ namespace Game.Tests
             return popup == null ? null : string.Join(" | ", popup.GetComponentsInChildren<UILabel>().Select(l => l.text).Where(t => !string.IsNullOrEmpty(t)));
         }
 
-        // ---- job 7: the inventory: view, equip, lock, sell
+        // ---- the inventory: view, equip, lock, sell
 
         [Fact]
         public void InventoryShowsItemsAndEquipsLocksAndSellsThem()
@@ -209,7 +209,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 8: more inventory slots
+        // ---- more inventory slots
 
         [Fact]
         public void InventoryBuysMoreSlotsForGoldBars()
@@ -244,7 +244,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 9: the costume look
+        // ---- the costume look
 
         [Fact]
         public void InventoryHidesAndShowsACostumePiece()
@@ -285,7 +285,7 @@ namespace Game.Tests
             Wait(f, () => Field<int>(form, "_moveFlagCount") == 0, "the enchant form's animations");
         }
 
-        // ---- job 10: enchanting
+        // ---- enchanting
 
         [Fact]
         public void EnchantFeedsTwoBowsToAThird()
@@ -343,7 +343,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 11: evolving
+        // ---- evolving
 
         /// <summary>A short bow bought in the shop's items tab (a shop good, l_Product 2005); back in the lobby.</summary>
         static vt_PlayerItem BuyBow(LobbyFixture f)
@@ -420,7 +420,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 12: materials: mix, break, sell
+        // ---- materials: mix, break, sell
 
         static MaterialEditForm OpenMaterials(LobbyFixture f)
         {
@@ -505,7 +505,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 13: the item book
+        // ---- the item book
 
         [Fact]
         public void ItemBookShowsTheTablesItemsAndTriesThemOn()
@@ -531,7 +531,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- job 16: arena chests
+        // ---- arena chests
 
         /// <summary>A session whose player is arranged on the server (arrange) before it signs in and reaches the lobby.</summary>
         static LobbyFixture Session(Action<LobbyFixture> arrange)
@@ -562,7 +562,7 @@ namespace Game.Tests
                 && Field<TimeBox>(c, "_boxInfo") != null && Field<TimeBox>(c, "_boxInfo").Itemuiid == uiid);
         }
 
-        // Job 16: a ranked match won (the user's side hit more when the server's clock ends it) gives the arena's chest:
+        // A ranked match won (the user's side hit more when the server's clock ends it) gives the arena's chest:
         // the result's cut scene shows it, then the result names it (and goes on to its buttons) and the lobby's slot
         // holds it; started, then opened at once for gold bars, its gold and stones reach the purse and the bag.
         [Fact]

@@ -6,10 +6,10 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The start and the lobby's own jobs, driven as a user would from scene Main.</summary>
+    /// <summary>The start and the lobby's own features, driven as a user would from scene Main.</summary>
     public class LobbyTests
     {
-        // Job 1: the boot asks to download the patch, then for the terms (clicks as the player makes them, through
+        // The boot asks to download the patch, then for the terms (clicks as the player makes them, through
         // each button to its handler); the terms' button stores the consent and closes the popup; the guest is then
         // signed in on its own (the game is set for guests only) and the screen waits for a tap.
         [Fact]
@@ -36,7 +36,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 1, its rule: with the service-info server out of reach at both its addresses (no network), the boot
+        // With the service-info server out of reach at both its addresses (no network), the boot
         // says so (its error popup, OK quits) instead of waiting on the loading screen for ever.
         [Fact]
         public void BootWithoutTheServiceInfoSaysSo()
@@ -50,7 +50,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 2: the guest's tap to start joins, selects the last character and opens the lobby.
+        // The guest's tap to start joins, selects the last character and opens the lobby.
         [Fact]
         public void GuestTapsToStartAndReachesTheLobby()
         {
@@ -70,7 +70,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 3: started again on the same device, the game asks nothing, signs the same guest in on its own, and
+        // Started again on the same device, the game asks nothing, signs the same guest in on its own, and
         // the tap goes to the lobby with the same account.
         [Fact]
         public void ReturningGuestIsSignedInAgainAndTapsToTheLobby()
@@ -96,7 +96,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 3, its rule: a tap while the lobby connection is lost says so and signs in again; the next tap starts.
+        // A tap while the lobby connection is lost says so and signs in again; the next tap starts.
         [Fact]
         public void TapWithoutConnectionSignsInAgain()
         {
@@ -116,7 +116,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 4: a new guest makes its first character (body type and name) and goes on into the tutorial battle.
+        // A new guest makes its first character (body type and name) and goes on into the tutorial battle.
         [Fact]
         public void NewGuestCreatesItsFirstCharacterAndStartsTheTutorial()
         {
@@ -137,7 +137,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 4, its rules: a name shorter than the minimum is refused before asking; a name another player has
+        // A name shorter than the minimum is refused before asking; a name another player has
         // is refused by the server, and the error is shown; no character is made.
         [Fact]
         public void CreateRefusesShortAndTakenNames()
@@ -175,7 +175,7 @@ namespace Game.Tests
             return f.Open<CharacterNameInputPopup>();
         }
 
-        // Job 6: from the lobby the character select opens; the other character is chosen, and the lobby opens
+        // From the lobby the character select opens; the other character is chosen, and the lobby opens
         // again with it.
         [Fact]
         public void SwitchesToTheOtherCharacter()
@@ -204,7 +204,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 45: the options from the lobby's top bar: push notices off (sent when the options close), friendly
+        // The options from the lobby's top bar: push notices off (sent when the options close), friendly
         // matches refused (sent at once), the language changed (its texts downloaded, the lobby opened again).
         [Fact]
         public void OptionsSetPushFriendlyMatchesAndLanguage()
@@ -239,7 +239,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 47: the account is deleted from the options (asked, then told); the game leaves the lobby server,
+        // The account is deleted from the options (asked, then told); the game leaves the lobby server,
         // forgets the guest's sign-in and the agreement to the terms, and starts again: its empty guest id signs
         // in as a new guest, whose tap to start goes to the character select.
         [Fact]
@@ -268,7 +268,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 47: at the sign-in of an account whose deletion is asked for, the game asks whether to cancel it;
+        // At the sign-in of an account whose deletion is asked for, the game asks whether to cancel it;
         // cancelled, the game starts again into the lobby.
         [Fact]
         public void CancelsTheWithdrawalAtSignIn()
@@ -289,7 +289,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 47, its rule: an account whose deletion is asked for cannot join.
+        // An account whose deletion is asked for cannot join.
         [Fact]
         public void WithdrawnAccountCannotJoin()
         {
@@ -315,7 +315,7 @@ namespace Game.Tests
             f.RunUntil(() => f.Open<OptionAccountTab>() != null, 3000, "the account tab");
         }
 
-        // Job 43: the character's detail from the lobby's profile: its detail (name, worn items, no skill equipped, its
+        // The character's detail from the lobby's profile: its detail (name, worn items, no skill equipped, its
         // attack per second), then its battle statistics (a line for each kind of weapon it has).
         [Fact]
         public void ShowsTheCharactersDetailAndStatistics()
@@ -338,7 +338,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 45, rename (from the character's detail): a name another player has is refused by the server and
+        // Rename (from the character's detail): a name another player has is refused by the server and
         // costs nothing; a free name is taken for the cash the system variable names.
         [Fact]
         public void RenamesForCashButNotToATakenName()
@@ -376,7 +376,7 @@ namespace Game.Tests
             f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
         }
 
-        // Job 46: a guest in Korea may link its account to Kakao only (no Facebook row; the code row offers no
+        // A guest in Korea may link its account to Kakao only (no Facebook row; the code row offers no
         // link); the Kakao sign-in answers as nobody signed in, so nothing is linked and the guest stays.
         [Fact]
         public void GuestInKoreaMayLinkOnlyKakaoWhichSignsNobodyIn()
@@ -397,7 +397,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 46, its rule (the sign-in screen's code input): a wrong code is refused and nothing changes; the code
+        // The sign-in screen's code input: a wrong code is refused and nothing changes; the code
         // issued for another account links this device's sign-in to it, and the game starts again into that account.
         [Fact]
         public void OneTimeCodeLinksTheSignInToAnotherAccount()
@@ -434,7 +434,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 50: the notice board (signed for the account) opens in the web view and closes; the survey opens in
+        // The notice board (signed for the account) opens in the web view and closes; the survey opens in
         // the browser at the survey address for the language, the game and the device.
         [Fact]
         public void NoticeBoardAndSurveyFromTheLobby()
@@ -462,7 +462,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 50, the review: when the lobby learns a review trigger is on (an arena win, as GetTimeBoxes' extras
+        // The review: when the lobby learns a review trigger is on (an arena win, as GetTimeBoxes' extras
         // say), the review popup asks; an answer marks the review done on the server and opens the survey.
         [Fact]
         public void ReviewAnsweredIsMarkedDoneOnTheServer()

@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     public class NetworkTests
     {
-        // Issue 8: Rpc's lobby clients on the game's remote transport (Hwal2Transport2) and its lobby connection
+        // Rpc's lobby clients on the game's remote transport (Hwal2Transport2) and its lobby connection
         // (NetHwal2.LeptonController.Lobby, pumped by NetHwal2.Update as GameManager does): each call goes out
         // framed under its own transaction id, and each Ack coming back is handed to the callback of that call,
         // a reply and a Hwal2Exception alike, also with two calls waiting at once.

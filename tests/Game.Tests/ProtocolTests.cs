@@ -25,7 +25,7 @@ namespace Game.Tests
             public void GetUINewEx() { throw new NotSupportedException(); }
         }
 
-        // Issue 5: the generated client writes a multiplexed compact call into memory, the generated processor
+        // The generated client writes a multiplexed compact call into memory, the generated processor
         // (behind the multiplexed processor, under Rpc's service name) answers into memory, and the client reads
         // the reply back, or the server's Hwal2Exception with its code and reason.
         [Fact]
@@ -51,7 +51,7 @@ namespace Game.Tests
             Assert.Equal("no player 8", error.Why);
         }
 
-        // Issue 7: a call of the split AuthRPC service from its client on Rpc's protocol (compact, multiplexed
+        // A call of the split AuthRPC service from its client on Rpc's protocol (compact, multiplexed
         // under the class name, on Rpc's in-process transport and server) to AuthRPC's processor with the game's
         // offline lobby as handler; the answers come back through the client's callback and its blocking form.
         [Fact]

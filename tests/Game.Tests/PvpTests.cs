@@ -13,7 +13,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// The arena, rankings, stealing and matches: the server's rules through the game's generated
-    /// clients over the lobby's framing (LobbyWire), and the jobs from the lobby.
+    /// clients over the lobby's framing (LobbyWire), and the features from the lobby.
     /// </summary>
     public class PvpTests
     {
@@ -61,7 +61,7 @@ namespace Game.Tests
             return under.GetComponentsInChildren<T>().Where(r => r.gameObject.activeInHierarchy).Select(r => label(r).text).ToArray();
         }
 
-        // Job 26: the arena info form from the lobby shows the player's arena (won to the second) and pages down to the first.
+        // The arena info form from the lobby shows the player's arena (won to the second) and pages down to the first.
         [Fact]
         public void ArenaInfoShowsThePlayersArenaAndPagesThroughTheRanks()
         {
@@ -78,7 +78,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 26: the season reward popup shows the streak and win rewards with the player's progress; a reached one is marked complete.
+        // The season reward popup shows the streak and win rewards with the player's progress; a reached one is marked complete.
         [Fact]
         public void SeasonRewardsShowStreakAndWinProgress()
         {
@@ -121,7 +121,7 @@ namespace Game.Tests
         }
 
 
-        // Job 42: the national ranking lists the nations by points; the rival ranking that the server runs lists all players by
+        // The national ranking lists the nations by points; the rival ranking that the server runs lists all players by
         // points, the player's own row marked, and tells its end; the ranking form from the lobby lists the national team (the
         // players of the country by points), then the world ranking, whose row shows that player's detail.
         [Fact]
@@ -175,16 +175,16 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: the arena button starts a ranked match: the matching room waits, a bot is met and shown, the
+        // The arena button starts a ranked match: the matching room waits, a bot is met and shown, the
         // battle scene loads behind the arena's loading screen, the battle server named in the match is joined
         // and the game's battle code makes both riders (bow and mount) from the join; the server starts the battle, the
         // player's shots that hit take the bot's shield and health down (the server's rules, told back to the game) until
         // it is killed before the clock ends the battle; the result form shows the win and its lobby button goes back to
         // the lobby.
-        // Jobs 25, 24, 22: the result (the battle did not end on time) steals from the rival; the battle, recorded as it
+        // The result (the battle did not end on time) steals from the rival; the battle, recorded as it
         // was played, is saved to the character's battle record, which lists it; its row replays the recording to its
         // result without the server, and starts a practice match against the rival (a bot under the practice AI's ids)
-        // that changes no points. Job 43: the detail's statistics tab shows the ranked battle (not the practice).
+        // that changes no points. The detail's statistics tab shows the ranked battle (not the practice).
         [Fact]
         public void RankedMatchFromTheLobbyMeetsABotAndIsWonByHits()
         {
@@ -284,7 +284,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 49: in a ranked match between two players (the game, and another player's connection), the battle chat's
+        // In a ranked match between two players (the game, and another player's connection), the battle chat's
         // button opens its panel; an emoticon the player sends shows on its own bar and reaches the other player, whose
         // emoticon shows on the enemy's bar; the mission bar shows the player's first mission and its hits count it.
         [Fact]
@@ -357,7 +357,7 @@ namespace Game.Tests
             return row;
         }
 
-        // Job 23: a friend asks for a friendly match while the player looks at the rankings; the top bar shows
+        // A friend asks for a friendly match while the player looks at the rankings; the top bar shows
         // the mark, the player accepts, the two meet and the battle scene loads.
         [Fact]
         public void FriendlyMatchAskedByAFriendIsAcceptedAndPlayed()
@@ -388,7 +388,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 23: the player asks a friend for a friendly match from the friend list's row, takes it back with the
+        // The player asks a friend for a friendly match from the friend list's row, takes it back with the
         // wait popup's cancel button and asks again; the friend accepts, both join the battle, the clock ends it
         // (no hits: the asker's side), the result shows the friendly match's end (no points, no arrows) and its
         // lobby button goes back to the lobby.
@@ -447,7 +447,7 @@ namespace Game.Tests
 
         // ---- the server's rules
 
-        // Job 26: a ranked battle's end moves points, streak and rank; the streak and win rewards follow.
+        // A ranked battle's end moves points, streak and rank; the streak and win rewards follow.
         [Fact]
         public void ArenaBattleEndsMovePointsStreakAndRank()
         {
@@ -477,7 +477,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 26: today's daily reward needs the day's joins, is given once, and only for the player's arena.
+        // Today's daily reward needs the day's joins, is given once, and only for the player's arena.
         [Fact]
         public void DailyArenaRewardNeedsTheJoinsAndIsGivenOnce()
         {
@@ -500,7 +500,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 42: rankings by points, of all players or the caller's country, by weapon and by nation; the rival ranking's own
+        // Rankings by points, of all players or the caller's country, by weapon and by nation; the rival ranking's own
         // place, and none after its end.
         [Fact]
         public void RankingsOrderPlayersAndNationsByPoints()
@@ -534,7 +534,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 25: a steal costs gold and one of the day's steals, and takes what the victim holds.
+        // A steal costs gold and one of the day's steals, and takes what the victim holds.
         [Fact]
         public void StealTakesFromTheVictimWithinTheDaysSteals()
         {
@@ -563,7 +563,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: a lone ranked request meets a bot; the room is played on the battle server named in
+        // A lone ranked request meets a bot; the room is played on the battle server named in
         // the match's start, and giving up loses the rank's points.
         [Fact]
         public void RankedMatchMeetsABotOnTheBattleServer()
@@ -610,8 +610,8 @@ namespace Game.Tests
             }
         }
 
-        // Job 21: two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused;
-        // each one's statistics count its battle, win, shots and hits (job 43).
+        // Two players asking meet each other; on time the side that hit more wins (and earns a golden arrow); a second request while matching is refused;
+        // each one's statistics count its battle, win, shots and hits.
         [Fact]
         public void TwoPlayersMeetAndTheOneWhoHitMoreWinsOnTime()
         {
@@ -670,7 +670,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 22: a practice match meets the recorded rival (played by a bot) and changes no points; a record without a rival is refused.
+        // A practice match meets the recorded rival (played by a bot) and changes no points; a record without a rival is refused.
         [Fact]
         public void PracticeMatchMeetsTheRecordedRivalForNoPoints()
         {
@@ -701,7 +701,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 23: a friendly request reaches the friend, who accepts; both are told and meet in one room.
+        // A friendly request reaches the friend, who accepts; both are told and meet in one room.
         // A player refusing friendly matches, or offline, cannot be asked; a refusal tells the requester.
         [Fact]
         public void FriendlyMatchIsAskedAcceptedAndPlayedTogether()
@@ -740,7 +740,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 24: a replay ends with its recording: once its last record (the End tag) is played, nothing more is
+        // A replay ends with its recording: once its last record (the End tag) is played, nothing more is
         // read, though the reader's buffer still holds an earlier part of the recording.
         [Fact]
         public void ReplayReadsNothingPastTheRecordingsEnd()
@@ -785,7 +785,7 @@ namespace Game.Tests
             return (Hwal2.Replay.ReplayManager.cRecordTag)found;
         }
 
-        // Job 48 (and 21): shots that take a player's health to nothing kill it: every player is told; in a ranked room the
+        // Shots that take a player's health to nothing kill it: every player is told; in a ranked room the
         // killer's side wins at once (the result waits for the killing arrow); where the kill is revivable (a raid's
         // player) the room goes on and the killed player's revival brings it back with full health, once.
         [Fact]

@@ -12,7 +12,7 @@ namespace Game.Tests
 {
     public class RaidTests
     {
-        // ---- skills (job 17)
+        // ---- skills
 
         /// <summary>The lobby's buttons work once the main form has shown its HUD.</summary>
         static void LobbyShown(LobbyFixture f)
@@ -56,7 +56,7 @@ namespace Game.Tests
             f.Click(detail, "SaveButton");
         }
 
-        // Job 17: from the lobby's menu, a point spent on a skill (its row shows it) and reset, a page bought (goldbars) with
+        // From the lobby's menu, a point spent on a skill (its row shows it) and reset, a page bought (goldbars) with
         // a skill learned and equipped there (its slot shows it), page 1 chosen again (its slot empty).
         [Fact]
         public void SkillPointsPagesAndResetFromTheLobby()
@@ -160,7 +160,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- world raids (jobs 27, 28)
+        // ---- world raids
 
         static WorldRaidReadyForm OpenRaids(LobbyFixture f)
         {
@@ -180,7 +180,7 @@ namespace Game.Tests
             return new GameRoomConnectionInfo { Ip = config.ip, Port = config.port, RoomNo = config.roomNum };
         }
 
-        // Jobs 27, 48: from the lobby's raid button, the first boss, the battle settings' start, the search
+        // From the lobby's raid button, the first boss, the battle settings' start, the search
         // popup until the match is made; the game goes to the battle scene with the room the server gave,
         // joins it (the player and the raid's boss). The boss's strikes kill the player: the revival popup,
         // revived for gold; killed again, no revival left: given up, the raid is lost: the raid's result
@@ -285,7 +285,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 28: a code made from the code raid popup and entered, a friend coming with the code, the
+        // A code made from the code raid popup and entered, a friend coming with the code, the
         // room opened to the public match by its first player; the match is made for both and the game
         // goes to the battle scene; both join the raid's battle and, the boss down, the raid is won: each
         // is paid the raid's gold and experience, and the result goes back to the lobby's raids.
@@ -388,7 +388,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- PvE party rooms (job 29)
+        // ---- PvE party rooms
 
         /// <summary>The party popup for a raid boss (the game names the raid by its stage id), a random party chosen and entered.</summary>
         static void MakeParty(LobbyFixture f, int raidId)
@@ -408,7 +408,7 @@ namespace Game.Tests
             return f.Open<PVEMatchingRoom>();
         }
 
-        // Job 29: a party room made from the party popup; its keeper starts it and the game goes to the battle scene.
+        // A party room made from the party popup; its keeper starts it and the game goes to the battle scene.
         [Fact]
         public void PartyRoomFromTheRaids()
         {
@@ -482,7 +482,7 @@ namespace Game.Tests
             }
         }
 
-        // ---- survival (jobs 30, 31)
+        // ---- survival
 
         static SurvivalForm OpenSurvival(LobbyFixture f)
         {
@@ -516,7 +516,7 @@ namespace Game.Tests
                 .FirstOrDefault(r => r.gameObject.activeInHierarchy && r.ListItem != null && r.ListItem.Index == index);
         }
 
-        // Job 31: from the survival form, the other point rewards opened, survival skills learned on the
+        // From the survival form, the other point rewards opened, survival skills learned on the
         // survival page (its own points, no level conditions), a gear set rented for goldbars and worn.
         [Fact]
         public void SurvivalRewardsSkillsAndGearFromTheLobby()
@@ -578,7 +578,7 @@ namespace Game.Tests
             f.Click(f.Open<SurvivalForm>(), "StartButton");
         }
 
-        // Job 30: the survival match from the survival form: the player waits in the match, the match
+        // The survival match from the survival form: the player waits in the match, the match
         // is made (the battle room given) and counted down into the survival battle; the battle server
         // pairs the player with a bot (no other player waits), the battle plays until its clock ends it
         // (a time-out: the choice's count down goes back to the match's room), the next battle with a bot

@@ -6,7 +6,7 @@ namespace Game.Tests
 {
     public class SdkTests
     {
-        // Issue 9: a device that once linked Facebook (its auto sign-in flag stored) and agreed to the terms: the
+        // A device that once linked Facebook (its auto sign-in flag stored) and agreed to the terms: the
         // sign-in's automatic step asks the Facebook and Kakao stand-ins, which answer nobody signed in, so the
         // Facebook flag is cleared and the sign-in goes on as a guest: the server knows a guest account, and the
         // touch screen waits with the certificate.

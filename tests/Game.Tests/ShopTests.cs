@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 14: buying in the shop from the lobby (gold and cash goods, gacha, package), with the server's rules.</summary>
+    /// <summary>Buying in the shop from the lobby (gold and cash goods, gacha, package), with the server's rules.</summary>
     public class ShopTests
     {
         // The shop's tabs (l_Tab, in order) and products (l_Product).
@@ -169,7 +169,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// Job 15: in-app purchase. The market stand-in answers unpaid unless a test says otherwise;
+    /// In-app purchase. The market stand-in answers unpaid unless a test says otherwise;
     /// the server never confirms a receipt it cannot verify.
     /// </summary>
     public class InAppPurchaseTests
@@ -281,7 +281,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 38: the month attendance board from the lobby; one stamp a day, its reward sent to the mail box.</summary>
+    /// <summary>The month attendance board from the lobby; one stamp a day, its reward sent to the mail box.</summary>
     public class AttendanceTests
     {
         static AttendancePopup_Month OpenBoard(LobbyFixture f)
@@ -352,7 +352,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 39: the quest chain (l_Quest): progress counted by the server, the reward claimed in the lobby once.</summary>
+    /// <summary>The quest chain (l_Quest): progress counted by the server, the reward claimed in the lobby once.</summary>
     public class QuestTests
     {
         static string Text(Component under, string label)
@@ -403,7 +403,7 @@ namespace Game.Tests
                 Assert.True(LobbyPopupController.isPlaying);
                 f.Click(reward, "OkButton");
                 f.RunUntil(() => !LobbyPopupController.isPlaying, 3000, "the lobby's greetings done");
-                // The lobby learns of it by its mail box's mark (taken there, it shows in the purse as any gift: job 38).
+                // The lobby learns of it by its mail box's mark (taken there, it shows in the purse as any gift).
                 f.RunUntil(() => Cache.Me.newPostFlag, 2000, "the mail box's mark");
             }
         }
@@ -432,7 +432,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 40: achievements (l_Achievement, accrued and daily), counted by what the player does, each reward claimed once.</summary>
+    /// <summary>Achievements (l_Achievement, accrued and daily), counted by what the player does, each reward claimed once.</summary>
     public class AchievementTests
     {
         static string Text(Component under, string label)
@@ -505,7 +505,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 41, hot time: the buffs the server runs (its shipped hot time from its start) show on the lobby's hot-time button and popup; none, no button.</summary>
+    /// <summary>Hot time: the buffs the server runs (its shipped hot time from its start) show on the lobby's hot-time button and popup; none, no button.</summary>
     public class HotTimeTests
     {
         [Fact]
@@ -554,7 +554,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 41: the event popup from the lobby; the attendance event (l_EventAttendanceMaster, l_EventAttendance) stamped once a day.</summary>
+    /// <summary>The event popup from the lobby; the attendance event (l_EventAttendanceMaster, l_EventAttendance) stamped once a day.</summary>
     public class EventTests
     {
         static EventChestItem[] Days(LobbyFixture f)
@@ -591,7 +591,7 @@ namespace Game.Tests
         }
     }
 
-    /// <summary>Job 41, event gacha (the server's shipped one, from its start): a draw paid in goldbars pays a multiple back; each draw today costs more; the daily limit holds.</summary>
+    /// <summary>Event gacha (the server's shipped one, from its start): a draw paid in goldbars pays a multiple back; each draw today costs more; the daily limit holds.</summary>
     public class EventGachaTests
     {
         const long Gacha = 6001;

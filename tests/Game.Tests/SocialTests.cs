@@ -8,7 +8,7 @@ namespace Game.Tests
     /// <summary>Guilds, friends, mail and chat from the lobby, with other players made on the server.</summary>
     public class SocialTests
     {
-        // Job 32: the lobby's guild button, the making tab: a name, "asks to join", create, confirm; the guild is made for its gold and shown as joined
+        // The lobby's guild button, the making tab: a name, "asks to join", create, confirm; the guild is made for its gold and shown as joined
         // (the making tab gone).
         [Fact]
         public void CreateAGuildFromTheLobby()
@@ -34,7 +34,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 33: a guild found by name and asked to join (it waits in the request tab), then a free guild of the list joined at once.
+        // A guild found by name and asked to join (it waits in the request tab), then a free guild of the list joined at once.
         [Fact]
         public void FindAndJoinAGuild()
         {
@@ -118,7 +118,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 34: a guild's invitation taken from the mail box; in the guild: its members, a contribution, yesterday's
+        // A guild's invitation taken from the mail box; in the guild: its members, a contribution, yesterday's
         // attendance reward, then leaving it (the withdraw word typed).
         [Fact]
         public void GuildLife()
@@ -169,7 +169,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 34, the master's side: the managing tab's requests (one accepted), invitations (a player found by name
+        // The master's side: the managing tab's requests (one accepted), invitations (a player found by name
         // and invited: the invitation reaches that player's mail box), its join type and privacy (sent when tapped, not when
         // the tab opens), the guild's level (raised for its experience and fund) and its buffs (a row for each level of each).
         [Fact]
@@ -293,9 +293,9 @@ namespace Game.Tests
             }
         }
 
-        // Job 35: a friend request (its detail seen first, job 43) accepted from the request tab, a suggested player asked (the
+        // A friend request (its detail seen first) accepted from the request tab, a suggested player asked (the
         // notice says so, the player leaves the suggestions), a gift sent to the new friend from its row's buttons, and a mail
-        // written from them (job 37).
+        // written from them.
         [Fact]
         public void MakeFriendsAndSendAGift()
         {
@@ -309,7 +309,7 @@ namespace Game.Tests
                 f.Frames(2);
                 f.Click(f.Open<FriendForm>().toggles[1].gameObject);
                 f.RunUntil(() => FriendRow<Friend_RequestItem>(f, "Ann") != null, 3000, "Ann's request");
-                // Job 43: the request row's detail shows Ann's character, gear and stats.
+                // The request row's detail shows Ann's character, gear and stats.
                 f.Click(FriendRow<Friend_RequestItem>(f, "Ann"), "DetailButton");
                 CharacterStatInfoDetailFriendPopup detail = null;
                 f.RunUntil(() => (detail = f.Open<CharacterStatInfoDetailFriendPopup>()) != null && detail.TitleLabel.text == "Ann", 3000, "Ann's detail");
@@ -340,7 +340,7 @@ namespace Game.Tests
                 Assert.Equal(GameServer.Lobby.GoldItem, ann.Gifts[0].ItemId);
                 Assert.Equal("Robin", ann.Gifts[0].SenderName);
 
-                // Job 37: a mail written to the friend from the same buttons.
+                // A mail written to the friend from the same buttons.
                 f.RunUntil(() => f.Open<FriendDetailButtonPopup>() == null, 3000, "the buttons closed");
                 f.Click(FriendRow<Friend_ListItem>(f, "Ann"), "detailBtnObj");
                 f.RunUntil(() => f.Open<FriendDetailButtonPopup>() != null, 3000, "the friend's buttons again");
@@ -383,7 +383,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 36: the mail box's gifts taken (one by its row, the rest with take-all: gold to the purse, an item to the
+        // The mail box's gifts taken (one by its row, the rest with take-all: gold to the purse, an item to the
         // inventory), then a player's mail read and deleted; the system's mail in its own tab.
         [Fact]
         public void ReadMailAndCollectGifts()
@@ -428,7 +428,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 37: a mail answered from the opened mail: the writing popup addressed to its sender, a title and words typed, sent.
+        // A mail answered from the opened mail: the writing popup addressed to its sender, a title and words typed, sent.
         [Fact]
         public void AnswerAMail()
         {
@@ -472,7 +472,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 44: the lobby's chat: a line typed in the channel tab comes back from the server to everyone in the channel;
+        // The lobby's chat: a line typed in the channel tab comes back from the server to everyone in the channel;
         // in the guild tab a line goes to the guild (and stays on its board).
         [Fact]
         public void ChatInTheChannelAndTheGuild()

@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     public class StartTests
     {
-        // Job 1, first steps: the boot scene's GameManager loads scene CI and adopts its CISceneManager, whose splash
+        // First steps: the boot scene's GameManager loads scene CI and adopts its CISceneManager, whose splash
         // coroutine plays the Kakao splash (its logo's fade) and the intro video to their end, then loads LoginNetTest.
         [Fact]
         public void GameManagerLoadsCiWhoseSplashPlaysToTheLoginScene()
@@ -45,7 +45,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 1, its rule: the device keeps its copy of the core sound bank from an earlier start; the boot's read of the bank
+        // The device keeps its copy of the core sound bank from an earlier start; the boot's read of the bank
         // from the package fails (as every read inside the package does here), and the copy stays as it was.
         [Fact]
         public void FailedPackageReadKeepsTheSoundBankCopy()

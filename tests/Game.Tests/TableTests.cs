@@ -26,7 +26,7 @@ namespace Game.Tests
             return result;
         }
 
-        // Issue 6: every shipped table loads through its l_TableLoaderHelper.LoadFromCSV_ method (as the loader
+        // Every shipped table loads through its l_TableLoaderHelper.LoadFromCSV_ method (as the loader
         // finds them by name), which registers the table's verifySecure; the verifiers that battle entry runs
         // (l_TableLoader.DoVerify) then all agree with the checksums taken while loading.
         [Fact]
@@ -55,7 +55,7 @@ namespace Game.Tests
             }
         }
 
-        // Issue 6: a loaded value changed afterwards (a weapon's fire interval) breaks its table's checksum, and
+        // A loaded value changed afterwards (a weapon's fire interval) breaks its table's checksum, and
         // DoVerify names the failing verifier; putting the value back makes the table whole again.
         [Fact]
         public void ChangedWeaponValueFailsTheLoadersVerify()

@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     public class UiListTests
     {
-        // Issue 8: a vertical list of ten entries in a view three cells high makes rows for the lines shown plus
+        // A vertical list of ten entries in a view three cells high makes rows for the lines shown plus
         // one, puts entry i in line i (cell centres one CellHeight apart from the view's top), and on scrolling
         // moves the rows that left the view to the lines that came in, binding them to their new entries; fewer
         // entries drop the extra rows.
