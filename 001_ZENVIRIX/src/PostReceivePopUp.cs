@@ -179,9 +179,9 @@ public class PostReceivePopUp : BaseDialog
             int itemId = 0;
             try
             {
-                string[] str = data.Contents.Split(',');
-                raidId = Convert.ToInt32(str[0]);
-                itemId = Convert.ToInt32(str[1]);
+                string[] parts = data.Contents.Split(',');
+                raidId = Convert.ToInt32(parts[0]);
+                itemId = Convert.ToInt32(parts[1]);
             }
             catch (Exception)
             {

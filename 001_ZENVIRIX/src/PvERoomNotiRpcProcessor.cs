@@ -80,9 +80,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			{
 				Delegate[] invocationList = onPvEMatchUserJoinNoti.GetInvocationList();
 				Delegate[] array = invocationList;
-				foreach (Action<MatchUserInfo> value2 in array)
+				foreach (Action<MatchUserInfo> handler in array)
 				{
-					onPvEMatchUserJoinNoti -= value2;
+					onPvEMatchUserJoinNoti -= handler;
 				}
 			}
 			// After the loop the field is null, so Combine yields just the new handler.
@@ -103,9 +103,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			{
 				Delegate[] invocationList = onPvEMatchUserQuitNoti.GetInvocationList();
 				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in array)
 				{
-					onPvEMatchUserQuitNoti -= value2;
+					onPvEMatchUserQuitNoti -= handler;
 				}
 			}
 			onPvEMatchUserQuitNoti = (Action<long>)Delegate.Combine(onPvEMatchUserQuitNoti, value);
@@ -124,9 +124,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			{
 				Delegate[] invocationList = onPvEMatchUserReadyNoti.GetInvocationList();
 				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in array)
 				{
-					onPvEMatchUserReadyNoti -= value2;
+					onPvEMatchUserReadyNoti -= handler;
 				}
 			}
 			onPvEMatchUserReadyNoti = (Action<long>)Delegate.Combine(onPvEMatchUserReadyNoti, value);
@@ -145,9 +145,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			{
 				Delegate[] invocationList = onPvEMatchUserUnReadyNoti.GetInvocationList();
 				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in array)
 				{
-					onPvEMatchUserUnReadyNoti -= value2;
+					onPvEMatchUserUnReadyNoti -= handler;
 				}
 			}
 			onPvEMatchUserUnReadyNoti = (Action<long>)Delegate.Combine(onPvEMatchUserUnReadyNoti, value);
@@ -170,9 +170,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			{
 				Delegate[] invocationList = onPvEMatchStartNoti.GetInvocationList();
 				Delegate[] array = invocationList;
-				foreach (Action<GameRoomConnectionInfo> value2 in array)
+				foreach (Action<GameRoomConnectionInfo> handler in array)
 				{
-					onPvEMatchStartNoti -= value2;
+					onPvEMatchStartNoti -= handler;
 				}
 			}
 			onPvEMatchStartNoti = (Action<GameRoomConnectionInfo>)Delegate.Combine(onPvEMatchStartNoti, value);

@@ -60,8 +60,8 @@ public struct Quest
 	/// </summary>
 	public static Quest GetDefaultMessage(int id)
 	{
-        string str = id.ToString();
-		return new Quest(id, str, str, str);
+        string idText = id.ToString();
+		return new Quest(id, idText, idText, idText);
 	}
 
 	/// <summary>

@@ -43,14 +43,14 @@ public class SelectController : MonoBehaviour
 		{
 			if (SelectController._AllCardList[i].GroupId == SelectController.GroupID)
 			{
-				bool flag = SelectController._AllCardList[i].PlayerItem == item;
+				bool holdsItem = SelectController._AllCardList[i].PlayerItem == item;
 				// A card already showing its mark does not refresh the group's current item.
-				if (flag && !SelectController._AllCardList[i].Infos.SelectObj.activeInHierarchy)
+				if (holdsItem && !SelectController._AllCardList[i].Infos.SelectObj.activeInHierarchy)
 				{
 					SelectController._AllCardList[i].Infos.SelectObj.SetActive(true);
 					SelectController.SetCurrentItem(i);
 				}
-				else if (!flag && SelectController._AllCardList[i].Infos.SelectObj.activeInHierarchy)
+				else if (!holdsItem && SelectController._AllCardList[i].Infos.SelectObj.activeInHierarchy)
 				{
 					SelectController._AllCardList[i].Infos.SelectObj.SetActive(false);
 				}
@@ -82,12 +82,12 @@ public class SelectController : MonoBehaviour
 		{
 			// Compares item definitions, not player items, so two copies of the same item both
 			// match.
-			bool flag = card.PlayerItem.Item == currentItem.Item;
-			if (flag && !card.Infos.SelectObj.activeInHierarchy)
+			bool isSameItem = card.PlayerItem.Item == currentItem.Item;
+			if (isSameItem && !card.Infos.SelectObj.activeInHierarchy)
 			{
 				result = true;
 			}
-			else if (!flag && card.Infos.SelectObj.activeInHierarchy)
+			else if (!isSameItem && card.Infos.SelectObj.activeInHierarchy)
 			{
 				result = false;
 			}

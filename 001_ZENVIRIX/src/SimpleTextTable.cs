@@ -29,13 +29,13 @@ public class SimpleTextTable : BaseTextTable
             }
         }
         // 문자열을 한줄씩 나눈다
-        string[] text = textAsset.text.Split(new char[] { '\n' });
+        string[] lines = textAsset.text.Split(new char[] { '\n' });
 
         // 각각의 텍스트 인포에서 데이터를 뽑아낸다    
         m_data = new List<string>();
-        for (int i = 0; i < text.Length; i++)
+        for (int i = 0; i < lines.Length; i++)
         {
-            m_data.Add(text[i]);
+            m_data.Add(lines[i]);
         }
         return true;
     }

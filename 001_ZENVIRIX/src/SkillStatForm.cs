@@ -161,20 +161,20 @@ public class SkillStatForm : BaseForm
 		AchievementUtil.UpdateEquipSkill();
 	}
 
-	private void _SkillIconSetting(int num, vt_StatOption vtOption)
+	private void _SkillIconSetting(int slotIndex, vt_StatOption vtOption)
 	{
-		NGUITools.SetActive(this.SkillInfoList[num].Texture.gameObject, vtOption != null);
+		NGUITools.SetActive(this.SkillInfoList[slotIndex].Texture.gameObject, vtOption != null);
 		if (vtOption != null)
 		{
-			l_StatType l_StatType = l_StatType.List.Find((l_StatType x) => x.StatType == (int)vtOption.StatType);
-			if (l_StatType != null)
+			l_StatType statType = l_StatType.List.Find((l_StatType x) => x.StatType == (int)vtOption.StatType);
+			if (statType != null)
 			{
-				this.SkillInfoList[num].Texture.mainTexture = ResourceLoader.LoadType<Texture2D>(l_StatType.AssetName, "image.assetbundle");
+				this.SkillInfoList[slotIndex].Texture.mainTexture = ResourceLoader.LoadType<Texture2D>(statType.AssetName, "image.assetbundle");
 			}
-			l_StatOption l_StatOption = l_StatOption.List.Find((l_StatOption x) => x.StatType == vtOption.StatType && x.StatOptionLevel == vtOption.StatOptionLevel);
-			if (l_StatOption != null)
+			l_StatOption statOption = l_StatOption.List.Find((l_StatOption x) => x.StatType == vtOption.StatType && x.StatOptionLevel == vtOption.StatOptionLevel);
+			if (statOption != null)
 			{
-				this.SkillInfoList[num].Num.text = string.Format("{0}", l_StatOption.OptionValue);
+				this.SkillInfoList[slotIndex].Num.text = string.Format("{0}", statOption.OptionValue);
 			}
 		}
 	}
@@ -187,9 +187,9 @@ public class SkillStatForm : BaseForm
 			PresetDataHelp.PresetDataHelper.GetTotalSp(SurvivalUtil.bInnerSurvival)
 		});
 		this.PriceLabel.text = string.Format("{0}", this._Price);
-		bool flag = UIHelp.UIHelper.IsEnoughGoods(this._CoinType, this._Price);
+		bool isEnough = UIHelp.UIHelper.IsEnoughGoods(this._CoinType, this._Price);
 		// Red warns that the player lacks enough currency for the save price.
-		this.PriceLabel.color = ((!flag) ? Color.red : Color.white);
+		this.PriceLabel.color = ((!isEnough) ? Color.red : Color.white);
 		this.PriceIcon.mainTexture = UIHelp.UIHelper.GetGoodsTexture((ItemSubCategory)this._CoinType);
 	}
 
@@ -198,26 +198,26 @@ public class SkillStatForm : BaseForm
 		// The page strip shows every bought page plus one extra "+" slot for buying, capped by
 		// StatPointPageMax. Example: 2 pages bought, max 4, six buttons: indices 0..2 shown ("1",
 		// "2", "+"), 3..5 hidden.
-		int num = l_SystemVariable.GetData<int>("StatPointPageMax");
+		int pageMax = l_SystemVariable.GetData<int>("StatPointPageMax");
 		// With no page data yet, one page is assumed so slot 0 shows "1" and slot 1 shows "+".
-		int num2 = (PresetDataHelp.PresetDataHelper.PageInfoList.Count != 0) ? PresetDataHelp.PresetDataHelper.PageInfoList.Count : 1;
+		int pageCount = (PresetDataHelp.PresetDataHelper.PageInfoList.Count != 0) ? PresetDataHelp.PresetDataHelper.PageInfoList.Count : 1;
 		for (int i = 0; i < this.PageInfoList.Count; i++)
 		{
-			bool flag = i <= num2 && i < num;
-			NGUITools.SetActive(this.PageInfoList[i].Button, flag);
-			if (flag)
+			bool isShown = i <= pageCount && i < pageMax;
+			NGUITools.SetActive(this.PageInfoList[i].Button, isShown);
+			if (isShown)
 			{
 				NGUITools.SetActive(this.PageInfoList[i].SelectObj, (i == Cache.Me.SelectPresetPage) ? true : false);
-				string text = (i < num2) ? string.Format("{0}", i + 1) : "+";
+				string text = (i < pageCount) ? string.Format("{0}", i + 1) : "+";
 				this.PageInfoList[i].Number.text = text;
 			}
 			// Listeners are rebound on hidden buttons too; the parameter is the zero-based slot
 			// index that _OnPageClick compares against the page count.
-			UIEventListener component = this.PageInfoList[i].Button.GetComponent<UIEventListener>();
-			if (component != null)
+			UIEventListener listener = this.PageInfoList[i].Button.GetComponent<UIEventListener>();
+			if (listener != null)
 			{
-				component.parameter = i;
-				component.onClick = new UIEventListener.VoidDelegate(this.OnPageClick);
+				listener.parameter = i;
+				listener.onClick = new UIEventListener.VoidDelegate(this.OnPageClick);
 			}
 		}
 	}
@@ -227,20 +227,20 @@ public class SkillStatForm : BaseForm
 		int tabChildCount = PresetDataHelp.PresetDataHelper.GetTabChildCount(SurvivalUtil.bInnerSurvival);
 		for (int i = 0; i < this.TabInfoList.Count; i++)
 		{
-			bool flag = i < tabChildCount;
-			NGUITools.SetActive(this.TabInfoList[i].TabObj, flag);
-			if (flag)
+			bool isShown = i < tabChildCount;
+			NGUITools.SetActive(this.TabInfoList[i].TabObj, isShown);
+			if (isShown)
 			{
 				SkillTabMessage localSkillTabMessage = LocalSwitch.GetLocalSkillTabMessage(i + 1);
 				this.TabInfoList[i].Title.text = localSkillTabMessage.TabName;
 				this.TabInfoList[i].Count.text = PresetDataHelp.PresetDataHelper.GetUseSpCount(i + 1, SurvivalUtil.bInnerSurvival).ToString();
-				UIEventListener component = this.TabInfoList[i].TabObj.GetComponent<UIEventListener>();
-				if (component != null)
+				UIEventListener listener = this.TabInfoList[i].TabObj.GetComponent<UIEventListener>();
+				if (listener != null)
 				{
 					// Tab ids are one-based, so the listener carries i + 1, matching
 					// GetLocalSkillTabMessage and GetUseSpCount.
-					component.parameter = i + 1;
-					component.onClick = new UIEventListener.VoidDelegate(this.OnTabClick);
+					listener.parameter = i + 1;
+					listener.onClick = new UIEventListener.VoidDelegate(this.OnTabClick);
 				}
 			}
 		}
@@ -257,8 +257,8 @@ public class SkillStatForm : BaseForm
 			// A negative index marks an unused list slot and is left untouched.
 			if (index >= 0)
 			{
-				SkillDisplayListItem component = item.Target.GetComponent<SkillDisplayListItem>();
-				component.SetData(tabSkillPage, index + 1);
+				SkillDisplayListItem displayItem = item.Target.GetComponent<SkillDisplayListItem>();
+				displayItem.SetData(tabSkillPage, index + 1);
 			}
 		}, null, null, true);
 		this.ShowTutorialDialog();
@@ -292,10 +292,10 @@ public class SkillStatForm : BaseForm
 		for (int i = 0; i < this.SkillInfoList.Count; i++)
 		{
 			// selectIndex is one-based, so 0 highlights no slot.
-			bool flag = i + 1 == selectIndex;
-			if (this.SkillInfoList[i].Select.activeSelf != flag)
+			bool isSelected = i + 1 == selectIndex;
+			if (this.SkillInfoList[i].Select.activeSelf != isSelected)
 			{
-				NGUITools.SetActive(this.SkillInfoList[i].Select, flag);
+				NGUITools.SetActive(this.SkillInfoList[i].Select, isSelected);
 			}
 		}
 	}
@@ -316,9 +316,9 @@ public class SkillStatForm : BaseForm
 
 	public void OnTabClick(GameObject obj, object parm)
 	{
-		int num = (int)parm;
-		PresetDataHelp.PresetDataHelper.TabNum = num;
-		this.SetScrollview(num);
+		int tabId = (int)parm;
+		PresetDataHelp.PresetDataHelper.TabNum = tabId;
+		this.SetScrollview(tabId);
 		// A detail popup from the previous tab would show a skill that is no longer listed, so it
 		// is closed.
 		if (SkillDetailPopup.IsAlive)
@@ -329,8 +329,8 @@ public class SkillStatForm : BaseForm
 
 	private void OnPageClick(GameObject obj, object parm)
 	{
-		int num = (int)parm;
-		this._OnPageClick(num);
+		int pageId = (int)parm;
+		this._OnPageClick(pageId);
 	}
 
 	private void _OnPageClick(int pageId)

@@ -1056,9 +1056,9 @@ public class SpOptConditionChecker
                             }
                             else
                             {
-                                float val2 = (float)(ability.CalcHealth * (optionItem.Effect.Value / 100f));
+                                float percentValue = (float)(ability.CalcHealth * (optionItem.Effect.Value / 100f));
 
-                                val = (int)val2;
+                                val = (int)percentValue;
                             }
                             optionItem.TickValue = val;
 
@@ -1084,8 +1084,8 @@ public class SpOptConditionChecker
                             }
                             else
                             {
-                                float val2 = (float)(ability.CalcShield * (optionItem.Effect.Value / 100f));
-                                val = (int)val2;
+                                float percentValue = (float)(ability.CalcShield * (optionItem.Effect.Value / 100f));
+                                val = (int)percentValue;
                             }
                             optionItem.TickValue = val;
                             // With no shield before the hit, the trigger is counted but not
@@ -1137,9 +1137,9 @@ public class SpOptConditionChecker
                             {
                                 var span = new DateTime(optionItem.EndTime - DateTime.Now.Ticks);
                                 float dotDamage = (total0 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
-                                float val1 = (optionItem.TickValue * (span.Ticks / 10000.0f / optionItem.Effect.CycleMS));
-                                float val2 = ((float)val1 * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
-                                tick0 = dotDamage + val2;
+                                float leftoverTotal = (optionItem.TickValue * (span.Ticks / 10000.0f / optionItem.Effect.CycleMS));
+                                float leftoverPerTick = ((float)leftoverTotal * ((float)optionItem.Effect.CycleMS / optionItem.Effect.TimeMS));
+                                tick0 = dotDamage + leftoverPerTick;
                                 optionItem.TickValue = (int)tick0;
                             }
                             else

@@ -77,9 +77,9 @@ public class StageFlagItem : MonoBehaviour
 	private void Refresh()
 	{
 		SetRank();
-		bool flag = PVEDataHelper.IsOpenChapter(_ChapterID);
+		bool isChapterOpen = PVEDataHelper.IsOpenChapter(_ChapterID);
 		// A stage can only be open if its chapter is open as well.
-		_StageOpen = (flag ? PVEDataHelper.GetStageIsOpen(_ChapterID, _StageData.Id) : false);
+		_StageOpen = (isChapterOpen ? PVEDataHelper.GetStageIsOpen(_ChapterID, _StageData.Id) : false);
 		NGUITools.SetActive(StageInfo.StageEnable, _StageOpen);
 		if (StageInfo.StageNum != null)
 		{

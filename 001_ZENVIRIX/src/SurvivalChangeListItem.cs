@@ -62,8 +62,8 @@ public class SurvivalChangeListItem : UIScrollListBase {
 		if(_special == null)
 		{
 			// Created from the pool on the first SetInfo and reused on later calls.
-			var obj = GameObjectAllocator.AllocatePool("SpecialOption" , "commonui.assetbundle");
-			_special = obj.GetComponent<SpecialOption>();
+			var optionObj = GameObjectAllocator.AllocatePool("SpecialOption" , "commonui.assetbundle");
+			_special = optionObj.GetComponent<SpecialOption>();
 			_special.transform.SetParent(tran_SpecialPos, false);
 		}
 		// A special option takes precedence over a normal option. With neither set, the widget is

@@ -486,11 +486,11 @@ public class SurvivalNotiRPC
         // The list header declares element type Struct while each element is written as binary.
         // Read only uses the header's count, so both sides must change together.
         oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, this.MatchUsers.Count));
-        using (List<vt_Profile>.Enumerator enumerator = this.MatchUsers.GetEnumerator())
+        using (List<vt_Profile>.Enumerator matchUserEnumerator = this.MatchUsers.GetEnumerator())
         {
-          while (enumerator.MoveNext())
+          while (matchUserEnumerator.MoveNext())
           {
-            vt_Profile current = enumerator.Current;
+            vt_Profile current = matchUserEnumerator.Current;
             oprot.WriteBinary(ThriftSerialization.Serializer.Serialize(current));
           }
         }

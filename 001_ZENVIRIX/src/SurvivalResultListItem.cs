@@ -46,9 +46,9 @@ public class SurvivalResultListItem : MonoBehaviour
 	public static SurvivalResultListItem CreateSurvivalResultListItem(int index, l_SurvivalBattleResult resultInfo, Transform tran, Action<bool> callback)
     {
 		GameObject prefab = ResourceLoader.Load("SurvivalResultListItem", "newui.assetbundle");
-		GameObject obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
-		obj.transform.SetParent(tran, false);
-		SurvivalResultListItem item = obj.GetComponent<SurvivalResultListItem>();
+		GameObject itemObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+		itemObj.transform.SetParent(tran, false);
+		SurvivalResultListItem item = itemObj.GetComponent<SurvivalResultListItem>();
 		item.InitSurvivalResultListItem(index, resultInfo, callback);
 		return item;
     }      
@@ -148,8 +148,8 @@ public class SurvivalResultListItem : MonoBehaviour
 		// The small card is created once and reused when the selection changes.
 		if(selectItemCard == null)
 		{
-			var obj = GameObjectAllocator.AllocatePool("ItemCardSmall" , "commonui.assetbundle");
-			selectItemCard = obj.GetComponent<ItemCard>();
+			var cardObj = GameObjectAllocator.AllocatePool("ItemCardSmall" , "commonui.assetbundle");
+			selectItemCard = cardObj.GetComponent<ItemCard>();
 			selectItemCard.transform.SetParent(tran_InfoAItemCard, false);
 		}
 		selectItemCard.UpdateItem(ItemCard.ItemCardSize.Small, item, false, Cache.Me.SelectedPlayer.BodyType);

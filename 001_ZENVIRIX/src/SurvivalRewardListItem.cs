@@ -98,10 +98,10 @@ public class SurvivalRewardListItem : UIScrollListBase
 
 	ItemCard makeItemCard( vt_PlayerItem item , Transform parentTrns)
 	{
-		var obj = GameObjectAllocator.AllocatePool("ItemCardBig" , "commonui.assetbundle");
-		obj.SetActive(true);
+		var cardObj = GameObjectAllocator.AllocatePool("ItemCardBig" , "commonui.assetbundle");
+		cardObj.SetActive(true);
 
-		var itemCard = obj.GetComponent<ItemCard>();
+		var itemCard = cardObj.GetComponent<ItemCard>();
 		
 		itemCard.transform.SetParent( parentTrns); 
 		itemCard.transform.localPosition = Vector3.zero;

@@ -77,15 +77,15 @@ public class SurvivalRewardRenewalListItem : UIScrollListBase
 		 
 	ItemCard makeItemCard( Transform parentTrns)
 	{
-		var obj = GameObjectAllocator.AllocatePool("ItemCardBig" , "commonui.assetbundle");
-		obj.SetActive(true);
+		var cardObj = GameObjectAllocator.AllocatePool("ItemCardBig" , "commonui.assetbundle");
+		cardObj.SetActive(true);
 		
-		obj.transform.SetParent( parentTrns); 
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
+		cardObj.transform.SetParent( parentTrns); 
+		cardObj.transform.localPosition = Vector3.zero;
+		cardObj.transform.localScale = Vector3.one;
 
 
-		return obj.GetComponent<ItemCard>();
+		return cardObj.GetComponent<ItemCard>();
 	}
 
 	void setItemCardData(ItemCard itemCard , vt_PlayerItem item , bool reward)

@@ -163,11 +163,11 @@ public class SurviveRoom : Thrift.Protocol.TBase, Thrift.Protocol.TAbstractBase
       // The list header says Struct, but each entry is written as a binary blob. Read relies only
       // on the count, so both sides must change together.
       oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, this.UserInfoList.Count));
-      using (List<MatchUserInfo>.Enumerator enumerator = this.UserInfoList.GetEnumerator())
+      using (List<MatchUserInfo>.Enumerator userInfoEnumerator = this.UserInfoList.GetEnumerator())
       {
-        while (enumerator.MoveNext())
+        while (userInfoEnumerator.MoveNext())
         {
-          MatchUserInfo current = enumerator.Current;
+          MatchUserInfo current = userInfoEnumerator.Current;
           oprot.WriteBinary(ThriftSerialization.Serializer.Serialize(current));
         }
       }

@@ -98,10 +98,10 @@ public class ToolTipController : MonoBehaviour
 		this._Align = ToolTipController.AlignSide.TopRight;
 		this._TypeTrans = this.ToolTipObj[ToolTipType].transform;
 		this._Offset = this.defaultOffset;
-		ToolTipInfo_ETC component = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
-		if (component != null)
+		ToolTipInfo_ETC etcInfo = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
+		if (etcInfo != null)
 		{
-			component.UpdateData(nameTxt, descTxt);
+			etcInfo.UpdateData(nameTxt, descTxt);
 		}
 		this.UpdatePosition(0);
 	}
@@ -113,10 +113,10 @@ public class ToolTipController : MonoBehaviour
 		this._Align = align;
 		this._TypeTrans = this.ToolTipObj[ToolTipType].transform;
 		this._Offset = this.defaultOffset;
-		ToolTipInfo_ETC component = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
-		if (component != null)
+		ToolTipInfo_ETC etcInfo = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
+		if (etcInfo != null)
 		{
-			component.SetText(table);
+			etcInfo.SetText(table);
 		}
 		this.UpdatePosition(sizeType);
 	}
@@ -128,11 +128,11 @@ public class ToolTipController : MonoBehaviour
 		this._Align = align;
 		this._TypeTrans = this.ToolTipObj[ToolTipType].transform;
 		this._Offset = this.defaultOffset;
-		ToolTipInfo_ETC component = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
-		if (component != null)
+		ToolTipInfo_ETC etcInfo = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
+		if (etcInfo != null)
 		{
 			StatOptionMessage localStatOptionMessage = LocalSwitch.GetLocalStatOptionMessage(statType.StatType);
-			component.UpdateData(localStatOptionMessage.Text, localStatOptionMessage.Desc);
+			etcInfo.UpdateData(localStatOptionMessage.Text, localStatOptionMessage.Desc);
 		}
 		this.UpdatePosition(sizeType);
 	}
@@ -146,10 +146,10 @@ public class ToolTipController : MonoBehaviour
 		this._TypeTrans = this.ToolTipObj[3].transform;
 		// Item detail uses its own offset instead of defaultOffset.
 		this._Offset = new Vector2(-10f, 0f);
-		ToolTipInfo_ItemDetail component = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ItemDetail>();
-		if (component != null)
+		ToolTipInfo_ItemDetail itemDetail = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ItemDetail>();
+		if (itemDetail != null)
 		{
-			component.SetData(item, bodyType);
+			itemDetail.SetData(item, bodyType);
 		}
 		this.UpdatePosition(sizeType);
 	}
@@ -180,54 +180,54 @@ public class ToolTipController : MonoBehaviour
 		{
 			return;
 		}
-		Transform transform = null;
-		UIWidget uIWidget = null;
+		Transform alignChild = null;
+		UIWidget widget = null;
 		// With several children, sizeType picks the child to align to; it must be a valid child
 		// index or GetChild throws.
 		if (this._TargetObj.transform.childCount > 1)
 		{
-			transform = this._TargetObj.transform.GetChild(sizeType);
+			alignChild = this._TargetObj.transform.GetChild(sizeType);
 		}
 		else
 		{
-			transform = this._TargetObj.transform.GetChild(0);
+			alignChild = this._TargetObj.transform.GetChild(0);
 		}
-		if (transform != null)
+		if (alignChild != null)
 		{
-			uIWidget = transform.GetComponent<UIWidget>();
+			widget = alignChild.GetComponent<UIWidget>();
 		}
-		if (uIWidget == null)
+		if (widget == null)
 		{
 			return;
 		}
-		Vector3 worldCenter = uIWidget.worldCenter;
+		Vector3 worldCenter = widget.worldCenter;
 		switch (this._Align)
 		{
 		// NGUI corner order is bottom-left, top-left, top-right, bottom-right, which these cases
 		// follow.
 		case ToolTipController.AlignSide.BottomLeft:
-			worldCenter = uIWidget.worldCorners[0];
+			worldCenter = widget.worldCorners[0];
 			break;
 		case ToolTipController.AlignSide.TopLeft:
-			worldCenter = uIWidget.worldCorners[1];
+			worldCenter = widget.worldCorners[1];
 			break;
 		case ToolTipController.AlignSide.TopRight:
-			worldCenter = uIWidget.worldCorners[2];
+			worldCenter = widget.worldCorners[2];
 			break;
 		case ToolTipController.AlignSide.BottomRight:
-			worldCenter = uIWidget.worldCorners[3];
+			worldCenter = widget.worldCorners[3];
 			break;
 		case ToolTipController.AlignSide.Bottom:
-			worldCenter = (uIWidget.worldCorners[0] + uIWidget.worldCorners[3]) * 0.5f;
+			worldCenter = (widget.worldCorners[0] + widget.worldCorners[3]) * 0.5f;
 			break;
 		case ToolTipController.AlignSide.Left:
-			worldCenter = (uIWidget.worldCorners[0] + uIWidget.worldCorners[1]) * 0.5f;
+			worldCenter = (widget.worldCorners[0] + widget.worldCorners[1]) * 0.5f;
 			break;
 		case ToolTipController.AlignSide.Right:
-			worldCenter = (uIWidget.worldCorners[2] + uIWidget.worldCorners[3]) * 0.5f;
+			worldCenter = (widget.worldCorners[2] + widget.worldCorners[3]) * 0.5f;
 			break;
 		case ToolTipController.AlignSide.Top:
-			worldCenter = (uIWidget.worldCorners[1] + uIWidget.worldCorners[2]) * 0.5f;
+			worldCenter = (widget.worldCorners[1] + widget.worldCorners[2]) * 0.5f;
 			break;
 		}
 		this._TypeTrans.position = worldCenter;
@@ -238,8 +238,8 @@ public class ToolTipController : MonoBehaviour
 	/// </summary>
 	private void SafeUIRect()
 	{
-		UIWidget component = this._TypeTrans.GetComponent<UIWidget>();
-		if (component == null)
+		UIWidget widget = this._TypeTrans.GetComponent<UIWidget>();
+		if (widget == null)
 		{
 			return;
 		}
@@ -250,34 +250,34 @@ public class ToolTipController : MonoBehaviour
 		Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(this._TypeTrans, this._TypeTrans);
 		// Sizes and offsets are divided by pixelSizeAdjustment to turn UI units into screen
 		// pixels.
-		Vector3 vector = component.localSize / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
-		Vector3 vector2 = this._UiCamera.WorldToScreenPoint(this._TypeTrans.position);
-		vector2.x += this._Offset.x / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
-		vector2.y += this._Offset.y / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
+		Vector3 size = widget.localSize / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
+		Vector3 screenPos = this._UiCamera.WorldToScreenPoint(this._TypeTrans.position);
+		screenPos.x += this._Offset.x / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
+		screenPos.y += this._Offset.y / UIManager.BaseScene.UIRoot.pixelSizeAdjustment;
 		// Puts the tooltip on the half opposite the target: a target right of centre puts it 100
 		// px from the left edge, otherwise 100 px from the right edge.
-		if (vector2.x > Screen.width / 2)
+		if (screenPos.x > Screen.width / 2)
 		{
-			vector2.x = 100f;
+			screenPos.x = 100f;
 		}
 		else
 		{
-			vector2.x = Screen.width - vector.x - 100f;
+			screenPos.x = Screen.width - size.x - 100f;
 		}
 		// The tooltip hangs below its position; if its bottom falls below the screen it is raised
-		// to fit with 10 px margin. E.g. y 50 with height 80 gives num -30, so y becomes 90.
-		float num = vector2.y - vector.y;
-		if (num < 0f)
+		// to fit with 10 px margin. E.g. y 50 with height 80 gives bottom -30, so y becomes 90.
+		float bottom = screenPos.y - size.y;
+		if (bottom < 0f)
 		{
-			vector2.y -= num;
-			vector2.y += 10f;
+			screenPos.y -= bottom;
+			screenPos.y += 10f;
 		}
 		// Then the top is held 10 px inside the screen height.
-		if (vector2.y > Screen.height)
+		if (screenPos.y > Screen.height)
 		{
-			vector2.y = Screen.height - 10f;
+			screenPos.y = Screen.height - 10f;
 		}
-		this._TypeTrans.position = this._UiCamera.ScreenToWorldPoint(vector2);
+		this._TypeTrans.position = this._UiCamera.ScreenToWorldPoint(screenPos);
 	}
 
 	public void Active(bool active)
@@ -315,20 +315,20 @@ public class ToolTipController : MonoBehaviour
 		case ItemMainCategory.Costume:
 		case ItemMainCategory.Vehicle:
 		{
-			ToolTipInfo_Equip component = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_Equip>();
-			if (component != null)
+			ToolTipInfo_Equip equipInfo = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_Equip>();
+			if (equipInfo != null)
 			{
 				eEquipToolTip itemToolTipType = this.GetItemToolTipType(playerItem);
-				component.UpdateData(playerItem, itemToolTipType);
+				equipInfo.UpdateData(playerItem, itemToolTipType);
 			}
 			break;
 		}
 		default:
 		{
-			ToolTipInfo_ETC component2 = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
-			if (component2 != null)
+			ToolTipInfo_ETC etcInfo = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ETC>();
+			if (etcInfo != null)
 			{
-				component2.UpdateData(playerItem);
+				etcInfo.UpdateData(playerItem);
 			}
 			break;
 		}
@@ -363,35 +363,35 @@ public class ToolTipController : MonoBehaviour
 		{
 		case ItemMainCategory.Weapon:
 		{
-			l_Weapon l_Weapon = l_Weapon.List.Find((l_Weapon x) => x.Id == playerItem.ItemId);
-			if (l_Weapon != null)
+			l_Weapon weapon = l_Weapon.List.Find((l_Weapon x) => x.Id == playerItem.ItemId);
+			if (weapon != null)
 			{
-				playerItem.NormalOptionType = l_Weapon.NormalOptionType;
-				playerItem.SpecialOption01 = l_Weapon.SpecialOption1;
-				playerItem.SpecialOption02 = l_Weapon.SpecialOption2;
+				playerItem.NormalOptionType = weapon.NormalOptionType;
+				playerItem.SpecialOption01 = weapon.SpecialOption1;
+				playerItem.SpecialOption02 = weapon.SpecialOption2;
 			}
 			break;
 		}
 		case ItemMainCategory.Armor:
 		case ItemMainCategory.Costume:
 		{
-			l_Item l_Item = l_Item.List.Find((l_Item x) => x.Id == playerItem.ItemId);
-			if (l_Item != null)
+			l_Item item = l_Item.List.Find((l_Item x) => x.Id == playerItem.ItemId);
+			if (item != null)
 			{
-				playerItem.NormalOptionType = l_Item.NormalOptionType;
-				playerItem.SpecialOption01 = l_Item.SpecialOption1;
-				playerItem.SpecialOption02 = l_Item.SpecialOption2;
+				playerItem.NormalOptionType = item.NormalOptionType;
+				playerItem.SpecialOption01 = item.SpecialOption1;
+				playerItem.SpecialOption02 = item.SpecialOption2;
 			}
 			break;
 		}
 		case ItemMainCategory.Vehicle:
 		{
-			l_Vehicle l_Vehicle = l_Vehicle.List.Find((l_Vehicle x) => x.Id == playerItem.ItemId);
-			if (l_Vehicle != null)
+			l_Vehicle vehicle = l_Vehicle.List.Find((l_Vehicle x) => x.Id == playerItem.ItemId);
+			if (vehicle != null)
 			{
-				playerItem.NormalOptionType = l_Vehicle.NormalOptionType;
-				playerItem.SpecialOption01 = l_Vehicle.SpecialOption1;
-				playerItem.SpecialOption02 = l_Vehicle.SpecialOption2;
+				playerItem.NormalOptionType = vehicle.NormalOptionType;
+				playerItem.SpecialOption01 = vehicle.SpecialOption1;
+				playerItem.SpecialOption02 = vehicle.SpecialOption2;
 			}
 			break;
 		}

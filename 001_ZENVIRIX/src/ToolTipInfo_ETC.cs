@@ -24,8 +24,8 @@ public class ToolTipInfo_ETC : MonoBehaviour
 		ItemMessage itemMessage = ItemMessage.GetItemMessage(playerItem.ItemId);
 		// A literal backslash-n sequence in the name is shown as a space, keeping the name on one
 		// line.
-		string text = itemMessage.Name.Replace("\\n", " ");
-		string rankColorStr = UIHelper.GetRankColorStr(text, playerItem.Item.Rank);
+		string itemName = itemMessage.Name.Replace("\\n", " ");
+		string rankColorStr = UIHelper.GetRankColorStr(itemName, playerItem.Item.Rank);
 		this.Name.text = rankColorStr;
 		this.Desc.text = itemMessage.Desc;
 	}
@@ -46,13 +46,13 @@ public class ToolTipInfo_ETC : MonoBehaviour
 		});
 		// Missing condition or effect rows are passed on as null.
 		l_SpecialOptionCondition cond = l_SpecialOptionCondition.List.Find((l_SpecialOptionCondition x) => x.Id == table.ConditionID);
-		string text = UIHelper.GetLocalSpecialCondition(specialOptionMessage.DESC, cond);
-		l_SpecialOptionEffect effecttable = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID1);
-		l_SpecialOptionEffect effecttable2 = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID2);
-		l_SpecialOptionEffect effecttable3 = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID3);
+		string desc = UIHelper.GetLocalSpecialCondition(specialOptionMessage.DESC, cond);
+		l_SpecialOptionEffect effect1 = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID1);
+		l_SpecialOptionEffect effect2 = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID2);
+		l_SpecialOptionEffect effect3 = l_SpecialOptionEffect.List.Find((l_SpecialOptionEffect x) => x.Id == table.EffectID3);
 		// Effect rows fill the placeholders of the condition-filled description.
-		text = UIHelper.GetLocalSpecialEffect(text, effecttable, effecttable2, effecttable3);
-		this.Desc.text = text;
+		desc = UIHelper.GetLocalSpecialEffect(desc, effect1, effect2, effect3);
+		this.Desc.text = desc;
 	}
 
 	private Texture2D GetIconTexture(vt_PlayerItem playerItem)

@@ -107,61 +107,61 @@ public class ToolTipInfo_Equip : MonoBehaviour
 		StatOptionMessage localStatOptionMessage = LocalSwitch.GetLocalStatOptionMessage((int)playerItem.Item.BaseOptionType);
 		this.BaseStatName.text = localStatOptionMessage.Text;
 		// Min and max values are formatted alike and shown as a localized range.
-		float optionValue = PresetDataHelper.GetOptionValue(playerItem.BaseStatType, playerItem.Item.BaseOptionValueMin);
-		string arg = string.Format(localStatOptionMessage.Data, optionValue);
-		float optionValue2 = PresetDataHelper.GetOptionValue(playerItem.BaseStatType, playerItem.Item.BaseOptionValueMax);
-		string arg2 = string.Format(localStatOptionMessage.Data, optionValue2);
+		float minValue = PresetDataHelper.GetOptionValue(playerItem.BaseStatType, playerItem.Item.BaseOptionValueMin);
+		string minText = string.Format(localStatOptionMessage.Data, minValue);
+		float maxValue = PresetDataHelper.GetOptionValue(playerItem.BaseStatType, playerItem.Item.BaseOptionValueMax);
+		string maxText = string.Format(localStatOptionMessage.Data, maxValue);
 		this.BaseStatValue.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.Range, new object[]
 		{
-			arg,
-			arg2
+			minText,
+			maxText
 		});
 	}
 
 	private void SetSpecialOption(vt_PlayerItem playerItem)
 	{
 		// Null if no row matches the category, and SetIcon would then throw.
-		l_SpecialOption l_SpecialOption = l_SpecialOption.List.Find((l_SpecialOption x) => x.Category == playerItem.SpecialOption01);
+		l_SpecialOption specialOption = l_SpecialOption.List.Find((l_SpecialOption x) => x.Category == playerItem.SpecialOption01);
 		SpecialOptionMessage specialOptionMessage = LocalSwitch.GetSpecialOptionMessage(playerItem.SpecialOption01);
 		this.SpecialName.text = specialOptionMessage.NAME;
 		this.SpecialLv.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.ToolTipSpecialLv, new object[0]);
-		string localSwitchUI = UIHelper.GetLocalSwitchUI(UI_MESSAGE.ToolTipRandomCount, new object[0]);
-		string text = string.Empty;
-		string text2 = specialOptionMessage.DESC;
+		string randomCountText = UIHelper.GetLocalSwitchUI(UI_MESSAGE.ToolTipRandomCount, new object[0]);
+		string placeholder = string.Empty;
+		string desc = specialOptionMessage.DESC;
 		// 14 covers every variable before END; each placeholder gets the same localized
 		// random-count text.
 		for (int i = 0; i < 14; i++)
 		{
-			text = ((ToolTipInfo_Equip.eSpecialVariable)i).ToString();
-			text = string.Format("<{0}>", text);
-			text2 = text2.Replace(text, localSwitchUI);
+			placeholder = ((ToolTipInfo_Equip.eSpecialVariable)i).ToString();
+			placeholder = string.Format("<{0}>", placeholder);
+			desc = desc.Replace(placeholder, randomCountText);
 		}
-		this.SpecialDesc.text = text2;
-		this.SetIcon(l_SpecialOption);
+		this.SpecialDesc.text = desc;
+		this.SetIcon(specialOption);
 	}
 
 	private void SetStatOption(vt_PlayerItem playerItem)
 	{
 		StatOptionMessage localStatOptionMessage = LocalSwitch.GetLocalStatOptionMessage((int)playerItem.NormalOptionType);
 		this.NormalStatName.text = localStatOptionMessage.Text;
-		float optionValue = PresetDataHelper.GetOptionValue(playerItem.NormalOptionType, playerItem.Item.NormalOptionValueMin);
-		string arg = string.Format(localStatOptionMessage.Data, optionValue);
-		float optionValue2 = PresetDataHelper.GetOptionValue(playerItem.NormalOptionType, playerItem.Item.NormalOptionValueMax);
-		string arg2 = string.Format(localStatOptionMessage.Data, optionValue2);
+		float minValue = PresetDataHelper.GetOptionValue(playerItem.NormalOptionType, playerItem.Item.NormalOptionValueMin);
+		string minText = string.Format(localStatOptionMessage.Data, minValue);
+		float maxValue = PresetDataHelper.GetOptionValue(playerItem.NormalOptionType, playerItem.Item.NormalOptionValueMax);
+		string maxText = string.Format(localStatOptionMessage.Data, maxValue);
 		this.NormalStatValue.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.Range, new object[]
 		{
-			arg,
-			arg2
+			minText,
+			maxText
 		});
 	}
 
 	private void SetIcon(l_SpecialOption specialOption)
 	{
-		Texture2D texture2D = ResourceLoader.LoadType<Texture2D>(specialOption.AssetName, "image.assetbundle");
+		Texture2D icon = ResourceLoader.LoadType<Texture2D>(specialOption.AssetName, "image.assetbundle");
 		// A missing icon keeps the previous texture.
-		if (texture2D != null)
+		if (icon != null)
 		{
-			this.SpecialIcon.mainTexture = texture2D;
+			this.SpecialIcon.mainTexture = icon;
 		}
 	}
 

@@ -49,9 +49,9 @@ public class ToolTipInfo_ItemDetail : MonoBehaviour
         if (_itemCardView == null)
         {
             
-            GameObject obj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
-            obj.SetActive(true);
-            _itemCardView = obj.GetComponent<ItemCard>();
+            GameObject cardObj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
+            cardObj.SetActive(true);
+            _itemCardView = cardObj.GetComponent<ItemCard>();
             // Passing false keeps the card's local layout under the new parent instead of its
             // world position.
             _itemCardView.transform.SetParent(_itemCradPos.transform, false);
@@ -94,9 +94,9 @@ public class ToolTipInfo_ItemDetail : MonoBehaviour
             if (_BowInfo == null)
             {
 
-                GameObject obj = GameObjectAllocator.AllocatePool("BowDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _BowInfo = obj.GetComponent<BowDetailInfo>();
+                GameObject panelObj = GameObjectAllocator.AllocatePool("BowDetailInfo", "newui.assetbundle");
+                panelObj.SetActive(true);
+                _BowInfo = panelObj.GetComponent<BowDetailInfo>();
                 _BowInfo.transform.SetParent(_InfoObject.transform, false);
             }
             _BowInfo.gameObject.SetActive(true);
@@ -113,9 +113,9 @@ public class ToolTipInfo_ItemDetail : MonoBehaviour
             if (_ArmorInfo == null)
             {
 
-                GameObject obj = GameObjectAllocator.AllocatePool("ArmorAccCostumeDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _ArmorInfo = obj.GetComponent<ArmorAccDetailInfo>();
+                GameObject panelObj = GameObjectAllocator.AllocatePool("ArmorAccCostumeDetailInfo", "newui.assetbundle");
+                panelObj.SetActive(true);
+                _ArmorInfo = panelObj.GetComponent<ArmorAccDetailInfo>();
                 _ArmorInfo.transform.SetParent(_InfoObject.transform, false);
             }
             _ArmorInfo.gameObject.SetActive(true);
@@ -131,9 +131,9 @@ public class ToolTipInfo_ItemDetail : MonoBehaviour
             if (_HorseInfo == null)
             {
 
-                GameObject obj = GameObjectAllocator.AllocatePool("HorseDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _HorseInfo = obj.GetComponent<HorseDetailInfo>();
+                GameObject panelObj = GameObjectAllocator.AllocatePool("HorseDetailInfo", "newui.assetbundle");
+                panelObj.SetActive(true);
+                _HorseInfo = panelObj.GetComponent<HorseDetailInfo>();
                 _HorseInfo.transform.SetParent(_InfoObject.transform, false);
             }
             _HorseInfo.gameObject.SetActive(true);

@@ -15,16 +15,16 @@ using PELVEDEX.Hwal2.Net;using UnityEngine;using System.Collections;using  Syste
    /// </summary>
    public bool CheckTutorial(TutorialCode code)
    {
-     int flag=Cache.Me.Account.FinishedTutorial;
-     int result=flag&(int)code;
+     int finished=Cache.Me.Account.FinishedTutorial;
+     int result=finished&(int)code;
      return result==(int)code?true:false;
    }
 
    public  void ClearTutorial(TutorialCode code)
    {
-     int array=Cache.Me.Account.FinishedTutorial;
+     int finished=Cache.Me.Account.FinishedTutorial;
      // ORs the bits in locally; the server is not told here.
-     int finishedTutorial=array|(int)code;     Cache.Me.Account.FinishedTutorial=finishedTutorial;
+     int finishedTutorial=finished|(int)code;     Cache.Me.Account.FinishedTutorial=finishedTutorial;
    } public void PlayTutorial(TutorialUIBase tutorialUIBase=null)
    {
      if(!IsPlaying)
@@ -36,19 +36,19 @@ using PELVEDEX.Hwal2.Net;using UnityEngine;using System.Collections;using  Syste
        CurrentTutorialUIBase=tutorialUIBase;
        IsPlaying=true;
 
-       GameObject player=
+       GameObject popupObj=
        GameObjectAllocator.Allocate("Tutorial_Popup_System","commonui.assetbundle",
        UIManager.BaseScene.UIRoot.gameObject);
-       TutorialPopupSystemObj=player.GetComponent<TutorialPopupSystem>();
+       TutorialPopupSystemObj=popupObj.GetComponent<TutorialPopupSystem>();
        TutorialPopupSystemObj.TutorialUI=CurrentTutorialUIBase;
        TutorialPopupSystemObj.Play();
     }
     else if(TutorialPopupSystemObj==null)
     {
-      GameObject dic=
+      GameObject popupObj=
       GameObjectAllocator.Allocate("Tutorial_Popup_System","commonui.assetbundle",
       UIManager.BaseScene.UIRoot.gameObject);
-      TutorialPopupSystemObj=dic.GetComponent<TutorialPopupSystem>();
+      TutorialPopupSystemObj=popupObj.GetComponent<TutorialPopupSystem>();
       TutorialPopupSystemObj.TutorialUI=CurrentTutorialUIBase;
       TutorialPopupSystemObj.CurStepIndex=CurStep;
       TutorialPopupSystemObj.Play();

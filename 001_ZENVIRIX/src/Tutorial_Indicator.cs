@@ -57,32 +57,32 @@ public class Tutorial_Indicator : MonoBehaviour
 		{
 			return null;
 		}
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		if (component == null)
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		if (indicator == null)
 		{
 			return null;
 		}
 		// Starts hidden. CheckPosition shows it again only when the target has a UIPanel above it.
-		component.HideIndicator();
-		component.parentButton = _button;
+		indicator.HideIndicator();
+		indicator.parentButton = _button;
 		// Only targets inside a UIDraggablePanel2 get the per-frame visibility check in Update.
-		component.draggablePanel = _button.gameObject.GetComponentInParent<UIDraggablePanel2>();
-		component.uiCam = UIManager.BaseScene.UICam;
-		component.parentButton.onClick.Add(new EventDelegate(component.OnDestroyButton));
+		indicator.draggablePanel = _button.gameObject.GetComponentInParent<UIDraggablePanel2>();
+		indicator.uiCam = UIManager.BaseScene.UICam;
+		indicator.parentButton.onClick.Add(new EventDelegate(indicator.OnDestroyButton));
 		if (_otherParent == null)
 		{
-			component.transform.SetParent(component.parentButton.transform, false);
+			indicator.transform.SetParent(indicator.parentButton.transform, false);
 		}
 		else
 		{
 			// Keeps the world position under the other parent, then snaps onto the button and
 			// resets the scale. It follows the button visually without being its child.
-			component.transform.SetParent(_otherParent, true);
-			component.transform.position = component.parentButton.transform.position;
-			component.transform.localScale = Vector3.one;
+			indicator.transform.SetParent(_otherParent, true);
+			indicator.transform.position = indicator.parentButton.transform.position;
+			indicator.transform.localScale = Vector3.one;
 		}
-		component.CheckPosition(component.parentButton.gameObject);
-		return component;
+		indicator.CheckPosition(indicator.parentButton.gameObject);
+		return indicator;
 	}
 
 	/// <summary>
@@ -99,18 +99,18 @@ public class Tutorial_Indicator : MonoBehaviour
 		{
 			return null;
 		}
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		if (component == null)
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		if (indicator == null)
 		{
 			return null;
 		}
-		component.HideIndicator();
-		component.parentClickController = _button;
-		component.draggablePanel = _button.gameObject.GetComponentInParent<UIDraggablePanel2>();
-		component.uiCam = UIManager.BaseScene.UICam;
-		component.transform.SetParent(component.parentClickController.transform, false);
-		component.CheckPosition(component.parentClickController.gameObject);
-		return component;
+		indicator.HideIndicator();
+		indicator.parentClickController = _button;
+		indicator.draggablePanel = _button.gameObject.GetComponentInParent<UIDraggablePanel2>();
+		indicator.uiCam = UIManager.BaseScene.UICam;
+		indicator.transform.SetParent(indicator.parentClickController.transform, false);
+		indicator.CheckPosition(indicator.parentClickController.gameObject);
+		return indicator;
 	}
 
 	public static Tutorial_Indicator CreateIndicator(UIEventListener _eventLinstener)
@@ -120,14 +120,14 @@ public class Tutorial_Indicator : MonoBehaviour
 			return null;
 		}
 		GameObject gameObject = GameObjectAllocator.AllocatePool("Tutorial_Indicator", "commonui.assetbundle");
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		component.HideIndicator();
-		component.parentEventListener = _eventLinstener;
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		indicator.HideIndicator();
+		indicator.parentEventListener = _eventLinstener;
 		// Appends to the existing onClick chain so earlier handlers still run.
-		component.parentEventListener.onClick = (UIEventListener.VoidDelegate)Delegate.Combine(component.parentEventListener.onClick, new UIEventListener.VoidDelegate(component.OnDestroyEventListener));
-		component.transform.SetParent(component.parentEventListener.transform, false);
-		component.CheckPosition(component.parentEventListener.gameObject);
-		return component;
+		indicator.parentEventListener.onClick = (UIEventListener.VoidDelegate)Delegate.Combine(indicator.parentEventListener.onClick, new UIEventListener.VoidDelegate(indicator.OnDestroyEventListener));
+		indicator.transform.SetParent(indicator.parentEventListener.transform, false);
+		indicator.CheckPosition(indicator.parentEventListener.gameObject);
+		return indicator;
 	}
 
 	/// <summary>
@@ -140,11 +140,11 @@ public class Tutorial_Indicator : MonoBehaviour
 			return null;
 		}
 		GameObject gameObject = GameObjectAllocator.AllocatePool("Tutorial_Indicator", "commonui.assetbundle");
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		component.HideIndicator();
-		component.transform.SetParent(indicatorObj.transform, false);
-		component.CheckPosition(indicatorObj, isOnIndicator, isOnParticle);
-		return component;
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		indicator.HideIndicator();
+		indicator.transform.SetParent(indicatorObj.transform, false);
+		indicator.CheckPosition(indicatorObj, isOnIndicator, isOnParticle);
+		return indicator;
 	}
 
 	/// <summary>
@@ -158,15 +158,15 @@ public class Tutorial_Indicator : MonoBehaviour
 			return null;
 		}
 		GameObject gameObject = GameObjectAllocator.AllocatePool("Tutorial_Indicator", "commonui.assetbundle");
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		component.transform.SetParent(indicatorObj.transform, false);
-		component.CheckPosition(indicatorObj, false);
-		ParticleSystem[] componentsInChildren = component.IndicatorParticle.gameObject.GetComponentsInChildren<ParticleSystem>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		indicator.transform.SetParent(indicatorObj.transform, false);
+		indicator.CheckPosition(indicatorObj, false);
+		ParticleSystem[] particleSystems = indicator.IndicatorParticle.gameObject.GetComponentsInChildren<ParticleSystem>();
+		for (int i = 0; i < particleSystems.Length; i++)
 		{
-			componentsInChildren[i].startSize = size;
+			particleSystems[i].startSize = size;
 		}
-		return component;
+		return indicator;
 	}
 
 	/// <summary>
@@ -179,12 +179,12 @@ public class Tutorial_Indicator : MonoBehaviour
 			return null;
 		}
 		GameObject gameObject = GameObjectAllocator.AllocatePool("Tutorial_Indicator", "commonui.assetbundle");
-		Tutorial_Indicator component = gameObject.GetComponent<Tutorial_Indicator>();
-		component.transform.SetParent(indicatorObj.transform, false);
-		component.CheckPosition(indicatorObj, false, false, true);
-		component.BoxSpr.width = width;
-		component.BoxSpr.height = height;
-		return component;
+		Tutorial_Indicator indicator = gameObject.GetComponent<Tutorial_Indicator>();
+		indicator.transform.SetParent(indicatorObj.transform, false);
+		indicator.CheckPosition(indicatorObj, false, false, true);
+		indicator.BoxSpr.width = width;
+		indicator.BoxSpr.height = height;
+		return indicator;
 	}
 
 	public void HideIndicator()
@@ -225,31 +225,31 @@ public class Tutorial_Indicator : MonoBehaviour
 		{
 			prePosition = base.transform.position;
 			UIPanel panel = draggablePanel.panel;
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
-			Vector3 vector = uiCam.WorldToScreenPoint(base.transform.position);
+			float visibleMin = 0f;
+			float visibleMax = 0f;
+			float targetCoord = 0f;
+			Vector3 targetScreenPos = uiCam.WorldToScreenPoint(base.transform.position);
 			// worldCorners[0] is the bottom-left corner and [2] is the top-right corner.
-			Vector3 vector2 = uiCam.WorldToScreenPoint(panel.worldCorners[0]);
-			Vector3 vector3 = uiCam.WorldToScreenPoint(panel.worldCorners[2]);
+			Vector3 bottomLeft = uiCam.WorldToScreenPoint(panel.worldCorners[0]);
+			Vector3 topRight = uiCam.WorldToScreenPoint(panel.worldCorners[2]);
 			if (draggablePanel.movement == UIScrollView.Movement.Vertical)
 			{
-				num3 = vector.y;
+				targetCoord = targetScreenPos.y;
 				// A 20-pixel screen margin at each end hides the particle just before the target
 				// scrolls out of view.
-				num = vector2.y + 20f;
-				num2 = vector3.y - 20f;
+				visibleMin = bottomLeft.y + 20f;
+				visibleMax = topRight.y - 20f;
 			}
 			else if (draggablePanel.movement == UIScrollView.Movement.Horizontal)
 			{
-				num3 = vector.x;
-				num = vector2.x + 20f;
-				num2 = vector3.x - 20f;
+				targetCoord = targetScreenPos.x;
+				visibleMin = bottomLeft.x + 20f;
+				visibleMax = topRight.x - 20f;
 			}
 			// Example: a panel spanning screen y 100 to 500 gives a visible band of 120 to 480, so
 			// a target at y 490 hides the particle. For any other movement type all three values
 			// stay 0 and the particle is hidden.
-			ParticleObject.gameObject.SetActive(num3 < num2 && num3 > num);
+			ParticleObject.gameObject.SetActive(targetCoord < visibleMax && targetCoord > visibleMin);
 		}
 	}
 
@@ -258,22 +258,22 @@ public class Tutorial_Indicator : MonoBehaviour
 	/// </summary>
 	private void CheckPosition(GameObject obj, bool isOnIndicator = true, bool isOnParticle = true, bool IsOnBox = false)
 	{
-		UIPanel componentInParent = obj.GetComponentInParent<UIPanel>();
-		if (componentInParent != null)
+		UIPanel parentPanel = obj.GetComponentInParent<UIPanel>();
+		if (parentPanel != null)
 		{
 			IndicatorObject.SetActive(true);
 			IndicatorPanel.gameObject.SetActive(isOnIndicator);
 			// Depth +20 draws above the target's panel, and the matching sortingOrder keeps the
 			// indicator in the target's sorting group.
-			IndicatorPanel.depth = componentInParent.depth + 20;
-			IndicatorPanel.sortingOrder = componentInParent.sortingOrder;
+			IndicatorPanel.depth = parentPanel.depth + 20;
+			IndicatorPanel.sortingOrder = parentPanel.sortingOrder;
 			IndicatorPanel.Update();
 			IndicatorParticle.gameObject.SetActive(isOnParticle);
-			IndicatorParticle.m_SortingOrder = componentInParent.sortingOrder;
+			IndicatorParticle.m_SortingOrder = parentPanel.sortingOrder;
 			IndicatorParticle.Update();
 			BoxPanel.gameObject.SetActive(IsOnBox);
-			BoxPanel.depth = componentInParent.depth + 20;
-			BoxPanel.sortingOrder = componentInParent.sortingOrder;
+			BoxPanel.depth = parentPanel.depth + 20;
+			BoxPanel.sortingOrder = parentPanel.sortingOrder;
 			BoxPanel.Update();
 		}
 	}

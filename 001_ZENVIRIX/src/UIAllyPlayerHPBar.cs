@@ -242,10 +242,10 @@ public class UIAllyPlayerHPBar: UIHPBar
 		
 		if (tex == null)
 		{
-			GameObject obj = (GameObject)GameObject.Instantiate(attackPointViewer);
+			GameObject viewerObj = (GameObject)GameObject.Instantiate(attackPointViewer);
 			
-			obj.transform.SetParent(attackPointPos.transform, false);
-			tex = obj.GetComponent<Battle_AttackPointTexture>();
+			viewerObj.transform.SetParent(attackPointPos.transform, false);
+			tex = viewerObj.GetComponent<Battle_AttackPointTexture>();
 			hitTexList.Add(tex);
 		}
 

@@ -74,9 +74,9 @@ public class UIBaseDamageDisplay : MonoBehaviour
             if (damageSprite != null)
             {
                 int width = damageSprite.width;
-                int num = length - damageSpriteList.Count;
+                int missingCount = length - damageSpriteList.Count;
                 spritePos = damageSprite.transform.localPosition;
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < missingCount; i++)
                 {
                     tempObj = NGUITools.AddChild(damageSprite.transform.parent.gameObject, damageSprite.gameObject);
                     spritePos.x -= width;

@@ -44,7 +44,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 	public override void UpdateSkillList(List<c_BattlePlayerSkill> skills)
 	{
 		base.UpdateSkillList(skills);
-		bool flag = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
+		bool canPay = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
 		c_BattlePlayerSkill c_BattlePlayerSkill = null;
 		c_BattlePlayerStatus status = SurvivalUtil.SurvivalMyInfo.status;
 		c_BattlePlayerAbility ability = SurvivalUtil.SurvivalMyInfo.ability;
@@ -58,7 +58,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			// A slot without a matching skill hides both its lock and its price panel.
 			if (c_BattlePlayerSkill != null)
 			{
-				SetActive(skillSlot[i].LimitCountObject, c_BattlePlayerSkill.skillCountForSurvival <= 0 && !flag);
+				SetActive(skillSlot[i].LimitCountObject, c_BattlePlayerSkill.skillCountForSurvival <= 0 && !canPay);
 				SetActive(survivalSkillSlot[i].obj_Price, c_BattlePlayerSkill.skillCountForSurvival <= 0);
 				SetActive(survivalSkillSlot[i].obj_SkillCount, c_BattlePlayerSkill.skillCountForSurvival > 0);
 				skillSlot[i].SkillCount = c_BattlePlayerSkill.skillCount;
@@ -226,11 +226,11 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			slot.tex_PriceType.mainTexture = GetCostImage(skillCostName);
 			slot.tex_PriceType.alphaTexture = GetCostImage(skillCostName + "_a");
 		}
-		bool flag = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
+		bool canPay = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
 		// Only one price label is shown, picked by whether the player can currently pay.
-		SetActive(slot.label_PriceOff.gameObject, !flag);
-		SetActive(slot.label_PriceOn.gameObject, flag);
-		if (flag)
+		SetActive(slot.label_PriceOff.gameObject, !canPay);
+		SetActive(slot.label_PriceOn.gameObject, canPay);
+		if (canPay)
 		{
 			slot.label_PriceOn.text = skillCost.ToString();
 		}
@@ -246,7 +246,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 	/// </summary>
 	private void UpdateSurvivalSkillData(c_BattlePlayerSkill skill)
 	{
-		bool flag = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
+		bool canPay = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
 		for (int i = 0; i < survivalSkillSlot.Length; i++)
 		{
 			if (skillSlot[i].SkillId != 0)
@@ -265,7 +265,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 				// rechecked against the price.
 				if (!skillSlot[i].LimitCountObject.activeSelf)
 				{
-					SetActive(skillSlot[i].LimitCountObject, skillSlot[i].SkillCountForSurvival <= 0 && !flag);
+					SetActive(skillSlot[i].LimitCountObject, skillSlot[i].SkillCountForSurvival <= 0 && !canPay);
 				}
 				if (skillSlot[i].SkillCountForSurvival <= 0)
 				{

@@ -99,17 +99,17 @@ public class UdwNoticeSystem : MonoBehaviour
 		}
 		noticeList.Clear();
 		// Only the day of the month is stored and compared.
-		bool flag = PlayerPrefs.GetInt("CheckNoticePopupDay", 0) != DateTime.Now.Day;
-		Dictionary<string, object> dictionary = MiniJSON.Json.Deserialize(data) as Dictionary<string, object>;
+		bool isNextDay = PlayerPrefs.GetInt("CheckNoticePopupDay", 0) != DateTime.Now.Day;
+		Dictionary<string, object> response = MiniJSON.Json.Deserialize(data) as Dictionary<string, object>;
 		// An "err" key counts as success with an empty list. IsNoticeReady is not changed and the
 		// day is not recorded.
-		if (dictionary.ContainsKey("err"))
+		if (response.ContainsKey("err"))
 		{
 			UDWSuccess = true;
 			return;
 		}
-		CreateNoticeList((Dictionary<string, object>)dictionary["Event"], noticeList, flag, UrlAndLink.e_VIEWTYPE.e_event);
-		CreateNoticeList((Dictionary<string, object>)dictionary["Notice"], noticeList, flag, UrlAndLink.e_VIEWTYPE.e_notice);
+		CreateNoticeList((Dictionary<string, object>)response["Event"], noticeList, isNextDay, UrlAndLink.e_VIEWTYPE.e_event);
+		CreateNoticeList((Dictionary<string, object>)response["Notice"], noticeList, isNextDay, UrlAndLink.e_VIEWTYPE.e_notice);
 		ViewCount = 0;
 		IsNoticeReady = true;
 		UDWSuccess = true;
@@ -121,22 +121,22 @@ public class UdwNoticeSystem : MonoBehaviour
 	private void CreateNoticeList(Dictionary<string, object> dic, List<UrlAndLink> outList, bool isNextDay, UrlAndLink.e_VIEWTYPE eviewType)
 	{
 		// Count, not the length of List, decides how many entries are read.
-		int num = int.Parse((string)dic["Count"]);
-		List<object> list = (List<object>)dic["List"];
-		for (int i = 0; i < num; i++)
+		int count = int.Parse((string)dic["Count"]);
+		List<object> entries = (List<object>)dic["List"];
+		for (int i = 0; i < count; i++)
 		{
-			Dictionary<string, object> dictionary = (Dictionary<string, object>)list[i];
-			string text = (string)dictionary["URL"];
-			string text2 = (string)dictionary["Link"];
+			Dictionary<string, object> entry = (Dictionary<string, object>)entries[i];
+			string url = (string)entry["URL"];
+			string link = (string)entry["Link"];
 			// On a new day every URL is reset to shown. Otherwise a stored 0 hides the URL, and
 			// URLs never stored default to shown.
 			if (isNextDay)
 			{
-				PlayerPrefs.SetInt(text, 1);
+				PlayerPrefs.SetInt(url, 1);
 			}
-			int @int = PlayerPrefs.GetInt(text, 1);
-			bool item = @int == 1;
-			outList.Add(new UrlAndLink(text, text2, item, eviewType));
+			int @int = PlayerPrefs.GetInt(url, 1);
+			bool isShown = @int == 1;
+			outList.Add(new UrlAndLink(url, link, isShown, eviewType));
 		}
 	}
 
@@ -145,15 +145,15 @@ public class UdwNoticeSystem : MonoBehaviour
 	/// </summary>
 	private Popup_ReconnectPopup ShowReconnectPopup(string msg = null)
 	{
-		string uIMessage = TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Reconnect);
+		string message = TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Reconnect);
 		if (!msg.IsNullOrEmpty())
 		{
-			uIMessage = msg;
+			message = msg;
 		}
-		Popup_ReconnectPopup popup_ReconnectPopup = LoadingViewerUtil.ShowReconnect(false);
-		popup_ReconnectPopup.SetAction(new EventDelegate(GameExit), new EventDelegate(TryReconnect));
-		popup_ReconnectPopup.SetLabelMessage(uIMessage, TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_ReGameStart), TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Exit));
-		return popup_ReconnectPopup;
+		Popup_ReconnectPopup popup = LoadingViewerUtil.ShowReconnect(false);
+		popup.SetAction(new EventDelegate(GameExit), new EventDelegate(TryReconnect));
+		popup.SetLabelMessage(message, TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_ReGameStart), TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(TextTableSystem.UiTextMessage.R_Exit));
+		return popup;
 	}
 
 	private void TryReconnect()

@@ -311,7 +311,7 @@ public class UdwSystemComponent : MonoBehaviour
 
     void UDWResultSetting(string resultJson)
     {
-        JObject obj = null;
+        JObject response = null;
 
         if (string.IsNullOrEmpty(resultJson))
         {
@@ -323,21 +323,21 @@ public class UdwSystemComponent : MonoBehaviour
         // up as UdwNotFindCode in UDWResult.
         try
         {
-            obj = JObject.Parse(resultJson);
+            response = JObject.Parse(resultJson);
 
             JToken value;
 
-            if (obj.TryGetValue("Code", out value))
+            if (response.TryGetValue("Code", out value))
             {
                 _code = value.Value<string>();
             }
 
-            if (obj.TryGetValue("Msg", out value))
+            if (response.TryGetValue("Msg", out value))
             {
                 _message = value.Value<string>();
             }
 
-            if (obj.TryGetValue("Url", out value))
+            if (response.TryGetValue("Url", out value))
             {
                 _url = value.Value<string>();
             }
@@ -345,32 +345,32 @@ public class UdwSystemComponent : MonoBehaviour
             // This is cleared before parsing, so values from an earlier response never survive. If
             // "ext" is absent, "ver" becomes an empty string.
             _extMessage = null;
-            if (obj.TryGetValue("ext", out value))
+            if (response.TryGetValue("ext", out value))
             {
                 var ext = value.Value<string>();
                 // "ver:1.0.2"
                 // "ver:1.0.5,table:123.10,cdn:http://a.b.example,noti:http://noti.a.b.example,lang:ko:en"
 
-                var list = ext.Split(',');
-                string[] a;
-                if (list.Length > 1)
+                var entries = ext.Split(',');
+                string[] parts;
+                if (entries.Length > 1)
                 {
                     _extMessage = new Newtonsoft.Json.Linq.JObject();
                     string key;
-                    string temp;
-                    for (int i = 0; i < list.Length; i++)
+                    string entryValue;
+                    for (int i = 0; i < entries.Length; i++)
                     {
-                        a = list[i].Split(':');
-                        key = a[0];
-                        temp = string.Empty;
-                        for (int j = 0; j < a.Length - 1; j++)
+                        parts = entries[i].Split(':');
+                        key = parts[0];
+                        entryValue = string.Empty;
+                        for (int j = 0; j < parts.Length - 1; j++)
                         {
-                            if (j != 0) temp += ':';
-                            temp += a[j + 1];
+                            if (j != 0) entryValue += ':';
+                            entryValue += parts[j + 1];
                         }
                         // JObject.Add throws if a key repeats in the ext string. The catch below
                         // then swallows it, which leaves _extMessage only partly filled.
-                        _extMessage.Add(key, temp);
+                        _extMessage.Add(key, entryValue);
                     }
                 }
                 else
@@ -378,7 +378,7 @@ public class UdwSystemComponent : MonoBehaviour
                     // A single entry is stored under "ver". A leading "ver:" is removed, so an ext
                     // of "ver:1.0.2" gives GetPatchVersion() the value "1.0.2".
                     _extMessage = new Newtonsoft.Json.Linq.JObject();
-                    _extMessage.Add("ver", list[0].StartsWith("ver:") ? list[0].Substring(4) : list[0]);
+                    _extMessage.Add("ver", entries[0].StartsWith("ver:") ? entries[0].Substring(4) : entries[0]);
                 }
             }
             else
@@ -387,12 +387,12 @@ public class UdwSystemComponent : MonoBehaviour
                 _extMessage.Add("ver", string.Empty);
             }
 
-            if (obj.TryGetValue("data", out value))
+            if (response.TryGetValue("data", out value))
             {
                 _data = ((JObject)value).ToObject<Dictionary<string, object>>();
             }
 
-            if (obj.TryGetValue("globalMsg", out value))
+            if (response.TryGetValue("globalMsg", out value))
             {
                 if (_udwGlobalMessage == null)
                 {

@@ -21,16 +21,16 @@ namespace UDW
 				return "null";
 			}
 			string result = string.Empty;
-			string text = Singleton<OptionInfo>.I.Language.ToLower();
+			string language = Singleton<OptionInfo>.I.Language.ToLower();
 			// Chinese codes switch to hyphens, e.g. "zh_tw" becomes "zh-tw", to match the keys.
 			// Other languages fall back to "en", which must be present.
-			if (text.IndexOf("zh") > -1)
+			if (language.IndexOf("zh") > -1)
 			{
-				text = text.Replace('_', '-');
+				language = language.Replace('_', '-');
 			}
-			if (dicMessage.ContainsKey(text))
+			if (dicMessage.ContainsKey(language))
 			{
-				result = (string)dicMessage[text];
+				result = (string)dicMessage[language];
 			}
 			else
 			{

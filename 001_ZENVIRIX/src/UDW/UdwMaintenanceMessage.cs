@@ -15,13 +15,13 @@ namespace UDW
 		/// </summary>
 		public override string GetMessage()
 		{
-			DateTime dateTime = Convert.ToDateTime(utcStartTime);
-			DateTime dateTime2 = Convert.ToDateTime(utcEndTime);
+			DateTime startTime = Convert.ToDateTime(utcStartTime);
+			DateTime endTime = Convert.ToDateTime(utcEndTime);
 			// ToLocalTime treats a value of unspecified kind as UTC.
-			dateTime = dateTime.ToLocalTime();
-			dateTime2 = dateTime2.ToLocalTime();
-			string str = $"({dateTime.Hour:D2}:{dateTime.Minute:D2}~{dateTime2.Hour:D2}:{dateTime2.Minute:D2})";
-			return GetLocaleMessage() + str;
+			startTime = startTime.ToLocalTime();
+			endTime = endTime.ToLocalTime();
+			string window = $"({startTime.Hour:D2}:{startTime.Minute:D2}~{endTime.Hour:D2}:{endTime.Minute:D2})";
+			return GetLocaleMessage() + window;
 		}
 
 		public override void SetMessage(Dictionary<string, object> _dicElement)

@@ -191,7 +191,7 @@ namespace ZENVIRIX
 					stream.Write("{");
 					// Builder slot 0 describes the key type and slot 1 the value type.
 					ValueInfo keyInfo = valueInfo.builder.GetValueInfo(0);
-					ValueInfo valueInfo1 = valueInfo.builder.GetValueInfo(1);
+					ValueInfo entryValueInfo = valueInfo.builder.GetValueInfo(1);
 					bool bFirstValue = true;
 					foreach(DictionaryEntry data in dictionary)
 					{
@@ -206,7 +206,7 @@ namespace ZENVIRIX
 						stream.Write("[");
 						((Serializer)keyInfo.serializer)(stream, data.Key, keyInfo);
 						stream.Write(",");
-						((Serializer)valueInfo1.serializer)(stream, data.Value, valueInfo1);
+						((Serializer)entryValueInfo.serializer)(stream, data.Value, entryValueInfo);
 						stream.Write("]");
 					}
 					

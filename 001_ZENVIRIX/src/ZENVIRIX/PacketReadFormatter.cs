@@ -157,12 +157,12 @@ namespace ZENVIRIX
                 return null;
 
             ValueInfo keyInfo = valueInfo.builder.GetValueInfo(0);
-            ValueInfo valueInfo1 = valueInfo.builder.GetValueInfo(1);
+            ValueInfo entryValueInfo = valueInfo.builder.GetValueInfo(1);
             IDictionary dictionary = (IDictionary)NewObject(valueInfo.type);
             for (int i = 0; i < count; i++)
             {
                 Object key = ((Deserializer)keyInfo.serializer)(br, keyInfo);
-                Object value = ((Deserializer)valueInfo1.serializer)(br, valueInfo1);
+                Object value = ((Deserializer)entryValueInfo.serializer)(br, entryValueInfo);
                 dictionary[key] = value;
             }
             return dictionary;
@@ -187,13 +187,13 @@ namespace ZENVIRIX
                 return null;
 
             // A struct is filled through its box, which is returned as the value.
-            Object obj = NewObject(type);
+            Object instance = NewObject(type);
             foreach (ValueInfo memberValueInfo in valueInfo.builder)
             {
                 Object memberValue = ((Deserializer)memberValueInfo.serializer)(br, memberValueInfo);
-                memberValueInfo.fieldInfo.SetValue(obj, memberValue);
+                memberValueInfo.fieldInfo.SetValue(instance, memberValue);
             }
-            return obj;
+            return instance;
         }
 
         private static Object NewObject(Type type)

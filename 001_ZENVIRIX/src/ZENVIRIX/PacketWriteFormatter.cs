@@ -160,11 +160,11 @@ namespace ZENVIRIX
                 return;
 
             ValueInfo keyInfo = valueInfo.builder.GetValueInfo(0);
-            ValueInfo valueInfo1 = valueInfo.builder.GetValueInfo(1);
+            ValueInfo entryValueInfo = valueInfo.builder.GetValueInfo(1);
             foreach (DictionaryEntry data in dictionary)
             {
                 ((Serializer)keyInfo.serializer)(bw, data.Key, keyInfo);
-                ((Serializer)valueInfo1.serializer)(bw, data.Value, valueInfo1);
+                ((Serializer)entryValueInfo.serializer)(bw, data.Value, entryValueInfo);
             }
         }
 
