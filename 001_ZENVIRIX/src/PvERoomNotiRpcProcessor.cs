@@ -79,8 +79,7 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserJoinNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserJoinNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<MatchUserInfo> handler in array)
+				foreach (Action<MatchUserInfo> handler in invocationList)
 				{
 					onPvEMatchUserJoinNoti -= handler;
 				}
@@ -102,8 +101,7 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserQuitNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserQuitNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> handler in array)
+				foreach (Action<long> handler in invocationList)
 				{
 					onPvEMatchUserQuitNoti -= handler;
 				}
@@ -123,8 +121,7 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserReadyNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserReadyNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> handler in array)
+				foreach (Action<long> handler in invocationList)
 				{
 					onPvEMatchUserReadyNoti -= handler;
 				}
@@ -144,8 +141,7 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserUnReadyNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserUnReadyNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> handler in array)
+				foreach (Action<long> handler in invocationList)
 				{
 					onPvEMatchUserUnReadyNoti -= handler;
 				}
@@ -169,8 +165,7 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchStartNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchStartNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<GameRoomConnectionInfo> handler in array)
+				foreach (Action<GameRoomConnectionInfo> handler in invocationList)
 				{
 					onPvEMatchStartNoti -= handler;
 				}

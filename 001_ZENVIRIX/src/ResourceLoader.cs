@@ -385,9 +385,7 @@ public class ResourceLoader
 	/// <returns></returns>
 	public static GameObject LoadResourcePrefab(string prefabName_, string url_)
 	{
-		UnityEngine.Object obj = Load(prefabName_, url_);
-
-		return obj as GameObject;
+		return Load(prefabName_, url_) as GameObject;
 	}
 
 	

@@ -208,8 +208,7 @@ public class SkillStatForm : BaseForm
 			if (isShown)
 			{
 				NGUITools.SetActive(this.PageInfoList[i].SelectObj, (i == Cache.Me.SelectPresetPage) ? true : false);
-				string text = (i < pageCount) ? string.Format("{0}", i + 1) : "+";
-				this.PageInfoList[i].Number.text = text;
+				this.PageInfoList[i].Number.text = (i < pageCount) ? string.Format("{0}", i + 1) : "+";
 			}
 			// Listeners are rebound on hidden buttons too; the parameter is the zero-based slot
 			// index that _OnPageClick compares against the page count.
@@ -329,8 +328,7 @@ public class SkillStatForm : BaseForm
 
 	private void OnPageClick(GameObject obj, object parm)
 	{
-		int pageId = (int)parm;
-		this._OnPageClick(pageId);
+		this._OnPageClick((int)parm);
 	}
 
 	private void _OnPageClick(int pageId)

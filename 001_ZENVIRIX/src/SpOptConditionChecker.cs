@@ -1247,8 +1247,7 @@ public class SpOptConditionChecker
                             else
                             {
                                 var bpa = roomCache.BattlePlayerAbilityList.Find(x => x.playerId == Playerid);
-                                int val2 = bpa.CalcHealth * optionItem.Effect.Value / 100;
-                                val = val2;
+                                val = bpa.CalcHealth * optionItem.Effect.Value / 100;
                             }
                             optionItem.TickValue = val;
 
@@ -1273,8 +1272,7 @@ public class SpOptConditionChecker
                             {
                                 var bpa = roomCache.BattlePlayerAbilityList.Find(x => x.playerId == Playerid);
 
-                                int val2 = bpa.CalcHealth * optionItem.Effect.Value / 100;
-                                val = val2;
+                                val = bpa.CalcHealth * optionItem.Effect.Value / 100;
                             }
                             optionItem.TickValue = val;
 
@@ -1292,8 +1290,7 @@ public class SpOptConditionChecker
                             else
                             {
                                 var bpa = roomCache.BattlePlayerAbilityList.Find(x => x.playerId == Playerid);
-                                int val2 = bpa.CalcShield * optionItem.Effect.Value / 100;
-                                val = val2;
+                                val = bpa.CalcShield * optionItem.Effect.Value / 100;
                             }
                             optionItem.TickValue = val;
 
@@ -1320,8 +1317,7 @@ public class SpOptConditionChecker
                             else
                             {
                                 var bpa = roomCache.BattlePlayerAbilityList.Find(x => x.playerId == Playerid);
-                                int val2 = bpa.CalcShield * optionItem.Effect.Value / 100;
-                                val = val2;
+                                val = bpa.CalcShield * optionItem.Effect.Value / 100;
                             }
                             optionItem.TickValue = val;
 

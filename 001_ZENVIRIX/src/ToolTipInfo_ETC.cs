@@ -25,8 +25,7 @@ public class ToolTipInfo_ETC : MonoBehaviour
 		// A literal backslash-n sequence in the name is shown as a space, keeping the name on one
 		// line.
 		string itemName = itemMessage.Name.Replace("\\n", " ");
-		string rankColorStr = UIHelper.GetRankColorStr(itemName, playerItem.Item.Rank);
-		this.Name.text = rankColorStr;
+		this.Name.text = UIHelper.GetRankColorStr(itemName, playerItem.Item.Rank);
 		this.Desc.text = itemMessage.Desc;
 	}
 

@@ -735,8 +735,7 @@ public class Tracking3DPanel : MonoBehaviour
     /// </summary>
     public Vector3 ConvertWorldPosToScreenPos(Camera cam, Vector3 targetPos)
     {
-        var vector3 = targetPos;
-        Vector3 screenPos = cam.WorldToScreenPoint(vector3);
+        Vector3 screenPos = cam.WorldToScreenPoint(targetPos);
 
         screenPos.x -= Screen.width / 2;
         screenPos.y -= Screen.height / 2;

@@ -134,8 +134,7 @@ public class UdwNoticeSystem : MonoBehaviour
 			{
 				PlayerPrefs.SetInt(url, 1);
 			}
-			int @int = PlayerPrefs.GetInt(url, 1);
-			bool isShown = @int == 1;
+			bool isShown = PlayerPrefs.GetInt(url, 1) == 1;
 			outList.Add(new UrlAndLink(url, link, isShown, eviewType));
 		}
 	}
