@@ -31,8 +31,7 @@ public class ToolTipController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Seconds the target may stay inactive before the tooltip destroys itself; Update compares
-	/// against the literal 10.
+	/// Seconds the target may stay inactive before the tooltip destroys itself.
 	/// </summary>
 	private const float cDestroyDelayTime = 10f;
 
@@ -142,8 +141,7 @@ public class ToolTipController : MonoBehaviour
 		this.AllToolTipTypesOff();
 		this._TargetObj = tagetObj;
 		this._Align = align;
-		// Index 3 is ToolTipType.ItemDetail.
-		this._TypeTrans = this.ToolTipObj[3].transform;
+		this._TypeTrans = this.ToolTipObj[(int)ToolTipController.ToolTipType.ItemDetail].transform;
 		// Item detail uses its own offset instead of defaultOffset.
 		this._Offset = new Vector2(-10f, 0f);
 		ToolTipInfo_ItemDetail itemDetail = this._TypeTrans.gameObject.GetComponent<ToolTipInfo_ItemDetail>();
@@ -416,7 +414,7 @@ public class ToolTipController : MonoBehaviour
 				{
 					this._DestroyTime = 0f;
 				}
-				if (this._DestroyTime >= 10f)
+				if (this._DestroyTime >= ToolTipController.cDestroyDelayTime)
 				{
 					NGUITools.DestroyImmediate(base.gameObject);
 				}

@@ -128,9 +128,9 @@ public class ToolTipInfo_Equip : MonoBehaviour
 		string randomCountText = UIHelper.GetLocalSwitchUI(UI_MESSAGE.ToolTipRandomCount, new object[0]);
 		string placeholder = string.Empty;
 		string desc = specialOptionMessage.DESC;
-		// 14 covers every variable before END; each placeholder gets the same localized
+		// Every variable before END is replaced; each placeholder gets the same localized
 		// random-count text.
-		for (int i = 0; i < 14; i++)
+		for (int i = 0; i < (int)ToolTipInfo_Equip.eSpecialVariable.END; i++)
 		{
 			placeholder = ((ToolTipInfo_Equip.eSpecialVariable)i).ToString();
 			placeholder = string.Format("<{0}>", placeholder);
