@@ -465,8 +465,8 @@ public class ResourceLoader
 
 				m = r.sharedMaterials[i];
 
-				string s = m.shader.name;
-				Shader shader = Shader.Find(s);
+				string shaderName = m.shader.name;
+				Shader shader = Shader.Find(shaderName);
 
 				// A missing or unsupported shader keeps the current one. Otherwise the material is
 				// rebound to the shader of the same name found at runtime.

@@ -120,11 +120,11 @@ public class StageFlagItem : MonoBehaviour
 			chapController.SelectStage(_StageData);
 			return;
 		}
-		Popup_LabelOnlyPopup popup_LabelOnlyPopup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-		if (popup_LabelOnlyPopup != null)
+		Popup_LabelOnlyPopup popup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+		if (popup != null)
 		{
-			popup_LabelOnlyPopup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.UnclearedPreviousStage));
-			popup_LabelOnlyPopup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
+			popup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.UnclearedPreviousStage));
+			popup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
 		}
 	}
 }

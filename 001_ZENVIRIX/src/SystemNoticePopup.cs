@@ -41,9 +41,9 @@ public class SystemNoticePopup : BaseDialog
 		{
 			// The first TweenPosition under this object is taken as the show tween and the second
 			// as the hide tween, so child order matters and at least two must exist.
-			TweenPosition[] componentsInChildren = GetComponentsInChildren<TweenPosition>();
-			m_showTween = componentsInChildren[0];
-			m_hideTween = componentsInChildren[1];
+			TweenPosition[] tweens = GetComponentsInChildren<TweenPosition>();
+			m_showTween = tweens[0];
+			m_hideTween = tweens[1];
 		}
 		m_uiMessage.multiLine = true;
 		m_showTween.enabled = false;
@@ -162,17 +162,17 @@ public class SystemNoticePopup : BaseDialog
 	private static SystemNoticePopup GetSysNoticePopup()
 	{
 		BaseFormScene baseFormScene = null;
-		UIManager instance = Singleton<UIManager>.Instance;
-		SceneType getNowScene = instance.GetNowScene;
+		UIManager uiManager = Singleton<UIManager>.Instance;
+		SceneType nowScene = uiManager.GetNowScene;
 		// Only lobby and battle scenes show notices; in any other scene the notice is dropped and
 		// also never reaches chat.
-		if (getNowScene == SceneType.LobbyNew)
+		if (nowScene == SceneType.LobbyNew)
 		{
-			baseFormScene = instance.GetScene<LobbySceneUI>();
+			baseFormScene = uiManager.GetScene<LobbySceneUI>();
 		}
-		else if (getNowScene == SceneType.Pvp || getNowScene == SceneType.Pve || getNowScene == SceneType.Survival)
+		else if (nowScene == SceneType.Pvp || nowScene == SceneType.Pve || nowScene == SceneType.Survival)
 		{
-			baseFormScene = instance.GetScene<BattleSceneUI>();
+			baseFormScene = uiManager.GetScene<BattleSceneUI>();
 		}
 		if (baseFormScene == null)
 		{

@@ -45,7 +45,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 	{
 		base.UpdateSkillList(skills);
 		bool canPay = UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost);
-		c_BattlePlayerSkill c_BattlePlayerSkill = null;
+		c_BattlePlayerSkill slotSkill = null;
 		c_BattlePlayerStatus status = SurvivalUtil.SurvivalMyInfo.status;
 		c_BattlePlayerAbility ability = SurvivalUtil.SurvivalMyInfo.ability;
 		for (int i = 0; i < skillSlot.Length; i++)
@@ -53,23 +53,23 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			if (skills != null)
 			{
 				// Slot ids are 1-based while the array is 0-based, so slot i matches slotId i + 1.
-				c_BattlePlayerSkill = skills.Find((c_BattlePlayerSkill x) => x.slotId == i + 1);
+				slotSkill = skills.Find((c_BattlePlayerSkill x) => x.slotId == i + 1);
 			}
 			// A slot without a matching skill hides both its lock and its price panel.
-			if (c_BattlePlayerSkill != null)
+			if (slotSkill != null)
 			{
-				SetActive(skillSlot[i].LimitCountObject, c_BattlePlayerSkill.skillCountForSurvival <= 0 && !canPay);
-				SetActive(survivalSkillSlot[i].obj_Price, c_BattlePlayerSkill.skillCountForSurvival <= 0);
-				SetActive(survivalSkillSlot[i].obj_SkillCount, c_BattlePlayerSkill.skillCountForSurvival > 0);
-				skillSlot[i].SkillCount = c_BattlePlayerSkill.skillCount;
-				skillSlot[i].SkillCountForSurvival = c_BattlePlayerSkill.skillCountForSurvival;
-				if (c_BattlePlayerSkill.skillCountForSurvival <= 0)
+				SetActive(skillSlot[i].LimitCountObject, slotSkill.skillCountForSurvival <= 0 && !canPay);
+				SetActive(survivalSkillSlot[i].obj_Price, slotSkill.skillCountForSurvival <= 0);
+				SetActive(survivalSkillSlot[i].obj_SkillCount, slotSkill.skillCountForSurvival > 0);
+				skillSlot[i].SkillCount = slotSkill.skillCount;
+				skillSlot[i].SkillCountForSurvival = slotSkill.skillCountForSurvival;
+				if (slotSkill.skillCountForSurvival <= 0)
 				{
 					initSurvivalSkillCost(survivalSkillSlot[i]);
 				}
 				else
 				{
-					skillSlot[i].CountLabel.text = c_BattlePlayerSkill.skillCountForSurvival.ToString();
+					skillSlot[i].CountLabel.text = slotSkill.skillCountForSurvival.ToString();
 				}
 			}
 			else
@@ -79,7 +79,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			}
 			// Skill 20007 is enabled only while health is above zero and differs from its computed
 			// value, and is dimmed otherwise.
-			if (skillSlot[i].SkillId == 20007 && c_BattlePlayerSkill != null && c_BattlePlayerSkill.skillCount > 0)
+			if (skillSlot[i].SkillId == 20007 && slotSkill != null && slotSkill.skillCount > 0)
 			{
 				if (ability.CalcHealth != status.health && status.health > 0)
 				{
@@ -92,7 +92,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 					skillSlotBoxColliders[i].enabled = false;
 				}
 			}
-			else if (skillSlot[i].SkillId == 20008 && c_BattlePlayerSkill != null && c_BattlePlayerSkill.skillCount > 0)
+			else if (skillSlot[i].SkillId == 20008 && slotSkill != null && slotSkill.skillCount > 0)
 			{
 				if (ability.CalcShield != status.shield && status.shield > 0)
 				{
@@ -112,7 +112,7 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 	{
 		// Looks up the local player's entry for this skill id; the labels below are refreshed from
 		// it.
-		c_BattlePlayerSkill c_BattlePlayerSkill = Cache.Room.BattlePlayerSkillList.Find((c_BattlePlayerSkill x) => x.skillId == _skillid && x.playerId == Cache.Room.MyPlayerId);
+		c_BattlePlayerSkill playerSkill = Cache.Room.BattlePlayerSkillList.Find((c_BattlePlayerSkill x) => x.skillId == _skillid && x.playerId == Cache.Room.MyPlayerId);
 		for (int i = 0; i < skillSlot.Length; i++)
 		{
 			if (skillSlot[i].SkillId != _skillid)
@@ -124,9 +124,9 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			// The slot array index is passed on, so the cooldown end callback reports this
 			// position.
 			skillSlot[i].CoolTime.StartCoolTime(i);
-			skillSlot[i].SkillCount = c_BattlePlayerSkill.skillCount;
-			skillSlot[i].SkillCountForSurvival = c_BattlePlayerSkill.skillCountForSurvival;
-			skillSlot[i].CountLabel.text = c_BattlePlayerSkill.skillCountForSurvival.ToString();
+			skillSlot[i].SkillCount = playerSkill.skillCount;
+			skillSlot[i].SkillCountForSurvival = playerSkill.skillCountForSurvival;
+			skillSlot[i].CountLabel.text = playerSkill.skillCountForSurvival.ToString();
 		}
 	}
 
@@ -155,16 +155,16 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 			
 			slotid = skillSlot[i].SkillIndex;
 			// Matches on the selected player's id rather than the room's own player id.
-			c_BattlePlayerSkill c_BattlePlayerSkill = Cache.Room.BattlePlayerSkillList.FirstOrDefault((c_BattlePlayerSkill x) => x.slotId == slotid && x.playerId == Cache.Me.SelectedPlayer.PlayerId);
-			if (c_BattlePlayerSkill == null)
+			c_BattlePlayerSkill playerSkill = Cache.Room.BattlePlayerSkillList.FirstOrDefault((c_BattlePlayerSkill x) => x.slotId == slotid && x.playerId == Cache.Me.SelectedPlayer.PlayerId);
+			if (playerSkill == null)
 			{
 				return;
 			}
-			if (c_BattlePlayerSkill.skillCount <= 0)
+			if (playerSkill.skillCount <= 0)
 			{
 				return;
 			}
-			if (c_BattlePlayerSkill.skillCountForSurvival <= 0 && !UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost))
+			if (playerSkill.skillCountForSurvival <= 0 && !UIHelp.UIHelper.IsEnoughGoods((int)skillCostCategory, skillCost))
 			{
 				return;
 			}
@@ -210,11 +210,11 @@ public class UIBattleSurvivalSkillSlot : UIBattleSkillSlot
 	/// </summary>
 	private void initUIBattleSurvivalSkillSlot()
 	{
-		int data = l_SystemVariable.GetData<int>(SystemVariable.SurvivalSkillCostTypeId);
-		l_Item l_Item = l_Item.DicTable[data];
-		skillCostName = l_Item.AssetName;
+		int costItemId = l_SystemVariable.GetData<int>(SystemVariable.SurvivalSkillCostTypeId);
+		l_Item costItem = l_Item.DicTable[costItemId];
+		skillCostName = costItem.AssetName;
 		skillCost = l_SystemVariable.GetData<int>(SystemVariable.SurvivalSkillCostCount);
-		skillCostCategory = l_Item.SubCategory;
+		skillCostCategory = costItem.SubCategory;
 	}
 
 	private void initSurvivalSkillCost(SurvivalSkillSlot slot)

@@ -133,11 +133,11 @@ namespace Zenrobex.Console
                         AutomationCommand();
                         // After Tab completion, the caret and the selection are moved to the end
                         // of the completed text so that typing continues after it.
-                        var x = (TextEditor)GUIUtility.GetStateObject(typeof(TextEditor), GUIUtility.keyboardControl);
-                        if (x != null)
+                        var editor = (TextEditor)GUIUtility.GetStateObject(typeof(TextEditor), GUIUtility.keyboardControl);
+                        if (editor != null)
                         {
-                            x.cursorIndex = strCommand.Length + 1;
-                            x.selectIndex = strCommand.Length + 1;
+                            editor.cursorIndex = strCommand.Length + 1;
+                            editor.selectIndex = strCommand.Length + 1;
                         }
                         return;
                     }
