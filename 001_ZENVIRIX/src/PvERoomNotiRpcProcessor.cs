@@ -79,10 +79,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserJoinNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserJoinNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<MatchUserInfo> value2 in array)
+				foreach (Action<MatchUserInfo> handler in invocationList)
 				{
-					onPvEMatchUserJoinNoti -= value2;
+					onPvEMatchUserJoinNoti -= handler;
 				}
 			}
 			// After the loop the field is null, so Combine yields just the new handler.
@@ -102,10 +101,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserQuitNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserQuitNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in invocationList)
 				{
-					onPvEMatchUserQuitNoti -= value2;
+					onPvEMatchUserQuitNoti -= handler;
 				}
 			}
 			onPvEMatchUserQuitNoti = (Action<long>)Delegate.Combine(onPvEMatchUserQuitNoti, value);
@@ -123,10 +121,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserReadyNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserReadyNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in invocationList)
 				{
-					onPvEMatchUserReadyNoti -= value2;
+					onPvEMatchUserReadyNoti -= handler;
 				}
 			}
 			onPvEMatchUserReadyNoti = (Action<long>)Delegate.Combine(onPvEMatchUserReadyNoti, value);
@@ -144,10 +141,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchUserUnReadyNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchUserUnReadyNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<long> value2 in array)
+				foreach (Action<long> handler in invocationList)
 				{
-					onPvEMatchUserUnReadyNoti -= value2;
+					onPvEMatchUserUnReadyNoti -= handler;
 				}
 			}
 			onPvEMatchUserUnReadyNoti = (Action<long>)Delegate.Combine(onPvEMatchUserUnReadyNoti, value);
@@ -169,10 +165,9 @@ public class PvERoomNotiRpcProcessor : PvERoomNotiRpc.Iface
 			if (onPvEMatchStartNoti != null)
 			{
 				Delegate[] invocationList = onPvEMatchStartNoti.GetInvocationList();
-				Delegate[] array = invocationList;
-				foreach (Action<GameRoomConnectionInfo> value2 in array)
+				foreach (Action<GameRoomConnectionInfo> handler in invocationList)
 				{
-					onPvEMatchStartNoti -= value2;
+					onPvEMatchStartNoti -= handler;
 				}
 			}
 			onPvEMatchStartNoti = (Action<GameRoomConnectionInfo>)Delegate.Combine(onPvEMatchStartNoti, value);

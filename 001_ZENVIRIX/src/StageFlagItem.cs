@@ -77,9 +77,9 @@ public class StageFlagItem : MonoBehaviour
 	private void Refresh()
 	{
 		SetRank();
-		bool flag = PVEDataHelper.IsOpenChapter(_ChapterID);
+		bool isChapterOpen = PVEDataHelper.IsOpenChapter(_ChapterID);
 		// A stage can only be open if its chapter is open as well.
-		_StageOpen = (flag ? PVEDataHelper.GetStageIsOpen(_ChapterID, _StageData.Id) : false);
+		_StageOpen = (isChapterOpen ? PVEDataHelper.GetStageIsOpen(_ChapterID, _StageData.Id) : false);
 		NGUITools.SetActive(StageInfo.StageEnable, _StageOpen);
 		if (StageInfo.StageNum != null)
 		{
@@ -120,11 +120,11 @@ public class StageFlagItem : MonoBehaviour
 			chapController.SelectStage(_StageData);
 			return;
 		}
-		Popup_LabelOnlyPopup popup_LabelOnlyPopup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-		if (popup_LabelOnlyPopup != null)
+		Popup_LabelOnlyPopup popup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+		if (popup != null)
 		{
-			popup_LabelOnlyPopup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.UnclearedPreviousStage));
-			popup_LabelOnlyPopup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
+			popup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.UnclearedPreviousStage));
+			popup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
 		}
 	}
 }
