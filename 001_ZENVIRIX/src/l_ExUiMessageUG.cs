@@ -65,23 +65,23 @@ public class l_ExUiMessageUG
 			string headerLine = reader.ReadLine();
 			
 			var posDic = new System.Collections.Generic.Dictionary<string, int>();
-			int a = 0;
+			int pos = 0;
 			// Column positions come from the header, so files may order columns freely. A null csv
 			// throws here.
-			headerLine.Split(',').ToList().ForEach(s => posDic[s] = a++);
+			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
 			secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_ExUiMessageUG).Name.GetHashCode();
 
 			while(true){
-				string values = reader.ReadLine();
+				string line = reader.ReadLine();
 				// Parsing ends at the first empty line.
-				if(string.IsNullOrEmpty(values)){
+				if(string.IsNullOrEmpty(line)){
 					break;
 				}
 				
 				var item = new l_ExUiMessageUG();
 				
-				SetFieldValues(item, posDic, values.Split(','));
+				SetFieldValues(item, posDic, line.Split(','));
 				
 			   list.Add(item);
 				}

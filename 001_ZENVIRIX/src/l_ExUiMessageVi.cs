@@ -65,22 +65,22 @@ public class l_ExUiMessageVi
 			string headerLine = reader.ReadLine();
 			
 			var posDic = new System.Collections.Generic.Dictionary<string, int>();
-			int a = 0;
+			int pos = 0;
 			// Builds the header name to index map. A repeated header keeps its last position.
-			headerLine.Split(',').ToList().ForEach(s => posDic[s] = a++);
+			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
 			secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_ExUiMessageVi).Name.GetHashCode();
 
 			while(true){
-				string values = reader.ReadLine();
+				string line = reader.ReadLine();
 				// The first blank line terminates the table.
-				if(string.IsNullOrEmpty(values)){
+				if(string.IsNullOrEmpty(line)){
 					break;
 				}
 				
 				var item = new l_ExUiMessageVi();
 				
-				SetFieldValues(item, posDic, values.Split(','));
+				SetFieldValues(item, posDic, line.Split(','));
 				
 			   list.Add(item);
 				}

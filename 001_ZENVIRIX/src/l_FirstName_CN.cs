@@ -65,22 +65,22 @@ public class l_FirstName_CN
 			string headerLine = reader.ReadLine();
 			
 			var posDic = new System.Collections.Generic.Dictionary<string, int>();
-			int a = 0;
+			int pos = 0;
 			// The header defines the column positions. A null csv throws here.
-			headerLine.Split(',').ToList().ForEach(s => posDic[s] = a++);
+			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
 			secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_FirstName_CN).Name.GetHashCode();
 
 			while(true){
-				string values = reader.ReadLine();
+				string line = reader.ReadLine();
 				// Stops at the first empty line, and nothing after it loads.
-				if(string.IsNullOrEmpty(values)){
+				if(string.IsNullOrEmpty(line)){
 					break;
 				}
 				
 				var item = new l_FirstName_CN();
 				
-				SetFieldValues(item, posDic, values.Split(','));
+				SetFieldValues(item, posDic, line.Split(','));
 				
 			   list.Add(item);
 				}

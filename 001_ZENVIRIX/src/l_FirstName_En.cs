@@ -65,22 +65,22 @@ public class l_FirstName_En
 			string headerLine = reader.ReadLine();
 			
 			var posDic = new System.Collections.Generic.Dictionary<string, int>();
-			int a = 0;
+			int pos = 0;
 			// Name to index map. Duplicate headers keep their last index.
-			headerLine.Split(',').ToList().ForEach(s => posDic[s] = a++);
+			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
 			secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_FirstName_En).Name.GetHashCode();
 
 			while(true){
-				string values = reader.ReadLine();
+				string line = reader.ReadLine();
 				// A blank line ends reading.
-				if(string.IsNullOrEmpty(values)){
+				if(string.IsNullOrEmpty(line)){
 					break;
 				}
 				
 				var item = new l_FirstName_En();
 				
-				SetFieldValues(item, posDic, values.Split(','));
+				SetFieldValues(item, posDic, line.Split(','));
 				
 			   list.Add(item);
 				}

@@ -64,23 +64,23 @@ public class l_FirstName_Ja
 			string headerLine = reader.ReadLine();
 			
 			var posDic = new System.Collections.Generic.Dictionary<string, int>();
-			int a = 0;
+			int pos = 0;
 			// Column order comes from the header, so the Id and Text columns can be in any
 			// position.
-			headerLine.Split(',').ToList().ForEach(s => posDic[s] = a++);
+			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
 			secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_FirstName_Ja).Name.GetHashCode();
 
 			while(true){
-				string values = reader.ReadLine();
+				string line = reader.ReadLine();
 				// Rows after the first empty line are ignored.
-				if(string.IsNullOrEmpty(values)){
+				if(string.IsNullOrEmpty(line)){
 					break;
 				}
 				
 				var item = new l_FirstName_Ja();
 				
-				SetFieldValues(item, posDic, values.Split(','));
+				SetFieldValues(item, posDic, line.Split(','));
 				
 			   list.Add(item);
 				}

@@ -98,10 +98,10 @@ public class l_LastName_UG {
 					break;
 				}
 				
-				l_LastName_UG c = new l_LastName_UG();
+				l_LastName_UG row = new l_LastName_UG();
 				var values = strLine.Split (',');
-				l_LastName_UG.SetFieldValues(c, posDic, values);
-				temp.Add(c);
+				l_LastName_UG.SetFieldValues(row, posDic, values);
+				temp.Add(row);
 			}
 		}
 		// List is replaced only after every row parses. A Convert or lookup failure throws and

@@ -97,10 +97,10 @@ public class l_LastName_Vi {
 					break;
 				}
 				
-				l_LastName_Vi c = new l_LastName_Vi();
+				l_LastName_Vi row = new l_LastName_Vi();
 				var values = strLine.Split (',');
-				l_LastName_Vi.SetFieldValues(c, posDic, values);
-				temp.Add(c);
+				l_LastName_Vi.SetFieldValues(row, posDic, values);
+				temp.Add(row);
 			}
 		}
 		// List is replaced only after every row parses. A parse failure throws and leaves the

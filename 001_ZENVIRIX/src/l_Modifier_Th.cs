@@ -101,12 +101,12 @@ public class l_Modifier_Th
                 }
 
 
-                l_Modifier_Th v = new l_Modifier_Th();
+                l_Modifier_Th row = new l_Modifier_Th();
                 // The split is on every comma, so commas inside the text must arrive as "{comma}".
-                SetFieldValues(v, posDic, line.Split(new[] { ',' }));
+                SetFieldValues(row, posDic, line.Split(new[] { ',' }));
 
 
-                newList.Add(v);
+                newList.Add(row);
             }
             
         }

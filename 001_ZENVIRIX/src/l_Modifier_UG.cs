@@ -100,12 +100,12 @@ public class l_Modifier_UG
                 }
 
 
-                l_Modifier_UG v = new l_Modifier_UG();
+                l_Modifier_UG row = new l_Modifier_UG();
                 // Plain comma split: text commas must be stored escaped as "{comma}".
-                SetFieldValues(v, posDic, line.Split(new[] { ',' }));
+                SetFieldValues(row, posDic, line.Split(new[] { ',' }));
 
 
-                newList.Add(v);
+                newList.Add(row);
             }
             
         }

@@ -99,12 +99,12 @@ public class l_Modifier_Vi
                 }
 
 
-                l_Modifier_Vi v = new l_Modifier_Vi();
+                l_Modifier_Vi row = new l_Modifier_Vi();
                 // Splits on every comma, so text must encode its commas as "{comma}".
-                SetFieldValues(v, posDic, line.Split(new[] { ',' }));
+                SetFieldValues(row, posDic, line.Split(new[] { ',' }));
 
 
-                newList.Add(v);
+                newList.Add(row);
             }
             
         }

@@ -71,11 +71,11 @@ public class l_QuestDialogCN {
 
 			// contents setting
 			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogCN).Name.GetHashCode());
-			string colomn;
+			string line;
 			// A blank line ends the table.
-			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+			while( !string.IsNullOrEmpty( line=reader.ReadLine() ) ) {
 				l_QuestDialogCN row = new l_QuestDialogCN();
-				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				SetFieldValues( row, posDic, line.Split( ',' ) );
 				newList.Add( row );
 			}
 		}

@@ -70,11 +70,11 @@ public class l_QuestDialogJa {
 
 			// contents setting
 			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogJa).Name.GetHashCode());
-			string colomn;
+			string line;
 			// A blank line ends the table.
-			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+			while( !string.IsNullOrEmpty( line=reader.ReadLine() ) ) {
 				l_QuestDialogJa row = new l_QuestDialogJa();
-				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				SetFieldValues( row, posDic, line.Split( ',' ) );
 				newList.Add( row );
 			}
 		}

@@ -70,11 +70,11 @@ public class l_QuestDialogKo {
 
 			// contents setting
 			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogKo).Name.GetHashCode());
-			string colomn;
+			string line;
 			// A blank line ends the table.
-			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+			while( !string.IsNullOrEmpty( line=reader.ReadLine() ) ) {
 				l_QuestDialogKo row = new l_QuestDialogKo();
-				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				SetFieldValues( row, posDic, line.Split( ',' ) );
 				newList.Add( row );
 			}
 		}

@@ -71,11 +71,11 @@ public class l_QuestDialogTW {
 
 			// contents setting
 			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogTW).Name.GetHashCode());
-			string colomn;
+			string line;
 			// A blank line ends the table.
-			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+			while( !string.IsNullOrEmpty( line=reader.ReadLine() ) ) {
 				l_QuestDialogTW row = new l_QuestDialogTW();
-				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				SetFieldValues( row, posDic, line.Split( ',' ) );
 				newList.Add( row );
 			}
 		}

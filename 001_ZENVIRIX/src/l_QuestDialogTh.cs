@@ -70,11 +70,11 @@ public class l_QuestDialogTh {
 
 			// contents setting
 			secureHashedValue = (uint)(-306674912 ^ typeof(l_QuestDialogTh).Name.GetHashCode());
-			string colomn;
+			string line;
 			// A blank line ends the table.
-			while( !string.IsNullOrEmpty( colomn=reader.ReadLine() ) ) {
+			while( !string.IsNullOrEmpty( line=reader.ReadLine() ) ) {
 				l_QuestDialogTh row = new l_QuestDialogTh();
-				SetFieldValues( row, posDic, colomn.Split( ',' ) );
+				SetFieldValues( row, posDic, line.Split( ',' ) );
 				newList.Add( row );
 			}
 		}

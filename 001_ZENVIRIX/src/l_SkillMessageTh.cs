@@ -121,14 +121,14 @@ public class l_SkillMessageTh
 		using (StringReader stringReader = new StringReader(csv))
 		{
 			string header = stringReader.ReadLine();
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
+			Dictionary<string, int> posDic = new Dictionary<string, int>();
 			int index = 0;
 			header.Split(new char[]
 			{
 				','
 			}).ToList<string>().ForEach(delegate(string s)
 			{
-				dictionary[s] = index++;
+				posDic[s] = index++;
 			});
 			// Resets the running hash to the seed for the new load.
 			l_SkillMessageTh.secureHashedValue = (uint)(-306674912 ^ typeof(l_SkillMessageTh).Name.GetHashCode());
@@ -142,7 +142,7 @@ public class l_SkillMessageTh
 				l_SkillMessageTh row = new l_SkillMessageTh();
 				// Plain split with no quoting. A comma inside text must be written as {comma} in
 				// the file.
-				l_SkillMessageTh.SetFieldValues(row, dictionary, line.Split(new char[]
+				l_SkillMessageTh.SetFieldValues(row, posDic, line.Split(new char[]
 				{
 					','
 				}));

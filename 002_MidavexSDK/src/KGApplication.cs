@@ -157,10 +157,10 @@ namespace Midavex.SDK {
           if (FindObjectOfType<KGApplication>() != null) return;
           GameObject sdkObject = new GameObject("MidaVexSDK");
 
-          KGApplication component = sdkObject.AddComponent<KGApplication>();
+          KGApplication sdkApplication = sdkObject.AddComponent<KGApplication>();
           // Called directly so setup runs now instead of waiting for Unity; the initialized flag
           // keeps it from running twice.
-          component.Awake();
+          sdkApplication.Awake();
         }
 
         public static void Initialize () {

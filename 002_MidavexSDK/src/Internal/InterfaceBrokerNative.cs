@@ -399,8 +399,8 @@ namespace Midavex.SDK.Internal {
         /// </summary>
         private object RefineObject(object value) {
             if (value is Impl.NZObject<string, object>) {
-                Impl.NZObject<string, object> obj = (Impl.NZObject<string, object>)value;
-                return RefineResponse(obj.GetDictionary());
+                Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)value;
+                return RefineResponse(wrapper.GetDictionary());
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> anyList = (List<object>)value;
@@ -471,18 +471,18 @@ namespace Midavex.SDK.Internal {
                 content.Add(key, null);
             }
             else if (value.GetType().IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
-                Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)value;
-                KGDebug.Verbose(KGJson.ObjectToJson(v.GetDictionary()));
+                Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)value;
+                KGDebug.Verbose(KGJson.ObjectToJson(wrapper.GetDictionary()));
                 if (!string.IsNullOrEmpty(key))
-                    content.Add(key, v);
+                    content.Add(key, wrapper);
                 else
-                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary()));
+                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(wrapper.GetDictionary()));
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> list = new List<object>();
                 foreach (object o in (IEnumerable)value) {
-                    Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)o;
-                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary())));
+                    Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)o;
+                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(wrapper.GetDictionary())));
                 }
                 // A list of wrappers under an empty key is dropped, since a list has no field
                 // names to merge.
