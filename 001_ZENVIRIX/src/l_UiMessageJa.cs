@@ -155,7 +155,6 @@ public class UiMessageKeyEqualityComparer : IEqualityComparer<int>
 
     public int GetHashCode(int obj)
     {
-        string combined = obj.ToString();
-        return combined.GetHashCode();
+        return obj.ToString().GetHashCode();
     }
 }

@@ -364,8 +364,7 @@ namespace Midavex.SDK.Internal {
                             KGDebug.Verbose("Raw : " + KGJson.ObjectToJson(result));
                             KGDebug.Verbose("Content : " + KGJson.ObjectToJson(content));
                             content[responseKey] = result;
-                            KGRawResult temp = KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null);
-                            callback(temp);
+                            callback(KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null));
                         }
                         else {
                             if (property.GetSetMethod().IsStatic) {
@@ -526,8 +525,7 @@ namespace Midavex.SDK.Internal {
                         // The JSON round trip gives the caller a detached copy of plain
                         // dictionaries and lists, built on the main thread after the worker side
                         // has finished with the data.
-                        var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                        callback(temp);
+                        callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                     });
                 }
                 catch (Exception e) {
@@ -555,8 +553,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 KGDebug.Debug("content in json : " + KGJson.ObjectToJson(content));
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
@@ -574,8 +571,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 UpdateContent(ref content, key3, w);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
@@ -594,8 +590,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key3, w);
                 UpdateContent(ref content, key4, u);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
