@@ -15,17 +15,17 @@ public sealed class KGFriendLeaderboard
     InterfaceBroker.Request<List<KGFriendRankingInfo>>("Zinny://FriendLeaderboard.loadFriendRankings", ()=>new Dictionary<string, object>{
       {"leaderboardId", leaderboardId},
     }, (content, resolver) => {
-      var tmp = new List<KGFriendRankingInfo>();
+      var friendRankingInfos = new List<KGFriendRankingInfo>();
       // An empty array gives an empty list rather than null; the cast throws if the key is missing
       // or holds something other than an array.
       if (((Array)content["friendRankingInfos"]).Length > 0) {
         // Each element must be a Dictionary<string, object>; any other element type throws an
         // invalid cast inside the loop.
         foreach (Dictionary<string, object> x in (Array)content["friendRankingInfos"]) {
-          tmp.Add(new KGFriendRankingInfo(x));
+          friendRankingInfos.Add(new KGFriendRankingInfo(x));
         }
       }
-      resolver(tmp);
+      resolver(friendRankingInfos);
     }, callback);
   }
   public static void LoadFriendRankings(string leaderboardId, KGResultWithFriendRankingDataCallback callback) {
@@ -40,13 +40,13 @@ public sealed class KGFriendLeaderboard
     InterfaceBroker.Request<List<KGFriendRankingInfo>>("Zinny://FriendLeaderboard.loadLastSeasonFriendRankings", ()=>new Dictionary<string, object>{
       {"leaderboardId", leaderboardId},
     }, (content, resolver) => {
-      var tmp = new List<KGFriendRankingInfo>();
+      var friendRankingInfos = new List<KGFriendRankingInfo>();
       if (((Array)content["friendRankingInfos"]).Length > 0) {
         foreach (Dictionary<string, object> x in (Array)content["friendRankingInfos"]) {
-          tmp.Add(new KGFriendRankingInfo(x));
+          friendRankingInfos.Add(new KGFriendRankingInfo(x));
         }
       }
-      resolver(tmp);
+      resolver(friendRankingInfos);
     }, callback);
   }
   public static void LoadLastSeasonFriendRankings(string leaderboardId, KGResultWithFriendRankingDataCallback callback) {
@@ -63,13 +63,13 @@ public sealed class KGFriendLeaderboard
       {"playerIds", playerIds},
       {"leaderboardId", leaderboardId},
     }, (content, resolver) => {
-      var tmp = new List<KGFriendRankingInfo>();
+      var friendRankingInfos = new List<KGFriendRankingInfo>();
       if (((Array)content["friendRankingInfos"]).Length > 0) {
         foreach (Dictionary<string, object> x in (Array)content["friendRankingInfos"]) {
-          tmp.Add(new KGFriendRankingInfo(x));
+          friendRankingInfos.Add(new KGFriendRankingInfo(x));
         }
       }
-      resolver(tmp);
+      resolver(friendRankingInfos);
     }, callback);
   }
   public static void LoadPlayersRankings(List<string> playerIds, string leaderboardId, KGResultWithFriendRankingDataCallback callback) {
@@ -82,13 +82,13 @@ public sealed class KGFriendLeaderboard
       {"playerIds", playerIds},
       {"leaderboardId", leaderboardId},
     }, (content, resolver) => {
-      var tmp = new List<KGFriendRankingInfo>();
+      var friendRankingInfos = new List<KGFriendRankingInfo>();
       if (((Array)content["friendRankingInfos"]).Length > 0) {
         foreach (Dictionary<string, object> x in (Array)content["friendRankingInfos"]) {
-          tmp.Add(new KGFriendRankingInfo(x));
+          friendRankingInfos.Add(new KGFriendRankingInfo(x));
         }
       }
-      resolver(tmp);
+      resolver(friendRankingInfos);
     }, callback);
   }
   public static void LoadLastSeasonPlayersRankings(List<string> playerIds, string leaderboardId, KGResultWithFriendRankingDataCallback callback) {

@@ -99,16 +99,16 @@ public class KGLeaderboard
       {"beginRank", beginRanking},
       {"endRank", endRanking},
     }, (content, resolver) => {
-      var tmp = new List<KGRankingInfo>();
+      var rankingInfos = new List<KGRankingInfo>();
       // An empty page still resolves, with an empty list and the total player count.
       if (((Array)content["rankingInfos"]).Length > 0) {
         foreach (Dictionary<string, object> x in (Array)content["rankingInfos"]) {
-          tmp.Add(new KGRankingInfo(x));
+          rankingInfos.Add(new KGRankingInfo(x));
         }
       }
       // The total counts every ranked player, not just the ones on this page; for ranks 1 to 10 of
       // 250 players it gives ten items and 250.
-      resolver(tmp, (int)content["totalPlayerCount"]);
+      resolver(rankingInfos, (int)content["totalPlayerCount"]);
     }, callback);
   }
   public static void LoadRankings(string leaderboardId, int beginRanking, int endRanking, KGResultWithRankingDataCallback callback) {
@@ -122,13 +122,13 @@ public class KGLeaderboard
       {"beginRank", beginRanking},
       {"endRank", endRanking},
     }, (content, resolver) => {
-      var tmp = new List<KGRankingInfo>();
+      var rankingInfos = new List<KGRankingInfo>();
       if (((Array)content["rankingInfos"]).Length > 0) {
         foreach (Dictionary<string, object> x in (Array)content["rankingInfos"]) {
-          tmp.Add(new KGRankingInfo(x));
+          rankingInfos.Add(new KGRankingInfo(x));
         }
       }
-      resolver(tmp, (int)content["totalPlayerCount"]);
+      resolver(rankingInfos, (int)content["totalPlayerCount"]);
     }, callback);
   }
   public static void LoadLastSeasonRankings(string leaderboardId, int beginRanking, int endRanking, KGResultWithRankingDataCallback callback) {

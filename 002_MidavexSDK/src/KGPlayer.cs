@@ -44,9 +44,9 @@ namespace Midavex.SDK
                 // A missing or empty idpProfile yields null. Any non-empty map goes to
                 // CreateProfile, which throws if idpCode is absent or unknown. A new profile
                 // object is built on every read.
-                var val = GetValueOrDefault(keyIdpProfile, new Dictionary<string, object>());
-                if (val == null || val.Count == 0) return null;
-                return KGIdpProfile.CreateProfile(val);
+                var profileDic = GetValueOrDefault(keyIdpProfile, new Dictionary<string, object>());
+                if (profileDic == null || profileDic.Count == 0) return null;
+                return KGIdpProfile.CreateProfile(profileDic);
             }
         }
 

@@ -212,12 +212,12 @@ namespace Midavex.SDK
                     "Zinny://Promotion.apply",
                     () =>
                     {
-                        Dictionary<string, object> upr = new Dictionary<string, object>();
+                        Dictionary<string, object> request = new Dictionary<string, object>();
                         // The whole promotion is sent back as its dictionary, so every field it
                         // was built from reaches the native side.
-                        upr.Add("promotion", AsDictionary());
+                        request.Add("promotion", AsDictionary());
 
-                        return upr;
+                        return request;
                     },
                     callback
                 );

@@ -41,11 +41,11 @@ namespace Midavex.SDK
                     "Zinny://Push.enablePush",
                     () =>
                     {
-                        System.Collections.Generic.Dictionary<string, object> upr = new System.Collections.Generic.Dictionary<string, object>();
-                        upr.Add("pushOption", pushOption.ToString().ToLower());
-                        upr.Add("enable", enable);
+                        System.Collections.Generic.Dictionary<string, object> request = new System.Collections.Generic.Dictionary<string, object>();
+                        request.Add("pushOption", pushOption.ToString().ToLower());
+                        request.Add("enable", enable);
 
-                        return upr;
+                        return request;
                     },
                     callback
                 );

@@ -16,9 +16,9 @@ public static class FmodHwal2Helper
 		{
 			get
 			{
-                string v = string.Empty;
-				v = "jar:file://" + Application.dataPath + "!/assets" + "/Sound";			//Android
-				return v;
+                string folder = string.Empty;
+				folder = "jar:file://" + Application.dataPath + "!/assets" + "/Sound";			//Android
+				return folder;
 			}
 		}
 		
@@ -26,10 +26,10 @@ public static class FmodHwal2Helper
 		{
 			get
 			{
-				string v = string.Empty;
-                v = Application.persistentDataPath + "/Patch";
-				v += "/Sound";			
-				return v;				
+				string folder = string.Empty;
+                folder = Application.persistentDataPath + "/Patch";
+				folder += "/Sound";			
+				return folder;				
 			}
 		}
 

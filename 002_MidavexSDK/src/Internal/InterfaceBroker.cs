@@ -51,9 +51,9 @@ namespace Midavex.SDK.Internal
             try { Native.DispatchedJob(new KGRawRequest(uri, args ?? new Dictionary<string, object>()), r => raw = r); }
             catch (Exception e) { KGDebug.Exception(e); }
             if (raw == null || raw.code != KGResultCode.Success || raw.content == null || raw.content.Count == 0) return default(T);
-            object v = raw.content.Values.First();
-            if (v == null) return default(T);
-            return v is T ? (T)v : (T)Convert.ChangeType(v, typeof(T));
+            object value = raw.content.Values.First();
+            if (value == null) return default(T);
+            return value is T ? (T)value : (T)Convert.ChangeType(value, typeof(T));
         }
 
         public static KGFuture<T> RequestAsync<T>(string uri, Func<Dictionary<string, object>> request, Action<T> callback) where T : KGResult

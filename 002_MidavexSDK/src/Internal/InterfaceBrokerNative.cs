@@ -212,8 +212,8 @@ namespace Midavex.SDK.Internal {
                                 // added through the collection's own Add method.
                                 object genericParam = Activator.CreateInstance(paramInfo.ParameterType);
                                 foreach (var subEntry in (IEnumerable)entry.Value) {
-                                    foreach (KeyValuePair<string, object> subEntry2 in (Dictionary<string, object>)subEntry) {
-                                        KGDebug.Verbose(subEntry2.Key + " : " + subEntry2.Value);
+                                    foreach (KeyValuePair<string, object> field in (Dictionary<string, object>)subEntry) {
+                                        KGDebug.Verbose(field.Key + " : " + field.Value);
                                     }
                                     object[] dicParam = { subEntry };
                                     genericParam.GetType().InvokeMember("Add",
@@ -302,11 +302,11 @@ namespace Midavex.SDK.Internal {
                         // Instance methods on wrapper types run on a fresh instance built from the
                         // whole request content, and the same content also fills the named
                         // parameters.
-                        object ins = methodInfo.DeclaringType.GetConstructor(new Type[] { typeof(Dictionary<string, object>) }).Invoke(new object[] { req.content });
-                        if (null == ins)
+                        object instance = methodInfo.DeclaringType.GetConstructor(new Type[] { typeof(Dictionary<string, object>) }).Invoke(new object[] { req.content });
+                        if (null == instance)
                             KGDebug.Warning("Failed to create instance");
 
-                        object ret = methodInfo.Invoke(ins, param);
+                        object ret = methodInfo.Invoke(instance, param);
                         return;
                     }
                     else {

@@ -27,11 +27,11 @@ namespace Midavex.Internal.Services
                     // Takes the first type in the Fabric.Crashlytics namespace whose name contains
                     // Crashlytics; its public static methods are later called by name through
                     // reflection.
-                    var find = assembly.GetTypes().Where(x => x.Namespace == "Fabric.Crashlytics").Where(x => x.Name.Contains("Crashlytics")).FirstOrDefault();
+                    var crashlyticsType = assembly.GetTypes().Where(x => x.Namespace == "Fabric.Crashlytics").Where(x => x.Name.Contains("Crashlytics")).FirstOrDefault();
 
-                    if (find != null)
+                    if (crashlyticsType != null)
                     {
-                        crashlytics = find;
+                        crashlytics = crashlyticsType;
                         break;
                     }
                 }
