@@ -212,8 +212,8 @@ namespace Midavex.SDK.Internal {
                                 // added through the collection's own Add method.
                                 object genericParam = Activator.CreateInstance(paramInfo.ParameterType);
                                 foreach (var subEntry in (IEnumerable)entry.Value) {
-                                    foreach (KeyValuePair<string, object> subEntry2 in (Dictionary<string, object>)subEntry) {
-                                        KGDebug.Verbose(subEntry2.Key + " : " + subEntry2.Value);
+                                    foreach (KeyValuePair<string, object> field in (Dictionary<string, object>)subEntry) {
+                                        KGDebug.Verbose(field.Key + " : " + field.Value);
                                     }
                                     object[] dicParam = { subEntry };
                                     genericParam.GetType().InvokeMember("Add",
@@ -302,11 +302,11 @@ namespace Midavex.SDK.Internal {
                         // Instance methods on wrapper types run on a fresh instance built from the
                         // whole request content, and the same content also fills the named
                         // parameters.
-                        object ins = methodInfo.DeclaringType.GetConstructor(new Type[] { typeof(Dictionary<string, object>) }).Invoke(new object[] { req.content });
-                        if (null == ins)
+                        object instance = methodInfo.DeclaringType.GetConstructor(new Type[] { typeof(Dictionary<string, object>) }).Invoke(new object[] { req.content });
+                        if (null == instance)
                             KGDebug.Warning("Failed to create instance");
 
-                        object ret = methodInfo.Invoke(ins, param);
+                        object ret = methodInfo.Invoke(instance, param);
                         return;
                     }
                     else {
@@ -364,8 +364,7 @@ namespace Midavex.SDK.Internal {
                             KGDebug.Verbose("Raw : " + KGJson.ObjectToJson(result));
                             KGDebug.Verbose("Content : " + KGJson.ObjectToJson(content));
                             content[responseKey] = result;
-                            KGRawResult temp = KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null);
-                            callback(temp);
+                            callback(KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null));
                         }
                         else {
                             if (property.GetSetMethod().IsStatic) {
@@ -399,8 +398,8 @@ namespace Midavex.SDK.Internal {
         /// </summary>
         private object RefineObject(object value) {
             if (value is Impl.NZObject<string, object>) {
-                Impl.NZObject<string, object> obj = (Impl.NZObject<string, object>)value;
-                return RefineResponse(obj.GetDictionary());
+                Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)value;
+                return RefineResponse(wrapper.GetDictionary());
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> anyList = (List<object>)value;
@@ -471,18 +470,18 @@ namespace Midavex.SDK.Internal {
                 content.Add(key, null);
             }
             else if (value.GetType().IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
-                Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)value;
-                KGDebug.Verbose(KGJson.ObjectToJson(v.GetDictionary()));
+                Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)value;
+                KGDebug.Verbose(KGJson.ObjectToJson(wrapper.GetDictionary()));
                 if (!string.IsNullOrEmpty(key))
-                    content.Add(key, v);
+                    content.Add(key, wrapper);
                 else
-                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary()));
+                    content = KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(wrapper.GetDictionary()));
             }
             else if (value.GetType().IsGenericType && value.GetType().GetGenericArguments()[0].IsSubclassOf(typeof(Impl.NZObject<string, object>))) {
                 List<object> list = new List<object>();
                 foreach (object o in (IEnumerable)value) {
-                    Impl.NZObject<string, object> v = (Impl.NZObject<string, object>)o;
-                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(v.GetDictionary())));
+                    Impl.NZObject<string, object> wrapper = (Impl.NZObject<string, object>)o;
+                    list.Add(KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(wrapper.GetDictionary())));
                 }
                 // A list of wrappers under an empty key is dropped, since a list has no field
                 // names to merge.
@@ -526,8 +525,7 @@ namespace Midavex.SDK.Internal {
                         // The JSON round trip gives the caller a detached copy of plain
                         // dictionaries and lists, built on the main thread after the worker side
                         // has finished with the data.
-                        var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                        callback(temp);
+                        callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                     });
                 }
                 catch (Exception e) {
@@ -555,8 +553,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 KGDebug.Debug("content in json : " + KGJson.ObjectToJson(content));
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
@@ -574,8 +571,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 UpdateContent(ref content, key3, w);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
@@ -594,8 +590,7 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key3, w);
                 UpdateContent(ref content, key4, u);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
-                    callback(temp);
+                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
                 });
             });
         }
