@@ -98,26 +98,26 @@ public class AccelerometerInput
 		// Low-pass filter. Each call moves only lowPassFilterFactor (0.1) of the way toward the
 		// new reading, so how smooth it feels depends on how often this is called.
 		this.lastFilteredAcceleration = Vector3.Lerp(this.lastFilteredAcceleration, AccelerometerInput.AccelerationToAngleRatio(Input.acceleration), this.lowPassFilterFactor);
-		Vector2 vector = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
-		vector += this.GetKeyboardAcceleration();
-		Vector2 vector2 = this.lockedAcceleration;
-		vector2.x *= this.lockedSensitivity.x;
-		vector2.y = (vector2.y - Singleton<OptionInfo>.I.AimBalance) * this.lockedSensitivity.y;
+		Vector2 acceleration = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
+		acceleration += this.GetKeyboardAcceleration();
+		Vector2 lockedPart = this.lockedAcceleration;
+		lockedPart.x *= this.lockedSensitivity.x;
+		lockedPart.y = (lockedPart.y - Singleton<OptionInfo>.I.AimBalance) * this.lockedSensitivity.y;
 		// The tilt made since locking uses the normal sensitivity. The locked part uses
 		// lockedSensitivity, and AimBalance is subtracted only from the locked part.
-		Vector2 vector3 = vector - this.lockedAcceleration;
-		vector3.x *= this.sensitivity.x;
-		vector3.y *= this.sensitivity.y;
-		vector = vector2 + vector3;
+		Vector2 sinceLockPart = acceleration - this.lockedAcceleration;
+		sinceLockPart.x *= this.sensitivity.x;
+		sinceLockPart.y *= this.sensitivity.y;
+		acceleration = lockedPart + sinceLockPart;
 		if (upDownReverse)
 		{
-			vector.y *= -1f;
+			acceleration.y *= -1f;
 		}
 		// Clamping happens after the up/down flip, so the asymmetric y limits (-0.3..0.5) act on
 		// the flipped value.
-		vector.x = Mathf.Clamp(vector.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
-		vector.y = Mathf.Clamp(vector.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
-		return new Vector2(vector.x * this.scale.x, vector.y * this.scale.y);
+		acceleration.x = Mathf.Clamp(acceleration.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
+		acceleration.y = Mathf.Clamp(acceleration.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
+		return new Vector2(acceleration.x * this.scale.x, acceleration.y * this.scale.y);
 	}
 
 	public void TryInitializeLockedAcceleration()
@@ -133,47 +133,47 @@ public class AccelerometerInput
 
 	public Vector2 GetFilteredAcceleration_Scroll()
 	{
-		float num = 0f;
+		float elapsed = 0f;
 		float time = Time.time;
-		num = time - this.lastQueryTime;
+		elapsed = time - this.lastQueryTime;
 		this.lastQueryTime = time;
 		// A gap of more than one second, such as the first call or a pause, is treated as no
 		// elapsed time, so the base does not jump.
-		if (num > 1f)
+		if (elapsed > 1f)
 		{
-			num = 0f;
+			elapsed = 0f;
 		}
 		this.lastFilteredAcceleration = Vector3.Lerp(this.lastFilteredAcceleration, AccelerometerInput.AccelerationToAngleRatio(Input.acceleration), this.lowPassFilterFactor);
-		Vector2 vector = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
-		vector += this.GetKeyboardAcceleration();
-		vector.x *= this.sensitivity.x;
-		vector.y = (vector.y - Singleton<OptionInfo>.I.AimBalance) * this.sensitivity.y;
+		Vector2 acceleration = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
+		acceleration += this.GetKeyboardAcceleration();
+		acceleration.x *= this.sensitivity.x;
+		acceleration.y = (acceleration.y - Singleton<OptionInfo>.I.AimBalance) * this.sensitivity.y;
 		// The base scrolls only while the raw value lies outside the limits, at scroll speed per
 		// second. With the default speed, x never moves.
-		if (vector.x < this.minAccelerationLimit.x)
+		if (acceleration.x < this.minAccelerationLimit.x)
 		{
-			this.baseAcceleration.x -= num * this.baseAccelerationScrollSpeed.x;
+			this.baseAcceleration.x -= elapsed * this.baseAccelerationScrollSpeed.x;
 		}
-		else if (vector.x > this.maxAccelerationLimit.x)
+		else if (acceleration.x > this.maxAccelerationLimit.x)
 		{
-			this.baseAcceleration.x += num * this.baseAccelerationScrollSpeed.x;
+			this.baseAcceleration.x += elapsed * this.baseAccelerationScrollSpeed.x;
 		}
-		if (vector.y < this.minAccelerationLimit.y)
+		if (acceleration.y < this.minAccelerationLimit.y)
 		{
-			this.baseAcceleration.y -= num * this.baseAccelerationScrollSpeed.y;
+			this.baseAcceleration.y -= elapsed * this.baseAccelerationScrollSpeed.y;
 		}
-		else if (vector.y > this.maxAccelerationLimit.y)
+		else if (acceleration.y > this.maxAccelerationLimit.y)
 		{
-			this.baseAcceleration.y += num * this.baseAccelerationScrollSpeed.y;
+			this.baseAcceleration.y += elapsed * this.baseAccelerationScrollSpeed.y;
 		}
 		this.baseAcceleration.x = Mathf.Clamp(this.baseAcceleration.x, this.minBaseAccelerationLimit.x, this.maxBaseAccelerationLimit.x);
 		this.baseAcceleration.y = Mathf.Clamp(this.baseAcceleration.y, this.minBaseAccelerationLimit.y, this.maxBaseAccelerationLimit.y);
 		// The value is clamped before the base is added, so the returned value can exceed
 		// maxAccelerationLimit by up to maxBaseAccelerationLimit.
-		vector.x = Mathf.Clamp(vector.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
-		vector.y = Mathf.Clamp(vector.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
-		vector += this.baseAcceleration;
-		return new Vector2(vector.x * this.scale.x, vector.y * this.scale.y);
+		acceleration.x = Mathf.Clamp(acceleration.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
+		acceleration.y = Mathf.Clamp(acceleration.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
+		acceleration += this.baseAcceleration;
+		return new Vector2(acceleration.x * this.scale.x, acceleration.y * this.scale.y);
 	}
 
 	public Vector3 LastFilteredAcceleration
@@ -203,14 +203,14 @@ public class AccelerometerInput
 	public Vector2 GetFilteredAcceleration()
 	{
 		this.lastFilteredAcceleration = Vector3.Lerp(this.lastFilteredAcceleration, AccelerometerInput.AccelerationToAngleRatio(Input.acceleration), this.lowPassFilterFactor);
-		Vector2 vector = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
-		vector += this.GetKeyboardAcceleration();
-		vector.x *= this.sensitivity.x;
+		Vector2 acceleration = new Vector2(this.lastFilteredAcceleration.x, this.lastFilteredAcceleration.z);
+		acceleration += this.GetKeyboardAcceleration();
+		acceleration.x *= this.sensitivity.x;
 		// X is clamped before y is computed. The two axes are independent.
-		vector.x = Mathf.Clamp(vector.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
-		vector.y = (vector.y - Singleton<OptionInfo>.I.AimBalance) * this.sensitivity.y;
-		vector.y = Mathf.Clamp(vector.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
-		return new Vector2(vector.x * this.scale.x, vector.y * this.scale.y);
+		acceleration.x = Mathf.Clamp(acceleration.x, this.minAccelerationLimit.x, this.maxAccelerationLimit.x);
+		acceleration.y = (acceleration.y - Singleton<OptionInfo>.I.AimBalance) * this.sensitivity.y;
+		acceleration.y = Mathf.Clamp(acceleration.y, this.minAccelerationLimit.y, this.maxAccelerationLimit.y);
+		return new Vector2(acceleration.x * this.scale.x, acceleration.y * this.scale.y);
 	}
 
 	public void TutorialSetting()
@@ -237,7 +237,7 @@ public class AccelerometerInput
 	private static float AccelerationToAngleRatio(float accel)
 	{
 		accel = Mathf.Clamp(accel, -1f, 1f);
-		float num = Mathf.Acos(accel);
-		return Mathf.Lerp(1f, -1f, num / 3.14159274f);
+		float angle = Mathf.Acos(accel);
+		return Mathf.Lerp(1f, -1f, angle / 3.14159274f);
 	}
 }

@@ -143,25 +143,25 @@ public class AnimSwitch : MonoBehaviour {
                 switch (param.type)
                 {
                     case AnimatorControllerParameterType.Bool:
-                        AnimParamBackup newParamBackup = new AnimParamBackup();
-                        newParamBackup.paramType = param.type;
-                        newParamBackup.boolValue = mainAnimator.GetBool(param.nameHash);
-                        newParamBackup.nameHash = param.nameHash;
-                        animParams.Add(newParamBackup);
+                        AnimParamBackup boolBackup = new AnimParamBackup();
+                        boolBackup.paramType = param.type;
+                        boolBackup.boolValue = mainAnimator.GetBool(param.nameHash);
+                        boolBackup.nameHash = param.nameHash;
+                        animParams.Add(boolBackup);
                         break;
                     case AnimatorControllerParameterType.Int:
-                        AnimParamBackup newParamBackup2 = new AnimParamBackup();
-                        newParamBackup2.paramType = param.type;
-                        newParamBackup2.intValue = mainAnimator.GetInteger(param.nameHash);
-                        newParamBackup2.nameHash = param.nameHash;
-                        animParams.Add(newParamBackup2);
+                        AnimParamBackup intBackup = new AnimParamBackup();
+                        intBackup.paramType = param.type;
+                        intBackup.intValue = mainAnimator.GetInteger(param.nameHash);
+                        intBackup.nameHash = param.nameHash;
+                        animParams.Add(intBackup);
                         break;
                     case AnimatorControllerParameterType.Float:
-                        AnimParamBackup newParamBackup3 = new AnimParamBackup();
-                        newParamBackup3.paramType = param.type;
-                        newParamBackup3.floatValue = mainAnimator.GetFloat(param.nameHash);
-                        newParamBackup3.nameHash = param.nameHash;
-                        animParams.Add(newParamBackup3);
+                        AnimParamBackup floatBackup = new AnimParamBackup();
+                        floatBackup.paramType = param.type;
+                        floatBackup.floatValue = mainAnimator.GetFloat(param.nameHash);
+                        floatBackup.nameHash = param.nameHash;
+                        animParams.Add(floatBackup);
                         break;
                 }
             }
@@ -312,12 +312,12 @@ public class AnimSwitch : MonoBehaviour {
 
     public void RemoveCutSceneControllers()
     {
-        foreach (var obj in cutSceneInstList.Values)
+        foreach (var cutSceneInst in cutSceneInstList.Values)
         {
             // Destroy takes effect at the end of the frame. Detaching first removes the object
             // from this hierarchy right away.
-            obj.transform.SetParent(null);
-            Destroy(obj);
+            cutSceneInst.transform.SetParent(null);
+            Destroy(cutSceneInst);
         }
 
         cutSceneInstList.Clear();

@@ -408,10 +408,10 @@ public class AppConfig
         {
             try
             {
-                TextAsset obj = Resources.Load<TextAsset>("envconfig");
-                if (null != obj)
+                TextAsset envConfig = Resources.Load<TextAsset>("envconfig");
+                if (null != envConfig)
                 {
-                    global::Newtonsoft.Json.Linq.JObject json = global::Newtonsoft.Json.Linq.JObject.Parse(obj.text);
+                    global::Newtonsoft.Json.Linq.JObject json = global::Newtonsoft.Json.Linq.JObject.Parse(envConfig.text);
                     _codeVersion = (string)json["codeuiid"];
                 }
             }

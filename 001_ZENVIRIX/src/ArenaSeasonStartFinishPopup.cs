@@ -267,8 +267,8 @@ public class ArenaSeasonStartFinishPopup : BasePopupForm
 	/// </summary>
 	private	void	SetItemCard(GameObject targetObj)
 	{	
-		GameObject		obj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
-		RewardItemCard		= obj.GetComponent<ItemCard>();
+		GameObject		cardObject = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
+		RewardItemCard		= cardObject.GetComponent<ItemCard>();
 
 		RewardItemCard.transform.SetParent(targetObj.transform, false);
 
@@ -279,8 +279,8 @@ public class ArenaSeasonStartFinishPopup : BasePopupForm
 	//Nation에 사용되는 ItemCard
 	private	ItemCard	GetItemCardComponent(GameObject targetObj)
 	{	
-		GameObject		obj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
-		ItemCard itemCard = obj.GetComponent<ItemCard>();
+		GameObject		cardObject = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
+		ItemCard itemCard = cardObject.GetComponent<ItemCard>();
 		
 		itemCard.transform.SetParent(targetObj.transform, false);
 		

@@ -82,11 +82,11 @@ public class AsyncBaseTabForm : BaseForm
     /// </summary>
     protected virtual BaseTab MakeTab(int i)
     {
-        GameObject obj = UIManager.Allocate(TabPrefabs[i], "newui.assetbundle", TabRoot);
-        Transform trans = obj.GetComponent<Transform>();
+        GameObject tabObject = UIManager.Allocate(TabPrefabs[i], "newui.assetbundle", TabRoot);
+        Transform trans = tabObject.GetComponent<Transform>();
         trans.localPosition = Vector3.zero;
         trans.localScale = Vector3.one;
-        return obj.GetComponent<BaseTab>();
+        return tabObject.GetComponent<BaseTab>();
     }
 
     /// <summary>

@@ -1238,11 +1238,11 @@ public abstract class BaseFormScene : MonoBehaviour
     {
 		if (SurvivalUtil.bMatchStart)
 		{
-			string str = LocalSwitch.GetLocalUIString( 1840 );
-			str += "\n";
-			str += LocalSwitch.GetLocalUIString( 1841 );
+			string message = LocalSwitch.GetLocalUIString( 1840 );
+			message += "\n";
+			message += LocalSwitch.GetLocalUIString( 1841 );
 
-			UnitySingleton<SurvivalManager>.I.Show_CommonPopup( str, E_BUTTONSTYLE.BUTTON_OKCANCEL, UnitySingleton<SurvivalManager>.I.LeaveSurvival );
+			UnitySingleton<SurvivalManager>.I.Show_CommonPopup( message, E_BUTTONSTYLE.BUTTON_OKCANCEL, UnitySingleton<SurvivalManager>.I.LeaveSurvival );
 		}
 		else
 		{

@@ -648,8 +648,8 @@ public class BattleArenaResult : TBase
             // protocol read rather than being checked here.
             for (int index = 0; index < tlist1.Count; ++index)
             {
-              int num = iprot.ReadI32();
-              this.SeasonRewardIds.Add(num);
+              int seasonRewardId = iprot.ReadI32();
+              this.SeasonRewardIds.Add(seasonRewardId);
             }
             iprot.ReadListEnd();
           }

@@ -272,8 +272,8 @@ public class BattleResultRewardPopup : BasePopupForm
 				if (Cache.Me.SelectedPlayer.TopArenaRank < nextMode.ChapterId)
 				{
 					int requiredChapterNum = nextMode.ChapterId; // 다음으로 갈려면 필요한 "장"의 숫자
-					string str = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.CANNOT_JOIN_NEXTCHAPTER), requiredChapterNum, (requiredChapterNum));
-					Singleton<UIManager>.Instance.ShowLabelOnlyPopup(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.MESSAGE_TITLE), str, E_BUTTONSTYLE.BUTTON_SYSTEM, E_LABELSTYLE.LABEL_ONLY);
+					string message = string.Format(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.CANNOT_JOIN_NEXTCHAPTER), requiredChapterNum, (requiredChapterNum));
+					Singleton<UIManager>.Instance.ShowLabelOnlyPopup(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.MESSAGE_TITLE), message, E_BUTTONSTYLE.BUTTON_SYSTEM, E_LABELSTYLE.LABEL_ONLY);
 					return;
 				}
 			}

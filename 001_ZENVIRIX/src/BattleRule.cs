@@ -66,12 +66,12 @@ public class BattleRule
 		if (incCount > 0)
 		{
 			c_BuffFunction incFunction = null;
-			using (IEnumerator<c_BattleTriggeredBuff> enumerator2 = incList.GetEnumerator())
+			using (IEnumerator<c_BattleTriggeredBuff> enumerator = incList.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					c_BattleTriggeredBuff triggeredBuff2 = enumerator2.Current;
-					incFunction = triggeredBuff2.functionList.FirstOrDefault((c_BuffFunction x) => x.function == SkillFunction.TakeWpnIncresedDamage);
+					c_BattleTriggeredBuff triggeredBuff = enumerator.Current;
+					incFunction = triggeredBuff.functionList.FirstOrDefault((c_BuffFunction x) => x.function == SkillFunction.TakeWpnIncresedDamage);
 					if (incFunction != null)
 					{
 						bonus += incFunction.rawValue / StatOptionHelper.GetUnitValueByStatType((StatOption)incFunction.rawType);
@@ -82,12 +82,12 @@ public class BattleRule
 		if (decCount > 0)
 		{
 			c_BuffFunction decFunction = null;
-			using (IEnumerator<c_BattleTriggeredBuff> enumerator3 = decList.GetEnumerator())
+			using (IEnumerator<c_BattleTriggeredBuff> enumerator = decList.GetEnumerator())
 			{
-				while (enumerator3.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					c_BattleTriggeredBuff triggeredBuff3 = enumerator3.Current;
-					decFunction = triggeredBuff3.functionList.FirstOrDefault((c_BuffFunction x) => x.function == SkillFunction.TakeWpnDecresedDamage);
+					c_BattleTriggeredBuff triggeredBuff = enumerator.Current;
+					decFunction = triggeredBuff.functionList.FirstOrDefault((c_BuffFunction x) => x.function == SkillFunction.TakeWpnDecresedDamage);
 					if (decFunction != null)
 					{
 						bonus -= decFunction.rawValue / StatOptionHelper.GetUnitValueByStatType((StatOption)decFunction.rawType);
@@ -481,14 +481,14 @@ public class BattleRule
         case SkillFunction.TakeDotValToHealthPoison:
         case SkillFunction.TakeDotValArrowRain:
 		{
-			BattleRule.CalcDamageResult result2 = default(BattleRule.CalcDamageResult);
-			int baseOptionValueMax2 = 0;
-			float gearBuffDamage2 = BattleRule.CalcGearBuffDamage(function, functionValue, casterAbility.CalcAttack, casterAbility.GetStatValueNotMultiplied(StatOption.HeadshotAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.SkillAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.MobAttackPer), targetAbility.GetStatValueNotMultiplied(StatOption.DefencePer), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), hitPoint, isMonsterSource, isMonsterTarget, baseOptionValueMax2);
-			result2.isFullShot = true;
+			BattleRule.CalcDamageResult result = default(BattleRule.CalcDamageResult);
+			int baseOptionValueMax = 0;
+			float gearBuffDamage = BattleRule.CalcGearBuffDamage(function, functionValue, casterAbility.CalcAttack, casterAbility.GetStatValueNotMultiplied(StatOption.HeadshotAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.SkillAttackPer), casterAbility.GetStatValueNotMultiplied(StatOption.MobAttackPer), targetAbility.GetStatValueNotMultiplied(StatOption.DefencePer), targetAbility.GetStatValueNotMultiplied(StatOption.MobDefencePer), hitPoint, isMonsterSource, isMonsterTarget, baseOptionValueMax);
+			result.isFullShot = true;
 			// Flat DOTs use neutral 100% hit-point rates, ignoring the weapon's per-part bonuses.
-			float actualDamage2 = BattleRule.CalcActualDamage(gearBuffDamage2, hitPoint, targetStatus.shield, 100, 100, 100, 100, 0, isMonsterSource);
-			result2.ActualDamage = (int)actualDamage2;
-			return result2;
+			float actualDamage = BattleRule.CalcActualDamage(gearBuffDamage, hitPoint, targetStatus.shield, 100, 100, 100, 100, 0, isMonsterSource);
+			result.ActualDamage = (int)actualDamage;
+			return result;
 		}
 		case SkillFunction.HealPer:
 		{
@@ -1192,8 +1192,8 @@ public class BattleRule
 			case ItemSubCategory.HandCrossbow:
 				if (hitPoint == HitPoint.Head)
 				{
-					int cancelRoll2 = damageRand.Next(1, 100);
-					if (cancelRoll2 <= aimCancelRate)
+					int cancelRoll = damageRand.Next(1, 100);
+					if (cancelRoll <= aimCancelRate)
 					{
 						return true;
 					}

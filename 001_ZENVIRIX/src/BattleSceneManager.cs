@@ -80,8 +80,8 @@ public class BattleSceneManager : SceneManager
 		}
 		else if (UnitySingletonPersistent<GameManager>.Instance.GetCurrentScene() == SceneType.Survival)
 		{
-			string localSystemMassage2 = LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PVP_BATTLE_ENEMY_DISCONNECT);
-			SimpleToastPopup.CreateSimpleToastPopup(localSystemMassage2);
+			string localSystemMassage = LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PVP_BATTLE_ENEMY_DISCONNECT);
+			SimpleToastPopup.CreateSimpleToastPopup(localSystemMassage);
 		}
 	}
 
@@ -140,10 +140,10 @@ public class BattleSceneManager : SceneManager
 			GameObject skeletalGameObject = Singleton<ModelManager>.I.GetHumanModelElementInList(i).SkeletalGameObject;
 			if (!(skeletalGameObject == null))
 			{
-				PlayerAnimationFacial component = skeletalGameObject.GetComponent<PlayerAnimationFacial>();
-				if (!(component == null))
+				PlayerAnimationFacial facial = skeletalGameObject.GetComponent<PlayerAnimationFacial>();
+				if (!(facial == null))
 				{
-					component.PlayBaseAnimation("Battle");
+					facial.PlayBaseAnimation("Battle");
 				}
 			}
 		}

@@ -598,14 +598,14 @@ public class BattleSceneUI : BaseFormScene
     /// </summary>
     private T CreateUIWithComponent<T>(E_HUD eType, Transform parentT, bool addBattleUIList = true) where T : Component
     {
-        GameObject obj = GameObjectAllocator.ResAllocate(BATTLE_UI_PREFABS_PATH + eType.ToString(), parentT);
+        GameObject uiObject = GameObjectAllocator.ResAllocate(BATTLE_UI_PREFABS_PATH + eType.ToString(), parentT);
 
         if (addBattleUIList)
         {
-            AddBattleUIList(obj);
+            AddBattleUIList(uiObject);
         }
 
-        return obj.GetComponent<T>();
+        return uiObject.GetComponent<T>();
     }
 
     #region SkillCancle
@@ -1191,9 +1191,9 @@ public class BattleSceneUI : BaseFormScene
     {
         if (mSmartPingPool == null)
         {
-            GameObject obj = NGUITools.AddChild(this.gameObject);
-            obj.name = "SmartPingPool";
-            mSmartPingPool = NGUITools.AddMissingComponent<SmartPingPool>(obj);
+            GameObject poolObject = NGUITools.AddChild(this.gameObject);
+            poolObject.name = "SmartPingPool";
+            mSmartPingPool = NGUITools.AddMissingComponent<SmartPingPool>(poolObject);
             mSmartPingPool.InitObject();
         }
     }

@@ -44,13 +44,13 @@ public class BattleSkillGroupListItem : MonoBehaviour
     {
         for (int idx = 0; idx < groupList.Count; ++idx)
         {
-            GameObject obj = Instantiate(Prefabs);
-            if (obj != null)
+            GameObject skillObject = Instantiate(Prefabs);
+            if (skillObject != null)
             {
-                Grid.AddChild(obj.transform);                
-                obj.transform.localScale = Vector3.one;
+                Grid.AddChild(skillObject.transform);                
+                skillObject.transform.localScale = Vector3.one;
 
-                BattleSkillSettingListItem item = obj.GetComponent<BattleSkillSettingListItem>();
+                BattleSkillSettingListItem item = skillObject.GetComponent<BattleSkillSettingListItem>();
                 if(item != null)
                 {
                     item.SetData((StatOption)groupList[idx].StatType);

@@ -77,8 +77,8 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		UnitySingleton<GamePause>.Instance.DisablePauseButton();
 		if ((bool)UnitySingleton<MapEngine>.Instance.StartBossPoint)
 		{
-			TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
-			foreach (TheBasePlayer theBasePlayer in array)
+			TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+			foreach (TheBasePlayer theBasePlayer in enemies)
 			{
 				theBasePlayer.Transform.position = UnitySingleton<MapEngine>.Instance.StartBossPoint.position;
 				theBasePlayer.Transform.rotation = UnitySingleton<MapEngine>.Instance.StartBossPoint.rotation;
@@ -86,25 +86,25 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		}
 		if (Cache.Status.CurrentBattleMode == BattleMode.DType)
 		{
-			GameObject gameObject2 = GameObjectAllocator.Allocate("PvE_Boss_BattleStart", "character.assetbundle");
-			curCutScene = gameObject2.GetComponent<CutSceneSystem>();
+			GameObject cutSceneObject = GameObjectAllocator.Allocate("PvE_Boss_BattleStart", "character.assetbundle");
+			curCutScene = cutSceneObject.GetComponent<CutSceneSystem>();
 			curCutScene.transform.SetParent(UnitySingleton<MoveField>.Instance.transform, worldPositionStays: false);
-			int num = 0;
+			int allyIndex = 0;
 			// Allies are attached to the slots that count up from 20, in list order: the first
 			// ally goes to 20, the second to 21.
 			foreach (TheHumanAlly allyData in Singleton<PlayerManager>.Instance.GetAllyList())
 			{
-				curCutScene.Attach(allyData.Transform, (CutSceneDummyType)(20 + num));
+				curCutScene.Attach(allyData.Transform, (CutSceneDummyType)(20 + allyIndex));
 				allyData.Creature.TriggerBossStart();
 				Singleton<ModelManager>.Instance.FindSkeletalModelBy(allyData.theCharacter.GetRiderInstance().gameObject).SetBattleAnimation();
-				num++;
+				allyIndex++;
 			}
 			Singleton<ModelManager>.Instance.MyCharacter.SetBattleAnimation();
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.SetActive(is_active: true);
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.TriggerBossStart();
 			curCutScene.Attach(Singleton<PlayerManager>.Instance.MyPlayerCharacter.Transform, CutSceneDummyType.Me);
-			TheHumanAlly[] array2 = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
-			foreach (TheHumanAlly theHumanAlly in array2)
+			TheHumanAlly[] allies = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
+			foreach (TheHumanAlly theHumanAlly in allies)
 			{
 				theHumanAlly.OnBattleStartCutSceneStart();
 			}
@@ -165,9 +165,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		UnitySingleton<MainCamera>.Instance.gameObject.SetActive(value: true);
 		Singleton<PlayerManager>.Instance.RepPlayer.SetActive(is_active: true);
 		Singleton<PlayerManager>.Instance.MyPlayerCharacter.SetActive(is_active: false);
-		TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+		TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
 		endCount = 0;
-		TheBasePlayer[] array2 = array;
+		TheBasePlayer[] array2 = enemies;
 		foreach (TheBasePlayer theBasePlayer in array2)
 		{
 			theBasePlayer.OnBattleStartCutSceneStart();
@@ -208,14 +208,14 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			OnStopOpening();
 		}
 		UnitySingleton<BattleField>.Instance.SetCutScene(isCutScene: false);
-		TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
-		foreach (TheBasePlayer theBasePlayer in array)
+		TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+		foreach (TheBasePlayer theBasePlayer in enemies)
 		{
 			theBasePlayer.OnBattleStartCutSceneEnd();
 			theBasePlayer.Creature.TriggerBattleIdle();
 		}
-		TheHumanAlly[] array2 = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
-		foreach (TheHumanAlly theHumanAlly in array2)
+		TheHumanAlly[] allies = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
+		foreach (TheHumanAlly theHumanAlly in allies)
 		{
 			theHumanAlly.OnBattleStartCutSceneEnd();
 			theHumanAlly.Creature.TriggerBattleIdle();
@@ -260,15 +260,15 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		{
 			css.Attach(Singleton<PlayerManager>.I.MyPlayerCharacter.Transform, CutSceneDummyType.Me);
 		}
-		System.Collections.Generic.List<TheHumanAlly> list = Singleton<PlayerManager>.I.GetAllyList();
-		for (int i = 0; i < list.Count; i++)
+		System.Collections.Generic.List<TheHumanAlly> allies = Singleton<PlayerManager>.I.GetAllyList();
+		for (int i = 0; i < allies.Count; i++)
 		{
-			css.Attach(list[i].Transform, (CutSceneDummyType)(20 + i));
+			css.Attach(allies[i].Transform, (CutSceneDummyType)(20 + i));
 		}
-		System.Collections.Generic.List<TheBasePlayer> list2 = Singleton<PlayerManager>.I.GetEnemyList();
-		for (int j = 0; j < list2.Count; j++)
+		System.Collections.Generic.List<TheBasePlayer> enemies = Singleton<PlayerManager>.I.GetEnemyList();
+		for (int j = 0; j < enemies.Count; j++)
 		{
-			css.Attach(list2[j].Transform, CutSceneDummyType.Enemy);
+			css.Attach(enemies[j].Transform, CutSceneDummyType.Enemy);
 		}
 		MapEngineAttach attachType = MapEngineAttach.None;
 		if (trigger == CutSceneAniTrigger.Start)
@@ -303,15 +303,15 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 	{
 		if ((bool)cutSceneInstance)
 		{
-			CutSceneSystem component = cutSceneInstance.GetComponent<CutSceneSystem>();
-			if (component.IsEndNotDeactive)
+			CutSceneSystem cutScene = cutSceneInstance.GetComponent<CutSceneSystem>();
+			if (cutScene.IsEndNotDeactive)
 			{
-				component.End();
-				component.EndDestroy();
+				cutScene.End();
+				cutScene.EndDestroy();
 			}
 			else
 			{
-				component.End();
+				cutScene.End();
 			}
 			Object.Destroy(cutSceneInstance);
 			cutSceneInstance = null;
@@ -337,11 +337,11 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			return;
 		}
 		Transform[] cutSceneEnable = UnitySingleton<MapEngine>.Instance.CutSceneEnable;
-		foreach (Transform transform2 in cutSceneEnable)
+		foreach (Transform cutSceneTransform in cutSceneEnable)
 		{
-			if (transform2 != null)
+			if (cutSceneTransform != null)
 			{
-				transform2.gameObject.SetActive(active);
+				cutSceneTransform.gameObject.SetActive(active);
 			}
 		}
 	}

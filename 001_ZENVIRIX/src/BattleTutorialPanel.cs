@@ -127,9 +127,9 @@ public class BattleTutorialPanel : MonoBehaviour {
 
 		//튜토리얼진입시 기본조준세팅
 		if (Camera.main != null) {
-			CooperativeTransformModifier component = Camera.main.gameObject.GetComponent<CooperativeTransformModifier> ();
-			if (component != null) {
-				component.TutorialSetting ();
+			CooperativeTransformModifier modifier = Camera.main.gameObject.GetComponent<CooperativeTransformModifier> ();
+			if (modifier != null) {
+				modifier.TutorialSetting ();
 			}
 		}
 	}

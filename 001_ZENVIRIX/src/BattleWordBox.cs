@@ -22,9 +22,9 @@ public class BattleWordBox : BaseDialog
 		base.Show();
 
 		// Every word starts hidden; Active reveals one at a time.
-		foreach(GameObject obj in WordObjects)
+		foreach(GameObject wordObject in WordObjects)
 		{
-			NGUITools.SetActive(obj, false);
+			NGUITools.SetActive(wordObject, false);
 		}
 	}
 
