@@ -84,13 +84,13 @@ public static class CameraUtil
 	/// </summary>
 	public static void EnableDepthOfField(bool enable)
 	{
-		DepthOfFieldSettings component = UnitySingleton<MainCamera>.Instance.GetComponent<DepthOfFieldSettings>();
-		if (component == null)
+		DepthOfFieldSettings depthOfField = UnitySingleton<MainCamera>.Instance.GetComponent<DepthOfFieldSettings>();
+		if (depthOfField == null)
 		{
 			BattleLog.LogError("Failed to GetComponent<DepthOfField>() from MainCamera", new object[0]);
 			return;
 		}
-		component.SetEnable(enable);
+		depthOfField.SetEnable(enable);
 	}
 
 	public static void EnableFPS(bool enable)
@@ -100,13 +100,13 @@ public static class CameraUtil
 
 	public static void StartDepthOfField(BattleMode battleMode)
 	{
-		DepthOfFieldSettings component = UnitySingleton<MainCamera>.Instance.GetComponent<DepthOfFieldSettings>();
-		if (component == null)
+		DepthOfFieldSettings depthOfField = UnitySingleton<MainCamera>.Instance.GetComponent<DepthOfFieldSettings>();
+		if (depthOfField == null)
 		{
 			BattleLog.LogError("Failed to GetComponent<DepthOfFieldSettings>() from MainCamera", new object[0]);
 			return;
 		}
-		component.StartDofEffect(battleMode);
+		depthOfField.StartDofEffect(battleMode);
 	}
 
 	/// <summary>
@@ -114,18 +114,18 @@ public static class CameraUtil
 	/// </summary>
 	public static void ShowLetterBoxCameraView(bool is_active)
 	{
-		CutSceneCameraController component = Camera.main.GetComponent<CutSceneCameraController>();
-		if (component == null)
+		CutSceneCameraController cutSceneCamera = Camera.main.GetComponent<CutSceneCameraController>();
+		if (cutSceneCamera == null)
 		{
 			throw new Hwal2ClientException("LetterBoxView is null, check camera compoent.", null);
 		}
 		if (is_active)
 		{
-			component.ShowLetterBoxView();
+			cutSceneCamera.ShowLetterBoxView();
 		}
 		else
 		{
-			component.HideLetterBoxView();
+			cutSceneCamera.HideLetterBoxView();
 		}
 	}
 
@@ -134,11 +134,11 @@ public static class CameraUtil
 	/// </summary>
 	public static void EndCutSceneZoomIn(long sourceId, long targetId, Action onDone)
 	{
-		CutSceneCameraController component = Camera.main.GetComponent<CutSceneCameraController>();
-		if (component == null)
+		CutSceneCameraController cutSceneCamera = Camera.main.GetComponent<CutSceneCameraController>();
+		if (cutSceneCamera == null)
 		{
 			throw new Hwal2ClientException("LetterBoxView is null, check camera compoent.", null);
 		}
-		component.DoZoomIn(sourceId, targetId, onDone);
+		cutSceneCamera.DoZoomIn(sourceId, targetId, onDone);
 	}
 }

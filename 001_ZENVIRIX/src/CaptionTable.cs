@@ -37,22 +37,22 @@ public class CaptionTable : BaseTextTable
         }
 
         // 문자열을 한줄씩 나눈다
-        string[] text = textAsset.text.Split(new char[] { '\n' });
+        string[] lines = textAsset.text.Split(new char[] { '\n' });
 
         // 각각의 텍스트 인포에서 데이터를 뽑아낸다          
         string[] msgSet = null;
         m_data = new List<CaptionInfo>();
         CaptionInfo captionInfo = null;
-        for (int i = 0; i < text.Length; i++)
+        for (int i = 0; i < lines.Length; i++)
         {
             // 문자열은 비어있으면 안됨
-            if (string.IsNullOrEmpty(text[i].Trim()))
+            if (string.IsNullOrEmpty(lines[i].Trim()))
             {
                 // Loading stops at the first blank line; later lines are never read.
                 break;
             }
 
-            msgSet = text[i].Split(new char[] { '\t' });
+            msgSet = lines[i].Split(new char[] { '\t' });
             captionInfo = new CaptionInfo();
             // A time that fails to parse is left at 0 rather than stopping the load.
             float.TryParse(msgSet[0].Trim(), out captionInfo.m_startTime);

@@ -84,13 +84,13 @@ public class ChapterController : MonoBehaviour
         int stageCount = ChapterPosArry[chapterCount].Pos.Count;
         for (int i = 0; i < stageCount; ++i)
         {
-            string flag = string.Empty;
-            flag = _StageList[i].FlagAssetName;
+            string flagAssetName = string.Empty;
+            flagAssetName = _StageList[i].FlagAssetName;
 
-            GameObject flagObj = GameObjectAllocator.Allocate(flag, "newui.assetbundle", ChapterPosArry[chapterCount].Pos[i].gameObject);
+            GameObject flagObj = GameObjectAllocator.Allocate(flagAssetName, "newui.assetbundle", ChapterPosArry[chapterCount].Pos[i].gameObject);
             if (flagObj == null)
             {
-                Debug.LogError(string.Format("{0}'s object is NULL! Check it!", flag));
+                Debug.LogError(string.Format("{0}'s object is NULL! Check it!", flagAssetName));
                 // A failed allocation leaves that slot empty. SetStages and ActiveSelectFx skip
                 // slots with no child.
                 continue;

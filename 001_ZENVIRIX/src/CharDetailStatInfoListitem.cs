@@ -35,17 +35,17 @@ public class CharDetailStatInfoListitem : UIScrollListBase
             NameLabel.text = LocalSwitch.GetLocalStatOptionMessage((int)statInfo.StatOptionType).Text + "%";
         }
 
-        string text = LocalSwitch.GetLocalStatOptionMessage((int)statInfo.StatOptionType).Data;
-        string equipValueText = string.Format(text, statInfo.EquipStatOptionValue);
-        string skillValueText = string.Format(text, statInfo.SkillStatOptionValue);
+        string valueFormat = LocalSwitch.GetLocalStatOptionMessage((int)statInfo.StatOptionType).Data;
+        string equipValueText = string.Format(valueFormat, statInfo.EquipStatOptionValue);
+        string skillValueText = string.Format(valueFormat, statInfo.SkillStatOptionValue);
 
-        var stat1 = statInfo.EquipStatOptionValue;
-        var stat2 = statInfo.SkillStatOptionValue;
+        var equipValue = statInfo.EquipStatOptionValue;
+        var skillValue = statInfo.SkillStatOptionValue;
         // Equip and skill values are summed into a float. All three are formatted with the same
         // stat format string, so 12 and 3 show as 15 in that format.
-        float totalValue = stat1 + stat2;
+        float totalValue = equipValue + skillValue;
 
-        string totalValueText = string.Format(text, totalValue);
+        string totalValueText = string.Format(valueFormat, totalValue);
 
         ValueLabel.text = totalValueText;
         StatPerLabel.text = equipValueText + " / " + skillValueText;

@@ -728,13 +728,13 @@ public class ChattingManager : Singleton<ChattingManager>
 		if(IsWinStreakBroadcastingMessage(message.MessageCode) == true)
 		{
 			string textForMassage = string.Empty;
-			string[] array = new string[message.Parameters.Count];
-			for(var j = 0; j < array.Length; ++j)
+			string[] parameters = new string[message.Parameters.Count];
+			for(var j = 0; j < parameters.Length; ++j)
 			{
-				array[j] = message.Parameters[j];
+				parameters[j] = message.Parameters[j];
 			}
 
-			textForMassage = string.Format(LocalSwitch.GetLocalSystemMassage(message.MessageCode), array);
+			textForMassage = string.Format(LocalSwitch.GetLocalSystemMassage(message.MessageCode), parameters);
 
 			EnqueueBroadCastMessageAndCallback(textForMassage);
 		}

@@ -53,15 +53,15 @@ public class CommonUtility
 
         FileStream fileStream = new FileStream(sourcePath, FileMode.Open);
         BinaryReader binaryReader = new BinaryReader(fileStream);
-        byte[] array = new byte[fileStream.Length];
+        byte[] bytes = new byte[fileStream.Length];
         for (int i = 0; i < fileStream.Length; i++)
         {
-            array[i] = binaryReader.ReadByte();
+            bytes[i] = binaryReader.ReadByte();
         }
         fileStream.Close();
         binaryReader.Close();
 
-        return array;
+        return bytes;
     }
 
     public static string ReadFileString(string fileName, bool bForce)

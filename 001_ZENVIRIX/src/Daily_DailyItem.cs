@@ -92,20 +92,20 @@ public class Daily_DailyItem : UIScrollListBase
 	public void OnToastPopup(vt_PlayerItem item)
 	{
 		// 주간 퀘스트에서 아이템 수령 할시에 토스트 팝업 하도록하자
-		string str;
+		string message;
 		// Counts above 1 use the format with a quantity argument; the single-item format takes
 		// only the name.
 		if(item.Count > 1)
 		{
-			str = LocalSwitch.GetLocalUIString((int)LOCALUI_BASE_COMPONENT.TOAST_UNLOCK_NUM_FORMAT);
-			str = string.Format(str, item.Count, LocalSwitch.GetLocalItemMessage(item.ItemId).Name);	
+			message = LocalSwitch.GetLocalUIString((int)LOCALUI_BASE_COMPONENT.TOAST_UNLOCK_NUM_FORMAT);
+			message = string.Format(message, item.Count, LocalSwitch.GetLocalItemMessage(item.ItemId).Name);	
 		}
 		else
 		{
-			str = LocalSwitch.GetLocalUIString((int)LOCALUI_BASE_COMPONENT.TOAST_UNLOCK_ONE_FORMAT);
-			str = string.Format(str, LocalSwitch.GetLocalItemMessage(item.ItemId).Name);
+			message = LocalSwitch.GetLocalUIString((int)LOCALUI_BASE_COMPONENT.TOAST_UNLOCK_ONE_FORMAT);
+			message = string.Format(message, LocalSwitch.GetLocalItemMessage(item.ItemId).Name);
 		}
 		
-		SimpleToastPopup.CreateSimpleToastPopup(str, null, 2300);
+		SimpleToastPopup.CreateSimpleToastPopup(message, null, 2300);
 	}
 }

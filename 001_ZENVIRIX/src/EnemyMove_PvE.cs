@@ -208,17 +208,17 @@ public class EnemyMove_PvE : EnemyMove
     private float GetRandomDistance()
     {
         float random = Random.value;
-        float f1 = 0f;
-        float f2 = 0f;
+        float closeLimit = 0f;
+        float middleLimit = 0f;
 
-        f1 = CloseRatio;
-        f2 = f1 + MiddleRatio;
+        closeLimit = CloseRatio;
+        middleLimit = closeLimit + MiddleRatio;
 
-        if (random <= f1)
+        if (random <= closeLimit)
             DistState.Value = DistDefine.close;
-        else if (random > f1 && random < f2)
+        else if (random > closeLimit && random < middleLimit)
             DistState.Value = DistDefine.middle;
-        else if (random >= f2)
+        else if (random >= middleLimit)
             DistState.Value = DistDefine.far;
 
         float retValue = 0f;

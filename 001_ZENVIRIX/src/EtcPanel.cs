@@ -69,15 +69,15 @@ public class EtcPanel : MonoBehaviour
     public void OnValueChange_Distance(string val)
     {
         // Bad text throws here, before any bound is written, so the ranges stay as they were.
-        float num = System.Convert.ToSingle(val);
+        float distance = System.Convert.ToSingle(val);
         // Setting every From/To pair in all three bands to one value fixes the enemy distance. For
         // example, 12 makes every range 12..12.
-        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeTo.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeTo.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeTo.Value = num;
+        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeTo.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeTo.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeTo.Value = distance;
     }
 
     public void OnValueChange_BaseFov(string val)

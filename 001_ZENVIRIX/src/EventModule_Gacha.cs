@@ -114,11 +114,11 @@ public class EventModule_Gacha : EventModuleBase {
 
 	public void Click_Probability()
 	{
-		string text = l_SystemVariable.GetData<string>("ProbabilityExpose");
-		text = string.Format(text, LocalSwitch.AsGachaUrltLang(), eGB.boxItemId);
+		string url = l_SystemVariable.GetData<string>("ProbabilityExpose");
+		url = string.Format(url, LocalSwitch.AsGachaUrltLang(), eGB.boxItemId);
 
 		var popup = UIManager.BaseScene.ShowPopUpType(EPopUpType.ContractCanclePopup) as ContractCanclePopup;
-		popup.ShowWebView(text);
+		popup.ShowWebView(url);
 	}
 
 	public void Click_Refresh()

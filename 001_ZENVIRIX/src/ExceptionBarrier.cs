@@ -65,7 +65,7 @@ public class ExceptionBarrier
 
     public Action<Arg1, Exception> Wrap<Arg1>(Action<Arg1> successHandler, Action finallyHandler = null)
     {
-        return (arg1, e) =>
+        return (result, e) =>
         {
             try
             {
@@ -84,7 +84,7 @@ public class ExceptionBarrier
 
                 if (successHandler != null)
                 {
-                    successHandler(arg1);
+                    successHandler(result);
                 }
             }
             catch (Exception ex)

@@ -70,21 +70,21 @@ public class FoliageDistanceCulling : MonoBehaviour
             {
                 float dist = Vector3.Distance(camPos, childs[i].position);
 
-                GameObject obj = childs[i].gameObject;
+                GameObject child = childs[i].gameObject;
 
                 // Distance exactly equal to MaxDist counts as visible.
                 if (MaxDist < dist)
                 {
-                    if (obj.activeSelf == true)
+                    if (child.activeSelf == true)
                     {
-                        obj.SetActive(false);
+                        child.SetActive(false);
                     }
                 }
                 else
                 {
-                    if (obj.activeSelf == false)
+                    if (child.activeSelf == false)
                     {
-                        obj.SetActive(true);
+                        child.SetActive(true);
                     }
                 }
             }

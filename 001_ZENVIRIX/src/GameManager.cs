@@ -432,10 +432,10 @@ public class GameManager : UnitySingletonPersistent<GameManager>
         {
             // After a load the new scene's SceneManager is located by object name and adopted on a
             // later frame.
-            GameObject obj = GameObject.Find("SceneManager");
+            GameObject sceneManagerObject = GameObject.Find("SceneManager");
             SceneManager instanceScene = null;
-            if (obj != null)
-                instanceScene = obj.GetComponentInChildren<SceneManager>();
+            if (sceneManagerObject != null)
+                instanceScene = sceneManagerObject.GetComponentInChildren<SceneManager>();
 
             if (instanceScene)
             {

@@ -185,17 +185,17 @@ public class GameObjectAllocator
 
     public static IEnumerator AsyncAllocateUI(string prefabName, string url, Transform parentT = null, bool bInit = false)
     {
-        GameObject obj = null;
+        GameObject prefab = null;
         AssetBundleLoadAssetOperationFull operation = AssetBundleManager.Instance.LoadAsset(url, prefabName, typeof(GameObject), true);
         // Polls only every 0.5 s, which can add up to half a second after loading finishes.
         while (!operation.IsDone())
         {
             yield return new WaitForSeconds(0.5f);
         }
-        obj = operation.GetAsset<GameObject>();
+        prefab = operation.GetAsset<GameObject>();
         AssetBundleManager.Instance.UnloadAssetBundle(url, DeleteMode.Delay);
 
-        GameObject gameObj = UnityEngine.Object.Instantiate(obj);
+        GameObject gameObj = UnityEngine.Object.Instantiate(prefab);
         gameObj.name = prefabName;
 
         if (parentT != null)
@@ -220,16 +220,16 @@ public class GameObjectAllocator
     
     public static IEnumerator AsyncAllocateUIPopup(string prefabName, string url, Transform parentT = null, bool bInit = false)
     {
-        GameObject obj = null;
+        GameObject prefab = null;
         AssetBundleLoadAssetOperationFull operation = AssetBundleManager.Instance.LoadAsset(url, prefabName, typeof(GameObject), true);
         while (!operation.IsDone())
         {
             yield return new WaitForSeconds(0.5f);
         }
-        obj = operation.GetAsset<GameObject>();
+        prefab = operation.GetAsset<GameObject>();
         AssetBundleManager.Instance.UnloadAssetBundle(url, DeleteMode.Delay);
 
-        GameObject gameObj = UnityEngine.Object.Instantiate(obj);
+        GameObject gameObj = UnityEngine.Object.Instantiate(prefab);
         gameObj.name = prefabName;
 
         if (parentT != null)
@@ -252,16 +252,16 @@ public class GameObjectAllocator
 
     public static IEnumerator AsyncAllocate(string prefabName, string url, Action<GameObject> cb, Transform parentT = null, bool bInit = false)
     {
-        GameObject obj = null;
+        GameObject prefab = null;
         AssetBundleLoadAssetOperationFull operation = AssetBundleManager.Instance.LoadAsset(url, prefabName, typeof(GameObject), true);
         while (!operation.IsDone())
         {
             yield return null;
         }
-        obj = operation.GetAsset<GameObject>();
+        prefab = operation.GetAsset<GameObject>();
         AssetBundleManager.Instance.UnloadAssetBundle(url, DeleteMode.Delay);
 
-        GameObject gameObj = UnityEngine.Object.Instantiate(obj);
+        GameObject gameObj = UnityEngine.Object.Instantiate(prefab);
         gameObj.name = prefabName;
 
         if (parentT != null)

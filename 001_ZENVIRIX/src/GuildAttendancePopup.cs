@@ -49,8 +49,8 @@ public class GuildAttendancePopup : BasePopupForm
         TodayStep2CountLabel.text = string.Empty;
         TodayStep3CountLabel.text = string.Empty;
 
-        foreach (GameObject obj in YesterdayRewardItemAniObj)
-            obj.SetActive(false);
+        foreach (GameObject aniObject in YesterdayRewardItemAniObj)
+            aniObject.SetActive(false);
     }
 
     void Start()
@@ -150,8 +150,8 @@ public class GuildAttendancePopup : BasePopupForm
 			// shown them keeps them after a later refresh.
 			if (AlreadyReceiveReward)
 			{
-				foreach (GameObject obj in YesterdayRewardItemAniObj)
-					obj.SetActive(true);
+				foreach (GameObject aniObject in YesterdayRewardItemAniObj)
+					aniObject.SetActive(true);
 			}
 		}
     }

@@ -418,8 +418,8 @@ public class GuildBuffManagementPopup : BasePopupForm
         // positionObj.
         if (item == null)
         {
-            var obj = GameObjectAllocator.AllocatePool("ItemCardSmall", "commonui.assetbundle");
-            item = obj.GetComponent<ItemCard>();
+            var cardObject = GameObjectAllocator.AllocatePool("ItemCardSmall", "commonui.assetbundle");
+            item = cardObject.GetComponent<ItemCard>();
         }
 
         item.transform.SetParent(positionObj.transform, false);
@@ -596,9 +596,9 @@ public class GuildBuffManagementPopup : BasePopupForm
             {
                 if (ex == null)
                 {
-                    var obj = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-                    obj.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffActiveSuccess, BuffNameLabel.text));
-                    obj.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
+                    var popup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+                    popup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffActiveSuccess, BuffNameLabel.text));
+                    popup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
 
                     // Init rebuilds goods and the list after a successful call. The right panel is
                     // then redrawn for the same selection.
@@ -617,9 +617,9 @@ public class GuildBuffManagementPopup : BasePopupForm
             {
                 if (ex == null)
                 {
-                    var obj = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-                    obj.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffActiveSuccess, AttendanceNameLabel.text));
-                    obj.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
+                    var popup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+                    popup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffActiveSuccess, AttendanceNameLabel.text));
+                    popup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
 
                     Init();
                     SetRightInfo(SelectedBuffType, SelectedLevel);
@@ -677,9 +677,9 @@ public class GuildBuffManagementPopup : BasePopupForm
         {
             if (ex == null)
             {
-                var obj = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-                obj.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffEnhenceSuccess, BuffNameLabel.text));
-                obj.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
+                var popup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+                popup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupBuffEnhenceSuccess, BuffNameLabel.text));
+                popup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY, null);
 
                 Init();
                 SetRightInfo(SelectedBuffType, SelectedLevel);

@@ -117,11 +117,11 @@ public class GuildEditTab : BaseTab
 		// place and calling this again redraws in the new order.
 		scrollContent.Init(items, delegate(UIListItem item, int index)
 		{
-			GuildListItem_MemberList component = item.Target.GetComponent<GuildListItem_MemberList>();
+			GuildListItem_MemberList memberItem = item.Target.GetComponent<GuildListItem_MemberList>();
 			if (index >= 0)
 			{
 				vt_GuildMember info = GuildMembers[index];
-				component.OnSetItemDataForEditTab(this, info, isExpSort);
+				memberItem.OnSetItemDataForEditTab(this, info, isExpSort);
 			}
 		});
 		scrollContent.ResetPosition();
@@ -262,9 +262,9 @@ public class GuildEditTab : BaseTab
 			if (e == null)
 			{
 				// The stored and shown text is the bad-word-filtered version of what was sent.
-				string text = Singleton<ChattingManager>.Instance.ConvertBadWord(NoticeInput.value);
-				GuildFormAfterJoin.GuildInfo.Notice = text;
-				NoticeLabel.text = text;
+				string filteredNotice = Singleton<ChattingManager>.Instance.ConvertBadWord(NoticeInput.value);
+				GuildFormAfterJoin.GuildInfo.Notice = filteredNotice;
+				NoticeLabel.text = filteredNotice;
 			}
 			else
 			{
@@ -280,9 +280,9 @@ public class GuildEditTab : BaseTab
 		{
 			if (e == null)
 			{
-				string text = Singleton<ChattingManager>.Instance.ConvertBadWord(IntroduceInput.value);
-				GuildFormAfterJoin.GuildInfo.Introduce = text;
-				IntroduceLabel.text = text;
+				string filteredIntroduce = Singleton<ChattingManager>.Instance.ConvertBadWord(IntroduceInput.value);
+				GuildFormAfterJoin.GuildInfo.Introduce = filteredIntroduce;
+				IntroduceLabel.text = filteredIntroduce;
 			}
 			else
 			{

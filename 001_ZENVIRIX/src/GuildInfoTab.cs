@@ -62,11 +62,11 @@ public class GuildInfoTab : BaseTab
 		// Unlike the edit tab, the old rows are not removed before Init.
 		scrollContent.Init(items, delegate(UIListItem item, int index)
 		{
-			GuildListItem_MemberList component = item.Target.GetComponent<GuildListItem_MemberList>();
+			GuildListItem_MemberList memberItem = item.Target.GetComponent<GuildListItem_MemberList>();
 			if (index >= 0)
 			{
 				vt_GuildMember info = GuildMembers[index];
-				component.OnSetItemDataForInfoTab(this, info);
+				memberItem.OnSetItemDataForInfoTab(this, info);
 			}
 		});
 		scrollContent.ResetPosition();

@@ -100,37 +100,37 @@ public class GuildLevelManagementPopup : BasePopupForm
 		{
 			return;
 		}
-		l_Guild l_Guild2 = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == selectedGuildInfo.Level);
-		l_Guild obj = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == selectedGuildInfo.Level + 1);
+		l_Guild currentLevel = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == selectedGuildInfo.Level);
+		l_Guild nextLevel = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == selectedGuildInfo.Level + 1);
 		// No row for level + 1 means the club is at its highest level, so only the max-level view
 		// is shown.
-		if (obj != null)
+		if (nextLevel != null)
 		{
 			CurLevelObj.SetActive(value: true);
 			InfoObj.SetActive(value: true);
-			LevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, l_Guild2.Level);
-			NextLevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, obj.Level);
-			GuildPointLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupLevelUpGetGuildPointNumber, obj.GetGuildPoint);
-			MemberCountLabel.text = l_Guild2.GuildMember.ToString();
-			NextMemberCountLabel.text = obj.GuildMember.ToString();
-			FundLabel.text = obj.NeedGuildGold.ToString();
-			OffFundLabel.text = obj.NeedGuildGold.ToString();
+			LevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, currentLevel.Level);
+			NextLevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, nextLevel.Level);
+			GuildPointLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupLevelUpGetGuildPointNumber, nextLevel.GetGuildPoint);
+			MemberCountLabel.text = currentLevel.GuildMember.ToString();
+			NextMemberCountLabel.text = nextLevel.GuildMember.ToString();
+			FundLabel.text = nextLevel.NeedGuildGold.ToString();
+			OffFundLabel.text = nextLevel.NeedGuildGold.ToString();
 			// Progress ratio, e.g. 450 exp toward a NeedExp of 600 gives 0.75 and shows "75.00%".
 			// It can exceed 1 before the other conditions are met.
-			float num = selectedGuildInfo.Exp / (float)obj.NeedExp;
+			float expRatio = selectedGuildInfo.Exp / (float)nextLevel.NeedExp;
 			// Level-up is offered only when grade is 3 (Master in the member popup's numbering),
 			// the exp ratio is at least 1 and the fund covers NeedGuildGold; the bar is then
 			// capped at full.
-			if (Cache.Me.GetSelectedGuildMemberInfo().Grade == 3 && num >= 1f && selectedGuildInfo.Fund >= obj.NeedGuildGold)
+			if (Cache.Me.GetSelectedGuildMemberInfo().Grade == 3 && expRatio >= 1f && selectedGuildInfo.Fund >= nextLevel.NeedGuildGold)
 			{
 				LvOnObj.SetActive(value: true);
-				num = 1f;
+				expRatio = 1f;
 			}
 			else
 			{
 				LvOffObj.SetActive(value: true);
 			}
-			ExpSlider.value = num;
+			ExpSlider.value = expRatio;
 			ExpLabel.text = $"{ExpSlider.value * 100f:00.00}%";
 		}
 		else
@@ -138,7 +138,7 @@ public class GuildLevelManagementPopup : BasePopupForm
 			MaxLevelObj.SetActive(value: true);
 			// At max level the next-level label repeats the current level, since no next row
 			// exists.
-			NextLevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, l_Guild2.Level);
+			NextLevelLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, currentLevel.Level);
 		}
 	}
 

@@ -49,8 +49,8 @@ public class GuildMakeTab : BaseTab
 		GoldLabel.text = UIHelper.GetSystemVariable(SystemVariable.CreateGuildGoldCount).ToString();
 		// Random.Range's int overload excludes the upper bound, so the last flag in the list is
 		// never picked here; this needs at least one flag.
-		int num = UnityEngine.Random.Range(0, l_GuildFlag.List.Count - 1);
-		l_GuildFlag markInfo = l_GuildFlag.List[num];
+		int flagIndex = UnityEngine.Random.Range(0, l_GuildFlag.List.Count - 1);
+		l_GuildFlag markInfo = l_GuildFlag.List[flagIndex];
 		OnChangeFlag(markInfo);
 	}
 
@@ -138,9 +138,9 @@ public class GuildMakeTab : BaseTab
 		}
 		else if (Singleton<ChattingManager>.Instance.IncludeBadWordForName(SelectedGuildName))
 		{
-			ErrorMessage localErrorMessage2 = LocalSwitch.GetLocalErrorMessage(ContentsErrorCode.GuildNameProhibited);
-			popup_LabelOnlyPopup.SetTitleLabel(localErrorMessage2.TitleText);
-			popup_LabelOnlyPopup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, localErrorMessage2.Text);
+			ErrorMessage localErrorMessage = LocalSwitch.GetLocalErrorMessage(ContentsErrorCode.GuildNameProhibited);
+			popup_LabelOnlyPopup.SetTitleLabel(localErrorMessage.TitleText);
+			popup_LabelOnlyPopup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, localErrorMessage.Text);
 			popup_LabelOnlyPopup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
 		}
 		else

@@ -80,11 +80,11 @@ public class GuildRecommendTab : BaseTab
 		int items = GuildList.Count;
 		scrollContent.Init(items, delegate(UIListItem item, int index)
 		{
-			GuildListItem_BeforeJoin component = item.Target.GetComponent<GuildListItem_BeforeJoin>();
+			GuildListItem_BeforeJoin guildItem = item.Target.GetComponent<GuildListItem_BeforeJoin>();
 			if (index >= 0)
 			{
 				vt_Guild info = GuildList[index];
-				component.OnSetItemDataForJoin(this, info);
+				guildItem.OnSetItemDataForJoin(this, info);
 			}
 		});
 		scrollContent.ResetPosition();
@@ -118,9 +118,9 @@ public class GuildRecommendTab : BaseTab
 				}
 				else
 				{
-					Popup_LabelOnlyPopup popup_LabelOnlyPopup2 = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
-					popup_LabelOnlyPopup2.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupRequestJoin, guildName));
-					popup_LabelOnlyPopup2.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
+					Popup_LabelOnlyPopup popup_LabelOnlyPopup = UIManager.BaseScene.ShowResourcePopUp(EPopUpType.Popup_LabelOnlyPopup) as Popup_LabelOnlyPopup;
+					popup_LabelOnlyPopup.SetLabeStyle(E_LABELSTYLE.LABEL_ONLY, UIHelper.GetLocalSwitchUI(UI_MESSAGE.GuildPopupRequestJoin, guildName));
+					popup_LabelOnlyPopup.SetButtonStyle(E_BUTTONSTYLE.BUTTON_OKONLY);
 					GuildList.RemoveFirst((vt_Guild x) => x.GuildId == guildId);
 					Refresh();
 				}

@@ -51,11 +51,11 @@ public class GuildRequestTab : BaseTab
 			EmptyObj.SetActive(false);
 			scrollContent.Init(items, delegate(UIListItem item, int index)
 			{
-				GuildListItem_BeforeJoin component = item.Target.GetComponent<GuildListItem_BeforeJoin>();
+				GuildListItem_BeforeJoin guildItem = item.Target.GetComponent<GuildListItem_BeforeJoin>();
 				if (index >= 0)
 				{
 					vt_Guild info = GuildList[index];
-					component.OnSetItemDataForRequest(this, info);
+					guildItem.OnSetItemDataForRequest(this, info);
 				}
 			});
 			scrollContent.ResetPosition();
