@@ -65,20 +65,20 @@ public class HPPanel : MonoBehaviour {
 	
 		// Seeds each gain-over-time list with one label so the first gain of each kind finds an
 		// inactive one to reuse.
-		GameObject obj = GameObjectAllocator.Allocate(TxtMyDotHp.gameObject.name, "scenebattle.assetbundle", gameObject);
-		listMyDotHp.Add(obj.GetComponent<Text>());
+		GameObject myDotHpObject = GameObjectAllocator.Allocate(TxtMyDotHp.gameObject.name, "scenebattle.assetbundle", gameObject);
+		listMyDotHp.Add(myDotHpObject.GetComponent<Text>());
 		listMyDotHp[0].gameObject.SetActive(false);
 	
-		GameObject obj2 = GameObjectAllocator.Allocate(TxtMyDotShield.gameObject.name, "scenebattle.assetbundle", gameObject);
-		listMyDotShield.Add(obj2.GetComponent<Text>());
+		GameObject myDotShieldObject = GameObjectAllocator.Allocate(TxtMyDotShield.gameObject.name, "scenebattle.assetbundle", gameObject);
+		listMyDotShield.Add(myDotShieldObject.GetComponent<Text>());
 		listMyDotShield[0].gameObject.SetActive(false);
 
-		GameObject obj3 = GameObjectAllocator.Allocate(TxtEnemyDotHp.gameObject.name, "scenebattle.assetbundle", gameObject);
-		listEnemyDotHp.Add(obj3.GetComponent<Text>());
+		GameObject enemyDotHpObject = GameObjectAllocator.Allocate(TxtEnemyDotHp.gameObject.name, "scenebattle.assetbundle", gameObject);
+		listEnemyDotHp.Add(enemyDotHpObject.GetComponent<Text>());
 		listEnemyDotHp[0].gameObject.SetActive(false);
 
-		GameObject obj4 = GameObjectAllocator.Allocate(TxtEnemyDotShield.gameObject.name, "scenebattle.assetbundle", gameObject);
-		listEnemyDotShield.Add(obj4.GetComponent<Text>());
+		GameObject enemyDotShieldObject = GameObjectAllocator.Allocate(TxtEnemyDotShield.gameObject.name, "scenebattle.assetbundle", gameObject);
+		listEnemyDotShield.Add(enemyDotShieldObject.GetComponent<Text>());
 		listEnemyDotShield[0].gameObject.SetActive(false);
 		
 		// All fixed labels share the length of TxtMyHp's clip, and all gain-over-time labels the

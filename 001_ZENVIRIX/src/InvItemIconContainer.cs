@@ -56,12 +56,12 @@ public class InvItemIconContainer<T> where T : ItemIconForm
 
     public GameObject GetItemIconObject(int itemId)
     {
-        GameObject obj = null;
+        GameObject iconObject = null;
         var item = ItemList.Find(x => x.itemData.itemInfo.ItemId == itemId) as ItemIconForm;
         if (item != null)
-            obj = item.gameObject;
+            iconObject = item.gameObject;
 
-        return obj;
+        return iconObject;
     }
 
     public void ItemDataUpdate(vt_PlayerItem[] itemlist, bool renewItem)
@@ -179,22 +179,22 @@ public class InvItemIconContainer<T> where T : ItemIconForm
 
     void MakeItem()
     {
-        GameObject obj = new GameObject("Item");
-        T b = obj.AddComponent<T>();
+        GameObject itemObject = new GameObject("Item");
+        T icon = itemObject.AddComponent<T>();
 
         // Copies root's layer so the widget renders with the root's UI camera. It also resets the
         // local transform.
-        obj.transform.parent = rootObj.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localRotation = Quaternion.identity;
-        obj.layer = rootObj.layer;
-        obj.AddComponent<UIWidget>();
+        itemObject.transform.parent = rootObj.transform;
+        itemObject.transform.localPosition = Vector3.zero;
+        itemObject.transform.localScale = Vector3.one;
+        itemObject.transform.localRotation = Quaternion.identity;
+        itemObject.layer = rootObj.layer;
+        itemObject.AddComponent<UIWidget>();
         // Connects each icon's drag to the shared scroll view.
-        b.dragScrollView.scrollView = invScrollView;
-        b.SetToolTipDisplayInfo(new ToolTipDisplayInfo(ToolTipDisplayInfo.EToolTipDisplayDirectionType.UP, invItemSpaceCollider));
+        icon.dragScrollView.scrollView = invScrollView;
+        icon.SetToolTipDisplayInfo(new ToolTipDisplayInfo(ToolTipDisplayInfo.EToolTipDisplayDirectionType.UP, invItemSpaceCollider));
 
-        ItemList.Add(b);
+        ItemList.Add(icon);
     }
 
     public void SetActive(bool isActive)

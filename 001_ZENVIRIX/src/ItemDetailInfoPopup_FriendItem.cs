@@ -52,10 +52,10 @@ public class ItemDetailInfoPopup_FriendItem : MonoBehaviour
 
         if (_itemCardView == null)
         {
-            GameObject obj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
-            obj.SetActive(true);
+            GameObject cardObject = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
+            cardObject.SetActive(true);
 
-            _itemCardView = obj.GetComponent<ItemCard>();
+            _itemCardView = cardObject.GetComponent<ItemCard>();
             _itemCardView.transform.SetParent(_itemPos.transform, false);
         }
 

@@ -50,10 +50,10 @@ public class ItemDetailInfoPopup_FriendItem2 : MonoBehaviour
 
         if (_itemCardView == null)
         {
-            GameObject obj = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
-            obj.SetActive(true);
+            GameObject cardObject = GameObjectAllocator.AllocatePool("ItemCardBig", "commonui.assetbundle");
+            cardObject.SetActive(true);
 
-            _itemCardView = obj.GetComponent<ItemCard>();
+            _itemCardView = cardObject.GetComponent<ItemCard>();
             _itemCardView.transform.SetParent(_itemPos.transform, false);
         }
 
@@ -92,9 +92,9 @@ public class ItemDetailInfoPopup_FriendItem2 : MonoBehaviour
         {
             if (_LeftBowInfo == null)
             {
-                GameObject obj = GameObjectAllocator.AllocatePool("BowDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _LeftBowInfo = obj.GetComponent<BowDetailInfo>();
+                GameObject bowInfoObject = GameObjectAllocator.AllocatePool("BowDetailInfo", "newui.assetbundle");
+                bowInfoObject.SetActive(true);
+                _LeftBowInfo = bowInfoObject.GetComponent<BowDetailInfo>();
                 _LeftBowInfo.transform.SetParent(ItemInfoPosObj.transform, false);
             }
             _LeftBowInfo.gameObject.SetActive(true);
@@ -111,9 +111,9 @@ public class ItemDetailInfoPopup_FriendItem2 : MonoBehaviour
             if (_LeftArmorInfo == null)
             {
 
-                GameObject obj = GameObjectAllocator.AllocatePool("ArmorAccCostumeDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _LeftArmorInfo = obj.GetComponent<ArmorAccDetailInfo>();
+                GameObject armorInfoObject = GameObjectAllocator.AllocatePool("ArmorAccCostumeDetailInfo", "newui.assetbundle");
+                armorInfoObject.SetActive(true);
+                _LeftArmorInfo = armorInfoObject.GetComponent<ArmorAccDetailInfo>();
                 _LeftArmorInfo.transform.SetParent(ItemInfoPosObj.transform, false);
             }
             _LeftArmorInfo.gameObject.SetActive(true);
@@ -128,9 +128,9 @@ public class ItemDetailInfoPopup_FriendItem2 : MonoBehaviour
 
             if (_LeftHorseInfo == null)
             {
-                GameObject obj = GameObjectAllocator.AllocatePool("HorseDetailInfo", "newui.assetbundle");
-                obj.SetActive(true);
-                _LeftHorseInfo = obj.GetComponent<HorseDetailInfo>();
+                GameObject horseInfoObject = GameObjectAllocator.AllocatePool("HorseDetailInfo", "newui.assetbundle");
+                horseInfoObject.SetActive(true);
+                _LeftHorseInfo = horseInfoObject.GetComponent<HorseDetailInfo>();
                 _LeftHorseInfo.transform.SetParent(ItemInfoPosObj.transform, false);
             }
             _LeftHorseInfo.gameObject.SetActive(true);

@@ -124,9 +124,9 @@ public class ItemDetailInfoPopup_Itembook : BasePopupForm
         /// </summary>
         private T GetComponent<T>(Transform tran, string objName, string path)
         {
-            GameObject obj = Instantiate(ResourceLoader.LoadPool(objName, path));
-            obj.transform.SetParent(tran, false);
-            return obj.GetComponent<T>();
+            GameObject copy = Instantiate(ResourceLoader.LoadPool(objName, path));
+            copy.transform.SetParent(tran, false);
+            return copy.GetComponent<T>();
         }
         #endregion [Private Function]
     }

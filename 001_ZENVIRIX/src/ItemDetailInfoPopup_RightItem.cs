@@ -179,13 +179,13 @@ public class ItemDetailInfoPopup_RightItem : UIScrollListBase
 				// Enhancement is offered only when the enchant table has a row for this category
 				// and current level and that row still needs experience; a missing row or NeedExp
 				// of 0 both count as no further enhancement.
-				EnchantKey key = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
-				if(l_Enchant.DicTable.ContainsKey(key) == false)
+				EnchantKey weaponKey = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
+				if(l_Enchant.DicTable.ContainsKey(weaponKey) == false)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
 				}
-				else if(l_Enchant.DicTable[key].NeedExp == 0)
+				else if(l_Enchant.DicTable[weaponKey].NeedExp == 0)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
@@ -219,13 +219,13 @@ public class ItemDetailInfoPopup_RightItem : UIScrollListBase
 				SetInfoVisible(false, true, false, false);
 				_ArmorInfo.SetArmorInfo(leftEquipItem, itemData);
 					
-				EnchantKey key1 = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
-				if(l_Enchant.DicTable.ContainsKey(key1) == false)
+				EnchantKey armorKey = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
+				if(l_Enchant.DicTable.ContainsKey(armorKey) == false)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
 				}
-				else if(l_Enchant.DicTable[key1].NeedExp == 0)
+				else if(l_Enchant.DicTable[armorKey].NeedExp == 0)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
@@ -257,13 +257,13 @@ public class ItemDetailInfoPopup_RightItem : UIScrollListBase
 				SetInfoVisible(false, false, true, false);
 				_HorseInfo.SetHorseInfo(leftEquipItem, itemData);
 					
-				EnchantKey key2 = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
-				if(l_Enchant.DicTable.ContainsKey(key2) == false)
+				EnchantKey vehicleKey = new EnchantKey(itemData.Item.EnchantCategory, itemData.Elv);
+				if(l_Enchant.DicTable.ContainsKey(vehicleKey) == false)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
 				}
-				else if(l_Enchant.DicTable[key2].NeedExp == 0)
+				else if(l_Enchant.DicTable[vehicleKey].NeedExp == 0)
 				{
 					_BuildupOff.SetActive(true);
 					_BuildupOn.SetActive(false);
@@ -347,29 +347,29 @@ public class ItemDetailInfoPopup_RightItem : UIScrollListBase
 	//아이템 잠금기능 터치이벤트.
 	public void ClickLock()
 	{
-		InventoryRpcHelper.LockItem(_playerItem.ItemUiid, !_playerItem.IsLocked, (arg1, arg2) =>
+		InventoryRpcHelper.LockItem(_playerItem.ItemUiid, !_playerItem.IsLocked, (serverItem, e) =>
 		{
-			if(arg2 == null)
+			if(e == null)
 			{
 				// The server copy replaces the local item, but in max mode only the lock state is
 				// copied onto the virtual clone, so its computed stats are kept.
-				_playerItem = arg1;
+				_playerItem = serverItem;
 
 				if(_bMaxFlag)
 				{
-					_playerMaxTempItem.IsLocked = arg1.IsLocked;
+					_playerMaxTempItem.IsLocked = serverItem.IsLocked;
 					SetItemData(_equipItem, _playerMaxTempItem);
 				}
 				else
 				{
-					SetItemData(_equipItem, arg1);
+					SetItemData(_equipItem, serverItem);
 				}
 
 				// The parent list is refreshed with the real server item, not the virtual clone.
-				_ParentForm.RefreshListItem(arg1);
+				_ParentForm.RefreshListItem(serverItem);
 			}
 			else
-				RpcExceptionHandling.ShowCommonPopup(arg2);
+				RpcExceptionHandling.ShowCommonPopup(e);
 		});
 	}
 	

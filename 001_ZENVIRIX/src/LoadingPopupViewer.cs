@@ -20,13 +20,13 @@ public class LoadingPopupViewer : MonoBehaviour
 	/// </summary>
 	static public LoadingPopupViewer Create( Transform parent )
 	{
-		GameObject obj = GameObjectAllocator.ResAllocate("Prefab/UI/CommonPopup", parent);
-		LoadingPopupViewer component = obj.AddComponent<LoadingPopupViewer>();
+		GameObject popupObject = GameObjectAllocator.ResAllocate("Prefab/UI/CommonPopup", parent);
+		LoadingPopupViewer viewer = popupObject.AddComponent<LoadingPopupViewer>();
 		
-		obj.transform.position = new Vector3(10000.0f,0f,0f);
-		obj.SetActive(false);
+		popupObject.transform.position = new Vector3(10000.0f,0f,0f);
+		popupObject.SetActive(false);
 			
-		return component;
+		return viewer;
 	}
 	
 	public bool OnClick { get{return click;} }

@@ -99,9 +99,9 @@ public static class LoadingViewerUtil
         // empty common pool gives index 0 and the indexer throws.
         int index = UnityEngine.Random.Range(0, commonloadingGroups.Count);
 
-        l_LoadingImgGroup obj = commonloadingGroups[index];
+        l_LoadingImgGroup loadingGroup = commonloadingGroups[index];
 
-        MainStorage.BattleLoadingViewer.SetImage(obj.LoadingType, obj.LoadingAseetName);
+        MainStorage.BattleLoadingViewer.SetImage(loadingGroup.LoadingType, loadingGroup.LoadingAseetName);
     }
 
     static List<l_LoadingImgGroup> commonloadingGroups;

@@ -101,12 +101,12 @@ public static class LobbyArenaBoxUtil
 	/// <param name="parentTrans">Parent trans.</param>
 	public static ArenaChestTime GetArenaChestBox(Transform parentTrans)
 	{
-		GameObject obj = null;
+		GameObject chestObject = null;
 		// Taken from the pool; SetParent with worldPositionStays false keeps its local layout
 		// under the parent.
-		obj = GameObjectAllocator.AllocatePool("ArenaChestTime", "commonui.assetbundle");
-		obj.transform.SetParent(parentTrans, false);
-		return obj.GetComponent<ArenaChestTime>();
+		chestObject = GameObjectAllocator.AllocatePool("ArenaChestTime", "commonui.assetbundle");
+		chestObject.transform.SetParent(parentTrans, false);
+		return chestObject.GetComponent<ArenaChestTime>();
 	}
 
 	/// <summary>

@@ -36,9 +36,9 @@ public class LocalChangeLoader
 
                     IList list = o as IList;
 
-                    foreach (object obj in list)
+                    foreach (object row in list)
                     {
-                        object key = keyProperty.GetValue(obj, null);
+                        object key = keyProperty.GetValue(row, null);
                         // The first local object whose key equals this row's key wins. All
                         // properties, including the key, are then copied from it onto the loaded
                         // row.
@@ -49,7 +49,7 @@ public class LocalChangeLoader
                             {
                                 object objValue = info.GetValue(find, null);
 
-                                info.SetValue(obj, objValue, null);
+                                info.SetValue(row, objValue, null);
                             }
                         }
 
@@ -64,11 +64,11 @@ public class LocalChangeLoader
     /// Only int and string keys are really compared. Any other key type returns true, so the first
     /// local object matches every row.
     /// </summary>
-    static bool CompareKeyValue(object obj1, object obj2, Type type)
+    static bool CompareKeyValue(object localKey, object rowKey, Type type)
     {
         if (type == typeof(int))
         {
-            if ((int)obj1 != (int)obj2)
+            if ((int)localKey != (int)rowKey)
             {
                 return false;
             }
@@ -77,7 +77,7 @@ public class LocalChangeLoader
         }
         else if (type == typeof(string))
         {
-            if ((string)obj1 != (string)obj2)
+            if ((string)localKey != (string)rowKey)
             {
                 return false;
             }
@@ -108,7 +108,7 @@ public class LocalChangeLoader
 
         foreach (var row in rows)
         {
-            object obj = Activator.CreateInstance(t);
+            object localObject = Activator.CreateInstance(t);
 
             var datas = row.Split(new char[] { '[', ']' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var data in datas)
@@ -122,17 +122,17 @@ public class LocalChangeLoader
                     if (property.PropertyType.IsEnum)
                     {
                         object enumObj = System.Enum.Parse(property.PropertyType, elements[1]);
-                        property.SetValue(obj, enumObj as System.Enum, null);
+                        property.SetValue(localObject, enumObj as System.Enum, null);
                     }
                     else
                     {
-                        property.SetValue(obj, Convert.ChangeType(elements[1], property.PropertyType), null);
+                        property.SetValue(localObject, Convert.ChangeType(elements[1], property.PropertyType), null);
                     }
 
                 }
             }
 
-            list.Add(obj);
+            list.Add(localObject);
         }
 
         return list;

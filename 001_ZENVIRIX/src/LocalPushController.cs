@@ -121,8 +121,8 @@ public class LocalPushController : MonoBehaviour
 
 	private void ArenaChestPushSetting()
 	{
-		bool flag = false;
-		bool flag2 = false;
+		bool hasOpeningBox = false;
+		bool hasLockedBox = false;
 		TimeBox timeBox = null;
 		List<TimeBox> listTimeBox = Cache.Me.ListTimeBox;
 		// A lone box in state -2 leaves nothing to remind about.
@@ -140,27 +140,27 @@ public class LocalPushController : MonoBehaviour
 			}
 			if (timeBox.State == -1)
 			{
-				flag2 = true;
+				hasLockedBox = true;
 				continue;
 			}
 			if (timeBox.State == 0)
 			{
-				flag = true;
+				hasOpeningBox = true;
 				break;
 			}
 		}
 		// The first box in state 0 takes priority. Boxes in state -1 only give a reminder
 		// WaitSecPushArenBoxOpen seconds from now.
-		if (flag)
+		if (hasOpeningBox)
 		{
 			string message = LocalSwitch.GetLocalSystemMassage(169);
 			AddPush(message, timeBox.OpenTime);
 		}
-		else if (flag2)
+		else if (hasLockedBox)
 		{
 			int data = l_SystemVariable.GetData<int>("WaitSecPushArenBoxOpen");
-			string message2 = LocalSwitch.GetLocalSystemMassage(170);
-			AddPush(message2, _nowTime.AddSeconds(data));
+			string message = LocalSwitch.GetLocalSystemMassage(170);
+			AddPush(message, _nowTime.AddSeconds(data));
 		}
 	}
 

@@ -80,20 +80,20 @@ public class LoginAgreement : BaseDialog
 
 	public void AgreementPopupSetting(Action endCallback = null)
 	{
-		bool flag = l_SystemVariable.GetData<int>("ShowAgreement") == 1;
+		bool showAgreement = l_SystemVariable.GetData<int>("ShowAgreement") == 1;
 		_endCallback = endCallback;
 		buttonLock = false;
 		readyOk = false;
 		isLobby = ((Singleton<UIManager>.I.GetNowScene == SceneType.LobbyNew) ? true : false);
 		// The system variable is overridden here, so the dialog is always treated as enabled.
-		flag = true;
+		showAgreement = true;
 		// In the lobby the pages always show; elsewhere they show only when consent is not stored,
 		// and only Korea shows pages, other regions record consent at once.
-		if (isLobby && flag)
+		if (isLobby && showAgreement)
 		{
 			AgreementUDWDownload();
 		}
-		else if (!GetAgreement() && flag)
+		else if (!GetAgreement() && showAgreement)
 		{
 			if (Singleton<OptionInfo>.I.IsKorea)
 			{
@@ -148,19 +148,19 @@ public class LoginAgreement : BaseDialog
 		}
 		try
 		{
-			Vector2 pos = default(Vector2);
-			Vector2 size = default(Vector2);
+			Vector2 leftPos = default(Vector2);
+			Vector2 leftSize = default(Vector2);
 			// Each web view is sized and placed to cover its NGUI panel on screen.
-			UnityExtensions.GetWebViewWindwosSizeForPanel(Terms, UIManager.BaseScene.UICam, ref pos, ref size);
+			UnityExtensions.GetWebViewWindwosSizeForPanel(Terms, UIManager.BaseScene.UICam, ref leftPos, ref leftSize);
 			_webViewObjectLeft.LoadURL(AppConfig.GetTermsURL());
 			_webViewObjectLeft.SetVisibility(visibility: true);
-			_webViewObjectLeft.SetMargins((int)size.x, (int)size.y, (int)pos.x, (int)pos.y);
-			Vector2 pos2 = default(Vector2);
-			Vector2 size2 = default(Vector2);
-			UnityExtensions.GetWebViewWindwosSizeForPanel(Agreement, UIManager.BaseScene.UICam, ref pos2, ref size2);
+			_webViewObjectLeft.SetMargins((int)leftSize.x, (int)leftSize.y, (int)leftPos.x, (int)leftPos.y);
+			Vector2 rightPos = default(Vector2);
+			Vector2 rightSize = default(Vector2);
+			UnityExtensions.GetWebViewWindwosSizeForPanel(Agreement, UIManager.BaseScene.UICam, ref rightPos, ref rightSize);
 			_webViewObjectRight.LoadURL(AppConfig.GetPrivacyURL());
 			_webViewObjectRight.SetVisibility(visibility: true);
-			_webViewObjectRight.SetMargins((int)size2.x, (int)size2.y, (int)pos2.x, (int)pos2.y);
+			_webViewObjectRight.SetMargins((int)rightSize.x, (int)rightSize.y, (int)rightPos.x, (int)rightPos.y);
 		}
 		catch (Exception)
 		{
@@ -229,13 +229,13 @@ public class LoginAgreement : BaseDialog
 			{
 				DateTime now = DateTime.Now;
 				// Month and day are zero-padded to two digits, e.g. March 5 becomes "03" and "05".
-				string text = (now.Month < 10) ? ("0" + now.Month) : now.Month.ToString();
-				string text2 = (now.Day < 10) ? ("0" + now.Day) : now.Day.ToString();
+				string month = (now.Month < 10) ? ("0" + now.Month) : now.Month.ToString();
+				string day = (now.Day < 10) ? ("0" + now.Day) : now.Day.ToString();
 				string localMessage = StringUtilEx.Replace(LocalSwitch.GetLocalUIString(751), new
 				{
 					Year = now.Year,
-					Month = text,
-					Day = text2
+					Month = month,
+					Day = day
 				});
 				SimpleToast.gameObject.SetActive(value: true);
 				SimpleToast.Initialize(localMessage, OnAgreement, 2300);

@@ -513,9 +513,9 @@ public class MainSceneManager : SceneManager
 		if (!Singleton<ChattingManager>.Instance.IsChatOn)
 		{
 			// Rejoins the channel saved in PlayerPrefs, or channel 0 if none was saved.
-			int num = PlayerPrefs.GetInt(Singleton<ChattingManager>.Instance.PLAYERPREF_CHAT_CHANNEL, 0);
-			Singleton<ChattingManager>.Instance.channelNo = num;
-			Singleton<ChattingManager>.Instance.EnterChatChannel(num);
+			int savedChannel = PlayerPrefs.GetInt(Singleton<ChattingManager>.Instance.PLAYERPREF_CHAT_CHANNEL, 0);
+			Singleton<ChattingManager>.Instance.channelNo = savedChannel;
+			Singleton<ChattingManager>.Instance.EnterChatChannel(savedChannel);
 		}
 	}
 
@@ -541,13 +541,13 @@ public class MainSceneManager : SceneManager
 
 	public void SetLightSetting(ELightSettingType eType)
 	{
-		int num = (int)eType;
+		int settingIndex = (int)eType;
 		// Skips silently when no light is assigned or the setting index is beyond the table.
-		if (this.DirectionLight == null || DrawCustomSetting.DirLightInfos.Length <= num)
+		if (this.DirectionLight == null || DrawCustomSetting.DirLightInfos.Length <= settingIndex)
 		{
 			return;
 		}
-		DrawCustomSetting.DirectionLightInfo directionLightInfo = DrawCustomSetting.DirLightInfos[num];
+		DrawCustomSetting.DirectionLightInfo directionLightInfo = DrawCustomSetting.DirLightInfos[settingIndex];
 		this.DirectionLight.transform.eulerAngles = directionLightInfo.direction;
 		this.DirectionLight.color = directionLightInfo.LightColor;
 	}

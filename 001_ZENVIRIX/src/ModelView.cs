@@ -51,9 +51,9 @@ public class ModelView : MonoBehaviour
 			// Velocity is the horizontal offset from the previous step's pointer position, e.g. 0.6
 			// then 0.5 gives 0.1, or 2 degrees per step at slideAngle 20.
 			float cur = Mathf.Clamp01(Input.mousePosition.x / Screen.width);
-			float num = this.mousePos.x - cur;
+			float delta = this.mousePos.x - cur;
 			this.mousePos.x = cur;
-			this.velocity = num;
+			this.velocity = delta;
 		}
 		else if (this.velocity > 0f)
 		{

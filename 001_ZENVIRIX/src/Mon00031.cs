@@ -27,10 +27,10 @@ public class Mon00031 : AIMonsterBehavoiur {
         // At or below 20% HP the hit chance goes from 85 to 90.
         if (MGetPerHP() <= LastResistance)
         {
-            int num = CRandom100();
+            int roll = CRandom100();
             // Lands when the roll is no higher than the accuracy, so an 85 means rolls up to 85
             // hit. The exact rate depends on the range CRandom100 returns.
-            if (RevisedAccuracy >= num)
+            if (RevisedAccuracy >= roll)
             {
                 MActionSkillByAggro(MGetSkillIdByIndex1to4(1), MGetCastingTime(1), MGetCastingTime(1) + 3f, HitPoint.Body);
             }
@@ -41,8 +41,8 @@ public class Mon00031 : AIMonsterBehavoiur {
             }
         }
         else {
-            int num = CRandom100();
-            if (NormalAccuracy >= num)
+            int roll = CRandom100();
+            if (NormalAccuracy >= roll)
             {
                 MActionSkillByAggro(MGetSkillIdByIndex1to4(1), MGetCastingTime(1), MGetCastingTime(1) + 3f, HitPoint.Body);
             }

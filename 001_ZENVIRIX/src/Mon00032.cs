@@ -27,9 +27,9 @@ public class Mon00032 : AIMonsterBehavoiur {
         // The threshold is inclusive, so exactly 20% HP already uses the higher accuracy.
         if (MGetPerHP() <= LastResistance)
         {
-            int num = CRandom100();
+            int roll = CRandom100();
             // A larger accuracy number widens the range of rolls that count as a hit.
-            if (RevisedAccuracy >= num)
+            if (RevisedAccuracy >= roll)
             {
                 MActionSkillByAggro(MGetSkillIdByIndex1to4(1), MGetCastingTime(1), MGetCastingTime(1) + 3f, HitPoint.Body);
             }
@@ -40,8 +40,8 @@ public class Mon00032 : AIMonsterBehavoiur {
             }
         }
         else {
-            int num = CRandom100();
-            if (NormalAccuracy >= num)
+            int roll = CRandom100();
+            if (NormalAccuracy >= roll)
             {
                 MActionSkillByAggro(MGetSkillIdByIndex1to4(1), MGetCastingTime(1), MGetCastingTime(1) + 3f, HitPoint.Body);
             }

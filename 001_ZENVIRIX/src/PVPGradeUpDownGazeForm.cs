@@ -245,8 +245,8 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
     {
         if (flagObj != null)
         {
-            AnimationWrapper component = flagObj.GetComponent<AnimationWrapper>();
-            component.PlayForMode(null);
+            AnimationWrapper flagAnimation = flagObj.GetComponent<AnimationWrapper>();
+            flagAnimation.PlayForMode(null);
         }
     }
 
@@ -262,7 +262,7 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
         int valueSize = this.GetValueSize(this.ParentResultForm.prevArenaRank, this.arenaResult.Me.ArenaRank);
         this.MinArenaPoints = new int[valueSize];
         this.MaxArenaPoints = new int[valueSize];
-        bool flag = (valueSize <= 1) ? false : true;
+        bool crossedRank = (valueSize <= 1) ? false : true;
         for (int i = 0; i < this.MinArenaPoints.Length; i++)
         {
             // Rising walks ranks prev, prev+1, ...; falling walks prev, prev-1, ....
@@ -279,7 +279,7 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
                 // Later segments chain to the one before so the bar is continuous: rising, each
                 // new minimum is the previous maximum; falling, each new maximum is the previous
                 // minimum.
-                if (flag && i > 0)
+                if (crossedRank && i > 0)
                 {
                     if (this.IsUp)
                     {
@@ -303,17 +303,17 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
 
     private void SetArenaPoint()
     {
-        int num = this.arenaResult.CurrentArenaPoint - this.arenaResult.BeforeArenaPoint;
+        int pointChange = this.arenaResult.CurrentArenaPoint - this.arenaResult.BeforeArenaPoint;
         this.CurAPLabel.gameObject.SetActive(false);
         this.BeforeAPLabel.text = this.arenaResult.BeforeArenaPoint.ToString();
         if (this.IsUp)
         {
-            this.PlusAPLabel.text = string.Format("+{0}", num);
+            this.PlusAPLabel.text = string.Format("+{0}", pointChange);
         }
         else
         {
-            // No "+" here; a negative num already carries its sign, and zero prints as "0".
-            this.MinusAPLabel.text = string.Format("{0}", num);
+            // No "+" here; a negative pointChange already carries its sign, and zero prints as "0".
+            this.MinusAPLabel.text = string.Format("{0}", pointChange);
         }
     }
 
@@ -322,36 +322,36 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
     /// </summary>
     private void SetArenaNameInfo(int arenaRank)
     {
-        l_ArenaRank rankInfo = l_ArenaRank.List.Find(delegate(l_ArenaRank x)
+        l_ArenaRank demotionRank = l_ArenaRank.List.Find(delegate(l_ArenaRank x)
         {
             return x.ArenaRankId == arenaRank - 1;
         });
-        if (rankInfo != null)
+        if (demotionRank != null)
         {
             // Rank 0 is shown by name only, without the grade-number format.
-            if (rankInfo.ArenaRankId == 0)
+            if (demotionRank.ArenaRankId == 0)
             {
-                this.DemotionArenaLabel.text = LocalSwitch.GetArenaRankMessage(rankInfo.ArenaRankId).ArenaName;
+                this.DemotionArenaLabel.text = LocalSwitch.GetArenaRankMessage(demotionRank.ArenaRankId).ArenaName;
             }
             else
             {
                 this.DemotionArenaLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaGradeName, new object[]
 				{
-                    LocalSwitch.GetArenaRankMessage(rankInfo.ArenaRankId).ArenaName,
-                    rankInfo.ArenaRankId
+                    LocalSwitch.GetArenaRankMessage(demotionRank.ArenaRankId).ArenaName,
+                    demotionRank.ArenaRankId
                 });
             }
         }
-		l_ArenaRank rankInfo2 = l_ArenaRank.List.Find(delegate(l_ArenaRank x)
+		l_ArenaRank promotionRank = l_ArenaRank.List.Find(delegate(l_ArenaRank x)
 		{
 			return x.ArenaRankId == arenaRank + 1;
 		});
-        if (rankInfo2 != null)
+        if (promotionRank != null)
         {
             this.PromotionArenaLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.ArenaGradeName, new object[]
 			{
-                LocalSwitch.GetArenaRankMessage(rankInfo2.ArenaRankId).ArenaName,
-                rankInfo2.ArenaRankId
+                LocalSwitch.GetArenaRankMessage(promotionRank.ArenaRankId).ArenaName,
+                promotionRank.ArenaRankId
             });
         }
     }
@@ -371,15 +371,15 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
     {
         if (this.MinArenaPoints.Length > 0 && this.MaxArenaPoints.Length > 0)
         {
-            float num = this.MaxArenaPoints[index] - this.MinArenaPoints[index];
-            float num2 = arenaPoint - this.MinArenaPoints[index];
-            float num3 = num2 / num;
-            this.CurAPSlider.value = num3;
-            this.PlusAPSlider.value = num3;
-            this.MinusAPSlider.value = num3;
+            float segmentSize = this.MaxArenaPoints[index] - this.MinArenaPoints[index];
+            float pointsIntoSegment = arenaPoint - this.MinArenaPoints[index];
+            float fill = pointsIntoSegment / segmentSize;
+            this.CurAPSlider.value = fill;
+            this.PlusAPSlider.value = fill;
+            this.MinusAPSlider.value = fill;
             this.PercentLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.JustPercent, new object[]
 			{
-                (int)(num3 * 100f)
+                (int)(fill * 100f)
             });
         }
     }
@@ -389,12 +389,12 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
     /// </summary>
     private int GetValueSize(int prevValue, int curValue)
     {
-        int num = curValue - prevValue;
+        int steps = curValue - prevValue;
         if (!this.IsUp)
         {
-            num = -num;
+            steps = -steps;
         }
-        int result = num + 1;
+        int result = steps + 1;
         return result;
     }
 
@@ -495,12 +495,12 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
         {
             // Points still needed to reach the top of the last segment; the hint only appears when
             // this is positive.
-            int num = this.MaxArenaPoints[this.MaxArenaPoints.Length - 1] - this.arenaResult.CurrentArenaPoint;
+            int remainingPoints = this.MaxArenaPoints[this.MaxArenaPoints.Length - 1] - this.arenaResult.CurrentArenaPoint;
             this.RemainAPLabel.text = UIHelp.UIHelper.GetLocalSwitchUI(UI_MESSAGE.PVPResultPopUpNext2, new object[]
 			{
-                num
+                remainingPoints
             });
-            if (num > 0)
+            if (remainingPoints > 0)
             {
                 this.RemainAPObj.SetActive(true);
             }

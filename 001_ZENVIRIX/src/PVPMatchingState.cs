@@ -437,10 +437,10 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 		}
 	}
 
-	protected void ActiveModelCollider(bool active, GameObject obj)
+	protected void ActiveModelCollider(bool active, GameObject model)
 	{
-		Collider[] componentsInChildren = obj.GetComponentsInChildren<Collider>();
-		Collider[] array = componentsInChildren;
+		Collider[] colliders = model.GetComponentsInChildren<Collider>();
+		Collider[] array = colliders;
 		foreach (Collider collider in array)
 		{
 			collider.enabled = active;
@@ -449,8 +449,8 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 
 	public void EnableSaddleAnimation(GameObject model, bool enable)
 	{
-		PlayerSaddle component = model.GetComponent<PlayerSaddle>();
-		component.Enable = enable;
+		PlayerSaddle saddle = model.GetComponent<PlayerSaddle>();
+		saddle.Enable = enable;
 	}
 
 	public virtual void OnMatchCancel()

@@ -1191,11 +1191,11 @@ public class PVPResultForm : BaseResultForm
 
     bool checkDigitNum()
     {
-        string num = macroPopup.GetInputValue();
+        string enteredDigits = macroPopup.GetInputValue();
 
         // Exact string match against the entered text. Returning false on a mismatch prevents the
         // rematch from running.
-        if (Digit.Equals(num))
+        if (Digit.Equals(enteredDigits))
         {
                 checkTiredImpl();
                 return true;

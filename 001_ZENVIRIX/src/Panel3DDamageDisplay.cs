@@ -36,17 +36,17 @@ public class Panel3DDamageDisplay : MonoBehaviour
         {
             this.damageUI.ChangeDepthOffset(-this.damageUI.depthOffset);
         }
-        int num;
+        int patternIndex;
         // Each target cycles through the patterns one step per hit, so rapid hits on the same
         // target spread out instead of stacking.
-        if (!this.damagePatternDic.TryGetValue(firedSkill.targetId, out num))
+        if (!this.damagePatternDic.TryGetValue(firedSkill.targetId, out patternIndex))
         {
-            num = 0;
-            this.damagePatternDic.Add(firedSkill.targetId, num);
+            patternIndex = 0;
+            this.damagePatternDic.Add(firedSkill.targetId, patternIndex);
         }
         int value = firedSkill.damage;
         this.damageUI.cachObject.SetActive(true);
-        this.damageUI.ChangePatternIndex(num);
+        this.damageUI.ChangePatternIndex(patternIndex);
         // The index is stored unwrapped. ChangePatternIndex wraps it with a modulo on the next
         // hit.
         this.damagePatternDic[firedSkill.targetId] = this.damageUI.patternIdx + 1;

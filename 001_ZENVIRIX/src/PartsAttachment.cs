@@ -58,11 +58,11 @@ public class PartsAttachment : MonoBehaviour
     /// </summary>
     void CreateRenderer(PartsData parts)
     {
-        GameObject obj = new GameObject(this.PartsType.ToString());
-        if (obj == null)
+        GameObject partsObject = new GameObject(this.PartsType.ToString());
+        if (partsObject == null)
             return;
 
-        Transform tr = obj.transform;
+        Transform tr = partsObject.transform;
         linkpoint = transform.GetComponent<LinkPoint>();
         
         tr.parent 		    = transform;
@@ -70,7 +70,7 @@ public class PartsAttachment : MonoBehaviour
 		tr.localRotation 	= Quaternion.identity;
 		tr.localScale 		= Vector3.one;
 
-        obj.layer = gameObject.layer;
+        partsObject.layer = gameObject.layer;
 
         // 얼굴 파츠는 SkinnedMeshRenderer를 사용하고 있는 오브젝트 하위노드로 Attach한다.
         SkinnedMeshRenderer skinMesh = parts.GetComponentInChildren<SkinnedMeshRenderer>();
@@ -84,14 +84,14 @@ public class PartsAttachment : MonoBehaviour
                 // Passing false keeps the local values, so the face mesh keeps its offset under
                 // the new parent.
                 skinMesh.gameObject.transform.SetParent(tr, false);
-                skinnedMeshRenderer = obj.GetComponentInChildren<SkinnedMeshRenderer>();
+                skinnedMeshRenderer = partsObject.GetComponentInChildren<SkinnedMeshRenderer>();
             }
         }
         else
         {
             // Any other source gets a fresh renderer, and Attach fills in its mesh, bones and
             // material.
-            skinnedMeshRenderer = obj.AddComponent<SkinnedMeshRenderer>();
+            skinnedMeshRenderer = partsObject.AddComponent<SkinnedMeshRenderer>();
         }
 
         // Probes, motion vectors and shadow receiving are off, so the part only casts shadows.

@@ -162,9 +162,9 @@ namespace InGameTool
 
             // Vector properties return copies, so the edited copy has to be assigned back for the
             // change to take effect.
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit;
-            vector.x = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit = vector;
+            var limit = UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit;
+            limit.x = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit = limit;
             UpdateUi();
         }
 
@@ -173,9 +173,9 @@ namespace InGameTool
             if (ignoreCallback)
                 return;
 
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit;
-            vector.x = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit = vector;
+            var limit = UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit;
+            limit.x = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit = limit;
             UpdateUi();
         }
 
@@ -184,9 +184,9 @@ namespace InGameTool
             if (ignoreCallback)
                 return;
 
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit;
-            vector.y = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit = vector;
+            var limit = UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit;
+            limit.y = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.maxAccelerationLimit = limit;
             UpdateUi();
         }
 
@@ -195,9 +195,9 @@ namespace InGameTool
             if (ignoreCallback)
                 return;
 
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit;
-            vector.y = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit = vector;
+            var limit = UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit;
+            limit.y = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.minAccelerationLimit = limit;
             UpdateUi();
         }
 
@@ -206,9 +206,9 @@ namespace InGameTool
             if (ignoreCallback)
                 return;
 
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.scale;
-            vector.x = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.scale = vector;
+            var scale = UnitySingleton<AccelerometerCamera>.Instance.Input.scale;
+            scale.x = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.scale = scale;
             UpdateUi();
         }
 
@@ -217,9 +217,9 @@ namespace InGameTool
             if (ignoreCallback)
                 return;
 
-            var vector = UnitySingleton<AccelerometerCamera>.Instance.Input.scale;
-            vector.y = value.ToSingle();
-            UnitySingleton<AccelerometerCamera>.Instance.Input.scale = vector;
+            var scale = UnitySingleton<AccelerometerCamera>.Instance.Input.scale;
+            scale.y = value.ToSingle();
+            UnitySingleton<AccelerometerCamera>.Instance.Input.scale = scale;
             UpdateUi();
         }
     }
