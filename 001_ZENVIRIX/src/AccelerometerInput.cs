@@ -225,8 +225,7 @@ public class AccelerometerInput
 
 	private static Vector3 AccelerationToAngleRatio(Vector3 accel)
 	{
-		float z = accel.z;
-		return new Vector3(AccelerometerInput.AccelerationToAngleRatio(accel.x), AccelerometerInput.AccelerationToAngleRatio(accel.y), AccelerometerInput.AccelerationToAngleRatio(z));
+		return new Vector3(AccelerometerInput.AccelerationToAngleRatio(accel.x), AccelerometerInput.AccelerationToAngleRatio(accel.y), AccelerometerInput.AccelerationToAngleRatio(accel.z));
 	}
 
 	/// <summary>

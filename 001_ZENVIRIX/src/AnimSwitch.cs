@@ -119,9 +119,7 @@ public class AnimSwitch : MonoBehaviour {
                 break;
         }
 
-        GameObject obj = GameObjectAllocator.Allocate(objName, "character.assetbundle");
-
-        return obj;
+        return GameObjectAllocator.Allocate(objName, "character.assetbundle");
     }
 
     /// <summary>

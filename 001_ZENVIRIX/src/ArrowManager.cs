@@ -315,8 +315,7 @@ public class ArrowManager : Singleton<ArrowManager> {
             return null;
         }
 
-        var obj = new GameObject("MissedAimObject");
-        var tr = obj.transform;
+        var tr = new GameObject("MissedAimObject").transform;
         tr.position = targetInfo.MissedAimPosition;
         tr.SetParent(targetInfo.TargetPlayer.Transform, true);
 

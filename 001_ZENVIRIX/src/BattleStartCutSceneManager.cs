@@ -167,8 +167,7 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		Singleton<PlayerManager>.Instance.MyPlayerCharacter.SetActive(is_active: false);
 		TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
 		endCount = 0;
-		TheBasePlayer[] array2 = enemies;
-		foreach (TheBasePlayer theBasePlayer in array2)
+		foreach (TheBasePlayer theBasePlayer in enemies)
 		{
 			theBasePlayer.OnBattleStartCutSceneStart();
 			StartCutScene(theBasePlayer, CutSceneAniTrigger.Start, OnEndEnemyCutScene);

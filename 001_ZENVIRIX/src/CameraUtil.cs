@@ -31,8 +31,7 @@ public static class CameraUtil
 
 	public static void StartCameraShakeBody()
 	{
-		float num = 1f;
-		UnitySingleton<CameraEffect>.Instance.StartShake(ShakeStyle.BodyHit, num, 1f, 1f, 0, 0, 0, 0f);
+		UnitySingleton<CameraEffect>.Instance.StartShake(ShakeStyle.BodyHit, 1f, 1f, 1f, 0, 0, 0, 0f);
 	}
 
 	public static void StartUnstableAimEffect(float duration)

@@ -16,8 +16,7 @@ public class ClearedMonsterGroup : MonoBehaviour
 
 	private void DisableAll()
 	{
-		GameObject[] array = clearedMonsterObjects;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject gameObject in clearedMonsterObjects)
 		{
 			if (gameObject != null)
 			{

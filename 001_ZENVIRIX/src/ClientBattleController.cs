@@ -3639,8 +3639,7 @@ public class ClientBattleController :
 					roomCache.BattlePlayerList.FirstOrDefault(
 						x =>
 						{
-							bool flag = true;
-							return x.playerId == sourceId && x.IsRaidBot == flag;
+							return x.playerId == sourceId && x.IsRaidBot == true;
 						}
 					);
 

@@ -232,9 +232,7 @@ public static class FontSettingUtil
     private static int getInt(string s)
     {
         int retVal = 0;
-        string str = getString(s);
-
-        int.TryParse(str, out retVal);
+        int.TryParse(getString(s), out retVal);
 
         return retVal;
     }

@@ -213,10 +213,9 @@ public class GuildBuffManagementListItem : UIScrollListBase
 	/// </summary>
 	public void CheckBottomLine(int[] maxLevelIdxs)
 	{
-		int[] array = maxLevelIdxs;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < maxLevelIdxs.Length; i++)
 		{
-			int idx = array[i];
+			int idx = maxLevelIdxs[i];
 			if (idx == this.ListItem.Index)
 			{
 				UISprite[] bottomLines = this.BottomLines;

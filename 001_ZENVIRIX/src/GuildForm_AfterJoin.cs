@@ -232,8 +232,7 @@ public class GuildForm_AfterJoin : BaseTabForm
 		// shown instead.
 		yield return new WaitUntil(() =>
 		{
-			bool flag = true;
-			return CheckCompleteRpc() == flag;
+			return CheckCompleteRpc() == true;
 		});
 
 		// The flags are cleared before the screen is filled, so a later ProcessRpc has to wait for

@@ -1795,8 +1795,7 @@ public class InventoryForm : BaseModelForm
 
     void ClickPageButton(GameObject obj, object parm)
     {
-        int num = (int)parm;
-        _OnPageClick(num);
+        _OnPageClick((int)parm);
     }
 
     void _OnPageClick(int pageId)

@@ -32,9 +32,7 @@ public class LocalChangeLoader
                     // The table type must expose a static "List" property. GetValue with a null
                     // target reads a static member.
                     PropertyInfo fieldListProperty = t.GetProperty("List");
-                    object o = fieldListProperty.GetValue(null, null);
-
-                    IList list = o as IList;
+                    IList list = fieldListProperty.GetValue(null, null) as IList;
 
                     foreach (object row in list)
                     {

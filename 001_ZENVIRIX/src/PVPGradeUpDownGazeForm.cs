@@ -394,8 +394,7 @@ public class PVPGradeUpDownGazeForm : BasePopupForm
         {
             steps = -steps;
         }
-        int result = steps + 1;
-        return result;
+        return steps + 1;
     }
 
     /// <summary>

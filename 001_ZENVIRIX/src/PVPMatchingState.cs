@@ -440,8 +440,7 @@ public class PVPMatchingState : StateControllerCoroutineAdapter<SceneStateId>, I
 	protected void ActiveModelCollider(bool active, GameObject model)
 	{
 		Collider[] colliders = model.GetComponentsInChildren<Collider>();
-		Collider[] array = colliders;
-		foreach (Collider collider in array)
+		foreach (Collider collider in colliders)
 		{
 			collider.enabled = active;
 		}
