@@ -237,6 +237,6 @@ public class AccelerometerInput
 	{
 		accel = Mathf.Clamp(accel, -1f, 1f);
 		float angle = Mathf.Acos(accel);
-		return Mathf.Lerp(1f, -1f, angle / 3.14159274f);
+		return Mathf.Lerp(1f, -1f, angle / Mathf.PI);
 	}
 }

@@ -90,11 +90,11 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			curCutScene = cutSceneObject.GetComponent<CutSceneSystem>();
 			curCutScene.transform.SetParent(UnitySingleton<MoveField>.Instance.transform, worldPositionStays: false);
 			int allyIndex = 0;
-			// Allies are attached to the slots that count up from 20, in list order: the first
-			// ally goes to 20, the second to 21.
+			// Allies are attached to the slots that count up from Ally1 (20), in list order: the
+			// first ally goes to 20, the second to 21.
 			foreach (TheHumanAlly allyData in Singleton<PlayerManager>.Instance.GetAllyList())
 			{
-				curCutScene.Attach(allyData.Transform, (CutSceneDummyType)(20 + allyIndex));
+				curCutScene.Attach(allyData.Transform, CutSceneDummyType.Ally1 + allyIndex);
 				allyData.Creature.TriggerBossStart();
 				Singleton<ModelManager>.Instance.FindSkeletalModelBy(allyData.theCharacter.GetRiderInstance().gameObject).SetBattleAnimation();
 				allyIndex++;
@@ -262,7 +262,7 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		System.Collections.Generic.List<TheHumanAlly> allies = Singleton<PlayerManager>.I.GetAllyList();
 		for (int i = 0; i < allies.Count; i++)
 		{
-			css.Attach(allies[i].Transform, (CutSceneDummyType)(20 + i));
+			css.Attach(allies[i].Transform, CutSceneDummyType.Ally1 + i);
 		}
 		System.Collections.Generic.List<TheBasePlayer> enemies = Singleton<PlayerManager>.I.GetEnemyList();
 		for (int j = 0; j < enemies.Count; j++)

@@ -118,10 +118,10 @@ public class GuildLevelManagementPopup : BasePopupForm
 			// Progress ratio, e.g. 450 exp toward a NeedExp of 600 gives 0.75 and shows "75.00%".
 			// It can exceed 1 before the other conditions are met.
 			float expRatio = selectedGuildInfo.Exp / (float)nextLevel.NeedExp;
-			// Level-up is offered only when grade is 3 (Master in the member popup's numbering),
+			// Level-up is offered only when grade is Master,
 			// the exp ratio is at least 1 and the fund covers NeedGuildGold; the bar is then
 			// capped at full.
-			if (Cache.Me.GetSelectedGuildMemberInfo().Grade == 3 && expRatio >= 1f && selectedGuildInfo.Fund >= nextLevel.NeedGuildGold)
+			if (Cache.Me.GetSelectedGuildMemberInfo().Grade == (int)GuildForm.MemberGrade.Master && expRatio >= 1f && selectedGuildInfo.Fund >= nextLevel.NeedGuildGold)
 			{
 				LvOnObj.SetActive(value: true);
 				expRatio = 1f;

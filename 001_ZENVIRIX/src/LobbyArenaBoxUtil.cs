@@ -226,9 +226,9 @@ public static class LobbyArenaBoxUtil
 		for (int i = 0; i < curCount; i++)
 		{
 			box = Cache.Me.ListTimeBox[i];
-			// States -1, 0 and 1 occupy a slot; only an exact match with ArenaBoxSlotMax counts as
-			// full.
-			if (box.State == -1 || box.State == 0 || box.State == 1)
+			// Locked, opening and unlocked boxes occupy a slot; only an exact match with
+			// ArenaBoxSlotMax counts as full.
+			if (box.State == TimeBox.cnst_iBoxStateLocked || box.State == TimeBox.cnst_iBoxStateOpening || box.State == TimeBox.cnst_iBoxStateUnLocked)
 				cnt++;
 		}
 

@@ -125,8 +125,8 @@ public class LocalPushController : MonoBehaviour
 		bool hasLockedBox = false;
 		TimeBox timeBox = null;
 		List<TimeBox> listTimeBox = Cache.Me.ListTimeBox;
-		// A lone box in state -2 leaves nothing to remind about.
-		if (listTimeBox.Count == 1 && listTimeBox[0].State == -2)
+		// A lone star box leaves nothing to remind about.
+		if (listTimeBox.Count == 1 && listTimeBox[0].State == TimeBox.cnst_iBoxStateStarBox)
 		{
 			return;
 		}
@@ -134,22 +134,22 @@ public class LocalPushController : MonoBehaviour
 		for (int count = listTimeBox.Count; i < count; i++)
 		{
 			timeBox = listTimeBox[i];
-			if (timeBox.State == -2 || timeBox.State == -3)
+			if (timeBox.State == TimeBox.cnst_iBoxStateStarBox || timeBox.State == TimeBox.cnst_iBoxVacancy)
 			{
 				continue;
 			}
-			if (timeBox.State == -1)
+			if (timeBox.State == TimeBox.cnst_iBoxStateLocked)
 			{
 				hasLockedBox = true;
 				continue;
 			}
-			if (timeBox.State == 0)
+			if (timeBox.State == TimeBox.cnst_iBoxStateOpening)
 			{
 				hasOpeningBox = true;
 				break;
 			}
 		}
-		// The first box in state 0 takes priority. Boxes in state -1 only give a reminder
+		// The first opening box takes priority. Locked boxes only give a reminder
 		// WaitSecPushArenBoxOpen seconds from now.
 		if (hasOpeningBox)
 		{
