@@ -331,7 +331,7 @@ public class BattleSceneManager : SceneManager
 			PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.DisconnectGameServer();
 			Singleton<BattleStartCutSceneManager>.Instance.StopCutScene();
 			Singleton<BattleEndCutSceneManager>.Instance.StopCutScene();
-			GameObject gameObject = Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.gameObject;
+			GameObject myCreatureObject = Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.gameObject;
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.EnableTargetSpineAngle(enable: false);
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.EnableBottomLayer(enable: false);
 			System.Collections.Generic.List<TheBasePlayer> enemyList = Singleton<PlayerManager>.Instance.GetEnemyList();
@@ -344,7 +344,7 @@ public class BattleSceneManager : SceneManager
 			// The old state controller is destroyed before the creatures are released and before
 			// Rematch builds the new round.
 			StateController.Destroy();
-			GameObjectAllocator.Destroy(gameObject);
+			GameObjectAllocator.Destroy(myCreatureObject);
 			foreach (TheBasePlayer item in enemyList)
 			{
 				GameObjectAllocator.Destroy(item.Creature.gameObject);

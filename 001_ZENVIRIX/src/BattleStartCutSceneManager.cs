@@ -54,10 +54,10 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 	/// </summary>
 	public void PlayPveOpening(System.Action playAllOpeningEndCallback)
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("ClearedMonsters");
-		if (gameObject != null)
+		GameObject clearedMonstersObject = GameObject.FindGameObjectWithTag("ClearedMonsters");
+		if (clearedMonstersObject != null)
 		{
-			clearedMonsterGroup = gameObject.GetComponent<ClearedMonsterGroup>();
+			clearedMonsterGroup = clearedMonstersObject.GetComponent<ClearedMonsterGroup>();
 			if (clearedMonsterGroup != null)
 			{
 				clearedMonsterGroup.StartCutScene();
@@ -249,9 +249,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			onEndCutSceneCallback();
 			return;
 		}
-		GameObject gameObject = cutScene.prefab.gameObject;
+		GameObject cutScenePrefab = cutScene.prefab.gameObject;
 		player.Creature.transform.localRotation = Quaternion.identity;
-		cutSceneInstance = Object.Instantiate(gameObject);
+		cutSceneInstance = Object.Instantiate(cutScenePrefab);
 		cutSceneInstance.SetActive(value: true);
 		CutSceneSystem css = cutSceneInstance.GetComponent<CutSceneSystem>();
 		css.SetCutSceneAni();
@@ -326,9 +326,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		if (UnitySingleton<MapEngine>.Instance.CutSceneDisable != null)
 		{
 			Transform[] cutSceneDisable = UnitySingleton<MapEngine>.Instance.CutSceneDisable;
-			foreach (Transform transform in cutSceneDisable)
+			foreach (Transform disableTransform in cutSceneDisable)
 			{
-				transform.gameObject.SetActive(!active);
+				disableTransform.gameObject.SetActive(!active);
 			}
 		}
 		if (UnitySingleton<MapEngine>.Instance.CutSceneEnable == null)
@@ -336,11 +336,11 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			return;
 		}
 		Transform[] cutSceneEnable = UnitySingleton<MapEngine>.Instance.CutSceneEnable;
-		foreach (Transform cutSceneTransform in cutSceneEnable)
+		foreach (Transform enableTransform in cutSceneEnable)
 		{
-			if (cutSceneTransform != null)
+			if (enableTransform != null)
 			{
-				cutSceneTransform.gameObject.SetActive(active);
+				enableTransform.gameObject.SetActive(active);
 			}
 		}
 	}

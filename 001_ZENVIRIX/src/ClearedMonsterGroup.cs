@@ -16,11 +16,11 @@ public class ClearedMonsterGroup : MonoBehaviour
 
 	private void DisableAll()
 	{
-		foreach (GameObject gameObject in clearedMonsterObjects)
+		foreach (GameObject monsterObject in clearedMonsterObjects)
 		{
-			if (gameObject != null)
+			if (monsterObject != null)
 			{
-				gameObject.SetActive(value: false);
+				monsterObject.SetActive(value: false);
 			}
 		}
 	}
