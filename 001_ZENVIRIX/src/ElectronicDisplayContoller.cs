@@ -182,9 +182,9 @@ public class ElectronicDisplayContoller : MonoBehaviour
 
 	private void AddDisplayList()
 	{
-		var o = Instantiate(DisplayItem);
-		o.transform.SetParent(transform, false);
-		displayList.Add(o.GetComponent<ElectronicDisplayHud>());
+		var displayObject = Instantiate(DisplayItem);
+		displayObject.transform.SetParent(transform, false);
+		displayList.Add(displayObject.GetComponent<ElectronicDisplayHud>());
 	}
 
 	private int GetRandom(int lastNum)

@@ -315,51 +315,51 @@ public class EtcPanel : MonoBehaviour
     {
         // Vector2 is a struct and the property returns a copy, so edit the copy and assign it
         // back. Setting .x on the property itself would not compile.
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
+        sensitivity.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensNormalY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
+        sensitivity.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensZoomX( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
+        sensitivity.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensZoomY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
+        sensitivity.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensMoveX( string val )
     {
         // The Move fields map to MinZoomSpeed and use the same copy-and-assign step.
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 speed = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
+        speed.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = speed;
     }
 
     public void OnValueChange_GyroSensMoveY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 speed = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
+        speed.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = speed;
     }
 #endregion
 }

@@ -372,10 +372,10 @@ public class GameManager : UnitySingletonPersistent<GameManager>
         {
             try
             {
-                Action b = m_postActions.Dequeue();
+                Action postAction = m_postActions.Dequeue();
                 // Any exception from the action is swallowed, so one failing callback cannot stop
                 // the rest of this Update.
-                b.Invoke();
+                postAction.Invoke();
             }
             catch
             {

@@ -188,7 +188,7 @@ public class GuildMakeTab : BaseTab
 	public bool CheckSpaceText(string txt)
 	{
 		// True when the text contains at least one ASCII space; other whitespace passes.
-		string b = txt.Replace(" ", string.Empty);
-		return !b.Equals(txt);
+		string withoutSpaces = txt.Replace(" ", string.Empty);
+		return !withoutSpaces.Equals(txt);
 	}
 }

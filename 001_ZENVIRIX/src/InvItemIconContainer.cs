@@ -136,8 +136,8 @@ public class InvItemIconContainer<T> where T : ItemIconForm
     /// </summary>
     void AutoMakeItem()
     {
-        int tempNum = rowNum * colNum;
-        for (int i = 0; i < tempNum; i++)
+        int slotCount = rowNum * colNum;
+        for (int i = 0; i < slotCount; i++)
             MakeItem();
 
         if (maxSlotNum < 1)
