@@ -8,7 +8,7 @@ using System.Collections;
 public class EnemyMove_PvE : EnemyMove
 {
 
-	private IEnumerator enumerator;
+	private IEnumerator logicRoutine;
 
     void Awake()
     {
@@ -35,18 +35,18 @@ public class EnemyMove_PvE : EnemyMove
     }
 
 	/// <summary>
-	/// Stopping needs a prior start, since the enumerator is only set when the coroutine starts.
+	/// Stopping needs a prior start, since logicRoutine is only set when the coroutine starts.
 	/// </summary>
 	public override void DoMoveCoroutine(bool start)
 	{
 		if(true == start)
 		{
-			enumerator = StartLogic();
-			StartCoroutine(enumerator);
+			logicRoutine = StartLogic();
+			StartCoroutine(logicRoutine);
 		}
 		else
 		{
-			StopCoroutine(enumerator);
+			StopCoroutine(logicRoutine);
 		}
 	}
 
