@@ -80,8 +80,8 @@ public class BattleSceneManager : SceneManager
 		}
 		else if (UnitySingletonPersistent<GameManager>.Instance.GetCurrentScene() == SceneType.Survival)
 		{
-			string localSystemMassage2 = LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PVP_BATTLE_ENEMY_DISCONNECT);
-			SimpleToastPopup.CreateSimpleToastPopup(localSystemMassage2);
+			string localSystemMassage = LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.PVP_BATTLE_ENEMY_DISCONNECT);
+			SimpleToastPopup.CreateSimpleToastPopup(localSystemMassage);
 		}
 	}
 
@@ -140,10 +140,10 @@ public class BattleSceneManager : SceneManager
 			GameObject skeletalGameObject = Singleton<ModelManager>.I.GetHumanModelElementInList(i).SkeletalGameObject;
 			if (!(skeletalGameObject == null))
 			{
-				PlayerAnimationFacial component = skeletalGameObject.GetComponent<PlayerAnimationFacial>();
-				if (!(component == null))
+				PlayerAnimationFacial facial = skeletalGameObject.GetComponent<PlayerAnimationFacial>();
+				if (!(facial == null))
 				{
-					component.PlayBaseAnimation("Battle");
+					facial.PlayBaseAnimation("Battle");
 				}
 			}
 		}
@@ -331,7 +331,7 @@ public class BattleSceneManager : SceneManager
 			PELVEDEX.Hwal2.Net.NetHwal2.LeptonController.DisconnectGameServer();
 			Singleton<BattleStartCutSceneManager>.Instance.StopCutScene();
 			Singleton<BattleEndCutSceneManager>.Instance.StopCutScene();
-			GameObject gameObject = Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.gameObject;
+			GameObject myCreatureObject = Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.gameObject;
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.EnableTargetSpineAngle(enable: false);
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.EnableBottomLayer(enable: false);
 			System.Collections.Generic.List<TheBasePlayer> enemyList = Singleton<PlayerManager>.Instance.GetEnemyList();
@@ -344,7 +344,7 @@ public class BattleSceneManager : SceneManager
 			// The old state controller is destroyed before the creatures are released and before
 			// Rematch builds the new round.
 			StateController.Destroy();
-			GameObjectAllocator.Destroy(gameObject);
+			GameObjectAllocator.Destroy(myCreatureObject);
 			foreach (TheBasePlayer item in enemyList)
 			{
 				GameObjectAllocator.Destroy(item.Creature.gameObject);

@@ -54,10 +54,10 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 	/// </summary>
 	public void PlayPveOpening(System.Action playAllOpeningEndCallback)
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("ClearedMonsters");
-		if (gameObject != null)
+		GameObject clearedMonstersObject = GameObject.FindGameObjectWithTag("ClearedMonsters");
+		if (clearedMonstersObject != null)
 		{
-			clearedMonsterGroup = gameObject.GetComponent<ClearedMonsterGroup>();
+			clearedMonsterGroup = clearedMonstersObject.GetComponent<ClearedMonsterGroup>();
 			if (clearedMonsterGroup != null)
 			{
 				clearedMonsterGroup.StartCutScene();
@@ -77,8 +77,8 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		UnitySingleton<GamePause>.Instance.DisablePauseButton();
 		if ((bool)UnitySingleton<MapEngine>.Instance.StartBossPoint)
 		{
-			TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
-			foreach (TheBasePlayer theBasePlayer in array)
+			TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+			foreach (TheBasePlayer theBasePlayer in enemies)
 			{
 				theBasePlayer.Transform.position = UnitySingleton<MapEngine>.Instance.StartBossPoint.position;
 				theBasePlayer.Transform.rotation = UnitySingleton<MapEngine>.Instance.StartBossPoint.rotation;
@@ -86,25 +86,25 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		}
 		if (Cache.Status.CurrentBattleMode == BattleMode.DType)
 		{
-			GameObject gameObject2 = GameObjectAllocator.Allocate("PvE_Boss_BattleStart", "character.assetbundle");
-			curCutScene = gameObject2.GetComponent<CutSceneSystem>();
+			GameObject cutSceneObject = GameObjectAllocator.Allocate("PvE_Boss_BattleStart", "character.assetbundle");
+			curCutScene = cutSceneObject.GetComponent<CutSceneSystem>();
 			curCutScene.transform.SetParent(UnitySingleton<MoveField>.Instance.transform, worldPositionStays: false);
-			int num = 0;
-			// Allies are attached to the slots that count up from 20, in list order: the first
-			// ally goes to 20, the second to 21.
+			int allyIndex = 0;
+			// Allies are attached to the slots that count up from Ally1 (20), in list order: the
+			// first ally goes to 20, the second to 21.
 			foreach (TheHumanAlly allyData in Singleton<PlayerManager>.Instance.GetAllyList())
 			{
-				curCutScene.Attach(allyData.Transform, (CutSceneDummyType)(20 + num));
+				curCutScene.Attach(allyData.Transform, CutSceneDummyType.Ally1 + allyIndex);
 				allyData.Creature.TriggerBossStart();
 				Singleton<ModelManager>.Instance.FindSkeletalModelBy(allyData.theCharacter.GetRiderInstance().gameObject).SetBattleAnimation();
-				num++;
+				allyIndex++;
 			}
 			Singleton<ModelManager>.Instance.MyCharacter.SetBattleAnimation();
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.SetActive(is_active: true);
 			Singleton<PlayerManager>.Instance.MyPlayerCharacter.Creature.TriggerBossStart();
 			curCutScene.Attach(Singleton<PlayerManager>.Instance.MyPlayerCharacter.Transform, CutSceneDummyType.Me);
-			TheHumanAlly[] array2 = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
-			foreach (TheHumanAlly theHumanAlly in array2)
+			TheHumanAlly[] allies = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
+			foreach (TheHumanAlly theHumanAlly in allies)
 			{
 				theHumanAlly.OnBattleStartCutSceneStart();
 			}
@@ -165,10 +165,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		UnitySingleton<MainCamera>.Instance.gameObject.SetActive(value: true);
 		Singleton<PlayerManager>.Instance.RepPlayer.SetActive(is_active: true);
 		Singleton<PlayerManager>.Instance.MyPlayerCharacter.SetActive(is_active: false);
-		TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+		TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
 		endCount = 0;
-		TheBasePlayer[] array2 = array;
-		foreach (TheBasePlayer theBasePlayer in array2)
+		foreach (TheBasePlayer theBasePlayer in enemies)
 		{
 			theBasePlayer.OnBattleStartCutSceneStart();
 			StartCutScene(theBasePlayer, CutSceneAniTrigger.Start, OnEndEnemyCutScene);
@@ -208,14 +207,14 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			OnStopOpening();
 		}
 		UnitySingleton<BattleField>.Instance.SetCutScene(isCutScene: false);
-		TheBasePlayer[] array = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
-		foreach (TheBasePlayer theBasePlayer in array)
+		TheBasePlayer[] enemies = Singleton<PlayerManager>.Instance.GetEnemyList().ToArray();
+		foreach (TheBasePlayer theBasePlayer in enemies)
 		{
 			theBasePlayer.OnBattleStartCutSceneEnd();
 			theBasePlayer.Creature.TriggerBattleIdle();
 		}
-		TheHumanAlly[] array2 = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
-		foreach (TheHumanAlly theHumanAlly in array2)
+		TheHumanAlly[] allies = Singleton<PlayerManager>.Instance.GetAllyList().ToArray();
+		foreach (TheHumanAlly theHumanAlly in allies)
 		{
 			theHumanAlly.OnBattleStartCutSceneEnd();
 			theHumanAlly.Creature.TriggerBattleIdle();
@@ -250,9 +249,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			onEndCutSceneCallback();
 			return;
 		}
-		GameObject gameObject = cutScene.prefab.gameObject;
+		GameObject cutScenePrefab = cutScene.prefab.gameObject;
 		player.Creature.transform.localRotation = Quaternion.identity;
-		cutSceneInstance = Object.Instantiate(gameObject);
+		cutSceneInstance = Object.Instantiate(cutScenePrefab);
 		cutSceneInstance.SetActive(value: true);
 		CutSceneSystem css = cutSceneInstance.GetComponent<CutSceneSystem>();
 		css.SetCutSceneAni();
@@ -260,15 +259,15 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		{
 			css.Attach(Singleton<PlayerManager>.I.MyPlayerCharacter.Transform, CutSceneDummyType.Me);
 		}
-		System.Collections.Generic.List<TheHumanAlly> list = Singleton<PlayerManager>.I.GetAllyList();
-		for (int i = 0; i < list.Count; i++)
+		System.Collections.Generic.List<TheHumanAlly> allies = Singleton<PlayerManager>.I.GetAllyList();
+		for (int i = 0; i < allies.Count; i++)
 		{
-			css.Attach(list[i].Transform, (CutSceneDummyType)(20 + i));
+			css.Attach(allies[i].Transform, CutSceneDummyType.Ally1 + i);
 		}
-		System.Collections.Generic.List<TheBasePlayer> list2 = Singleton<PlayerManager>.I.GetEnemyList();
-		for (int j = 0; j < list2.Count; j++)
+		System.Collections.Generic.List<TheBasePlayer> enemies = Singleton<PlayerManager>.I.GetEnemyList();
+		for (int j = 0; j < enemies.Count; j++)
 		{
-			css.Attach(list2[j].Transform, CutSceneDummyType.Enemy);
+			css.Attach(enemies[j].Transform, CutSceneDummyType.Enemy);
 		}
 		MapEngineAttach attachType = MapEngineAttach.None;
 		if (trigger == CutSceneAniTrigger.Start)
@@ -303,15 +302,15 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 	{
 		if ((bool)cutSceneInstance)
 		{
-			CutSceneSystem component = cutSceneInstance.GetComponent<CutSceneSystem>();
-			if (component.IsEndNotDeactive)
+			CutSceneSystem cutScene = cutSceneInstance.GetComponent<CutSceneSystem>();
+			if (cutScene.IsEndNotDeactive)
 			{
-				component.End();
-				component.EndDestroy();
+				cutScene.End();
+				cutScene.EndDestroy();
 			}
 			else
 			{
-				component.End();
+				cutScene.End();
 			}
 			Object.Destroy(cutSceneInstance);
 			cutSceneInstance = null;
@@ -327,9 +326,9 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 		if (UnitySingleton<MapEngine>.Instance.CutSceneDisable != null)
 		{
 			Transform[] cutSceneDisable = UnitySingleton<MapEngine>.Instance.CutSceneDisable;
-			foreach (Transform transform in cutSceneDisable)
+			foreach (Transform disableTransform in cutSceneDisable)
 			{
-				transform.gameObject.SetActive(!active);
+				disableTransform.gameObject.SetActive(!active);
 			}
 		}
 		if (UnitySingleton<MapEngine>.Instance.CutSceneEnable == null)
@@ -337,11 +336,11 @@ public class BattleStartCutSceneManager : Singleton<BattleStartCutSceneManager>
 			return;
 		}
 		Transform[] cutSceneEnable = UnitySingleton<MapEngine>.Instance.CutSceneEnable;
-		foreach (Transform transform2 in cutSceneEnable)
+		foreach (Transform enableTransform in cutSceneEnable)
 		{
-			if (transform2 != null)
+			if (enableTransform != null)
 			{
-				transform2.gameObject.SetActive(active);
+				enableTransform.gameObject.SetActive(active);
 			}
 		}
 	}

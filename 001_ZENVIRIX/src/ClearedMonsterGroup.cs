@@ -16,12 +16,11 @@ public class ClearedMonsterGroup : MonoBehaviour
 
 	private void DisableAll()
 	{
-		GameObject[] array = clearedMonsterObjects;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject monsterObject in clearedMonsterObjects)
 		{
-			if (gameObject != null)
+			if (monsterObject != null)
 			{
-				gameObject.SetActive(value: false);
+				monsterObject.SetActive(value: false);
 			}
 		}
 	}

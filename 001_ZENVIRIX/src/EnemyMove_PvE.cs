@@ -8,7 +8,7 @@ using System.Collections;
 public class EnemyMove_PvE : EnemyMove
 {
 
-	private IEnumerator enumerator;
+	private IEnumerator logicRoutine;
 
     void Awake()
     {
@@ -35,18 +35,18 @@ public class EnemyMove_PvE : EnemyMove
     }
 
 	/// <summary>
-	/// Stopping needs a prior start, since the enumerator is only set when the coroutine starts.
+	/// Stopping needs a prior start, since logicRoutine is only set when the coroutine starts.
 	/// </summary>
 	public override void DoMoveCoroutine(bool start)
 	{
 		if(true == start)
 		{
-			enumerator = StartLogic();
-			StartCoroutine(enumerator);
+			logicRoutine = StartLogic();
+			StartCoroutine(logicRoutine);
 		}
 		else
 		{
-			StopCoroutine(enumerator);
+			StopCoroutine(logicRoutine);
 		}
 	}
 
@@ -208,17 +208,17 @@ public class EnemyMove_PvE : EnemyMove
     private float GetRandomDistance()
     {
         float random = Random.value;
-        float f1 = 0f;
-        float f2 = 0f;
+        float closeLimit = 0f;
+        float middleLimit = 0f;
 
-        f1 = CloseRatio;
-        f2 = f1 + MiddleRatio;
+        closeLimit = CloseRatio;
+        middleLimit = closeLimit + MiddleRatio;
 
-        if (random <= f1)
+        if (random <= closeLimit)
             DistState.Value = DistDefine.close;
-        else if (random > f1 && random < f2)
+        else if (random > closeLimit && random < middleLimit)
             DistState.Value = DistDefine.middle;
-        else if (random >= f2)
+        else if (random >= middleLimit)
             DistState.Value = DistDefine.far;
 
         float retValue = 0f;

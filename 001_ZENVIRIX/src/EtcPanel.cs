@@ -69,15 +69,15 @@ public class EtcPanel : MonoBehaviour
     public void OnValueChange_Distance(string val)
     {
         // Bad text throws here, before any bound is written, so the ranges stay as they were.
-        float num = System.Convert.ToSingle(val);
+        float distance = System.Convert.ToSingle(val);
         // Setting every From/To pair in all three bands to one value fixes the enemy distance. For
         // example, 12 makes every range 12..12.
-        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeTo.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeTo.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeFrom.Value = num;
-        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeTo.Value = num;
+        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.CloseRandomDistanceRangeTo.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.MiddleRandomDistanceRangeTo.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeFrom.Value = distance;
+        UnitySingleton<BattleField>.Instance.EnemyMove.FarRandomDistanceRangeTo.Value = distance;
     }
 
     public void OnValueChange_BaseFov(string val)
@@ -315,51 +315,51 @@ public class EtcPanel : MonoBehaviour
     {
         // Vector2 is a struct and the property returns a copy, so edit the copy and assign it
         // back. Setting .x on the property itself would not compile.
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
+        sensitivity.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensNormalY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity;
+        sensitivity.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensZoomX( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
+        sensitivity.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensZoomY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 sensitivity = UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity;
+        sensitivity.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MaxZoomSensitivity = sensitivity;
     }
 
     public void OnValueChange_GyroSensMoveX( string val )
     {
         // The Move fields map to MinZoomSpeed and use the same copy-and-assign step.
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
-        a.x = System.Convert.ToSingle( val );
+        Vector2 speed = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
+        speed.x = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = speed;
     }
 
     public void OnValueChange_GyroSensMoveY( string val )
     {
-        Vector2 a = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
-        a.y = System.Convert.ToSingle( val );
+        Vector2 speed = UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed;
+        speed.y = System.Convert.ToSingle( val );
 
-        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = a;
+        UnitySingleton<AccelerometerCamera>.Instance.MinZoomSpeed = speed;
     }
 #endregion
 }

@@ -372,10 +372,10 @@ public class GameManager : UnitySingletonPersistent<GameManager>
         {
             try
             {
-                Action b = m_postActions.Dequeue();
+                Action postAction = m_postActions.Dequeue();
                 // Any exception from the action is swallowed, so one failing callback cannot stop
                 // the rest of this Update.
-                b.Invoke();
+                postAction.Invoke();
             }
             catch
             {
@@ -432,10 +432,10 @@ public class GameManager : UnitySingletonPersistent<GameManager>
         {
             // After a load the new scene's SceneManager is located by object name and adopted on a
             // later frame.
-            GameObject obj = GameObject.Find("SceneManager");
+            GameObject sceneManagerObject = GameObject.Find("SceneManager");
             SceneManager instanceScene = null;
-            if (obj != null)
-                instanceScene = obj.GetComponentInChildren<SceneManager>();
+            if (sceneManagerObject != null)
+                instanceScene = sceneManagerObject.GetComponentInChildren<SceneManager>();
 
             if (instanceScene)
             {

@@ -121,12 +121,12 @@ public class LocalPushController : MonoBehaviour
 
 	private void ArenaChestPushSetting()
 	{
-		bool flag = false;
-		bool flag2 = false;
+		bool hasOpeningBox = false;
+		bool hasLockedBox = false;
 		TimeBox timeBox = null;
 		List<TimeBox> listTimeBox = Cache.Me.ListTimeBox;
-		// A lone box in state -2 leaves nothing to remind about.
-		if (listTimeBox.Count == 1 && listTimeBox[0].State == -2)
+		// A lone star box leaves nothing to remind about.
+		if (listTimeBox.Count == 1 && listTimeBox[0].State == TimeBox.cnst_iBoxStateStarBox)
 		{
 			return;
 		}
@@ -134,33 +134,33 @@ public class LocalPushController : MonoBehaviour
 		for (int count = listTimeBox.Count; i < count; i++)
 		{
 			timeBox = listTimeBox[i];
-			if (timeBox.State == -2 || timeBox.State == -3)
+			if (timeBox.State == TimeBox.cnst_iBoxStateStarBox || timeBox.State == TimeBox.cnst_iBoxVacancy)
 			{
 				continue;
 			}
-			if (timeBox.State == -1)
+			if (timeBox.State == TimeBox.cnst_iBoxStateLocked)
 			{
-				flag2 = true;
+				hasLockedBox = true;
 				continue;
 			}
-			if (timeBox.State == 0)
+			if (timeBox.State == TimeBox.cnst_iBoxStateOpening)
 			{
-				flag = true;
+				hasOpeningBox = true;
 				break;
 			}
 		}
-		// The first box in state 0 takes priority. Boxes in state -1 only give a reminder
+		// The first opening box takes priority. Locked boxes only give a reminder
 		// WaitSecPushArenBoxOpen seconds from now.
-		if (flag)
+		if (hasOpeningBox)
 		{
 			string message = LocalSwitch.GetLocalSystemMassage(169);
 			AddPush(message, timeBox.OpenTime);
 		}
-		else if (flag2)
+		else if (hasLockedBox)
 		{
 			int data = l_SystemVariable.GetData<int>("WaitSecPushArenBoxOpen");
-			string message2 = LocalSwitch.GetLocalSystemMassage(170);
-			AddPush(message2, _nowTime.AddSeconds(data));
+			string message = LocalSwitch.GetLocalSystemMassage(170);
+			AddPush(message, _nowTime.AddSeconds(data));
 		}
 	}
 
