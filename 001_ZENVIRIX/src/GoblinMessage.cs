@@ -33,64 +33,64 @@ public struct MonsterMessage
 			// List.Find scans the whole list on each call, so the cost grows with the table size.
 			// Only the first row with a matching Id is returned, so later rows with the same Id
 			// are never shown.
-			l_MonsterMessageKo l_MonsterMessageKo = l_MonsterMessageKo.List.Find((l_MonsterMessageKo x) => x.Id == _id);
-			if (l_MonsterMessageKo != null)
+			l_MonsterMessageKo row = l_MonsterMessageKo.List.Find((l_MonsterMessageKo x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageKo.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_MonsterMessageJa l_MonsterMessageJa = l_MonsterMessageJa.List.Find((l_MonsterMessageJa x) => x.Id == _id);
-			if (l_MonsterMessageJa != null)
+			l_MonsterMessageJa row = l_MonsterMessageJa.List.Find((l_MonsterMessageJa x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageJa.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_MonsterMessageTh l_MonsterMessageTh = l_MonsterMessageTh.List.Find((l_MonsterMessageTh x) => x.Id == _id);
-			if (l_MonsterMessageTh != null)
+			l_MonsterMessageTh row = l_MonsterMessageTh.List.Find((l_MonsterMessageTh x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageTh.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_MonsterMessageCN l_MonsterMessageCN = l_MonsterMessageCN.List.Find((l_MonsterMessageCN x) => x.Id == _id);
-			if (l_MonsterMessageCN != null)
+			l_MonsterMessageCN row = l_MonsterMessageCN.List.Find((l_MonsterMessageCN x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageCN.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_MonsterMessageTW l_MonsterMessageTW = l_MonsterMessageTW.List.Find((l_MonsterMessageTW x) => x.Id == _id);
-			if (l_MonsterMessageTW != null)
+			l_MonsterMessageTW row = l_MonsterMessageTW.List.Find((l_MonsterMessageTW x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageTW.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_MonsterMessageVi l_MonsterMessageVi = l_MonsterMessageVi.List.Find((l_MonsterMessageVi x) => x.Id == _id);
-			if (l_MonsterMessageVi != null)
+			l_MonsterMessageVi row = l_MonsterMessageVi.List.Find((l_MonsterMessageVi x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageVi.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_MonsterMessageUG l_MonsterMessageUG = l_MonsterMessageUG.List.Find((l_MonsterMessageUG x) => x.Id == _id);
-			if (l_MonsterMessageUG != null)
+			l_MonsterMessageUG row = l_MonsterMessageUG.List.Find((l_MonsterMessageUG x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageUG.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
@@ -98,10 +98,10 @@ public struct MonsterMessage
 		{
 			// The default branch serves English and any LocalLanguage value without its own case.
 			// Adding a language to the enum without a case here gives it English text.
-			l_MonsterMessageEn l_MonsterMessageEn = l_MonsterMessageEn.List.Find((l_MonsterMessageEn x) => x.Id == _id);
-			if (l_MonsterMessageEn != null)
+			l_MonsterMessageEn row = l_MonsterMessageEn.List.Find((l_MonsterMessageEn x) => x.Id == _id);
+			if (row != null)
 			{
-				return new MonsterMessage(l_MonsterMessageEn.Name);
+				return new MonsterMessage(row.Name);
 			}
 			break;
 		}
@@ -140,73 +140,73 @@ public struct TabMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_TabMessageKo l_TabMessageKo = l_TabMessageKo.List.Find((l_TabMessageKo x) => x.TabId == _id);
-			if (l_TabMessageKo != null)
+			l_TabMessageKo row = l_TabMessageKo.List.Find((l_TabMessageKo x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageKo.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_TabMessageJa l_TabMessageJa = l_TabMessageJa.List.Find((l_TabMessageJa x) => x.TabId == _id);
-			if (l_TabMessageJa != null)
+			l_TabMessageJa row = l_TabMessageJa.List.Find((l_TabMessageJa x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageJa.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_TabMessageTh l_TabMessageTh = l_TabMessageTh.List.Find((l_TabMessageTh x) => x.TabId == _id);
-			if (l_TabMessageTh != null)
+			l_TabMessageTh row = l_TabMessageTh.List.Find((l_TabMessageTh x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageTh.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_TabMessageCN l_TabMessageCN = l_TabMessageCN.List.Find((l_TabMessageCN x) => x.TabId == _id);
-			if (l_TabMessageCN != null)
+			l_TabMessageCN row = l_TabMessageCN.List.Find((l_TabMessageCN x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageCN.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_TabMessageTW l_TabMessageTW = l_TabMessageTW.List.Find((l_TabMessageTW x) => x.TabId == _id);
-			if (l_TabMessageTW != null)
+			l_TabMessageTW row = l_TabMessageTW.List.Find((l_TabMessageTW x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageTW.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_TabMessageVi l_TabMessageVi = l_TabMessageVi.List.Find((l_TabMessageVi x) => x.TabId == _id);
-			if (l_TabMessageVi != null)
+			l_TabMessageVi row = l_TabMessageVi.List.Find((l_TabMessageVi x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageVi.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_TabMessageUG l_TabMessageUG = l_TabMessageUG.List.Find((l_TabMessageUG x) => x.TabId == _id);
-			if (l_TabMessageUG != null)
+			l_TabMessageUG row = l_TabMessageUG.List.Find((l_TabMessageUG x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageUG.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
 		default:
 		{
-			l_TabMessageEn l_TabMessageEn = l_TabMessageEn.List.Find((l_TabMessageEn x) => x.TabId == _id);
-			if (l_TabMessageEn != null)
+			l_TabMessageEn row = l_TabMessageEn.List.Find((l_TabMessageEn x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new TabMessage(l_TabMessageEn.TabName);
+				return new TabMessage(row.TabName);
 			}
 			break;
 		}
@@ -243,73 +243,73 @@ public struct SkillTabMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_SkillTabMessageKo l_SkillTabMessageKo = l_SkillTabMessageKo.List.Find((l_SkillTabMessageKo x) => x.TabId == _id);
-			if (l_SkillTabMessageKo != null)
+			l_SkillTabMessageKo row = l_SkillTabMessageKo.List.Find((l_SkillTabMessageKo x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageKo.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_SkillTabMessageJa l_SkillTabMessageJa = l_SkillTabMessageJa.List.Find((l_SkillTabMessageJa x) => x.TabId == _id);
-			if (l_SkillTabMessageJa != null)
+			l_SkillTabMessageJa row = l_SkillTabMessageJa.List.Find((l_SkillTabMessageJa x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageJa.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_SkillTabMessageTh l_SkillTabMessageTh = l_SkillTabMessageTh.List.Find((l_SkillTabMessageTh x) => x.TabId == _id);
-			if (l_SkillTabMessageTh != null)
+			l_SkillTabMessageTh row = l_SkillTabMessageTh.List.Find((l_SkillTabMessageTh x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageTh.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_SkillTabMessageCN l_SkillTabMessageCN = l_SkillTabMessageCN.List.Find((l_SkillTabMessageCN x) => x.TabId == _id);
-			if (l_SkillTabMessageCN != null)
+			l_SkillTabMessageCN row = l_SkillTabMessageCN.List.Find((l_SkillTabMessageCN x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageCN.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_SkillTabMessageTW l_SkillTabMessageTW = l_SkillTabMessageTW.List.Find((l_SkillTabMessageTW x) => x.TabId == _id);
-			if (l_SkillTabMessageTW != null)
+			l_SkillTabMessageTW row = l_SkillTabMessageTW.List.Find((l_SkillTabMessageTW x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageTW.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_SkillTabMessageVi l_SkillTabMessageVi = l_SkillTabMessageVi.List.Find((l_SkillTabMessageVi x) => x.TabId == _id);
-			if (l_SkillTabMessageVi != null)
+			l_SkillTabMessageVi row = l_SkillTabMessageVi.List.Find((l_SkillTabMessageVi x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageVi.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_SkillTabMessageUG l_SkillTabMessageUG = l_SkillTabMessageUG.List.Find((l_SkillTabMessageUG x) => x.TabId == _id);
-			if (l_SkillTabMessageUG != null)
+			l_SkillTabMessageUG row = l_SkillTabMessageUG.List.Find((l_SkillTabMessageUG x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageUG.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
 		default:
 		{
-			l_SkillTabMessageEn l_SkillTabMessageEn = l_SkillTabMessageEn.List.Find((l_SkillTabMessageEn x) => x.TabId == _id);
-			if (l_SkillTabMessageEn != null)
+			l_SkillTabMessageEn row = l_SkillTabMessageEn.List.Find((l_SkillTabMessageEn x) => x.TabId == _id);
+			if (row != null)
 			{
-				return new SkillTabMessage(l_SkillTabMessageEn.TabName);
+				return new SkillTabMessage(row.TabName);
 			}
 			break;
 		}
@@ -376,73 +376,73 @@ public struct StatOptionMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_StatOptionMessageKo l_StatOptionMessageKo = l_StatOptionMessageKo.List.Find((l_StatOptionMessageKo x) => x.Id == id);
-			if (l_StatOptionMessageKo != null)
+			l_StatOptionMessageKo row = l_StatOptionMessageKo.List.Find((l_StatOptionMessageKo x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageKo.Text, l_StatOptionMessageKo.Data, l_StatOptionMessageKo.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_StatOptionMessageJa l_StatOptionMessageJa = l_StatOptionMessageJa.List.Find((l_StatOptionMessageJa x) => x.Id == id);
-			if (l_StatOptionMessageJa != null)
+			l_StatOptionMessageJa row = l_StatOptionMessageJa.List.Find((l_StatOptionMessageJa x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageJa.Text, l_StatOptionMessageJa.Data, l_StatOptionMessageJa.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_StatOptionMessageTh l_StatOptionMessageTh = l_StatOptionMessageTh.List.Find((l_StatOptionMessageTh x) => x.Id == id);
-			if (l_StatOptionMessageTh != null)
+			l_StatOptionMessageTh row = l_StatOptionMessageTh.List.Find((l_StatOptionMessageTh x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageTh.Text, l_StatOptionMessageTh.Data, l_StatOptionMessageTh.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_StatOptionMessageCN l_StatOptionMessageCN = l_StatOptionMessageCN.List.Find((l_StatOptionMessageCN x) => x.Id == id);
-			if (l_StatOptionMessageCN != null)
+			l_StatOptionMessageCN row = l_StatOptionMessageCN.List.Find((l_StatOptionMessageCN x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageCN.Text, l_StatOptionMessageCN.Data, l_StatOptionMessageCN.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_StatOptionMessageTW l_StatOptionMessageTW = l_StatOptionMessageTW.List.Find((l_StatOptionMessageTW x) => x.Id == id);
-			if (l_StatOptionMessageTW != null)
+			l_StatOptionMessageTW row = l_StatOptionMessageTW.List.Find((l_StatOptionMessageTW x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageTW.Text, l_StatOptionMessageTW.Data, l_StatOptionMessageTW.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_StatOptionMessageVi l_StatOptionMessageVi = l_StatOptionMessageVi.List.Find((l_StatOptionMessageVi x) => x.Id == id);
-			if (l_StatOptionMessageVi != null)
+			l_StatOptionMessageVi row = l_StatOptionMessageVi.List.Find((l_StatOptionMessageVi x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageVi.Text, l_StatOptionMessageVi.Data, l_StatOptionMessageVi.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_StatOptionMessageUG l_StatOptionMessageUG = l_StatOptionMessageUG.List.Find((l_StatOptionMessageUG x) => x.Id == id);
-			if (l_StatOptionMessageUG != null)
+			l_StatOptionMessageUG row = l_StatOptionMessageUG.List.Find((l_StatOptionMessageUG x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageUG.Text, l_StatOptionMessageUG.Data, l_StatOptionMessageUG.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
 		default:
 		{
-			l_StatOptionMessageEn l_StatOptionMessageEn = l_StatOptionMessageEn.List.Find((l_StatOptionMessageEn x) => x.Id == id);
-			if (l_StatOptionMessageEn != null)
+			l_StatOptionMessageEn row = l_StatOptionMessageEn.List.Find((l_StatOptionMessageEn x) => x.Id == id);
+			if (row != null)
 			{
-				return new StatOptionMessage(l_StatOptionMessageEn.Text, l_StatOptionMessageEn.Data, l_StatOptionMessageEn.Desc);
+				return new StatOptionMessage(row.Text, row.Data, row.Desc);
 			}
 			break;
 		}
@@ -506,8 +506,8 @@ public struct ItemMessage
 			// through to the default message rather than throwing KeyNotFoundException.
 			if (l_ItemMessageKo.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageKo l_ItemMessageKo = l_ItemMessageKo.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageKo.Name, l_ItemMessageKo.Desc);
+				l_ItemMessageKo row = l_ItemMessageKo.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -517,8 +517,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageJa.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageJa l_ItemMessageJa = l_ItemMessageJa.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageJa.Name, l_ItemMessageJa.Desc);
+				l_ItemMessageJa row = l_ItemMessageJa.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -528,8 +528,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageTh.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageTh l_ItemMessageTh = l_ItemMessageTh.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageTh.Name, l_ItemMessageTh.Desc);
+				l_ItemMessageTh row = l_ItemMessageTh.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -539,8 +539,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageCN.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageCN l_ItemMessageCN = l_ItemMessageCN.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageCN.Name, l_ItemMessageCN.Desc);
+				l_ItemMessageCN row = l_ItemMessageCN.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -550,8 +550,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageTW.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageTW l_ItemMessageTW = l_ItemMessageTW.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageTW.Name, l_ItemMessageTW.Desc);
+				l_ItemMessageTW row = l_ItemMessageTW.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -561,8 +561,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageVi.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageVi l_ItemMessageVi = l_ItemMessageVi.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageVi.Name, l_ItemMessageVi.Desc);
+				l_ItemMessageVi row = l_ItemMessageVi.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -572,8 +572,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageUG.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageUG l_ItemMessageUG = l_ItemMessageUG.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageUG.Name, l_ItemMessageUG.Desc);
+				l_ItemMessageUG row = l_ItemMessageUG.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -583,8 +583,8 @@ public struct ItemMessage
 			ItemMessage result;
 			if (l_ItemMessageEn.DicTable.ContainsKey(itemId))
 			{
-				l_ItemMessageEn l_ItemMessageEn = l_ItemMessageEn.DicTable[itemId];
-				result = new ItemMessage(l_ItemMessageEn.Name, l_ItemMessageEn.Desc);
+				l_ItemMessageEn row = l_ItemMessageEn.DicTable[itemId];
+				result = new ItemMessage(row.Name, row.Desc);
 				return result;
 			}
 			break;
@@ -624,73 +624,73 @@ public struct EtcMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_EtcMessageKo l_EtcMessageKo = l_EtcMessageKo.List.Find((l_EtcMessageKo x) => x.Id == etcId);
-			if (l_EtcMessageKo != null)
+			l_EtcMessageKo row = l_EtcMessageKo.List.Find((l_EtcMessageKo x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageKo.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_EtcMessageJa l_EtcMessageJa = l_EtcMessageJa.List.Find((l_EtcMessageJa x) => x.Id == etcId);
-			if (l_EtcMessageJa != null)
+			l_EtcMessageJa row = l_EtcMessageJa.List.Find((l_EtcMessageJa x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageJa.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_EtcMessageTh l_EtcMessageTh = l_EtcMessageTh.List.Find((l_EtcMessageTh x) => x.Id == etcId);
-			if (l_EtcMessageTh != null)
+			l_EtcMessageTh row = l_EtcMessageTh.List.Find((l_EtcMessageTh x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageTh.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_EtcMessageCN l_EtcMessageCN = l_EtcMessageCN.List.Find((l_EtcMessageCN x) => x.Id == etcId);
-			if (l_EtcMessageCN != null)
+			l_EtcMessageCN row = l_EtcMessageCN.List.Find((l_EtcMessageCN x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageCN.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_EtcMessageTW l_EtcMessageTW = l_EtcMessageTW.List.Find((l_EtcMessageTW x) => x.Id == etcId);
-			if (l_EtcMessageTW != null)
+			l_EtcMessageTW row = l_EtcMessageTW.List.Find((l_EtcMessageTW x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageTW.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_EtcMessageVi l_EtcMessageVi = l_EtcMessageVi.List.Find((l_EtcMessageVi x) => x.Id == etcId);
-			if (l_EtcMessageVi != null)
+			l_EtcMessageVi row = l_EtcMessageVi.List.Find((l_EtcMessageVi x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageVi.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_EtcMessageUG l_EtcMessageUG = l_EtcMessageUG.List.Find((l_EtcMessageUG x) => x.Id == etcId);
-			if (l_EtcMessageUG != null)
+			l_EtcMessageUG row = l_EtcMessageUG.List.Find((l_EtcMessageUG x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageUG.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
 		default:
 		{
-			l_EtcMessageEn l_EtcMessageEn = l_EtcMessageEn.List.Find((l_EtcMessageEn x) => x.Id == etcId);
-			if (l_EtcMessageEn != null)
+			l_EtcMessageEn row = l_EtcMessageEn.List.Find((l_EtcMessageEn x) => x.Id == etcId);
+			if (row != null)
 			{
-				return new EtcMessage(l_EtcMessageEn.Text);
+				return new EtcMessage(row.Text);
 			}
 			break;
 		}
@@ -748,73 +748,73 @@ public struct StageMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_StageMessageKo l_StageMessageKo = l_StageMessageKo.List.Find((l_StageMessageKo x) => x.Id == stageId);
-			if (l_StageMessageKo != null)
+			l_StageMessageKo row = l_StageMessageKo.List.Find((l_StageMessageKo x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageKo.Name, l_StageMessageKo.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_StageMessageJa l_StageMessageJa = l_StageMessageJa.List.Find((l_StageMessageJa x) => x.Id == stageId);
-			if (l_StageMessageJa != null)
+			l_StageMessageJa row = l_StageMessageJa.List.Find((l_StageMessageJa x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageJa.Name, l_StageMessageJa.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_StageMessageTh l_StageMessageTh = l_StageMessageTh.List.Find((l_StageMessageTh x) => x.Id == stageId);
-			if (l_StageMessageTh != null)
+			l_StageMessageTh row = l_StageMessageTh.List.Find((l_StageMessageTh x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageTh.Name, l_StageMessageTh.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_StageMessageCN l_StageMessageCN = l_StageMessageCN.List.Find((l_StageMessageCN x) => x.Id == stageId);
-			if (l_StageMessageCN != null)
+			l_StageMessageCN row = l_StageMessageCN.List.Find((l_StageMessageCN x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageCN.Name, l_StageMessageCN.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_StageMessageTW l_StageMessageTW = l_StageMessageTW.List.Find((l_StageMessageTW x) => x.Id == stageId);
-			if (l_StageMessageTW != null)
+			l_StageMessageTW row = l_StageMessageTW.List.Find((l_StageMessageTW x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageTW.Name, l_StageMessageTW.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_StageMessageVi l_StageMessageVi = l_StageMessageVi.List.Find((l_StageMessageVi x) => x.Id == stageId);
-			if (l_StageMessageVi != null)
+			l_StageMessageVi row = l_StageMessageVi.List.Find((l_StageMessageVi x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageVi.Name, l_StageMessageVi.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_StageMessageUG l_StageMessageUG = l_StageMessageUG.List.Find((l_StageMessageUG x) => x.Id == stageId);
-			if (l_StageMessageUG != null)
+			l_StageMessageUG row = l_StageMessageUG.List.Find((l_StageMessageUG x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageUG.Name, l_StageMessageUG.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		default:
 		{
-			l_StageMessageEn l_StageMessageEn = l_StageMessageEn.List.Find((l_StageMessageEn x) => x.Id == stageId);
-			if (l_StageMessageEn != null)
+			l_StageMessageEn row = l_StageMessageEn.List.Find((l_StageMessageEn x) => x.Id == stageId);
+			if (row != null)
 			{
-				return new StageMessage(l_StageMessageEn.Name, l_StageMessageEn.Scenario);
+				return new StageMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
@@ -871,73 +871,73 @@ public struct RaidMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_RaidMessageKo l_RaidMessageKo = l_RaidMessageKo.List.Find((l_RaidMessageKo x) => x.Id == raidId);
-			if (l_RaidMessageKo != null)
+			l_RaidMessageKo row = l_RaidMessageKo.List.Find((l_RaidMessageKo x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageKo.Name, l_RaidMessageKo.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_RaidMessageJa l_RaidMessageJa = l_RaidMessageJa.List.Find((l_RaidMessageJa x) => x.Id == raidId);
-			if (l_RaidMessageJa != null)
+			l_RaidMessageJa row = l_RaidMessageJa.List.Find((l_RaidMessageJa x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageJa.Name, l_RaidMessageJa.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_RaidMessageTh l_RaidMessageTh = l_RaidMessageTh.List.Find((l_RaidMessageTh x) => x.Id == raidId);
-			if (l_RaidMessageTh != null)
+			l_RaidMessageTh row = l_RaidMessageTh.List.Find((l_RaidMessageTh x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageTh.Name, l_RaidMessageTh.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_RaidMessageCN l_RaidMessageCN = l_RaidMessageCN.List.Find((l_RaidMessageCN x) => x.Id == raidId);
-			if (l_RaidMessageCN != null)
+			l_RaidMessageCN row = l_RaidMessageCN.List.Find((l_RaidMessageCN x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageCN.Name, l_RaidMessageCN.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_RaidMessageTW l_RaidMessageTW = l_RaidMessageTW.List.Find((l_RaidMessageTW x) => x.Id == raidId);
-			if (l_RaidMessageTW != null)
+			l_RaidMessageTW row = l_RaidMessageTW.List.Find((l_RaidMessageTW x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageTW.Name, l_RaidMessageTW.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_RaidMessageVi l_RaidMessageVi = l_RaidMessageVi.List.Find((l_RaidMessageVi x) => x.Id == raidId);
-			if (l_RaidMessageVi != null)
+			l_RaidMessageVi row = l_RaidMessageVi.List.Find((l_RaidMessageVi x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageVi.Name, l_RaidMessageVi.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_RaidMessageUG l_RaidMessageUG = l_RaidMessageUG.List.Find((l_RaidMessageUG x) => x.Id == raidId);
-			if (l_RaidMessageUG != null)
+			l_RaidMessageUG row = l_RaidMessageUG.List.Find((l_RaidMessageUG x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageUG.Name, l_RaidMessageUG.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
 		default:
 		{
-			l_RaidMessageEn l_RaidMessageEn = l_RaidMessageEn.List.Find((l_RaidMessageEn x) => x.Id == raidId);
-			if (l_RaidMessageEn != null)
+			l_RaidMessageEn row = l_RaidMessageEn.List.Find((l_RaidMessageEn x) => x.Id == raidId);
+			if (row != null)
 			{
-				return new RaidMessage(l_RaidMessageEn.Name, l_RaidMessageEn.Scenario);
+				return new RaidMessage(row.Name, row.Scenario);
 			}
 			break;
 		}
@@ -1052,73 +1052,73 @@ public struct ChapterMessage
 		{
 		case LocalLanguage.KO:
 		{
-			l_ChapterMessageKo l_ChapterMessageKo = l_ChapterMessageKo.List.Find((l_ChapterMessageKo x) => x.Id == id);
-			if (l_ChapterMessageKo != null)
+			l_ChapterMessageKo row = l_ChapterMessageKo.List.Find((l_ChapterMessageKo x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageKo.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.JA:
 		{
-			l_ChapterMessageJa l_ChapterMessageJa = l_ChapterMessageJa.List.Find((l_ChapterMessageJa x) => x.Id == id);
-			if (l_ChapterMessageJa != null)
+			l_ChapterMessageJa row = l_ChapterMessageJa.List.Find((l_ChapterMessageJa x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageJa.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.TH:
 		{
-			l_ChapterMessageTh l_ChapterMessageTh = l_ChapterMessageTh.List.Find((l_ChapterMessageTh x) => x.Id == id);
-			if (l_ChapterMessageTh != null)
+			l_ChapterMessageTh row = l_ChapterMessageTh.List.Find((l_ChapterMessageTh x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageTh.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_CN:
 		{
-			l_ChapterMessageCN l_ChapterMessageCN = l_ChapterMessageCN.List.Find((l_ChapterMessageCN x) => x.Id == id);
-			if (l_ChapterMessageCN != null)
+			l_ChapterMessageCN row = l_ChapterMessageCN.List.Find((l_ChapterMessageCN x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageCN.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.ZH_TW:
 		{
-			l_ChapterMessageTW l_ChapterMessageTW = l_ChapterMessageTW.List.Find((l_ChapterMessageTW x) => x.Id == id);
-			if (l_ChapterMessageTW != null)
+			l_ChapterMessageTW row = l_ChapterMessageTW.List.Find((l_ChapterMessageTW x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageTW.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.VI:
 		{
-			l_ChapterMessageVi l_ChapterMessageVi = l_ChapterMessageVi.List.Find((l_ChapterMessageVi x) => x.Id == id);
-			if (l_ChapterMessageVi != null)
+			l_ChapterMessageVi row = l_ChapterMessageVi.List.Find((l_ChapterMessageVi x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageVi.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		case LocalLanguage.UG:
 		{
-			l_ChapterMessageUG l_ChapterMessageUG = l_ChapterMessageUG.List.Find((l_ChapterMessageUG x) => x.Id == id);
-			if (l_ChapterMessageUG != null)
+			l_ChapterMessageUG row = l_ChapterMessageUG.List.Find((l_ChapterMessageUG x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageUG.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}
 		default:
 		{
-			l_ChapterMessageEn l_ChapterMessageEn = l_ChapterMessageEn.List.Find((l_ChapterMessageEn x) => x.Id == id);
-			if (l_ChapterMessageEn != null)
+			l_ChapterMessageEn row = l_ChapterMessageEn.List.Find((l_ChapterMessageEn x) => x.Id == id);
+			if (row != null)
 			{
-				return new ChapterMessage(l_ChapterMessageEn.Name);
+				return new ChapterMessage(row.Name);
 			}
 			break;
 		}

@@ -65,12 +65,12 @@ public class GuildEditTab : BaseTab
 		GuildLvLabel.text = UIHelper.GetLocalSwitchUI(UI_MESSAGE.LevelNum, guildInfo.Level);
 		// Progress is measured against the next level's row; when no row has Level + 1 the guild
 		// is treated as maxed and the bar is filled.
-		l_Guild l_Guild = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == guildInfo.Level + 1);
-        if (l_Guild != null)
+		l_Guild nextLevel = l_Guild.List.FirstOrDefault((l_Guild x) => x.Level == guildInfo.Level + 1);
+        if (nextLevel != null)
 		{
 			// Example: Exp 450 toward NeedExp 600 gives 0.75, shown as "75.00%"; a surplus over
 			// NeedExp is clamped to 1 so the bar never overflows.
-			float value = guildInfo.Exp / (float)l_Guild.NeedExp;
+			float value = guildInfo.Exp / (float)nextLevel.NeedExp;
 			if (value > 1f)
 			{
 				value = 1f;

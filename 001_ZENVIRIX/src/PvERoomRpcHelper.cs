@@ -25,14 +25,14 @@ public static class PvERoomRpcHelper
 		}
 		else
 		{
-			l_Stage l_Stage = l_Stage.List.FirstOrDefault((l_Stage x) => x.Id == stageID);
-			if (l_Stage == null)
+			l_Stage stage = l_Stage.List.FirstOrDefault((l_Stage x) => x.Id == stageID);
+			if (stage == null)
 			{
 				// An unknown stage id sends nothing and never invokes the callback, so the caller
 				// gets no answer at all.
 				return;
 			}
-			battleMode = ModeMonsterTypeHelper.ToBattleMode((ModeMonsterType)l_Stage.StageMonsterType);
+			battleMode = ModeMonsterTypeHelper.ToBattleMode((ModeMonsterType)stage.StageMonsterType);
 			Cache.Status.CurrentBattleMode = battleMode;
 		}
 		// The id is stored even for raid boss rooms, where it is the stage id that was passed in.

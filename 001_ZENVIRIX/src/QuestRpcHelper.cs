@@ -67,34 +67,34 @@ public static class QuestRpcHelper
 				// The request flag is left set on error.
 				QuestHelper.RequestRpc = false;
 				QUEST_STATE currentQuestState = QuestHelper.GetCurrentQuestState();
-				vv_Quest vv_Quest = null;
+				vv_Quest lastQuest = null;
 				if (Cache.Me.vQuestList != null && Cache.Me.vQuestList.Count > 0)
 				{
-					vv_Quest = Cache.Me.vQuestList[Cache.Me.vQuestList.Count - 1];
+					lastQuest = Cache.Me.vQuestList[Cache.Me.vQuestList.Count - 1];
 					Cache.Me.isQuestEmpty = false;
 					switch (currentQuestState)
 					{
 					case QUEST_STATE.START:
 						break;
 					case QUEST_STATE.LINK:
-						if (vv_Quest.Completed || vv_Quest.CurrentCount >= vv_Quest.GoalCount)
+						if (lastQuest.Completed || lastQuest.CurrentCount >= lastQuest.GoalCount)
 						{
 							QuestHelper.SetCurrentQuestState(QUEST_STATE.NOTICE);
 						}
 						break;
 					case QUEST_STATE.NOTICE:
 					case QUEST_STATE.FINISH:
-						if (vv_Quest.Completed && vv_Quest.IsReward)
+						if (lastQuest.Completed && lastQuest.IsReward)
 						{
 							QuestHelper.SetCurrentQuestState(QUEST_STATE.END);
 						}
-						else if (!vv_Quest.Completed)
+						else if (!lastQuest.Completed)
 						{
 							QuestHelper.SetCurrentQuestState(QUEST_STATE.LINK);
 						}
 						break;
 					case QUEST_STATE.END:
-						if (vv_Quest.ActionCode != (int)QuestHelper.GetLastQuestCode() || !vv_Quest.IsReward)
+						if (lastQuest.ActionCode != (int)QuestHelper.GetLastQuestCode() || !lastQuest.IsReward)
 						{
 							QuestHelper.SetCurrentQuestState(QUEST_STATE.START);
 						}
@@ -107,7 +107,7 @@ public static class QuestRpcHelper
 					Cache.Me.isQuestEmpty = true;
 				}
 				// Once the last quest code has been rewarded, the quest chain is treated as done.
-				if (vv_Quest != null && vv_Quest.ActionCode == (int)QuestHelper.GetLastQuestCode() && vv_Quest.IsReward)
+				if (lastQuest != null && lastQuest.ActionCode == (int)QuestHelper.GetLastQuestCode() && lastQuest.IsReward)
 				{
 					Cache.Me.isQuestEmpty = true;
 				}

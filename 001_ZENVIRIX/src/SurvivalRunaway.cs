@@ -191,9 +191,9 @@ public class SurvivalRunaway : MonoBehaviour
 	private void setting_SkillIcon()
 	{
 		int skillId = l_SystemVariable.GetData<int>(SystemVariable.SurvivalGetawaySkillId);
-		l_Skill l_Skill = l_Skill.List.Find((l_Skill x) => x.Id == skillId);
-		// Assumes the configured skill id exists; a missing entry leaves l_Skill null here.
-		this.tex_Icon.mainTexture = ResourceLoader.LoadType<Texture2D>(l_Skill.Icon, "image.assetbundle");
+		l_Skill skill = l_Skill.List.Find((l_Skill x) => x.Id == skillId);
+		// Assumes the configured skill id exists; a missing entry leaves skill null here.
+		this.tex_Icon.mainTexture = ResourceLoader.LoadType<Texture2D>(skill.Icon, "image.assetbundle");
 	}
 
 	private void setting_ObjState()
@@ -263,9 +263,9 @@ public class SurvivalRunaway : MonoBehaviour
 			}
 		});
 		int skillId = l_SystemVariable.GetData<int>(SystemVariable.SurvivalGetawaySkillId);
-		l_Skill l_Skill = l_Skill.List.Find((l_Skill x) => x.Id == skillId);
+		l_Skill skill = l_Skill.List.Find((l_Skill x) => x.Id == skillId);
 		// Only non-arrow escape skills also trigger item slot 3.
-		if (l_Skill != null && l_Skill.IsArrow != 1)
+		if (skill != null && skill.IsArrow != 1)
 		{
 			Singleton<BattleUIManager>.I.OnTouchItemSlot(3);
 		}

@@ -90,13 +90,13 @@ public class TutorialUIEvolve : TutorialUIBase
 			CachedGold = Cache.Me.SelectedPlayer.Gold;
 			HasCachedGold = true;
 			int weaponItemId = l_SystemVariable.GetData<int>("TutorialMaterial");
-			l_Weapon l_Weapon = l_Weapon.List.Find((l_Weapon x) => x.Id == weaponItemId);
-			if (l_Weapon != null)
+			l_Weapon weapon = l_Weapon.List.Find((l_Weapon x) => x.Id == weaponItemId);
+			if (weapon != null)
 			{
 				// Gold becomes exactly the price, so the tutorial evolution is affordable. A
 				// missing weapon row leaves gold unchanged, and a missing evolution row sets it to
 				// 0.
-				Cache.Me.SelectedPlayer.Gold = GetEvolutionPrice(l_Weapon.SubCategory, l_Weapon.Rank);
+				Cache.Me.SelectedPlayer.Gold = GetEvolutionPrice(weapon.SubCategory, weapon.Rank);
 			}
 			RefreshGold();
 		}
@@ -117,10 +117,10 @@ public class TutorialUIEvolve : TutorialUIBase
 	private int GetEvolutionPrice(ItemSubCategory subCategory, int rank)
 	{
 		int result = 0;
-		l_Evolution l_Evolution = l_Evolution.List.Find((l_Evolution x) => x.SubCategory == subCategory && x.Rank == rank);
-		if (l_Evolution != null)
+		l_Evolution evolution = l_Evolution.List.Find((l_Evolution x) => x.SubCategory == subCategory && x.Rank == rank);
+		if (evolution != null)
 		{
-			result = l_Evolution.CoinCount;
+			result = evolution.CoinCount;
 		}
 		return result;
 	}
