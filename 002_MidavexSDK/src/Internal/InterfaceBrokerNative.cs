@@ -364,7 +364,8 @@ namespace Midavex.SDK.Internal {
                             KGDebug.Verbose("Raw : " + KGJson.ObjectToJson(result));
                             KGDebug.Verbose("Content : " + KGJson.ObjectToJson(content));
                             content[responseKey] = result;
-                            callback(KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null));
+                            KGRawResult temp = KGRawResult.CreateFromRawData(KGResultCode.Success, "", content, null);
+                            callback(temp);
                         }
                         else {
                             if (property.GetSetMethod().IsStatic) {
@@ -525,7 +526,8 @@ namespace Midavex.SDK.Internal {
                         // The JSON round trip gives the caller a detached copy of plain
                         // dictionaries and lists, built on the main thread after the worker side
                         // has finished with the data.
-                        callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
+                        var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
+                        callback(temp);
                     });
                 }
                 catch (Exception e) {
@@ -553,7 +555,8 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 KGDebug.Debug("content in json : " + KGJson.ObjectToJson(content));
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
+                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
+                    callback(temp);
                 });
             });
         }
@@ -571,7 +574,8 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key2, z);
                 UpdateContent(ref content, key3, w);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
+                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
+                    callback(temp);
                 });
             });
         }
@@ -590,7 +594,8 @@ namespace Midavex.SDK.Internal {
                 UpdateContent(ref content, key3, w);
                 UpdateContent(ref content, key4, u);
                 KGApplication.asyncManager.QueueOnMainThread(() => {
-                    callback(KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message));
+                    var temp = KGRawResult.CreateFromRawData(result.code, result.description, KGJson.JsonToObject<Dictionary<string, object>>(KGJson.ObjectToJson(content)), result.message);
+                    callback(temp);
                 });
             });
         }
