@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace DOHC.Protocol.Data
@@ -9,6 +11,21 @@ namespace DOHC.Protocol.Data
     /// </summary>
     public class Model
     {
+        // Rows hold plain values only (numbers, text, dates); the reader binds no other type.
+        class RowBinder : SerializationBinder
+        {
+            static readonly Type[] RowTypes = { typeof(bool), typeof(byte), typeof(sbyte), typeof(char), typeof(short), typeof(ushort), typeof(int), typeof(uint),
+                typeof(long), typeof(ulong), typeof(float), typeof(double), typeof(decimal), typeof(string), typeof(DateTime), typeof(TimeSpan) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Array.Find(RowTypes, t => t.FullName == typeName);
+                if (type == null)
+                    throw new SerializationException("Not a row value: " + typeName);
+                return type;
+            }
+        }
+
         public static List<object[]> Deserialize(List<byte[]> rows)
         {
             List<object[]> arrayRows = new List<object[]>();
@@ -30,13 +47,13 @@ namespace DOHC.Protocol.Data
 
         public static object Deserialize(byte[] bytes)
         {
-            var binfmt = new BinaryFormatter();
+            var binfmt = new BinaryFormatter { Binder = new RowBinder() };
             return binfmt.Deserialize(new MemoryStream(bytes));
         }
         public static object[] DeserializeArray(byte[] row)
         {
             var stream = new MemoryStream(row);
-            var binfmt = new BinaryFormatter();
+            var binfmt = new BinaryFormatter { Binder = new RowBinder() };
             object[] arrayRow = (object[])binfmt.Deserialize(stream);
             return arrayRow;
         }
