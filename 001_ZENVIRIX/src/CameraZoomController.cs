@@ -152,15 +152,17 @@ public class CameraZoomController : MonoBehaviour {
             // eases back smoothly from where it stopped.
             float fov = Mathf.Lerp(beginFov, MinZoomFOV, zoomValue);
 
-            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = zoomValue);
+            // The ratio follows the FOV back down, from where the zoom-in left it to 0.
+            UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = Mathf.InverseLerp(MinZoomFOV, MaxZoomFOV, fov));
             Camera.fieldOfView = fov;
 
 
-            // The loop ends only on exact float equality, which requires the curve to return
-            // exactly 1 at its end. Otherwise the routine keeps running in ZOOMOUTING every frame.
-            if (fov == MinZoomFOV) {
+            // The loop ends once the FOV is back at MinZoomFOV or the zoom-out time has run out,
+            // whatever the curve returns at its end.
+            if (fov == MinZoomFOV || totalTime >= zoomOutTime) {
 
                 state = CameraZoomState.INIT;
+                Camera.fieldOfView = MinZoomFOV;
                 UnitySingleton<AccelerometerCamera>.Instance.SetZoomRatio(CurrentZoomRatio = 0);
                 break;
 

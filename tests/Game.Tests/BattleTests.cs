@@ -368,5 +368,34 @@ namespace Game.Tests
                 Assert.Equal(gold + 3 * 50 + 100, player.Row.Gold);
             }
         }
+
+        // The drawn bow's zoom let go: the zoom-out's curve ends just short of 1. The accelerometer's zoom ratio falls from
+        // 1 as the view widens, and once the zoom-out's time is over the view is back at its widest, the ratio 0.
+        [Fact]
+        public void ZoomOutLowersTheZoomRatioAndEndsOnTime()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                var zoom = new GameObject("ZoomCamera").AddComponent<CameraZoomController>();
+                zoom.Camera = zoom.gameObject.AddComponent<Camera>();
+                zoom.MinZoomFOV = 50f;
+                zoom.MaxZoomFOV = 20f;
+                zoom.ZoomInTime = zoom.ZoomOutTime = 0.2f;
+                zoom.ZoomInCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+                zoom.ZoomOutCurve = AnimationCurve.Linear(0f, 0f, 1f, 0.99f);
+                zoom.ZoomIn();
+                for (int i = 0; i < 30; i++) EngineLoop.Frame();
+                Assert.Equal(CameraZoomState.ZOOMINED, zoom.GetCurrState);
+
+                zoom.ZoomOut();
+                EngineLoop.Frame();
+                Assert.InRange(zoom.CurrentZoomRatio, 0.5f, 0.99f);
+                for (int i = 0; i < 30; i++) EngineLoop.Frame();
+                Assert.Equal(CameraZoomState.INIT, zoom.GetCurrState);
+                Assert.Equal(new[] { 50f, 0f }, new[] { zoom.Camera.fieldOfView, zoom.CurrentZoomRatio });
+            }
+            finally { EngineLoop.Reset(); }
+        }
     }
 }
