@@ -207,9 +207,9 @@ public class RecoilWeapon : UnitySingleton<RecoilWeapon>,
 				float angleRatio = this.RecoverGraph.Evaluate(timeRatio);
 				float recoverRate = this.RecoverPercent * 0.01f;
 
-				// A graph value of 0 lands on the pre-recoil rotation and 1 keeps the current
-				// pose.
-				Vector3 rot = Vector3.Lerp(startLocalRot, recoiledRot, (1 - angleRatio));
+				// A graph value of 0 goes RecoverPercent of the way back to the pre-recoil rotation
+				// and 1 keeps the current pose.
+				Vector3 rot = Vector3.Lerp(startLocalRot, recoiledRot, (1 - angleRatio) * recoverRate);
 				this.localRotation = ResetZAxis(rot);
 				this.localRotation = ApplyLimit(this.localRotation, this.RecoilAngleLimit);
 

@@ -397,5 +397,34 @@ namespace Game.Tests
             }
             finally { EngineLoop.Reset(); }
         }
+
+        // A shot's recoil kicks the aim up (up to 4 degrees); with RecoverPercent 50 the recovery takes it back half way.
+        [Fact]
+        public void RecoilRecoversByItsPercent()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                var recoil = new GameObject("Recoil").AddComponent<RecoilWeapon>();
+                recoil.EnableRecoil = true;
+                recoil.RecoilDirection = RecoilWeapon.Direction.Up;
+                recoil.RecoilAngle = 4f;
+                recoil.RecoilTime = recoil.RecoverTime = 0.1f;
+                recoil.RecoilAngleLimit = new Vector2(10f, 10f);
+                recoil.RecoilGraph = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+                recoil.RecoverGraph = AnimationCurve.Linear(0f, 1f, 1f, 0f);
+                recoil.RecoverPercent = 50f;
+                recoil.StartRecoilAndRecover();
+                float kick = 0f;
+                for (int i = 0; i < 30; i++)
+                {
+                    EngineLoop.Frame();
+                    kick = Math.Min(kick, ((CooperativeTransformModifier.IModifier)recoil).LocalRotation1.x);
+                }
+                Assert.True(kick < -2f);
+                Assert.Equal(kick / 2, ((CooperativeTransformModifier.IModifier)recoil).LocalRotation1.x, 3);
+            }
+            finally { EngineLoop.Reset(); }
+        }
     }
 }
