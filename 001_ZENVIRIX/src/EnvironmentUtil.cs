@@ -130,15 +130,16 @@ public class EnvironmentUtil : MonoBehaviour
             envData = pvpList[UnityEngine.Random.Range(0, pvpList.Count)];
         }
 
-        if(envData != null)
-        {
-            SetEnvSetting(envData);
-        }
-
-        // Type 0 leaves the remembered type unchanged.
+        // Type 0 leaves the remembered type unchanged. The type is taken before the setting is
+        // applied, so the new weather is placed for the new mode.
         if(evt.type != 0)
         {
             curType = evt.type;
+        }
+
+        if(envData != null)
+        {
+            SetEnvSetting(envData);
         }
     }
 
