@@ -33,18 +33,14 @@ public class Event_GachaDetailView : MonoBehaviour
         boxItemId = itemId;
         parentModule = parent;
 
-        // Items are built only while the list is empty, so a later SetData with other groups keeps
-        // showing the first box's contents.
-        if (playerItems == null || playerItems.Count == 0)
-        {
-            playerItems = new List<vt_PlayerItem>();
+        // Items are built again on every call, so a later SetData shows the new box's contents.
+        playerItems = new List<vt_PlayerItem>();
 
-            vt_PlayerItem item;
-            for (int i = 0; i < igs.Count; i++)
-            {
-                item = vt_PlayerItem.CreateItem(Cache.Me.Account.AccountId, igs[i].ItemID, igs[i].Count, false);
-                playerItems.Add(item);
-            }
+        vt_PlayerItem item;
+        for (int i = 0; i < igs.Count; i++)
+        {
+            item = vt_PlayerItem.CreateItem(Cache.Me.Account.AccountId, igs[i].ItemID, igs[i].Count, false);
+            playerItems.Add(item);
         }
     }
 

@@ -636,5 +636,21 @@ namespace Game.Tests
                 Assert.Equal(2, f.Account.GachaDrawsToday[Gacha]);
             }
         }
+
+        // A prize box's detail view given a second box lists that box's items.
+        [Fact]
+        public void DetailViewListsTheSecondBoxGiven()
+        {
+            using (var f = new LobbyFixture())
+            {
+                ShopTests.InLobby(f);
+                var view = new GameObject("Detail").AddComponent<Event_GachaDetailView>();
+                view.SetData(null, l_ItemGroup.GetGroup(9001), 1);
+                view.SetData(null, l_ItemGroup.GetGroup(9101), 2);
+                var shown = (System.Collections.Generic.List<vt_PlayerItem>)typeof(Event_GachaDetailView)
+                    .GetField("playerItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+                Assert.Equal(l_ItemGroup.GetGroup(9101).Select(g => g.ItemID), shown.Select(i => i.ItemId));
+            }
+        }
     }
 }
