@@ -79,9 +79,8 @@ public class ItemAdvanceResultForm : BaseForm
 	}
 
     /// <summary>
-    /// The card is created only on the first call and shows itemOldId, the pre-advance id, so the
-    /// "before" slot still shows the old item. Later calls only re-parent the existing card and
-    /// leave its contents as they were.
+    /// The card is created on the first call; every call shows itemOldId, the pre-advance id, so
+    /// the "before" slot shows the old item.
     /// </summary>
     public void SetAdvanceItem(vt_PlayerItem targetItem, int itemOldId)
     {
@@ -93,12 +92,12 @@ public class ItemAdvanceResultForm : BaseForm
             card.SetActive(true);
 
             _targetCard = card.GetComponent<ItemCard>();
-
-            vt_PlayerItem tempItem = new vt_PlayerItem();
-            tempItem.ItemId = itemOldId;
-
-            _targetCard.UpdateItem(ItemCard.ItemCardSize.Big, tempItem, true, BodyType.None, 0);
         }
+
+        vt_PlayerItem tempItem = new vt_PlayerItem();
+        tempItem.ItemId = itemOldId;
+
+        _targetCard.UpdateItem(ItemCard.ItemCardSize.Big, tempItem, true, BodyType.None, 0);
 
         _targetCard.transform.SetParent(_ItemPos[0].transform, false);
     }

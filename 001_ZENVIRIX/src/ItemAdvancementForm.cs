@@ -174,10 +174,11 @@ public class ItemAdvancementForm : BaseForm
         {
             _scrollAreaNoItem.SetActive(false);
         }
-		// Items with no evolution target stop here, leaving the material panel and the scroll list
-		// untouched.
+		// Items with no evolution target stop here, leaving the material panel untouched; the scroll
+		// list is redrawn for the new candidates.
 		if (_targetItem.Item.EvolutionItemId == 0)
 		{
+			RefreshScrollView();
 			return;
 		}
 

@@ -393,6 +393,35 @@ namespace Game.Tests
             }
         }
 
+        // The forms given a second item: the advancement list holds the new target's spares (an evolved bow
+        // has none), and the result's first slot shows the new item's old stage, not the last result.
+        [Fact]
+        public void EvolveFormsShowASecondItemsOwnData()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 4);
+                long evolved = Give(f, 21101)[0].ItemUiid;
+                GiveStack(f, 61001, 2);
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+                vt_PlayerItem target = advance._targetItem;
+                advance.SetTargetItem(Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == evolved));
+                Assert.Empty(Cards(advance, "_bigScrollView"));
+
+                advance.SetTargetItem(target);
+                Tap(f, Cards(advance, "_bigScrollView").Single(c => c.PlayerItem.ItemUiid == bows[1].ItemUiid));
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => f.Open<ItemAdvanceResultForm>() != null, "the result");
+                ItemAdvanceResultForm result = f.Open<ItemAdvanceResultForm>();
+                GameObject[] slots = Field<GameObject[]>(result, "_ItemPos");
+                Wait(f, () => slots[1].GetComponentInChildren<ItemCard>() != null, "the new stage shown");
+                result.SetAdvanceItem(Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == evolved), 21001);
+                Assert.Equal(21001, slots[0].GetComponentInChildren<ItemCard>().PlayerItem.ItemId);
+            }
+        }
+
         [Fact]
         public void EvolveRefusals()
         {
