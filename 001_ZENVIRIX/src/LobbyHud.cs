@@ -322,7 +322,8 @@ public class LobbyHud : MonoBehaviour
 
     private void ShowLeaderboard()
     {
-        Midavex.SDK.KGGoogleGamesAchievements.ShowAchievementView();
+        // Time span 2: the all-time scores.
+        Midavex.SDK.KGGoogleGamesLeaderboards.ShowLeaderboardView(SocialAchievementUtil.AOSReaderboardCode, 2);
     }
 
     public void OnNoticeBoard()
