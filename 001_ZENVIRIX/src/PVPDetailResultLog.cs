@@ -301,6 +301,8 @@ public class PVPDetailResultLog : MonoBehaviour
             category = BattleDetailCategory.Whip;
         else if (skillId == 20010)
             category = BattleDetailCategory.Decoy;
+        else if (skillId == 20011)
+            category = BattleDetailCategory.NoGroggy;
         else if (skillId == 20012)
             category = BattleDetailCategory.ArrowRain;
 

@@ -121,6 +121,27 @@ namespace Game.Tests
         }
 
 
+        // A battle record's log tab tallies the no-groggy item's use (skill 20011) in its own row, out of the graph's
+        // maximum, and not as a shot: the one arrow, a head hit, stays the only shot fired.
+        [Fact]
+        public void DetailLogCountsTheNoGroggyItemAsAnItemUse()
+        {
+            using (var f = InLobby())
+            {
+                long me = Cache.Me.SelectedPlayer.PlayerId;
+                var log = new GameObject("Log").AddComponent<PVPDetailResultLog>();
+                log.BattleResultScroll = new GameObject("Rows").AddComponent<UIDraggablePanel2>();
+                log.Init(new List<BattleLogInfoSimple> {
+                    new BattleLogInfoSimple { SourceId = me, SkillId = 20002, HitPoint = HitPoint.Head, HealthDamage = 10 },
+                    new BattleLogInfoSimple { SourceId = me, SkillId = 20011 } });
+
+                var rows = PvpField<List<PVPDetailResultLog.UserDetailResultInfo>>(log, "InfoList");
+                Assert.Equal(new[] { 1, 1 }, new[] { rows[0].MyInfo.TotalCount, rows[0].MyInfo.Count });
+                PVPDetailResultLog.DetailResultlInfo noGroggy = rows.Single(r => r.Category == PVPDetailResultLog.BattleDetailCategory.NoGroggy).MyInfo;
+                Assert.Equal(new[] { 1, 10 }, new[] { noGroggy.Count, noGroggy.TotalCount });
+            }
+        }
+
         // The national ranking lists the nations by points; the rival ranking that the server runs lists all players by
         // points, the player's own row marked, and tells its end; the ranking form from the lobby lists the national team (the
         // players of the country by points), then the world ranking, whose row shows that player's detail.
