@@ -188,6 +188,7 @@ public class l_AiAccuracy
 			// get headers
 			headerMessage.Split(new char[] { ',' }).ToList().ForEach(s => posDic[s] = fieldPos++);
 
+			secureHashedValue = 3988292384 ^ (uint)typeof( l_AiAccuracy ).Name.GetHashCode() ;
 			while(true)
 			{
 				var recordStr = reader.ReadLine();
@@ -196,10 +197,6 @@ public class l_AiAccuracy
 					break;
 				
 				var item = new l_AiAccuracy();
-				// The seed is reset for every row, so the stored value reflects only the last row,
-				// while calcSecureHashed folds in all rows; with more than one row the two
-				// generally differ.
-				secureHashedValue = 3988292384 ^ (uint)typeof( l_AiAccuracy ).Name.GetHashCode() ;
 				SetFieldValues(item, posDic, recordStr.Split(new char[] { ',' }));
 				items.Add(item);
 			}

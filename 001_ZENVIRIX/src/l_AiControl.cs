@@ -199,15 +199,13 @@ public class l_AiControl {
             // names used in SetFieldValues.
             columns.Split(new[] { ',' }).ToList().ForEach(s => posDic[s] = i++);
 
+            secureHashedValue = (uint)(-306674912 ^ typeof(l_AiControl).Name.GetHashCode());
             while (true) {
                 var line = sr.ReadLine();
                 // ReadLine returns null at end of input, which also ends the loop here.
                 if (string.IsNullOrEmpty(line)) break;
 
                 var row = new l_AiControl();
-                // The checksum seed is assigned before each row's fields are folded in by
-                // SetFieldValues, so it must stay ahead of that call.
-                secureHashedValue = (uint)(-306674912 ^ typeof(l_AiControl).Name.GetHashCode());
                 SetFieldValues(row, posDic, line.Split(new[] { ',' }));
                 rowList.Add(row);
             }

@@ -207,15 +207,13 @@ public class l_BotAbility
             // commas as "{comma}".
             lineStr.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
+            l_BotAbility.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotAbility).Name.GetHashCode());
             while( true ) {
                 string s = sr.ReadLine();
                 if ( string.IsNullOrEmpty( s ) )
                     break;
 
                 var row = new l_BotAbility();
-                // The seed is written again before every row, so only the folds made after the
-                // last reset remain in secureHashedValue.
-                l_BotAbility.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotAbility).Name.GetHashCode());
                 // Each value's column comes from posDic. A header that lacks one of the expected
                 // names throws KeyNotFoundException, and a short row throws
                 // IndexOutOfRangeException.

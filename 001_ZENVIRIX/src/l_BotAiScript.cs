@@ -65,14 +65,13 @@ public class l_BotAiScript
             int i = 0;
             lineStr.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
+            l_BotAiScript.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotAiScript).Name.GetHashCode());
             while( true ) {
                 string s = sr.ReadLine();
                 if ( string.IsNullOrEmpty( s ) )
                     break;
 
                 var row = new l_BotAiScript();
-                // The seed is reset for each row before that row's values are folded in.
-                l_BotAiScript.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotAiScript).Name.GetHashCode());
                 SetFieldValues( row, posDic, s.Split(',') );
                 list.Add( row );
             }

@@ -81,14 +81,13 @@ public class l_BotArmor
             int i = 0;
             lineStr.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
+            l_BotArmor.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotArmor).Name.GetHashCode());
             while( true ) {
                 string s = sr.ReadLine();
                 if ( string.IsNullOrEmpty( s ) )
                     break;
 
                 var row = new l_BotArmor();
-                // The seed is reset before each row's fields are folded in.
-                l_BotArmor.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotArmor).Name.GetHashCode());
                 SetFieldValues( row, posDic, s.Split(',') );
                 list.Add( row );
             }

@@ -70,14 +70,13 @@ public class l_BotBaseEquipItem
             int i = 0;
             lineStr.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
+            l_BotBaseEquipItem.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotBaseEquipItem).Name.GetHashCode());
             while( true ) {
                 string s = sr.ReadLine();
                 if ( string.IsNullOrEmpty( s ) )
                     break;
 
                 var row = new l_BotBaseEquipItem();
-                // The seed is reset for each row before that row's values are folded in.
-                l_BotBaseEquipItem.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotBaseEquipItem).Name.GetHashCode());
                 SetFieldValues( row, posDic, s.Split(',') );
                 list.Add( row );
             }

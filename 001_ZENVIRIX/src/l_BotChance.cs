@@ -81,14 +81,13 @@ public class l_BotChance
             int i = 0;
             lineStr.Split(',').ToList().ForEach(s => posDic[s] = i++);
 
+            l_BotChance.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotChance).Name.GetHashCode());
             while( true ) {
                 string s = sr.ReadLine();
                 if ( string.IsNullOrEmpty( s ) )
                     break;
 
                 var row = new l_BotChance();
-                // The seed is reset for each row before that row's values are folded in.
-                l_BotChance.secureHashedValue = (uint)(-306674912 ^ typeof(l_BotChance).Name.GetHashCode());
                 SetFieldValues( row, posDic, s.Split(',') );
                 list.Add( row );
             }

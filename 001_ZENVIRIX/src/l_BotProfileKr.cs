@@ -108,12 +108,12 @@ public class l_BotProfileKr
 			var posDic = new Dictionary<string, int>();
 			var pos = 0;
 			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
+			secureHashedValue = (uint)(typeof(l_BotProfileKr).Name.GetHashCode() ^ -306674912);
 			while (true)
 			{
 				var line = reader.ReadLine();
 				if (string.IsNullOrEmpty(line)) break;
 				var row = new l_BotProfileKr();
-				secureHashedValue = (uint)(typeof(l_BotProfileKr).Name.GetHashCode() ^ -306674912);
 				SetFieldValues(row, posDic, line.Split(','));
 				result.Add(row);
 			}

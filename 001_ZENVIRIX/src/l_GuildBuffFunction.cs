@@ -76,12 +76,12 @@ public class l_GuildBuffFunction
 			var posDic = new Dictionary<string, int>();
 			var pos = 0;
 			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
+			secureHashedValue = (uint)(typeof(l_GuildBuffFunction).Name.GetHashCode() ^ -306674912);
 			while (true)
 			{
 				var line = reader.ReadLine();
 				if (string.IsNullOrEmpty(line)) break;
 				var row = new l_GuildBuffFunction();
-				secureHashedValue = (uint)(typeof(l_GuildBuffFunction).Name.GetHashCode() ^ -306674912);
 				SetFieldValues(row, posDic, line.Split(','));
 				result.Add(row);
 			}
