@@ -82,6 +82,7 @@ public class l_BigMessageCN
 				posDic[s] = i++;
 			});
 
+			secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageCN).Name.GetHashCode() ));
 			// The first line maps column names to positions. Reading stops at the first empty
 			// line.
 			while(true) {
@@ -90,9 +91,6 @@ public class l_BigMessageCN
 					break;
 				
 				var instance = new l_BigMessageCN();
-				// The seed is assigned once per row and SetFieldValues adds nothing to it. With no
-				// data rows, the stored value is never set here.
-				secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageCN).Name.GetHashCode() ));
 				SetFieldValues (instance, posDic, readData.Split (','));
 				newList.Add (instance);
 			}
@@ -195,6 +193,7 @@ public class l_BigMessageEn
 				posDic[s] = i++;
 			});
 
+			secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageEn).Name.GetHashCode() ));
 			while(true) {
 				string readData = reader.ReadLine();
 				if(string.IsNullOrEmpty(readData))
@@ -203,7 +202,6 @@ public class l_BigMessageEn
 				// The first line maps header names to positions. Reading stops at the first empty
 				// line. List is replaced only after a full parse.
 				var instance = new l_BigMessageEn();
-				secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageEn).Name.GetHashCode() ));
 				SetFieldValues (instance, posDic, readData.Split (','));
 				newList.Add (instance);
 			}
@@ -301,14 +299,13 @@ public class l_BigMessageJa
 				posDic[s] = i++;
 			});
 
+			secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageJa).Name.GetHashCode() ));
 			while(true) {
 				string readData = reader.ReadLine();
 				if(string.IsNullOrEmpty(readData))
 					break;
 				
 				var instance = new l_BigMessageJa();
-				// The seed is reset for every row and nothing is XORed into it afterwards.
-				secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageJa).Name.GetHashCode() ));
 				SetFieldValues (instance, posDic, readData.Split (','));
 				newList.Add (instance);
 			}
@@ -406,13 +403,13 @@ public class l_BigMessageKo
 				posDic[s] = i++;
 			});
 
+			secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageKo).Name.GetHashCode() ));
 			while(true) {
 				string readData = reader.ReadLine();
 				if(string.IsNullOrEmpty(readData))
 					break;
 				
 				var instance = new l_BigMessageKo();
-				secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageKo).Name.GetHashCode() ));
 				SetFieldValues (instance, posDic, readData.Split (','));
 				newList.Add (instance);
 			}
@@ -511,13 +508,13 @@ public class l_BigMessageTW
 				posDic[s] = i++;
 			});
 
+			secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageTW).Name.GetHashCode() ));
 			while(true) {
 				string readData = reader.ReadLine();
 				if(string.IsNullOrEmpty(readData))
 					break;
 				
 				var instance = new l_BigMessageTW();
-				secureHashedValue = (uint) ( unchecked((int)0xEDB88320 ^ typeof(l_BigMessageTW).Name.GetHashCode() ));
 				SetFieldValues (instance, posDic, readData.Split (','));
 				newList.Add (instance);
 			}

@@ -63,13 +63,13 @@ public class l_AiConfig
             var posDic = new Dictionary<string, int>();
             var i = 0;
             line.Split(',').ToList().ForEach(s => { posDic[s] = i++; });
+            // Seeds the checksum with the same value verifySecure starts from.
+            secureHashedValue = unchecked(0xEDB88320 ^ (uint)(typeof(l_AiConfig).Name.GetHashCode()));
             for (;;)
             {
                 line = sr.ReadLine();
                 if (string.IsNullOrEmpty(line)) break;
                 var row = new l_AiConfig();
-                // Seeds the checksum with the same value verifySecure starts from.
-                secureHashedValue = unchecked(0xEDB88320 ^ (uint)(typeof(l_AiConfig).Name.GetHashCode()));
                 SetFieldValues(row, posDic, line.Split(','));
                  newList.Add(row);
             }

@@ -76,6 +76,7 @@ public class l_BigMessageTh {
 			// header, and Split then throws.
 			header.Split(',').ToList().ForEach(s => posDic[s] = pos++);
 			
+			secureHashedValue = (uint)(-306674912 ^ typeof(l_BigMessageTh).Name.GetHashCode());
 			while (true)
 			{
 				var line = reader.ReadLine();
@@ -83,9 +84,6 @@ public class l_BigMessageTh {
 			
 				var values = line.Split(',');
 				var row = new l_BigMessageTh();
-				// The checksum is reset to the seed on each row, so it is assigned only when at
-				// least one data row exists.
-				secureHashedValue = (uint)(-306674912 ^ typeof(l_BigMessageTh).Name.GetHashCode());
 
 				SetFieldValues(row, posDic, values);
 

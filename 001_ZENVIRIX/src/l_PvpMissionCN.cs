@@ -76,12 +76,11 @@ public class l_PvpMissionCN
             headerLine.Split(',').ToList().ForEach(s => posDic[s] = index++);
 
             string line;
+            secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_PvpMissionCN).Name.GetHashCode();
             while (!string.IsNullOrEmpty(line = reader.ReadLine()))
             {
                 
                 var row = new l_PvpMissionCN();
-                // Resetting the seed per row is harmless here because no field changes it.
-                secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_PvpMissionCN).Name.GetHashCode();
                 // A comma inside text must be written as {comma}, or the split shifts the columns.
                 SetFieldValues(row, posDic, line.Split(','));
                 

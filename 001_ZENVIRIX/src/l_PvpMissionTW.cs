@@ -75,12 +75,11 @@ public class l_PvpMissionTW
             headerLine.Split(',').ToList().ForEach(s => posDic[s] = index++);
 
             string line;
+            secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_PvpMissionTW).Name.GetHashCode();
             while (!string.IsNullOrEmpty(line = reader.ReadLine()))
             {
                 
                 var row = new l_PvpMissionTW();
-                // Resetting the seed per row is harmless here because no field changes it.
-                secureHashedValue = 0xEDB88320 ^ (uint)typeof(l_PvpMissionTW).Name.GetHashCode();
                 // A comma inside text must be written as {comma}, or the split shifts the columns.
                 SetFieldValues(row, posDic, line.Split(','));
                 

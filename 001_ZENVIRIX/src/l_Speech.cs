@@ -69,12 +69,12 @@ public class l_Speech
 			var posDic = new Dictionary<string, int>();
 			var pos = 0;
 			headerLine.Split(',').ToList().ForEach(s => posDic[s] = pos++);
+			secureHashedValue = (uint)(typeof(l_Speech).Name.GetHashCode() ^ -306674912);
 			while (true)
 			{
 				var line = reader.ReadLine();
 				if (string.IsNullOrEmpty(line)) break;
 				var row = new l_Speech();
-				secureHashedValue = (uint)(typeof(l_Speech).Name.GetHashCode() ^ -306674912);
 				SetFieldValues(row, posDic, line.Split(','));
 				result.Add(row);
 			}
