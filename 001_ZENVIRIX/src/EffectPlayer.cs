@@ -102,9 +102,9 @@ public class EffectPlayer : UnitySingleton<EffectPlayer>
 			{
 				if (effectScript is EffectOne)
 				{
-					// The counter never resets, so "Hit:0" becomes "Hit:01", then "Hit:02" and so
-					// on.
-					string keyOne = string.Format("{0}{1}", keyName, uniqueEffectOneId++);
+					// Keyed by a counter that never resets ("Hit:1", "Hit:2" and so on), the id that
+					// EndEffectOne and AutoEndCoroutine look it up by.
+					string keyOne = MakeKey(effectName, uniqueEffectOneId++);
 					activeEffectOnes.Add(keyOne, effectScript);
 					effectScript.KeyName = keyOne;
 				}

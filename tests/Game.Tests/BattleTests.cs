@@ -368,5 +368,34 @@ namespace Game.Tests
                 Assert.Equal(gold + 3 * 50 + 100, player.Row.Gold);
             }
         }
+
+        /// <summary>Puts a prefab named name, with one particle system, in the battle effects' pool (scenebattle).</summary>
+        static void PooledEffect(string name)
+        {
+            var prefab = new GameObject(name);
+            new GameObject("Particle", typeof(ParticleSystem)).transform.SetParent(prefab.transform, false);
+            PathologicalGames.SpawnPool pool = Pools.I.GetPool("scenebattle.assetbundle");
+            if (pool == null) pool = Pools.I.CreatePool("scenebattle.assetbundle", false);
+            ResourceLoader.AddLoadedPrefab(prefab, pool, false);
+        }
+
+        // A playing one-shot effect is ended on demand by EndEffectOne with the unique id it was given (the first is 1).
+        [Fact]
+        public void OneShotEffectEndsByItsUniqueId()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                PooledEffect("Fx_Hit");
+                Transform effect = EffectPlayer.I.StartEffect("Fx_Hit", new GameObject("Target").transform);
+                EngineLoop.Frame();
+                GameObject particle = effect.GetComponentInChildren<ParticleSystem>(true).gameObject;
+                Assert.True(particle.activeSelf);
+                EffectPlayer.I.EndEffectOne("Fx_Hit", "", 1);
+                Assert.False(particle.activeSelf);
+            }
+            finally { EngineLoop.Reset(); }
+        }
+
     }
 }
