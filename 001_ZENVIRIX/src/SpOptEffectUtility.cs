@@ -18,14 +18,14 @@ public class SpOptEffectUtility : Singleton<SpOptEffectUtility>
 			if (effectName == string.Empty)
 				return;
 
-			// An active effect already tied to this player, option and skill instance only gains
+			// The same effect, already active for this player, option and skill instance, only gains
 			// one more holder; StopEffect must be called once per holder before it hides.
-			if (CreatedEffects.Find(x => x.PlayerID == playerID &&
+			if (CreatedEffects.Find(x => x.EffectName == effectName && x.PlayerID == playerID &&
 				x.SpecialOptionID == specialoptionID &&
 				x.Effect.activeSelf == true &&
 				x.SkillInstancedID == skillInstanceID) != null)
 			{
-				CreatedEffects.Find(x => x.PlayerID == playerID &&
+				CreatedEffects.Find(x => x.EffectName == effectName && x.PlayerID == playerID &&
 					x.SpecialOptionID == specialoptionID &&
 					x.Effect.activeSelf == true &&
 					x.SkillInstancedID == skillInstanceID).DeleteCount++;
@@ -229,12 +229,12 @@ public class SpOptEffectUtility : Singleton<SpOptEffectUtility>
 			if (effectName == string.Empty)
 				return;
 
-			if (CreatedEffects.Find(x => x.PlayerID == playerID &&
+			if (CreatedEffects.Find(x => x.EffectName == effectName && x.PlayerID == playerID &&
 				x.SpecialOptionID == specialoptionID &&
 				x.Effect.activeSelf == true &&
 				x.SkillInstancedID == skillInstanceID) != null)
 			{
-				CreatedEffects.Find(x => x.PlayerID == playerID &&
+				CreatedEffects.Find(x => x.EffectName == effectName && x.PlayerID == playerID &&
 					x.SpecialOptionID == specialoptionID &&
 					x.Effect.activeSelf == true &&
 					x.SkillInstancedID == skillInstanceID).DeleteCount++;

@@ -397,5 +397,25 @@ namespace Game.Tests
             finally { EngineLoop.Reset(); }
         }
 
+        // Two different special-option effects for one player, option and skill instance both show, and one stop of the
+        // option hides both.
+        [Fact]
+        public void SpecialOptionShowsEachOfItsEffects()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                PooledEffect("Fx_Shot");
+                PooledEffect("Fx_UseSkill");
+                Transform root = new GameObject("Target").transform;
+                SpOptEffectUtility.I.ClearEffect();
+                SpOptEffectUtility.I.PlayEffect("Fx_Shot", 5, 7, root, root, 3);
+                SpOptEffectUtility.I.PlayEffect("Fx_UseSkill", 5, 7, root, root, 3);
+                Assert.Equal(new[] { "Fx_Shot", "Fx_UseSkill" }, root.GetComponentsInChildren<SpOptEffectItem>().Select(e => e.EffectName));
+                SpOptEffectUtility.I.StopEffect(5, 7);
+                Assert.Empty(root.GetComponentsInChildren<SpOptEffectItem>());
+            }
+            finally { SpOptEffectUtility.I.ClearEffect(); EngineLoop.Reset(); }
+        }
     }
 }
