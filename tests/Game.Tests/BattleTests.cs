@@ -426,5 +426,54 @@ namespace Game.Tests
             }
             finally { EngineLoop.Reset(); }
         }
+
+        /// <summary>Puts a prefab named name, with one particle system, in the battle effects' pool (scenebattle).</summary>
+        static void PooledEffect(string name)
+        {
+            var prefab = new GameObject(name);
+            new GameObject("Particle", typeof(ParticleSystem)).transform.SetParent(prefab.transform, false);
+            PathologicalGames.SpawnPool pool = Pools.I.GetPool("scenebattle.assetbundle");
+            if (pool == null) pool = Pools.I.CreatePool("scenebattle.assetbundle", false);
+            ResourceLoader.AddLoadedPrefab(prefab, pool, false);
+        }
+
+        // A playing one-shot effect is ended on demand by EndEffectOne with the unique id it was given (the first is 1).
+        [Fact]
+        public void OneShotEffectEndsByItsUniqueId()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                PooledEffect("Fx_Hit");
+                Transform effect = EffectPlayer.I.StartEffect("Fx_Hit", new GameObject("Target").transform);
+                EngineLoop.Frame();
+                GameObject particle = effect.GetComponentInChildren<ParticleSystem>(true).gameObject;
+                Assert.True(particle.activeSelf);
+                EffectPlayer.I.EndEffectOne("Fx_Hit", "", 1);
+                Assert.False(particle.activeSelf);
+            }
+            finally { EngineLoop.Reset(); }
+        }
+
+        // Two different special-option effects for one player, option and skill instance both show, and one stop of the
+        // option hides both.
+        [Fact]
+        public void SpecialOptionShowsEachOfItsEffects()
+        {
+            EngineLoop.Reset();
+            try
+            {
+                PooledEffect("Fx_Shot");
+                PooledEffect("Fx_UseSkill");
+                Transform root = new GameObject("Target").transform;
+                SpOptEffectUtility.I.ClearEffect();
+                SpOptEffectUtility.I.PlayEffect("Fx_Shot", 5, 7, root, root, 3);
+                SpOptEffectUtility.I.PlayEffect("Fx_UseSkill", 5, 7, root, root, 3);
+                Assert.Equal(new[] { "Fx_Shot", "Fx_UseSkill" }, root.GetComponentsInChildren<SpOptEffectItem>().Select(e => e.EffectName));
+                SpOptEffectUtility.I.StopEffect(5, 7);
+                Assert.Empty(root.GetComponentsInChildren<SpOptEffectItem>());
+            }
+            finally { SpOptEffectUtility.I.ClearEffect(); EngineLoop.Reset(); }
+        }
     }
 }
