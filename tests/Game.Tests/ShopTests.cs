@@ -647,8 +647,7 @@ namespace Game.Tests
                 var view = new GameObject("Detail").AddComponent<Event_GachaDetailView>();
                 view.SetData(null, l_ItemGroup.GetGroup(9001), 1);
                 view.SetData(null, l_ItemGroup.GetGroup(9101), 2);
-                var shown = (System.Collections.Generic.List<vt_PlayerItem>)typeof(Event_GachaDetailView)
-                    .GetField("playerItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+                var shown = ItemTests.Field<System.Collections.Generic.List<vt_PlayerItem>>(view, "playerItems");
                 Assert.Equal(l_ItemGroup.GetGroup(9101).Select(g => g.ItemID), shown.Select(i => i.ItemId));
             }
         }
