@@ -140,6 +140,7 @@ public class ItemAdvancementForm : BaseForm
 
         // The sort state is reset on every new target, before RefreshInfo sorts the list.
         InitSortTypes();
+        _itemMaterial.Clear();
 
         RefreshInfo();
 

@@ -422,6 +422,26 @@ namespace Game.Tests
             }
         }
 
+        // Materials chosen for one item are not kept when the form is given another: here the new item itself.
+        [Fact]
+        public void EvolveFormDropsTheLastItemsMaterials()
+        {
+            using (var f = new LobbyFixture())
+            {
+                List<vt_PlayerItem> bows = Give(f, 21001, 3);
+                GiveStack(f, 61001, 2);
+                InventoryForm inventory = OpenInventory(f);
+                f.Click(DetailRow(f, inventory, bows[0].ItemUiid), "_advancementOn");
+                ItemAdvancementForm advance = f.Open<ItemAdvancementForm>();
+                Tap(f, Cards(advance, "_bigScrollView").Single(c => c.PlayerItem.ItemUiid == bows[1].ItemUiid));
+                advance.SetTargetItem(Cache.Me.ListPlayerItem.Single(i => i.ItemUiid == bows[1].ItemUiid));
+                Tap(f, Cards(advance, "_bigScrollView").Single(c => c.PlayerItem.ItemUiid == bows[2].ItemUiid));
+                f.Click(advance, "AdvanceButton");
+                Wait(f, () => ServerItem(f, bows[1].ItemUiid).ItemId == 21101, "the second bow's next stage");
+                Assert.Null(ServerItem(f, bows[2].ItemUiid));
+            }
+        }
+
         [Fact]
         public void EvolveRefusals()
         {
