@@ -266,6 +266,7 @@ public class ItemAdvancementForm : BaseForm
 
             var stat = vt_PlayerItemCalc.GetAdvanceItem(_targetItem);
             _mainOptionNext.text = string.Format("{0:#,0}", stat);
+            _mainOptionNext.gameObject.SetActive(true);
 
 
             //특수효과 할 경우
