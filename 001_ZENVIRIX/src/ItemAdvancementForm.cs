@@ -335,8 +335,8 @@ public class ItemAdvancementForm : BaseForm
 
     private void InvenItemSort()
     {
-        // A nonzero _sortClass sorts by Quality and ignores _sortLevel. -1 sorts high values
-        // first, 1 sorts low values first, and 0 falls through to the level sort. Ties return 0,
+        // A nonzero _sortClass sorts by Quality and ignores _sortLevel. -1 sorts low values
+        // first, 1 sorts high values first, and 0 falls through to the level sort. Ties return 0,
         // so List.Sort keeps no fixed order for equal items.
         _listItems.Sort((left, right) =>
         {
