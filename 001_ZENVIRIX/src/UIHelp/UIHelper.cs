@@ -248,7 +248,7 @@ namespace UIHelp
 			switch(type)
 			{
 			case BodyType.Big:
-				result = "HS";
+				result = "HB";
 				break;
 			case BodyType.Normal:
 				result = "HN";
