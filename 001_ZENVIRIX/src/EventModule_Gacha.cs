@@ -162,6 +162,8 @@ public class EventModule_Gacha : EventModuleBase {
 			moneyName = l_Item.DicTable[eGB.costType].AssetName;
 		if (l_Item.DicTable.ContainsKey(eGB.boxItemId))
 			itemIcon = l_Item.DicTable[eGB.boxItemId].AssetName;
+		if (l_Item.DicTable.ContainsKey(getRewardItemId()))
+			rewardItemIcon = l_Item.DicTable[getRewardItemId()].AssetName;
         
 		listItemTitle = LocalSwitch.GetLocalEventUIString(49);
 	}

@@ -623,6 +623,9 @@ namespace Game.Tests
                 int first = f.Account.GachaLastLotto[Gacha];
                 Assert.Contains(first, new[] { 5, 10, 15 });
                 f.RunUntil(() => Cache.Me.Account.Cash == 100 - 10 + first, 2000, "the goldbars");
+                // The drawn panel's slots show the reward, the goldbars the draw paid back.
+                f.RunUntil(() => Shown(f)[0].name.StartsWith("list_OnItem"), 2000, "the drawn panel");
+                Assert.All(Shown(f), i => Assert.Equal("icon_goldbar", ItemTests.Field<string>(i, "_iconName")));
 
                 f.Click(Shown(f)[1], "Button");
                 f.RunUntil(() => f.Account.GachaDrawsToday[Gacha] == 2, 2000, "the second draw");
