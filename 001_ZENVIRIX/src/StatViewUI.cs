@@ -56,10 +56,10 @@ public class StatViewUI : MonoBehaviour
 	{		
 		bBattleStart = true;
 
-		// First() throws if the room has no enemy at battle start. Only the first enemy is ever
+		// With no enemy in the room at battle start EnemyId is 0. Only the first enemy is ever
 		// shown.
 		var enemies = Cache.Room.BattlePlayerList.Where(player => Cache.Room.IsEnemy(player.playerId) == true);
-		EnemyId = enemies.First().playerId;
+		EnemyId = enemies.Select(player => player.playerId).FirstOrDefault();
 
 		var allies = Cache.Room.BattlePlayerList.Where(player => Cache.Room.IsAlly(player.playerId) == true);
 		// The list is captured once, so allies who join later are not shown until the next battle
