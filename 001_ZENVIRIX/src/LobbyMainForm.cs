@@ -100,8 +100,8 @@ public class LobbyMainForm : BaseModelForm
     private GameObject _FlagObject;
 
     /// <summary>
-    /// Set by StartArena and cleared only in Awake, so at most one arena start goes through per
-    /// lifetime of this form.
+    /// Set by StartArena when it starts the arena and cleared only in Awake, so at most one arena
+    /// start goes through per lifetime of this form.
     /// </summary>
     private bool m_someActionAlreadyChoosed = false;    // 이미 뭔가를 했다.
     /// <summary>
@@ -825,12 +825,12 @@ public class LobbyMainForm : BaseModelForm
         if (m_someActionAlreadyChoosed == true)
             return;
 
-        m_someActionAlreadyChoosed = true;
-
-        // Nothing happens while a skill group request is still in flight. The one-shot flag above
-        // stays set in that case.
+        // Nothing happens while a skill group request is still in flight. The one-shot flag stays
+        // clear in that case, so a later start still goes through.
         if (!Singleton<PacketHolder>.Instance.isPacketSend(PacketHolder._PACKET_TYPE_.SKILL_GROUPREQUEST_START))
         {
+            m_someActionAlreadyChoosed = true;
+
             OnClose();
             Cache.Practice.ClearMatchInfo();
             AnteroomAndMatchingLogic.InitMatchUp();
