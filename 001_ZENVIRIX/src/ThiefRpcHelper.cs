@@ -22,6 +22,9 @@ public class ThiefRpcHelper
 				// A zero item id or zero count both mean nothing was stolen.
 				bool no_steal_result			= r.StolenItemId == 0 || r.StolenItemCount == 0;
 
+				// The local steal count is lowered on every successful steal, with or without a toast.
+				Cache.Me.SelectedPlayer.StealCount--;
+
 				if( b_show_toast )
 				{
 					string msg;
@@ -40,10 +43,6 @@ public class ThiefRpcHelper
 					{
 						msg = string.Format( LocalSwitch.GetLocalUIString( 1752 ), ItemMessage.GetItemMessage( r.StolenItemId  ).Name, r.StolenItemCount );
 					}
-
-					// The local steal count is lowered only when a toast is shown, so calls with
-					// b_show_toast false leave the cache unchanged.
-					Cache.Me.SelectedPlayer.StealCount--;
 
 					int max = l_SystemVariable.GetData<int>( SystemVariable.StealPlayCount );
 					msg = msg + " " + string.Format( LocalSwitch.GetLocalUIString( 1751 ), Cache.Me.SelectedPlayer.StealCount, max );
