@@ -10,7 +10,7 @@ using ZENVIRIX;
 public class vt_PlayerStage
 {
     /// <summary>
-    /// One row per cleared stage, keyed by chapter and stage.
+    /// One row per player and cleared stage, keyed by player, chapter and stage.
     /// </summary>
     [SerializeField][PacketSerializeField]
     private long playerId;
@@ -23,9 +23,7 @@ public class vt_PlayerStage
     [SerializeField][PacketSerializeField]
     private int clearCount;
 
-    /// <summary>
-    /// Not marked as a key, so the declared key is only ChapterId and StageId, in that order.
-    /// </summary>
+    [Key, DatabaseGenerated(DatabaseGeneratedOption.None), Column(Order = 0)]
     public long PlayerId
     {
         get { return this.playerId; }
