@@ -305,6 +305,39 @@ namespace Game.Tests
             }
         }
 
+        // A start that waits on a skill group request in flight starts nothing, and the next start opens the matching room.
+        [Fact]
+        public void ArenaStartAfterOneRefusedForASkillRequestOpensTheMatchingRoom()
+        {
+            using (var f = InLobby())
+            {
+                Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILL_GROUPREQUEST_START, true);
+                f.Click(f.Lobby, "ArenaButton");
+                f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                Assert.True(UIManager.BaseScene.currentForm is LobbyMainForm);
+                Singleton<PacketHolder>.Instance.setPacketSend(PacketHolder._PACKET_TYPE_.SKILL_GROUPREQUEST_START, false);
+                f.Click(f.Lobby, "ArenaButton");
+                f.Click(Opened<BattleSettingPopup>(f), "StartButton");
+                Opened<PVPMatchingRoomForm>(f, "the matching room");
+            }
+        }
+
+        // A steal made without its toast lowers the player's steal count too.
+        [Fact]
+        public void StealWithoutTheToastLowersTheStealCount()
+        {
+            using (var f = InLobby((lobby, robin) => lobby.Arena(robin)))
+            {
+                Lobby.Player john = John(f);
+                int steals = Cache.Me.SelectedPlayer.StealCount;
+                Assert.True(steals > 0);
+                bool answered = false;
+                ThiefRpcHelper.Steal(john.Row.PlayerId, false, EGamePlace.ArenaResult, "John", false, (r, e) => answered = e == null);
+                f.RunUntil(() => answered, 3000, "the steal's answer");
+                Assert.Equal(steals - 1, Cache.Me.SelectedPlayer.StealCount);
+            }
+        }
+
         // In a ranked match between two players (the game, and another player's connection), the battle chat's
         // button opens its panel; an emoticon the player sends shows on its own bar and reaches the other player, whose
         // emoticon shows on the enemy's bar; the mission bar shows the player's first mission and its hits count it.
