@@ -165,6 +165,6 @@ public static class DotNetExtensions
 	}
 	public static bool hasValue(this UINewEx ui, EUINewExtra flag)
 	{
-		return (int)flag == (ui.BasicSetFlags & (int)flag);
+		return (int)flag == (ui.ExtraSetFlags & (int)flag);
 	}
 }

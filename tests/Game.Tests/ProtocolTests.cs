@@ -53,6 +53,18 @@ namespace Game.Tests
             Assert.Equal("no player 8", error.Why);
         }
 
+        // The lobby's news packet keeps its extra keys' presence in ExtraSetFlags, apart from the basic keys':
+        // a basic key does not make the extra key of the same bit present, and an extra key is read when set.
+        [Fact]
+        public void UINewExReadsExtraKeysByTheirOwnFlags()
+        {
+            var ui = new UINewEx { BasicSetFlags = (int)EUINewBasic.Inventory, ExtraSetFlags = (int)EUINewExtra.NationalAthlete, NationalAthlete = 3 };
+            int value;
+            Assert.False(ui.GetValue(EUINewExtra.EventAchievement, out value));
+            Assert.True(ui.GetValue(EUINewExtra.NationalAthlete, out value));
+            Assert.Equal(3, value);
+        }
+
         // A call of the split AuthRPC service from its client on Rpc's protocol (compact, multiplexed
         // under the class name, on Rpc's in-process transport and server) to AuthRPC's processor with the game's
         // offline lobby as handler; the answers come back through the client's callback and its blocking form.
