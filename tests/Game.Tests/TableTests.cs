@@ -85,6 +85,18 @@ namespace Game.Tests
             }
         }
 
+        class Guarded { public string Title; public int Count; }
+
+        // The memory check's hash (MonoHashFormatter, as cflSecureMem.MonoVerify takes it) of an object whose
+        // string field is unset leaves that field out and still follows the others.
+        [Fact]
+        public void MemoryHashSkipsAnUnsetStringField()
+        {
+            uint hash = ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Title = null, Count = 3 });
+            Assert.Equal(hash, ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Count = 3 }));
+            Assert.NotEqual(hash, ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Count = 4 }));
+        }
+
         // The AI and bot tables fold every loaded row into their checksum, so an untouched two-row table
         // verifies, and a later header-only load verifies too.
         [Fact]

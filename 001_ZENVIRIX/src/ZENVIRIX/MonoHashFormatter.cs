@@ -188,7 +188,7 @@ namespace ZENVIRIX
         private uint ValueSerializerBoolean(uint crc, Object obj, ValueInfo valueInfo)
         {
             // Each value writer unboxes nothing; it XORs the boxed value's GetHashCode. A null
-            // value throws NullReferenceException.
+            // value never reaches it: MemberSerializer and IListSerializer skip it.
             crc ^= (uint)obj.GetHashCode();
             return crc;
         }
@@ -289,7 +289,8 @@ namespace ZENVIRIX
         }
         
         /// <summary>
-        /// Dictionary fields cannot be hashed. A type that contains one throws when it is hashed.
+        /// Dictionary fields cannot be hashed. A type that contains one throws when it is hashed,
+        /// unless the field is null.
         /// </summary>
         private uint IDictionarySerializer(uint crc, Object obj, ValueInfo valueInfo)
         {
@@ -297,7 +298,7 @@ namespace ZENVIRIX
         }
 
         /// <summary>
-        /// A null list and an empty list both leave crc unchanged.
+        /// A null list and an empty list both leave crc unchanged, and so does a null element.
         /// </summary>
         private uint IListSerializer(uint crc, Object obj, ValueInfo valueInfo)
         {
@@ -307,7 +308,8 @@ namespace ZENVIRIX
                 ValueInfo elementInfo = valueInfo.builder.GetValueInfo(0);
                 for(int i=0; i<list.Count; i++)
                 {                    
-                    crc = ((Serializer)elementInfo.serializer)(crc, list[i], elementInfo);
+                    if (list[i] != null)
+                        crc = ((Serializer)elementInfo.serializer)(crc, list[i], elementInfo);
                 }
             }
             return crc;
@@ -323,7 +325,8 @@ namespace ZENVIRIX
 
         /// <summary>
         /// A field that fails to read with TargetException or ArgumentException is skipped, so crc
-        /// does not change for it.
+        /// does not change for it; a null field (string, address, nullable or class object) is
+        /// skipped too.
         /// </summary>
         private uint MemberSerializer(uint crc, Object obj, ValueInfo valueInfo)
         {
@@ -332,7 +335,8 @@ namespace ZENVIRIX
                 try
                 {
                     Object memberValue = memberValueInfo.fieldInfo.GetValue(obj);
-                    crc = ((Serializer)memberValueInfo.serializer)(crc, memberValue, memberValueInfo);
+                    if (memberValue != null)
+                        crc = ((Serializer)memberValueInfo.serializer)(crc, memberValue, memberValueInfo);
 
                 }
                 catch (TargetException)
