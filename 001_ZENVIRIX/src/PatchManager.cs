@@ -726,10 +726,15 @@ public class PatchManager : UnitySingletonPersistent<PatchManager>
 	public IEnumerator DownLocaleAssetFile(Action callback)
 	{
 		 var operation = AssetBundleManager.Instance.LocalePatchOperation(ref localPatchData);
-		// Completion is the only thing checked here; errors from the operation are never looked
-		// at.
+		// A failed download ends the wait with the patch's failure message (the retry popup needs
+		// the loading viewer, which the lobby has closed); the callback then runs from its OK.
 		while (operation.IsDone() == false)
 		{
+			if (operation.Error != null)
+			{
+				Singleton<UIManager>.I.ShowLabelOnlyPopup(LocalSwitch.GetLocalSystemMassage(SYSTEM_MESSAGE.NOTICE), TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(10), E_BUTTONSTYLE.BUTTON_SYSTEM, E_LABELSTYLE.LABEL_ONLY, callback);
+				yield break;
+			}
 			yield return null;
 		}
 

@@ -205,7 +205,8 @@ namespace Game.Tests
         }
 
         // The options from the lobby's top bar: push notices off (sent when the options close), friendly
-        // matches refused (sent at once), the language changed (its texts downloaded, the lobby opened again).
+        // matches refused (sent at once), the language changed (its texts downloaded, the lobby opened again), and
+        // changed back with the network down (the failure told).
         [Fact]
         public void OptionsSetPushFriendlyMatchesAndLanguage()
         {
@@ -236,6 +237,19 @@ namespace Game.Tests
                 f.Click(f.Open<OptionLanguagePopup>(), "KorButton");
                 f.RunUntil(() => f.Open<OptionLanguagePopup>() == null && f.Open<OptionForm>() == null && f.Lobby != null, 30000, "the lobby again");
                 Assert.Equal(LocalLanguage.KO, LocalSwitch.CurLocal);
+
+                // Back to English with the network down: the failed download of its texts is told, and the OK
+                // opens the lobby again.
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+                f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+                f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
+                f.Click(f.Open<OptionGameTab>(), "LanguageButton");
+                f.RunUntil(() => f.Open<OptionLanguagePopup>() != null, 3000, "the language popup");
+                f.Click(f.Open<OptionLanguagePopup>(), "EngButton");
+                string failed = TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(10);
+                f.RunUntil(() => f.OpenScreens().Any(s => s.Contains(failed)), 3000, "the download's failure told");
+                f.Click(f.Open<Popup_LabelOnlyPopup>(), "OkButton");
+                f.RunUntil(() => f.Open<OptionLanguagePopup>() == null && f.Lobby != null, 30000, "the lobby again");
             }
         }
 
