@@ -212,6 +212,14 @@ namespace Game.Tests
         {
             using (var f = new LobbyFixture())
             {
+                void OpenLanguages()
+                {
+                    f.Click(f.Open<LobbyTopHud>(), "OptionButton");
+                    f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
+                    f.Click(f.Open<OptionGameTab>(), "LanguageButton");
+                    f.RunUntil(() => f.Open<OptionLanguagePopup>() != null, 3000, "the language popup");
+                }
+
                 GameServer.Lobby.Player robin = f.Account.Players[0];
                 f.Account.PushAlarm = true;
                 f.Click(f.Open<LobbyTopHud>(), "OptionButton");
@@ -230,10 +238,7 @@ namespace Game.Tests
                 f.Click(f.Open<OptionForm>(), "CloseButton");
                 f.RunUntil(() => !f.Account.PushAlarm, 3000, "the push setting on the server");
 
-                f.Click(f.Open<LobbyTopHud>(), "OptionButton");
-                f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
-                f.Click(f.Open<OptionGameTab>(), "LanguageButton");
-                f.RunUntil(() => f.Open<OptionLanguagePopup>() != null, 3000, "the language popup");
+                OpenLanguages();
                 f.Click(f.Open<OptionLanguagePopup>(), "KorButton");
                 f.RunUntil(() => f.Open<OptionLanguagePopup>() == null && f.Open<OptionForm>() == null && f.Lobby != null, 30000, "the lobby again");
                 Assert.Equal(LocalLanguage.KO, LocalSwitch.CurLocal);
@@ -241,10 +246,7 @@ namespace Game.Tests
                 // Back to English with the network down: the failed download of its texts is told, and the OK
                 // opens the lobby again.
                 System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
-                f.Click(f.Open<LobbyTopHud>(), "OptionButton");
-                f.RunUntil(() => f.Open<OptionGameTab>() != null, 3000, "the options' game tab");
-                f.Click(f.Open<OptionGameTab>(), "LanguageButton");
-                f.RunUntil(() => f.Open<OptionLanguagePopup>() != null, 3000, "the language popup");
+                OpenLanguages();
                 f.Click(f.Open<OptionLanguagePopup>(), "EngButton");
                 string failed = TextTableSystem.Instance.uiTextMessageTable.GetUIMessage(10);
                 f.RunUntil(() => f.OpenScreens().Any(s => s.Contains(failed)), 3000, "the download's failure told");

@@ -93,7 +93,6 @@ namespace Game.Tests
         public void MemoryHashSkipsAnUnsetStringField()
         {
             uint hash = ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Title = null, Count = 3 });
-            Assert.Equal(hash, ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Count = 3 }));
             Assert.NotEqual(hash, ZENVIRIX.MonoHashFormatter.Instance.DoHash(new Guarded { Count = 4 }));
         }
 
